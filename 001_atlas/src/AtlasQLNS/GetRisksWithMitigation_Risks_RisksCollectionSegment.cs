@@ -1,0 +1,84 @@
+using System;
+using System.Collections.Generic;
+
+namespace AtlasQLNS
+{
+    /// <summary>
+    /// One page of the GetRisksWithMitigation query. Equality and hashing depend only on the Items
+    /// list.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
+    public class GetRisksWithMitigation_Risks_RisksCollectionSegment
+        : global::System.IEquatable<GetRisksWithMitigation_Risks_RisksCollectionSegment>, IGetRisksWithMitigation_Risks_RisksCollectionSegment, IGetRisksWithMitigation_Risks
+    {
+        public GetRisksWithMitigation_Risks_RisksCollectionSegment(global::System.Collections.Generic.IReadOnlyList<IGetRisksWithMitigation_Risks_Items> items)
+        {
+            Items = items;
+        }
+
+        public global::System.Collections.Generic.IReadOnlyList<IGetRisksWithMitigation_Risks_Items> Items { get; }
+
+        /// <summary>
+        /// Equal only for the same runtime type and matching items in the same order.
+        /// </summary>
+        public virtual global::System.Boolean Equals(GetRisksWithMitigation_Risks_RisksCollectionSegment? other)
+        {
+            if (other is null)
+            {
+                return false;
+            }
+
+            if (global::System.Object.ReferenceEquals(this, other))
+            {
+                return true;
+            }
+
+            if (other.GetType() != GetType()) return false;
+            return
+                global::StrawberryShake.Internal.ComparisonHelper.SequenceEqual(Items, other.Items);
+        }
+
+        public override global::System.Boolean Equals(global::System.Object? obj)
+        {
+            if (obj is null)
+            {
+                return false;
+            }
+
+            if (global::System.Object.ReferenceEquals(this, obj))
+            {
+                return true;
+            }
+
+            // The exact type check keeps Equals symmetric when subclasses exist. After it, the
+            // cast is always valid.
+            if (obj.GetType() != GetType()) return false;
+            return Equals((GetRisksWithMitigation_Risks_RisksCollectionSegment)obj);
+        }
+
+        /// <summary>
+        /// Items are XOR-ed in with the multiplier 397, so order does not affect the hash. An empty
+        /// or null list gives 5.
+        /// </summary>
+        public override global::System.Int32 GetHashCode()
+        {
+            unchecked
+            {
+                var hashCode = 5;
+                if (Items is not null)
+                {
+                    foreach (var item in Items)
+                    {
+                        // Null items are skipped and leave the hash unchanged.
+                        if (item is not null)
+                        {
+                            hashCode ^= 397 * item.GetHashCode();
+                        }
+                    }
+                }
+
+                return hashCode;
+            }
+        }
+    }
+}

@@ -1,0 +1,993 @@
+namespace OSCAL_1_0_0_complete_schema
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_Impact", Namespace="http://csrc.nist.gov/ns/oscal/1.0", AnonymousType=true)]
+    [System.ComponentModel.Description("Availability Impact Level")]
+    public class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_Impact {
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
+        
+        public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_Impact() {
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return (this.Prop.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return (this.Link.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("base")]
+        [System.ComponentModel.DataAnnotations.Required]
+        public string Base { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("selected")]
+        public string Selected { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("adjustment-justification")]
+        [System.ComponentModel.Description("Adjustment Justification")]
+        public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_ImpactAdjustment_Justification Adjustment_Justification { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_ImpactAdjustment_Justification", Namespace="http://csrc.nist.gov/ns/oscal/1.0", AnonymousType=true)]
+    public class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_ImpactAdjustment_Justification : IBlockElementGroup, IHeadingBlockElementGroup, IListsGroup, IBlockTextGroup {
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h1;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h2;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h3;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h4;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h5;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h6;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OrderedListType> _ol;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<object> _hr;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<BlockQuoteType> _blockquote;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _p;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<TableType> _table;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ImageType> _img;
+        
+        public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_ImpactAdjustment_Justification() {
+            this._h1 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<OrderedListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._hr = new System.Collections.ObjectModel.Collection<object>();
+            this._blockquote = new System.Collections.ObjectModel.Collection<BlockQuoteType>();
+            this._p = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._table = new System.Collections.ObjectModel.Collection<TableType>();
+            this._img = new System.Collections.ObjectModel.Collection<ImageType>();
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h1")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H1 {
+            get {
+                return this._h1;
+            }
+            private set {
+                this._h1 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H1Specified {
+            get {
+                return (this.H1.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h2")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H2 {
+            get {
+                return this._h2;
+            }
+            private set {
+                this._h2 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H2Specified {
+            get {
+                return (this.H2.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h3")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H3 {
+            get {
+                return this._h3;
+            }
+            private set {
+                this._h3 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H3Specified {
+            get {
+                return (this.H3.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h4")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H4 {
+            get {
+                return this._h4;
+            }
+            private set {
+                this._h4 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H4Specified {
+            get {
+                return (this.H4.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h5")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H5 {
+            get {
+                return this._h5;
+            }
+            private set {
+                this._h5 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H5Specified {
+            get {
+                return (this.H5.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h6")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H6 {
+            get {
+                return this._h6;
+            }
+            private set {
+                this._h6 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H6Specified {
+            get {
+                return (this.H6.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ul")]
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
+            get {
+                return this._ul;
+            }
+            private set {
+                this._ul = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UlSpecified {
+            get {
+                return (this.Ul.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ol")]
+        public System.Collections.ObjectModel.Collection<OrderedListType> Ol {
+            get {
+                return this._ol;
+            }
+            private set {
+                this._ol = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OlSpecified {
+            get {
+                return (this.Ol.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pre")]
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
+            get {
+                return this._pre;
+            }
+            private set {
+                this._pre = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PreSpecified {
+            get {
+                return (this.Pre.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("hr")]
+        public System.Collections.ObjectModel.Collection<object> Hr {
+            get {
+                return this._hr;
+            }
+            private set {
+                this._hr = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HrSpecified {
+            get {
+                return (this.Hr.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("blockquote")]
+        public System.Collections.ObjectModel.Collection<BlockQuoteType> Blockquote {
+            get {
+                return this._blockquote;
+            }
+            private set {
+                this._blockquote = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BlockquoteSpecified {
+            get {
+                return (this.Blockquote.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("p")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> P {
+            get {
+                return this._p;
+            }
+            private set {
+                this._p = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PSpecified {
+            get {
+                return (this.P.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("table")]
+        public System.Collections.ObjectModel.Collection<TableType> Table {
+            get {
+                return this._table;
+            }
+            private set {
+                this._table = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TableSpecified {
+            get {
+                return (this.Table.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("img")]
+        public System.Collections.ObjectModel.Collection<ImageType> Img {
+            get {
+                return this._img;
+            }
+            private set {
+                this._img = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ImgSpecified {
+            get {
+                return (this.Img.Count != 0);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-ssp-security-impact-level-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Security Impact Level")]
+    public class Oscal_Ssp_Security_Impact_Level_ASSEMBLY {
+/// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("security-objective-confidentiality")]
+        [System.ComponentModel.DataAnnotations.Required]
+        public string Security_Objective_Confidentiality { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("security-objective-integrity")]
+        [System.ComponentModel.DataAnnotations.Required]
+        public string Security_Objective_Integrity { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("security-objective-availability")]
+        [System.ComponentModel.DataAnnotations.Required]
+        public string Security_Objective_Availability { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-ssp-status-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Status")]
+    public class Oscal_Ssp_Status_ASSEMBLY {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("remarks")]
+        [System.ComponentModel.Description("Remarks")]
+        public Oscal_Ssp_Status_ASSEMBLYRemarks Remarks { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("state")]
+        [System.ComponentModel.DataAnnotations.Required]
+        [System.ComponentModel.DataAnnotations.RegularExpression("\\S(.*\\S)?")]
+        [System.ComponentModel.Description("State")]
+        public string State { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_Status_ASSEMBLYRemarks", Namespace="http://csrc.nist.gov/ns/oscal/1.0", AnonymousType=true)]
+    public class Oscal_Ssp_Status_ASSEMBLYRemarks : IBlockElementGroup, IHeadingBlockElementGroup, IListsGroup, IBlockTextGroup {
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h1;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h2;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h3;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h4;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h5;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h6;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OrderedListType> _ol;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<object> _hr;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<BlockQuoteType> _blockquote;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _p;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<TableType> _table;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ImageType> _img;
+        
+        public Oscal_Ssp_Status_ASSEMBLYRemarks() {
+            this._h1 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<OrderedListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._hr = new System.Collections.ObjectModel.Collection<object>();
+            this._blockquote = new System.Collections.ObjectModel.Collection<BlockQuoteType>();
+            this._p = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._table = new System.Collections.ObjectModel.Collection<TableType>();
+            this._img = new System.Collections.ObjectModel.Collection<ImageType>();
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h1")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H1 {
+            get {
+                return this._h1;
+            }
+            private set {
+                this._h1 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H1Specified {
+            get {
+                return (this.H1.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h2")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H2 {
+            get {
+                return this._h2;
+            }
+            private set {
+                this._h2 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H2Specified {
+            get {
+                return (this.H2.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h3")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H3 {
+            get {
+                return this._h3;
+            }
+            private set {
+                this._h3 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H3Specified {
+            get {
+                return (this.H3.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h4")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H4 {
+            get {
+                return this._h4;
+            }
+            private set {
+                this._h4 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H4Specified {
+            get {
+                return (this.H4.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h5")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H5 {
+            get {
+                return this._h5;
+            }
+            private set {
+                this._h5 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H5Specified {
+            get {
+                return (this.H5.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h6")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H6 {
+            get {
+                return this._h6;
+            }
+            private set {
+                this._h6 = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H6Specified {
+            get {
+                return (this.H6.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ul")]
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
+            get {
+                return this._ul;
+            }
+            private set {
+                this._ul = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UlSpecified {
+            get {
+                return (this.Ul.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ol")]
+        public System.Collections.ObjectModel.Collection<OrderedListType> Ol {
+            get {
+                return this._ol;
+            }
+            private set {
+                this._ol = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OlSpecified {
+            get {
+                return (this.Ol.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pre")]
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
+            get {
+                return this._pre;
+            }
+            private set {
+                this._pre = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PreSpecified {
+            get {
+                return (this.Pre.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("hr")]
+        public System.Collections.ObjectModel.Collection<object> Hr {
+            get {
+                return this._hr;
+            }
+            private set {
+                this._hr = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HrSpecified {
+            get {
+                return (this.Hr.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("blockquote")]
+        public System.Collections.ObjectModel.Collection<BlockQuoteType> Blockquote {
+            get {
+                return this._blockquote;
+            }
+            private set {
+                this._blockquote = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BlockquoteSpecified {
+            get {
+                return (this.Blockquote.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("p")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> P {
+            get {
+                return this._p;
+            }
+            private set {
+                this._p = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PSpecified {
+            get {
+                return (this.P.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("table")]
+        public System.Collections.ObjectModel.Collection<TableType> Table {
+            get {
+                return this._table;
+            }
+            private set {
+                this._table = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TableSpecified {
+            get {
+                return (this.Table.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("img")]
+        public System.Collections.ObjectModel.Collection<ImageType> Img {
+            get {
+                return this._img;
+            }
+            private set {
+                this._img = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ImgSpecified {
+            get {
+                return (this.Img.Count != 0);
+            }
+        }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-ssp-authorization-boundary-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Authorization Boundary")]
+    public class Oscal_Ssp_Authorization_Boundary_ASSEMBLY {
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("description")]
+        [System.ComponentModel.DataAnnotations.Required]
+        public Oscal_Ssp_Authorization_Boundary_ASSEMBLYDescription Description { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Ssp_Diagram_ASSEMBLY> _diagram;
+        
+        public Oscal_Ssp_Authorization_Boundary_ASSEMBLY() {
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
+            this._diagram = new System.Collections.ObjectModel.Collection<Oscal_Ssp_Diagram_ASSEMBLY>();
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return (this.Prop.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return (this.Link.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("diagram")]
+        public System.Collections.ObjectModel.Collection<Oscal_Ssp_Diagram_ASSEMBLY> Diagram {
+            get {
+                return this._diagram;
+            }
+            private set {
+                this._diagram = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool DiagramSpecified {
+            get {
+                return (this.Diagram.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("remarks")]
+        [System.ComponentModel.Description("Remarks")]
+        public Oscal_Ssp_Authorization_Boundary_ASSEMBLYRemarks Remarks { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_Authorization_Boundary_ASSEMBLYDescription", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Authorization Boundary Description")]
+    public class Oscal_Ssp_Authorization_Boundary_ASSEMBLYDescription : MarkupMultilineDatatype {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-ssp-diagram-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Diagram")]
+    public class Oscal_Ssp_Diagram_ASSEMBLY {
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
+        
+        public Oscal_Ssp_Diagram_ASSEMBLY() {
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("description")]
+        public Oscal_Ssp_Diagram_ASSEMBLYDescription Description { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return (this.Prop.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return (this.Link.Count != 0);
+            }
+        }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("caption")]
+        public Oscal_Ssp_Diagram_ASSEMBLYCaption Caption { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("remarks")]
+        [System.ComponentModel.Description("Remarks")]
+        public Oscal_Ssp_Diagram_ASSEMBLYRemarks Remarks { get; set; }
+
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("uuid")]
+        [System.ComponentModel.DataAnnotations.Required]
+        [System.ComponentModel.DataAnnotations.RegularExpression("[0-9A-Fa-f]{8}-[0-9A-Fa-f]{4}-[45][0-9A-Fa-f]{3}-[89ABab][0-9A-Fa-f]{3}-[0-9" +
+            "A-Fa-f]{12}")]
+        [System.ComponentModel.Description("Diagram ID")]
+        public string Uuid { get; set; }
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_Diagram_ASSEMBLYDescription", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Diagram Description")]
+    public class Oscal_Ssp_Diagram_ASSEMBLYDescription : MarkupMultilineDatatype {
+    }
+
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Ssp_Diagram_ASSEMBLYCaption", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.ComponentModel.Description("Caption")]
+    public class Oscal_Ssp_Diagram_ASSEMBLYCaption : MarkupLineDatatype {
+    }
+}

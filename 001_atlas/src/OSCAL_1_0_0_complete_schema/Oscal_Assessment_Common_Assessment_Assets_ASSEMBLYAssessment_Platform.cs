@@ -1,0 +1,103 @@
+namespace OSCAL_1_0_0_complete_schema {
+    using System.Xml.Serialization;
+    using System.Xml.Schema;
+    using System;
+    using System.Collections.ObjectModel;
+    using System.ComponentModel;
+    using System.ComponentModel.DataAnnotations;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_Platform", AnonymousType=true, Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.ComponentModel.Description("Assessment Platform")]
+    public class Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_Platform {
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_PlatformUses_Component> _uses_Component;
+        
+        [System.Xml.Serialization.XmlElementAttribute("title")]
+        public Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_PlatformTitle Title {
+            get; set;
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return ((bool)(this.Prop.Count != 0));
+            }
+        }
+
+        public Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_Platform() {
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
+            this._uses_Component = new System.Collections.ObjectModel.Collection<Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_PlatformUses_Component>();
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return ((bool)(this.Link.Count != 0));
+            }
+        }
+        
+        [System.Xml.Serialization.XmlElementAttribute("uses-component")]
+        public System.Collections.ObjectModel.Collection<Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_PlatformUses_Component> Uses_Component {
+            get {
+                return this._uses_Component;
+            }
+            private set {
+                this._uses_Component = value;
+            }
+        }
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool Uses_ComponentSpecified {
+            get {
+                return ((bool)(this.Uses_Component.Count != 0));
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("remarks")]
+        [System.ComponentModel.Description("Remarks")]
+        public Oscal_Assessment_Common_Assessment_Assets_ASSEMBLYAssessment_PlatformRemarks Remarks {
+            get; set;
+        }
+
+        [RegularExpression(@"[0-9A-Fa-f]{8}-[0-9A-Fa-f]{4}-[45][0-9A-Fa-f]{3}-[89ABab][0-9A-Fa-f]{3}-[0-9A-Fa-f]{12}")]
+        [Required()]
+        [System.Xml.Serialization.XmlAttributeAttribute("uuid")]
+        [Description("Assessment Platform Universally Unique Identifier")]
+        public string Uuid {
+            get; set;
+        }
+    }
+}

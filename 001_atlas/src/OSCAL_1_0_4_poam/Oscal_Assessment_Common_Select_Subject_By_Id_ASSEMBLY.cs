@@ -1,0 +1,360 @@
+namespace OSCAL_1_0_4_poam {
+    using System.Diagnostics;
+    using System.Xml.Serialization;
+    using System.Xml.Schema;
+    using System;
+    using System.ComponentModel;
+    using System.ComponentModel.DataAnnotations;
+    using System.Collections.ObjectModel;
+    
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-assessment-common-select-subject-by-id-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [Description("Select Assessment Subject")]
+    public class Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLY {
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return (this.Prop.Count != 0);
+            }
+        }
+        
+        public Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLY() {
+            _prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            _link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return (this.Link.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("remarks")]
+        [Description("Remarks")]
+        public Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLYRemarks Remarks {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.ComponentModel.DataAnnotations.RequiredAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("subject-uuid")]
+        [Description("Subject Universally Unique Identifier Reference")]
+        public string Subject_Uuid {
+            get;
+            set;
+        }
+        
+        /// <remarks/>
+        [System.ComponentModel.DataAnnotations.RequiredAttribute()]
+        [System.Xml.Serialization.XmlAttributeAttribute("type")]
+        [Description("Subject Universally Unique Identifier Reference Type")]
+        public string Type {
+            get;
+            set;
+        }
+    }
+    
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLYRemarks", Namespace="http://csrc.nist.gov/ns/oscal/1.0", AnonymousType=true)]
+    public class Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLYRemarks : IBlockElementGroup {
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h1;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h2;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h3;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h4;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h5;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h6;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockElementType> _p;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<ListType> _ol;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
+        
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<TableType> _table;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h1")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H1 {
+            get {
+                return this._h1;
+            }
+            private set {
+                this._h1 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H1Specified {
+            get {
+                return (this.H1.Count != 0);
+            }
+        }
+        
+        public Oscal_Assessment_Common_Select_Subject_By_Id_ASSEMBLYRemarks() {
+            _h1 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _h2 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _h3 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _h4 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _h5 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _h6 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _p = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            _ul = new System.Collections.ObjectModel.Collection<ListType>();
+            _ol = new System.Collections.ObjectModel.Collection<ListType>();
+            _pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            _table = new System.Collections.ObjectModel.Collection<TableType>();
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h2")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H2 {
+            get {
+                return this._h2;
+            }
+            private set {
+                this._h2 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H2Specified {
+            get {
+                return (this.H2.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h3")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H3 {
+            get {
+                return this._h3;
+            }
+            private set {
+                this._h3 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H3Specified {
+            get {
+                return (this.H3.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h4")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H4 {
+            get {
+                return this._h4;
+            }
+            private set {
+                this._h4 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H4Specified {
+            get {
+                return (this.H4.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h5")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H5 {
+            get {
+                return this._h5;
+            }
+            private set {
+                this._h5 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H5Specified {
+            get {
+                return (this.H5.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h6")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> H6 {
+            get {
+                return this._h6;
+            }
+            private set {
+                this._h6 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H6Specified {
+            get {
+                return (this.H6.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("p")]
+        public System.Collections.ObjectModel.Collection<BlockElementType> P {
+            get {
+                return this._p;
+            }
+            private set {
+                this._p = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PSpecified {
+            get {
+                return (this.P.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ul")]
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
+            get {
+                return this._ul;
+            }
+            private set {
+                this._ul = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UlSpecified {
+            get {
+                return (this.Ul.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ol")]
+        public System.Collections.ObjectModel.Collection<ListType> Ol {
+            get {
+                return this._ol;
+            }
+            private set {
+                this._ol = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OlSpecified {
+            get {
+                return (this.Ol.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pre")]
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
+            get {
+                return this._pre;
+            }
+            private set {
+                this._pre = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PreSpecified {
+            get {
+                return (this.Pre.Count != 0);
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("table")]
+        public System.Collections.ObjectModel.Collection<TableType> Table {
+            get {
+                return this._table;
+            }
+            private set {
+                this._table = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TableSpecified {
+            get {
+                return (this.Table.Count != 0);
+            }
+        }
+    }
+}

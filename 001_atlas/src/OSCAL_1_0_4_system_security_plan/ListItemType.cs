@@ -1,0 +1,644 @@
+namespace OSCAL_1_0_4_system_security_plan
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("listItemType", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+    public partial class ListItemType : IInlineMarkupGroup, IPhraseMarkupGroup, IListsGroup, IBlockTextGroup, IHeadingBlockElementGroup
+    {
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<AnchorType> _a;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InsertType> _insert;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<object> _br;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<CodeType> _code;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _em;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _i;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _b;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _strong;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _sub;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _sup;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _q;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<ImageType> _img;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<OrderedListType> _ol;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<object> _hr;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<BlockQuoteType> _blockquote;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h1;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h2;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h3;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h4;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h5;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h6;
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _p;
+
+        [System.Xml.Serialization.XmlElementAttribute("a")]
+        public System.Collections.ObjectModel.Collection<AnchorType> A
+        {
+            get
+            {
+                return _a;
+            }
+            private set
+            {
+                _a = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ASpecified
+        {
+            get
+            {
+                return this.A.Count != 0;
+            }
+        }
+
+        /// <remarks/>
+        public ListItemType()
+        {
+            this._a = new System.Collections.ObjectModel.Collection<AnchorType>();
+            this._insert = new System.Collections.ObjectModel.Collection<InsertType>();
+            this._br = new System.Collections.ObjectModel.Collection<object>();
+            this._code = new System.Collections.ObjectModel.Collection<CodeType>();
+            this._em = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._i = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._b = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._strong = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._sub = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._sup = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._q = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._img = new System.Collections.ObjectModel.Collection<ImageType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<OrderedListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._hr = new System.Collections.ObjectModel.Collection<object>();
+            this._blockquote = new System.Collections.ObjectModel.Collection<BlockQuoteType>();
+            this._h1 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._p = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("insert")]
+        public System.Collections.ObjectModel.Collection<InsertType> Insert
+        {
+            get
+            {
+                return _insert;
+            }
+            private set
+            {
+                _insert = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool InsertSpecified
+        {
+            get
+            {
+                return this.Insert.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("br")]
+        public System.Collections.ObjectModel.Collection<object> Br
+        {
+            get
+            {
+                return _br;
+            }
+            private set
+            {
+                _br = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BrSpecified
+        {
+            get
+            {
+                return this.Br.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("code")]
+        public System.Collections.ObjectModel.Collection<CodeType> Code
+        {
+            get
+            {
+                return _code;
+            }
+            private set
+            {
+                _code = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool CodeSpecified
+        {
+            get
+            {
+                return this.Code.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("em")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> Em
+        {
+            get
+            {
+                return _em;
+            }
+            private set
+            {
+                _em = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool EmSpecified
+        {
+            get
+            {
+                return this.Em.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("i")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> I
+        {
+            get
+            {
+                return _i;
+            }
+            private set
+            {
+                _i = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ISpecified
+        {
+            get
+            {
+                return this.I.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("b")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> B
+        {
+            get
+            {
+                return _b;
+            }
+            private set
+            {
+                _b = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BSpecified
+        {
+            get
+            {
+                return this.B.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("strong")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> Strong
+        {
+            get
+            {
+                return _strong;
+            }
+            private set
+            {
+                _strong = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool StrongSpecified
+        {
+            get
+            {
+                return this.Strong.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("sub")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> Sub
+        {
+            get
+            {
+                return _sub;
+            }
+            private set
+            {
+                _sub = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SubSpecified
+        {
+            get
+            {
+                return this.Sub.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("sup")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> Sup
+        {
+            get
+            {
+                return _sup;
+            }
+            private set
+            {
+                _sup = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool SupSpecified
+        {
+            get
+            {
+                return this.Sup.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("q")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> Q
+        {
+            get
+            {
+                return _q;
+            }
+            private set
+            {
+                _q = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool QSpecified
+        {
+            get
+            {
+                return this.Q.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("img")]
+        public System.Collections.ObjectModel.Collection<ImageType> Img
+        {
+            get
+            {
+                return _img;
+            }
+            private set
+            {
+                _img = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ImgSpecified
+        {
+            get
+            {
+                return this.Img.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("ul")]
+        public System.Collections.ObjectModel.Collection<ListType> Ul
+        {
+            get
+            {
+                return _ul;
+            }
+            private set
+            {
+                _ul = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UlSpecified
+        {
+            get
+            {
+                return this.Ul.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("ol")]
+        public System.Collections.ObjectModel.Collection<OrderedListType> Ol
+        {
+            get
+            {
+                return _ol;
+            }
+            private set
+            {
+                _ol = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OlSpecified
+        {
+            get
+            {
+                return this.Ol.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("pre")]
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre
+        {
+            get
+            {
+                return _pre;
+            }
+            private set
+            {
+                _pre = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PreSpecified
+        {
+            get
+            {
+                return this.Pre.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("hr")]
+        public System.Collections.ObjectModel.Collection<object> Hr
+        {
+            get
+            {
+                return _hr;
+            }
+            private set
+            {
+                _hr = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HrSpecified
+        {
+            get
+            {
+                return this.Hr.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("blockquote")]
+        public System.Collections.ObjectModel.Collection<BlockQuoteType> Blockquote
+        {
+            get
+            {
+                return _blockquote;
+            }
+            private set
+            {
+                _blockquote = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BlockquoteSpecified
+        {
+            get
+            {
+                return this.Blockquote.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h1")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H1
+        {
+            get
+            {
+                return _h1;
+            }
+            private set
+            {
+                _h1 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H1Specified
+        {
+            get
+            {
+                return this.H1.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h2")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H2
+        {
+            get
+            {
+                return _h2;
+            }
+            private set
+            {
+                _h2 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H2Specified
+        {
+            get
+            {
+                return this.H2.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h3")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H3
+        {
+            get
+            {
+                return _h3;
+            }
+            private set
+            {
+                _h3 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H3Specified
+        {
+            get
+            {
+                return this.H3.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h4")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H4
+        {
+            get
+            {
+                return _h4;
+            }
+            private set
+            {
+                _h4 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H4Specified
+        {
+            get
+            {
+                return this.H4.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h5")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H5
+        {
+            get
+            {
+                return _h5;
+            }
+            private set
+            {
+                _h5 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H5Specified
+        {
+            get
+            {
+                return this.H5.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("h6")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H6
+        {
+            get
+            {
+                return _h6;
+            }
+            private set
+            {
+                _h6 = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H6Specified
+        {
+            get
+            {
+                return this.H6.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlElementAttribute("p")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> P
+        {
+            get
+            {
+                return _p;
+            }
+            private set
+            {
+                _p = value;
+            }
+        }
+
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PSpecified
+        {
+            get
+            {
+                return this.P.Count != 0;
+            }
+        }
+
+        [System.Xml.Serialization.XmlTextAttribute()]
+        public string[] Text { get; set; }
+    }
+}

@@ -1,0 +1,20 @@
+namespace OSCAL_1_0_4_system_security_plan
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("orderedListType", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+    public partial class OrderedListType : ListType
+    {
+
+        [System.Xml.Serialization.XmlAttributeAttribute("start")]
+        public string Start { get; set; }
+
+        /// <remarks/>
+        public OrderedListType()
+        {
+        }
+    }
+}

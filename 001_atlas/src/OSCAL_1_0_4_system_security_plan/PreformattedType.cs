@@ -1,0 +1,16 @@
+namespace OSCAL_1_0_4_system_security_plan
+{
+    /// <remarks/>
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("preformattedType", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+    public partial class PreformattedType : InlineMarkupType
+    {
+        /// <remarks/>
+        public PreformattedType()
+        {
+        }
+    }
+}

@@ -1,0 +1,20 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace OSCAL_1_1_1_assessment_plan;
+
+/// <summary>
+/// <b xmlns="http://csrc.nist.gov/ns/oscal/1.0">Risk Description</b> : A human-readable summary of the identified risk, to include a statement of how the risk impacts the system.
+/// </summary>
+[GeneratedCode("XmlSchemaClassGenerator", "2.1.1107.0")]
+[Serializable]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+[Description(
+    "<b xmlns=\"http://csrc.nist.gov/ns/oscal/1.0\">Risk Description</b> : A human-readable summary of the identified risk, to include a statement of how the risk impacts the system.")]
+[XmlType("OscalAssessmentCommonRiskAssemblyDescription", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+public class OscalAssessmentCommonRiskAssemblyDescription : MarkupMultilineDatatype
+{
+}

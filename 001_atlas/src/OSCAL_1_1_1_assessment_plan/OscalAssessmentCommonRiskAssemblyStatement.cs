@@ -1,0 +1,20 @@
+using System.CodeDom.Compiler;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Xml.Serialization;
+
+namespace OSCAL_1_1_1_assessment_plan;
+
+/// <summary>
+/// <b xmlns="http://csrc.nist.gov/ns/oscal/1.0">Risk Statement</b> : An summary of impact for how the risk affects the system.
+/// </summary>
+[GeneratedCode("XmlSchemaClassGenerator", "2.1.1107.0")]
+[Serializable]
+[DebuggerStepThrough]
+[DesignerCategory("code")]
+[Description(
+    "<b xmlns=\"http://csrc.nist.gov/ns/oscal/1.0\">Risk Statement</b> : An summary of impact for how the risk affects the system.")]
+[XmlType("OscalAssessmentCommonRiskAssemblyStatement", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+public class OscalAssessmentCommonRiskAssemblyStatement : MarkupMultilineDatatype
+{
+}

@@ -1,0 +1,11 @@
+namespace OSCAL_1_1_1_assessment_plan;
+
+[System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1107.0")]
+[System.SerializableAttribute()]
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.ComponentModel.DesignerCategoryAttribute("code")]
+[System.ComponentModel.DescriptionAttribute("<b xmlns=\"http://csrc.nist.gov/ns/oscal/1.0\">User Description</b> : A summary of t" +
+    "he user\'s purpose within the system.")]
+[System.Xml.Serialization.XmlTypeAttribute("OscalImplementationCommonSystemUserAssemblyDescription", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+public class OscalImplementationCommonSystemUserAssemblyDescription : MarkupMultilineDatatype {
+}

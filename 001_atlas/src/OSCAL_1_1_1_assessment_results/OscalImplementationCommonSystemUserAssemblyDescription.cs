@@ -1,0 +1,15 @@
+namespace OSCAL_1_1_1_assessment_results
+{
+    /// <remarks>
+    /// <b xmlns="http://csrc.nist.gov/ns/oscal/1.0">User Description</b> : A summary of the user's purpose within the system.
+    /// </remarks>
+    [System.Xml.Serialization.XmlType("OscalImplementationCommonSystemUserAssemblyDescription", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
+    [System.Serializable()]
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1107.0")]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">User Description</b> : A summary of the user's purpose within the system.")]
+    public class OscalImplementationCommonSystemUserAssemblyDescription : MarkupMultilineDatatype
+    {
+    }
+}

@@ -1,0 +1,438 @@
+namespace OSCAL_1_1_1_poam {
+    
+    
+    /// <remarks/>
+    [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">Assessment Part</b> : A partition of an assessment plan or results or a child of another part.")]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1107.0")]
+    [System.SerializableAttribute()]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.ComponentModel.DesignerCategoryAttribute("code")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-assessment-common-assessment-part-ASSEMBLY", Namespace = "http://csrc.nist.gov/ns/oscal/1.0")]
+    public partial class OscalAssessmentCommonAssessmentPartAssembly : IBlockElementGroup, IHeadingBlockElementGroup, IListsGroup, IBlockTextGroup {
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OscalMetadataPropertyAssembly> _prop;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h1;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h2;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h3;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h4;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h5;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _h6;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OrderedListType> _ol;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<object> _hr;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<BlockQuoteType> _blockquote;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<InlineMarkupType> _p;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<TableType> _table;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<ImageType> _img;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OscalAssessmentCommonAssessmentPartAssembly> _part;
+        
+        [System.Xml.Serialization.XmlIgnore()]
+        private System.Collections.ObjectModel.Collection<OscalMetadataLinkAssembly> _link;
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("title")]
+        public OscalAssessmentCommonAssessmentPartAssemblyTitle Title { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("prop")]
+        public System.Collections.ObjectModel.Collection<OscalMetadataPropertyAssembly> Prop {
+            get {
+                return this._prop;
+            }
+            private set {
+                this._prop = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PropSpecified {
+            get {
+                return this.Prop.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        public OscalAssessmentCommonAssessmentPartAssembly() {
+            this._prop = new System.Collections.ObjectModel.Collection<OscalMetadataPropertyAssembly>();
+            this._h1 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<OrderedListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._hr = new System.Collections.ObjectModel.Collection<object>();
+            this._blockquote = new System.Collections.ObjectModel.Collection<BlockQuoteType>();
+            this._p = new System.Collections.ObjectModel.Collection<InlineMarkupType>();
+            this._table = new System.Collections.ObjectModel.Collection<TableType>();
+            this._img = new System.Collections.ObjectModel.Collection<ImageType>();
+            this._part = new System.Collections.ObjectModel.Collection<OscalAssessmentCommonAssessmentPartAssembly>();
+            this._link = new System.Collections.ObjectModel.Collection<OscalMetadataLinkAssembly>();
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h1")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H1 {
+            get {
+                return this._h1;
+            }
+            private set {
+                this._h1 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H1Specified {
+            get {
+                return this.H1.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h2")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H2 {
+            get {
+                return this._h2;
+            }
+            private set {
+                this._h2 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H2Specified {
+            get {
+                return this.H2.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h3")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H3 {
+            get {
+                return this._h3;
+            }
+            private set {
+                this._h3 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H3Specified {
+            get {
+                return this.H3.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h4")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H4 {
+            get {
+                return this._h4;
+            }
+            private set {
+                this._h4 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H4Specified {
+            get {
+                return this.H4.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h5")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H5 {
+            get {
+                return this._h5;
+            }
+            private set {
+                this._h5 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H5Specified {
+            get {
+                return this.H5.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("h6")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> H6 {
+            get {
+                return this._h6;
+            }
+            private set {
+                this._h6 = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool H6Specified {
+            get {
+                return this.H6.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ul")]
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
+            get {
+                return this._ul;
+            }
+            private set {
+                this._ul = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool UlSpecified {
+            get {
+                return this.Ul.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("ol")]
+        public System.Collections.ObjectModel.Collection<OrderedListType> Ol {
+            get {
+                return this._ol;
+            }
+            private set {
+                this._ol = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool OlSpecified {
+            get {
+                return this.Ol.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("pre")]
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
+            get {
+                return this._pre;
+            }
+            private set {
+                this._pre = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PreSpecified {
+            get {
+                return this.Pre.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("hr")]
+        public System.Collections.ObjectModel.Collection<object> Hr {
+            get {
+                return this._hr;
+            }
+            private set {
+                this._hr = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool HrSpecified {
+            get {
+                return this.Hr.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("blockquote")]
+        public System.Collections.ObjectModel.Collection<BlockQuoteType> Blockquote {
+            get {
+                return this._blockquote;
+            }
+            private set {
+                this._blockquote = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool BlockquoteSpecified {
+            get {
+                return this.Blockquote.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("p")]
+        public System.Collections.ObjectModel.Collection<InlineMarkupType> P {
+            get {
+                return this._p;
+            }
+            private set {
+                this._p = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PSpecified {
+            get {
+                return this.P.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("table")]
+        public System.Collections.ObjectModel.Collection<TableType> Table {
+            get {
+                return this._table;
+            }
+            private set {
+                this._table = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool TableSpecified {
+            get {
+                return this.Table.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("img")]
+        public System.Collections.ObjectModel.Collection<ImageType> Img {
+            get {
+                return this._img;
+            }
+            private set {
+                this._img = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool ImgSpecified {
+            get {
+                return this.Img.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("part")]
+        public System.Collections.ObjectModel.Collection<OscalAssessmentCommonAssessmentPartAssembly> Part {
+            get {
+                return this._part;
+            }
+            private set {
+                this._part = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool PartSpecified {
+            get {
+                return this.Part.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlElementAttribute("link")]
+        public System.Collections.ObjectModel.Collection<OscalMetadataLinkAssembly> Link {
+            get {
+                return this._link;
+            }
+            private set {
+                this._link = value;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlIgnoreAttribute()]
+        public bool LinkSpecified {
+            get {
+                return this.Link.Count != 0;
+            }
+        }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("uuid")]
+        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("[0-9A-Fa-f]{8}-[0-9A-Fa-f]{4}-[45][0-9A-Fa-f]{3}-[89ABab][0-9A-Fa-f]{3}-[0-9A-Fa-f" +
+            "]{12}")]
+        [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">Part Identifier</b> : A machine-oriented, globally unique identifier with cross-instance scope that can be used to reference this part elsewhere in this or other OSCAL instances. The locally defined UUID of the part can be used to reference the data item locally or globally (e.g., in an ported OSCAL instance). This UUID should be assigned per-subject, which means it should be consistently used to identify the same subject across revisions of the document.")]
+        public string Uuid { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("name")]
+        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("(\\p{L}|_)(\\p{L}|\\p{N}|[.\\-_])*")]
+        [System.ComponentModel.DataAnnotations.RequiredAttribute()]
+        [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">Part Name</b> : A textual label that uniquely identifies the part's semantic type.")]
+        public string Name { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("ns")]
+        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("[a-zA-Z][a-zA-Z0-9+\\-.]+:.*\\S")]
+        [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">Part Namespace</b> : A namespace qualifying the part's name. This allows different organizations to associate distinct semantics with the same name.")]
+        public string Ns { get; set; }
+        
+        /// <remarks/>
+        [System.Xml.Serialization.XmlAttributeAttribute("class")]
+        [System.ComponentModel.DataAnnotations.RegularExpressionAttribute("(\\p{L}|_)(\\p{L}|\\p{N}|[.\\-_])*")]
+        [System.ComponentModel.DescriptionAttribute(@"<b xmlns=""http://csrc.nist.gov/ns/oscal/1.0"">Part Class</b> : A textual label that provides a sub-type or characterization of the part's name. This can be used to further distinguish or discriminate between the semantics of multiple parts of the same control with the same name and ns.")]
+        public string Class { get; set; }
+    }
+}

@@ -1,0 +1,18 @@
+using Microsoft.AspNetCore.Mvc;
+
+namespace Atlas.Application.Interfaces
+{
+
+    /// <summary>
+    /// Change management service
+    /// </summary>
+    public interface IChangeService
+    {
+        /// <summary>
+        /// Paginated filtered results
+        /// </summary>
+        /// <param name="search"></param>
+        /// <returns></returns>
+        Task<ListView<object>> Filter(SearchModel search, CancellationToken cancellationToken = default);
+    }
+}

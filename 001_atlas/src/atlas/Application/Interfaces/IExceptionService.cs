@@ -1,0 +1,17 @@
+using Microsoft.AspNetCore.Mvc;
+
+namespace Atlas.Application.Interfaces
+{
+    /// <summary>
+    /// Exception service
+    /// </summary>
+    public interface IExceptionService
+    {
+        /// <summary>
+        /// Paginated filtered results
+        /// </summary>
+        /// <param name="search"></param>
+        /// <returns></returns>
+        Task<ListView<object>> Filter(SearchModel search, CancellationToken cancellationToken = default);
+    }
+}

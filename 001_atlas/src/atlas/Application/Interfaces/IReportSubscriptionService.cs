@@ -1,0 +1,11 @@
+using System.Threading.Tasks;
+
+namespace Atlas.Application.Interfaces;
+
+public interface IReportSubscriptionService
+{
+    /// <summary>
+    /// Runs the recurring subscription jobs and reports success as a bool.
+    /// </summary>
+    Task<bool> ProcessRecurringAssignmentJobs();
+}

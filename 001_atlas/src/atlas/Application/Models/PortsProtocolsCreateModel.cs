@@ -1,0 +1,9 @@
+namespace Atlas.Application.Models
+{
+  /// <summary>
+  /// Adds nothing to the base.
+  /// </summary>
+  public class PortsProtocolsCreateModel : PortsProtocolsBaseModel
+  {
+  }
+}

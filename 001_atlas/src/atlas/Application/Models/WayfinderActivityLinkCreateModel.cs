@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+  /// <summary>
+  /// Adds nothing to the base.
+  /// </summary>
+  public class WayfinderActivityLinkCreateModel : WayfinderActivityLinkBaseModel{}
+}

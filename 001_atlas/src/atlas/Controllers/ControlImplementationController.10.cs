@@ -1,0 +1,68 @@
+using System.Data;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.AspNetCore.Authorization;
+using atlas.Models;
+using atlas.ViewModels;
+using ProducerConsumerService;
+using Microsoft.Data.SqlClient;
+
+namespace atlas.Controllers;
+
+[Authorize]
+[Route("/api/controlImplementation")]
+public partial class ControlImplementationController : Controller
+{
+    /// <summary>
+    /// Returns at most 10 practice levels for one control, each with how many implementation rows
+    /// use it, smallest counts first; an unknown control yields an empty list.
+    /// </summary>
+    public async Task<IActionResult> AvgPracDateByLevel(int intId)
+    {
+        if (!ModelState.IsValid)
+            return BadRequest(ModelState);
+        // Ordering by ascending Total before Take means the rarest levels are kept when more than
+        // ten exist.
+        var test = await _dataRepository.Read<controlImplementation>(null)
+                                       .Where(t => t.ControlID == intId)
+                                       .GroupBy(t => new { t.PracticeLevel })
+                                       .Select(t => new { t.Key.PracticeLevel, Total = t.Count() })
+                                       .OrderBy(t => t.Total)
+                                       .Take(10)
+                                       .ToListAsync();
+        return Ok(test);
+    }
+    public async Task<IActionResult> AdeptsByParentId(int intId)
+    {
+        if (!ModelState.IsValid)
+            return BadRequest(ModelState);
+        // The inner join drops implementation rows whose ControlOwnerId matches no user, so they
+        // are never counted.
+        var test = await _dataRepository.Read<controlImplementation>(null)
+            .Join(_dataRepository.AccessUsers(), e => e.ControlOwnerId, b => b.Id,
+                (e, b) => new { e, b })
+                .Where(temp0 => temp0.e.ParentId == intId)
+            .Where(temp0 => temp0.e.ParentModule == "securityplans")
+                .GroupBy(temp0 => new { temp0.b.LastName, temp0.b.FirstName }, temp0 => temp0.b)
+                .Select(g => new { Name = g.Key.LastName + ", " + g.Key.FirstName, Total = g.Count() })
+                .OrderBy(t => t.Total)
+                .Take(20)
+                .ToListAsync();
+        return Ok(test);
+    }
+    public async Task<IActionResult> AdeptsByControlId(int intId)
+    {
+        if (!ModelState.IsValid)
+            return BadRequest(ModelState);
+        var test = await _dataRepository.Read<controlImplementation>(null)
+            .Join(_dataRepository.AccessUsers(), e => e.ControlOwnerId, b => b.Id,
+                (e, b) => new { e, b })
+                .Where(temp0 => temp0.e.ControlID == intId)
+                .GroupBy(temp0 => new { temp0.b.LastName, temp0.b.FirstName }, temp0 => temp0.b)
+                .Select(g => new { Name = g.Key.LastName + ", " + g.Key.FirstName, Total = g.Count() })
+                .OrderBy(t => t.Total)
+                .Take(20)
+                .ToListAsync();
+        return Ok(test);
+    }
+}

@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Threading;
+using Microsoft.UI.Dispatching;
+using Microsoft.UI.Xaml;
+using Microsoft.UI.Xaml.Controls;
+using Microsoft.UI.Xaml.Media;
+
+namespace Atlas.Desktop;
+
+/// <summary>Drawing and row behaviour for the sidebar.</summary>
+public sealed partial class MainWindow
+{
+    private static readonly (string, string, string)[] ResearchStarts;
+    private readonly List<Pending> _asks;
+    private Pending _asked;
+    /// <summary>
+    /// 20971520 bytes is 20 × 1024 × 1024, that is 20 MiB.
+    /// </summary>
+    private const long MaxAttachment = 20971520L;
+    private static readonly (string, string)[] BuiltInCommands;
+    private bool _blindShown;
+    private readonly List<Atlas.Desktop.Flow.FlowWindow> _flows;
+    /// <summary>
+    /// Window widths below this many pixels count as narrow.
+    /// </summary>
+    private const double NarrowWindow = 1000d;
+    private const double ConversationRoom = 380d;
+    private const double SidebarWidth = 272d;
+    private bool _sidebarShown;
+    private bool _narrow;
+    private bool _composerNarrow;
+    private bool _sidebarStepped;
+    private double _column;
+    private double? _panelWidth;
+    private static readonly HashSet<string> ImageTypes;
+    private static readonly HashSet<string> PageTypes;
+    private static readonly HashSet<string> PreviewTypes;
+    private static readonly Dictionary<string, string> GitWords;
+    private static readonly HashSet<string> AutoPreviewTypes;
+    private FileChange _diffShown;
+    private string _previewPath;
+    private Atlas.Desktop.Rendering.PdfView _pdf;
+    private int _previewSeq;
+    private List<string> _picks;
+    private bool _picking;
+    private int _filesPillCount;
+    private SessionView _filesPillView;
+    private bool _panelClosing;
+    private int _panelMotion;
+    private SelectorBarItem _shownTab;
+    private Atlas.Desktop.Settings.SettingsPage _settings;
+    private Atlas.Desktop.Settings.UsagePage _usage;
+    private bool _needsSetup;
+    private Tray _tray;
+    private bool _quitting;
+    private bool _foreground;
+    private bool _hidden;
+    private bool _toldAboutTray;
+    private Toasts _toasts;
+    private List<HistoryEntry> _history;
+    private readonly HashSet<string> _collapsed;
+    private readonly HashSet<string> _seenGroups;
+    private readonly DispatcherTimer _statusClock;
+    private StatusDom _statusDom;
+    private bool _statusQueued;
+    private int _statusTicks;
+    private SubtaskRow _subtask;
+    private readonly ObservableCollection<ChatItem> _subtaskItems;
+    private readonly DispatcherTimer _subtaskReload;
+    private int _subtaskLoad;
+    private string _member;
+    private readonly ObservableCollection<ChatItem> _memberItems;
+    private readonly DispatcherTimer _memberReload;
+    private int _memberLoad;
+    private static readonly (string, string[])[] Columns;
+    private bool _teamRenderQueued;
+    private string _teamPillShown;
+    private TeamDom _teamDom;
+    /// <summary>
+    /// A non-breaking space, used where text must not wrap between words.
+    /// </summary>
+    private const char Nb = '\u00A0';
+    private readonly Updater _updater;
+    private DispatcherTimer _updateTimer;
+    private bool _updating;
+    private WebView2 _web;
+    private string _pageUrl;
+    private static readonly (string, string)[] Modes;
+    private readonly DevOptions _dev;
+    private readonly DispatcherQueue _ui;
+    private readonly ObservableCollection<SessionView> _open;
+    private Atlas.Protocol.Core _core;
+    private SessionView _active;
+    private Atlas.Protocol.ModelChoice[] _models;
+    private string _defaultModel;
+    private bool _syncing;
+    private string _reopening;
+    private CancellationTokenSource _searchDelay;
+
+    [DllImport("user32.dll", EntryPoint = "SetForegroundWindow")]
+    private static extern bool SetForegroundWindow(nint hwnd);
+
+    [DllImport("user32.dll", EntryPoint = "FlashWindowEx")]
+    private static extern bool FlashWindowEx(ref FlashInfo info);
+
+    /// <summary>
+    /// GetDpiForWindow returns the window's DPI; dividing by 96 gives the scale factor, so 144
+    /// means 1.5.
+    /// </summary>
+    [DllImport("user32.dll", EntryPoint = "GetDpiForWindow")]
+    private static extern uint GetDpiForWindow(nint hwnd);
+
+    private static void CopyText(string text)
+    {
+        // A fresh DataPackage is built per call, so each copy replaces whatever the clipboard held
+        // before rather than adding to it.
+        var package = new Windows.ApplicationModel.DataTransfer.DataPackage();
+        package.SetText(text);
+        // Clipboard.SetContent must run on the UI thread; callers off that thread need to dispatch
+        // through the window's queue first.
+        Windows.ApplicationModel.DataTransfer.Clipboard.SetContent(package);
+    }
+
+    /// <summary>The strip of actions a history row hides until hovered.</summary>
+    private static FrameworkElement? ActionsOf(object row)
+    {
+        // Only a Panel row is searched; any other sender yields null, so callers must tolerate a
+        // missing strip.
+        if (row is not Panel panel) return null;
+        // The strip is found by its Tag being exactly the string "actions", not by type or name;
+        // renaming that tag in the row template silently stops the hover reveal. With several
+        // tagged children, only the first is used.
+        return panel.Children.OfType<FrameworkElement>().FirstOrDefault(child => child.Tag as string == "actions");
+    }
+
+    /// <summary>Shows the row's action strip once the pointer is over it.</summary>
+    private void RowEntered(object sender, Microsoft.UI.Xaml.Input.PointerRoutedEventArgs e)
+    {
+        var actions = ActionsOf(sender);
+        // Opacity rather than Visibility is changed, so the hidden strip keeps its layout space
+        // and the row does not reflow when hovered. A row without a tagged strip is left
+        // unchanged.
+        if (actions is not null) actions.Opacity = 1;
+    }
+}

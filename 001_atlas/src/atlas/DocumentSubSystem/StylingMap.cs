@@ -1,0 +1,8 @@
+namespace Atlas.DocumentSubSystem;
+
+/// <summary>
+/// Empty placeholder type with no members yet.
+/// </summary>
+public class StylingMap
+{
+}

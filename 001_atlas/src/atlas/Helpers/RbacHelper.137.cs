@@ -1,0 +1,6 @@
+namespace atlas.Helpers
+{
+    public static partial class RbacHelper
+    {
+    }
+}

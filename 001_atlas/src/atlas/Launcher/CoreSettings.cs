@@ -1,0 +1,62 @@
+using System.ComponentModel.DataAnnotations;
+
+using Microsoft.Extensions.Configuration;
+
+namespace Atlas.Launcher;
+
+public class CoreSettings
+{
+    /// <summary>
+    /// Fallback for MaxLogEventsAgeInDays when configuration leaves it unset.
+    /// </summary>
+    public const int MaxLogEventsAgeInDaysDefault = 14;
+    /// <summary>
+    /// Name of the configuration section these settings bind from.
+    /// </summary>
+    public const string CoreSettingsIdentifier = "CoreSettings";
+
+    /// <summary>
+    /// Empty rather than null by default, so string checks on it need no null guard.
+    /// </summary>
+    public string SQLConn { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Local file share configuration and limits
+    /// </summary>
+    public string StoredFilesPath { get; set; }
+
+    /// <summary>
+    /// Upper bound for stored files; the unit is not stated here.
+    /// </summary>
+    public long FileSizeLimit { get; set; }
+
+    public string JWTSecretKey { get; set; }
+
+    public string EncryptionKey { get; set; }
+    public string KENDOUILICENSE { get; set; }
+
+    public string AzureBlobConnectionString { get; set; } = string.Empty;
+
+    public bool CloudFileStorageOptIn { get; set; }
+    public bool UseSslForEmail { get; set; }
+
+    /// <summary>
+    /// Switch for features tied to the RegML service.
+    /// </summary>
+    public bool RegmlEnabledEnv { get; set; }
+
+    /// <summary>
+    /// Application Insights connection string.
+    /// </summary>
+    public string? AppInsightsConn { get; set; }
+
+    /// <summary>
+    /// This is the minimum logging level that the app will log.
+    /// </summary>
+    public string LoggingMinimumLevel { get; set; } = string.Empty;
+
+    /// <summary>
+    /// Days to keep log records in the database
+    /// </summary>
+    public int? MaxLogEventsAgeInDays { get; set; } = MaxLogEventsAgeInDaysDefault;
+}

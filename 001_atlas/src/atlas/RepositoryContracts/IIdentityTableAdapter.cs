@@ -1,0 +1,16 @@
+using atlas.Models;
+using Microsoft.AspNetCore.Identity;
+using Microsoft.EntityFrameworkCore;
+
+
+namespace Atlas.RepositoryContracts;
+
+/// <summary>
+/// Direct access to the identity user, user-role and role tables.
+/// </summary>
+public interface IIdentityTableAdapter
+{
+    DbSet<atlasUser> AccessUsers();
+    DbSet<IdentityUserRole<string>> AccessUserRoles();
+    DbSet<atlasRole> AccessRoles();
+}

@@ -1,0 +1,47 @@
+using Microsoft.AspNetCore.Mvc;
+using System.Collections.Generic;
+using System.Linq.Expressions;
+using System.Security.AccessControl;
+using System.Threading.Tasks;
+using atlas.Helpers;
+using atlas.Models;
+using atlas.Constant;
+using atlas.Extensions;
+using atlas.Repository.Models.EmassPoam;
+using Atlas.RepositoryContracts;
+using LinqKit;
+using Microsoft.EntityFrameworkCore;
+using atlas.Repository.Models.EmassRiskAssessment;
+using Atlas.ResponseModels;
+using Microsoft.FeatureManagement;
+using Atlas.Application.Services;
+using Atlas.Services;
+using Atlas.Services.TagsParser;
+using Atlas.ValueTypes;
+
+namespace Atlas.ServiceContracts;
+/// <summary>
+/// Export methods for the eMASS formats; all but the last return a file stream for download.
+/// </summary>
+public interface IEmassExportService
+{
+    /// <summary>
+    /// Security plan and component POAM exports also take the user name.
+    /// </summary>
+    Task<FileStreamResult> ExportEmassSspPoams(SecurityPlanAggregateResult data, string strUserName, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> ExportEmassComponentPoams(ComponentAggregateResult data, string strUserName, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    /// <summary>
+    /// The PPSM and USN PPSM exports use the same inputs: a security plan and its ports and
+    /// protocols.
+    /// </summary>
+    Task<FileStreamResult> EmassPPSMExport(security_plans ssp, IEnumerable<PortsProtocolsViewModel> ports, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> EmassUSNPPSMExport(security_plans ssp, IEnumerable<PortsProtocolsViewModel> ports, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> ExportEmassHwSwListExport(security_plans sp, IEnumerable<Atlas.Models.assets> assetList, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> ExportEmassSCF(SecurityPlanAggregateResult data, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> ExportEmassSARSAP(SecurityPlanAggregateResult data, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    Task<FileStreamResult> ExportEmassCybersafe(SecurityPlanAggregateResult data, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    /// <summary>
+    /// Works from a plan id and returns success only, producing no file.
+    /// </summary>
+    Task<bool> ExportEmassSlcm(int securityPlanId, CancellationToken cancellationToken = default);
+}

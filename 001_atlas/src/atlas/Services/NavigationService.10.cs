@@ -1,0 +1,209 @@
+using System.Linq;
+using System.Linq.Expressions;
+using atlas.Models;
+using Atlas.Application.Models;
+using Atlas.Application.Services;
+using Atlas.Core.Controllers;
+using Atlas.Core.Interfaces;
+using Atlas.Core.Utilities;
+using Atlas.Infrastructure.Data;
+using Atlas.ServiceContracts;
+using Microsoft.EntityFrameworkCore;
+
+namespace atlas.Services;
+
+public partial class NavigationService(IDataRepository dataRepository) : INavigationService
+{
+    /// <summary>
+    /// Appends nodes to treeData rather than returning them, so the caller owns the list and gets
+    /// all levels in it; an unknown module string or an id with no row adds nothing.
+    /// </summary>
+    public async Task Find(int intId, string module, List<NavigationNode> treeData)
+    {
+        switch (module)
+        {
+            case "Requirement":
+                await FindRequirement(intId, treeData);
+                break;
+            case "Risk":
+                await FindRisk(intId, treeData);
+                break;
+            case "SecurityControl":
+                await FindSecurityControl(intId, treeData);
+                break;
+            case "Dataset":
+                await FindDataset(intId, treeData);
+                break;
+            case "Page":
+                var dataPage = await _dataRepository.Read<pages>().Where(x => x.Id == intId)
+                    .Select(x => new { x.Id, x.Title, x.DataDomainId }).FirstOrDefaultAsync();
+                if (dataPage != null)
+                {
+                    var nodePage = new NavigationNode
+                    {
+                        text = dataPage.Title + " (ID: " + dataPage.Id + ")",
+                        link = "/modules/pages/" + dataPage.Id,
+                        module = "Page",
+                        moduleMappedName = "pages"
+                    };
+                    // Children are counted under the plural route name, which differs from the
+                    // singular module key used by Find.
+                    var childrenCountsPage = await GetChildrenCounts(intId, "pages");
+                    CreateNodes(nodePage, childrenCountsPage, intId, "pages", treeData);
+                    if (CheckParent("data-domains", dataPage.DataDomainId))
+                    {
+                        // Find has no "data-domains" case, so this call adds nothing and the walk
+                        // upward stops at the page.
+                        await Find(dataPage.DataDomainId, "data-domains", treeData);
+                    }
+                }
+
+                break;
+        }
+    }
+
+    /// <summary>
+    /// Adds the requirement and its children, then climbs to its stored parent; a missing
+    /// requirement adds nothing.
+    /// </summary>
+    private async Task FindRequirement(int intId, List<NavigationNode> treeData)
+    {
+        var dataReq = await _dataRepository.Read<Requirement>().Where(x => x.Id == intId)
+            .Select(x => new
+            {
+                x.Id, x.Title, x.ParentId,
+                x.ParentModule
+            }).FirstOrDefaultAsync();
+        if (dataReq != null)
+        {
+            var nodeReq = new NavigationNode
+            {
+                text = dataReq.Title + " (ID: " + dataReq.Id + ")",
+                link = "/modules/requirements/" + dataReq.Id,
+                module = "Requirement",
+                moduleMappedName = "requirements"
+            };
+            var childrenCountsReq =
+                await GetChildrenCounts(intId, "requirements");
+            CreateNodes(nodeReq, childrenCountsReq, intId, "requirements", treeData);
+            if (CheckParent(dataReq.ParentModule, dataReq.ParentId))
+            {
+                await Find(dataReq.ParentId, dataReq.ParentModule, treeData);
+            }
+        }
+    }
+
+    private async Task FindRisk(int intId, List<NavigationNode> treeData)
+    {
+        var dataRisk = await _dataRepository.Read<risks>().Where(x => x.Id == intId)
+            .Select(x => new { x.Id, x.RiskStatement, x.ParentId, x.ParentModule })
+            .FirstOrDefaultAsync();
+        if (dataRisk != null)
+        {
+            var nodeRisk = new NavigationNode
+            {
+                text = dataRisk.RiskStatement + " (ID: " + dataRisk.Id + ")",
+                link = "/modules/risks/" + dataRisk.Id,
+                module = "Risk",
+                moduleMappedName = "risks"
+            };
+            var childrenCountsRisk = await GetChildrenCounts(intId, "risks");
+            CreateNodes(nodeRisk, childrenCountsRisk, intId, "risks", treeData);
+            if (CheckParent(dataRisk.ParentModule, dataRisk.ParentId))
+            {
+                // The same parent check as for requirements applies, so a risk whose parent points
+                // back to one of its own descendants is walked with no depth limit.
+                await Find(dataRisk.ParentId, dataRisk.ParentModule,treeData);
+            }
+        }
+    }
+
+    private async Task FindSecurityControl(int intId, List<NavigationNode> treeData)
+    {
+        var dataSecurityControl = await _dataRepository.Read<security_controls>()
+            .Where(x => x.Id == intId)
+            .Select(x => new { x.Id, x.Title, x.CatalogueID }).FirstOrDefaultAsync();
+        if (dataSecurityControl != null)
+        {
+            var nodeSecurityControl = new NavigationNode
+            {
+                text = dataSecurityControl.Title + " (ID: " + dataSecurityControl.Id + ")",
+                link = "/modules/security-controls/" + dataSecurityControl.Id,
+                module = "SecurityControl",
+                moduleMappedName = "security-controls"
+            };
+            var childrenCountsSecurityControl =
+                await GetChildrenCounts(intId, "security-controls");
+            CreateNodes(nodeSecurityControl, childrenCountsSecurityControl, intId,
+                "security-controls", treeData);
+            if (CheckParent("catalogues", dataSecurityControl.CatalogueID))
+            {
+                // Find has no "catalogues" case, so this call adds nothing and the walk upward
+                // stops at the security control.
+                await Find(dataSecurityControl.CatalogueID, "catalogues", treeData);
+            }
+        }
+    }
+
+    private async Task FindDataset(int intId, List<NavigationNode> treeData)
+    {
+        var dataDataset = await _dataRepository.Read<datasets>().Where(x => x.Id == intId)
+            .Select(x => new { x.Id, x.Title, x.ParentId, x.ParentModule })
+            .FirstOrDefaultAsync();
+        if (dataDataset != null)
+        {
+            var nodeDataset = new NavigationNode
+            {
+                text = dataDataset.Title + " (ID: " + dataDataset.Id + ")",
+                link = "/modules/datasets/" + dataDataset.Id,
+                module = "Dataset",
+                moduleMappedName = "datasets"
+            };
+            var childrenCountsDataset = await GetChildrenCounts(intId, "datasets");
+            CreateNodes(nodeDataset, childrenCountsDataset, intId, "datasets", treeData);
+            if (CheckParent(dataDataset.ParentModule, dataDataset.ParentId))
+            {
+                await Find(dataDataset.ParentId, dataDataset.ParentModule, treeData);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A parent is followed only when both module and id are present and the module is not "none"
+    /// in any letter case; for example ("none", 5) and ("Risk", null) both end the walk.
+    /// </summary>
+    private static bool CheckParent(string? module, int? id)
+    {
+        return module != null && id != null && !module.Equals("none", StringComparison.OrdinalIgnoreCase);
+    }
+
+    private static void CreateNodes(NavigationNode node, ChildrenCounts childrenCounts, int parentId,
+        string parentModule, List<NavigationNode> treeData)
+    {
+        //Children
+        foreach (var child in childrenCounts.Children)
+        {
+            // Child links are built from the mapped name returned by GetChildrenCounts, giving
+            // "/modules/{mapped}/{id}" like the links built for the main nodes.
+            var newNodeChild = new NavigationNode
+            {
+                text = child.Title + " (ID: " + child.Id + ")",
+                link = "/modules/" + child.MappedName + "/" + child.Id,
+                module = child.Name,
+                moduleMappedName = child.MappedName,
+                parentId = parentId,
+                parentModule = parentModule
+            };
+            treeData.Add(newNodeChild);
+        }
+
+        // The node is tagged with its own id and module, the same values its children received, so
+        // parentId and parentModule on this node do not point at its parent.
+        node.parentId = parentId;
+        node.parentModule = parentModule;
+        // Children are added before their owning node, and each recursive step appends after the
+        // current one, so treeData runs from the starting item up toward the top, with each item's
+        // children just ahead of it.
+        treeData.Add(node);
+    }
+}

@@ -1,0 +1,78 @@
+using Atlas.Application.Interfaces;
+using atlas.Models;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json.Linq;
+
+namespace atlas.Services
+{
+    public partial class ProjectService : IProjectService
+    {
+        public async Task<ListView<object>> GetAllProjects()
+        {
+            var query = @"
+            SELECT 
+                p.Id as id,
+                p.Name as name,
+                p.Name as projectName,
+                p.CreatedAt as createdDate,
+                u.Name as createdByName,
+                p.CreatedBy as createdUserId
+            FROM Project p
+            JOIN [User] u ON u.Id = p.CreatedBy
+            ORDER BY p.CreatedAt DESC";
+
+            var projectsRaw = await _context.Database
+                .SqlQueryRaw<dynamic>(query)
+                .ToListAsync();
+
+            var projects = projectsRaw.Select(p => new
+            {
+                id = (Guid)p.id,
+                name = (string)p.name,
+                projectName = (string)p.projectName,
+                fileImportCount = 0,
+                fileInboundCount = 0,
+                fileOutboundCount = 0,
+                task = "No tasks",
+                statusType = "No Status",
+                completion = 0.0,
+                createdDate = (DateTime)p.createdDate,
+                createdBy = new
+                {
+                    name = (string)p.createdByName,
+                    initials = GetInitials((string)p.createdByName)
+                },
+                lastModifiedDate = (DateTime)p.createdDate,
+                lastModifiedBy = new
+                {
+                    name = (string)p.createdByName,
+                    initials = GetInitials((string)p.createdByName)
+                },
+                createdByUserId = (Guid?)p.createdUserId,
+                statusTypeId = (Guid?)null,
+                statusId = (Guid?)null,
+                taskId = (Guid?)null
+            });
+
+            return new ListView<object>
+            {
+                Page = 1,
+                PageSize = 1000,
+                TotalRecords = projects.Count(),
+                Items = projects.Cast<object>()
+            };
+        }
+
+        private static string GetInitials(string? name)
+        {
+            if (string.IsNullOrWhiteSpace(name))
+                return "?";
+
+            var parts = name.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+            if (parts.Length >= 2)
+                return $"{parts[0][0]}{parts[1][0]}".ToUpper();
+
+            return name[0].ToString().ToUpper();
+        }
+    }
+}

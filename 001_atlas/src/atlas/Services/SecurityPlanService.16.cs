@@ -1,0 +1,171 @@
+#nullable disable
+using System.Security;
+using System.Diagnostics;
+using AutoMapper;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.AspNetCore.Identity;
+using System.Data;
+using atlas.Models;
+using atlas.FileManagement;
+using atlas.ViewModels;
+using Newtonsoft.Json;
+using atlas.Model;
+using Newtonsoft.Json.Linq;
+using Microsoft.AspNetCore.StaticFiles;
+using Microsoft.AspNetCore.Http.Features;
+using atlas.Repository.Interfaces;
+using atlas.Services;
+using atlas.Security.Interfaces;
+using atlas.Repository;
+using atlas.Constants;
+using Microsoft.Extensions.Configuration;
+using atlas.Controllers;
+using atlas.Repositories.Interfaces;
+
+/*
+ *  This file is used to declare asynchronous method implementations
+ *  of the ISecurityPlanService interface.
+ */
+
+namespace atlas.Services
+{
+    public sealed partial class SecurityPlanService : ISecurityPlanService
+    {
+        /// <summary>
+        /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility
+        /// yields null exactly like a missing id. Only objSecurityPlan is set on the result.
+        /// </summary>
+        public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
+        {
+            IQueryable<security_plans> query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+
+            ///****************************************
+            /// Get Security Plan information
+            ///****************************************
+            security_plans objSecurityPlan = await query.SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
+            // Null means either no such plan or no access; callers cannot tell these apart.
+            if (objSecurityPlan == null)
+            {
+                return null;
+            }
+
+            ///****
+            /// BEGIN: Contracts query capability.
+            ///****
+            //get contract data from RbacService
+            var stopWatch = new Stopwatch();
+            stopWatch.Start();
+
+            // Stays null if the lookup throws; the failure is logged and the method carries on
+            // without the controlImplementation query.
+            IQueryable<controlImplementation> cctr_Implementation_Query = null;
+
+            try
+            {
+                cctr_Implementation_Query = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            }
+            catch (Exception ex)
+            {
+                _logger.Error(ex, "Failed to get queryable controlImplementation Data.");
+            }
+
+            var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+
+            // The measured time covers both the controlImplementation lookup and the tenant
+            // lookup.
+            stopWatch.Stop();
+            _logger.Information("SecurityPlanService.GetSecurityPlanForUser: contract query execution time in milliseconds: " + stopWatch.ElapsedMilliseconds);
+
+            ///****
+            /// END: Contracts query capability.
+            ///****
+
+            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult();
+            
+            aggregateResult.objSecurityPlan = objSecurityPlan;
+
+            List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
+            
+            // Filters on statusId 1 and the caller's tenant. The list is filled but never attached
+            // to aggregateResult, so it is not returned.
+            objImplementingRoles = await _context.ImplementingRoles.Where(ir => ir.ControlImplementationId == objSecurityPlan.systemSecurityPlanId && ir.statusId == 1 && ir.tenantId == intTenantId).AsNoTracking().ToListAsync(cancellationToken);
+
+            return aggregateResult;
+        }
+
+        /// <summary>
+        /// Returns plans visible to the user that have a custom field row under module 16 in the
+        /// user's tenant whose name and value match exactly, sorted by SystemName.
+        /// </summary>
+        public async Task<IEnumerable<SecurityPlanViewModel>> GetSecurityPlanAggregateByCustomFieldDataAsync(string strFieldName, string strValue, CancellationToken cancellationToken)
+        {
+            var query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+
+            var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+
+            // The join runs on the already user-scoped query, so custom field matches on plans the
+            // user cannot see are dropped.
+            var lstSecurityPlans = await query.AsNoTracking()
+                                            .Join(_context.CustomFieldsData, sp => sp.Id, cfd => cfd.parentId,
+                                                (sp, cfd) => new { sp, cfd })
+                                            .Where(t => (
+                                                t.cfd.TenantsId == intTenantId &&
+                                                t.cfd.fieldName == strFieldName &&
+                                                t.cfd.fieldValue == strValue &&
+                                                t.cfd.moduleId == 16)
+                                            ).OrderBy(x => x.sp.SystemName).Select(t => t.sp).ToListAsync(cancellationToken);
+
+            // No matches gives null rather than an empty list, so callers must check for null.
+            if (lstSecurityPlans.Count > 0)
+            {
+                var objSecurityPlanViewModelsResult = _mapper.Map<List<SecurityPlanViewModel>>(lstSecurityPlans);
+                return objSecurityPlanViewModelsResult;
+            }
+            else
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// Only strReport equal to "sar" (case-sensitive) yields the control summary; any other
+        /// value, including null, returns the plan entity itself.
+        /// </summary>
+        public async Task<object> GetPackageReportAsync(int intSecurityPlanId, string strReport, CancellationToken cancellationToken)
+        {
+            var query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+
+            List<control_with_all_basline_maps> ctrls = new();
+            // The controls are read before access to the plan is checked and are filtered only by
+            // plan id and tenant. If the plan is not visible to the user, the method still returns
+            // null.
+            var lstSecurityControls = await _context.Controls.AsNoTracking().Where(ctrl => ctrl.systemSecurityPlanId == intSecurityPlanId && ctrl.tenantId == intTenantId).ToListAsync();
+
+            if(lstSecurityControls.Count > 0)
+            {
+                List<int> intLstSecurityControlIds = lstSecurityControls.Select(control => control.Id).ToList();
+                if (intLstSecurityControlIds != null && lstSecurityControls != null)
+                {
+                    ctrls = await _context.control_with_all_basline_maps.AsNoTracking().Where(c => intLstSecurityControlIds.Contains(c.control_id)).ToListAsync();
+                }
+            }
+    
+            security_plans objSecurityPlan = await query.AsNoTracking().SingleOrDefaultAsync(x => x.Id == intSecurityPlanId, cancellationToken);
+            // Null when the plan is missing or not visible to the user.
+            if(objSecurityPlan == null) { return null; }
+
+            if(strReport == "sar") {
+                // Each array is distinct. Empty baseline and family values are dropped, while
+                // control numbers are kept as they are. With no controls, all three arrays are
+                // empty.
+                return new {
+                                    control_tenant_nbrs = ctrls.Select(c => c.control_tenant_nbr).Distinct().ToArray(),
+                                    lic_baselines = ctrls.Where(c => !string.IsNullOrEmpty(c.licensed_baseline_short_name)).Select(c => c.licensed_baseline_short_name).Distinct().ToArray(),
+                                    families = ctrls.Where(c => !string.IsNullOrEmpty(c.family_nbr)).Select(c => c.family_nbr).Distinct().ToArray()
+                };
+            } else {
+                return objSecurityPlan;
+            }
+        }
+    }
+}

@@ -1,0 +1,371 @@
+using System;
+using System.Collections;
+using System.Collections.Concurrent;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Runtime.Versioning;
+using System.Text.Json;
+using System.Text.Json.Serialization;
+using System.Threading;
+using System.Threading.Tasks;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.FeatureManagement;
+using Microsoft.IdentityModel.Tokens;
+using Novell.Directory.Ldap;
+using Atlas.Entities;
+using Atlas.ServiceContracts;
+using atlas.Controllers;
+using atlas.Models;
+using atlas.ViewModels;
+using atlas.Helpers;
+using Atlas.ViewModels;
+using Atlas.Helpers;
+using Atlas.ServiceInterfaces;
+using Microsoft.Extensions.Configuration;
+using Atlas.ResponseModels;
+using AutoMapper;
+using Atlas.Common;
+using Atlas.Domain.Events;
+using Atlas.Domain.Models;
+using MassTransit;
+using MediatR;
+using Quartz;
+
+namespace atlas.Services
+{
+    public sealed partial class SecurityPlanService : ISecurityPlanService
+    {
+        /// <summary>
+        /// Gets all comments made to the security plan or any related children
+        /// </summary>
+        public async Task<object> GetAllCommentsBySecurityPlan(int intId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            bool planVisible = await db.Where(x => x.TenantsId == tenantId).AnyAsync(x => x.Id == intId, cancellationToken);
+            if (!planVisible)
+                return await _context.Comments.AsNoTracking().Take(0).ToListAsync(cancellationToken);
+
+            var ciIdList = await _context.ComponentMappings.AsNoTracking().Where(cm => cm.SecurityPlanId == intId && cm.TenantsId == tenantId).Select(cm => cm.ComponentId).ToListAsync(cancellationToken);
+            var infoTypeIdList = await _context.SecurityPlanInformationTypes.AsNoTracking().Where(ci => ci.SecurityPlanId == intId && ci.TenantsId == tenantId).Select(t => t.Id).ToListAsync(cancellationToken);
+            var ports = await _context.PortsProtocols.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans" && x.TenantsId == tenantId).Select(p => p.Id).ToListAsync(cancellationToken);
+            var comps = await _context.Components.AsNoTracking().Where(c => ciIdList.Contains((int)c.Id)).Select(c => c.Id).ToListAsync(cancellationToken);
+            var assetIds = await _context.Assets.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans" && x.TenantsId == tenantId).Select(c => c.Id).ToListAsync(cancellationToken);
+            var scIdList = await _context.SecurityPlanControlPartMappings.Where(spcpm => spcpm.SecurityPlanId == intId && spcpm.TenantsId == tenantId).Select(spcpm => spcpm.ParentId).ToListAsync(cancellationToken);
+            return await _context.Comments.AsNoTracking().Where(c => (c.ParentModule == "securityplans" && c.ParentId == intId) ||
+                                               (c.ParentModule == "components" && ciIdList.Contains((int)c.ParentId)) || 
+                                               (c.ParentModule == "information-types" && infoTypeIdList.Contains((int)c.ParentId)) || 
+                                               (c.ParentModule == "portsprotocols" && ports.Contains((int)c.ParentId)) ||
+                                               (c.ParentModule == "components" && comps.Contains((int)c.ParentId)) ||
+                                               (c.ParentModule == "assets" && assetIds.Contains((int)c.ParentId)) ||
+                                               (c.ParentModule == "securitycontrols" && scIdList.Contains((int)c.ParentId))).ToListAsync(cancellationToken);
+        }
+
+        /// <summary>
+        /// Returns all assets related to security plan either directly or through the component information ie Set by component; ownership, location
+        /// </summary>
+        public async Task<IEnumerable<NormalizedAssetViewModel>> GetAssetsForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            _context.Database.SetCommandTimeout(600);
+
+            var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            List<int> compIds = await _context.ComponentMappings.Where(cm => cm.SecurityPlanId == securtiyPlanId && cm.TenantsId == tenantId).Select(x => (int)x.ComponentId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+            List<Atlas.Models.assets> assets = await _context.Assets.Where(x => x.ParentId == securtiyPlanId && x.ParentModule == "securityplans" && x.TenantsId == tenantId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+            List<int> assetIdList = assets.Select(x => x.Id).ToList();
+            List<Atlas.Models.assets> assetsOnComponents = null;
+            if (compIds.Count > 0)
+                assetsOnComponents = await _context.Assets.Where(x => x.ParentModule == "components" && compIds.Contains((int)x.ParentId) && x.TenantsId == tenantId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+            if (assetsOnComponents != null && assetsOnComponents.Count > 0)
+            {
+                foreach (var asset in assetsOnComponents)
+                {
+                    if (!assetIdList.Any(i => i == asset.Id))
+                    {
+                        assetIdList.Add(asset.Id);
+                        assets.Add(asset);
+                    }
+                }
+            }
+
+            /*-- Hardware Assets */
+            List<AssetResponseModel> assetView = await _context.Assets.Where(x => assetIdList.Contains(x.Id))
+                                                                    .Include(a => a.ComponentOwned)
+                                                                    .ThenInclude(x=>x.Component)
+                                                                    .Include(a => a.AdministratedByOrganization)
+                                                                    .Include(a => a.AdministratedByUser)
+                                                                    .Include(a => a.Location)
+                                                                    .Include(a => a.OwnedBy)
+                                                                    .Include(a => a.AssetFunction)
+                                                                    .Include(a => a.AssetType)
+                                                                    .Include(a => a.BaselineConfigurations)
+                                                                    .Include(a => a.PortsProtocols)
+                                                                    .ThenInclude(x=>x.PortsAndProtocols)
+                                                                    .Include(a => a.DependentOn)
+                                                                    .Include(a => a.Dependencies)
+                                                                    .Take(500).ToListAsync(cancellationToken);
+
+            var softwareInventoriesViewList = await _context.vw_software_inventories_with_hw_asset_id.Where(x => x.TenantsId == tenantId &&
+                                                                                                           x.ParentHardwareAssetId != null &&
+                                                                                                        assetIdList.Contains((int) x.ParentHardwareAssetId)).ToListAsync(cancellationToken);
+            /*-- Software Assets installed on Component Assets */
+            List<AssetResponseModel> assetsOnComponentsView = assetsOnComponents is null ? new() : await _context.Assets.Where(x => assetIdList.Contains(x.Id))
+                                                                    .Include(a => a.ComponentOwned)
+                                                                    .ThenInclude(x => x.Component)
+                                                                    .Include(a => a.AdministratedByOrganization)
+                                                                    .Include(a => a.AdministratedByUser)
+                                                                    .Include(a => a.Location)
+                                                                    .Include(a => a.OwnedBy)
+                                                                    .Include(a => a.AssetFunction)
+                                                                    .Include(a => a.AssetType)
+                                                                    .Include(a => a.BaselineConfigurations)
+                                                                    .Include(a => a.PortsProtocols)
+                                                                    .ThenInclude(x => x.PortsAndProtocols)
+                                                                    .Include(a => a.DependentOn)
+                                                                    .Include(a => a.Dependencies)
+                                                                    .Take(500).ToListAsync(cancellationToken);
+
+            var softwareInventoriesInComponentAssetsViewList = await _context.vw_software_inventories_with_hw_asset_id.Where(x => x.TenantsId == tenantId &&
+                                                                                                           x.ParentHardwareAssetId != null &&
+                                                                                                        assetIdList.Contains((int)x.ParentHardwareAssetId)).ToListAsync(cancellationToken);
+
+            var responseModelResult = assetView.Select(a => { var model = _mapper.Map<NormalizedAssetViewModel>(a); model.SoftwareInventoryList = softwareInventoriesViewList.Where(si => si.ParentHardwareAssetId == a.Id).ToList();
+                                                                return model;
+                                                             })
+                                               .Union(assetsOnComponentsView.Select(c => { var model = _mapper.Map<NormalizedAssetViewModel>(c);
+                                                                                              model.SoftwareInventoryList = softwareInventoriesInComponentAssetsViewList.Where(si => si.ParentHardwareAssetId == c.Id).ToList();
+                                                                                              return model; 
+                                                                                           }));
+
+
+            return responseModelResult;
+        }
+
+        /// <summary>
+        /// Gets Crypto assigned to the System Security Plan
+        /// </summary>
+        public async Task<IEnumerable<Cryptography>> GetCryptographyForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            _context.Database.SetCommandTimeout(600);
+
+            try
+            {
+                var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+                int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+                var cryptsOnSSP = await _context.Cryptography.AsNoTracking().Where(x => x.TenantsId == tenantId).Where(t => t.ParentId == securtiyPlanId && t.ParentModule == "securityplans")
+                                     .ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+
+                List<int?> componentIds = await _context.ComponentMappings.AsNoTracking().Where(cm => cm.SecurityPlanId == securtiyPlanId)
+                                                                          .Select(cm => cm.ComponentId)
+                                                                          .ToListAsync();
+
+                var cryptsFromComps = await _context.Cryptography.AsNoTracking().Where(crypt => crypt.TenantsId == tenantId && componentIds.Contains(crypt.ParentId) && crypt.ParentModule == "components")
+                                                                            .ToListAsync();
+
+                var combinedCrypto = new List<Cryptography>();
+                combinedCrypto.AddRange(cryptsOnSSP);
+                combinedCrypto.AddRange(cryptsFromComps);
+                return combinedCrypto;
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine($"ERROR: SecurityPlanService.GetCryptographyForSecurityPlan - see server logs - {ex.Message}. {ex.InnerException?.ToString()}");
+                throw;
+            }
+        }
+
+        /// <summary>
+        /// Gets the Security Plan and all directly related entities
+        /// </summary>
+        public async Task<SecurityPlanAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            var y = await db.Where(x => x.TenantsId == tenantId)
+                                       .Include(c => c.ControlImplementations)
+                                       .Include(x => x.AuthorizedUsers)
+                                       .Include(x => x.CriticalityAnalyses)
+                                       .Include(x => x.OrganizationsPoam)
+                                       .Include(p => p.PortsProtocols)
+                                       .ThenInclude(x=>x.PortsAndProtocols)
+                                       .Include(x => x.Comments.Where(c => c.ParentModule == "securityplans"))
+                                       .Include(x => x.ComponentMappings)
+                                       .ThenInclude(cm => cm.Component)
+                                       .Include(x => x.SecurityPlanInformationTypes)
+                                       .ThenInclude(x => x.Comments)
+                                       .AsNoTracking()
+                                       .FirstOrDefaultAsync(x => x.Id == intId, cancellationToken);
+
+            List<Task<object>> t = new();
+            t.Add(Task.FromResult((Object)_context.AffectedSystems.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.People.AsNoTracking().Include(x => x.Title).Where(x => x.TenantsId == tenantId && (x.ParentId == intId || x.ParentId == -44) && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.AuthorizedUsers.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.Cryptography.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.InformationTypeImpactCia.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.InterconnectionsConnectedIs.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.SecurityPlanControlPartMappings.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            t.Add(Task.FromResult((Object)_context.SecurityPlanInformationTypes.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            t.Add(Task.FromResult((Object)_context.SigningRequests.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.Tags.AsNoTracking().Where(x => x.ParentModule == "securityplans" && x.ParentId == intId && x.TenantsId == tenantId)));
+            t.Add(Task.FromResult((Object)_context.SecurityPlanLead.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans" && x.TenantsId == tenantId)));
+            t.Add(Task.FromResult((Object)_context.FilesRequest.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.OrganizationsPoam.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            t.Add(Task.FromResult((Object)_context.AssessmentProcedureResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+
+            t.Add(Task.FromResult((Object)_context.CalendarEntries.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
+            t.Add(Task.FromResult((Object)_context.PortsProtocols.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
+            t.Add(Task.FromResult((Object)_context.Assets.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
+            t.Add(Task.FromResult((Object)_context.AssessmentProcedureResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            t.Add(Task.FromResult((Object)_context.BestPracticeResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            t.Add(Task.FromResult((Object)_context.ControlReviewComment.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
+            t.Add(Task.FromResult((Object)_context.ControlFamilyPhaseHistories.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+            t.Add(Task.FromResult((Object)_context.PlanOfActionAndMilestones.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
+
+            /* Get related Risks, Issues, Incidents and Threats */
+            t.Add(Task.FromResult((Object)_context.risks.AsNoTracking().Include(x => x.Control).Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
+            List<risks> r = await _context.risks.AsNoTracking().Include(x => x.Control).Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId).ToListAsync(cancellationToken);
+
+            /* Get Threats and Issues first */
+            var threatIds = r.Select(x => x.Id).ToList();
+
+            List<threats> riskThreats = threatIds.Any() 
+                        ? await _context.RiskThreatMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
+                                                                          .Include(m => m.Threat)
+                                                                          .Select(m => m.Threat).ToListAsync() 
+                        : new List<threats>();
+
+
+            List<issues> riskIssues = threatIds.Any() 
+                        ? await _context.RiskIssueMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
+                                                                           .Include(m => m.Issue)
+                                                                           .Select(m => m.Issue).ToListAsync() 
+                        : new List<issues>();
+
+            List<incidents> riskIncidents = threatIds.Any() 
+                            ? await _context.RiskIncidentMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
+                                                                                .Include(m => m.Incident)
+                                                                                .Select(m => m.Incident).ToListAsync() 
+                            : new List<incidents>();
+
+            List<controlImplementation> RiskGetControlType = (from s in r
+                                                                join c in _context.ControlImplementations.AsNoTracking() on s.ControlId equals c.Id
+                                                                join v in _context.SecurityControls.AsNoTracking() on c.CloneOfParentId equals v.Id
+                                                                join control in _context.ControlImplementations.AsNoTracking() on v.CCIID equals control.SecurityControlNumber
+                                                                where control.TenantsId == tenantId && s.TenantsId == tenantId && c.TenantsId == tenantId
+                                                                select control).ToList();
+            /* Attach Control type, threats, incidents and issues to parent risk objects */
+            foreach (var rick in r)
+            {
+                rick.Control = RiskGetControlType[0];
+                foreach (var thr in riskThreats)
+                    rick.Threat.Add(thr);
+                foreach (var inc in riskIncidents)
+                    rick.Incident.Add(inc);
+                foreach (var iss in riskIssues)
+                    rick.Issue.Add(iss);
+            }
+
+            return new SecurityPlanAggregateResult
+            {
+                Datasets = System.Threading.Tasks.Task.WhenAll(t),
+                Project = y,
+                Risks = r
+            };
+        }
+
+        /// <summary>
+        /// Gets control implementation counts, grouped by security plan, for the given status
+        /// </summary>
+        /// <param name="status">Planned, Implemented, Inherited or any other value for all</param>
+        public async Task<object> GetControlsByStatus(string status, CancellationToken cancellationToken = new CancellationToken())
+        {
+            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            // First, get a list of security plan IDs to query for controls
+            var ssps = await db.Where(x => x.ApplicationTypeId == 1 && x.ApplicationRoleId == 1 && x.TenantsId == tenantId)
+               .OrderBy(x => x.SystemName).ThenBy(x => x.SystemAcronym)
+               .Select(x => x.Id).ToListAsync();
+
+            object x;
+            /* filter controls of those plans by implementation status */
+            switch (status)
+            {
+                case "Planned":
+                    x = await _context.ControlImplementations.AsNoTracking().Where(x => x.TenantsId == tenantId && ssps.Contains((int)x.SecurityPlanId) && new string[]{ "Not Implemented"}.Contains(x.Status))
+                            .GroupBy(cg => cg.SecurityPlanId)
+                            .Select(cg => new { Status = cg.First().Status, Count = cg.Count() }).ToListAsync(cancellationToken);
+                    break;
+                case "Implemented":
+                    x = await _context.ControlImplementations.AsNoTracking().Where(x => x.TenantsId == tenantId && ssps.Contains((int)x.SecurityPlanId) && new string[] { "Implemented", "Manually Inherited Implemented" }.Contains(x.Status) )
+                            .GroupBy(cg => cg.SecurityPlanId)
+                            .Select(cg => new { Status = cg.First().Status, Count = cg.Count() }).ToListAsync(cancellationToken);
+                    break;
+                case "Inherited":
+                    x = await _context.ControlImplementations.AsNoTracking().Where(x => x.TenantsId == tenantId && ssps.Contains((int)x.SecurityPlanId) && new string[]{ "Inherited", "Automatically Inherited", "Manually Inherited Planned", "Inherited Manually Inherited", "Inherited Manually Inherited Planned", "Inherited Automatically Inherited", "Inherited Automatically Inherited Planned", "Inherited Implemented" }.Contains(x.Status) )
+                            .GroupBy(cg => cg.SecurityPlanId)
+                            .Select(cg => new { Status = cg.First().Status, Count = cg.Count() }).ToListAsync(cancellationToken);
+                    break;
+                default:
+                    x = await _context.ControlImplementations.AsNoTracking().Where(x => x.TenantsId == tenantId && ssps.Contains((int)x.SecurityPlanId))
+                            .GroupBy(cg => cg.SecurityPlanId)
+                            .Select(cg => new { Status = cg.First().Status, Count = cg.Count() }).ToListAsync(cancellationToken);
+                    break;
+            };
+
+            return x;
+        }
+
+        /// <summary>
+        /// Gets a list of risks associated to the security controls of a security plan
+        /// </summary>
+        public async Task<List<risks>> GetRelatedRisks(int sspId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            var db = await RbacHelper.GetRisks(_context, _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name, _httpContextAccessor.HttpContext?.User.Identity).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            List<risks> risks = await db.AsNoTracking().Include(x => x.Control).Where(x => x.SecurityPlanId == sspId && x.TenantsId == tenantId).ToListAsync(cancellationToken);
+            return risks;
+        }
+
+        /// <summary>
+        /// Gets the ports, protocols, services, and mission critical applications. PPSMs can be from a Security Plan, Asset, or Hardware Asset
+        /// </summary>
+        public async Task<List<portsProtocols>> GetRelatedPPSMs(int sspId, CancellationToken cancellationToken = new CancellationToken())
+        {
+            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            //get the ppms on the security plan
+            List<portsProtocols> portsAndProtocols = await _context.PortsProtocols.AsNoTracking().Where(x => x.ParentId == sspId && x.ParentModule == "securityplans").Where(x => x.TenantsId == tenantId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+
+            //get all assets from the security plan
+            List<Atlas.Models.assets> assets = await _context.Assets.AsNoTracking().Where(x => x.ParentId == sspId && x.ParentModule == "securityplans").Where(x => x.TenantsId == tenantId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+
+            if (assets.Count == 0)
+            {
+                return portsAndProtocols;
+            }
+
+            //get asset ids
+            List<int> assetIds = assets.Select(x => x.Id).ToList();
+
+            //get and load all ppms related to the assets from the security plan
+            List<portsProtocols> assetsPPSMs = await _context.PortsProtocols.AsNoTracking().Where(x => assetIds.Contains(x.ParentId) && x.ParentModule == "assets").Where(x => x.TenantsId == tenantId).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
+
+            //load all PPSM to the zone tables
+            portsAndProtocols.AddRange(assetsPPSMs);
+
+
+            return portsAndProtocols;
+        }
+    }
+}

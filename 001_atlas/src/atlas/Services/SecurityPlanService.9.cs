@@ -1,0 +1,136 @@
+using System.Runtime.CompilerServices;
+using Atlas.Data;
+using atlas.Models;
+using Atlas.Models;
+using Atlas.ViewModels;
+using atlas.ViewModels;
+using atlas.Services;
+using atlas.Helpers;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.IdentityModel.Tokens;
+using AutoMapper;
+using Atlas.Services.Interfaces;
+using Microsoft.AspNetCore.Http;
+using System.Security.Claims;
+using atlas.Controllers;
+
+namespace atlas.Services
+{
+
+    public sealed partial class SecurityPlanService : ISecurityPlanService
+    {
+
+        /// <summary>
+        /// Returns an anonymous object with the plan's controls (ordered by the catalog SortId) and
+        /// every comment on them; empty lists when nothing matches.
+        /// </summary>
+        public async Task<object> GetSecurityPlanControlImplementations(int intId, CancellationToken cancellationToken)
+        {
+            // Tenant is resolved from the user name; each await is capped at 600 seconds and also
+            // honours the cancellation token.
+            var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            // Starts from the role-filtered control query so the tenant and parent filters below
+            // only narrow what the user may already see.
+            var securityPlan = await RbacHelper.GetControlImplementations(_context,
+                _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name,
+                _httpContextAccessor.HttpContext?.User.Identity)
+                .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            // Inner join drops any implementation whose ControlID has no catalog entry, so such
+            // rows never appear.
+            var security_plan_ctrls = await securityPlan.AsNoTracking()
+                .Join(_context.SecurityControls,
+                    ctrl => ctrl.ControlID,
+                    sc => sc.Id,
+                    (ctrl, sc) => new { ctrl, sc })
+                .Where(x => x.ctrl.ParentId == intId && x.ctrl.ParentModule == "securityplans" && x.ctrl.TenantsId == tenantId)
+                .OrderBy(x => x.sc.SortId)
+                .Select(x => new
+                {
+                    x.ctrl.Id,
+                    ControlOwner = x.ctrl.ControlOwner.LastName + ", " + x.ctrl.ControlOwner.FirstName,
+                    x.ctrl.Status,
+                    x.sc.ControlId,
+                    ControlTitle = x.sc.Title
+                }).ToListAsync(cancellationToken)
+                .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+            var ciIdList = new List<int>();
+
+            foreach (var ci in security_plan_ctrls)
+            {
+                ciIdList.Add(ci.Id);
+            }
+            // Comments hang off control implementation ids under module "controls", not the plan
+            // itself; an empty id list yields no comments.
+            var ciComments = await _context.Comments
+                .Include(x => x.User)
+                .Where(x => ciIdList.Contains(x.ParentID) && x.ParentModule == "controls")
+                .Select(x => new
+                {
+                    x.Id,
+                    x.ParentID,
+                    x.ParentModule,
+                    x.CommentDate,
+                    x.Comment,
+                    User = x.User.LastName + ", " + x.User.FirstName
+                }).ToListAsync(cancellationToken)
+                .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            return new { security_plan_ctrls, ciComments };
+        }
+
+        /// <summary>
+        /// Returns null when the plan is not found for this identity, otherwise one view model per
+        /// asset, possibly empty.
+        /// </summary>
+        public async Task<IEnumerable<NormalizedAssetViewModel>?> GetSecurityPlanAssets(int securtiyPlanId, CancellationToken cancellationToken)
+        {
+            var securityPlan = (await _userSvc.GetSecurityPlan(_context, _httpContextAccessor?.HttpContext?.User.Identity, securtiyPlanId).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken));
+
+            if (securityPlan != null)
+            {
+                var viewmodel = new List<NormalizedAssetViewModel>();
+
+                var assets = securityPlan.Assets.Select(x => x.Id).ToList();
+
+                var assetSoftwares = await _context.SoftwareInventory
+                    .Where(sw => assets.Contains(sw.ParentId))
+                    .ToListAsync(cancellationToken)
+                    .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+                // Distinct vendor ids across the whole lookup table, used to count how many of an
+                // asset's vendors are known.
+                var sWvendors = await _context.SoftwareVendorLookup
+                    .Select(x => x.SoftwareVendorId).Distinct()
+                    .ToListAsync(cancellationToken)
+                    .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+
+                foreach (var item in securityPlan.Assets)
+                {
+                    var model = new NormalizedAssetViewModel();
+
+                    model.Overview = item;
+                    model.Id = item.Id;
+                    model.SoftwareList = assetSoftwares.Where(sw => sw.ParentId == item.Id).ToList();
+
+                    // Counts matching vendor ids, not software rows: three packages from one
+                    // listed vendor give "1".
+                    model.Software = sWvendors.Where(x => model.SoftwareList.Select(s => s.SoftwareVendorId).Contains(x)).Count().ToString();
+
+                    model.HasPorts = !String.IsNullOrEmpty(item.PortsandProtocols) ? true : false;
+
+                    // These checks run one database count per asset, so a plan with 50 assets
+                    // issues 50 to 150 extra queries.
+                    model.HasFrameworks = _context.AppFrameworkLookups.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0;
+
+                    model.HasCrypto = _context.CryptoKeys.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0 || _context.CryptoCertificates.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0;
+
+                    viewmodel.Add(model);
+                }
+                return viewmodel;
+            }
+            return default;
+        }
+    }
+}

@@ -1,0 +1,25 @@
+using System.Collections.Generic;
+using atlas.Models;
+using Atlas.ResponseModels;
+using AssetResponseModel = Atlas.ResponseModels.AssetResponseModel;
+
+namespace atlas.ViewModels
+{
+    public class EmassPoamsExportViewModel
+    {
+        public security_plans SecurityPlan { get; set; }
+        /// <summary>
+        /// Init-only collections are fixed once the export model is built; SecurityPlan and users
+        /// stay settable.
+        /// </summary>
+        public IEnumerable<comments> Comments { get; init; }
+        public IEnumerable<issues> Issues { get; init; }
+        public Models.Components Component { get; init; }
+        public IEnumerable<AssetResponseModel> Assets { get; init; }
+        /// <summary>
+        /// Exporter and Owner can differ; both are carried for the exported sheet.
+        /// </summary>
+        public atlasUser Exporter { get; set; }
+        public atlasUser Owner { get; set; }
+    }
+}
