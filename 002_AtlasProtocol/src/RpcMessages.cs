@@ -1,7 +1,6 @@
 #pragma warning disable CS8618, CS9113
 using System.Text.Json;
 using Atlas.Protocol;
-using Atlas.Shared;
 
 namespace Atlas.Protocol;
 
