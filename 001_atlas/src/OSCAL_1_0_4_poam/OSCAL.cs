@@ -771,7 +771,6 @@ namespace OSCAL_1_0_4_poam {
 }
 namespace OSCAL_1_0_4_poam {
     using System.Collections.ObjectModel;
-    using Newtonsoft.Json;
     
     
     /// <summary>

@@ -3,8 +3,6 @@ namespace OSCAL_1_0_4_poam
     using System.Xml.Serialization;
     using System;
     using System.Text.Json.Serialization;
-    using HotChocolate;
-    using Microsoft.AspNetCore.Html;
     using System.ComponentModel.DataAnnotations;
     using System.ComponentModel;
 

@@ -2,7 +2,6 @@ namespace OSCAL_1_0_4_poam
 {
     using System.ComponentModel;
     using System.Xml.Serialization;
-    using Microsoft.AspNetCore.Html;
     using System.ComponentModel.DataAnnotations;
 
 

@@ -1,5 +1,4 @@
 namespace OSCAL_1_0_4_poam {
-    using Newtonsoft.Json;
     using System.Xml.Serialization;
     
     

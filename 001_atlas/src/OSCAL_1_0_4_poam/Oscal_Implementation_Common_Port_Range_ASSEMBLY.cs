@@ -3,13 +3,6 @@ namespace OSCAL_1_0_4_poam {
     using System.Diagnostics;
     using System.Xml.Serialization;
     using System.Xml.Schema;
-    using Microsoft.Extensions.Options;
-    using Microsoft.Extensions.Configuration;
-    using Microsoft.AspNetCore.Mvc;
-    using Microsoft.AspNetCore.Mvc.RazorPages;
-    using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using Syncfusion.XlsIO;
-    using Atlas.Grc.Models;
     using System.ComponentModel;
     
         

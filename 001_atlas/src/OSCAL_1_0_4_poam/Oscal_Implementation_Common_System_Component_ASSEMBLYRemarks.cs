@@ -6,13 +6,6 @@ namespace OSCAL_1_0_4_poam {
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
     using System.Collections.ObjectModel;
-    using Microsoft.Extensions.Options;
-    using Microsoft.Extensions.Configuration;
-    using Microsoft.AspNetCore.Mvc;
-    using Microsoft.AspNetCore.Mvc.RazorPages;
-    using Microsoft.AspNetCore.Mvc.ViewFeatures;
-    using Syncfusion.XlsIO;
-    using Atlas.Grc.Models;
     
     /// <summary>
     /// In case the element''s content is not sufficient to convey all the information needed, this element may have a remarks element

@@ -1,4 +1,4 @@
-namespace OSCAL_1_0_4_system_security_plan {    using System.Xml.Serialization; using System.ComponentModel; using System.ComponentModel.DataAnnotations; using Newtonsoft.Json;         /// <summary>
+namespace OSCAL_1_0_4_system_security_plan {    using System.Xml.Serialization; using System.ComponentModel; using System.ComponentModel.DataAnnotations;         /// <summary>
     /// Remarks
     /// </summary>
     [System.Serializable()]

@@ -4,7 +4,6 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.Collections.ObjectModel;
-using Newtonsoft.Json;
 
 namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.Serializable()]

@@ -11,10 +11,10 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         private System.Collections.ObjectModel.Collection<Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeCategorization> _categorization;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> _prop;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> _link;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
         
         [System.ComponentModel.DataAnnotations.RequiredAttribute()]
         [System.Xml.Serialization.XmlElementAttribute("title")]
@@ -48,12 +48,12 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_Type() {
             this._categorization = new System.Collections.ObjectModel.Collection<Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeCategorization>();
-            this._prop = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY>();
-            this._link = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY>();
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("prop")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> Prop {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
             get {
                 return this._prop;
             }
@@ -69,7 +69,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("link")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> Link {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
             get {
                 return this._link;
             }
@@ -119,7 +119,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
     [System.ComponentModel.Description("title field")]
-    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeTitle : Atlas.Types.OSCAL_Base_Types.MarkupLineType {
+    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeTitle : MarkupLineType {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
@@ -128,7 +128,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
     [System.ComponentModel.Description("Information Type Description")]
-    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeDescription : Atlas.Types.OSCAL_Base_Types.MarkupMultilineType {
+    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeDescription : MarkupMultilineType {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
@@ -178,13 +178,13 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.ComponentModel.Description("Confidentiality Impact Level")]
     public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeConfidentiality_Impact {
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> _prop;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> _link;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
         
         [System.Xml.Serialization.XmlElementAttribute("prop")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> Prop {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
             get {
                 return this._prop;
             }
@@ -200,12 +200,12 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeConfidentiality_Impact() {
-            this._prop = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY>();
-            this._link = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY>();
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("link")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> Link {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
             get {
                 return this._link;
             }
@@ -246,42 +246,42 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
-    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeConfidentiality_ImpactAdjustment_Justification : Atlas.Types.OSCAL_Base_Types.IBlockElementGroup {
+    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeConfidentiality_ImpactAdjustment_Justification : IBlockElementGroup {
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h1;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h1;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h2;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h2;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h3;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h3;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h4;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h4;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h5;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h5;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h6;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h6;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _p;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _p;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> _ul;
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> _ol;
+        private System.Collections.ObjectModel.Collection<ListType> _ol;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType> _pre;
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType> _table;
+        private System.Collections.ObjectModel.Collection<TableType> _table;
         
         [System.Xml.Serialization.XmlElementAttribute("h1")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H1 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H1 {
             get {
                 return this._h1;
             }
@@ -297,21 +297,21 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeConfidentiality_ImpactAdjustment_Justification() {
-            this._h1 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h2 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h3 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h4 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h5 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h6 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._p = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._ul = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType>();
-            this._ol = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType>();
-            this._pre = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType>();
-            this._table = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType>();
+            this._h1 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._p = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<ListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._table = new System.Collections.ObjectModel.Collection<TableType>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h2")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H2 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H2 {
             get {
                 return this._h2;
             }
@@ -327,7 +327,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h3")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H3 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H3 {
             get {
                 return this._h3;
             }
@@ -343,7 +343,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h4")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H4 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H4 {
             get {
                 return this._h4;
             }
@@ -359,7 +359,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h5")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H5 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H5 {
             get {
                 return this._h5;
             }
@@ -375,7 +375,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h6")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H6 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H6 {
             get {
                 return this._h6;
             }
@@ -391,7 +391,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("p")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> P {
+        public System.Collections.ObjectModel.Collection<BlockElementType> P {
             get {
                 return this._p;
             }
@@ -407,7 +407,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("ul")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> Ul {
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
             get {
                 return this._ul;
             }
@@ -423,7 +423,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("ol")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> Ol {
+        public System.Collections.ObjectModel.Collection<ListType> Ol {
             get {
                 return this._ol;
             }
@@ -439,7 +439,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("pre")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType> Pre {
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
             get {
                 return this._pre;
             }
@@ -455,7 +455,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("table")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType> Table {
+        public System.Collections.ObjectModel.Collection<TableType> Table {
             get {
                 return this._table;
             }
@@ -479,13 +479,13 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.ComponentModel.Description("Integrity Impact Level")]
     public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeIntegrity_Impact {
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> _prop;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> _link;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
         
         [System.Xml.Serialization.XmlElementAttribute("prop")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> Prop {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
             get {
                 return this._prop;
             }
@@ -501,12 +501,12 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeIntegrity_Impact() {
-            this._prop = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY>();
-            this._link = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY>();
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("link")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> Link {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
             get {
                 return this._link;
             }
@@ -547,42 +547,42 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
     [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
-    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeIntegrity_ImpactAdjustment_Justification : Atlas.Types.OSCAL_Base_Types.IBlockElementGroup {
+    public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeIntegrity_ImpactAdjustment_Justification : IBlockElementGroup {
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h1;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h1;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h2;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h2;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h3;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h3;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h4;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h4;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h5;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h5;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _h6;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _h6;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> _p;
+        private System.Collections.ObjectModel.Collection<BlockElementType> _p;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> _ul;
+        private System.Collections.ObjectModel.Collection<ListType> _ul;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> _ol;
+        private System.Collections.ObjectModel.Collection<ListType> _ol;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType> _pre;
+        private System.Collections.ObjectModel.Collection<PreformattedType> _pre;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType> _table;
+        private System.Collections.ObjectModel.Collection<TableType> _table;
         
         [System.Xml.Serialization.XmlElementAttribute("h1")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H1 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H1 {
             get {
                 return this._h1;
             }
@@ -598,21 +598,21 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeIntegrity_ImpactAdjustment_Justification() {
-            this._h1 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h2 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h3 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h4 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h5 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._h6 = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._p = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType>();
-            this._ul = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType>();
-            this._ol = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType>();
-            this._pre = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType>();
-            this._table = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType>();
+            this._h1 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h2 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h3 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h4 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h5 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._h6 = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._p = new System.Collections.ObjectModel.Collection<BlockElementType>();
+            this._ul = new System.Collections.ObjectModel.Collection<ListType>();
+            this._ol = new System.Collections.ObjectModel.Collection<ListType>();
+            this._pre = new System.Collections.ObjectModel.Collection<PreformattedType>();
+            this._table = new System.Collections.ObjectModel.Collection<TableType>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h2")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H2 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H2 {
             get {
                 return this._h2;
             }
@@ -628,7 +628,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h3")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H3 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H3 {
             get {
                 return this._h3;
             }
@@ -644,7 +644,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h4")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H4 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H4 {
             get {
                 return this._h4;
             }
@@ -660,7 +660,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h5")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H5 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H5 {
             get {
                 return this._h5;
             }
@@ -676,7 +676,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("h6")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> H6 {
+        public System.Collections.ObjectModel.Collection<BlockElementType> H6 {
             get {
                 return this._h6;
             }
@@ -692,7 +692,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("p")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.BlockElementType> P {
+        public System.Collections.ObjectModel.Collection<BlockElementType> P {
             get {
                 return this._p;
             }
@@ -708,7 +708,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("ul")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> Ul {
+        public System.Collections.ObjectModel.Collection<ListType> Ul {
             get {
                 return this._ul;
             }
@@ -724,7 +724,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("ol")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.ListType> Ol {
+        public System.Collections.ObjectModel.Collection<ListType> Ol {
             get {
                 return this._ol;
             }
@@ -740,7 +740,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("pre")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.PreformattedType> Pre {
+        public System.Collections.ObjectModel.Collection<PreformattedType> Pre {
             get {
                 return this._pre;
             }
@@ -756,7 +756,7 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
         
         [System.Xml.Serialization.XmlElementAttribute("table")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Base_Types.TableType> Table {
+        public System.Collections.ObjectModel.Collection<TableType> Table {
             get {
                 return this._table;
             }
@@ -780,13 +780,13 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
     [System.ComponentModel.Description("Availability Impact Level")]
     public partial class Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_Impact {
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> _prop;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> _prop;
         
         [System.Xml.Serialization.XmlIgnore()]
-        private System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> _link;
+        private System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> _link;
         
         [System.Xml.Serialization.XmlElementAttribute("prop")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY> Prop {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY> Prop {
             get {
                 return this._prop;
             }
@@ -802,12 +802,12 @@ namespace OSCAL_1_0_4_system_security_plan_v2 {
         }
 
         public Oscal_Ssp_System_Information_ASSEMBLYInformation_TypeAvailability_Impact() {
-            this._prop = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Property_ASSEMBLY>();
-            this._link = new System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY>();
+            this._prop = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Property_ASSEMBLY>();
+            this._link = new System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY>();
         }
         
         [System.Xml.Serialization.XmlElementAttribute("link")]
-        public System.Collections.ObjectModel.Collection<Atlas.Types.OSCAL_Metadata_Types.Oscal_Metadata_Link_ASSEMBLY> Link {
+        public System.Collections.ObjectModel.Collection<Oscal_Metadata_Link_ASSEMBLY> Link {
             get {
                 return this._link;
             }

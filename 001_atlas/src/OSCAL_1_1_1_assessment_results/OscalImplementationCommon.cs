@@ -3,8 +3,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.Text.Json.Serialization;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Converters;
 using System.Xml;
 namespace OSCAL_1_1_1_assessment_results {
 /// <summary>

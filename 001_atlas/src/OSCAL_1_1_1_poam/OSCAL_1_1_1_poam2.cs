@@ -6,7 +6,6 @@ namespace OSCAL_1_1_1_poam
     using System;
     using System.ComponentModel;
     using System.ComponentModel.DataAnnotations;
-    using Newtonsoft.Json;
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.1.1107.0")]
     [System.SerializableAttribute()]

@@ -1,13 +1,10 @@
-using AutoMapper;
 using System;
 using System.Collections.ObjectModel;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel;
-using Newtonsoft.Json;
 using System.Text.Json;
-using Atlas;
 
 namespace OSCAL_1_1_1_poam {
     /// <remarks/>
