@@ -14,6 +14,31 @@ public class AtlasConfigurator
     private static string _appConfigurationUri = null!;
     private static string? _managedIdentityClientId;
 
+    // --- Public Functions ---
+    /// <summary>
+    /// Works out the launch mode, checks the Standalone settings, and returns the configuration
+    /// the builder starts from: the process environment, with the mode under both keys that read it.
+    /// </summary>
+    public static IConfiguration Configure()
+    {
+        _launchMode = InterrogateEnvironment();
+        if (_launchMode == LaunchMode.Standalone)
+        {
+            ValidateStandaloneEnvironmentVariables();
+        }
+        else
+        {
+            Environment.SetEnvironmentVariable("CoreSettings__AzureAppConfigConn", _appConfigurationConn);
+            Environment.SetEnvironmentVariable("CoreSettings__AzureAppConfigUri", _appConfigurationUri);
+            Environment.SetEnvironmentVariable("CoreSettings__VaultUri", _vaultUri);
+            Environment.SetEnvironmentVariable("CoreSettings__ManagedIdentityClientId", _managedIdentityClientId);
+        }
+
+        Environment.SetEnvironmentVariable("CoreSettings__LaunchMode", _launchMode.ToString());
+        Environment.SetEnvironmentVariable("LaunchMode", _launchMode.ToString());
+        return new ConfigurationBuilder().AddEnvironmentVariables().Build();
+    }
+
     // --- Private Functions ---
     private static LaunchMode InterrogateEnvironment()
     {
