@@ -15,26 +15,21 @@ namespace Atlas.Desktop;
 public sealed partial class MainWindow
 {
     private static readonly (string, string, string)[] ResearchStarts;
-    private readonly List<Pending> _asks;
-    private Pending _asked;
     /// <summary>
     /// 20971520 bytes is 20 × 1024 × 1024, that is 20 MiB.
     /// </summary>
     private const long MaxAttachment = 20971520L;
     private static readonly (string, string)[] BuiltInCommands;
     private bool _blindShown;
-    private readonly List<Atlas.Desktop.Flow.FlowWindow> _flows;
     /// <summary>
     /// Window widths below this many pixels count as narrow.
     /// </summary>
     private const double NarrowWindow = 1000d;
     private const double ConversationRoom = 380d;
     private const double SidebarWidth = 272d;
-    private bool _sidebarShown;
     private bool _narrow;
     private bool _composerNarrow;
     private bool _sidebarStepped;
-    private double _column;
     private double? _panelWidth;
     private static readonly HashSet<string> ImageTypes;
     private static readonly HashSet<string> PageTypes;
@@ -45,7 +40,6 @@ public sealed partial class MainWindow
     private string _previewPath;
     private Atlas.Desktop.Rendering.PdfView _pdf;
     private int _previewSeq;
-    private List<string> _picks;
     private bool _picking;
     private int _filesPillCount;
     private SessionView _filesPillView;
@@ -57,45 +51,29 @@ public sealed partial class MainWindow
     private bool _needsSetup;
     private Tray _tray;
     private bool _quitting;
-    private bool _foreground;
     private bool _hidden;
     private bool _toldAboutTray;
     private Toasts _toasts;
-    private List<HistoryEntry> _history;
-    private readonly HashSet<string> _collapsed;
-    private readonly HashSet<string> _seenGroups;
-    private readonly DispatcherTimer _statusClock;
     private StatusDom _statusDom;
     private bool _statusQueued;
     private int _statusTicks;
     private SubtaskRow _subtask;
-    private readonly ObservableCollection<ChatItem> _subtaskItems;
-    private readonly DispatcherTimer _subtaskReload;
     private int _subtaskLoad;
     private string _member;
-    private readonly ObservableCollection<ChatItem> _memberItems;
-    private readonly DispatcherTimer _memberReload;
     private int _memberLoad;
     private static readonly (string, string[])[] Columns;
     private bool _teamRenderQueued;
-    private string _teamPillShown;
     private TeamDom _teamDom;
     /// <summary>
     /// A non-breaking space, used where text must not wrap between words.
     /// </summary>
     private const char Nb = '\u00A0';
-    private readonly Updater _updater;
     private DispatcherTimer _updateTimer;
     private bool _updating;
     private WebView2 _web;
     private string _pageUrl;
     private static readonly (string, string)[] Modes;
-    private readonly DevOptions _dev;
     private readonly DispatcherQueue _ui;
-    private readonly ObservableCollection<SessionView> _open;
-    private Atlas.Protocol.Core _core;
-    private SessionView _active;
-    private Atlas.Protocol.ModelChoice[] _models;
     private string _defaultModel;
     private bool _syncing;
     private string _reopening;

@@ -9,8 +9,6 @@ namespace Atlas.Desktop.Flow;
 /// decoupled.
 /// </summary>
 
-public enum FlowKind { Instruction, Thought, Assistant, Tool, Completed }
-public enum FlowLink { Causal, Temporal }
 
 /// <summary>
 /// Name and Label are fixed per lane; Model, Working, Tokens and Cost can change while the graph is
