@@ -24,7 +24,7 @@ public sealed class FilesPage : PageBase
         new RowList.Column("Kind", 92),
         new RowList.Column("Last modified", 108, Right: true)]);
     private readonly TextBlock _note = Kit.T("", 12, Kit.Good);
-    private readonly TextBlock _count = Kit.T("", 12.5, Kit.Dim, Italic: true);
+    private readonly TextBlock _count = Kit.T("", 12.5, Kit.Dim, italic: true);
 
     /// <summary>
     /// Indexed by the size pill values 0 to 4; for example, pill 2 sets a minimum of 100 &lt;&lt;
@@ -129,7 +129,7 @@ public sealed class BreakdownPage : PageBase
             Kit.Titled("By kind of file", _kinds),
             Kit.Titled("By age", Kit.Stack(12, _ages,
                 Kit.T("Age is the date a file was last modified. Each line includes the ones below it: a file untouched for five years is also untouched for one.",
-                    12, Kit.Faint, Italic: true))));
+                    12, Kit.Faint, italic: true))));
         Content = Kit.Stack(0, _empty, _body);
     }
 
@@ -180,7 +180,7 @@ public sealed class BreakdownPage : PageBase
         _kinds.Children.Add(Kit.T(
             $"Shares are of the {Fmt.Size(total)} on disk that this scan found in {scan.RootPath}. " +
             "A file's kind comes from its extension; anything not recognised is Other.",
-            12, Kit.Faint, Italic: true));
+            12, Kit.Faint, italic: true));
 
         string[] name = ["Not modified in over 1 year", "Not modified in over 2 years", "Not modified in over 5 years"];
         for (int j = 0; j < 3; j++)
@@ -204,7 +204,7 @@ public sealed class HogsPage : PageBase
             Kit.Titled("Build and package folders", Kit.Stack(14, _groups, _folders,
                 Kit.T("These hold downloaded packages and build output that the project's own tools recreate. " +
                       "Atlas only lists them; whether a project is finished with is yours to judge.",
-                    12, Kit.Faint, Italic: true))));
+                    12, Kit.Faint, italic: true))));
         Content = Kit.Stack(0, _empty, _body);
     }
 
@@ -224,7 +224,7 @@ public sealed class HogsPage : PageBase
         row.ColumnDefinitions.Add(new ColumnDefinition());
         row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(150) });
         row.ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(250) });
-        var two = Kit.Stack(2, Kit.T(name, 13.5, null, true), Kit.T(detail, 12, Kit.Dim, Italic: true));
+        var two = Kit.Stack(2, Kit.T(name, 13.5, null, true), Kit.T(detail, 12, Kit.Dim, italic: true));
         var amount = Kit.T(size, 13.5, sizeColor, true); amount.HorizontalAlignment = HorizontalAlignment.Right;
         var how = new StackPanel { Orientation = Orientation.Horizontal, HorizontalAlignment = HorizontalAlignment.Right };
         foreach (var t in links) how.Children.Add(t);
@@ -266,7 +266,7 @@ public sealed class HogsPage : PageBase
         // outside the scanned root, compared without regard to case.
         if (!scan.WholeDrive || found.Exists(h => h.Path != null && !h.Path.StartsWith(scan.RootPath, StringComparison.OrdinalIgnoreCase)))
             _hogs.Children.Add(Kit.T($"Places outside {scan.RootPath} were measured separately just now, so they are not on the map.",
-                12, Kit.Faint, Italic: true));
+                12, Kit.Faint, italic: true));
     }
 
     private static TextBlock[] Links(ScanResult scan, string? path)

@@ -157,7 +157,7 @@ public sealed class MapPage : PageBase
         _tree.Menu += i => ShowMenu(new Target(_rows[i].Node, null));
 
         _map.Zoom += node => Focus(node, fromTree: false);
-        _map.Menu += b => ShowMenu(b.Kind == Gap.File ? new Target(b.Dir, b.File) : new Target(b.Dir, null));
+        _map.Menu += b => ShowMenu(b.Kind == BlockKind.File ? new Target(b.Dir, b.File) : new Target(b.Dir, null));
 
         // a timer reads the scanner's counters; nothing on the worker thread
         // touches the page, so it can never be out of step with what is shown

@@ -35,6 +35,25 @@ public sealed class RowList : System.Windows.Controls.Grid
     public event Action<int>? Opened;      // double-click
     public event Action<int>? Menu;        // right-click, after the row is selected
 
+    public RowList(params Column[] columns)
+    {
+        _columns = columns;
+        _surface = new Surface(this);
+        ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition());
+        ColumnDefinitions.Add(new System.Windows.Controls.ColumnDefinition { Width = GridLength.Auto });
+        SetColumn(_scroll, 1);
+        Children.Add(_surface);
+        Children.Add(_scroll);
+        _scroll.SmallChange = 1;
+        _scroll.ValueChanged += ScrollChanged;
+        _surface.SizeChanged += SurfaceSizeChanged;
+        _surface.MouseWheel += SurfaceWheel;
+        _surface.MouseMove += SurfaceMouseMove;
+        _surface.MouseLeave += SurfaceMouseLeave;
+        _surface.MouseLeftButtonDown += SurfaceLeftDown;
+        _surface.MouseRightButtonDown += SurfaceRightDown;
+    }
+
     public void SetRows(int count, Func<int, Row> get, int selected = -1)
     {
         _count = count;
