@@ -11,7 +11,7 @@ namespace atlas.Helpers
     /// Shared helpers for reading and writing rbac rows. Every method takes the DbContext from the
     /// caller and never disposes it.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns root groups with at most two levels of Children, so deeper descendants are never

@@ -12,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         #region Public methods
 

@@ -12,7 +12,7 @@ namespace atlas.Helpers;
 /// <summary>
 /// Support native RBAC authorisation
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     #region Public methods
 

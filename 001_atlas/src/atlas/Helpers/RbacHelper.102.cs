@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Routing;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 { 
     public static async Task<IQueryable<projects>> GetUsersProjects(ATLASDbContext context, IUserService userSvc,
         System.Security.Principal.IIdentity? identity, string strUser)

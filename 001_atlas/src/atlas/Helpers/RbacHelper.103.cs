@@ -14,7 +14,7 @@ using System.Data;
 
 namespace atlas.Helpers
 {
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns the highest PermissionsType the user has for this module and parent through their

@@ -7,7 +7,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Holds no state; the caller owns the database context and its lifetime.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Gets RBAC groups based on module, parent, tenant, and user permissions.

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// The item is matched to Categorization by id, so rbac rows whose parent has no

@@ -7,7 +7,7 @@ namespace atlas.Helpers;
 /// Lists the active groups of one tenant that hold RBAC entries on one causal-analysis record,
 /// filtered to what the session user may see.
 /// </summary>
-public static class RbacHelper {
+public static partial class RbacHelper {
 	public static async Task<List<RbacGroups>> ListGroupRbac (
 		int intModuleId,
 		int intParentId,

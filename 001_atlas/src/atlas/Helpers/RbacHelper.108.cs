@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns only active groups of the given tenant whose Rbac rows match the module and

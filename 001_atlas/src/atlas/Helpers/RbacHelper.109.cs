@@ -11,7 +11,7 @@ namespace atlas.Helpers
     /// Access queries for item permissions, scoped to one tenant's active groups and the caller's
     /// visibility.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Fetch the distinct Rbac group permissions of a record.

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns the active groups granted on record intParentId in intModuleId for intTenantId.

@@ -7,7 +7,7 @@ using System.Security.Principal;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Grants update rights on a data call in this order: administrator, then creator within

@@ -9,7 +9,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Builds the group list for one item's access rights, scoped to a single tenant and module.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// A null strSessionUserId matches no creator or member, so a non-admin caller then gets an

@@ -6,12 +6,12 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns a deferred query; nothing runs until the caller enumerates it.
     /// </summary>
-    public static async Task<IQueryable<Requirement>> GetAccessableRequirementsAsync(atlasContext context, IUserService userSvc, string identity, string strUser)
+    public static async Task<IQueryable<Requirement>> GetAccessableRequirementsAsync(ATLASDbContext context, IUserService userSvc, string identity, string strUser)
     {
         var model = context.Requirements.AsQueryable();
 

@@ -6,7 +6,7 @@ using Atlas.ServiceContracts;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     public static async Task<IQueryable<Requirement>> RequirementsUserHasAccess(
         ATLASDbContext context,

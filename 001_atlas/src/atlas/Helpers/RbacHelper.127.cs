@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns the plans the current identity may see. A missing user gets an empty query, a

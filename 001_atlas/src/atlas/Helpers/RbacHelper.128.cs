@@ -14,9 +14,9 @@ namespace atlas.Helpers
     /// Builds the security-plan query a user may see; results stay an unexecuted IQueryable so
     /// callers can add filters or paging before it runs.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<IQueryable<security_plans>> GetSecurityPlansForUserAsync(dbContext context, IUserService userSvc, IIdentity? identity, string? strUser)
+        public static async Task<IQueryable<security_plans>> GetSecurityPlansForUserAsync(ATLASDbContext context, IUserService userSvc, IIdentity? identity, string? strUser)
         {
             var view = context.SecurityPlans.AsQueryable();
 

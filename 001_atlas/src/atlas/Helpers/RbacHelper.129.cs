@@ -16,7 +16,7 @@ namespace atlas.Helpers
     /// Each method builds its own UnitOfWork over the given context and looks the user up from the
     /// identity first.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
 
         /// <summary>

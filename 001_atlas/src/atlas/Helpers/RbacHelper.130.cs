@@ -5,12 +5,12 @@ using Atlas.Entities;
 using System.Security.Claims;
 
 namespace atlas.Helpers;
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Only the two user lookups run here; the returned query executes when enumerated.
     /// </summary>
-    public static async Task<IQueryable<profiles>> GetUserQuery(string strUser, AtlasDbContext context, IUserService userSvc, ClaimsIdentity identity)
+    public static async Task<IQueryable<profiles>> GetUserQuery(string strUser, ATLASDbContext context, IUserService userSvc, ClaimsIdentity identity)
     {
         IQueryable<profiles> query = context.Profiles.AsQueryable();
         // Administrators get the unfiltered query, with no tenant or module limit.

@@ -20,7 +20,7 @@ namespace atlas.Helpers
     /// Extension methods that narrow supply-chain and profile queries to what the signed-in user
     /// may see; every unauthorised path returns an empty query rather than null.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         // 🔹 C# Query Methods (for server-side rendering where IIdentity is available)
 

@@ -12,7 +12,7 @@ public static partial class RbacHelper
     /// Returns a query, not results, so callers can add filters or paging before it runs.
     /// Administrators get the unfiltered set; everyone else gets the access filter below.
     /// </summary>
-    public static async Task<IQueryable<SupplyChain>> GetRbacSupplyChain(atlasContext context, IUserService userSvc, IIdentity identity, string strUser)
+    public static async Task<IQueryable<SupplyChain>> GetRbacSupplyChain(ATLASDbContext context, IUserService userSvc, IIdentity identity, string strUser)
     {
         var query = context.SupplyChain.AsQueryable();
 

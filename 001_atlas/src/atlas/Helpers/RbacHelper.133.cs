@@ -12,7 +12,7 @@ namespace atlas.Helpers
     /// Narrows supply chains, users and tasks to what the signed-in identity may see; each method
     /// returns an unexecuted query for the caller to refine.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<IQueryable<SupplyChain>> GetAllowedSuppliersAsync(Atlas.ServiceContracts.IUserService userSvc, ATLASDbContext context, System.Security.Principal.IIdentity? identity)
         {

@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
-    public static async Task<IQueryable<Models.tasks>> QueryByRbac(this IQueryable<Models.tasks> models, ClaimsPrincipal identity, IUserService? userSvc, string strUser, CancellationToken cancellationToken, ApplicationDbContext context)
+    public static async Task<IQueryable<Models.tasks>> QueryByRbac(this IQueryable<Models.tasks> models, ClaimsPrincipal identity, IUserService? userSvc, string strUser, CancellationToken cancellationToken, ATLASDbContext context)
     {
         // AsNoTracking suits this read-only query, since the returned tasks are not tracked for
         // updates.

@@ -13,7 +13,7 @@ using System.Security.Principal;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     public static async Task<IQueryable<tasks>> SetRbacOnTasksQuery(IQueryable<tasks> argQuery, IResolverContext context, IUserService userSvc)
     {

@@ -8,7 +8,7 @@ namespace atlas.Helpers
     /// Builds deferred queries; nothing runs against the database until the caller enumerates the
     /// result.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Filters a threat queryable collection based on access restrictions of user.

@@ -10,7 +10,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Write-access checks for incident records, scoped to the caller's tenant.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<bool> WriteAccessGranted(
             int intParentId, Atlas.ServiceContracts.IUserService userSvc,

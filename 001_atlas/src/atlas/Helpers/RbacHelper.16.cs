@@ -9,7 +9,7 @@ namespace atlas.Helpers;
 /// <summary>
 /// Role-based Access Control helper methods
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Checks if the user has the required permissions to access the resource

@@ -13,7 +13,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-  public static class RbacHelper
+  public static partial class RbacHelper
   {
     /// <summary>
     /// Method <c>HasReadUpdateAccess</c> is used to check if the user can Read and Update the Module.

@@ -10,7 +10,7 @@ namespace atlas.Helpers
     /// Static helper class responsible for evaluating Role-Based Access Control (RBAC) permissions
     /// for a given user, module, and group combination.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Evaluates whether a user has update-level permissions (ReadUpdate or higher)

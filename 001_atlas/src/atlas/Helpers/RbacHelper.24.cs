@@ -9,7 +9,7 @@ namespace atlas.Helpers;
 /// Grants change rights on one task: administrators first, then the task's creator within the
 /// user's tenant, then the highest permission held by any active group of the user on that task.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Central module to control access, based on rules

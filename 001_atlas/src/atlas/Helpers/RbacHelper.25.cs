@@ -14,7 +14,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Tenant-scoped RBAC checks for records, keyed by module id and parent record id.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         // Authorize View
         public static async Task<bool> AuthorizeForView(IUserService userSvc, IIdentity identity,

@@ -12,7 +12,7 @@ namespace atlas.Helpers
     /// Reads RbacGroups rows for one tenant, limited to active groups and active modules whose
     /// effective window covers the tenant's current record date.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// intPermissionType 1..7 picks the flag that must be true. Any other value adds no

@@ -4,10 +4,10 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-	public static class RbacHelper
+	public static partial class RbacHelper
 	{
 		public static async Task<List<RbacGroups>> RbacGroups(
-			ApplicationDbContext context,
+			ATLASDbContext context,
 			string strSessionUserId, bool isAdmin,
 			int intTenantId, int intParentId, int intPermissionType,
 			int intGroupId, int intModuleId)

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Fetches the permission details for a specific role, group, parent, tenant, and module.        

@@ -3,12 +3,12 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
-    /// Extension on AtlasContext; it may write one rbac row before reading the list.
+    /// Extension on ATLASDbContext; it may write one rbac row before reading the list.
     /// </summary>
-    public static async Task<List<RbacGroups>> GetRbacGroupsAsync(this AtlasContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
+    public static async Task<List<RbacGroups>> GetRbacGroupsAsync(this ATLASDbContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
     {
         // A non-zero count means the category exists in this tenant and that the user created it
         // or is an admin.

@@ -16,7 +16,7 @@ using Microsoft.AspNetCore.Http;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
 		public static async Task<List<RbacGroups>> FnGetRbacGroups(string strSessionUserId, bool isAdmin,int intTenantId, int intParentId,int intGroupId,int intModuleId,ATLASDbContext context,int intPermissionType)
 		{

@@ -17,7 +17,7 @@ namespace atlas.Helpers
         /// <param name="strSessionUserId">The string session user identifier.</param>
         /// <param name="isAdmin">Whether the session user is an administrator.</param>
         /// <param name="intPermissionType">The integer permission type.</param>
-        public static async Task<List<RbacGroups>> addRbacIfNotExist(ATLASContext context, int intTenantId, int intModuleId,
+        public static async Task<List<RbacGroups>> addRbacIfNotExist(ATLASDbContext context, int intTenantId, int intModuleId,
             int intParentId, int intGroupId, string strSessionUserId, bool isAdmin, int intPermissionType)
         {
             //check if causal analysis exist

@@ -9,13 +9,13 @@ using atlas.Services;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns an empty list when no active group of the tenant has an entry for the component
         /// that the user can see.
         /// </summary>
-        public static async Task<List<RbacGroups>> GetUserRightsTenant(AtlasContext context,string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
+        public static async Task<List<RbacGroups>> GetUserRightsTenant(ATLASDbContext context,string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
         {
             // Access check: the component must belong to the tenant and have been created by the
             // user, unless the caller is an administrator; a zero count skips the insert but the

@@ -11,9 +11,9 @@ namespace atlas.Helpers
     /// Grants a group access to a control, then lists the groups with access that the caller may
     /// see.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<List<RbacGroups>> UpdateRbacGroups(applicationDbContext context, string strSessionUserId,
+        public static async Task<List<RbacGroups>> UpdateRbacGroups(ATLASDbContext context, string strSessionUserId,
             bool isAdmin, int intTenantId, int intPermissionType, int intParentId, int intGroupId, int intModuleId)
         {
             // The control must belong to this tenant, and a non-admin must have created it;

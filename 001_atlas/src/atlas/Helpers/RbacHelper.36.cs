@@ -8,14 +8,14 @@ using System.Runtime.CompilerServices;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Adds a permission entry for the group if it is missing, then returns the visible active
         /// groups for the request. The list filter uses the data call module, not intModuleId, so
         /// an entry inserted under another module will not appear.
         /// </summary>
-        public static async Task<List<RbacGroups>> InitializeRbacGroups(onlineMvcContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
+        public static async Task<List<RbacGroups>> InitializeRbacGroups(ATLASDbContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
         {
 
             // Using Entity Framework Core to count records

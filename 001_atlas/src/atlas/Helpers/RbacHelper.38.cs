@@ -7,12 +7,12 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns an empty list when nothing matches.
     /// </summary>
-    public static async Task<List<RbacGroups>> GetApprovers(AtlasContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
+    public static async Task<List<RbacGroups>> GetApprovers(ATLASDbContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
     {
         var intCheckIfExceptionExists = await context.Exceptions.Where(x => (x.CreatedById == strSessionUserId || isAdmin) && x.TenantsId == intTenantId && x.Id == intParentId).CountAsync();
         // Matches on the given module id, while the lookup below uses the Exceptions module id, so

@@ -7,9 +7,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<List<RbacGroups>> AddRouteRbac(bool isAdmin, string strSessionUserId, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType, ApplicationDbContext context)
+        public static async Task<List<RbacGroups>> AddRouteRbac(bool isAdmin, string strSessionUserId, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType, ATLASDbContext context)
         {
             // Counts the incident only when it belongs to the tenant and the caller either created
             // it or is an administrator. Zero means no access is added.

@@ -4,13 +4,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-	public static class RbacHelper
+	public static partial class RbacHelper
     {
         /// <summary>
         /// Returns groups of the tenant with their permission types for record intParentId,
         /// inserting a missing entry first.
         /// </summary>
-        public static async Task<List<RbacGroups>> GetnInsertRbacGroupsAsync(AtlasContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intPermissionType, int intGroupId, int intModuleId)
+        public static async Task<List<RbacGroups>> GetnInsertRbacGroupsAsync(ATLASDbContext context, string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intPermissionType, int intGroupId, int intModuleId)
         {
             // Counts visible records: the user created it or is an admin, and it belongs to the
             // tenant. Zero means no insert, though the list below still runs.

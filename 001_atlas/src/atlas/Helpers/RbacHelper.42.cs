@@ -7,13 +7,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns the listing even when nothing was inserted, so callers cannot tell from the result
     /// whether the grant was created.
     /// </summary>
-    public static async Task<List<RbacGroups>> CreateRbac(AtlasDbContext context, string strSessionUserId,
+    public static async Task<List<RbacGroups>> CreateRbac(ATLASDbContext context, string strSessionUserId,
         bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
     {
         // Matches only an issue in this tenant that the caller created, unless isAdmin is set;

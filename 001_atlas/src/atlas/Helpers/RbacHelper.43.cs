@@ -5,10 +5,10 @@ using atlas.Models;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     public static async Task<List<RbacGroups>> GetUserGroupsUsingFluentAPI(
-        this AtlasContext context, string? strSessionUserId, bool isAdmin,
+        this ATLASDbContext context, string? strSessionUserId, bool isAdmin,
         int intTenantId, int intParentId, int intGroupId, int intModuleId, int? intPermissionType)
     {
         // A non-zero count means the caller may see this policy. Admins skip the creator check but

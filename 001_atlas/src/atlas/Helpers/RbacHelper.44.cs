@@ -11,10 +11,10 @@ namespace atlas.Helpers
 /// <summary>
 /// Helper for creating and listing project-level group rules in a tenant.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     public static async Task<List<RbacGroups>> RbacGroupFind(
-    ApplicationDbContext context,
+    ATLASDbContext context,
     string strSessionUserId,
     bool isAdmin,
         int intTenantId,

@@ -4,13 +4,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Adds one group grant on a risk when allowed, then returns the active groups granted on
         /// that risk in the tenant as the caller may see them.
         /// </summary>
-        public static async Task<List<RbacGroups>> UpdateRbacData(atlasContext context, string? strSessionUserId,
+        public static async Task<List<RbacGroups>> UpdateRbacData(ATLASDbContext context, string? strSessionUserId,
             bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
         {
             // Non-zero only if the risk exists in this tenant and the caller created it or is an

@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<List<RbacGroups>> GetSubOrdinateDetails(string strSessionUserId,bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, ATLASDbContext context, int intPermissionType)
         {

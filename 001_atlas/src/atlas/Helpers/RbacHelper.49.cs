@@ -9,7 +9,7 @@ using System.Security.Claims;
 using System.Threading.Tasks;
 
 namespace atlas.Helpers {
-    public static class RbacHelper {
+    public static partial class RbacHelper {
         /// <summary>
         /// Builds the rights list for one user under one parent module. Administrators get one
         /// built entry for every active module. Other users get rows read from rbac that survive

@@ -8,7 +8,7 @@ public static partial class RbacHelper
     /// <summary>
     /// A non-administrator sees a group only if they own the profile or are a member of that group.
     /// </summary>
-    public static async Task<List<RbacGroups>> RbacGetGroup(string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType, atlasContext context)
+    public static async Task<List<RbacGroups>> RbacGetGroup(string strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType, ATLASDbContext context)
     {
         //Get the profile
         var profilemodel = await context.Profiles

@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Asynchronously ensures a group permission record exists for a supply chain record and returns the groups
@@ -33,7 +33,7 @@ namespace atlas.Helpers
         /// 2. If the count is greater than zero and permission record does not exist, creates a new permission record for the group.
         /// 3. Finds all active groups with permissions on the supply chain record that are visible to the user.
         /// </remarks>
-        public static async Task<List<RbacGroups>> HasPermissionAsync(int intPermissionType, string strSessionUserId, int intTenantId, int intParentId, int intGroupId, int intModuleId, ApplicationDbContext context, bool isAdmin)
+        public static async Task<List<RbacGroups>> HasPermissionAsync(int intPermissionType, string strSessionUserId, int intTenantId, int intParentId, int intGroupId, int intModuleId, ATLASDbContext context, bool isAdmin)
         {
             // Non-admins count only records they created; admins count any record with this id in
             // the tenant, so a zero count means the record is absent or not visible.

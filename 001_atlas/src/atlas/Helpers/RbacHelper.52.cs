@@ -3,9 +3,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
-    public static async Task<List<RbacGroups>> GetRbacGroupsById(ApplicationDbContext context,
+    public static async Task<List<RbacGroups>> GetRbacGroupsById(ATLASDbContext context,
         string? strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId,
         int intPermissionType)
     {

@@ -11,7 +11,7 @@ namespace atlas.Helpers
 
     public static partial class RbacHelper
     {
-        public async static Task<List<RbacGroups>> ModifyRbacAsync(ApplicationDbContext context,int intRbacId,int intParentId,int intTenantId,bool isAdmin,string strSessionUserId)
+        public async static Task<List<RbacGroups>> ModifyRbacAsync(ATLASDbContext context,int intRbacId,int intParentId,int intTenantId,bool isAdmin,string strSessionUserId)
         {
             // Matches only when the entry id, assessment, module and tenant all agree and the
             // group is active in the same tenant. Only an administrator or the assessment's

@@ -8,13 +8,13 @@ namespace atlas.Helpers;
 /// Every query filters both the rule and its group on the tenant id, so rows from another tenant
 /// are never touched or returned.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Deletes the rule, then lists what remains.
     /// </summary>
     public static async Task<List<RbacGroups>> GetUserRbacArrayAsync(
-        atlasContext context,
+        ATLASDbContext context,
         int intParentId,
         int intRbacId,
         int intTenantId,

@@ -5,7 +5,7 @@ namespace atlas.Helpers
 {
     public static partial class RbacHelper
     {
-        public static async Task<List<RbacGroups>> DeleteCaseRbac(atlasContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
+        public static async Task<List<RbacGroups>> DeleteCaseRbac(ATLASDbContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
         {
             // Removal is allowed only for admins or the case creator. The entry must belong to
             // this case, the cases module and the tenant, and its group must be active in the same

@@ -12,7 +12,7 @@ namespace atlas.Helpers
     /// called from an object initializer; the context must not be used concurrently while the tree
     /// is built.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Recursive function that gets references to child rbac memberships and generates a hierarchy

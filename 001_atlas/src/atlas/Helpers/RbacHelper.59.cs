@@ -16,14 +16,14 @@ namespace atlas.Helpers
     /// Data access for group-based permission entries (Rbac rows) scoped by module, parent and
     /// tenant.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         #region Delete Function
 
         /// <summary>
         /// Deletes the categorization permission entry and returns the remaining group permissions of the parent.
         /// </summary>
-        public static async Task<List<RbacGroups>> DeleteData(ApplicationDbContext context, int? intParentId, int? intRbacId, int? intTenantId, bool isAdmin,string? strSessionUserId)
+        public static async Task<List<RbacGroups>> DeleteData(ATLASDbContext context, int? intParentId, int? intRbacId, int? intTenantId, bool isAdmin,string? strSessionUserId)
         {
             // Get the data
             var categorizationData = await (from categorization in context.Categorization

@@ -12,14 +12,14 @@ namespace atlas.Helpers
     /// Helpers for the access-control entries that grant user groups permissions on root-cause
     /// analysis records.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Deletes the entry matching intRbacId under record intParentId in tenant intTenantId. It
         /// then returns the group permissions that remain on that record and that the caller may
         /// see.
         /// </summary>
-        public static async Task<List<RbacGroups>> DeleteRbacSettings(AtlasContext context, int? intParentId, int? intRbacId, int? intTenantId, bool isAdmin, string strSessionUserId)
+        public static async Task<List<RbacGroups>> DeleteRbacSettings(ATLASDbContext context, int? intParentId, int? intRbacId, int? intTenantId, bool isAdmin, string strSessionUserId)
         {
             // An entry is found only if it belongs to the causal-analysis module, its group is
             // activated, and both the group and the entry are in the caller's tenant. The caller

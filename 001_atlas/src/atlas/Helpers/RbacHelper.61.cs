@@ -3,13 +3,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Removes one permission entry from a component, then returns the entries still visible to
         /// the caller within the same tenant.
         /// </summary>
-        public static async Task<List<RbacGroups>> RemoveRbacGroups(AtlasDbContext context, int intParentId, int intTenantId, bool isAdmin, int intRbacId, string strSessionUserId)
+        public static async Task<List<RbacGroups>> RemoveRbacGroups(ATLASDbContext context, int intParentId, int intTenantId, bool isAdmin, int intRbacId, string strSessionUserId)
         {
             // Deleting requires admin rights or being the component's creator; group membership
             // alone is not enough, unlike the read below.

@@ -11,10 +11,10 @@ namespace atlas.Helpers
     /// Both queries require the Controls module, an activated group, and group and rbac rows in the
     /// same tenant.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         // Create parent and write child information in RBAC table
-        public static async Task<List<RbacGroups>> GetUserParentRbacPermissions(AtlasContext context, int intRbacId, int intTenantId, string strSessionUserId, int intParentId, bool isAdmin)
+        public static async Task<List<RbacGroups>> GetUserParentRbacPermissions(ATLASDbContext context, int intRbacId, int intTenantId, string strSessionUserId, int intParentId, bool isAdmin)
         {
             // The first query matches only the row intRbacId under intParentId, and only for an
             // administrator or the control's creator; group membership does not qualify here. The

@@ -7,7 +7,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Contains helper methods for calculating rbac
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         ///  calculates the modules a user has access to based on their rbac groups and parent id

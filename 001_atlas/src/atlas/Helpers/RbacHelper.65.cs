@@ -7,14 +7,14 @@ namespace atlas.Helpers
     /// Exception-record permission helpers. Every query is limited to the Exceptions module and the
     /// given tenant, which is checked on both the group and the permission row.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Deletes one permission entry and returns the group permissions still visible under the
         /// same parent. Group membership lets a caller see entries but not delete them.
         /// </summary>
         public static async Task<List<RbacGroups>> GetChildNodes(
-            AtlasContext context,
+            ATLASDbContext context,
             int intRbacId,
             int intParentId,
             bool isAdmin,

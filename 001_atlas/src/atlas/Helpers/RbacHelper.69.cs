@@ -13,7 +13,7 @@ namespace atlas.Helpers
         /// Deletes one RBAC row of the Interconnections module in the caller's tenant, then returns
         /// the active groups still granted on the same interconnection that the caller may see.
         /// </summary>
-        public static async Task<List<RbacGroups>> DeleteRbacEntry(this AtlasContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
+        public static async Task<List<RbacGroups>> DeleteRbacEntry(this ATLASDbContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
         {
             // The left join to UserGroups can repeat the rbac row once per member, so
             // FirstOrDefault is what keeps this to one entry.

@@ -6,12 +6,12 @@ namespace atlas.Helpers;
 /// <summary>
 /// Deletes one issue access entry and lists the entries that remain.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Removes a permission of an issue and returns the permissions left on it
     /// </summary>
-    public static async Task<List<RbacGroups>> DeletePermissionsAsync(ApplicationDbContext context, int intRbacId,
+    public static async Task<List<RbacGroups>> DeletePermissionsAsync(ATLASDbContext context, int intRbacId,
         int intTenantId, int intParentId, bool isAdmin, string strSessionUserId)
     {
         // Only an administrator or the issue's creator can match here, and the entry must belong

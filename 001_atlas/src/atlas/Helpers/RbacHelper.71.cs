@@ -5,7 +5,7 @@ using EntityModels = Atlas.Entities.Models;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns null when intParentId is zero or negative, or when no rbac matches; callers must

@@ -10,7 +10,7 @@ public static partial class RbacHelper
     /// the remaining entries visible to the user. Both the entry and its group must be in
     /// intTenantId, and the group must be activated.
     /// </summary>
-    public static async Task<List<RbacGroups>> RemoveAsync(ApplicationDbContext context,
+    public static async Task<List<RbacGroups>> RemoveAsync(ATLASDbContext context,
                                                     int intRbacId,
                                                     int intParentId,
                                                     int intTenantId,

@@ -10,7 +10,7 @@ using static atlas.Templates.RbacReportTemplate;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Only groups of this set with status ACTIVE are read, in one query, and the tree is built

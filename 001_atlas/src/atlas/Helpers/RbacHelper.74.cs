@@ -20,7 +20,7 @@ public static partial class RbacHelper
     /// listed group.
     /// </summary>
     public static async Task<List<RbacGroups>> ModifyRbacGroups(
-        applicationDbContext context,
+        ATLASDbContext context,
         int intParentId,
         int intRbacId,
         int? intTenantId,

@@ -3,7 +3,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Deletes one access rule from a security plan, then returns the plan's remaining rules

@@ -13,14 +13,14 @@ using Type = atlas.Models.Type;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Removes at most one permission row and then re-queries, so the list returned always
         /// reflects the deletion. A null intTenantId matches only rows whose tenant is null,
         /// because both tenant filters compare against it.
         /// </summary>
-        public static async Task<List<Models.RbacGroups>> GetModuleGroupPermissionsQueryListAsync(ApplicationDbContext context, int intParentId, int intRbacId, int? intTenantId, string? strSessionUserId, bool isAdmin)
+        public static async Task<List<Models.RbacGroups>> GetModuleGroupPermissionsQueryListAsync(ATLASDbContext context, int intParentId, int intRbacId, int? intTenantId, string? strSessionUserId, bool isAdmin)
         {
             // Find the rbac record of the profile that the session user is allowed to remove
             var rbacToRemove = await context.Profiles

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         static public async Task<List<RbacGroups>> GetGroups(int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId, ATLASDbContext context)
         {

@@ -9,13 +9,13 @@ using Microsoft.IdentityModel.Tokens;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Extension on the context. Deletes one access entry and returns the remaining active
         /// groups with access under the same parent, all limited to one tenant.
         /// </summary>
-        public static async Task<List<RbacGroups>> GetRbacGroup(this FormManagerContext context, int intParentId, int intRbacId, int intTenantId, string strSessionUserId, bool isAdmin)
+        public static async Task<List<RbacGroups>> GetRbacGroup(this ATLASDbContext context, int intParentId, int intRbacId, int intTenantId, string strSessionUserId, bool isAdmin)
         {
             // Only an admin or the creator of the parent item may delete here. Group membership,
             // which the second query accepts, does not grant deletion.

@@ -17,14 +17,14 @@ using System.Threading.Tasks;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Removes one task RBAC entry, then returns the task's remaining group permissions.
         /// Removal needs isAdmin or the session user to be the task's creator; reading also allows
         /// members of a granted group.
         /// </summary>
-        public static async Task<List<RbacGroups>> RemoveRbac(context.ApplicationDbContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
+        public static async Task<List<RbacGroups>> RemoveRbac(context.ATLASDbContext context, int intParentId, int intRbacId, int intTenantId, bool isAdmin, string strSessionUserId)
         {
             // The entry must belong to this task, the Tasks module and the tenant, and its group
             // must be activated and in the same tenant. An entry failing any of these is not

@@ -14,7 +14,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Returns the threat's remaining active group permissions in the tenant that the caller

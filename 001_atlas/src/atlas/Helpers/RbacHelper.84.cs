@@ -9,10 +9,10 @@ using Microsoft.Extensions.Configuration;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
 	public static async Task<IQueryable<assessments>> AssessmentByModuleIdAndGroupAndUser(
-		ApplicationDbContext context,
+		ATLASDbContext context,
 		IJsonDataService dataService,
 		IUserService userService,
 		ClaimsPrincipal? identity,

@@ -14,7 +14,7 @@ namespace atlas.Helpers
     /// Narrows assessment and case queries to the states assigned to the caller; holders of the
     /// GA_Admin policy get the unfiltered set.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<IQueryable<assessments>> FilterAssessmentsAsync(ATLASDbContext context, IUserService userSvc, System.Security.Principal.IIdentity identity, string? strUser)
         {

@@ -12,9 +12,9 @@ namespace atlas.Helpers
     /// Builds case queries limited to what a user may see, returned unexecuted so callers can add
     /// more operators.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<IQueryable<Cases>> GetCasesPrivileges(ApplicationDbContext context, atlasUser identity, string strUser, IUserActionsService userSvc)
+        public static async Task<IQueryable<Cases>> GetCasesPrivileges(ATLASDbContext context, atlasUser identity, string strUser, IUserActionsService userSvc)
         {
             IQueryable<Cases> results = context.Cases.AsQueryable();
             // Administrators skip every filter and get the unfiltered Cases set, with no tenant

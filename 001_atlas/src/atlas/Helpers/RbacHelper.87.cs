@@ -6,7 +6,7 @@ using static Atlas.Common.Constants.Constants;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<IQueryable<Cases>> GetCaseQuery(ATLASDbContext context, IUserService _userSvc, System.Security.Principal.IIdentity identity)
         {

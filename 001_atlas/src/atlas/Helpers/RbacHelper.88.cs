@@ -10,7 +10,7 @@ namespace atlas.Helpers;
 /// <summary>
 /// Extension helpers that narrow categorization queries to what the signed-in user may see.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// The incoming query is not used; filtering always starts from the context's Categorization

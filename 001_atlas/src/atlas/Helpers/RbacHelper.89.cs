@@ -11,9 +11,9 @@ using static System.Runtime.InteropServices.JavaScript.JSType;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<IQueryable<CausalAnalysis>> CausalAnalysisRbac(AtlasContext context, atlasUser identity, string strUser, userService userSvc)
+        public static async Task<IQueryable<CausalAnalysis>> CausalAnalysisRbac(ATLASDbContext context, atlasUser identity, string strUser, userService userSvc)
         {
             var causalAnalysisQuery = context.CausalAnalysis.AsQueryable();
 

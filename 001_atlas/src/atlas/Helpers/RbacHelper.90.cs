@@ -8,7 +8,7 @@ using static atlas.Services.ConstantsService;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns an unexecuted query, so callers can add further filters, paging or includes before

@@ -7,7 +7,7 @@ using atlas.Domain;
 
 namespace atlas.Helpers;
 
-public static class RbacHelper
+public static partial class RbacHelper
 {
     /// <summary>
     /// Returns a deferred query; nothing runs against the database until the caller enumerates it.

@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         ///     Generate the filter for control implementation,considering the following:

@@ -4,13 +4,13 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Builds a deferred query, so nothing runs until the caller enumerates it. strUser must
         /// name an existing user.
         /// </summary>
-        public async static Task<IQueryable<datacalls>> GetRbacMandatoryDataCalls(ApplicationDbContext context, IUserServices userSvc, ClaimsPrincipal identity, string strUser)
+        public async static Task<IQueryable<datacalls>> GetRbacMandatoryDataCalls(ATLASDbContext context, IUserServices userSvc, ClaimsPrincipal identity, string strUser)
         {
             var items = context.DataCalls.AsQueryable();
 

@@ -6,9 +6,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<IQueryable<exceptions>> GetUsersException(userManagementContext context, userManagementDBContext userSvc, System.Security.Claims.ClaimsPrincipal identity, string strUser)
+        public static async Task<IQueryable<exceptions>> GetUsersException(ATLASDbContext context, userManagementDBContext userSvc, System.Security.Claims.ClaimsPrincipal identity, string strUser)
         {
             var query = context.Exceptions.AsQueryable();
             // Administrators skip the filter and get every exception record unfiltered.

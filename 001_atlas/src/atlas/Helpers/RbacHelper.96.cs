@@ -7,9 +7,9 @@ using System.Security.Claims;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task<IQueryable<incidents>?> IncidentsQuery(this atlasContext context, ClaimsPrincipal identity, IUserService userSvc, string strUser)
+        public static async Task<IQueryable<incidents>?> IncidentsQuery(this ATLASDbContext context, ClaimsPrincipal identity, IUserService userSvc, string strUser)
         {
             var incidents = context.Incidents.AsQueryable();
 

@@ -6,9 +6,9 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
-        public static async Task <IQueryable<Interconnections>> GetInterconnectionsAsync(this atlasContext context, AtlasIdentityUser userSvc, string strUser, ClaimsPrincipal identity)
+        public static async Task <IQueryable<Interconnections>> GetInterconnectionsAsync(this ATLASDbContext context, AtlasIdentityUser userSvc, string strUser, ClaimsPrincipal identity)
         {
             var interconnections = context.Interconnections.AsQueryable();
             // Administrators skip every filter and see all records across tenants.

@@ -19,9 +19,9 @@ namespace atlas.Helpers;
 ///     and tenantId, userGroups matches the session tenantId, group matches the session tenantId
 ///     and groups active is true.
 /// </summary>
-public static class RbacHelper
+public static partial class RbacHelper
 {
-    public static async Task<IQueryable<issues>> BuildIssuesIndex(dbContext context, UserService userSvc,
+    public static async Task<IQueryable<issues>> BuildIssuesIndex(ATLASDbContext context, UserService userSvc,
         ClaimsPrincipal identity, string strUser, CancellationToken cancellationToken)
     {
         // Read-only index, so change tracking is turned off.

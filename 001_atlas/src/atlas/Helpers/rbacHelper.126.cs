@@ -8,7 +8,7 @@ namespace atlas.Helpers
     /// Row-level filter for risks: returns a deferred query, so the joins and filter run only when
     /// the caller enumerates it. Administrators get the unfiltered set.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         /// <summary>
         /// Queries risks based on user role and permissions - builds a database query with left joins over rbac, groups and user groups
