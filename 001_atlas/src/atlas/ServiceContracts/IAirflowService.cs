@@ -2,8 +2,7 @@ using System.Collections.Generic;
 using System.Net.Http;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.Services.Models;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 namespace Atlas.ServiceContracts
 {

@@ -1,6 +1,5 @@
 using System.Security.Claims;
 using System.Threading.Tasks;
-using Atlas.Domain.Entities;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Atlas.ServiceContracts;

@@ -4,7 +4,7 @@ using Syncfusion.DocIO.DLS;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 namespace Atlas.ServiceContracts;
 

@@ -5,19 +5,14 @@ using System.Security.AccessControl;
 using System.Threading.Tasks;
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Constant;
-using atlas.Extensions;
-using atlas.Repository.Models.EmassPoam;
 using Atlas.RepositoryContracts;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
-using atlas.Repository.Models.EmassRiskAssessment;
 using Atlas.ResponseModels;
 using Microsoft.FeatureManagement;
 using Atlas.Application.Services;
 using Atlas.Services;
-using Atlas.Services.TagsParser;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 namespace Atlas.ServiceContracts;
 /// <summary>

@@ -1,6 +1,5 @@
 using Atlas.Exports.Services;
 using atlas.Models;
-using Atlas.ModelLayer.Syncfusion.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -10,7 +9,6 @@ using System.Threading;
 using System.Threading.Tasks;
 using Atlas.Application.Enums;
 using Atlas.Application.Models;
-using atlas.Lookups.ExportTemplates;
 using Atlas.Models;
 
 namespace Atlas.ServiceContracts

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.ModelLayer;
 using Atlas.Models.Contracts;
 
 namespace Atlas.ServiceContracts;

@@ -1,5 +1,5 @@
 using Syncfusion.DocIO.DLS;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using AtlasQLNS;
 
 namespace Atlas.ServiceContracts;

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Atlas.Application.Models;
 using Atlas.Models;
 using atlas.Models;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 

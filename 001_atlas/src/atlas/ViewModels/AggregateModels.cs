@@ -1,6 +1,6 @@
 using atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ViewModels;
+using atlas.ViewModels;
 
 namespace atlas.ViewModels
 {

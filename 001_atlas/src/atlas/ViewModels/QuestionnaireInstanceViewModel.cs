@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Identity;
-using atlas.Data;
 using atlas.Helpers;
 using System;
 using System.Collections.Generic;

@@ -1,8 +1,6 @@
 namespace atlas.ViewModels
 {
     using atlas;
-    using atlas.Domain;
-    using atlas.Model;
     using atlas.ViewModels;
     using Organization = atlas.Domain.Organization;
     using Microsoft.AspNetCore.Authorization;

@@ -1,5 +1,3 @@
-using Atlas.Application.Constants;
-using Atlas.Application.Notifications.Queries;
 using atlas.Models;
 using Atlas.Models;
 using System.Threading.Tasks;

@@ -2,7 +2,7 @@ using System.Collections;
 using atlas.Models;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using Atlas.Entities.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Options;

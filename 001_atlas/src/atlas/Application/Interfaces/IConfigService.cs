@@ -1,5 +1,5 @@
 using Atlas.Application.Models;
-using Atlas.Entities.Models.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Atlas.Application.Interfaces

@@ -1,4 +1,4 @@
-using Atlas.Entities.Models.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 using OneOf;
 using OneOf.Types;

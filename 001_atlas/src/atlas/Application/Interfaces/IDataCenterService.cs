@@ -1,4 +1,4 @@
-using Atlas.Entities.Models.ValueTypes;
+using atlas.ViewModels;
 
 namespace Atlas.Application.Interfaces
 {

@@ -1,6 +1,5 @@
 using System.IO.Compression;
 using Atlas.Entities.Models;
-using Atlas.ModelLayer.ResponseModels;
 using OneOf.Types;
 using DocIO = Syncfusion.DocIO;
 

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using atlas.Models;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.AspNetCore.Http;
 using System.IO;
 

@@ -1,5 +1,4 @@
 using atlas.Models;
-using Atlas.ModelLayer.ResponseModels;
 
 namespace Atlas.Application.Interfaces;
 

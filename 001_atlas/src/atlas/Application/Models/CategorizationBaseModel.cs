@@ -1,4 +1,3 @@
-using Atlas.Application.Models.Strings;
 using System.ComponentModel.DataAnnotations;
 
 namespace Atlas.Application.Models {

@@ -1,6 +1,5 @@
 using System.ComponentModel;
 using System.ComponentModel.DataAnnotations;
-using Atlas.Application.Models.Strings;
 
 namespace Atlas.Application.Models
 {

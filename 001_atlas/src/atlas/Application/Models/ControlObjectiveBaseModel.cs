@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Atlas.Application.Models.Strings;
 
 namespace Atlas.Application.Models
 {

@@ -1,4 +1,3 @@
-using atlas.Models.LoggingModels;
 using System.Xml.Linq;
 
 namespace Atlas.Application.Models

@@ -1,4 +1,3 @@
-using atlas.Models.BaseModels;
 
 namespace Atlas.Application.Models
 {

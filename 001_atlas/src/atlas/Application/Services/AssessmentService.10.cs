@@ -1,11 +1,5 @@
-using Atlas.Application.Common.Interfaces.Services;
-using Atlas.Application.Dtos.Assessments;
 using Atlas.Application.Interfaces;
-using atlas.Data;
-using atlas.Entities.DTO;
-using atlas.Enums;
 using atlas.Models;
-using Atlas.ModelLayer.Repositories.DataRepository;
 using AutoMapper;
 using HotChocolate.Authorization;
 using Microsoft.EntityFrameworkCore;
@@ -13,9 +7,6 @@ using Microsoft.FeatureManagement;
 using Quartz;
 using System.Linq.Expressions;
 using Task = System.Threading.Tasks.Task;
-using Atlas.Application.UseCases.Assessments.Queries;
-using Atlas.Application.Dtos;
-using Atlas.Application.Dtos.Look;
 using MediatR;
 
 namespace Atlas.Application.Services

@@ -1,4 +1,3 @@
-using Atlas.Application.DataTransferObjects.Assessments;
 using Atlas.Application.Interfaces;
 using AutoMapper;
 using Microsoft.Data.SqlClient;

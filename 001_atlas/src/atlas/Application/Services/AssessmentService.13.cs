@@ -1,9 +1,6 @@
 using System.Linq.Expressions;
 using Atlas.Application.Interfaces;
-using atlas.Domain.Shared;
 using atlas.Helpers;
-using atlas.Infrastructure.Database.Interfaces.Repositories;
-using atlas.Infrastructure.Database.Interfaces.UnitOfWorks;
 using atlas.Models;
 using HotChocolate.Subscriptions;
 using Microsoft.EntityFrameworkCore;

@@ -1,5 +1,4 @@
 using Atlas.Application.Interfaces;
-using Atlas.ModelLayer.Repositories;
 using Atlas.Models;
 using Atlas.Utilities;
 using AutoMapper;
@@ -22,14 +21,11 @@ using Atlas.Helpers;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
-using Atlas.DTO;
 using Microsoft.AspNetCore.Http.Features;
 using Atlas.Domain.Models;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using atlantypValue = Atlas.Utilities.Models.ComparisonOperatorValue;
 
-using Atlas.Shared;
-using Atlas.StaticData;
 using Atlas.Entities;
 
 namespace Atlas.Application.Services

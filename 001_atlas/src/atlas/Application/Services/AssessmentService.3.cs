@@ -1,16 +1,7 @@
 using System.Linq.Expressions;
-using atlas.Entities.Answers;
 using LinqKit;
 using atlas.Models;
 using Atlas.Application.Interfaces;
-using Atlas.Common.Extensions;
-using atlas.Entities;
-using atlas.Entities.Thresholds;
-using Atlas.Application.Model;
-using atlas.Entities.SqlServerQueries;
-using Atlas.Common.ControlStatsProcessor;
-using atlas.Entities.Analytics;
-using atlas.Model;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;
 

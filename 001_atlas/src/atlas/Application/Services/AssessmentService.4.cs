@@ -1,14 +1,10 @@
 using Asp.Versioning;
-using Atlas.Application.Helpers;
 using Atlas.Application.Interfaces;
-using Atlas.Common;
-using Atlas.ModelLayer;
 using Atlas.Utilities;
 using atlas.Models;
 using AutoMapper;
 using AutoMapper.Internal;
 using Microsoft.Extensions.Options;
-using Atlas.Models.ViewModels;
 
 namespace Atlas.Application.Services
 {

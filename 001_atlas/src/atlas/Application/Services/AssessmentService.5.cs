@@ -11,7 +11,6 @@ using Atlas.ServiceContracts;
 using AutoMapper;
 using Atlas.ResponseModels;
 using Microsoft.Extensions.Logging;
-using Atlas.Utility;
 using OneOf.Types;
 using System.Threading.Channels;
 using Atlas.Application;

@@ -1,5 +1,4 @@
 using Atlas.Application.Entities;
-using Atlas.Application.Helpers;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using atlas.Helpers;

@@ -1,4 +1,3 @@
-using Atlas.API.DependencyMaps;
 using atlas.Models;
 using atlas.Helpers;
 using Atlas.ServiceContracts;

@@ -1,5 +1,3 @@
-using atlas.Entities.AssessmentModule;
-using atlas.Entities.SystemConfiguration;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;

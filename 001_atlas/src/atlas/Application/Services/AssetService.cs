@@ -8,7 +8,6 @@ using Atlas.Application.Interfaces;
 using atlas.Helpers;
 using Atlas.Models;
 using atlas.Services;
-using Atlas.Utilities.Extensions;
 using AutoMapper;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;

@@ -2,8 +2,6 @@ using atlas.Models;
 
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Application.Notifications.Events;
-using Atlas.ModelLayer;
 using Atlas.ResponseModels;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;

@@ -1,14 +1,10 @@
 using Atlas.Application.Entities;
 using Atlas.Application.Enums.AuditLog;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Interfaces.Generic;
 using Atlas.Application.Models;
 using Atlas.Entities.Models;
-using Atlas.ModelLayer.Models;
-using Atlas.ModelLayer.Models.Generic;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
-using Atlas.Utilities.Models;
 using atlas.Models;
 using HtmlAgilityPack;
 using Microsoft.AspNetCore.Http;

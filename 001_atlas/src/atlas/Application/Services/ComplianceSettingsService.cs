@@ -5,7 +5,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using AtlasModels = atlas.Models;

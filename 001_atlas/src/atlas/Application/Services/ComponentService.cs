@@ -6,7 +6,7 @@ using Atlas.Application.Interfaces;
 using atlas.Models;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using LinqKit;
 using Microsoft.Extensions.Logging;
 using Atlas.RepositoryContracts;

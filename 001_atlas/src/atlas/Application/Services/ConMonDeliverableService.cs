@@ -2,7 +2,6 @@
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Mappers;
 using Atlas.Application.Models;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;

@@ -1,9 +1,8 @@
 #nullable enable
 using atlas.Models;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Mappers;
 using Atlas.Application.Models;
-using Atlas.Entities.Models.ValueTypes;
+using atlas.ViewModels;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using Microsoft.Data.SqlClient;

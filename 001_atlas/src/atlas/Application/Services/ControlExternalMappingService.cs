@@ -1,9 +1,7 @@
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Domain.UnitOfWork;
 using Atlas.Entities.Models;
-using Atlas.Entities.Models.BlueprintManager;
 using Atlas.RepositoryContracts;
 using AutoMapper;
 using Microsoft.AspNetCore.Identity;
@@ -16,7 +14,6 @@ using Microsoft.Rest;
 using OneOf;
 using System.Text;
 using Atlas.Application.Services;
-using Atlas.Authentication.Models;
 using Microsoft.Data.SqlClient;
 using Atlas.ResponseModels;
 

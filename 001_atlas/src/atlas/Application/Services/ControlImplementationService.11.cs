@@ -5,7 +5,6 @@ using System.Threading.Tasks;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Models;
-using Atlas.ResponseModels.ControlImplementationAudit;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,9 +1,6 @@
-using Atlas.Application.Accessors;
 using Atlas.Application.Enums;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Interfaces.Accessors;
 using Atlas.Application.Models;
-using Atlas.SharedKernel.Core.Interfaces.Services;
 using Microsoft.Extensions.Caching.Memory;
 
 namespace Atlas.Application.Services;

@@ -4,7 +4,6 @@ using Atlas.RepositoryContracts;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
-using atlas.Indexing;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using OneOf;
@@ -12,8 +11,6 @@ using Atlas.Application.Models;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Atlas.ServiceContracts;
-using Atlas.Common;
-using Atlas.Utilities.CustomExceptions;
 
 namespace Atlas.Application.Services
 {

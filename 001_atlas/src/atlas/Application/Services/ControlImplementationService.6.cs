@@ -1,15 +1,6 @@
-using atlas.Constants;
-using Atlas.Application.CqServices.Interfaces;
-using Atlas.Application.Features.Objective.Interfaces;
-using Atlas.Common.Extensions;
-using Atlas.Common.Interface;
-using Atlas.ConfigurationOptions;
-using atlas.Data.Repository;
 using Atlas.Entities;
-using Atlas.Interfaces;
 using atlas.Models;
 using atlas.Services;
-using Atlas.ServiceTokens;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 

@@ -17,7 +17,6 @@ using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
 using Atlas.RepositoryContracts;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Extensions;
 using Atlas.Application.Models;
 
 namespace Atlas.Application.Services

@@ -1,9 +1,7 @@
 using atlas.Models;
-using Atlasdotnet.Graph.Data;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.EntityFramework.DataModels;
 using Atlas.Logging;
 using Atlas.Models;
 using Atlas.RepositoryContracts;

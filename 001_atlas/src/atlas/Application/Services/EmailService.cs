@@ -10,7 +10,7 @@ using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using MailKit.Net.Smtp;
 using MimeKit;
 using MailKit.Security;
@@ -18,7 +18,6 @@ using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Identity.Client;
 using Newtonsoft.Json;
-using Atlas.Utilities.Helpers;
 
 namespace Atlas.Application.Services
 {

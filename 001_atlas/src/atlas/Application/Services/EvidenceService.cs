@@ -13,7 +13,7 @@ using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging; // For ILogger

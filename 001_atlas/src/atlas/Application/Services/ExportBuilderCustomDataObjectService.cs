@@ -13,7 +13,7 @@ using Atlas.ResponseModels;
 using System.Linq;
 using atlas.Models;
 using HtmlAgilityPack;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using System.Xml.Serialization;
 using System.Xml.XPath;
 using System.IO;

@@ -2,7 +2,6 @@ using System.Dynamic;
 using System.Net.Http.Headers;
 using System.Threading.Channels;
 using Atlas.Application.Interfaces;
-using Atlas.ModelLayer.ResponseModels;
 using HtmlAgilityPack;
 
 using Microsoft.IO;

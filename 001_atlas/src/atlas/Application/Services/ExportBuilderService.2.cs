@@ -10,10 +10,8 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Atlas.Application.Entities;
-using Atlas.Entities.Enums;
 using Atlas.Entities.Models;
 using atlas.Models;
-using Atlas.ModelLayer.ResponseModels;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels.Interfaces;
 

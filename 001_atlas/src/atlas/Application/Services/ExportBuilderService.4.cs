@@ -1,6 +1,5 @@
 using System.Net;
 using Atlas.Application.Interfaces;
-using Atlas.ModelLayer.ResponseModels;
 using Syncfusion.DocIO.DLS;
 
 namespace Atlas.Application.Services;

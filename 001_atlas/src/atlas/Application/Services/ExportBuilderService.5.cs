@@ -1,6 +1,5 @@
 using Atlas.Application.Interfaces;
 using Atlas.Models;
-using Atlas.ModelLayer.ResponseModels;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;
 using Syncfusion.DocIO.DLS;

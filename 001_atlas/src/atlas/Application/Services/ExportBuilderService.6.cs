@@ -1,11 +1,5 @@
-using Atlas.Application.DTOs.ExportBuilder.Request;
 using Atlas.Application.Interfaces;
-using Atlas.Core;
-using Atlas.Core.Constants;
-using Atlas.Delivery.Mapper;
 using Atlas.Entities.Models;
-using Atlas.ModelLayer.ResponseModels;
-using Atlas.Utilities.Logging;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Syncfusion.DocIO;

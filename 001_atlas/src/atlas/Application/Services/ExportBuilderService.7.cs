@@ -3,7 +3,6 @@ using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
 using Atlas.Entities.Models;
 using Atlas.ExportModels;
 using Atlas.Models;
-using Atlas.ModelLayer.ResponseModels;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;
 using Syncfusion.DocIO;
@@ -11,9 +10,7 @@ using Syncfusion.DocIO.DLS;
 using System.Globalization;
 using System.Text.RegularExpressions;
 using Microsoft.AspNetCore.Http;
-using Atlas.Models.RequestModels;
 using Syncfusion.XlsIO;
-using Atlas.Application.Helpers;
 
 namespace Atlas.Application.Services
 {

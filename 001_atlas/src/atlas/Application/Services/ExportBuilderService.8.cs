@@ -1,6 +1,5 @@
 using Atlas.Application.Interfaces;
 using Atlas.Entities.Models;
-using Atlas.ModelLayer.ResponseModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;

@@ -1,5 +1,4 @@
 using Atlas.Application.Interfaces;
-using Atlas.ModelLayer.ResponseModels;
 using Syncfusion.DocIO.DLS;
 
 namespace Atlas.Application.Services;

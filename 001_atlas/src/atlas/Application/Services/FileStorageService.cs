@@ -20,7 +20,6 @@ using atlas.Models;
 using Atlas.Entities;
 using atlas.Helpers;
 using Atlas.ResponseModels;
-using Atlas.Utilities.ConfigObjects;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIORenderer;
 using Syncfusion.OfficeChart;
@@ -29,10 +28,8 @@ using Syncfusion.XlsIO;
 using Syncfusion.XlsIORenderer;
 using Syncfusion.HtmlConverter;
 using Syncfusion.DocIO;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Atlas.Launcher;
-using Atlas.Entities.Custom;
-using Atlas.Utilities.Helpers;
 
 namespace Atlas.Application.Services
 {

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using AutoMapper;
 using Atlas.Application.Entities;
 using Atlas.Application.Enums.AuditLog;
-using Atlas.Application.Helpers.Queries;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using atlas.Helpers;

@@ -1,8 +1,6 @@
 using Atlas.Application.Interfaces;
 using atlas.Models;
-using atlas.Models.LoggingModels;
 using Atlas.RepositoryContracts;
-using atlas.Resource.Localization.ModelLocalization.Common;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using LogEventInformation = Atlas.Application.Models.LogEventInformation;

@@ -1,6 +1,5 @@
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.ModelLayer.Extensions;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using atlas.Models;

@@ -5,7 +5,6 @@ using System.Text.RegularExpressions;
 using Atlas.Application.Models;
 using Atlas.Launcher;
 using Atlas.ResponseModels;
-using Atlas.Utilities.ConfigObjects;
 using Microsoft.Extensions.Options;
 
 namespace Atlas.Application.Services;

@@ -10,7 +10,6 @@ using Atlas.Entities.Models;
 using Atlas.Helpers;
 using Atlas.Models;
 using Atlas.Models.Contracts;
-using Atlas.ReportModels;
 using Atlas.ResponseModels;
 using Atlas.ResponseModels.Interfaces;
 using Atlas.Utilities;

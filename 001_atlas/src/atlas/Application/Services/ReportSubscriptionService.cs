@@ -3,9 +3,7 @@ using atlas.Models;
 using Atlas.Entities.Models;
 using Atlas.Entities;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Services.Base;
 
-using CrossCutting;
 using HotChocolate.Data;
 using HotChocolate.Types;
 using MediatR;

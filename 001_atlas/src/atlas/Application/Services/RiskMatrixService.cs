@@ -2,7 +2,6 @@ using System.ComponentModel.DataAnnotations;
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Library;
 using Atlas.Application.Models;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;

@@ -1,7 +1,6 @@
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using atlas.Models;
-using Atlas.Utilities.Constants;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

@@ -5,7 +5,6 @@ using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using static atlas.Helpers.QueryHelper;
 using Atlas.Models;
-using Atlas.Utilities.BusinessObjects;
 
 namespace Atlas.Application.Services
 {

@@ -1,16 +1,11 @@
 using Atlas.Application.Interfaces;
-using Atlas.ProcessLibrary.Interfaces;
 using Atlas.Entities;
-using Atlas.Entities.SqlGenerator.Interfaces;
 using Atlas.Entities.Models;
-using Atlas.Extensions;
-using Atlas.HttpClients;
 using Atlas.Models;
 using atlas.Models;
-using Atlas.ProcessLibrary.ViewModels;
 using Atlas.RequestModels;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using AutoMapper;
 using HotChocolate.Resolvers;
 using LinqKit;

@@ -1,12 +1,5 @@
 using atlas.Models;
-using Atlas.Application.DTOs;
-using Atlas.Application.Helpers;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Models.Responses.SecurityPlanContactSummary;
-using Atlas.Application.Models.Responses.SecurityPlanDataMigrationStatus;
-using Atlas.Application.Models.Responses.SecurityPlanOverview;
-using Atlas.ModelLayer.Interfaces;
-using Atlas.ModelLayer.Models;
 using Atlas.Models;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;

@@ -8,7 +8,7 @@ using Atlas.Application.Interfaces;
 using atlas.Models;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using LinqKit;

@@ -1,24 +1,11 @@
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.RequestModels;
-using Atlas.DataSecurity.Interfaces;
 using Atlas.Domain.Models;
-using Atlas.Utilities.Interfaces;
-using Atlas.ModelLayer.Interfaces;
 using atlas.Models;
-using Atlas.Entities.Interfaces;
-using Atlas.Application.Interfaces.Services;
 using HtmlAgilityPack;
-using Atlas.Constants.Options;
 using Microsoft.EntityFrameworkCore;
-using Atlas.BackgroundJobs;
 using Microsoft.Extensions.Configuration;
-using Atlas.Search.Interfaces;
-using Atlas.Constants;
-using Atlas.Application.Search.Models;
-using Atlas.Application.Search.Statics;
-using Atlas.Entities.Helpers;
-using Atlas.AntiVirusScanning.Interfaces.Commands;
 
 namespace Atlas.Application.Services
 {

@@ -1,10 +1,6 @@
 using atlas.Models;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Interfaces.Results;
-using Atlas.Application.Services.Extensions;
-using Atlas.Application.Services.Results;
 using Atlas.RepositoryContracts;
-using Atlas.Utilities.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 

@@ -3,7 +3,6 @@ namespace Atlas.Application.Services
     using System.ComponentModel.DataAnnotations;
     using Atlas.Application.Entities;
     using Atlas.Application.Interfaces;
-    using Atlas.Extensions;
     using Atlas.Models;
     using Atlas.ServiceContracts;
     using atlas.Models;

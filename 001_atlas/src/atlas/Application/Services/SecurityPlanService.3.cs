@@ -1,25 +1,12 @@
 using System.Linq.Expressions;
 using System.Collections.Generic;
-using Atlas.Application.Constants;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Mapping;
-using Atlas.disaBillets;
-using Atlas.Domain.Services;
-using Atlas.Entities.Targetable;
-using Atlas.Infrastructure.Interfaces;
-using Atlas.ModelLayer;
 using Atlas.Models;
-using Atlas.Models.ValueTypes;
 using Atlas.ResponseModels;
-using Atlas.Security;
-using Atlas.Utilities.Cedits.Models.Common;
-using Atlas.Entities.Models.ValueTypes;
-using Atlas.Entities.Models.Common;
+using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Atlas.Entities;
-using Atlas.Models.Common;
 using atlas.Models;
-using Atlas.Models.Serialization;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 namespace Atlas.Application.Services

@@ -1,21 +1,8 @@
 using System.Xml.Serialization;
-using Atlas.API.LightModels;
-using Atlas.API.Metadata;
-using Atlas.API.Models.SecurityPlan;
 using Atlas.Application.Exceptions;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Application.Queries;
-using Atlas.Application.Validation;
-using Atlas.Domain.Constants;
-using atlas.Connectors.Interfaces;
-using atlas.Connectors.Models;
-using atlas.Entities;
 using atlas.Models;
-using Atlas.Entities.Exceptions;
-using Atlas.Entities.Typed;
-using Atlas.Utilities.Builders;
-using Atlas.Utilities.Extensions;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using HotChocolate.Data;
@@ -27,7 +14,6 @@ using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.XlsIO;
 using static Atlas.Utilities.ComparisonConstants;
-using Atlas.Entities.Notification;
 
 #nullable enable
 namespace Atlas.Application.Services;

@@ -1,13 +1,7 @@
 using Atlas.Application.Interfaces;
-using Atlas.Application.Models.ViewModels;
 using Atlas.Application.Models;
-using Atlas.DataModels;
-using Atlas.DataModels.Result;
-using Atlas.Domain.Enums;
-using Atlas.Domain.Models.SharedProcs;
 using Atlas.Entities;
 using Atlas.Utilities;
-using Atlas.Utilities.Services;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Identity.Client;
 using Newtonsoft.Json;
@@ -28,27 +22,15 @@ using static Atlas.Application.Models.ViewModels.CollectionViewModels.SecurityPl
 using static Atlas.Application.Models.ViewModels.FormViewModels.SecurityPlanVM;
 using static Atlas.Application.Models.ViewModels.TableViewModels.SecurityPlanVM;
 using static Atlas.Application.Models.ViewModels.MyTaskVM;
-using Atlas.ModelLayer.Extensions;
-using Atlas.ModelLayer.Models.Views;
-using Atlas.ModelLayer.Services.View;
 using Quartz.Util;
 using Newtonsoft.Json.Linq;
 using Atlas.Domain.Models;
-using Atlas.Application.Models.ViewModels.CollectionViewModels;
-using Atlas.Application.Models.Exports;
-using Atlas.Utilities.Models.DBResponses;
-using Atlas.Domain.Models.ExceptionTypes.DataExceptions;
 using System.Transactions;
-using Atlas.Application.Builders;
 using Atlas.Models;
 using Syncfusion.DocIO.DocIORenderer;
 using Syncfusion.DocIO;
 using Syncfusion.OfficeChart;
 using Syncfusion.DocIO.DLS;
-using Atlas.Utilities.Models.CustomFilters;
-using Atlas.ModelLayer.Models.ActionNotes;
-using Atlas.ModelLayer.Services.ActionNotes;
-using Atlas.Domain.Interfaces;
 
 namespace Atlas.Application.Services
 {

@@ -1,10 +1,7 @@
 using Atlas.Application.Interfaces;
-using Atlas.DataModels;
 using Atlas.Entities.Models;
 using atlas.Helpers;
 using atlas.Models;
-using atlas.ResponseModels;
-using atlas.Utilities;
 using Atlas.ResponseModels;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;

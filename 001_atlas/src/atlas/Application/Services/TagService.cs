@@ -2,12 +2,10 @@ using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Models;
-using Atlas.Domain.Mappers;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using AutoMapper;
-using Atlas.Utilities.Logging;
 
 namespace Atlas.Application.Services
 {

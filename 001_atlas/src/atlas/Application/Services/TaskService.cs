@@ -1,5 +1,4 @@
 using Atlas.Application.Interfaces;
-using Atlas.Domain.DomainServices;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Models;
@@ -7,7 +6,6 @@ using Atlas.ResponseModels;
 using Atlas.RepositoryContracts;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Application.Extensions;
 
 namespace Atlas.Application.Services;
 

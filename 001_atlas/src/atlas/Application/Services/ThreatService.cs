@@ -1,10 +1,9 @@
 using System.Linq.Expressions;
 using Atlas.Application.Interfaces;
-using Atlas.Core.Authorization;
 using Atlas.Helpers;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ViewModels;
+using atlas.ViewModels;
 using Atlas.RepositoryContracts;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

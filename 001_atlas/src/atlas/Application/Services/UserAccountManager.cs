@@ -1,8 +1,7 @@
 using Atlas.Application.Interfaces;
-using Atlas.Core.Authorization;
 using Atlas.Helpers;
 using Atlas.Models;
-using Atlas.ViewModels;
+using atlas.ViewModels;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Claims;

@@ -3,7 +3,6 @@ using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Entities.Models;
-using Atlas.ModelLayer.ApplicationModels;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;

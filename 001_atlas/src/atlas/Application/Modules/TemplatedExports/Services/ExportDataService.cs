@@ -6,7 +6,6 @@ using atlas.Models;
 using Atlas.Models;
 using MassTransit.Initializers;
 using Microsoft.EntityFrameworkCore;
-using Atlas.ModelLayer.ResponseModels;
 using Entity = Atlas.Models.EntityBase;
 
 namespace Atlas.Application.Modules.TemplatedExports.Services;

@@ -1,21 +1,10 @@
-using System.Dynamic;
-using System.Text.Json;
-using atlas.Attributes;
-using atlas.Extensions;
-using atlas.Indexes;
-using atlas.Indexes.Results;
 using atlas.Models;
-using atlas.Queries;
-using MassTransit;
 using atlas.ViewModels;
-using Atlas.ViewModels;
-using atlas.Services.Stig.Events;
-using HotChocolate;
+using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.EntityFrameworkCore;
 using Task = System.Threading.Tasks.Task;
 
-namespace atlas.Controllers
+namespace Atlas.Application.Interfaces
 {
     /// <summary>
     /// Service behind the security plan controller; unlike the assessment service, no member takes
@@ -88,5 +77,17 @@ namespace atlas.Controllers
         /// </summary>
         Task<IEnumerable<NormalizedAssetViewModel>> GetAssetsForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = default);
         Task<IEnumerable<Cryptography>> GetCryptographyForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = default);
+
+        Task<ActionResult<List<FamilyMaturityResponseModel>>> ControlMaturityByFamilyAndOrganizer(int intParentId, string strModule);
+        Task<ActionResult<List<FamilyStatusResponseModel>>> ControlStatusByFamilyAndOrganizer(int intParentId, string strModule);
+        Task<ActionResult<List<FamilyAssessmentResultResponseModel>>> ControlAssessmentResultByFamilyAndOrganizer(int intParentId, string strModule);
+        Task<ActionResult<List<TotalQueryResponseModel>>> ControlMaturityByOrganizer(int intParentId, string strModule);
+        Task<SSPExportConfigResponseModel> CheckSSPExportConfig(int intParentId);
+        Task<ActionResult<List<SumQueryResponseModel>>> AnnualLossExpectancyBySSP(int intPage, int intPageSize);
+        Task<ActionResult<List<SSPResidualRiskResponseModel>>> ResidualRiskBySSP(int intPage, int intPageSize);
+        Task<object> GetWayfindersBySecurityPlan(SearchModel search, CancellationToken cancellationToken);
+        Task<IEnumerable<object>> GetAssignedControlProviders(int intParentId, CancellationToken cancellationToken);
+        Task<IEnumerable<object>> GetChildControlProviders(CancellationToken cancellationToken);
+        Task<IEnumerable<object>> GetChildControlProviders_sscf(CancellationToken cancellationToken);
     }
 }

@@ -1,0 +1,24 @@
+using System.ComponentModel.DataAnnotations;
+using atlas.Models;
+using Atlas.Application.Entities;
+using Atlas.Application.Models;
+using AutoMapper;
+using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json;
+using Atlas.RepositoryContracts;
+using Atlas.ResponseModels;
+
+namespace Atlas.Application.Interfaces;
+
+public interface IRiskMatrixService
+{
+    Task<IEnumerable<object>> GetAll(CancellationToken cancellationToken);
+    Task<IEnumerable<object>> GetByModel(int intID, CancellationToken cancellationToken);
+    Task<RiskMatrixResponseModel> Create(RiskMatrixModel d, CancellationToken cancellationToken);
+    Task<RiskMatrixModel[]> BatchCreate(RiskMatrixModel[] cTypes, CancellationToken cancellationToken);
+    Task<RiskMatrixResponseModel> Update(int ID, RiskMatrixModel d, CancellationToken cancellationToken);
+    string Validate(RiskMatrixModel r);
+    Task<int> Delete(int ID, CancellationToken cancellationToken);
+    Task<RiskMatrixResponseModel> Find(int intID, CancellationToken cancellationToken);
+    Task<bool> ClearByModel(int intID, CancellationToken cancellationToken);
+}

@@ -1,0 +1,27 @@
+using Atlas.Application.Entities;
+using Atlas.Application.Models;
+using Atlas.Models;
+using Atlas.RepositoryContracts;
+using Atlas.ServiceContracts;
+using Microsoft.EntityFrameworkCore;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Threading.Tasks;
+
+namespace Atlas.Application.Interfaces;
+
+public interface ITagMappingService
+{
+    Task<TagsMapping> Get(int id, CancellationToken cancellationToken);
+    IQueryable<TagsMapping> GetAllByParentQuery(string parentId, string parentModule, CancellationToken cancellationToken);
+    Task<List<TagsMapping>> GetAllByParent(string parentId, string parentModule, CancellationToken cancellationToken);
+    Task<TagsMapping> Create(TagMappingCreateModel tagMapping, CancellationToken cancellationToken);
+    Task<bool> Delete(int id, CancellationToken cancellationToken);
+    Task<TagsMapping> Update(TagMappingUpdateModel tagMapping, CancellationToken cancellationToken);
+    Task<List<TagsMapping>> BulkCreate(List<TagMappingCreateModel> tagMappings, CancellationToken cancellationToken);
+    Task<int> BulkDelete(List<int> ids, CancellationToken cancellationToken);
+    Task<List<TagsMapping>> BulkUpdate(List<TagMappingUpdateModel> tagMappings, CancellationToken cancellationToken);
+    Task<List<TagsMapping>> FindByTagId(int tagId, CancellationToken cancellationToken);
+}
