@@ -218,7 +218,9 @@ namespace Atlas
 
         private void gridBaza_SelectionChanged(object sender, EventArgs e)
         {
-            PopolniPolinja();
+            // SelectionChanged also fires while the grid is cleared, with no current row.
+            if (gridBaza.CurrentRow != null)
+                PopolniPolinja();
         }
 
         private void txtBaraj_TextChanged(object sender, EventArgs e)

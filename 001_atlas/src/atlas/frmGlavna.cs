@@ -53,7 +53,7 @@ namespace Atlas
 		[MethodImpl(MethodImplOptions.NoInlining | MethodImplOptions.NoOptimization)]
 		private void NajdiUpdate()
 		{
-			System.Net.HttpWebRequest wrGETURL = (System.Net.HttpWebRequest) System.Net.WebRequest.Create("http://updates.example/Atlas/UpdateNov.txt");
+			System.Net.HttpWebRequest wrGETURL = (System.Net.HttpWebRequest) System.Net.WebRequest.Create(My.MySettingsProperty.Settings.UpdateAdresa);
 			
 			System.Net.HttpWebResponse wrResp = (System.Net.HttpWebResponse) wrGETURL.GetResponse();
 			

@@ -1030,7 +1030,9 @@ namespace Atlas
 		
 		private void gridBaza_SelectionChanged(Object sender, EventArgs e)
 		{
-			PopolniPolinja();
+			// SelectionChanged also fires while the grid is cleared, with no current row.
+			if (gridBaza.CurrentRow != null)
+				PopolniPolinja();
 		}
 		
 		private void txtBaraj_TextChanged(Object sender, EventArgs e)

@@ -210,12 +210,13 @@ namespace Atlas
 			PopolniTabela1();
 		}
 		/// <summary>
-		/// SelectionChanged also fires while PopolniTabela clears and refills gridBaza. That calls
-		/// PopolniTabela1 when CurrentRow may be null.
+		/// SelectionChanged also fires while PopolniTabela clears and refills gridBaza, when there
+		/// may be no current row; the lines are shown only for a current row.
 		/// </summary>
 		private void gridBaza_SelectionChanged(object sender, System.EventArgs e)
 		{
-			PopolniTabela1();
+			if (gridBaza.CurrentRow != null)
+				PopolniTabela1();
 		}
 		/// <summary>
 		/// Shows the item lines of the document in the current row, taking the key from column 0.

@@ -965,7 +965,9 @@ namespace Atlas
 		
 		private void gridBaza_SelectionChanged(object sender, EventArgs e)
 		{
-			this.PopolniPolinja();
+			// SelectionChanged also fires while the grid is cleared, with no current row.
+			if (this.gridBaza.CurrentRow != null)
+				this.PopolniPolinja();
 		}
 
 		
