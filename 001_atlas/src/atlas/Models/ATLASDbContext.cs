@@ -1,0 +1,178 @@
+using Microsoft.AspNetCore.Identity;
+using Microsoft.AspNetCore.Identity.EntityFrameworkCore;
+using Microsoft.EntityFrameworkCore;
+
+namespace atlas.Models
+{
+    /// <summary>
+    /// The program's database: ASP.NET Identity's tables for atlasUser and its roles, and one set per
+    /// table the code reads.
+    /// </summary>
+    public partial class ATLASDbContext : IdentityDbContext<atlasUser, IdentityRole, string>
+    {
+        public ATLASDbContext(DbContextOptions<ATLASDbContext> options) : base(options)
+        {
+        }
+
+        public virtual DbSet<AiAuditHistory> AiAuditHistory { get; set; }
+        public virtual DbSet<AssessmentPlan> AssessmentPlans { get; set; }
+        public virtual DbSet<AssessmentResult> AssessmentResults { get; set; }
+        public virtual DbSet<assessments> Assessments { get; set; }
+        public virtual DbSet<AssetMappings> AssetMappings { get; set; }
+        public virtual DbSet<Atlas.Models.assets> Assets { get; set; }
+        public virtual DbSet<atlasRole> AtlasRole { get; set; }
+        public virtual DbSet<atlasUser> AtlasUser { get; set; }
+        public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
+        public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
+        public virtual DbSet<Cases> Cases { get; set; }
+        public virtual DbSet<CategorizationAnswers> CategorizationAnswers { get; set; }
+        public virtual DbSet<CategorizationInfo> CategorizationInfo { get; set; }
+        public virtual DbSet<CategorizationInstance> CategorizationInstance { get; set; }
+        public virtual DbSet<CausalAnalysis> CausalAnalysis { get; set; }
+        public virtual DbSet<CauseCodes> CauseCodes { get; set; }
+        public virtual DbSet<Causes> Causes { get; set; }
+        public virtual DbSet<Changes> Changes { get; set; }
+        public virtual DbSet<ClassificationTypes> ClassificationTypes { get; set; }
+        public virtual DbSet<ClassifiedRecords> ClassifiedRecords { get; set; }
+        public virtual DbSet<comments> Comments { get; set; }
+        public virtual DbSet<comments> comments { get; set; }
+        public virtual DbSet<ComplianceRollup> ComplianceRollup { get; set; }
+        public virtual DbSet<ComplianceSettings> ComplianceSettings { get; set; }
+        public virtual DbSet<ComponentMappings> ComponentMappings { get; set; }
+        public virtual DbSet<Components> Components { get; set; }
+        public virtual DbSet<Conditions> Conditions { get; set; }
+        public virtual DbSet<Config> Config { get; set; }
+        public virtual DbSet<ConmonDeliverables> ConmonDeliverables { get; set; }
+        public virtual DbSet<control_with_all_basline_maps> control_with_all_basline_maps { get; set; }
+        public virtual DbSet<controlImplementation> ControlImplementation { get; set; }
+        public virtual DbSet<controlImplementation> controlImplementation { get; set; }
+        public virtual DbSet<controlImplementation> ControlImplementations { get; set; }
+        public virtual DbSet<controlImplementation> controlImplementations { get; set; }
+        public virtual DbSet<ControlMapping> ControlMappings { get; set; }
+        public virtual DbSet<controlObjectives> ControlObjectives { get; set; }
+        public virtual DbSet<ControlTestResult> ControlTestResults { get; set; }
+        public virtual DbSet<ControlTest> ControlTests { get; set; }
+        public virtual DbSet<ControlTest> controlTests { get; set; }
+        public virtual DbSet<CostSavings> CostSavings { get; set; }
+        public virtual DbSet<Cryptography> Cryptography { get; set; }
+        public virtual DbSet<customFields> CustomFields { get; set; }
+        public virtual DbSet<customFieldsData> CustomFieldsData { get; set; }
+        public virtual DbSet<customFieldsSelectItems> CustomFieldsSelectItems { get; set; }
+        public virtual DbSet<dashboardWidgets> DashboardWidgets { get; set; }
+        public virtual DbSet<Data> Data { get; set; }
+        public virtual DbSet<DatabaseVirtualLock> DatabaseVirtualLocks { get; set; }
+        public virtual DbSet<datacalls> DataCalls { get; set; }
+        public virtual DbSet<DataCenters> DataCenters { get; set; }
+        public virtual DbSet<DateExtensions> DateExtensions { get; set; }
+        public virtual DbSet<Delegates> Delegates { get; set; }
+        public virtual DbSet<Email> Email { get; set; }
+        public virtual DbSet<events> Events { get; set; }
+        public virtual DbSet<Evidence> Evidence { get; set; }
+        public virtual DbSet<EvidenceMapping> EvidenceMapping { get; set; }
+        public virtual DbSet<Evidence> Evidences { get; set; }
+        public virtual DbSet<exceptions> Exceptions { get; set; }
+        public virtual DbSet<facilities> Facilities { get; set; }
+        public virtual DbSet<files> Files { get; set; }
+        public virtual DbSet<files> files { get; set; }
+        public virtual DbSet<Atlas.Models.FileTags> FileTags { get; set; }
+        public virtual DbSet<FunctionalRoleAssignments> FunctionalRoleAssignments { get; set; }
+        public virtual DbSet<FunctionalRole> FunctionalRoles { get; set; }
+        public virtual DbSet<groups> Groups { get; set; }
+        public virtual DbSet<history> History { get; set; }
+        public virtual DbSet<ImplementationObjectives> ImplementationObjectives { get; set; }
+        public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }
+        public virtual DbSet<incidents> Incidents { get; set; }
+        public virtual DbSet<Inheritance> Inheritance { get; set; }
+        public virtual DbSet<InheritedControls> InheritedControls { get; set; }
+        public virtual DbSet<Interconnections> Interconnections { get; set; }
+        public virtual DbSet<issues> Issues { get; set; }
+        public virtual DbSet<LeveragedAuthorizations> LeveragedAuthorizations { get; set; }
+        public virtual DbSet<LinesOfInquiry> LinesOfInquiry { get; set; }
+        public virtual DbSet<links> Links { get; set; }
+        public virtual DbSet<links> links { get; set; }
+        public virtual DbSet<AtlasLogEvent> LogEvents { get; set; }
+        public virtual DbSet<MasterAssessments> MasterAssessments { get; set; }
+        public virtual DbSet<metadata> Metadata { get; set; }
+        public virtual DbSet<Milestones> Milestones { get; set; }
+        public virtual DbSet<Mitigations> Mitigations { get; set; }
+        public virtual DbSet<Atlas.Models.Module> Modules { get; set; }
+        public virtual DbSet<Organization> Organizations { get; set; }
+        public virtual DbSet<PasswordHistory> PasswordHistories { get; set; }
+        public virtual DbSet<Penalties> Penalties { get; set; }
+        public virtual DbSet<policies> Policies { get; set; }
+        public virtual DbSet<portsProtocols> PortsProtocols { get; set; }
+        public virtual DbSet<Posts> Posts { get; set; }
+        public virtual DbSet<Privacy> Privacy { get; set; }
+        public virtual DbSet<ProfileLinks> ProfileLinks { get; set; }
+        public virtual DbSet<profileMapping> ProfileMapping { get; set; }
+        public virtual DbSet<profiles> Profiles { get; set; }
+        public virtual DbSet<profiles> profiles { get; set; }
+        public virtual DbSet<Atlas.Models.Programs> Programs { get; set; }
+        public virtual DbSet<projects> Projects { get; set; }
+        public virtual DbSet<Properties> Properties { get; set; }
+        public virtual DbSet<pushNotification> PushNotification { get; set; }
+        public virtual DbSet<questionControl> questionControl { get; set; }
+        public virtual DbSet<QuestionnaireInstances> QuestionnaireInstances { get; set; }
+        public virtual DbSet<QuestionnaireRecurringAssignment> QuestionnaireRecurringAssignments { get; set; }
+        public virtual DbSet<Questionnaires> Questionnaires { get; set; }
+        public virtual DbSet<Atlas.Models.Question> Questions { get; set; }
+        public virtual DbSet<rbac> Rbac { get; set; }
+        public virtual DbSet<rbac> rbac { get; set; }
+        public virtual DbSet<References> References { get; set; }
+        public virtual DbSet<RefreshTokenObject> RefreshTokens { get; set; }
+        public virtual DbSet<Relationships> Relationships { get; set; }
+        public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
+        public virtual DbSet<RequirementMapping> RequirementMappings { get; set; }
+        public virtual DbSet<Requirement> Requirements { get; set; }
+        public virtual DbSet<RiskColor> RiskColors { get; set; }
+        public virtual DbSet<RiskFinancials> RiskFinancials { get; set; }
+        public virtual DbSet<RiskIncidentMappings> RiskIncidentMappings { get; set; }
+        public virtual DbSet<RiskIssueMappings> RiskIssueMappings { get; set; }
+        public virtual DbSet<RiskMatrix> RiskMatrix { get; set; }
+        public virtual DbSet<RiskModels> RiskModels { get; set; }
+        public virtual DbSet<risks> Risks { get; set; }
+        public virtual DbSet<risks> risks { get; set; }
+        public virtual DbSet<RiskThreatMappings> RiskThreatMappings { get; set; }
+        public virtual DbSet<RiskTreatments> RiskTreatments { get; set; }
+        public virtual DbSet<RiskTrends> RiskTrends { get; set; }
+        public virtual DbSet<ScanHistory> ScanHistory { get; set; }
+        public virtual DbSet<ScheduledJobRuns> ScheduledJobRuns { get; set; }
+        public virtual DbSet<security_controls> security_controls { get; set; }
+        public virtual DbSet<security_plans> security_plans { get; set; }
+        public virtual DbSet<SecurityChecklist> SecurityChecklists { get; set; }
+        public virtual DbSet<security_controls> SecurityControls { get; set; }
+        public virtual DbSet<security_plans> SecurityPlans { get; set; }
+        public virtual DbSet<ServiceAccount> ServiceAccounts { get; set; }
+        public virtual DbSet<SoftwareInventory> SoftwareInventory { get; set; }
+        public virtual DbSet<Stakeholders> Stakeholders { get; set; }
+        public virtual DbSet<StockPrice> StockPrice { get; set; }
+        public virtual DbSet<subrbac> subrbac { get; set; }
+        public virtual DbSet<SupplyChain> SupplyChain { get; set; }
+        public virtual DbSet<supplyChainDueDiligence> SupplyChainDueDiligences { get; set; }
+        public virtual DbSet<SupplyChainRisk> SupplyChainRisk { get; set; }
+        public virtual DbSet<SystemRoleAssignments> SystemRoleAssignments { get; set; }
+        public virtual DbSet<SystemRoleExternalAssignments> SystemRoleExternalAssignments { get; set; }
+        public virtual DbSet<SystemRoles> SystemRoles { get; set; }
+        public virtual DbSet<Atlas.Models.Tags> Tags { get; set; }
+        public virtual DbSet<tasks> Tasks { get; set; }
+        public virtual DbSet<Teams> Teams { get; set; }
+        public virtual DbSet<TenantColorTheme> TenantColorThemes { get; set; }
+        public virtual DbSet<tenants> Tenants { get; set; }
+        public virtual DbSet<tenants> tenants { get; set; }
+        public virtual DbSet<Threads> Threads { get; set; }
+        public virtual DbSet<ThreatModel> ThreatModels { get; set; }
+        public virtual DbSet<threats> Threats { get; set; }
+        public virtual DbSet<ThreatScenario> ThreatScenarios { get; set; }
+        public virtual DbSet<TimeTravel> TimeTravel { get; set; }
+        public virtual DbSet<Tools> Tools { get; set; }
+        public virtual DbSet<userGroups> UserGroups { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderTemplate> WayfinderTemplates { get; set; }
+        public virtual DbSet<WebHooks> WebHooks { get; set; }
+        public virtual DbSet<WorkflowActionAssignment> WorkflowActionAssignment { get; set; }
+        public virtual DbSet<workflowInstance> WorkflowInstance { get; set; }
+        public virtual DbSet<workflowInstanceSteps> WorkflowInstanceSteps { get; set; }
+        public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
+        public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
+        public new virtual DbSet<UserLogins> UserLogins { get; set; }
+    }
+}

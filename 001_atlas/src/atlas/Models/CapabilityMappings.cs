@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class CapabilityMappings
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class CategorizationAnswers
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class CausalAnalysis
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class Causes
+    {
+        public int Id { get; set; }
+    }
+}

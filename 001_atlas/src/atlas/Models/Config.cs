@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class Config
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ConmonDeliverables
+    {
+        public int Id { get; set; }
+    }
+}

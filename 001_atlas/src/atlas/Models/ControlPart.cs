@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ControlPart
+    {
+        public int Id { get; set; }
+    }
+}

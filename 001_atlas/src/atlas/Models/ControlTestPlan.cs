@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ControlTestPlan
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class CostSavings
+    {
+        public int Id { get; set; }
+    }
+}

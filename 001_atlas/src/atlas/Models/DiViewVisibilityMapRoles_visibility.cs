@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class DiViewVisibilityMapRoles_visibility
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class DiViewVisibilityMapSystemRoles_visibility
+    {
+        public int Id { get; set; }
+    }
+}

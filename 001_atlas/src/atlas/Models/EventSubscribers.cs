@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class EventSubscribers
+    {
+        public int Id { get; set; }
+    }
+}

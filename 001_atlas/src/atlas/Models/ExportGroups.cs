@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ExportGroups
+    {
+        public int Id { get; set; }
+    }
+}

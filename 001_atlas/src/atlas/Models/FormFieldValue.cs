@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class FormFieldValue
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class FunctionalRoleAssignments
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class Interconnections
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class Module
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ProfileLinks
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class QuestionAssignee
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class QuestionnaireHistoryEntry
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class RiskIssueMappings
+    {
+        public int Id { get; set; }
+    }
+}

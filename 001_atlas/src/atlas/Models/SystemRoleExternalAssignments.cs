@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class SystemRoleExternalAssignments
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class TagsMapping
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ThreatModel
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class UcfCitationMetadata
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class assets
+    {
+        public int Id { get; set; }
+    }
+}

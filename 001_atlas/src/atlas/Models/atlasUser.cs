@@ -1,0 +1,8 @@
+using Microsoft.AspNetCore.Identity;
+
+namespace atlas.Models
+{
+    public partial class atlasUser : IdentityUser
+    {
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class controlCategory
+    {
+        public int Id { get; set; }
+    }
+}

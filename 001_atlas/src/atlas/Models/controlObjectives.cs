@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class controlObjectives
+    {
+        public int Id { get; set; }
+    }
+}

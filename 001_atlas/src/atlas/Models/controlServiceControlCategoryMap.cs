@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class controlServiceControlCategoryMap
+    {
+        public int Id { get; set; }
+    }
+}

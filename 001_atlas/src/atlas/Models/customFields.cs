@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class customFields
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class dashboardWidgets
+    {
+        public int Id { get; set; }
+    }
+}

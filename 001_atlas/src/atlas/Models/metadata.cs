@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class metadata
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class profileMapping
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class rbac
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class serviceCategoryAssignment
+    {
+        public int Id { get; set; }
+    }
+}

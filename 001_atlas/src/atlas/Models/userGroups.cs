@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class userGroups
+    {
+        public int Id { get; set; }
+    }
+}
