@@ -1,0 +1,30 @@
+using System.Windows.Forms;
+using Xunit;
+
+namespace Atlas.Stock.Tests
+{
+    public class SignInTests : StockTest
+    {
+        [Fact]
+        public void ShippedUserSignsInAndWrongPasswordIsRefused()
+        {
+            Ui(() =>
+            {
+                Assert.False(Glavna.MGSifrarnici.Enabled);
+                var boxes = Answering(DialogResult.OK, () => SignIn("admin", "wrong"));
+                Assert.Single(boxes);
+                Assert.Contains("Погрешни", boxes[0]);
+                var vlez = My.MyProject.Forms.frmVlez;
+                Assert.True(vlez.Visible);
+                Assert.False(Glavna.MGPodesuvanja.Enabled);
+
+                SignIn();
+                Assert.False(vlez.Visible);
+                Assert.Equal("Администратор Атлас", Glavna.MDKorisnik.Text);
+                ChooseYear();
+                Assert.True(Glavna.MGSifrarnici.Enabled);
+                Assert.True(Glavna.MGNaracki.Enabled);
+            });
+        }
+    }
+}
