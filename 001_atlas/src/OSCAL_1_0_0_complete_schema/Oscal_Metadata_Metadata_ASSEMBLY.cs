@@ -1,13 +1,10 @@
 namespace OSCAL_1_0_0_complete_schema {
-    /// <summary>
-    /// Publication metadata
-    ///</summary>
     [System.CodeDom.Compiler.GeneratedCodeAttribute("XmlSchemaClassGenerator", "2.0.874.0")]
     [System.SerializableAttribute()]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.ComponentModel.DesignerCategoryAttribute("code")]
-    [System.Xml.Serialization.XmlTypeAttribute("oscal-metadata-metadata-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
     [System.ComponentModel.DescriptionAttribute("Publication metadata")]
+    [System.Xml.Serialization.XmlTypeAttribute("oscal-metadata-metadata-ASSEMBLY", Namespace="http://csrc.nist.gov/ns/oscal/1.0")]
     public class Oscal_Metadata_Metadata_ASSEMBLY {
         
         [System.Xml.Serialization.XmlIgnoreAttribute()]
@@ -34,48 +31,41 @@ namespace OSCAL_1_0_0_complete_schema {
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         private System.Collections.ObjectModel.Collection<Oscal_Metadata_Responsible_Party_ASSEMBLY> _responsible_Party;
         
-        /// <summary>
-        /// Document Title
-        ///</summary>
-        [System.Xml.Serialization.XmlElementAttribute("title")]
         [System.ComponentModel.DataAnnotations.RequiredAttribute()]
-        [System.ComponentModel.DescriptionAttribute("Document Title")]
+        [System.Xml.Serialization.XmlElementAttribute("title")]
         public Oscal_Metadata_Metadata_ASSEMBLYTitle Title {
             get;
             set;
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("published", DataType="dateTime")]
-        public System.DateTime Published {
+        [System.Xml.Serialization.XmlElementAttribute("published")]
+        public string Published {
             get;
             set;
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Published property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool PublishedSpecified {
             get;
             set;
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("last-modified", DataType="dateTime")]
         [System.ComponentModel.DataAnnotations.RequiredAttribute()]
-        public System.DateTime Last_Modified {
+        [System.Xml.Serialization.XmlElementAttribute("last-modified")]
+        public string Last_Modified {
             get;
             set;
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("version")]
         [System.ComponentModel.DataAnnotations.RequiredAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("version")]
         public string Version {
             get;
             set;
         }
         
-        [System.Xml.Serialization.XmlElementAttribute("oscal-version")]
         [System.ComponentModel.DataAnnotations.RequiredAttribute()]
+        [System.Xml.Serialization.XmlElementAttribute("oscal-version")]
         public string Oscal_Version {
             get;
             set;
@@ -92,13 +82,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Revisions collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool RevisionsSpecified {
             get {
-                return this.Revisions.Count != 0;
+                return (this.Revisions.Count != 0);
             }
         }
         
@@ -123,13 +110,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Document_Id collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool Document_IdSpecified {
             get {
-                return this.Document_Id.Count != 0;
+                return (this.Document_Id.Count != 0);
             }
         }
         
@@ -143,13 +127,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Prop collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool PropSpecified {
             get {
-                return this.Prop.Count != 0;
+                return (this.Prop.Count != 0);
             }
         }
         
@@ -163,13 +144,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Link collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool LinkSpecified {
             get {
-                return this.Link.Count != 0;
+                return (this.Link.Count != 0);
             }
         }
         
@@ -183,13 +161,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Role collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool RoleSpecified {
             get {
-                return this.Role.Count != 0;
+                return (this.Role.Count != 0);
             }
         }
         
@@ -203,13 +178,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Location collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool LocationSpecified {
             get {
-                return this.Location.Count != 0;
+                return (this.Location.Count != 0);
             }
         }
         
@@ -223,13 +195,10 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Party collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool PartySpecified {
             get {
-                return this.Party.Count != 0;
+                return (this.Party.Count != 0);
             }
         }
         
@@ -243,19 +212,13 @@ namespace OSCAL_1_0_0_complete_schema {
             }
         }
         
-        /// <summary>
-        /// Gets or sets a value indicating whether the Responsible_Party collection property is specified.
-        ///</summary>
         [System.Xml.Serialization.XmlIgnoreAttribute()]
         public bool Responsible_PartySpecified {
             get {
-                return this.Responsible_Party.Count != 0;
+                return (this.Responsible_Party.Count != 0);
             }
         }
         
-        /// <summary>
-        /// Remarks
-        ///</summary>
         [System.Xml.Serialization.XmlElementAttribute("remarks")]
         [System.ComponentModel.DescriptionAttribute("Remarks")]
         public Oscal_Metadata_Metadata_ASSEMBLYRemarks Remarks {

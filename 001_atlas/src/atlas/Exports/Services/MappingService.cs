@@ -4,7 +4,8 @@ using OSCAL_1_0_4_system_security_plan_v2;
 using OSCAL_1_1_1_assessment_plan;
 using OSCAL_1_1_1_assessment_results;
 using OSCAL_1_1_1_poam;
-using OSCAL_1_0_0_complete_schema;
+using Oscal_Catalog_Catalog_ASSEMBLY = OSCAL_1_0_0_complete_schema.Oscal_Catalog_Catalog_ASSEMBLY;
+using Oscal_Profile_Profile_ASSEMBLY = OSCAL_1_0_0_complete_schema.Oscal_Profile_Profile_ASSEMBLY;
 
 namespace Atlas.Exports.Services
 {

@@ -197,6 +197,11 @@ public static class ExportUtilities
 		return inputOffset.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz");
 	}
 
+	internal static string ConvertDateTimeOffsetString(DateTimeOffset dateTimeOffset)
+	{
+		return dateTimeOffset.ToString("yyyy-MM-ddTHH:mm:ss.fffzzz");
+	}
+
 	internal static bool OscalDateValidator(string input)
 	{
 		// The match is not anchored, so a valid timestamp inside longer text also passes.

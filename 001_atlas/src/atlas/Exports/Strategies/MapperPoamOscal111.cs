@@ -184,7 +184,7 @@ public class MapperPoamOscal111 : IPoamMapper
 						ObservationUuid = Guid.NewGuid().ToString()
 					}
 				},
-				Characterization = new OscalAssessmentCommonCharacterizationAssembly
+				Characterization = { new OscalAssessmentCommonCharacterizationAssembly
 				{
 					Origin = new OscalAssessmentCommonOriginAssembly
 					{
@@ -218,7 +218,7 @@ public class MapperPoamOscal111 : IPoamMapper
 							Value = normalizedRisk.Risk.Probability?.ToLower() ?? "high"
 						}
 					}
-				},
+				} },
 				Status = "open" // Default status
 			};
 

@@ -190,6 +190,16 @@ namespace Atlas.Exports.Strategies
         }
 
         /// <summary>
+        /// The users assigned to each kept role (SystemRoles.AssignedUserId), for the party and user lookups.
+        /// </summary>
+        protected Dictionary<SystemRoles, atlasUser[]> UserRoleDictionary()
+        {
+            var userIds = _renlarenRoles.Select(r => r.AssignedUserId).Distinct().ToList();
+            var users = _dbContext.Users.Where(u => userIds.Contains(u.Id)).ToList();
+            return _renlarenRoles.ToDictionary(r => r, r => users.Where(u => u.Id == r.AssignedUserId).ToArray());
+        }
+
+        /// <summary>
         /// Populates back matter based on the information provided in the SecurityPlan response model.
         /// </summary>
         /// <param name="titles"></param>
