@@ -5,7 +5,7 @@ using Microsoft.Extensions.Options;
 using System.Net;
 using System.Net.Http;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using System.Text;
 using Newtonsoft.Json;
 using Atlas.Utilities.Helpers;

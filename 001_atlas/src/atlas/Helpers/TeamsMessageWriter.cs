@@ -4,7 +4,7 @@ using System.Threading.Tasks;
 using Microsoft.Extensions.Options;
 using System.Net.Http;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using System.Text;
 using Newtonsoft.Json;
 using Atlas.Utilities.Helpers;

@@ -3,7 +3,6 @@ using System.IO;
 using System.Threading;
 using System.Threading.Tasks;
 using Atlas.Launcher;
-using Atlas.Utilities.ConfigObjects;
 using Microsoft.Extensions.Configuration;
 
 namespace Atlas.Infrastructure;

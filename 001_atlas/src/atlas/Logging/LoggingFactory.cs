@@ -7,14 +7,13 @@ using Serilog.Events;
 using Serilog.Sinks.MSSqlServer;
 using Serilog.Sinks.OpenTelemetry;
 using Serilog.Sinks.Syslog;
-using Atlas.Core.Contracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 
 namespace Atlas.Logging
 {
     public class LoggingFactory
     {
-        public ILogger Create(IConfiguration configuration)
+        public Serilog.ILogger Create(IConfiguration configuration)
         {
             var coreSettings = configuration.GetSection("CoreSettings").Get<CoreSettings>();
 
@@ -127,7 +126,7 @@ namespace Atlas.Logging
         /// </summary>
         /// <param name="configuration">The configuration to pull the settings from</param>
         /// <returns>A configured logger</returns>
-        public static ILogger Configure(IConfiguration configuration)
+        public static Serilog.ILogger Configure(IConfiguration configuration)
         {
             // Static entry point for use during host startup, before dependency injection is
             // available.

@@ -27,7 +27,6 @@ using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
-using static atlas.Helpers.PersistentCacheKeys;
 
 namespace Atlas.Repositories;
 

@@ -1,5 +1,5 @@
 using Atlas.Application.Interfaces;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Options;
 using Quartz;

@@ -11,13 +11,8 @@ using System.Runtime.CompilerServices;
 
 namespace atlas.Services
 {
-    public class AssessmentService : IAssessmentService
+    public partial class AssessmentService : IAssessmentService
     {
-        private readonly IMapper _mapper;
-        private readonly IRbacService _rbacService;
-        private readonly IHttpContextAccessor _httpContextAccessor;
-        private readonly IUserService _userService;
-
         public async Task<object> GraphByDate(string strUserName, string strGroupBy, int year, CancellationToken cancellationToken)
         {
             // Every query begins from the set the RBAC service allows the signed-in user to see.

@@ -3,7 +3,7 @@ using System.Threading.Tasks;
 using Atlas.ServiceContracts;
 using Microsoft.Data.SqlClient;
 using System.Data;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using Microsoft.Extensions.Options;
 using Microsoft.Extensions.Logging;
 

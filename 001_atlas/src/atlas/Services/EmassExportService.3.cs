@@ -15,9 +15,6 @@ namespace atlas.Services;
 
 public partial class EmassExportService : IEmassExportService
 {
-    private readonly IAtlasDataRepository _dataRepository;
-    private readonly IFileStorageService _fileStorageService;
-    private const string FIELDNAME = "FIELDNAME";
     public void MapSoftwareInventory(IWorksheet worksheet, int index, SoftwareInventory softwareInventory)
     {
         // A new row is inserted at index before writing, so rows already at or below index shift

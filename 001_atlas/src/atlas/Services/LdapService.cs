@@ -6,7 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Atlas.Utilities.Helpers;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 
 namespace atlas.Services
 {

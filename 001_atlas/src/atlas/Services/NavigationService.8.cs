@@ -14,9 +14,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Services
 {
-    public partial class NavigationService(INonCachedRepository dataRepository) : INavigationService
+    public partial class NavigationService : INavigationService
     {
-        public readonly INonCachedRepository _dataRepository = dataRepository;
 
         /// <summary>
         /// Adds the node for one issue to treeData, then hands off to Find for its parent so the

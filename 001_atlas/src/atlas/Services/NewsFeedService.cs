@@ -4,7 +4,7 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;

@@ -6,7 +6,6 @@ using Atlas.Application.Models;
 using Atlas.Application.Services;
 using Atlas.Launcher;
 using Atlas.RepositoryContracts;
-using Atlas.Utilities.ConfigObjects;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;

@@ -9,7 +9,7 @@ using System.Threading;
 
 namespace atlas.Services;
 
-public sealed class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService : ISecurityPlanService
 {
     /// <summary>
     ///     Kind of a cross between reports and searching right now. Uses search parameters as well as a sub type.

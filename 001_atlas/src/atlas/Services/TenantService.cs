@@ -14,7 +14,7 @@ using Atlas.Application.Models;
 using Atlas.Application.Services;
 using Atlas.Models;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
+using Atlas.Launcher;
 using Atlas.Utilities.Helpers;
 using Atlas.Launcher.Seed;
 using Microsoft.AspNetCore.Identity;
