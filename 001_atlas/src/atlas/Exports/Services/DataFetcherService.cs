@@ -1,4 +1,3 @@
-using Atlas.Services.Exports;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Atlas.Exports.Contracts;

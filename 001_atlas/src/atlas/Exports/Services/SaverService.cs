@@ -3,7 +3,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using atlas.Models;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;

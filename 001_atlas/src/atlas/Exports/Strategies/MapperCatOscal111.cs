@@ -1,6 +1,6 @@
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
+using atlas.Models;
 using Atlas.Exports.Contracts;
 using Atlas.ResponseModels;
 using AutoMapper;

@@ -1,7 +1,7 @@
 using System.Collections.ObjectModel;
 using Atlas.Application.Interfaces;
 using Atlas.Exports.Contracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using atlas.Models;
 using OSCAL_1_1_1_poam;
 
@@ -140,7 +140,7 @@ public class MapperPoamOscal111 : IPoamMapper
 
 		// Each risk keeps its stored UUID, so repeated exports give risks stable identifiers,
 		// unlike the random ones generated elsewhere.
-		foreach (ValueTypes.NormalizedRisk normalizedRisk in sspObject.Risks)
+		foreach (NormalizedRisk normalizedRisk in sspObject.Risks)
 		{
 			var risk = new OscalAssessmentCommonRiskAssembly
 			{

@@ -1,6 +1,6 @@
 using Atlas.Application.Interfaces;
 using Atlas.Exports.Contracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using atlas.Models;
 using OSCAL_1_1_1_assessment_plan;
 

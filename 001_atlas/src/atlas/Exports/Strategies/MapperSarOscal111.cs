@@ -5,9 +5,8 @@ using Atlas.Exports.Contracts;
 using OSCAL_1_1_1_assessment_results;
 using Atlas;
 using Atlas.Application.Interfaces;
-using Atlas.Domain.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using System.Collections.ObjectModel;
 
 
@@ -121,7 +120,7 @@ namespace Atlas.Exports.Strategies
                 return risks;
             }
 
-            foreach (Atlas.ValueTypes.NormalizedRisk risk in sspObject.Risks)
+            foreach (atlas.ViewModels.NormalizedRisk risk in sspObject.Risks)
             {
                 OscalAssessmentCommonRiskAssembly tmpRisk = new()
                 {
@@ -260,7 +259,7 @@ namespace Atlas.Exports.Strategies
         {
             var findings = new Collection<OscalAssessmentCommonFindingAssembly>();
 
-            foreach (Atlas.ValueTypes.NormalizedControls control in sspObject.NormalizedControls)
+            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls)
             {
 
                 if (control.Assessments != null)
@@ -268,7 +267,7 @@ namespace Atlas.Exports.Strategies
                     foreach (atlas.Models.assessments assessment in control.Assessments)
                     {
                         // Objectives
-                        foreach (Atlas.ValueTypes.NormalizedObjectives objective in control.Objectives)
+                        foreach (atlas.ViewModels.NormalizedObjectives objective in control.Objectives)
                         {
                             // Replace smt with objective
                             objective.ObjectiveName = objective.ObjectiveName.Replace("smt", "obj");
@@ -454,7 +453,7 @@ namespace Atlas.Exports.Strategies
             OscalAssessmentCommonReviewedControlsAssemblyControlSelection selections = new();
             OscalAssessmentCommonReviewedControlsAssemblyControlObjectiveSelection objSelections = new();
 
-            foreach (Atlas.ValueTypes.NormalizedControls control in sspObject.NormalizedControls)
+            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls)
             {
                 if (control.Assessments != null)
                 {
@@ -481,7 +480,7 @@ namespace Atlas.Exports.Strategies
                     selections.IncludeControl.Add(sc);
 
                     // Objectives
-                    foreach (Atlas.ValueTypes.NormalizedObjectives objective in control.Objectives)
+                    foreach (atlas.ViewModels.NormalizedObjectives objective in control.Objectives)
                     {
                         // Replace smt with objective
                         objective.ObjectiveName = objective.ObjectiveName.Replace("smt", "obj");

@@ -5,13 +5,11 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using System.Text.RegularExpressions;
 using static OSCAL_1_0_4_system_security_plan_v2.Oscal_Ssp_System_Information_ASSEMBLYInformation_Type;
-using Atlas.Entities.Models;
 using Newtonsoft.Json.Converters;
 using HtmlAgilityPack;
 using System.Linq;
 using Microsoft.EntityFrameworkCore.Diagnostics;
-using Atlas.ValueTypes;
-using Atlas.Actions;
+using atlas.ViewModels;
 using Atlas.Application.Interfaces;
 using Atlas.Application;
 using Microsoft.AspNetCore.Builder;
@@ -19,19 +17,14 @@ using Quartz;
 using Quartz.Impl.Triggers;
 using Microsoft.EntityFrameworkCore;
 using AutoMapper;
-using Atlas.Exports.Helpers.OSCAL;
 using Atlas.Exports.Models.OSCAL;
 using atlas.Models;
-using Atlas.Entities;
-using Atlas.Exports.Utilities;
 using Atlas.ResponseModels;
-using Atlas.Actions.Interfaces.Common;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.Domain.Security.Models;
 
 namespace Atlas.Exports.Strategies
 {
@@ -1138,7 +1131,7 @@ namespace Atlas.Exports.Strategies
         protected Oscal_Ssp_System_Implementation_ASSEMBLYLeveraged_Authorization MapLeveragedAuthorizations(LeveragedAuthorizations auth)
         {
             // Title must be non-null for the Trim call below.
-            var leveragedAuthorization = new LeveragedAuthorizationOscal(_dbMapper.Map<Atlas.ResponseModels.LeveragedAuthorizationViewModel>(auth));
+            var leveragedAuthorization = new LeveragedAuthorizationOscal(_dbMapper.Map<atlas.ViewModels.LeveragedAuthorizationViewModel>(auth));
 
             var leveraged_auth = new Oscal_Ssp_System_Implementation_ASSEMBLYLeveraged_Authorization();
             leveraged_auth.Title = new Oscal_Ssp_System_Implementation_ASSEMBLYLeveraged_AuthorizationTitle();

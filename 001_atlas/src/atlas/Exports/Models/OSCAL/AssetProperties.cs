@@ -1,6 +1,6 @@
 using System.Collections;
 using System.Text.RegularExpressions;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 

@@ -1,5 +1,4 @@
 using System.ComponentModel.DataAnnotations;
-using Atlas.ModelLayer;
 
 namespace Atlas.Exports.Models.OSCAL
 {

@@ -1,4 +1,3 @@
-using Atlas.ResponseModels;
 
 namespace Atlas.Exports.Models.OSCAL;
 

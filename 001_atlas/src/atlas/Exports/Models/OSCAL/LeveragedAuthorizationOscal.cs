@@ -1,4 +1,4 @@
-using Atlas.ResponseModels;
+using atlas.ViewModels;
 using Newtonsoft.Json.Linq;
 
 namespace Atlas.Exports.Models.OSCAL

@@ -1,4 +1,4 @@
-using Atlas.ResponseModels;
+using atlas.ViewModels;
 using System;
 
 namespace Atlas.Exports.Models.OSCAL;
