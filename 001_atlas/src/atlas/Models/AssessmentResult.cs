@@ -1,7 +1,37 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class AssessmentResult
+    public partial class AssessmentResult : IEntity
     {
         public int Id { get; set; }
+        public int ParentAssessmentId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int UUID { get; set; }
+        public string Status { get; set; }
+        public int LOQId { get; set; }
+        public string LineOfInquiry { get; set; }
+        public string Requirement { get; set; }
+        public string Citation { get; set; }
+        public string Weight { get; set; }
+        public string Responsibility { get; set; }
+        public string Guidance { get; set; }
+        public string Observations { get; set; }
+        public string Recommendations { get; set; }
+        public string IssuesIdentified { get; set; }
+        public string RiskAssessment { get; set; }
+        public string FixedDuringAssessment { get; set; }
+        public DateTime? DataDate { get; set; }
+        public string DataString { get; set; }
+        public string DataDecimal { get; set; }
+        public string DataBoolean { get; set; }
+        public bool IsPublic { get; set; }
+        public string bComplete { get; set; }
+        public string SamplingMethodology { get; set; }
     }
 }

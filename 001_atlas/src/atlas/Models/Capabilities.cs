@@ -1,7 +1,27 @@
+using Atlas.Models.Contracts;
+using System;
+using atlas.Models;
+
 namespace Atlas.Models
 {
-    public partial class Capabilities
+    public partial class Capabilities : IEntity
     {
         public int Id { get; set; }
+        public bool IsPublic { get; set; }
+        public string CreatedById { get; set; }
+        public string Title { get; set; }
+        public virtual atlasUser Owner { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Identifier { get; set; }
+        public string Description { get; set; }
+        public string OwnerId { get; set; }
+        public string Status { get; set; }
+        public string CapabilityType { get; set; }
+        public string Trend { get; set; }
+        public int? OrgOwnerId { get; set; }
+        public DateTime DateCreated { get; set; }
     }
 }

@@ -1,7 +1,35 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Cases
+    public partial class Cases : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public virtual atlasUser CaseWorker { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public DateTime? DateReported { get; set; }
+        public DateTime? DateResolved { get; set; }
+        public string Status { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Title { get; set; }
+        public int CaseWorkerId { get; set; }
+        public string Notes { get; set; }
+        public int CaseNumber { get; set; }
+        public string ReportedBy { get; set; }
+        public string Description { get; set; }
+        public int FacilityId { get; set; }
+        public int OrgId { get; set; }
+        public bool IsDeleted { get; set; }
+        public string CreatedBy { get; set; }
+        public string Name { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

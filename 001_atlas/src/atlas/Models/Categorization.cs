@@ -1,7 +1,24 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Categorization
+    public partial class Categorization : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Name { get; set; }
+        public bool IsPublic { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string ConfidentialityControlConsideration { get; set; }
+        public int ConfidentialityLevel { get; set; }
+        public int IntegrityLevel { get; set; }
+        public string SelectedImpact { get; set; }
+        public string ServiceProvider { get; set; }
+        public int CaseId { get; set; }
     }
 }

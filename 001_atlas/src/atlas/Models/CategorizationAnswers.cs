@@ -1,7 +1,17 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class CategorizationAnswers
+    public partial class CategorizationAnswers : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public int InstanceId { get; set; }
+        public int QuestionId { get; set; }
+        public string Applicable { get; set; }
+        public virtual Question Question { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

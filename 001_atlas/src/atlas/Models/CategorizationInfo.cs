@@ -1,7 +1,21 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class CategorizationInfo
+    public partial class CategorizationInfo : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int InfoTypeId { get; set; }
+        public int InstanceId { get; set; }
+        public string Confidentiality { get; set; }
+        public string Availability { get; set; }
+        public string Integrity { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

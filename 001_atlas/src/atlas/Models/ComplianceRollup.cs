@@ -3,5 +3,10 @@ namespace atlas.Models
     public partial class ComplianceRollup
     {
         public int Id { get; set; }
+        public string SettingGroup { get; set; }
+        public string Value { get; set; }
+        public int TenantsId { get; set; }
+        public string Color { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

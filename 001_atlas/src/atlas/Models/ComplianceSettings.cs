@@ -1,7 +1,23 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.Collections.Generic;
+
 namespace atlas.Models
 {
-    public partial class ComplianceSettings
+    public partial class ComplianceSettings : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public string Title { get; set; }
+        public bool HasParts { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public bool IsPublic { get; set; }
+        public virtual List<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; } = new List<ComplianceSettingsFieldGroups>();
+        public int WayfinderTemplateId { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string ProfileIds { get; set; }
+        public virtual WayfinderTemplate WayfinderTemplate { get; set; }
     }
 }

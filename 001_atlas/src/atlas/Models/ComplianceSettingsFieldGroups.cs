@@ -1,7 +1,19 @@
+using System;
+using System.Collections.Generic;
+
 namespace atlas.Models
 {
     public partial class ComplianceSettingsFieldGroups
     {
         public int Id { get; set; }
+        public int? ComplianceSettingsId { get; set; }
+        public string FormFieldId { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public bool IsPublic { get; set; }
+        public virtual List<ComplianceSettingsList> ComplianceSettingsLists { get; set; } = new List<ComplianceSettingsList>();
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

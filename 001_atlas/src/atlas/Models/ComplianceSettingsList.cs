@@ -1,7 +1,28 @@
+using Atlas.Models.Contracts;
+using System;
+
 namespace atlas.Models
 {
-    public partial class ComplianceSettingsList
+    public partial class ComplianceSettingsList : IEntity
     {
         public int Id { get; set; }
+        public virtual ICollection<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; } = new List<ComplianceSettingsFieldGroups>();
+        public string SettingName { get; set; }
+        public int ComplianceSettingsFieldGroupsId { get; set; }
+        public string StatusName { get; set; }
+        public string MachineValue { get; set; }
+        public int Order { get; set; }
+        public bool IsDefault { get; set; }
+        public bool IsInheritedDefault { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public bool IsPublic { get; set; }
+        public int? ComplianceRollupId { get; set; }
+        public bool IsEditable { get; set; }
+        public string ScannerIntegrationFailValue { get; set; }
+        public string ScannerIntegrationPassValue { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

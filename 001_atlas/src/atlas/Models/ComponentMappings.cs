@@ -1,7 +1,21 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ComponentMappings
+    public partial class ComponentMappings : IEntity
     {
         public int Id { get; set; }
+        public int SecurityPlanId { get; set; }
+        public int ComponentId { get; set; }
+        public virtual Component Component { get; set; }
+        public virtual security_plans SecurityPlan { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string UUID { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,42 @@
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class Components
+    public partial class Components : IEntity, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        [NotMapped]
+        public int ID { get => Id; set => Id = value; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public int SecurityPlansId { get; set; }
+        public int SecurityPlanId { get; set; }
+        public string Title { get; set; }
+        public virtual atlasUser ComponentOwner { get; set; }
+        public virtual security_plans SecurityPlans { get; set; }
+        public string Status { get; set; }
+        public string ComponentType { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string ComponentOwnerId { get; set; }
+        public string UUID { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public bool showInList { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int ExternalId { get; set; }
+        public string Purpose { get; set; }
+        public string ExplanationForOther { get; set; }
+        public string Description { get; set; }
+        public string CMMCAssetType { get; set; }
+        public string CMMCExclusion { get; set; }
+        public string FedrampAssetType { get; set; }
+        public string RiskCategorization { get; set; }
+        public string DefaultAssessmentDays { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public int BuiltIn { get; set; }
+        public bool IsPublic { get; set; }
+        public int IsDeleted { get; set; }
+        public int ParentRecordId { get; set; }
     }
 }

@@ -3,5 +3,8 @@ namespace atlas.Models
     public partial class ControlInheritance
     {
         public int Id { get; set; }
+        public int ControlImplementationId { get; set; }
+        public int ParentControlId { get; set; }
+        public string Status { get; set; }
     }
 }

@@ -1,7 +1,19 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ControlMapping
+    public partial class ControlMapping : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public int ControlId { get; set; }
+        public virtual security_controls Control { get; set; }
+        public int MappingId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string UUID { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

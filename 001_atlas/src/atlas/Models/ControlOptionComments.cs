@@ -1,7 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ControlOptionComments
+    public partial class ControlOptionComments : IEntity
     {
         public int Id { get; set; }
+        public int SecurityControlId { get; set; }
+        public string ControlOptionComment { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

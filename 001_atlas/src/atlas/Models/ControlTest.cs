@@ -1,7 +1,23 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ControlTest
+    public partial class ControlTest : IEntity
     {
         public int Id { get; set; }
+        public string TestCriteria { get; set; }
+        public virtual ICollection<ControlTestResult> TestResults { get; set; } = new List<ControlTestResult>();
+        public int? ParentControlId { get; set; }
+        public int SecurityPlanId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int ParentTestPlanId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public int ParentRequirementId { get; set; }
+        public int UUID { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,31 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ControlTestResult
+    public partial class ControlTestResult : IEntity
     {
         public int Id { get; set; }
+        public string Observations { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public int ParentTestId { get; set; }
+        public int TenantsId { get; set; }
+        public string AssessedById { get; set; }
+        public int ParentAssessmentId { get; set; }
+        public string Result { get; set; }
+        public string Gaps { get; set; }
+        public string Evidence { get; set; }
+        public string bIssue { get; set; }
+        public string OriginalRisk { get; set; }
+        public string IdentifiedRisk { get; set; }
+        public string Likelihood { get; set; }
+        public string Impact { get; set; }
+        public string RecommendationForMitigation { get; set; }
+        public DateTime DateAssessed { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public int UUID { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -3,5 +3,11 @@ namespace atlas.Models
     public partial class DatabaseVirtualLock
     {
         public int Id { get; set; }
+        public string LockName { get; set; }
+        public DateTime AcquiredAt { get; set; }
+        public DateTime ExpiresAt { get; set; }
+        public string AcquiredBy { get; set; }
+        public string ResourceUnderLock { get; set; }
+        public string AdditionalContext { get; set; }
     }
 }

@@ -1,7 +1,35 @@
+using Atlas.Models.Contracts;
+using System;
+
 namespace atlas.Models
 {
-    public partial class Evidence
+    public partial class Evidence : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime LastEvidenceUpdate { get; set; }
+        public DateTime? DueDate { get; set; }
+        public virtual atlasUser EvidenceOwner { get; set; }
+        public bool IsPublic { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public string EvidenceOwnerId { get; set; }
+        public int UpdateFrequency { get; set; }
+        public string Status { get; set; }
+        public string EvidenceApproverId { get; set; }
+        public bool DateLastApproved { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public string SecurityPlan { get; set; }
+        public DateTime? CollectionDate { get; set; }
+        public string Guidance { get; set; }
+        public string Comments { get; set; }
+        public string OriginalFileName { get; set; }
+        public int ObjectId { get; set; }
+        public string Type { get; set; }
     }
 }

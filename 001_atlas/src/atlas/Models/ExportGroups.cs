@@ -1,7 +1,20 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ExportGroups
+    public partial class ExportGroups : IEntity
     {
         public int Id { get; set; }
+        public int RenlaRenId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public bool IsPublic { get; set; }
+        public bool Active { get; set; }
+        public string UUID { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

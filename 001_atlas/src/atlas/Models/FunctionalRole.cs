@@ -1,7 +1,18 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class FunctionalRole
+    public partial class FunctionalRole : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public string UUID { get; set; }
+        public string Role { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,20 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class FunctionalRoleAssignments
+    public partial class FunctionalRoleAssignments : IEntity
     {
         public int Id { get; set; }
+        public int RoleId { get; set; }
+        public string AssignedUserId { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser AssignedUser { get; set; }
+        public string UUID { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

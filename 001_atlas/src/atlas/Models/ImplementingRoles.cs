@@ -1,7 +1,25 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ImplementingRoles
+    public partial class ImplementingRoles : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public string ParentModule { get; set; }
+        public int ParentId { get; set; }
+        public int ControlImplementationId { get; set; }
+        public int statusId { get; set; }
+        public int tenantId { get; set; }
+        public virtual SystemRoles Role { get; set; }
+        public bool IsPublic { get; set; }
+        public string UUID { get; set; }
+        public int RoleId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -1,7 +1,22 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class InheritedControls
+    public partial class InheritedControls : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public virtual InheritedControls InheritedControl { get; set; }
+        public int TenantsId { get; set; }
+        public bool IsPublic { get; set; }
+        public int BaseControlId { get; set; }
+        public int InheritedControlId { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

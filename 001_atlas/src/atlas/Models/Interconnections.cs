@@ -1,7 +1,21 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Interconnections
+    public partial class Interconnections : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser InterconnectOwner { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
+        public string Status { get; set; }
+        public DateTime ExpirationDate { get; set; }
+        public string InterconnectOwnerId { get; set; }
+        public int AOId { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -1,7 +1,30 @@
+using Atlas.Models.Contracts;
+using atlas.Models;
+
 namespace Atlas.Models
 {
-    public partial class Module
+    public partial class Module : IEntity
     {
         public int Id { get; set; }
+        public string RenlaRenInformalName { get; set; }
+        public string RenlaRenName { get; set; }
+        public string DisplayName { get; set; }
+        public string DisplayPluralizedName { get; set; }
+        public string RenlaRenId { get; set; }
+        public virtual ICollection<FormTab> FormTabs { get; set; } = new List<FormTab>();
+        public int TenantsId { get; set; }
+        public string UUID { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string RenlaRenPluralizedName { get; set; }
+        public string AtlasModule { get; set; }
+        public string Documentation { get; set; }
+        public bool Workbench { get; set; }
+        public string NewFormRoute { get; set; }
+        public string Route { get; set; }
+        public string WhyUseItSummary { get; set; }
+        public string WhatIsItSummary { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

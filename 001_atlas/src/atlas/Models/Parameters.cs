@@ -1,7 +1,22 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Parameters
+    public partial class Parameters : IEntity
     {
         public int Id { get; set; }
+        public int ControlImplementationId { get; set; }
+        public int ParentParameterId { get; set; }
+        public string Value { get; set; }
+        public string Name { get; set; }
+        public string DataType { get; set; }
+        public string ExternalPropertyName { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,22 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Posts
+    public partial class Posts : IEntity
     {
         public int Id { get; set; }
+        public string EventType { get; set; }
+        public string Module { get; set; }
+        public int RecordId { get; set; }
+        public DateTime EventDate { get; set; }
+        public string EventUserId { get; set; }
+        public string Title { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser EventUser { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

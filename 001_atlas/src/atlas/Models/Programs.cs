@@ -1,7 +1,30 @@
+using Atlas.Models.Contracts;
+using System;
+using atlas.Models;
+
 namespace Atlas.Models
 {
-    public partial class Programs
+    public partial class Programs : IEntity
     {
         public int Id { get; set; }
+        public bool IsPublic { get; set; }
+        public string CreatedById { get; set; }
+        public string Title { get; set; }
+        public virtual atlasUser ProgramManager { get; set; }
+        public string Status { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Identifier { get; set; }
+        public string Description { get; set; }
+        public string ProgramManagerId { get; set; }
+        public string Mission { get; set; }
+        public string Vision { get; set; }
+        public string Values { get; set; }
+        public int? OrgOwnerId { get; set; }
+        public string RiskTolerance { get; set; }
+        public string LawsAndRegs { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
     }
 }

@@ -1,7 +1,19 @@
+using Atlas.Models.Contracts;
+
 namespace Atlas.Models
 {
-    public partial class QuestionAssignee
+    public partial class QuestionAssignee : IEntity
     {
         public int Id { get; set; }
+        public bool IsPublic { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public int InstanceId { get; set; }
+        public int QuestionId { get; set; }
+        public string AssigneeId { get; set; }
+        public int QuestionnaireInstanceId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

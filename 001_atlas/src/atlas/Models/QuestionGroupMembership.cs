@@ -1,7 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class QuestionGroupMembership
+    public partial class QuestionGroupMembership : IEntity
     {
         public int Id { get; set; }
+        public int AccessGroupId { get; set; }
+        public string UserId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,29 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class References
+    public partial class References : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int ParentID { get => ParentId; set => ParentId = value; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public string UUID { get; set; }
+        public bool IsPublic { get; set; }
+        public string IdentificationNumber { get; set; }
+        public string Title { get; set; }
+        public string Description { get; set; }
+        public string Version { get; set; }
+        public DateTime? DatePublished { get; set; }
+        public string ReferenceType { get; set; }
+        public string Link { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

@@ -1,7 +1,19 @@
+using Atlas.Models.Contracts;
+using atlas.Models;
+
 namespace Atlas.Models
 {
-    public partial class Requests
+    public partial class Requests : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public bool IsPublic { get; set; }
+        public string CreatedById { get; set; }
+        public string Title { get; set; }
+        public virtual atlasUser Requestor { get; set; }
+        public string Status { get; set; }
+        public DateTime? DateRequested { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
     }
 }

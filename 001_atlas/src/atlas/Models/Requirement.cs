@@ -1,7 +1,40 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System;
+
 namespace atlas.Models
 {
-    public partial class Requirement
+    public partial class Requirement : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser RequirementOwner { get; set; }
+        public bool IsActive { get; set; }
+        public string Status { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime? DateLastAssessed { get; set; }
+        public string Title { get; set; }
+        public int? ControlID { get; set; }
+        public string Applicability { get; set; }
+        public string Control { get; set; }
+        public string SecurityPlan { get; set; }
+        public int ProjectId { get; set; }
+        public bool IsDeleted { get; set; }
+        public int ReqStatusId { get; set; }
+        public string LastAssessmentResult { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string Description { get; set; }
+        public string Implementation { get; set; }
+        public string AssessmentPlan { get; set; }
+        public string RequirementOwnerId { get; set; }
+        public int ParentRequirementId { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string UUID { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,20 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class RiskModels
+    public partial class RiskModels : IEntity
     {
         public int Id { get; set; }
+        public string Title { get; set; }
+        public string ModelType { get; set; }
+        public bool IsPublic { get; set; }
+        public string UUID { get; set; }
+        public string Matrix { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

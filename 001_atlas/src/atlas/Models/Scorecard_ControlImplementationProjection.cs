@@ -1,7 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Scorecard_ControlImplementationProjection
+    public partial class Scorecard_ControlImplementationProjection : IEntity
     {
         public int Id { get; set; }
+        public string WindowStart { get; set; }
+        public string WindowEnd { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,29 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class SecurityChecklist
+    public partial class SecurityChecklist : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public bool IsPublic { get; set; }
+        public string UUID { get; set; }
+        public string Tool { get; set; }
+        public int VulnerabilityId { get; set; }
+        public int RuleId { get; set; }
+        public string CCI { get; set; }
+        public string Baseline { get; set; }
+        public DateTime? DatePerformed { get; set; }
+        public string Version { get; set; }
+        public string Check { get; set; }
+        public string Results { get; set; }
+        public string Comments { get; set; }
+        public string Status { get; set; }
+        public int AssetId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

@@ -1,7 +1,34 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class SoftwareInventory
+    public partial class SoftwareInventory : IEntity
     {
         public int Id { get; set; }
+        public int ParentHardwareAssetId { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public int TenantsId { get; set; }
+        public bool IsPublic { get; set; }
+        public string UUID { get; set; }
+        public string Acronym { get; set; }
+        public string Function { get; set; }
+        public int PatchLevel { get; set; }
+        public string CPE { get; set; }
+        public bool bIAEnabled { get; set; }
+        public string ProcessStatus { get; set; }
+        public int DADMSId { get; set; }
+        public string ApprovalStatus { get; set; }
+        public string NetworkApproval { get; set; }
+        public string LastDateAllowed { get; set; }
+        public string bFamAccepted { get; set; }
+        public string bExternallyAuthorized { get; set; }
+        public int ParentSoftwareAssetId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public int ParentId { get; set; }
     }
 }

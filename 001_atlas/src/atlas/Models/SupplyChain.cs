@@ -1,7 +1,58 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class SupplyChain
+    public partial class SupplyChain : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int parentId { get => ParentId; set => ParentId = value; }
+        public string ParentModule { get; set; }
+        [NotMapped]
+        public string parentModule { get => ParentModule; set => ParentModule = value; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser ContractOwner { get; set; }
+        public string pm_username { get; set; }
+        public string gov_lead_username { get; set; }
+        public int gov_lead_id { get; set; }
+        public int SupplierLdapId { get; set; }
+        public string ViolationURL { get; set; }
+        public string StockURL { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual facilities Facility { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
+        public string Title { get; set; }
+        public string ContractNumber { get; set; }
+        public int FacilityId { get; set; }
+        public string Status { get; set; }
+        public string ContractType { get; set; }
+        public string ContractOwnerId { get; set; }
+        public virtual facilities PrimaryFacilityLocation { get; set; }
+        public string StrategicTier { get; set; }
+        public string ContractValue { get; set; }
+        public string FundedAmount { get; set; }
+        public string ActualCosts { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string FIPS { get; set; }
+        public string Scope { get; set; }
+        public string DUNS { get; set; }
+        public string EIN { get; set; }
+        public string CageCodes { get; set; }
+        public string NAICS { get; set; }
+        public string StockSymbol { get; set; }
+        public int AribaNetworkId { get; set; }
+        public int OrgId { get; set; }
+        public string Asset { get; set; }
+        public string Component { get; set; }
+        public string Project { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

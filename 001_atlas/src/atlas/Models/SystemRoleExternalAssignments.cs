@@ -1,7 +1,20 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class SystemRoleExternalAssignments
+    public partial class SystemRoleExternalAssignments : IEntity
     {
         public int Id { get; set; }
+        public int RoleId { get; set; }
+        public int TenantsId { get; set; }
+        public virtual Stakeholders Stakeholder { get; set; }
+        public int UUID { get; set; }
+        public int StakeholderId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,18 @@
+using Atlas.Models.Contracts;
+
 namespace Atlas.Models
 {
-    public partial class TagsMapping
+    public partial class TagsMapping : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TagId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,20 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class TenantColorTheme
+    public partial class TenantColorTheme : IEntity
     {
         public int Id { get; set; }
+        public string ColorTheme { get; set; }
+        public int TenantsId { get; set; }
+        public string Name { get; set; }
+        public bool GeneralIsCustom { get; set; }
+        public bool IssueIsCustom { get; set; }
+        public bool PerformanceIsCustom { get; set; }
+        public string ClientColorTheme { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

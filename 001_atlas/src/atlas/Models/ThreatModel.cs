@@ -1,7 +1,25 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ThreatModel
+    public partial class ThreatModel : IEntity
     {
         public int Id { get; set; }
+        public virtual atlasUser Owner { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Title { get; set; }
+        public string OwnerId { get; set; }
+        public string Source { get; set; }
+        public string Description { get; set; }
+        public string SourceLink { get; set; }
+        public DateTime? DatePublished { get; set; }
+        public int ParentRiskModelId { get; set; }
+        public bool IsPublic { get; set; }
+        public string ThreatModelOwner { get; set; }
     }
 }

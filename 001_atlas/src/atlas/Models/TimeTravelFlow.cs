@@ -1,7 +1,13 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class TimeTravelFlow
+    public partial class TimeTravelFlow : IEntity
     {
         public int Id { get; set; }
+        public int SecurityPlanId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,26 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class Tools
+    public partial class Tools : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public bool IsPublic { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public string Purpose { get; set; }
+        public string Notes { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int ParentID { get => ParentId; set => ParentId = value; }
+        public string ParentModule { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

@@ -1,7 +1,26 @@
+using Atlas.Models.Contracts;
+using atlas.Models;
+
 namespace Atlas.Models
 {
-    public partial class WayfinderTemplate
+    public partial class WayfinderTemplate : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string DisplayTitle { get; set; }
+        public string OwnerId { get; set; }
+        public string Description { get; set; }
+        public string Module { get; set; }
+        public string Status { get; set; }
+        public string Stages { get; set; }
+        public bool IsReadOnly { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser Owner { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -3,5 +3,6 @@ namespace atlas.Models
     public partial class atlas_thresholds_roles_users
     {
         public int Id { get; set; }
+        public int RoleId { get; set; }
     }
 }

@@ -1,7 +1,15 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class attachment
+    public partial class attachment : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public string ParentModule { get; set; }
+        public int ParentId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

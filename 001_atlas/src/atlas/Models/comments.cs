@@ -1,7 +1,28 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class comments
+    public partial class comments : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public virtual atlasUser User { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int ParentID { get => ParentId; set => ParentId = value; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public string UserId { get; set; }
+        public string Comment { get; set; }
+        public DateTime CommentDate { get; set; }
+        public int PartId { get; set; }
+        public string PartType { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,24 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class complianceHistory
+    public partial class complianceHistory : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public string FullyImplemented { get; set; }
+        public float PartiallyImplemented { get; set; }
+        public string NotImplemented { get; set; }
+        public int TenantsId { get; set; }
+        public int ComplianceScore { get; set; }
+        public string UUID { get; set; }
+        public DateTime EventDate { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

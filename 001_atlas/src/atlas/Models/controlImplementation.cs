@@ -1,7 +1,142 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class controlImplementation
+    public partial class controlImplementation : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        [NotMapped]
+        public int ID { get => Id; set => Id = value; }
+        public string Status { get; set; }
+        public string Responsibility { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual security_controls Control { get; set; }
+        public int ControlID { get; set; }
+        [NotMapped]
+        public int ControlId { get => ControlID; set => ControlID = value; }
+        [NotMapped]
+        public int controlId { get => ControlID; set => ControlID = value; }
+        public int AssetPlanId { get; set; }
+        public int SecurityPlansId { get; set; }
+        public virtual ICollection<issues> Issues { get; set; } = new List<issues>();
+        public string UniqueControlIdentifier { get; set; }
+        public virtual ICollection<Parameters> Parameters { get; set; } = new List<Parameters>();
+        public int ParentControlId { get; set; }
+        public virtual security_plans ParentSystemSecurityPlan { get; set; }
+        public int StandardId { get; set; }
+        public int AssignmentTypeId { get; set; }
+        public int ImplementationTypeId { get; set; }
+        public string ExtraColumn1 { get; set; }
+        public string Title { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string Policy { get; set; }
+        public bool Inheritable { get; set; }
+        public string Implementation { get; set; }
+        public string CloudImplementation { get; set; }
+        public string CustomerImplementation { get; set; }
+        public DateTime? PlannedImplementationDate { get; set; }
+        public string StepsToImplement { get; set; }
+        public string ControlSource { get; set; }
+        [NotMapped]
+        public string controlSource { get => ControlSource; set => ControlSource = value; }
+        public string ExclusionJustification { get; set; }
+        public string MaturityLevel { get; set; }
+        public string ProcessLevel { get; set; }
+        public string PracticeLevel { get; set; }
+        public DateTime? DateLastAssessed { get; set; }
+        public string LastAssessmentResult { get; set; }
+        public string ControlOwnerId { get; set; }
+        public int? SystemRoleId { get; set; }
+        public decimal Weight { get; set; }
+        public int? InheritedPolicyId { get; set; }
+        public string CyberFunction { get; set; }
+        public string ImplementationType { get; set; }
+        public string ImplementationMethod { get; set; }
+        public int AssessmentFrequency { get; set; }
+        public DateTime? NextAssessmentDueDate { get; set; }
+        public string qdWellDesigned { get; set; }
+        public string qdProcedures { get; set; }
+        public string qdSegregation { get; set; }
+        public string qdFlowdown { get; set; }
+        public string qdAutomated { get; set; }
+        public string qdOverall { get; set; }
+        public string qiResources { get; set; }
+        public string qiMaturity { get; set; }
+        public string qiReporting { get; set; }
+        public string qiVendorCompliance { get; set; }
+        public string qiIssues { get; set; }
+        public string qiOverall { get; set; }
+        public bool bBaseline { get; set; }
+        public bool bOverlay { get; set; }
+        public bool bTailored { get; set; }
+        public bool bInheritedFedrampAuthorization { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string CreatedById { get; set; }
+        public string UUID { get; set; }
+        public int SystemId { get; set; }
+        public virtual atlasUser ControlOwner { get; set; }
+        public int SecurityPlanId { get; set; }
+        [NotMapped]
+        public int securityPlanId { get => SecurityPlanId; set => SecurityPlanId = value; }
+        public virtual List<ImplementationObjectives> Objectives { get; set; } = new List<ImplementationObjectives>();
+        public int InheritedControlId { get; set; }
+        public int ModuleId { get; set; }
+        public int SSPId { get; set; }
+        public bool HasObjectives { get; set; }
+        public int SecurityControlNumber { get; set; }
+        public string ObjectiveInfo { get; set; }
+        public int SecurityCategoryID { get; set; }
+        public bool IsPublic { get; set; }
+        public bool bInherited { get; set; }
+        public bool bStatusImplemented { get; set; }
+        public bool bStatusPartiallyImplemented { get; set; }
+        public bool bStatusPlanned { get; set; }
+        public bool bStatusAlternative { get; set; }
+        public bool bStatusNotApplicable { get; set; }
+        public bool bServiceProviderCorporate { get; set; }
+        public bool bServiceProviderSystemSpecific { get; set; }
+        public bool bServiceProviderHybrid { get; set; }
+        public bool bConfiguredByCustomer { get; set; }
+        public bool bProvidedByCustomer { get; set; }
+        public bool bShared { get; set; }
+        public string UpdateControlBValues { get; set; }
+        public virtual ICollection<ControlTest> Tests { get; set; } = new List<ControlTest>();
+        public bool InternalAudit { get; set; }
+        public string ControlAbbr { get; set; }
+        public string ControlApprover { get; set; }
+        public DateTime? DateOfLastAssessment { get; set; }
+        public int MaximumScore { get; set; }
+        public int Score { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool Disabled { get; set; }
+        public string Description { get; set; }
+        public string Narrative { get; set; }
+        public virtual security_controls SecurityControl { get; set; }
+        public string ComponentName { get; set; }
+        public int ResponsibleRoleId { get; set; }
+        public int SecurityControlId { get; set; }
+        public int TenantId { get; set; }
+        public string CreatedByUserId { get; set; }
+        public string LastModifiedByUserId { get; set; }
+        public int PluginValueId { get; set; }
+        public int BuiltIn { get; set; }
+        public int IsDeleted { get; set; }
+        public int ParentRecordId { get; set; }
+        public int ServiceId { get; set; }
+        public string ServiceControl { get; set; }
+        public DateTime AssessmentDate { get; set; }
+        public string CaseLongName { get; set; }
+        public DateTime AssessmentStartDate { get; set; }
+        public DateTime? AssessmentDueDate { get; set; }
+        public DateTime? DateImplementationLastEdited { get; set; }
+        public DateTime? StartDate { get; set; }
+        public virtual Programs Program { get; set; }
     }
 }

@@ -1,7 +1,13 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class controlImplementationAnswerMap
+    public partial class controlImplementationAnswerMap : IEntity
     {
         public int Id { get; set; }
+        public string controlImplementation { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,13 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class controlServiceControlCategoryMap
+    public partial class controlServiceControlCategoryMap : IEntity
     {
         public int Id { get; set; }
+        public int serviceControlCategoryId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

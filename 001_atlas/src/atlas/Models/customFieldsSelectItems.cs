@@ -1,7 +1,16 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class customFieldsSelectItems
+    public partial class customFieldsSelectItems : IEntity
     {
         public int Id { get; set; }
+        public int parentId { get; set; }
+        public int moduleId { get; set; }
+        public bool disabled { get; set; }
+        public string fieldValue { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

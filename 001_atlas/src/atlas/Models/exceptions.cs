@@ -1,7 +1,44 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class exceptions
+    public partial class exceptions : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public virtual atlasUser ExceptionOwner { get; set; }
+        public string Title { get; set; }
+        public string ExceptionOwnerId { get; set; }
+        public string Status { get; set; }
+        public DateTime? ExpirationDate { get; set; }
+        public DateTime? DateApproved { get; set; }
+        public DateTime? DateSubmitted { get; set; }
+        public bool IsPublic { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual facilities Facility { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public int TechnicalPocId { get; set; }
+        public string RiskAnalysis { get; set; }
+        public string Mitigations { get; set; }
+        public string Description { get; set; }
+        public string Justification { get; set; }
+        public int FacilityId { get; set; }
+        public int OrgId { get; set; }
+        public string OwnerId { get; set; }
+        public string OwnerModule { get; set; }
+        public int intId { get; set; }
+        public string strexception { get; set; }
+        public int intframeworkassessmentId { get; set; }
+        public string strownerName { get; set; }
+        public string strownerEmail { get; set; }
+        public string dtstart { get; set; }
+        public string dtend { get; set; }
     }
 }

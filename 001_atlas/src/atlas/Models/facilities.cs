@@ -1,7 +1,27 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class facilities
+    public partial class facilities : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public string Status { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public string Address { get; set; }
+        public string City { get; set; }
+        public string State { get; set; }
+        public string ZipCode { get; set; }
+        public string Latitude { get; set; }
+        public string Longitude { get; set; }
+        public int ParentFacilityId { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,7 +1,32 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class files
+    public partial class files : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public string TrustedStorageName { get; set; }
+        public string FileHash { get; set; }
+        public string TrustedDisplayName { get; set; }
+        public string MimeType { get; set; }
+        public bool IsPublic { get; set; }
+        public long Size { get; set; }
+        public string FullPath { get; set; }
+        public string PartType { get; set; }
+        public int PartId { get; set; }
+        public string UploadedById { get; set; }
+        public DateTime UploadDate { get; set; }
+        public string ShaHash { get; set; }
+        public string Folder { get; set; }
+        public string Tags { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser UploadedBy { get; set; }
     }
 }

@@ -1,7 +1,27 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class links
+    public partial class links : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
+        public string ParentModule { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int ParentID { get => ParentId; set => ParentId = value; }
+        public int TenantsId { get; set; }
+        public string URL { get; set; }
+        public string Title { get; set; }
+        public int PartId { get; set; }
+        public string PartType { get; set; }
+        public int ExternalId { get; set; }
+        public string OtherAttributes { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

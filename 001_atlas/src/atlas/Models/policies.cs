@@ -1,7 +1,40 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class policies
+    public partial class policies : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser PolicyOwner { get; set; }
+        public string Title { get; set; }
+        public string PolicyOwnerId { get; set; }
+        public int PolicyNumber { get; set; }
+        public string Status { get; set; }
+        public DateTime ExpirationDate { get; set; }
+        public string CreatedById { get; set; }
+        public virtual ICollection<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string PolicyType { get; set; }
+        public bool DateApproved { get; set; }
+        public string Description { get; set; }
+        public int PracticeLevel { get; set; }
+        public int ProcessLevel { get; set; }
+        public int FacilityId { get; set; }
+        public int OrgId { get; set; }
+        public string PolicyTemplate { get; set; }
+        public int PolicyTemplateId { get; set; }
+        public virtual facilities Facility { get; set; }
+        public virtual Organization Org { get; set; }
+        public int BuiltIn { get; set; }
+        public bool IsPublic { get; set; }
+        public int IsDeleted { get; set; }
+        public int ParentRecordId { get; set; }
     }
 }

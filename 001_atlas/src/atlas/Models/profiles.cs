@@ -1,7 +1,27 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class profiles
+    public partial class profiles : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser ProfileOwner { get; set; }
+        public bool active { get; set; }
+        public string Name { get; set; }
+        public string UUID { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string Confidentiality { get; set; }
+        public string Availability { get; set; }
+        public string Integrity { get; set; }
+        public string Category { get; set; }
+        public string ProfileOwnerId { get; set; }
+        public bool IsPublic { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public string LastName { get; set; }
+        public int ParentId { get; set; }
     }
 }

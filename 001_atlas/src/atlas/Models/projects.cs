@@ -1,7 +1,47 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class projects
+    public partial class projects : IEntity, IAccessPermissions, IEmitEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
+        public string CreatedById { get; set; }
+        public virtual atlasUser ProjectManager { get; set; }
+        public virtual ICollection<assessments> Assessments { get; set; } = new List<assessments>();
+        public string Title { get; set; }
+        public DateTime? EndDate { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public string Phase { get; set; }
+        public int Name { get; set; }
+        public int ProjectStatusId { get; set; }
+        public string Description { get; set; }
+        public string OtherID { get; set; }
+        public string ProjectManagerId { get; set; }
+        public virtual facilities Facility { get; set; }
+        public virtual Organization Org { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string Benefits { get; set; }
+        public string ActualFinish { get; set; }
+        public int PercentComplete { get; set; }
+        public string Budget { get; set; }
+        public string ActualCosts { get; set; }
+        public DateTime? LegislativeMandate { get; set; }
+        public string AuditFinding { get; set; }
+        public string StrategicPlan { get; set; }
+        public string CostSavings { get; set; }
+        public string NewRequirement { get; set; }
+        public string RiskReduction { get; set; }
+        public string Revenue { get; set; }
+        public int FacilityId { get; set; }
+        public int OrgId { get; set; }
     }
 }

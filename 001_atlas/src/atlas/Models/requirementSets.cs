@@ -1,7 +1,12 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class requirementSets
+    public partial class requirementSets : IEntity
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

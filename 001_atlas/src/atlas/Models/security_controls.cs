@@ -1,7 +1,46 @@
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class security_controls
+    public partial class security_controls : IEntity
     {
         public int Id { get; set; }
+        [NotMapped]
+        public int ID { get => Id; set => Id = value; }
+        public int CatalogueID { get; set; }
+        public string UUID { get; set; }
+        public string Title { get; set; }
+        [NotMapped]
+        public string title { get => Title; set => Title = value; }
+        public string Description { get; set; }
+        public string ControlId { get; set; }
+        public string SortId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string ControlType { get; set; }
+        public int OtherId { get; set; }
+        public bool IsDeleted { get; set; }
+        public virtual controlObjectives ControlObjectives { get; set; }
+        public virtual catalogues Catalogue { get; set; }
+        public string Family { get; set; }
+        public bool IsPublic { get; set; }
+        public string References { get; set; }
+        public string RelatedControls { get; set; }
+        public string SubControls { get; set; }
+        public string Enhancements { get; set; }
+        public string Mappings { get; set; }
+        public string AssessmentPlan { get; set; }
+        public decimal Weight { get; set; }
+        public string PracticeLevel { get; set; }
+        public string Criticality { get; set; }
+        public string ControlObjective { get; set; }
+        public int SecurityPlanId { get; set; }
+        public string Identifier { get; set; }
+        public string Guidance { get; set; }
+        public int TenantId { get; set; }
     }
 }

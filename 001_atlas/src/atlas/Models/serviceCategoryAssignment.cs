@@ -1,7 +1,13 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class serviceCategoryAssignment
+    public partial class serviceCategoryAssignment : IEntity
     {
         public int Id { get; set; }
+        public int ServiceId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

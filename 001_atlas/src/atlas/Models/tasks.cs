@@ -1,7 +1,46 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
+
 namespace atlas.Models
 {
-    public partial class tasks
+    public partial class tasks : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public virtual atlasUser assignedTo { get; set; }
+        public string created_by { get; set; }
+        public int instance_assigned_to_id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime? dueDate { get; set; }
+        public DateTime originalDueDate { get; set; }
+        public int dateSlide { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string assignedToId { get; set; }
+        public DateTime? dateClosed { get; set; }
+        public int percentComplete { get; set; }
+        public string status { get; set; }
+        public string statusUpdate { get; set; }
+        public string title { get; set; }
+        public string description { get; set; }
+        public string results { get; set; }
+        public int OrgId { get; set; }
+        public string LevelOfEffort { get; set; }
+        public int ParentId { get; set; }
+        [NotMapped]
+        public int parentId { get => ParentId; set => ParentId = value; }
+        public string ParentModule { get; set; }
+        [NotMapped]
+        public string parentModule { get => ParentModule; set => ParentModule = value; }
+        public string OtherIdentifier { get; set; }
+        public string TaskType { get; set; }
+        public string UUID { get; set; }
+        public virtual Organization Org { get; set; }
+        public int ChainId { get; set; }
+        public bool IsPublic { get; set; }
+        public string ValidatedById { get; set; }
+        public DateTime? ValidatedDate { get; set; }
     }
 }

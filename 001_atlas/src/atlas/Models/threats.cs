@@ -1,7 +1,49 @@
+using Atlas.Models;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class threats
+    public partial class threats : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TenantsId { get; set; }
+        public virtual atlasUser ThreatOwner { get; set; }
+        public string Title { get; set; }
+        public string Checked { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
+        public string ThreatOwnerId { get; set; }
+        public string ThreatType { get; set; }
+        public string Exploitable { get; set; }
+        public DateTime? DateIdentified { get; set; }
+        public DateTime? DateResolved { get; set; }
+        public string Status { get; set; }
+        public string Source { get; set; }
+        public string Description { get; set; }
+        public string Targets { get; set; }
+        public string VulnerabilityAnalysis { get; set; }
+        public string Mitigations { get; set; }
+        public string Investigated { get; set; }
+        public string InvestigationResults { get; set; }
+        public string Notes { get; set; }
+        public string TargetType { get; set; }
+        public int FacilityId { get; set; }
+        public int OrgId { get; set; }
+        public string ThreatTypeUnintentional { get; set; }
+        public string ThreatTypePurposeful { get; set; }
+        public string ThreatTypeEnvironmental { get; set; }
+        public string ThreatTypeInsider { get; set; }
+        public string ThreatImpactConfidentiality { get; set; }
+        public string ThreatImpactIntegrity { get; set; }
+        public string ThreatImpactAvailability { get; set; }
+        public virtual ICollection<tasks> tasks { get; set; } = new List<tasks>();
+        public int assignee_organization_id { get; set; }
+        public int SupplyChainId { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

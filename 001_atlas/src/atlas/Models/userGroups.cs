@@ -1,7 +1,22 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class userGroups
+    public partial class userGroups : IEntity
     {
         public int Id { get; set; }
+        public int GroupsId { get; set; }
+        public string UserId { get; set; }
+        public virtual ICollection<groups> Groups { get; set; } = new List<groups>();
+        public int TenantsId { get; set; }
+        public bool IsPublic { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser User { get; set; }
+        public string user_id { get; set; }
+        public int group_id { get; set; }
     }
 }

@@ -1,0 +1,13 @@
+namespace atlas.Models
+{
+    /// <summary>
+    /// One page of a list: the rows, the total number of matching rows and, where the service
+    /// gives it, the page that was asked for.
+    /// </summary>
+    public class ListView<T>
+    {
+        public int TotalItems { get; set; }
+        public IEnumerable<T> Items { get; set; }
+        public PaginationModel PageInfo { get; set; }
+    }
+}
