@@ -11,6 +11,9 @@ public class Program
 {
     public static async Task Main(string[] args)
     {
+        // The seed files (Launcher/Seed/...) and the web root are read relative to the working
+        // directory: it is the program's own folder, wherever the program is started from.
+        Directory.SetCurrentDirectory(AppContext.BaseDirectory);
         var atlasEnvironment = AtlasConfigurator.Configure();
         var app = await new AtlasBuilder().BuildForEnvironment(atlasEnvironment);
         await DatabaseValidator.PrepareDatabase(app.Services, app.Configuration);

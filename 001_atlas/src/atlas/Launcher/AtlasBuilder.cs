@@ -16,7 +16,6 @@ using Atlas.ServiceContracts;
 using Atlas.Utilities;
 using AutoMapper;
 using Azure.Monitor.OpenTelemetry.Exporter;
-using HotChocolate.Data;
 using HotChocolate.Execution.Configuration;
 using HotChocolate.Execution.Options;
 using HotChocolate.Types;
@@ -45,6 +44,8 @@ using Swashbuckle.AspNetCore.SwaggerGen;
 using Swashbuckle.AspNetCore.SwaggerUI;
 using System.IO.Compression;
 using Atlas.Middlewares;
+using Atlas.Logging;
+using Serilog;
 using atlas.Models;
 using HealthChecks.UI.Client;
 using HealthChecks.UI.Configuration;
@@ -95,6 +96,19 @@ public sealed class AtlasBuilder : IAtlasBuilder
         // precedence over appsettings and process environment values.
         builder.Configuration.AddConfiguration(configuration);
         var services = builder.Services;
+
+        // --- Settings, logging and the registrations of the application's parts ---
+        services.Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier));
+        Globals.Encryptor = new Singleton<Encryptor>(new Encryptor(configuration.TakeFrom<CoreSettings>()));
+        builder.Host.UseSerilog(LoggingFactory.Configure(configuration));
+        services.AddMemoryCache();
+        services.AddFeatureManagement();
+        services.AddHealthChecks();
+        services.AddServices();
+        services.AddInfrastructure(configuration);
+        services.AddFileStore(configuration);
+        services.AddIdentityBindings(configuration, configuration.GetSecurityKey());
+        services.AddSchedulers();
 
         // --- Configure Services with AI Model Settings ---
         services.Configure<LanguageModelConfig>(aiModel =>
@@ -324,7 +338,10 @@ public sealed class AtlasBuilder : IAtlasBuilder
             });
 
         // This tracer provider is built outside the service container, so it is not disposed with
-        // the host and exports for as long as the process runs.
+        // the host and exports for as long as the process runs. It exports to Azure Monitor, so it
+        // is built only when that connection is given.
+        if (!string.IsNullOrEmpty(OtlpAzureConnectionString))
+        {
         var tracerProvider = Sdk.CreateTracerProviderBuilder()
             .AddAspNetCoreInstrumentation()
             .AddEntityFrameworkCoreInstrumentation(options =>
@@ -344,6 +361,7 @@ public sealed class AtlasBuilder : IAtlasBuilder
                 options.ConnectionString = OtlpAzureConnectionString;
             })
             .Build();
+        }
 
         services.AddResponseCompression(options =>
         {

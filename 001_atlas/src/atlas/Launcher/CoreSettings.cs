@@ -16,6 +16,16 @@ public class CoreSettings
     public const string CoreSettingsIdentifier = "CoreSettings";
 
     /// <summary>
+    /// The DatabaseEngine value that selects SQLite.
+    /// </summary>
+    public const string SqliteEngine = "Sqlite";
+
+    /// <summary>
+    /// The database engine SQLConn points at: SQL Server unless this is "Sqlite".
+    /// </summary>
+    public string DatabaseEngine { get; set; } = "SqlServer";
+
+    /// <summary>
     /// Empty rather than null by default, so string checks on it need no null guard.
     /// </summary>
     public string SQLConn { get; set; } = string.Empty;

@@ -102,6 +102,12 @@ public static class DatabaseValidator
             await SeedingUtilities.SeedRiskModelsAsync(structureContext, tenantId, cancellationToken);
             await SeedingUtilities.SeedTagsAsync(structureContext, tenantId, cancellationToken);
             await SeedingUtilities.MigrateDashboards(structureContext, tenantId, cancellationToken);
+            // The dedupe and migration statements below are T-SQL: they run on SQL Server only.
+            if (!_context.Database.IsSqlServer())
+            {
+                Console.WriteLine($"Seeding completed for Tenant #{tenantId}");
+                continue;
+            }
             // The dedupe steps run after that tenant's seeding, so rows added twice by the seeders
             // are removed in the same pass. Each step logs its own failure and never stops the
             // loop.

@@ -81,7 +81,14 @@ public static class InfrastructureInjection
         _ = serviceCollection.AddDbContextPool<ATLASDbContext>(
          (provider, options) =>
          {
-             // EF Core and Interceptors
+             // EF Core and Interceptors. CoreSettings:DatabaseEngine "Sqlite" selects SQLite, with
+             // SQLConn as its connection string (e.g. "Data Source=/var/lib/atlas/atlas.db").
+             if (core.DatabaseEngine == CoreSettings.SqliteEngine)
+             {
+                 options.UseSqlite(core.SQLConn, sqliteOptions => sqliteOptions.CommandTimeout(600));
+             }
+             else
+             {
              options.UseSqlServer(
                  core.SQLConn,
                  sqlOptions =>
@@ -90,6 +97,7 @@ public static class InfrastructureInjection
 
                      _ = sqlOptions.CommandTimeout(600);
                  });
+             }
 
              options.AddInterceptors(provider.GetRequiredService<EntityCrudInterceptor>());
              options.AddInterceptors(provider.GetRequiredService<EventInterceptor>());

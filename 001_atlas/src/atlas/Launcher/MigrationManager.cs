@@ -29,6 +29,13 @@ public static class MigrationManager
     {
         try
         {
+            // The migrations are written for SQL Server; on any other engine (SQLite) the schema
+            // is created from the model.
+            if (!context.Database.IsSqlServer())
+            {
+                await context.Database.EnsureCreatedAsync();
+                return true;
+            }
             var migrator = context.GetService<IMigrator>();
             // Empty history means a new database. It migrates to the baseline first, then applies
             // everything after it, and returns early.

@@ -18,6 +18,12 @@ namespace Atlas.Launcher.Seed;
 
 public static class SeedingUtilities
 {
+    /// <summary>
+    /// The seeded admin's password, given at start by the DefaultAdminPassword setting. Unset, it
+    /// is empty, which the password rules refuse, so no admin is created.
+    /// </summary>
+    private static string DefaultAdminPassword => Environment.GetEnvironmentVariable("DefaultAdminPassword") ?? string.Empty;
+
     public static async Task SeedTenantsAsync(this ATLASDbContext context, CancellationToken cancellationToken = default)
     {
         // Tenants are seeded only into an empty table. After that, tenants.json is never read
@@ -85,7 +91,7 @@ public static class SeedingUtilities
 
             // If creation fails, for example because the password does not meet Identity's rules,
             // no role is assigned and nothing is reported.
-            var user = await userManager.CreateAsync(adminUser, "<DEFAULT_ADMIN_PASSWORD>");
+            var user = await userManager.CreateAsync(adminUser, DefaultAdminPassword);
             if (user.Succeeded)
             {
                 await userManager.AddToRoleAsync(adminUser, "GlobalAdmin");
@@ -104,7 +110,7 @@ public static class SeedingUtilities
                 {
                     var userAdmin = context.AtlasUser.SingleOrDefault(x => x.UserName == "admin");
                     var generatedPasswordToken = await userManager.GeneratePasswordResetTokenAsync(userAdmin);
-                    await userManager.ResetPasswordAsync(userAdmin, generatedPasswordToken, "<DEFAULT_ADMIN_PASSWORD>");
+                    await userManager.ResetPasswordAsync(userAdmin, generatedPasswordToken, DefaultAdminPassword);
                 }
                 catch (Exception e)
                 {
@@ -197,18 +203,21 @@ public static class SeedingUtilities
                 await using var transaction = await context.Database.BeginTransactionAsync();
                 try
                 {
+                    // Takes a table-level lock held until the transaction ends, so only one
+                    // process rewrites this tenant's module structure at a time. If the lock
+                    // cannot be taken, the transaction is rolled back; the later commit or
+                    // rollback on it then throws into the outer catch, which reports that
+                    // another replica is seeding. The lock hint is T-SQL: SQL Server only.
+                    if (context.Database.IsSqlServer())
+                    {
                     try
                     {
-                        // Takes a table-level lock held until the transaction ends, so only one
-                        // process rewrites this tenant's module structure at a time. If the lock
-                        // cannot be taken, the transaction is rolled back; the later commit or
-                        // rollback on it then throws into the outer catch, which reports that
-                        // another replica is seeding.
                         await context.Database.ExecuteSqlRawAsync("select top 1 * from Module with (tablock, holdlock)");
                     }
                     catch (SqlException)
                     {
                         await transaction.RollbackAsync();
+                    }
                     }
 
                     var modules = await context.Modules
