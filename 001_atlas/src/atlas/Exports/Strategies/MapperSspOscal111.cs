@@ -102,7 +102,7 @@ namespace Atlas.Exports.Strategies
             var cancellationToken = new CancellationToken();
 
             _sspObject = await _securityPlanService.MegaApi(
-                    securityPlanId: sspId,
+                    sspId,
                     cancellationToken: cancellationToken)
                 .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
@@ -175,7 +175,7 @@ namespace Atlas.Exports.Strategies
             _dcLocations = GetDataCenterLocations(response);
 
             _cryptography = (await _securityPlanService.GetCryptographyForSecurityPlan(
-                        securityPlanId: _securityPlanId,
+                        _securityPlanId,
                         cancellationToken: cancellationToken)
                 .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken)).ToList();
 
