@@ -1,3 +1,4 @@
+using Atlas.Domain.Entities;
 using System.Security.Claims;
 using System.Threading.Tasks;
 using Microsoft.AspNetCore.Mvc;

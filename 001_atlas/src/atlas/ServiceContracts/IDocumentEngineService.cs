@@ -1,3 +1,4 @@
+using Atlas.Application.Models;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Syncfusion.DocIO.DLS;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using Atlas.Exports.Services;
 using atlas.Models;
 using Atlas.ResponseModels;

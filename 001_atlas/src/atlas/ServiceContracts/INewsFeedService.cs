@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System;
 using System.Threading;
 using System.Threading.Tasks;

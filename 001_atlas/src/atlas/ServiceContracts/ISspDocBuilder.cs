@@ -1,3 +1,4 @@
+using Atlas.Application.Models;
 using Syncfusion.DocIO.DLS;
 using atlas.ViewModels;
 using AtlasQLNS;

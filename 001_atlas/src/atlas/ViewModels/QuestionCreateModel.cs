@@ -1,3 +1,4 @@
+using Atlas.Models;
 using atlas.Helpers;
 using atlas.Models;
 

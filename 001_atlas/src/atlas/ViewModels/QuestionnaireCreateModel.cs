@@ -1,3 +1,4 @@
+using Atlas.Models;
 using atlas.Models;
 
 using System.ComponentModel.DataAnnotations;

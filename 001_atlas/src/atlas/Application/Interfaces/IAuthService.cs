@@ -1,3 +1,4 @@
+using Atlas.ResponseModels;
 using atlas.Models;
 using Atlas.Application.Models;
 using ITfoxtec.Identity.Saml2;

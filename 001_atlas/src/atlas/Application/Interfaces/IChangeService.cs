@@ -1,3 +1,5 @@
+using Atlas.ResponseModels;
+using atlas.Models;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Atlas.Application.Interfaces

@@ -1,3 +1,5 @@
+using Atlas.ResponseModels;
+using atlas.Models;
 using OneOf;
 
 namespace Atlas.Application.Interfaces

@@ -1,3 +1,6 @@
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
+using atlas.Models;
 using atlas.ViewModels;
 using Microsoft.AspNetCore.Mvc;
 using OneOf;

@@ -1,3 +1,4 @@
+using Atlas.Application.Models;
 using Microsoft.AspNetCore.Mvc;
 using OneOf;
 

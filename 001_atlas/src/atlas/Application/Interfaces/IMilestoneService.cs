@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.Threading.Tasks;
 using atlas.Models;
 using Atlas.ResponseModels;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using System.Threading.Tasks;

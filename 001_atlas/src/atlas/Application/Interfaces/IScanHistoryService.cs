@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Models;

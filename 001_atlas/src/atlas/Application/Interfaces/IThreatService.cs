@@ -1,3 +1,4 @@
+using atlas.Models;
 using System.Linq.Expressions;
 using Atlas.Helpers;
 using Atlas.Models;

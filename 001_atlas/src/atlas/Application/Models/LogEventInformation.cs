@@ -1,3 +1,4 @@
+using atlas.Models;
 using System.Xml.Linq;
 
 namespace Atlas.Application.Models

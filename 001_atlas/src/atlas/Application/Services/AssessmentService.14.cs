@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using Atlas.Application.Interfaces;
 using Atlas.Models;
 using Atlas.Utilities;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using atlas.Helpers;
 using atlas.Models;
 using AutoMapper;

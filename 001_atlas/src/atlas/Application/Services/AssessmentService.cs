@@ -1,3 +1,8 @@
+using Atlas.Application.Entities;
+using Atlas.RepositoryContracts;
+using Atlas.ServiceContracts;
+using atlas.Models;
+using atlas.ViewModels;
 #pragma warning disable 1591 // Compensating Control 
 #pragma warning disable SA1600 // Compensating Control 
 

@@ -1,3 +1,4 @@
+using Atlas.ResponseModels;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using Atlas.Application.Entities;
 using Atlas.Application.Enums.AuditLog;
 using Atlas.Application.Interfaces;

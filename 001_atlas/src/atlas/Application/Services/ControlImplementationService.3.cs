@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.ComponentModel.DataAnnotations;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.Reflection;
 using Atlas.ResponseModels;
 using Atlas.RepositoryContracts;

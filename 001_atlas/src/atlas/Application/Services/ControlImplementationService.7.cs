@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System;
 using System.Linq;
 using atlas.Models;

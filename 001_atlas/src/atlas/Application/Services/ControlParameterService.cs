@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.Linq.Expressions;
 using AutoMapper;
 using atlas.Models;

@@ -1,3 +1,4 @@
+using Atlas.Application.Models;
 using System.Dynamic;
 using System.Net.Http.Headers;
 using System.Threading.Channels;

@@ -1,3 +1,5 @@
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
 using Atlas.Application.Interfaces;
 using System.Reflection;
 using Microsoft.EntityFrameworkCore;

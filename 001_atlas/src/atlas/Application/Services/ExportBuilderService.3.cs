@@ -1,3 +1,6 @@
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
+using atlas.Models;
 using System.Text;
 using System.Threading.Channels;
 using System.Text.RegularExpressions;

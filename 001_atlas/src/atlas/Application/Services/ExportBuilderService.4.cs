@@ -1,3 +1,5 @@
+using Atlas.Application.Models;
+using Atlas.Models.Contracts;
 using System.Net;
 using Atlas.Application.Interfaces;
 using Syncfusion.DocIO.DLS;

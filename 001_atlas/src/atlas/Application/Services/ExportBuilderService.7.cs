@@ -1,3 +1,5 @@
+using Atlas.ResponseModels;
+using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
 using Atlas.Entities.Models;

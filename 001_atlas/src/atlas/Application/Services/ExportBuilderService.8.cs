@@ -1,3 +1,5 @@
+using Atlas.Application.Models;
+using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Entities.Models;
 using Microsoft.AspNetCore.Http;

@@ -1,3 +1,5 @@
+using Atlas.Application.Models;
+using Atlas.Models.Contracts;
 using System.Collections.Concurrent;
 using System.Reflection;
 using System.Text.RegularExpressions;

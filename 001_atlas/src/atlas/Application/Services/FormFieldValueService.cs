@@ -1,3 +1,4 @@
+using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;

@@ -1,3 +1,4 @@
+using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Helpers;
 using Atlas.Models;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using atlas.Models;
 using AutoMapper;
 using Atlas.Application.Entities;

@@ -1,3 +1,4 @@
+using Atlas.Application.Interfaces;
 using System.Net;
 using System.Reflection;
 using System.Text.Json;

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 namespace Atlas.Application.Services
 {
     using System.ComponentModel.DataAnnotations;

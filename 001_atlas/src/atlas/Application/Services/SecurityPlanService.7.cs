@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Entities;

@@ -1,3 +1,4 @@
+using Atlas.ExportModels;
 using Atlas.Models;
 
 namespace Atlas.Application.Modules.TemplatedExports.ServicesContracts;

@@ -1,0 +1,10 @@
+using atlas.Models;
+namespace Atlas.ExportModels
+{
+    public class AssetExportModel
+    {
+        public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
+        public int Id { get; set; }
+        public List<object> SoftwareInventory { get; set; }
+    }
+}

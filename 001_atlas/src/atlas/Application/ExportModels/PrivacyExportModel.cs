@@ -1,0 +1,7 @@
+namespace Atlas.ExportModels
+{
+    public class PrivacyExportModel
+    {
+
+    }
+}

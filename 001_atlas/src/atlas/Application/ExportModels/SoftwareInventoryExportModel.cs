@@ -1,0 +1,7 @@
+namespace Atlas.ExportModels
+{
+    public class SoftwareInventoryExportModel
+    {
+        public int? ParentHardwareAssetId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class AssetResult
+    {
+        public int? evId { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Atlas.Application.Models
+{
+    public class CciServiceResult
+    {
+        public List<int> CreatedIds { get; set; }
+        public string ErrorMessage { get; set; }
+        public List<object> FailedUpdates { get; set; }
+        public bool Success { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Atlas.Application.Models
+{
+    public class ComplianceSettingsCreateModel
+    {
+        public string ComplianceSettingsFieldGroups { get; set; }
+        public bool HasParts { get; set; }
+        public string ProfileIds { get; set; }
+        public string Title { get; set; }
+        public int? WayfinderTemplateId { get; set; }
+    }
+}

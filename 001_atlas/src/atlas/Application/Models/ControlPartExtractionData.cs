@@ -1,0 +1,8 @@
+namespace Atlas.Application.Models
+{
+    public class ControlPartExtractionData
+    {
+        public string ControlText { get; set; }
+        public string Part { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Atlas.Application.Models
+{
+    public class ControlTestPlanBaseModel
+    {
+        public string Test { get; set; }
+        public int? TestId { get; set; }
+    }
+}

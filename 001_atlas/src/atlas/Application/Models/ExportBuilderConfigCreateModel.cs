@@ -1,0 +1,14 @@
+namespace Atlas.Application.Models
+{
+    public class ExportBuilderConfigCreateModel
+    {
+        public string Description { get; set; }
+        public int? ExportGroupId { get; set; }
+        public string ExportType { get; set; }
+        public int? ModuleId { get; set; }
+        public string Status { get; set; }
+        public int? TemplateFileId { get; set; }
+        public string TemplateMappings { get; set; }
+        public string Title { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Atlas.Application.Models
+{
+    public class FormTabUpdateModel
+    {
+        public string DisplayName { get; set; }
+        public bool HasFormFields { get; set; }
+        public string HelpText { get; set; }
+        public int? Id { get; set; }
+        public bool IsActive { get; set; }
+        public int? RenlaRenId { get; set; }
+        public string RenlaRenName { get; set; }
+        public string Sequence { get; set; }
+    }
+}

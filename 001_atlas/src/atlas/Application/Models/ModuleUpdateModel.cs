@@ -1,0 +1,11 @@
+namespace Atlas.Application.Models
+{
+    public class ModuleUpdateModel
+    {
+        public string DisplayName { get; set; }
+        public string DisplayPluralizedName { get; set; }
+        public string FormTabSortType { get; set; }
+        public string FormTabs { get; set; }
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Atlas.Application.Models
+{
+    public class TagMappingCreateModel
+    {
+        public int? ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TagId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class TokenRefreshRequestModel
+    {
+        public string RefreshToken { get; set; }
+    }
+}

@@ -1,0 +1,11 @@
+namespace Atlas.Application.Models
+{
+    public class WayfinderTemplateBaseModel
+    {
+        public string DisplayTitle { get; set; }
+        public string Module { get; set; }
+        public string OwnerId { get; set; }
+        public string Stages { get; set; }
+        public string Status { get; set; }
+    }
+}

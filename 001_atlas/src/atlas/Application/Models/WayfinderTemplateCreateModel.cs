@@ -1,0 +1,12 @@
+namespace Atlas.Application.Models
+{
+    public class WayfinderTemplateCreateModel
+    {
+        public string Description { get; set; }
+        public string DisplayTitle { get; set; }
+        public string Module { get; set; }
+        public string OwnerId { get; set; }
+        public string Stages { get; set; }
+        public string Status { get; set; }
+    }
+}

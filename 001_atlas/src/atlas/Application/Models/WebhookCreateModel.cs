@@ -1,0 +1,14 @@
+namespace Atlas.Application.Models
+{
+    public class WebhookCreateModel
+    {
+        public string AccessKey { get; set; }
+        public string CustomPayload { get; set; }
+        public string EndPointUrl { get; set; }
+        public string EventTopic { get; set; }
+        public bool IsActive { get; set; }
+        public string MaxRetries { get; set; }
+        public string PostEvent { get; set; }
+        public string RetryOnFail { get; set; }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Atlas.Application.Models
+{
+    public class WorkflowInstanceCreateModel
+    {
+        public string AtlasModule { get; set; }
+        public string Comments { get; set; }
+        public string CurrentStep { get; set; }
+        public string Duration { get; set; }
+        public DateTime? EndDate { get; set; }
+        public string Name { get; set; }
+        public string OwnerId { get; set; }
+        public int? ParentId { get; set; }
+        public DateTime? StartDate { get; set; }
+        public string Status { get; set; }
+        public int? WorkflowTemplateId { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Atlas.Application.Models
+{
+    public class WorkflowTemplateStepsCreateModel
+    {
+        public string ActionType { get; set; }
+        public string AssignedToId { get; set; }
+        public string ExecutionType { get; set; }
+        public int? FunctionalRoleId { get; set; }
+        public int? GroupsId { get; set; }
+        public string Name { get; set; }
+        public string StepType { get; set; }
+        public int WorkflowTemplateId { get; set; }
+    }
+}

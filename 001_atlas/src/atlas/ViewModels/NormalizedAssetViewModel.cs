@@ -1,0 +1,47 @@
+using Atlas.ResponseModels;
+namespace atlas.ViewModels
+{
+    public class NormalizedAssetViewModel
+    {
+        public string AssetOwner { get; set; }
+        public int AssetTagNumber { get; set; }
+        public string AssetType { get; set; }
+        public AssetResponseModel AssetViewable { get; set; }
+        public string Description { get; set; }
+        public string FQDN { get; set; }
+        public List<SoftwareInventoryViewModel> HardwareInventory { get; set; }
+        public bool HasCrypto { get; set; }
+        public bool HasFrameworks { get; set; }
+        public bool HasPorts { get; set; }
+        public string IPAddress { get; set; }
+        public string IPv6Address { get; set; }
+        public int Id { get; set; }
+        public bool IsAdditionalAsset { get; set; }
+        public bool IsLinkedWithRecord { get; set; }
+        public bool IsPublic { get; set; }
+        public string MACAddress { get; set; }
+        public string Manufacturer { get; set; }
+        public string Model { get; set; }
+        public string Name { get; set; }
+        public string NetBIOS { get; set; }
+        public string OSVersion { get; set; }
+        public string OperatingSystem { get; set; }
+        public string Overview { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public string PatchLevel { get; set; }
+        public int RecordId { get; set; }
+        public int SerialNumber { get; set; }
+        public string Software { get; set; }
+        public string SoftwareFunction { get; set; }
+        public string SoftwareList { get; set; }
+        public string SoftwareName { get; set; }
+        public string SoftwareVersion { get; set; }
+        public string URI { get; set; }
+        public string UUID { get; set; }
+        public int? VLANId { get; set; }
+        public string bAuthenticatedScan { get; set; }
+        public string bLatestScan { get; set; }
+        public string bVirtual { get; set; }
+    }
+}
