@@ -7,11 +7,9 @@ using Asp.Versioning.ApiExplorer;
 using Asp.Versioning.Conventions;
 using Atlas.Application.Entities;
 using Atlas.Application.Enums;
-using Atlas.Authentication;
 using Atlas.Mappings;
 using Atlas.ModelLayer.For.ExportModels;
 using Atlas.ModelLayer.Mappings;
-using Atlas.Queries;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
 using AutoMapper;
@@ -344,15 +342,11 @@ public sealed class AtlasBuilder : IAtlasBuilder
         {
         var tracerProvider = Sdk.CreateTracerProviderBuilder()
             .AddAspNetCoreInstrumentation()
-            .AddEntityFrameworkCoreInstrumentation(options =>
-            {
-                options.SetDbStatementForText = true;
-                options.SetDbStatementForStoredProcedure = true;
-            })
+            // The instrumentations record the statement text themselves.
+            .AddEntityFrameworkCoreInstrumentation()
             .AddSqlClientInstrumentation(options =>
             {
                 options.RecordException = true;
-                options.SetDbStatementForText = true;
             })
             .AddAzureMonitorTraceExporter(options =>
             {
@@ -477,7 +471,7 @@ public sealed class AtlasBuilder : IAtlasBuilder
 
         // Runs in the background without awaiting; errors in the generation are not observed by
         // startup.
-        _ = Task.Run(async () => await SwaggerGenerator.GenerateSwaggerFiles(app));
+        _ = Task.Run(async () => await Atlas.Utilities.SwaggerGenerator.GenerateSwaggerFiles(app));
 
         // Blocks the calling thread for 5 seconds before returning, delaying the ready signal
         // below.

@@ -1,4 +1,3 @@
-using Atlas.Utilities.ConfigObjects;
 
 using Microsoft.Extensions.Configuration;
 

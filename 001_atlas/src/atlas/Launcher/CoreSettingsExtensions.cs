@@ -1,6 +1,5 @@
 using System.Text;
 
-using Atlas.Utilities.ConfigObjects;
 
 using Microsoft.IdentityModel.Tokens;
 

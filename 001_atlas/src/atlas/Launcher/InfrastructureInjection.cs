@@ -4,7 +4,6 @@ using System.Linq;
 using Atlas.Providers;
 using Atlas.Events;
 using Atlas.Repositories;
-using Atlas.Utilities.ConfigObjects;
 
 using Azure.Identity;
 using Azure.Storage.Blobs;

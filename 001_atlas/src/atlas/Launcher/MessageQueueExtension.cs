@@ -1,6 +1,5 @@
 using MassTransit;
 
-using Atlas.Utilities.ConfigObjects;
 
 using System;
 using System.ComponentModel.DataAnnotations;

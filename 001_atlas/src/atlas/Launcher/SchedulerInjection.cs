@@ -10,7 +10,6 @@ using Quartz;
 using Quartz.Impl;
 using Quartz.Spi;
 
-using Atlas.Utilities.ConfigObjects;
 
 public static class SchedulerInjection
 {
