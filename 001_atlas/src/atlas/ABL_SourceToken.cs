@@ -377,14 +377,14 @@ namespace atlas
 				case 'A':
 					// While forward references are being processed, unresolved labels are errors;
 					// before that they may be created as unknown.
-					ABL_labelobj aparametr = decodeparameter(processingforwardrefs?ABL_ParamMode.MUST_EXIST:ABL_ParamMode.MUST_NOT_EXIST);
+					ABL_labelobj aparametr = decodeparameter(processingforwardrefs?ABL_ParamMode.MUST_EXIST:ABL_ParamMode.MAY_EXIST);
 					// An unresolved 'a' or 'g' contributes 0 for now; the caller sees novalueyet
 					// and defers the whole expression.
 					result = (aparametr.labtype == ABL_LabelType.KNOWN)?aparametr.Location.Integer:0;
 					break;
 				case 'g':
 				case 'G':
-					ABL_labelobj gparamater = decodeparameter(processingforwardrefs?ABL_ParamMode.MUST_EXIST:ABL_ParamMode.MUST_NOT_EXIST);
+					ABL_labelobj gparamater = decodeparameter(processingforwardrefs?ABL_ParamMode.MUST_EXIST:ABL_ParamMode.MAY_EXIST);
 					result = (gparamater.labtype == ABL_LabelType.KNOWN)?gparamater.Location.Integer:0;
 					break;
 				case 'p':

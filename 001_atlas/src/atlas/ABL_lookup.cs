@@ -258,9 +258,9 @@ namespace atlas
 								int ba = token.decode_address();
 								// Only multiples of 8 from 0 to 0x3F8 get past these two checks.
 								if (ba > 0x3F8)
-									throw new ABL_CompileTimeError("Ba may not have an octal fraction.", token.ParentLine, currentlibrary.Id);
-								if ((ba & 0x7) != 0)
 									throw new ABL_CompileTimeError("Ba too big.", token.ParentLine, currentlibrary.Id);
+								if ((ba & 0x7) != 0)
+									throw new ABL_CompileTimeError("Ba may not have an octal fraction.", token.ParentLine, currentlibrary.Id);
                                 // ba<<4 lands in bits 7 to 13, the bits that 0xFFC07F clears. For
                                 // example, ba 0x18 ORs in 0x180.
                                 BaseForm.store.CompilerSetHalfWord(loc.Integer, (BaseForm.store.getHalfWord(loc.Integer).Integer & 0xFFC07F) | (ba << 4));
@@ -268,9 +268,9 @@ namespace atlas
 							case ABL_FwdRefType.BMFIELD:
 								int bm = token.decode_address();
 								if (bm > 0x3F8)
-									throw new ABL_CompileTimeError("Bm may not have an octal fraction.", token.ParentLine, currentlibrary.Id);
-								if ((bm & 0x7) != 0)
 									throw new ABL_CompileTimeError("Bm too big.", token.ParentLine, currentlibrary.Id);
+								if ((bm & 0x7) != 0)
+									throw new ABL_CompileTimeError("Bm may not have an octal fraction.", token.ParentLine, currentlibrary.Id);
                                 // bm>>3 fills the low 7 bits that 0xFFFF80 clears. For example, bm
                                 // 0x3F8 gives 0x7F.
                                 BaseForm.store.CompilerSetHalfWord(loc.Integer, (BaseForm.store.getHalfWord(loc.Integer).Integer & 0xFFFF80) | (bm >> 3));

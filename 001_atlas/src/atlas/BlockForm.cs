@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
 using System;
+using static atlas.User32;
 
 namespace atlas
 {
@@ -13,15 +14,6 @@ namespace atlas
     /// </summary>
     public class BlockForm : EnhancedForm
     {
-        [DllImport("user32.dll", EntryPoint = "SetScrollPos", CharSet = CharSet.Auto)]
-        static extern int SetScrollPos(IntPtr hWnd, int nBar, int nPos, bool bRedraw);
-
-        [DllImport("user32.dll", EntryPoint = "GetScrollPos", CharSet = CharSet.Auto)]
-        static extern int GetScrollPos(IntPtr hWnd, int nBar);
-
-        [DllImport("User32.Dll", EntryPoint = "PostMessageA")]
-        static extern bool PostMessage(IntPtr hWnd, uint msg, int wParam, int lParam);
-
         public Block bl;  // the block being displayed
         Register reg; // access to the register contents
 

@@ -97,7 +97,7 @@ namespace atlas
         // if the file name ends ".atlastape" the setting was a tape otherwise it should be a disc type.
         supervisor_index = temp.Substring(length - 9, 9) == "atlastape" ? 0 : 1;
         // Removes the eight-character directory prefix and the ten-character extension, leaving
-        // the name as listed; "io\\tape\\x.atlastape" gives "x".
+        // the name as listed; "io/tape/x.atlastape" gives "x".
         file = temp.Substring(8, length - 18);
       }
 
@@ -189,7 +189,7 @@ namespace atlas
             int j = tape_and_disc_checkbox[i].CheckedIndices[0];
             // Builds the same path form the Shown handler parses, so the registry value
             // round-trips.
-            return "io\\" + extension[i] + "\\" + tape_and_disc_checkbox[i].Items[j].ToString() + ".atlas" + extension[i];
+            return "io/" + extension[i] + "/" + tape_and_disc_checkbox[i].Items[j].ToString() + ".atlas" + extension[i];
           }
         }
         return null;

@@ -20,7 +20,7 @@ namespace atlas {
         public ProcessIncomingFile (BaseForm baseform) {
             this.baseform = baseform;
             document_serial_number = 0;
-            well_directory = @"io\spool\";
+            well_directory = "io/spool/";
 
             // destroy any recently constructed job descriptions in situ as they
             // will be re-constructed from the input files shortly

@@ -56,10 +56,10 @@ namespace atlas {
                 "Orion Tapes"
             };
             string[] magnetic_file_directory = {
-                @"io\tape",
-                @"io\disc",
-                @"io\ibm",
-                @"io\orion"
+                "io/tape",
+                "io/disc",
+                "io/ibm",
+                "io/orion"
             };
             // The colour table makes \cf1 red (section headers) and \highlight2 yellow (the
             // selected entry). Courier New keeps name widths predictable for resize.
@@ -159,7 +159,7 @@ namespace atlas {
                     MessageBox.Show ("No change made.", "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 } else {
                     string destination_path_name = selected_magnetic_file_section.Magnetic_File_Directory +
-                    @"\" + new_name + file_name_extension;
+                    "/" + new_name + file_name_extension;
                     // Checks only against the names listed when the section was built; a file
                     // created afterwards is not seen, and File.Move would then throw.
                     if (!selected_magnetic_file_section.unique (destination_path_name)) {
@@ -384,7 +384,7 @@ namespace atlas {
                         try {
                             // Opens each disc file only to read its length. An IOException is
                             // expected when the emulator still holds the file open.
-                            OneInchTape file = new OneInchTape (0, magnetic_file_directory + @"\" +
+                            OneInchTape file = new OneInchTape (0, magnetic_file_directory + "/" +
                             short_name + ".atlasdisc",
                             MagneticFileType.DISC, 0, reg);
                             file_size = file.Length;
@@ -435,10 +435,10 @@ namespace atlas {
 
         /// <summary>
         /// Strips the directory and everything from the first dot, for example
-        /// "io\disc\work.a.atlasdisc" gives "work".
+        /// "io/disc/work.a.atlasdisc" (either separator) gives "work".
         /// </summary>
         public static string undecorated_filename (string file_name) {
-            int backslash_point = file_name.LastIndexOf ('\\');
+            int backslash_point = file_name.LastIndexOfAny (new char[] { '\\', '/' });
             file_name = file_name.Substring (backslash_point + 1);
             int dot_point = file_name.IndexOf ('.');
             if (dot_point >= 0) {

@@ -2191,7 +2191,7 @@ namespace atlas
 		private int contents_of_singly_modified_address ()
 		{
 			int xx = singly_modified_address ();
-			Word yy = BaseForm.store.getHalfWord ( xx );
+			HalfWord yy = BaseForm.store.getHalfWord ( xx );
 			int zz = yy.Integer;
 			return zz;
 		}

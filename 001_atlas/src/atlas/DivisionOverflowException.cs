@@ -1,0 +1,7 @@
+namespace atlas
+{
+	public class DivisionOverflowException : AtlasRunTimeException
+	{
+		public DivisionOverflowException(string message) : base(message, 2) { }
+	}
+}
