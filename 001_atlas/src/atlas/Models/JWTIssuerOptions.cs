@@ -1,6 +1,6 @@
 using Microsoft.IdentityModel.Tokens;
 
-namespace Atlas.Launcher;
+namespace atlas.Models;
 
 /// <summary>
 /// The settings of the tokens the API issues (section "JWTIssuerOptions": Issuer and Audience;
