@@ -1,7 +1,4 @@
 using atlas.Models;
-using atlas.Models.Tenants;
-using Atlas.Entities.Enums;
-using Atlas.Entities.Models;
 using Atlas.Launcher.Seed;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.Data.SqlClient;

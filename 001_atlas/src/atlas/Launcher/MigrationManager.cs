@@ -1,9 +1,4 @@
 using atlas.Models;
-using atlas.Models.Security;
-using atlas.Models.Seeding;
-using atlas.Models.Tenants;
-using Atlas.Entities;
-using Atlas.Entities.Models;
 using Atlas.Launcher.Seed;
 using Atlas.Utilities;
 using Microsoft.AspNetCore.Identity;
@@ -14,7 +9,7 @@ using Microsoft.Extensions.Configuration;
 using Microsoft.IdentityModel.Tokens;
 using System.Data.Common;
 using System.Transactions;
-using Module = atlas.Models.Module;
+using Module = Atlas.Models.Module;
 
 namespace Atlas.Launcher;
 

@@ -47,7 +47,10 @@ public static class ServicesInjection
     // The qualified name selects the implementation in the atlas.Services namespace.
     serviceCollection.AddScoped<IWorkflowService, atlas.Services.WorkflowService>();
     serviceCollection.AddScoped<ICustomFieldsService, atlas.Services.CustomFieldsService>();
-    serviceCollection.AddScoped<IAssessmentService, AssessmentService>();
+    // The twins (same names in Atlas.Application.* and atlas.Services/Atlas.ServiceContracts) are
+    // each registered with their own class by full name.
+    serviceCollection.AddScoped<Atlas.ServiceContracts.IAssessmentService, atlas.Services.AssessmentService>();
+    serviceCollection.AddScoped<Atlas.Application.Interfaces.IAssessmentService, Atlas.Application.Services.AssessmentService>();
     serviceCollection.AddTransient<IUserService, UserService>();
     serviceCollection.AddScoped<ILdapService, LdapService>();
     serviceCollection.AddScoped<ILineageService, LineageService>();
@@ -58,12 +61,12 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
     serviceCollection.AddTransient<IFileStorageService, FileStorageService>();
 
-    serviceCollection.AddTransient<ISecurityPlanService, SecurityPlanService>();
+    serviceCollection.AddTransient<ISecurityPlanService, atlas.Services.SecurityPlanService>();
     serviceCollection.AddTransient<IPortsProtocolsService, PortsProtocolsService>();
     serviceCollection.AddTransient<IRbacService, RbacService>();
     serviceCollection.AddTransient<ICryptoStrategy, AesCryptoStrategy>();
     serviceCollection.AddTransient<ISspDocBuilder, SspDocBuilder>();
-    serviceCollection.AddTransient<IControlImplementationService, ControlImplementationService>();
+    serviceCollection.AddTransient<Atlas.ServiceContracts.IControlImplementationService, atlas.Services.ControlImplementationService>();
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
     serviceCollection.AddTransient<IAuthorizationService, AuthorizationService>();
     serviceCollection.AddTransient<IEmassExportService, EmassExportService>();
@@ -100,7 +103,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEventTopicService, EventTopicService>();
     serviceCollection.AddTransient<IWebhookService, WebhookService>();
 
-    serviceCollection.AddTransient<IComponentService, ComponentService>();
+    serviceCollection.AddTransient<IComponentService, Atlas.Application.Services.ComponentService>();
     serviceCollection.AddTransient<IEvidenceService, EvidenceService>();
     serviceCollection.AddTransient<ITenantService, TenantService>();
     serviceCollection.AddTransient<IAirflowService, AirflowService>();
@@ -149,13 +152,13 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IRiskModelService, RiskModelService>();
     serviceCollection.AddTransient<IBusinessImpactAssessmentService, BusinessImpactAssessmentService>();
     serviceCollection.AddTransient<IControlTestsService, ControlTestsService>();
-    serviceCollection.AddTransient<IControlImplementationService, ControlImplementationService>();
+    serviceCollection.AddTransient<Atlas.Application.Interfaces.IControlImplementationService, Atlas.Application.Services.ControlImplementationService>();
     serviceCollection.AddTransient<IExportConfigService, ExportConfigService>();
     serviceCollection.AddTransient<IControlExternalMappingService, ControlExternalMappingService>();
     serviceCollection.AddTransient<IReportBuilderService, ReportBuilderService>();
     serviceCollection.AddTransient<IParametersService, ParametersService>();
     serviceCollection.AddTransient<IImplementationObjectiveService, ImplementationObjectiveService>();
-    serviceCollection.AddTransient<IModuleService, ModuleService>();
+    serviceCollection.AddTransient<Atlas.Application.Interfaces.IModuleService, ModuleService>();
     serviceCollection.AddTransient<IFormFieldValueService, FormFieldValueService>();
     serviceCollection.AddTransient<IReportSubscriptionService, ReportSubscriptionService>();
     serviceCollection.AddTransient<IDatabaseMaintenanceService, DatabaseMaintenanceService>();
