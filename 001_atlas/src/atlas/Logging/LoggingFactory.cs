@@ -36,7 +36,9 @@ namespace Atlas.Logging
                     .WriteTo.Logger(lc =>
                     {
                         // A failure to configure the SQL sink is swallowed, so logging still
-                        // starts without the database table.
+                        // starts without the database table. The sink is SQL Server's: it is
+                        // left out when the database is SQLite.
+                        if (coreSettings?.DatabaseEngine == CoreSettings.SqliteEngine) return;
                         try
                         {
                             lc.WriteTo.MSSqlServer(connectionString: coreSettings?.SQLConn,
