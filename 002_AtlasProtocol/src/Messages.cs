@@ -51,7 +51,13 @@ public abstract record ServerMessage
 }
 
 public sealed record WelcomeMessage(int Protocol, string Version, string DefaultCwd, string Home, string[] Profiles, OpenInfo[] Open) : ServerMessage;
-public sealed record ModelChoice(string Ref, string Name, bool Images, bool Local);
+public sealed record ModelChoice(string Ref, string Name, bool Images, bool Local)
+{
+    /// <summary>The provider part of <see cref="Ref"/> ("provider/model").</summary>
+    public string Provider => Ref.Split('/', 2)[0];
+    /// <summary>The model part of <see cref="Ref"/>; the whole Ref when it names no provider.</summary>
+    public string Id => Ref.Split('/', 2) is [_, var id] ? id : Ref;
+}
 public sealed record ModelsMessage(ModelChoice[] Models, string DefaultModel, bool NeedsSetup) : ServerMessage;
 /// <summary>Reply to a client-side (`local`) command; <see cref="Result"/> is the raw JSON result.</summary>
 public sealed record LocalResultMessage(string RequestId, JsonElement Result) : ServerMessage;

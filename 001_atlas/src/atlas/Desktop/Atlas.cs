@@ -155,7 +155,7 @@ public sealed partial class MainWindow : Window
         core.Navigate(url);
     }
 
-    async void PickFolder()
+    async void StartInFolder(object sender, RoutedEventArgs e)
     {
         var folder = await new FolderPicker(AppWindow.Id).PickSingleFolderAsync();
         if (folder == null)
@@ -163,7 +163,7 @@ public sealed partial class MainWindow : Window
         await OpenSession(folder.Path, null, null, null, "coding");
     }
 
-    async void PickResearchFolder()
+    async void StartResearch(object sender, RoutedEventArgs e)
     {
         var folder = await new FolderPicker(AppWindow.Id).PickSingleFolderAsync();
         if (folder == null)

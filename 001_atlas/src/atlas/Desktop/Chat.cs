@@ -332,7 +332,7 @@ public sealed class SubtaskRow : Observable
 /// 一打开就钉在这一刻。</summary>
 public sealed class NoticeItem : ChatItem
 {
-    public NoticeItem(string text, bool isError) { Text = text; IsError = isError; }
+    public NoticeItem(string text, bool isError = false) { Text = text; IsError = isError; }
     public string Text { get; }
     public bool IsError { get; }
 }

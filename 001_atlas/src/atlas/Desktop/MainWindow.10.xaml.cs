@@ -68,7 +68,7 @@ public sealed partial class MainWindow
                 var pdf = new PdfView();
                 _pdf = pdf;
                 pdf.PageChanged += (current, total) => PdfPageChanged(full, current, total);
-                pdf.Inverse += (pdfPage, x, y) => PdfInverse(full, pdfPage, x, y);
+                pdf.Inverse += (pdfPage, x, y) => _ = SourceAt(full, pdfPage, x, y);
                 PreviewHost.Children.Add(pdf);
                 PdfTools.Visibility = Visibility.Visible;
                 await pdf.LoadAsync(full, page, mark);
@@ -170,6 +170,16 @@ public sealed partial class MainWindow
         await reader.LoadAsync((uint)png.Size);
         reader.ReadBytes(bytes);
         return bytes;
+    }
+
+    /// <summary>Opens a file in the preview pane: at a PDF page and mark, or at a source line.</summary>
+    private Task OpenPreview(string path, int? page = null, int? line = null, PdfMark? mark = null)
+        => OpenPreviewAsync(path, page, mark!, line);
+
+    /// <summary>The reader's page, shown in the info line.</summary>
+    private void PdfPageChanged(string path, int current, int total)
+    {
+        if (_previewPath is { } shown && SamePath(shown, path)) PreviewInfo.Text = $"第 {current} / {total} 页";
     }
 
     /// <summary>Asks where to save a file of one type; null when the picker is cancelled.</summary>

@@ -22,28 +22,28 @@ public sealed partial class MainWindow
         {
             // The owner's dot uses the same per-member colour as message senders, so the two can
             // be matched by eye.
-            Add(owner, "● ", new SolidColorBrush(MemberColor(task.Owner)));
-            Add(owner, task.Owner, Theme.Brush(Root, "AtlasText"));
+            AppendRun(owner, "● ", new SolidColorBrush(MemberColor(task.Owner)));
+            AppendRun(owner, task.Owner, Theme.Brush(Root, "AtlasText"));
         }
-        else Add(owner, "没人认领", Theme.Brush(Root, "AtlasMuted"));
-        if (task.Status == "blocked") Add(owner, "  受阻", Theme.Brush(Root, "AtlasDanger"));
+        else AppendRun(owner, "没人认领", Theme.Brush(Root, "AtlasMuted"));
+        if (task.Status == "blocked") AppendRun(owner, "  受阻", Theme.Brush(Root, "AtlasDanger"));
         // A non-breaking space keeps the "wait" label on the same line as the first task id when
         // the text wraps.
-        if (task.BlockedBy.Length > 0) Add(owner, $"  等\u00A0{string.Join("、", task.BlockedBy.Select(id => $"#{id}"))}", Theme.Brush(Root, "AtlasMuted"));
+        if (task.BlockedBy.Length > 0) AppendRun(owner, $"  等\u00A0{string.Join("、", task.BlockedBy.Select(id => $"#{id}"))}", Theme.Brush(Root, "AtlasMuted"));
         stack.Children.Add(owner);
         if (task.Reviewer.Length > 0)
         {
             var review = Line();
-            Add(review, "审查：" + task.Reviewer, Theme.Brush(Root, "AtlasMuted"));
+            AppendRun(review, "审查：" + task.Reviewer, Theme.Brush(Root, "AtlasMuted"));
             stack.Children.Add(review);
         }
         var verdict = Line();
-        if (task.Status == "review") Add(verdict, "审查中  ", Theme.Brush(Root, "AtlasAccent"));
+        if (task.Status == "review") AppendRun(verdict, "审查中  ", Theme.Brush(Root, "AtlasAccent"));
         // Rounds counts how many times the task was sent back; non-breaking spaces keep the number
         // with its words.
-        if (task.Rounds > 0) Add(verdict, $"退回\u00A0{task.Rounds}\u00A0次  ", Theme.Brush(Root, "AtlasDanger"));
-        if (task.Verdict == "approved") Add(verdict, "通过", Theme.Brush(Root, "AtlasOk"));
-        if (task.Verdict == "changes") Add(verdict, "要改", Theme.Brush(Root, "AtlasDanger"));
+        if (task.Rounds > 0) AppendRun(verdict, $"退回\u00A0{task.Rounds}\u00A0次  ", Theme.Brush(Root, "AtlasDanger"));
+        if (task.Verdict == "approved") AppendRun(verdict, "通过", Theme.Brush(Root, "AtlasOk"));
+        if (task.Verdict == "changes") AppendRun(verdict, "要改", Theme.Brush(Root, "AtlasDanger"));
         // The verdict line is added only when at least one label went into it, so cards without
         // review state show no blank line.
         if (verdict.Inlines.Count > 0) stack.Children.Add(verdict);

@@ -1,8 +1,6 @@
 using System.IO;
 using System.Runtime.InteropServices;
 using Atlas.Protocol;
-using Atlas.Desktop.Git;
-using Atlas.Desktop.I18n;
 using Atlas.Desktop.Rendering;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -32,7 +30,7 @@ public sealed partial class MainWindow
             int? page = info.GetProperty("page").GetInt32();
             // The mark rectangle comes straight from the reply's x, y, width and height, so the
             // highlight is only as exact as the backend's numbers.
-            await OpenPreview(pdf, page, null, new PdfMark(Num(info, "x"), Num(info, "y"), Num(info, "width"), Num(info, "height")));
+            await OpenPreview(pdf, page, null, new PdfMark(ReadNumber("x", info), ReadNumber("y", info), ReadNumber("width", info), ReadNumber("height", info)));
         }
         catch (Exception e) { PreviewInfo.Text = e.Message; }
     }
@@ -52,7 +50,7 @@ public sealed partial class MainWindow
             return;
         }
         try { await FileRequest(new { type = "open_path", path = _previewPath }); }
-        catch (Exception error) { NoticeFor(error).Add(error.Message); }
+        catch (Exception error) { ShowError(error.Message); }
     }
 
     /// <summary>
@@ -126,7 +124,7 @@ public sealed partial class MainWindow
         if (item.Diff is { Lines.Count: > 0 } diff)
         {
             box.Children.Add(Framed(DiffView.Create(
-                box, diff, equal: item.Name == "write", width: 360)));
+                box, diff, maxHeight: 360)));
         }
         if (item.Output.Trim().Length > 0)
         {
@@ -216,24 +214,6 @@ public sealed partial class MainWindow
         var reply = (LocalResultMessage)await _core.RequestAsync(
             id, Client.File(id, _active.Id, request));
         return reply.Result;
-    }
-
-    // The review sheet for an unsaved file. False on Discard and Stay both.
-    async Task<bool> Confirm(string title, string text, string ok)
-    {
-        ContentDialog dialog = new()
-        {
-            Title = title,
-            Content = Plain(text),
-            PrimaryButtonText = ok,
-            SecondaryButtonText = I.T("丢弃修改"),
-            CloseButtonText = I.T("继续编辑"),
-            DefaultButton = ContentDialogButton.Primary,
-            XamlRoot = Root.XamlRoot,
-        };
-        // Only the primary button counts as yes; callers that must tell discard from stay cannot
-        // do it with this result.
-        return await dialog.ShowAsync() == ContentDialogResult.Primary;
     }
 
     /// The paper behind a note in a notes folder: the PDF of the same name in papers.

@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
-using Atlas.Desktop.Models;
 using Atlas.Desktop.Rendering;
-using Atlas.Desktop.Services;
 using Microsoft.UI;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -429,7 +427,7 @@ public sealed partial class MainWindow
         {
             // The timer stops itself so each debounce fires only once until it is restarted.
             _subtaskReload.Stop();
-            LoadSubtask();
+            _ = LoadSubtaskItems();
         };
     }
 
@@ -502,7 +500,7 @@ public sealed partial class MainWindow
             RenderSubtaskHead();
             // Opening the detail reloads straight away; only change notifications go through the
             // debounce timer.
-            LoadSubtask();
+            _ = LoadSubtaskItems();
         }
     }
 }

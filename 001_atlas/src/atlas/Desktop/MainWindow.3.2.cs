@@ -21,7 +21,7 @@ public sealed partial class MainWindow
         {
             var status = new Dictionary<string, string> { ["added"] = "新建", ["modified"] = "修改", ["deleted"] = "删除" };
             // Any status other than added or deleted is shown as modified.
-            var files = string.Join("\n", copy.Pending.Select(file => status.GetValueOrDefault(file.status, "修改") + " " + file.file));
+            var files = string.Join("\n", copy.Pending.Select(file => status.GetValueOrDefault(file.Status, "修改") + " " + file.Path));
             MemberCopyText.Text = $"{CopyText(copy)}\n{copy.Path}（分支 {copy.Branch}）" + (files.Length > 0 ? "\n" + files : "");
             MemberCopy.Visibility = Visibility.Visible;
             // Uses the same merge rule as the member card: pending changes and the member not
@@ -30,20 +30,6 @@ public sealed partial class MainWindow
         }
         else MemberCopy.Visibility = Visibility.Collapsed;
         MemberInput.PlaceholderText = "直接给 " + member.Name + " 发消息（Enter 发送）";
-    }
-
-    /// <summary>切换正在看的成员。</summary>
-    private async Task LoadMember()
-    {
-        var session = _active;
-        var name = _member;
-        if (name == null) return;
-        ((Grid)_timelines[name].Scroller.Parent).Visibility = Visibility.Visible;
-        // _active and _member are read once, before the await, so the load uses the member that
-        // was selected when it began; session is assumed non-null here.
-        await FillTimeline(name, new TranscriptCommand { Session = session!.Id, Member = name });
-        RenderMemberHead();
-        BottomInto(name);
     }
 
     private static string CopyText(MemberCopy copy) => copy.Pending.Length == 0

@@ -235,91 +235,51 @@ public sealed partial class MainWindow
         int index = 0;
 
         // 1. Now — 现在在干什么：等待确认、工作中、跑着的工具、或安静。
-        Section("now", $"{running}|{view.Learning}|{string.Join(";", view.RunningTools.Select(tool => tool.Id + tool.Summary))}", () =>
-        {
-            var c = Group([Icon(Glyph.None), Bold(NowSummary(view))]);
-            if (view.Learning) c.Children.Add(Caption("正在沉淀这轮经验"));
-            if (running)
-            {
-                c.Children.Add(Caption(Elapsed(DateTimeOffset.Now - (view.StartedAt ?? DateTimeOffset.Now)), faint: true));
-                foreach (var tool in view.RunningTools.TakeLast(3))
-                    c.Children.Add(Caption($"{tool.Name}  {tool.Summary}"));
-            }
-            return c;
-        });
+        Section("now", $"{running}|{view.Learning}|{string.Join(";", view.RunningTools.Select(tool => tool.Id + tool.Summary))}", () => NowCard(view, dom!));
         dom!.Cards["now"].Item1.Background = Theme.Brush(Root, running ? "AtlasAccentSoft" : "AtlasHover");
 
         // 2. Context — 进度条。
-        Section("context", $"{view.Context}|{running}|{input}|{output}|{cost:0.0000}", () =>
-        {
-            var c = Group([Icon(Glyph.Context), Progress(view.Percent(), ContextTone(view))]);
-            string label = view.Serious ? $"已使用 {view.Percent():0}% · 紧张" : $"已使用 {view.Percent():0}%";
-            if (cost > 0) label += $" · ↑{Compact(input)} ↓{Compact(output)}";
-            c.Children.Add(Caption(label));
-            c.Children.Add(Button("上下文与记忆", async () => await OpenContext()));
-            return c;
-        });
+        Section("context", $"{view.Context}|{running}|{input}|{output}|{cost:0.0000}", () => ContextCard(view));
 
         // 3. Work — 这轮干了什么：消息、工具、改动、派出去的分工（子任务的统计也算进来，
         // 让跑批次时卡片不会显示“没动”）。
         var changed = view.Changes.Count(change => change.Git.Length == 0 && !change.Undone);
         var subtasks = view.Delegates.Sum(call => call.Subtasks.Count);
-        Section("work", $"{view.MessageCount}|{tools.Count}|{tools.Count(tool => tool.IsError)}|{changed}|{subtasks}", () =>
-        {
-            var c = Group([Icon(Glyph.Pencil), Bold("这轮的活动"), Caption($@"{view.MessageCount} 条消息 · {tools.Count} 次动作{(tools.Count(tool => tool.IsError) is > 0 and var failed ? $" · {failed} 个异常" : "")}{(changed > 0 ? $" · {changed} 处改动" : "")}{(subtasks > 0 ? $" · {subtasks} 个子任务" : "")}")]);
-            c.Children.Add(Button("查看全部动作", OpenActivity));
-            c.Children.Add(Button("查看群组协作", OpenTeams));
-            c.Children.Add(Button("查看文件改动", OpenChanges));
-            return c;
-        });
+        Section("work", $"{view.MessageCount}|{tools.Count}|{tools.Count(tool => tool.IsError)}|{changed}|{subtasks}", () => WorkCard(view, tools, changed, subtasks));
 
         // 4. Todos — 当前计划快照：有就显示，清空时消失。
-        Section("todos", string.Join("\n", view.Todos.Select(t => t.Status + t.Description)), () =>
-        {
-            Inline mark(string status) => status == "completed"
-                ? Theme.Text("☑", "AtlasAccent") : Theme.Text("☐", "AtlasMuted");
-            FrameworkElement Row(string status, string text) => Group([new TextBlock
-            {
-                Inlines = { mark(status), Theme.Text($"  {text}") },
-                FontSize = 13,
-                TextWrapping = TextWrapping.WrapWholeWords,
-            }]);
-            var c = Group([Icon(Glyph.Todo), Bold("我的计划")]);
-            foreach (var todo in view.Todos.Where(t => t.Status == "in_progress")) c.Children.Add(Row(todo.Status, todo.Description));
-            foreach (var todo in view.Todos.Where(t => t.Status == "pending").Take(4)) c.Children.Add(Row(todo.Status, todo.Description));
-            var pending = view.Todos.Count(t => t.Status == "pending");
-            var completed = view.Todos.Count(t => t.Status == "completed");
-            if (pending > 4) c.Children.Add(Caption($"还有 {pending - 4} 个待办"));
-            if (completed > 0) c.Children.Add(Caption($"已完成 {completed} 项", faint: true));
-            return c;
-        }, view.Todos.Count > 0);
+        Section("todos", string.Join("\n", view.Todos.Select(t => t.Status + t.Content)), () => TodosCard(view), view.Todos.Count > 0);
 
         // 5. Team — 团队成员花名册。
-        Section("team", team is null ? "" : TeamSig(team), () =>
-        {
-            var c = Group([Icon(Glyph.Team), Bold("我的团队")]);
-            c.Children.Add(Caption(team!.Working == 0 ? $"{team.Members.Count} 位成员" : $"{team.Members.Count} 位成员 · {team.Working} 位工作中"));
-            foreach (var member in team.Members.Take(6)) c.Children.Add(Caption($"{TeamMods.SignalHue(member.Working ? "working" : member.Status)}  {member.Name}{(string.IsNullOrEmpty(member.Profile) ? "" : " · " + member.Profile)}"));
-            return c;
-        }, team is not null);
+        Section("team", team is null ? "" : TeamSig(team), () => TeamCard(team!), team is not null);
 
         // 6. Extension — 扩展状态区（卡片）
-        Section("ext", string.Join("\n", view.Statuses.Values), () =>
-        {
-            var c = Group([Icon(Glyph.Extension), Bold("扩展状态"), Caption(view.Statuses.First().Key)]);
-            c.Children.Add(Caption(view.Statuses.First().Value));
-            return c;
-        }, view.Statuses.Count > 0);
+        Section("ext", string.Join("\n", view.Statuses.Values), () => ExtensionsCard(view), view.Statuses.Count > 0);
 
         // 7. Session facts — 线程、模型、角色、权限级别
-        Section("facts", $"{view.Model}|{view.Mode}|{view.Info.Profile}|{view.Info.Cwd}|{view.Info.File}|{view.LocalOnly}", () =>
+        Section("facts", $"{view.Model}|{view.Mode}|{view.Info.Profile}|{view.Info.Cwd}|{view.Info.File}|{view.LocalOnly}", () => FactsCard(view));
+
+        // One card per id, in the order above. A card is rebuilt only when its signature changed,
+        // and removed while it has nothing to show.
+        void Section(string id, string signature, Func<UIElement> build, bool show = true)
         {
-            var c = Group([Icon(Glyph.Thread), Bold("线程"), Caption(view.Model)]);
-            if (view.Mode is not "" and not "normal") c.Children.Add(Caption($"权限约束：{view.Mode}"));
-            if (view.Info.Cwd.Length > 0) c.Children.Add(Caption(view.Info.Cwd));
-            if (view.Info.File is null && view.LocalOnly) c.Children.Add(Caption("不保存历史"));
-            if (view.Info.Profile != "coding") c.Children.Add(Caption(view.Info.Profile, faint: true));
-            return c;
-        }, true);
+            if (!show)
+            {
+                if (dom!.Cards.Remove(id, out var gone)) StatusBody.Children.Remove(gone.Card);
+                return;
+            }
+            if (!dom!.Cards.TryGetValue(id, out var card) || card.Status != signature)
+            {
+                var border = card.Card ?? new Border { Padding = new Thickness(16, 14, 16, 14), CornerRadius = new CornerRadius(12) };
+                border.Child = build();
+                if (card.Card is null)
+                {
+                    StatusBody.Children.Insert(Math.Min(index, StatusBody.Children.Count), border);
+                    if (!first) Motion.Rise(border);
+                }
+                dom.Cards[id] = (border, signature);
+            }
+            index++;
+        }
     }
 }

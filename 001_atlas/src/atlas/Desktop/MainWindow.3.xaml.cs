@@ -117,7 +117,7 @@ public sealed partial class MainWindow : Window
     private void InitTeam()
     {
         MemberItems.ItemsSource = _memberItems;
-        _memberReload.Tick += (_, _) => { _memberReload.Stop(); LoadMember(); };
+        _memberReload.Tick += (_, _) => { _memberReload.Stop(); _ = LoadMemberItems(); };
     }
 
     private static string Who(string name) => name switch
@@ -234,7 +234,7 @@ public sealed partial class MainWindow : Window
         if (member is null) _member = null;
         TeamListScroll.Visibility = member is null ? Visibility.Visible : Visibility.Collapsed;
         MemberDetail.Visibility = member is null ? Visibility.Collapsed : Visibility.Visible;
-        if (member is not null) { RenderMemberHead(); LoadMember(); return; }
+        if (member is not null) { RenderMemberHead(); _ = LoadMemberItems(); return; }
         var view = _active;
         var team = view?.Team;
         var mode = team is null ? "off" : team.Members.Count == 0 ? "empty" : "team";

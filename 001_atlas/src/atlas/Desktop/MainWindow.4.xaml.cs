@@ -17,9 +17,6 @@ using Microsoft.UI.Xaml.Controls.Primitives;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
 using Microsoft.Windows.Storage.Pickers;
-using Atlas.Desktop.Conversation;
-using Atlas.Desktop.Git;
-using Atlas.Desktop.Panels;
 using WinRT.Interop;
 
 namespace Atlas.Desktop;
@@ -181,7 +178,7 @@ public sealed partial class MainWindow
         {
             // The session and request id must both match, because every Rpc call on every session
             // listens on the same Received event.
-            if (message is RpcResponse response && response.Session == view.Id && response.RequestId == id)
+            if (message is RpcEnvelope { Message: RpcResponse response } envelope && envelope.Session == view.Id && response.Id == id)
                 reply.TrySetResult(response);
         }
         // Subscribe before sending, so a reply that arrives before SendAsync returns is still
@@ -466,7 +463,7 @@ public sealed partial class MainWindow
         var view = _active;
         // Declining the full-access prompt resyncs the composer, which puts the box back on the
         // current mode.
-        if (next == "bypass" && view.Mode != "bypass" && !await ConfirmFullAccess()) { SyncComposer(); return; }
+        if (next == "bypass" && view.Mode != "bypass" && !await ConfirmFullAccessAsync()) { SyncComposer(); return; }
         // Plan rides on the default mode as a command: it is switched off before a new mode is
         // set, and switched on after setting default.
         if (view.Mode == "plan" && next != "plan")

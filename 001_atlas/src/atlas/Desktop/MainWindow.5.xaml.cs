@@ -145,7 +145,7 @@ public sealed partial class MainWindow : Window
         // the target.
         var last = _active?.Items.LastOrDefault();
         if (last != null)
-            _ui.TryEnqueue(DispatcherQueuePriority.Low, () =>
+            _ui.TryEnqueue(Microsoft.UI.Dispatching.DispatcherQueuePriority.Low, () =>
             {
                 Messages.ScrollIntoView(last, ScrollIntoViewAlignment.Leading);
             });

@@ -80,16 +80,22 @@ public sealed partial class MainWindow : Window
         public readonly StackPanel[] Columns = new StackPanel[3];
         public readonly TextBlock[] ColumnTitles = new TextBlock[3];
         /// <summary>
-        /// Each task's status and blocker count are kept with its card, so a redraw can tell
-        /// whether that card needs to change.
+        /// Each task's signature and board column are kept with its card, so a redraw can tell
+        /// whether that card needs to change and which column holds it.
         /// </summary>
-        public readonly Dictionary<int, (Border Card, string Status, int Blockers)> Tasks = new();
+        public readonly Dictionary<int, (Border Card, string Signature, int Column)> Tasks = new();
         public readonly StackPanel Messages = new() { Spacing = 0 };
         /// <summary>
         /// Ids already shown, so a redraw appends only new messages and never adds one twice.
         /// </summary>
         public readonly HashSet<int> MessageIds = new();
         public bool Fresh = true;
+
+        /// <summary>Entry animation for a new row or card, on the first fill only.</summary>
+        public void Anim(UIElement element)
+        {
+            if (Fresh) Motion.Rise(element);
+        }
     }
 
     /// <summary>

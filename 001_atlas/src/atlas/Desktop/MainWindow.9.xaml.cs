@@ -21,7 +21,7 @@ namespace Atlas.Desktop;
 
 public sealed partial class MainWindow
 {
-    private async void Edit_Click(object sender, RoutedEventArgs e)
+    private async void EditMessage(object sender, RoutedEventArgs e)
     {
         if (_active is null || (sender as FrameworkElement)?.DataContext is not UserItem item) return;
         var box = new TextBox { Text = item.Text, AcceptsReturn = true, TextWrapping = TextWrapping.Wrap, MinHeight = 120, MaxHeight = 320 };
@@ -37,12 +37,12 @@ public sealed partial class MainWindow
             await Resend(_active, item, box.Text.Trim());
     }
 
-    private async void Pdf_Click(object sender, RoutedEventArgs e)
+    private async void ExportSlidesPdf(object sender, RoutedEventArgs e)
     {
         if (_web?.CoreWebView2 is not { } web || _previewPath is not { } path) return;
         try
         {
-            var save = await PickSave(Path.GetFileNameWithoutExtension(path.Replace('/', '\\')), "PDF", ".pdf");
+            var save = await PickSavePathAsync(Path.GetFileNameWithoutExtension(path.Replace('/', '\\')), "PDF", ".pdf");
             if (save is null) return;
             var settings = web.Environment.CreatePrintSettings();
             // 40/3 ≈ 13.333 in by 7.5 in gives 13.333 / 7.5 ≈ 1.778, which is 16:9.

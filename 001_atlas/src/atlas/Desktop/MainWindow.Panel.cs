@@ -89,7 +89,7 @@ public sealed partial class MainWindow
             if (PanelColumn.Width.IsAuto) PanelColumn.Width = new GridLength(0);
             Motion.Width(PanelColumn, SidePanel.Width, 340,
                 () => { if (opened == _panelMotion) PanelColumn.Width = GridLength.Auto; });
-            Motion.Enter(SidePanel, new System.Numerics.Vector2(24, 0), delayMs: 0, ms: 360);
+            Motion.Enter(SidePanel, new System.Numerics.Vector2(24, 0), delayMs: 0, durationMs: 360);
         }
         // The tab switch only animates when the panel was already showing; a fresh open has its
         // own entrance.
@@ -247,7 +247,7 @@ public sealed partial class MainWindow
         var note = "";
         try
         {
-            var result = await FileRequest("git");
+            var result = await FileRequest(new { type = "git" });
             // The user switched conversations while git was being read; this result belongs to the
             // old one.
             if (view != _active) return;
@@ -286,8 +286,8 @@ public sealed partial class MainWindow
         {
             var git = change.Git.Length > 0;
             var result = git
-                ? await FileRequest("diff", change.Path, "git", true)
-                : await FileRequest("diff", change.Path, true);
+                ? await FileRequest(new { type = "diff", path = change.Path, against = "git", lines = true })
+                : await FileRequest(new { type = "diff", path = change.Path, lines = true });
             // Reference equality on purpose: any newer ShowDiff call replaces _diffShown, so a
             // slow reply can't overwrite the diff now on screen.
             if (_diffShown != change) return;  // the user already picked another row
@@ -347,7 +347,7 @@ public sealed partial class MainWindow
     {
         try
         {
-            var result = await FileRequest("undo", paths);
+            var result = await FileRequest(new { type = "undo", paths });
             // Conflicting files are undone only after a second confirmation, with a forced
             // request; declining leaves every file as it was.
             if (result.GetProperty("conflicts").GetArrayLength() > 0)
@@ -355,7 +355,7 @@ public sealed partial class MainWindow
                 if (!await Confirm("文件后来又被改过",
                     "Atlas 改完之后，这些文件又被改过（可能是你或别的程序）。" +
                     "仍然撤销的话，那些修改也会被还原；撤销前的内容会备份在快照文件夹里。", "仍然撤销")) return;
-                result = await FileRequest("undo", paths, force: true);
+                result = await FileRequest(new { type = "undo", paths, force = true });
             }
             var restored = result.GetProperty("restored").EnumerateArray().Select(p => p.GetString() ?? "").ToList();
             if (restored.Count > 0)
@@ -442,6 +442,9 @@ public sealed partial class MainWindow
             picks.Add(path);
         }
     }
+
+    /// A path the preview bar can list: one that names a file, not a folder.
+    static bool SupportedPath(string path) => Path.GetFileName(path.Replace('\\', '/').TrimEnd()).Length > 0 && !path.EndsWith('/') && !path.EndsWith('\\');
 
     /// The translate button: only on a research session's works; a file named
     /// foo.zh.md / foo.en.md is already a translation.
@@ -553,7 +556,7 @@ public sealed partial class MainWindow
     {
         try
         {
-            var result = await FileRequest("synctex", pdf, page, x, y);
+            var result = await FileRequest(new { type = "synctex", pdf, page, x, y });
             var path = ServerMessage.Str(result, "path");
             var line = result.GetProperty("line").GetInt32();
             await OpenPreview(path, line: line);

@@ -1,4 +1,4 @@
-using Atlas.Desktop.I18n;
+using Atlas.Protocol;
 using Atlas.Desktop.Rendering;
 using Atlas.Desktop.Settings;
 using Microsoft.UI.Xaml;

@@ -72,7 +72,7 @@ public sealed partial class MainWindow
         {
             string word = status == "failed" ? I.T("失败了")
                 : status == "stopped" ? I.T("已经停下") : I.T("已经完成");
-            Notify(view.Title, view.Info.Unread
+            Notify(view.Title, view != _active
                 ? string.Format(I.T("“{0}”{1}，回来看一下。"), view.Title, word)
                 : string.Format(I.T("“{0}”{1}。"), view.Title, word), view);
         });

@@ -7,7 +7,6 @@ using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Documents;
 using Microsoft.UI.Xaml.Input;
 using Microsoft.UI.Xaml.Media;
-using Atlas.Desktop.Clients;
 using Atlas.Desktop.Rendering;
 using Atlas.Desktop.Settings;
 using Atlas.Protocol;
@@ -225,13 +224,13 @@ public sealed partial class MainWindow
         {
             Tile(view.MessageCount.ToString(), "消息"),
             Tile(tools.Count.ToString(), "工具调用"),
-            Tile(changed.ToString(), "改动的文件", onClick: changed > 0
+            Tile(changed.ToString(), "改动的文件", click: changed > 0
                 ? () => ShowPanel(true, ChangesTab)
                 : null),
         };
         if (subtasks > 0)
         {
-            tiles.Add(Tile(subtasks.ToString(), "子任务", onClick: () => ShowPanel(true, SubtasksTab)));
+            tiles.Add(Tile(subtasks.ToString(), "子任务", click: () => ShowPanel(true, SubtasksTab)));
         }
         stack.Children.Add(Tiles(tiles.ToArray()));
 
@@ -338,7 +337,7 @@ public sealed partial class MainWindow
         stack.Children.Add(Fact("\uE945", "模型", view.Model.Length > 0 ? view.Model : "—"));
         // If the mode is not in Modes, the raw mode string is shown. This assumes the default
         // element's Label is null.
-        stack.Children.Add(Fact("\uE72E", "权限", Modes.FirstOrDefault(m => m.Value == view.Mode).Label ?? view.Mode));
+        stack.Children.Add(Fact("\uE72E", "权限", Modes.FirstOrDefault(m => m.Mode == view.Mode).Label ?? view.Mode));
         stack.Children.Add(Fact("\uE77B", "助手", Ui.ProfileLabel(view.Info.Profile)));
         if (view.LocalOnly) stack.Children.Add(Fact("\uE72E", "隐私", "只用本地模型，内容不离开这台电脑"));
         stack.Children.Add(Fact("\uE8B7", "文件夹", view.Info.Cwd, view.Info.Cwd, "复制路径"));

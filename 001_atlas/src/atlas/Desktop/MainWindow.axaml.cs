@@ -144,7 +144,7 @@ public sealed partial class MainWindow : Window
     }
 
     /// <summary>The conversation partner: either one specified with @Name, or the coordinator by default.</summary>
-    static (string Name, string Message)? MentionOf(SessionView view, string text)
+    static (string Name, string Body)? MentionOf(SessionView view, string text)
     {
         // The name runs to the first whitespace and at least one non-space character must follow
         // it, so "@Name" alone is sent as normal text.
@@ -231,7 +231,7 @@ public sealed partial class MainWindow : Window
                 // Each member uses its own request id, taken just before its request is sent.
                 var id = _core.NextId();
                 var result = (LocalResultMessage)await _core.RequestAsync(id, Client.AgentHistory(id, view.Id, member.Name));
-                members.Add((member, HistoryItems(result.Result)));
+                members.Add((member, ReadItems(result.Result)));
             }
             catch (CoreException)
             {
@@ -239,7 +239,7 @@ public sealed partial class MainWindow : Window
                 members.Add((member, Array.Empty<JsonElement>()));
             }
         }
-        return new FlowData(HistoryItems(lead.Result), members, view.Team?.Tasks ?? [], view.Running);
+        return new FlowData(ReadItems(lead.Result), members, view.Team?.Tasks ?? [], view.Running);
     }
 
     Button FlowEntry(SessionView view)

@@ -14,12 +14,26 @@ namespace Atlas.Desktop;
 /// <summary>Drawing and row behaviour for the sidebar.</summary>
 public sealed partial class MainWindow
 {
-    private static readonly (string, string, string)[] ResearchStarts;
+    private static readonly (string Label, string Glyph, string Text)[] ResearchStarts =
+    [
+        ("找文献", "\uE721", "帮我找这个方向近几年最重要的论文，列出每篇的要点和引用数。"),
+        ("读一篇论文", "\uE736", "帮我读这个文件夹里的论文，总结问题、方法、结论和不足。"),
+        ("写综述", "\uE70F", "根据文件夹里的论文写一份文献综述，按主题分节，附参考文献。"),
+        ("核对引用", "\uE73E", "检查我的论文里的参考文献是否真实存在、格式是否一致。"),
+        ("翻译论文", "\uE8C1", "把这篇论文翻译成中文，保留公式和图表编号。"),
+        ("分析数据", "\uE9D9", "帮我分析文件夹里的实验数据，做统计检验并画图。"),
+        ("编译论文", "\uE7C3", "编译这个 LaTeX 项目，修好报错，再检查一遍格式。"),
+    ];
     /// <summary>
     /// 20971520 bytes is 20 × 1024 × 1024, that is 20 MiB.
     /// </summary>
     private const long MaxAttachment = 20971520L;
-    private static readonly (string, string)[] BuiltInCommands;
+    private static readonly (string, string)[] BuiltInCommands =
+    [
+        ("new", "在同一个文件夹开一个新对话"),
+        ("compact", "压缩上下文，腾出空间"),
+        ("learn", "复盘这次对话，记下以后用得上的"),
+    ];
     private bool _blindShown;
     /// <summary>
     /// Window widths below this many pixels count as narrow.
@@ -31,11 +45,15 @@ public sealed partial class MainWindow
     private bool _composerNarrow;
     private bool _sidebarStepped;
     private double? _panelWidth;
-    private static readonly HashSet<string> ImageTypes;
-    private static readonly HashSet<string> PageTypes;
-    private static readonly HashSet<string> PreviewTypes;
-    private static readonly Dictionary<string, string> GitWords;
-    private static readonly HashSet<string> AutoPreviewTypes;
+    private static readonly HashSet<string> ImageTypes = [".png", ".jpg", ".jpeg", ".gif", ".bmp", ".webp", ".ico"];
+    private static readonly HashSet<string> PageTypes = [".html", ".htm", ".svg", ".ipynb", ".docx", ".pptx", ".xlsx"];
+    private static readonly HashSet<string> PreviewTypes =
+        [".pdf", ".md", ".tex", ".txt", ".csv", ".png", ".jpg", ".jpeg", ".gif", ".svg", ".html", ".htm", ".ipynb", ".docx", ".pptx", ".xlsx"];
+    private static readonly Dictionary<string, string> GitWords = new()
+    {
+        ["added"] = "新建", ["untracked"] = "新建", ["modified"] = "修改", ["deleted"] = "删除", ["renamed"] = "重命名",
+    };
+    private static readonly HashSet<string> AutoPreviewTypes = [".pdf", ".md", ".html", ".htm", ".svg", ".png", ".jpg", ".jpeg", ".gif"];
     private FileChange _diffShown;
     private string _previewPath;
     private Atlas.Desktop.Rendering.PdfView _pdf;
@@ -61,7 +79,12 @@ public sealed partial class MainWindow
     private int _subtaskLoad;
     private string _member;
     private int _memberLoad;
-    private static readonly (string, string[])[] Columns;
+    private static readonly (string Label, string[] Statuses)[] Columns =
+    [
+        ("待办", ["pending", "blocked"]),
+        ("进行中", ["in_progress", "review"]),
+        ("完成", ["done"]),
+    ];
     private bool _teamRenderQueued;
     private TeamDom _teamDom;
     /// <summary>
@@ -72,7 +95,14 @@ public sealed partial class MainWindow
     private bool _updating;
     private WebView2 _web;
     private string _pageUrl;
-    private static readonly (string, string)[] Modes;
+    private static readonly (string Mode, string Label)[] Modes =
+    [
+        ("default", "每次询问"),
+        ("acceptEdits", "自动改文件"),
+        ("auto", "自动审批"),
+        ("plan", "先出方案"),
+        ("bypass", "完全访问"),
+    ];
     private readonly DispatcherQueue _ui;
     private string _defaultModel;
     private bool _syncing;

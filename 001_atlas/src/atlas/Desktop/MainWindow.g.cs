@@ -5,7 +5,6 @@ namespace Atlas.Desktop {
     /// MainWindow
     /// </summary>
     [global::WinRT.WinRTRuntimeClassName("Microsoft.UI.Xaml.Markup.IComponentConnector")]
-    [global::WinRT.WinRTExposedType(typeof(global::WinRT.AtlasVtableClasses.Atlas_Desktop_MainWindowWinRTTypeDetails))]
     public sealed partial class MainWindow : global::Microsoft.UI.Xaml.Window, 
         global::Microsoft.UI.Xaml.Markup.IComponentConnector {
         

@@ -1,6 +1,5 @@
 using System.Text;
 using System.Text.RegularExpressions;
-using Atlas.Desktop.Pages;
 using Atlas.Protocol;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
@@ -109,7 +108,7 @@ public sealed partial class MainWindow {
     try {
       var text = await ExportText(view, format);
       // The text is fetched before the picker opens. Cancelling the picker writes nothing.
-      if (await PickSave(FileNameOf(view.Title), kind, extension) is not { } path) return;
+      if (await PickSavePathAsync(FileNameOf(view.Title), kind, extension) is not { } path) return;
       // UTF-8 without a byte-order mark.
       await File.WriteAllTextAsync(path, text, new UTF8Encoding(false));
       view.Items.Add(new NoticeItem("已导出到 " + path));

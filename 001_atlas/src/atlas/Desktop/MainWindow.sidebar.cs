@@ -114,7 +114,7 @@ public sealed partial class MainWindow {
     var body = new StackPanel { Spacing = 10 };
     // The generic "Needs approval." reason is hidden as a title.
     var title = isMerge ? "这个成员在自己的独立副本里改了下面这些文件。合并后改动才会写进你的文件夹，之后也能在“改动”页撤销。" : request.Reason.Length > 0 && request.Reason != "Needs approval." ? request.Reason : "";
-    if (isMerge) body.Children.Add(Small(request.Description));
+    if (isMerge) body.Children.Add(Small(request.Description, "AtlasMuted"));
     if (diff != null && diff.Lines is { Count: > 0 }) {
       var path = isMerge ? "全部改动" : request.Args.ValueKind == System.Text.Json.JsonValueKind.Object && request.Args.TryGetProperty("path", out var p) ? p.GetString() : null;
       body.Children.Add(new TextBlock { Text = path + "  " + diff.Stats, FontFamily = Mono, FontSize = 12.5, Foreground = Tint("AtlasMuted"), TextTrimming = TextTrimming.CharacterEllipsis });
@@ -139,24 +139,24 @@ public sealed partial class MainWindow {
       note.Content = isMerge ? "说说哪里要改" : "拒绝并说明原因";
       feedback.Text = "";
       feedback.Visibility = Visibility.Collapsed;
-      Answer(pending, isMerge ? Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "deny", reason) : Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "deny", reason));
+      Answer(pending, isMerge ? Client.PermissionResponse(_core!.NextId(), message.RequestId, "deny", reason) : Client.PermissionResponse(_core!.NextId(), message.RequestId, "deny", reason));
     };
     var deny = CardAction(isMerge ? "不合并" : "拒绝", "OutlineButton");
-    deny.Click += (_, _) => Answer(pending, isMerge ? Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "deny") : Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "deny"));
+    deny.Click += (_, _) => Answer(pending, isMerge ? Client.PermissionResponse(_core!.NextId(), message.RequestId, "deny") : Client.PermissionResponse(_core!.NextId(), message.RequestId, "deny"));
     var allow = CardAction(isMerge ? "合并到文件夹" : "允许", "PrimaryButton");
-    allow.Click += (_, _) => Answer(pending, isMerge ? Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "allow") : Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "allow"));
+    allow.Click += (_, _) => Answer(pending, isMerge ? Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow") : Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow"));
     var controls = new List<Button> { deny };
     // "Always allow" is offered only when a suggestion exists, and never for merges.
     if (request.Suggestion is { Length: > 0 } && !isMerge) {
       var always = CardAction("总是允许", "OutlineButton");
       ToolTipService.SetToolTip(always, "以后在这个项目里自动允许：" + request.Suggestion);
-      always.Click += (_, _) => Answer(pending, Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "allow"));
+      always.Click += (_, _) => Answer(pending, Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow"));
       controls.Add(always);
     }
     controls.Add(allow);
     var card = AskFrame(ToolGlyph(request.ToolName), AskTitle(request.ToolName), title, pending, body, note!, controls);
     // Ctrl+Enter anywhere on the card allows.
-    card.KeyDown += (_, e) => { if (e.Key == VirtualKey.Enter && (Microsoft.UI.Input.InputKeyboardSource.GetKeyStateForCurrentThread(VirtualKey.Control) & Windows.UI.Core.CoreVirtualKeyStates.Down) != 0) Answer(pending, Client.PermissionResponse(pending.Session.NextId(), message.RequestId, "allow")); };
+    card.KeyDown += (_, e) => { if (e.Key == VirtualKey.Enter && (Microsoft.UI.Input.InputKeyboardSource.GetKeyStateForCurrentThread(VirtualKey.Control) & Windows.UI.Core.CoreVirtualKeyStates.Down) != 0) Answer(pending, Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow")); };
     FocusUnlessTyping(allow);
     return card;
   }

@@ -15,6 +15,13 @@ namespace Atlas.Desktop;
 
 public sealed partial class MainWindow : Window
 {
+    /// Answers a question card with the text chosen or typed.
+    Task Answer(Pending pending, RpcQuestion message, string answer)
+    {
+        Answer(pending, Client.QuestionResponse(_core!.NextId(), message.RequestId, answer));
+        return Task.CompletedTask;
+    }
+
     Grid QuestionCard(Pending pending, RpcQuestion message)
     {
         var raw = message.Question;

@@ -121,4 +121,8 @@ public sealed class TeamState
 }
 
 /// <summary>卡在审批上的 RPC 请求:该回给哪个会话,以及原始消息。</summary>
-public sealed record Pending(SessionView Session, RpcMessage Message);
+public sealed record Pending(SessionView Session, RpcMessage Message)
+{
+    /// <summary>A plan waiting to be confirmed: the permission asked to leave plan mode.</summary>
+    public bool Plan => Message is RpcPermissionRequest { Request.ToolName: "exit_plan_mode" };
+}

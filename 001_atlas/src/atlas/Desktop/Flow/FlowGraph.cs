@@ -225,6 +225,36 @@ public sealed partial class FlowGraph
         }
     }
 
+    // The task board as a lane of its own: the tasks in id order, each linked from its blockers
+    // and from the task it reviews, and linked to the lane of the member who owns it.
+    private void AddTasks(IReadOnlyList<TeamTask> tasks)
+    {
+        FlowNode? last = null;
+        foreach (var task in tasks.OrderBy(task => task.Id))
+        {
+            var node = Add(new FlowNode($"task:{task.Id}", task.ReviewOf is null ? FlowKind.Task : FlowKind.Review, 0,
+                $"#{task.Id} {task.Title}", FirstLine(task.Description.Length > 0 ? task.Description : task.Title))
+            {
+                Detail = task.Description,
+                Meta = task.Owner.Length > 0 ? Who(task.Owner) : "没人认领",
+                Tone = task.Status == "blocked" ? "error" : "",
+            });
+            if (last is not null) Edges.Add(new FlowEdge(last.Id, node.Id, FlowLink.Next));
+            last = node;
+        }
+        foreach (var task in tasks)
+        {
+            var id = $"task:{task.Id}";
+            foreach (var blocker in task.BlockedBy.Where(blocker => _byId.ContainsKey($"task:{blocker}")))
+                Edges.Add(new FlowEdge($"task:{blocker}", id, FlowLink.Depends));
+            if (task.ReviewOf is { } reviewed && _byId.ContainsKey($"task:{reviewed}"))
+                Edges.Add(new FlowEdge($"task:{reviewed}", id, FlowLink.Review));
+            var owner = Lanes.FindIndex(lane => lane.Name == task.Owner);
+            if (owner > 0 && Nodes.FirstOrDefault(node => node.Lane == owner) is { } first)
+                Edges.Add(new FlowEdge(id, first.Id, FlowLink.Assign));
+        }
+    }
+
     private static string Step((string Tool, string Summary, bool IsError) step)
         => step.Summary.Length > 0 ? ToolLabels.For(step.Tool) + " " + step.Summary : ToolLabels.For(step.Tool);
 

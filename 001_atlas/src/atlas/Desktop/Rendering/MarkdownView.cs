@@ -376,7 +376,7 @@ public sealed class MarkdownView : ContentControl
 
     UIElement DisplayMath(string tex)
     {
-        var bitmap = TexImage.Render(tex, display: true, size: BaseSize * 1.1, Theme.Color(this, "AtlasText"), RenderScale);
+        var bitmap = TexImage.Render(tex, display: true, fontSize: BaseSize * 1.1, Theme.Color(this, "AtlasText"), RenderScale);
         if (bitmap == null)
         {
             // An unrenderable formula is shown as its LaTeX source in the danger colour at a fixed

@@ -8,7 +8,6 @@ using Microsoft.UI.Text;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Input;
-using Atlas.Desktop.Chat;
 using WinRT.Interop;
 
 namespace Atlas.Desktop.Settings;
@@ -46,7 +45,7 @@ public sealed partial class SettingsPage : Grid {
                 if (DateTimeOffset.TryParse(Ui.Str(skill, "lastUsed"), out DateTimeOffset when))
                     body.Children.Add(_ui.Muted($"上次使用 {when.ToLocalTime():yyyy-M-d}", 12));
 
-                StackPanel actions = _ui.Row(_ui.Button("查看", "OutlineButton", async (_, _) => await ViewSkill(skill)));
+                StackPanel actions = _ui.Row(_ui.Button("查看", "OutlineButton", async (_, _) => await SkillView(skill)));
                 // Skills from the compat group are read-only, so they get no archive or restore
                 // button; items in the archived group get restore, all others get archive.
                 if (source != "compat") {
@@ -213,7 +212,7 @@ public sealed partial class SettingsPage : Grid {
                 // in the status line, and the environment card stays hidden.
                 JsonElement report = r.GetProperty("report");
                 string text = Ui.Str(report, "markdown");
-                markdown.SetText(text);
+                markdown.Text = text;
                 envCard.Visibility = Visibility.Visible;
             } catch (Exception ex) {
                 _ui.Done(check, ex.Message, error: true);
@@ -301,8 +300,8 @@ public sealed partial class SettingsPage : Grid {
             ("运行环境", Ui.Str(v, "runtime") + " · " + Ui.Str(v, "platform"), false),
             ("配置目录", Ui.Str(v, "configDir"), true),
             ("主目录", Ui.Str(v, "home"), true),
-            ("历史对话", $"{Num(v, "sessions")} 个", false),
-            ("附件", $"{Num(att, "count")} 个文件，共 {Num(att, "bytes") / 1024.0 / 1024.0:0.0} MB", false),
+            ("历史对话", $"{Number(v, "sessions")} 个", false),
+            ("附件", $"{Number(att, "count")} 个文件，共 {Number(att, "bytes") / 1024.0 / 1024.0:0.0} MB", false),
         };
         var grid = new Grid { ColumnSpacing = 24, RowSpacing = 10 };
         grid.ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
@@ -339,37 +338,37 @@ public sealed partial class SettingsPage : Grid {
 
         var url = _ui.Text(_updates.Updater.Url, "https://…/update.json");
         var status = _ui.Status();
-        // The whole save runs through ChatPage.Suppress with its cancellation token; when no
-        // ChatPage instance exists, the null-conditional call means nothing is normalized, saved
-        // or checked.
-        void Save() => ChatPage.Instance?.Suppress(async ct => {
+        // An address must be an absolute http(s) one; an empty box turns automatic updates off.
+        async void Save() {
             string raw = url.Text.Trim();
-            if (raw is not "")
-                raw = (await _updates.Updater.Normalize(raw, ct)).OrThrow(v => v.Url, "update.url 格式不对");
+            if (raw is not "" && !(Uri.TryCreate(raw, UriKind.Absolute, out var address) && address.Scheme is "http" or "https")) {
+                _ui.Done(status, "update.url 格式不对", error: true);
+                return;
+            }
             url.Text = raw;
-            await _local.Invoke(new { cmd = "settings:set-update-url", url = raw });
-            // Url is assigned only after Normalize and the settings write both succeed, so a
-            // rejected or unsaved address never becomes the live value; an empty box skips
-            // normalization and is saved as-is, which turns automatic updates off.
+            try { await _local.Invoke(new { cmd = "settings:set-update-url", url = raw }); }
+            catch (Exception ex) { _ui.Done(status, ex.Message, error: true); return; }
+            // Url is assigned only after the check and the settings write both succeed, so a
+            // rejected or unsaved address never becomes the live value.
             _updates.Updater.Url = raw;  // 只在校验和落盘都成功后才更新内存值
             // After a new address is stored, a forced check runs straight away and is not awaited,
             // so the save finishes without waiting on the network.
-            _ = ChatPage.Instance?.CheckUpdate(force: true);
-        });
+            _ui.Saved(status);
+            _ = _updates.Check();
+        }
         Button save = _ui.Button("保存", "OutlineButton", (_, _) => Save());
         parts.Add(_ui.Field("更新地址", Spread(url, save), "打包脚本生成的 update.json 所在的网址（和 .msi 放在同一个文件夹）。留空表示不自动更新。"));
 
         Button check = _ui.Button("检查更新", "OutlineButton");
         check.Click += async (_, _) => {
-            // Without a ChatPage instance the result falls back to Current, which no named case
-            // matches, so the status shows the generic "could not finish the check" text.
-            Atlas.Protocol.SelfUpdate.Result result = await (ChatPage.Instance?.CheckUpdate() ?? Task.FromResult(Atlas.Protocol.SelfUpdate.Result.Current));
-            _ui.Done(status, result switch {
-                Atlas.Protocol.SelfUpdate.Result.UpToDate => "已经是最新版本。",
-                Atlas.Protocol.SelfUpdate.Result.Busy => "正在编辑，改完再检查。",
-                Atlas.Protocol.SelfUpdate.Result.Unset => "没有配置更新地址。",
-                _ => "刚才没能完成检查。（兼容版和单文件版直接从发布页下载）",
-            });
+            // A failed check shows the generic "could not finish the check" text.
+            if (_updates.Updater.Url.Length == 0) { _ui.Done(status, "没有配置更新地址。"); return; }
+            try {
+                var update = await _updates.Check();
+                _ui.Done(status, update is null ? "已经是最新版本。" : $"有新版本 {update.Version.ToString(3)}，在窗口上方安装。");
+            } catch (Exception) {
+                _ui.Done(status, "刚才没能完成检查。（兼容版和单文件版直接从发布页下载）", error: true);
+            }
         };
         parts.Add(_ui.Row(check));
         parts.Add(status);

@@ -121,7 +121,7 @@ public sealed partial class SettingsPage : Grid
             // The preview refresh is queued on the dispatcher before the save is awaited. The
             // sample therefore changes without waiting for the local service.
             DispatcherQueue.TryEnqueue(() => changed());
-            await _local.Exchange(new LocalRequest<GeneralSettingsRequest> {
+            await _local.Invoke(new LocalRequest<GeneralSettingsRequest> {
                 Action = "set_general_settings",
                 Body = code ? new GeneralSettingsRequest { CodeFont = family } : new GeneralSettingsRequest { UiFont = family }
             });
@@ -141,7 +141,7 @@ public sealed partial class SettingsPage : Grid
                 ShowStatus();
                 return;
             }
-            await _local.Exchange(new LocalRequest<GeneralSettingsRequest> { Action = "set_general_settings", Body = code ? new GeneralSettingsRequest { CodeFont = family } : new GeneralSettingsRequest { UiFont = family } });
+            await _local.Invoke(new LocalRequest<GeneralSettingsRequest> { Action = "set_general_settings", Body = code ? new GeneralSettingsRequest { CodeFont = family } : new GeneralSettingsRequest { UiFont = family } });
             // On this path the refresh is queued only after the save exchange returns, unlike the
             // combo-box path.
             DispatcherQueue.TryEnqueue(() => changed());
@@ -198,6 +198,7 @@ public sealed partial class SettingsPage : Grid
         // not reload after saving.
         var setup = await _local.Invoke(new LocalRequest<string>("general"));
         var s = setup.GetProperty("settings");
+        _general = s;
         var models = _models();
 
         parts.Add(_ui.Title("智能体"));
@@ -290,6 +291,7 @@ public sealed partial class SettingsPage : Grid
     {
         var setup = await _local.Invoke(new LocalRequest<string>("general"));
         var s = setup.GetProperty("settings");
+        _general = s;
         var models = _models();
 
         parts.Add(_ui.Title("团队"));
@@ -305,7 +307,7 @@ public sealed partial class SettingsPage : Grid
                     // This is fire-and-forget: the switch handler does not await the exchange.
                     // ContinueWith may run off the UI thread, so the "saved" update goes back
                     // through the DispatcherQueue.
-                    _local.Exchange(new LocalRequest<GeneralSettingsRequest> { Action = "set_general_settings", Body = new GeneralSettingsRequest { TeamEnabled = on } })
+                    _local.Invoke(new LocalRequest<GeneralSettingsRequest> { Action = "set_general_settings", Body = new GeneralSettingsRequest { TeamEnabled = on } })
                         .ContinueWith(_ => DispatcherQueue.TryEnqueue(() => _ui.Saved(enabled)));
                 }))));
         parts.Add(enabled);
@@ -328,9 +330,8 @@ public sealed partial class SettingsPage : Grid
             _ui.Setting("token 上限", "留空表示不限制。", Number("teamBudgetTokens", "不限制")),
             _ui.Setting("时间上限（分钟）", "留空表示不限制。", Number("teamBudgetMinutes", "不限制"))));
 
-        // The result of OpenRoles is discarded, so the click handler returns without waiting for
-        // it.
-        var roles = _ui.Button("管理角色", "OutlineButton", (_, _) => _ = OpenRoles());
+        // The roles are managed on the agent tab.
+        var roles = _ui.Button("管理角色", "OutlineButton", (_, _) => Open("agent"));
         parts.Add(_ui.Card(Spread(
             _ui.Muted("成员的角色（说明、能用的工具、模型）和子任务共用，在“智能体”页的“子任务角色”里管理。"), roles)));
     }
@@ -412,4 +413,58 @@ public sealed partial class SettingsPage : Grid
             Padding = new Thickness(4, 3, 10, 3), Margin = new Thickness(0, 0, 8, 8),
         };
     }
+
+    // ---- the agent and team tabs' setting controls ----
+
+    /// <summary>The general settings as the open tab read them; the controls below start from them.</summary>
+    private JsonElement _general;
+
+    /// <summary>Saves one general setting and says so on the status line (none for a null one).</summary>
+    private Func<string, object?, Task> Save(TextBlock? status) => async (key, value) =>
+    {
+        try
+        {
+            await _local.Invoke(new LocalRequest<Dictionary<string, object?>> { Action = "set_general_settings", Body = new() { [key] = value } });
+            if (status is not null) _ui.Saved(status);
+        }
+        catch (Exception error) { if (status is not null) _ui.Say(status, error.Message, false); }
+    };
+
+    private ComboBox Combo(Func<string, object?, Task> save, string key, (string Value, string Text)[] options) =>
+        _ui.Combo(options, Ui.Str(_general, key), value => _ = save(key, value));
+
+    /// <summary>A model setting: "" follows the default, else one of the configured models.</summary>
+    private ComboBox ModelCombo(Func<string, object?, Task> save, string key)
+    {
+        var current = Ui.Str(_general, key);
+        var choices = new List<(string Value, string Text)> { ("", "默认") };
+        choices.AddRange(_models().Select(model => (model.Ref, model.Name)));
+        if (current.Length > 0 && choices.All(choice => choice.Value != current)) choices.Add((current, current));
+        return _ui.Combo(choices, current, value => _ = save(key, value.Length > 0 ? value : null));
+    }
+
+    private ToggleSwitch Toggle(Func<string, object?, Task> save, string name, string key) =>
+        _ui.Switch(name, Ui.Bool(_general, key), on => _ = save(key, on));
+
+    /// <summary>A whole number, saved when the box is left; an empty box clears the setting.</summary>
+    private TextBox Number(Func<string, object?, Task> save, string key, string placeholder)
+    {
+        var saved = Ui.Raw(_general, key);
+        var box = _ui.Text(saved, placeholder);
+        box.Width = 120;
+        box.LostFocus += (_, _) =>
+        {
+            var text = box.Text.Trim();
+            if (text == saved) return;
+            if (text.Length > 0 && !int.TryParse(text, out _)) { box.Text = saved; return; }
+            saved = text;
+            _ = save(key, text.Length > 0 ? int.Parse(text) : null);
+        };
+        return box;
+    }
+
+    private TextBox Number(string key, string placeholder) => Number(Save(null), key, placeholder);
+
+    /// <summary>The model members use when none is named for them.</summary>
+    private ComboBox WorkerModel() => ModelCombo(Save(null), "teamWorkerModel");
 }

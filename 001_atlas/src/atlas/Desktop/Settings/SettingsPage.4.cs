@@ -1,6 +1,3 @@
-using Atlas.Desktop.Agent;
-using Atlas.Desktop.Chat;
-using Atlas.Desktop.Shell;
 using Atlas.Protocol;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;

@@ -122,7 +122,7 @@ public sealed partial class SettingsPage : Grid
                 // Saving is keyed by the trimmed name typed here, not by the role's earlier name.
                 // A built-in role's name box is disabled, so its key cannot change. A custom role
                 // that is renamed is saved under the new name.
-                await _local.Invoke(new SaveRole(_workspace, name.Text.Trim(), entry));
+                await _local.Invoke(new { type = "save_agent", agent = entry });
                 Reload();
             }
             catch (Exception error)
@@ -269,12 +269,12 @@ public sealed partial class SettingsPage : Grid
 
         var type = new ComboBox
         {
-            ItemsSource = MemoryTypes.Select(t => t.Text).ToList(),
+            ItemsSource = MemoryTypes.Select(t => t.Label).ToList(),
             CornerRadius = new CornerRadius(10),
         };
         // An unknown or missing stored type falls back to the first memory type, because FindIndex
         // returns -1.
-        type.SelectedIndex = Math.Max(0, Array.FindIndex(MemoryTypes, t => t.Raw == (fact is null ? "user" : Ui.Str(fact.Value, "type"))));
+        type.SelectedIndex = Math.Max(0, Array.FindIndex(MemoryTypes, t => t.Key == (fact is null ? "user" : Ui.Str(fact.Value, "type"))));
 
         var body = _ui.Text(fact is null ? "" : Ui.Str(fact.Value, "body"), "要记住的内容", wrap: true, height: 160);
 
@@ -307,7 +307,7 @@ public sealed partial class SettingsPage : Grid
                     method = "save_fact",
                     name = name.Text.Trim(),
                     description = description.Text.Trim(),
-                    type = MemoryTypes[Math.Max(0, type.SelectedIndex)].Raw,
+                    type = MemoryTypes[Math.Max(0, type.SelectedIndex)].Key,
                     body = body.Text,
                     create = fact is null,
                 });

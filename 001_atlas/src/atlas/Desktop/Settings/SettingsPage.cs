@@ -1,4 +1,3 @@
-using Atlas.Desktop.Controls;
 using Atlas.Protocol;
 using Microsoft.UI;
 using Microsoft.UI.Text;
@@ -206,7 +205,7 @@ public sealed partial class SettingsPage : Grid
 
                 try
                 {
-                    await _local.Invoke(new CSetSetting("defaultModel", $"{chosen.Provider}/{chosen.Id}"));
+                    await _local.Invoke(new LocalRequest<Dictionary<string, object?>> { Action = "set_general_settings", Body = new() { ["defaultModel"] = $"{chosen.Provider}/{chosen.Id}" } });
                     _ui.Say(status, $"默认模型改成 {chosen.Name}。", true);
                 }
                 catch (Exception err)
@@ -264,7 +263,7 @@ public sealed partial class SettingsPage : Grid
                 refresh.IsEnabled = false;
                 try
                 {
-                    var r = await _local.Invoke(new CRefreshModels(Ui.Str(provider, "id")));
+                    var r = await _local.Invoke(new { action = "refresh_provider", id = Ui.Str(provider, "id") });
                     var fetched = Ui.Str(r, "status") == "fetched";
                     // The message is stored in _flash instead of shown directly, because Reload
                     // throws away the current status block. For example, fetched with 3 new gives
@@ -283,7 +282,7 @@ public sealed partial class SettingsPage : Grid
                 }
             };
             var delete = _ui.Button("删除", "OutlineButton",
-                async (_, _) => { await _local.Invoke(new CDeleteProvider(Ui.Str(provider, "id"))); Reload(); });
+                async (_, _) => { await _local.Invoke(new { action = "remove_provider", id = Ui.Str(provider, "id") }); Reload(); });
             delete.Foreground = _ui.B("AtlasDanger");
 
             var card = new StackPanel { Spacing = 10 };
@@ -391,7 +390,7 @@ public sealed partial class SettingsPage : Grid
             save.IsEnabled = false;
             try
             {
-                await _local.Invoke(new CSaveProfile(profile.Text.Trim()));
+                await _local.Invoke(new { action = "save_profile", text = profile.Text.Trim() });
                 _ui.Say(status, "已保存。", true);
             }
             catch (Exception err)
@@ -449,7 +448,7 @@ public sealed partial class SettingsPage : Grid
             var edit = _ui.Button("修改", "OutlineButton", (_, _) => _ = EditFact(fact));
             // Facts are deleted by name, so the name acts as the key; the tab reloads only after
             // the delete succeeds.
-            var remove = _ui.Button("删除", "OutlineButton", async (_, _) => { await _local.Invoke(new CDeleteFact(Ui.Str(fact, "name"))); Reload(); });
+            var remove = _ui.Button("删除", "OutlineButton", (_, _) => DeleteFact(Ui.Str(fact, "name")));
             remove.Foreground = _ui.B("AtlasDanger");
             parts.Add(_ui.Card(Spread(body, _ui.Row(edit, remove))));
         }

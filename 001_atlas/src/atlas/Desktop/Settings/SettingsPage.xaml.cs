@@ -29,7 +29,7 @@ public sealed partial class SettingsPage : Grid
     }
 
     /// <summary>服务商增/改：本地向导表单。</summary>
-    private async Task ProviderWizard(JsonElement? provider)
+    private async Task Wizard(JsonElement? provider)
     {
         var dialog = new ContentDialog
         {
@@ -54,4 +54,4 @@ public sealed partial class SettingsPage : Grid
 /// <summary>
 /// Pairs an updater with the delegate that checks for updates.
 /// </summary>
-public sealed record Updates(Updater Updater, Func<Task<UpdateInfo>> Check);
+public sealed record Updates(Updater Updater, Func<Task<UpdateInfo?>> Check);

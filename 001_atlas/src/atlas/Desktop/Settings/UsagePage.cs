@@ -29,7 +29,7 @@ public sealed class UsagePage : Grid {
         // A fresh Ui is made and the page shows only the loading text until the request finishes
         // or fails.
         _ui = new(this); _content.Children.Clear(); _content.Children.Add(_ui.Muted("正在读取…"));
-        try { _report = await _local.Invoke<JsonElement>("usage"); Render(); }
+        try { _report = await _local.Invoke(new { type = "usage" }); Render(); }
         catch (Exception e) { _content.Children.Clear(); _content.Children.Add(_ui.Muted(e.Message)); }
     }
     /// <summary>
