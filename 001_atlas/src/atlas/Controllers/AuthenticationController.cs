@@ -8,8 +8,8 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
-using Atlas.Utilities.ConfigObjects;
-using Atlas.Utilities.Helpers;
+using Atlas.Launcher;
+using atlas.Helpers;
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
 using System.Security.Cryptography;
@@ -304,10 +304,10 @@ namespace atlas.Controllers
                 _context.UserLogins.Add(login);
                 await _context.SaveChangesAsync();
 
-                Atlas.Application.Models.TokenResponseModel response;
+                Atlas.ResponseModels.TokenResponseModel response;
                 if (passwordExpired)
                 {
-                    response = new Atlas.Application.Models.TokenResponseModel
+                    response = new Atlas.ResponseModels.TokenResponseModel
                     {
                         AccessToken = await _authService.GenerateNewAccessTokenFor(user.Id, user.UserName, 1),
                         RefreshToken = null
@@ -316,7 +316,7 @@ namespace atlas.Controllers
                 else
                 {
                     //Generate an AccessTokenobject to return to the client ...
-                    response = new Atlas.Application.Models.TokenResponseModel
+                    response = new Atlas.ResponseModels.TokenResponseModel
                     {
                         AccessToken = await _authService.GenerateNewAccessTokenFor(user.Id, user.UserName),
                         RefreshToken = Atlas.Application.Services.AuthService.RefreshTokensAreEnabledFor(tenant)
@@ -737,7 +737,7 @@ namespace atlas.Controllers
                 //Generate an AccessTokenobject to return to the client ...
                 var accessToken = await _authService.GenerateNewAccessTokenFor(user.Id, user.UserName);
                 var refreshToken = await _authService.GenerateNewRefreshTokenObjectFor(user.Id);
-                var response = new Atlas.Application.Models.TokenResponseModel { AccessToken = accessToken, RefreshToken = refreshToken };
+                var response = new Atlas.ResponseModels.TokenResponseModel { AccessToken = accessToken, RefreshToken = refreshToken };
                 return new OkObjectResult(response);
             }
             finally

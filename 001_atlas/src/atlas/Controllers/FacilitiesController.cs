@@ -1,5 +1,6 @@
 using atlas.Models;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 using Atlas.ServiceContracts;
 using Asp.Versioning;
 using Microsoft.AspNetCore.Identity.UI.Services;
