@@ -5,7 +5,6 @@ using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.FeatureManagement;
 using Microsoft.Extensions.Logging;
-using Atlas.Entities.EntityContracts;
 using Atlas.Events.Implementations;
 using Atlas.ModelLayer.Interfaces;
 using Atlas.Models;

@@ -1,4 +1,5 @@
 using Atlas.ServiceContracts;
+using Atlas.Events.Implementations;
 using Microsoft.AspNetCore.Http.Extensions;
 
 namespace Atlas.Events {

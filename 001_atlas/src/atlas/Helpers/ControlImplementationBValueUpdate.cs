@@ -27,7 +27,7 @@ public static class ControlImplementationBValueUpdate
     {
         Statuses = Task.Run(() =>
             JsonConvert.DeserializeObject<List<ControlField>>(
-                File.ReadAllText(
+                System.IO.File.ReadAllText(
                     Path.Combine(
                         AppDomain.CurrentDomain.BaseDirectory,
                         "Application",
@@ -38,7 +38,7 @@ public static class ControlImplementationBValueUpdate
 
         Origins = Task.Run(() =>
             JsonConvert.DeserializeObject<List<ControlField>>(
-                File.ReadAllText(
+                System.IO.File.ReadAllText(
                     Path.Combine(
                         AppDomain.CurrentDomain.BaseDirectory,
                         "Application",

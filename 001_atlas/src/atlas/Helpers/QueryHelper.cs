@@ -1,11 +1,9 @@
-using Atlas.EntityExtensions.Extensions;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Newtonsoft.Json;
-using Atlas.Entities.Attributes;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.RepositoryContracts;

@@ -1,5 +1,3 @@
-using Atlas.Domain.Mapper;
-using Atlas.Entities.DTO;
 using AutoMapper;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

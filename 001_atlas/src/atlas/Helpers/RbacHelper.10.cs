@@ -1,5 +1,3 @@
-using atlas.ApiContracts;
-using atlas.ApiContracts.Base;
 using atlas.Models;
 using Atlas.ServiceContracts;
 using HotChocolate;

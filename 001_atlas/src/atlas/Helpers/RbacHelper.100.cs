@@ -1,8 +1,6 @@
 using System.Data;
 using System.Security.Principal;
-using atlas.Attributes;
 using atlas.Models;
-using Atlas.Helpers.ConstantHelper;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using Rbac = atlas.Models.RbacModels;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Security.Cryptography;
 using System.Threading.Tasks;
-using atlas.Areas.Identity.Data;
 using atlas.Models;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Identity;

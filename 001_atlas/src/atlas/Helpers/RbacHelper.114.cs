@@ -1,4 +1,3 @@
-using atlas.Constants;
 using atlas.Controllers;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;

@@ -1,6 +1,4 @@
-using atlas.Core.Services;
 using atlas.Models;
-using atlas.Models.Locations;
 using System.Linq;
 using System.Threading.Tasks;
 

@@ -1,4 +1,3 @@
-using Atlas.Domain.Enumerations;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.AspNetCore.Identity;

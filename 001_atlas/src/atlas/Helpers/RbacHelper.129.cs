@@ -1,5 +1,4 @@
 using atlas.Models;
-using HotChocolate.Data;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

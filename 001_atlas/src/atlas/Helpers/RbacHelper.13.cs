@@ -1,7 +1,5 @@
 using Atlas.ServiceContracts;
 using atlas.Models;
-using Atlas.Extension;
-using Atlas.Manager;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Principal;
 

@@ -1,7 +1,5 @@
 using atlas.Models;
-using atlas.Models.Dto;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Entities;
 using System.Security.Claims;
 
 namespace atlas.Helpers;

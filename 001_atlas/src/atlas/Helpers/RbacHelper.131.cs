@@ -1,10 +1,5 @@
 using atlas.Models;
-using atlas.Models.DTOs;
-using atlas.Models.GraphQL.Types;
 using Atlas.ServiceContracts;
-using Atlas.Common.Utilities;
-using Atlas.Core.Services;
-using Atlas.DataModels.GraphQL;
 using Microsoft.EntityFrameworkCore;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Principal;
-using atlas.Repo.Services;
 using Microsoft.Extensions.Logging;
 
 namespace atlas.Helpers;

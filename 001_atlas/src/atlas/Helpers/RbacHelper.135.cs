@@ -1,6 +1,4 @@
-using atlas.Constants;
 using atlas.Models;
-using Atlas.DomainEntities;
 using Atlas.ServiceContracts;
 using HotChocolate;
 using HotChocolate.Authorization;

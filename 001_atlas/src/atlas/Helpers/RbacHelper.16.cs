@@ -1,6 +1,6 @@
 using atlas.Models;
 using Atlas.ServiceContracts;
-using Atlas.Entities.Models;
+using Atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Principal;
 

@@ -1,5 +1,4 @@
 using System.Linq.Expressions;
-using Atlas.Entities;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;

@@ -1,5 +1,3 @@
-using atlas.Domain;
-using atlas.Entities;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

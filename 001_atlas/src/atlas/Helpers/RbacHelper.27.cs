@@ -1,5 +1,3 @@
-using Atlas.Common.Helpers;
-using Atlas.Constants;
 using atlas.Models;
 using Atlas.Models;
 using Microsoft.EntityFrameworkCore;

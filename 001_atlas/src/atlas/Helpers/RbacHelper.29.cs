@@ -1,4 +1,3 @@
-using atlas.Data;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,8 +1,5 @@
-using Atlas.BaseServiceContracts;
 using Atlas.ServiceContracts;
-using Atlas.Library.Validation;
 using atlas.Models;
-using atlas.Security.Models;
 using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Identity;

@@ -1,7 +1,5 @@
-using Atlas.Models.Portal;
 using atlas.Models;
 using HotChocolate;
-using HotChocolate.Data;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;

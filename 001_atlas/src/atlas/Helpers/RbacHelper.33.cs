@@ -1,4 +1,3 @@
-using atlas.Constants;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 

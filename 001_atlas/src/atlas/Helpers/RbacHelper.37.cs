@@ -2,10 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
-using atlas.Constants;
-using atlas.Logic.Tenants.Queries;
-using atlas.Logic.Users.Queries;
-using atlas.Logic.Rbacs.Queries;
 
 using atlas.Models;
 using System;

@@ -1,6 +1,5 @@
 using System.Security.Claims;
 using atlas.Controllers;
-using atlas.Domain;
 using atlas.Models;
 using Microsoft.AspNetCore.Identity.UI.Services;
 using Microsoft.EntityFrameworkCore;

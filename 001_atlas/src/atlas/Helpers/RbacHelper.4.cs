@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
 using System.Text.Json;
 using atlas.Models;
-using Atlas.Domain.Models;
+using Atlas.Models;
 using System.Security.Principal;
 using Atlas.ServiceContracts;
 

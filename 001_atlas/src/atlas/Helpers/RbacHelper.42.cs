@@ -1,7 +1,5 @@
 using StrawberryShake;
-using atlas.Entities;
 using atlas.Models;
-using atlas.Models.Entities;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 

@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Entities;
 using atlas.Models;
 
 namespace atlas.Helpers;

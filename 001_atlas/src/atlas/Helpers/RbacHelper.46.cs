@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Models.Mapping;
 using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers

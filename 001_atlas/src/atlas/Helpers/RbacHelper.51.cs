@@ -1,5 +1,3 @@
-using Atlas.Client.CSharp.Auth;
-using Atlas.Data;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System;

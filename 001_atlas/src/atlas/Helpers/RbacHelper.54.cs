@@ -3,8 +3,6 @@ namespace atlas.Helpers
     using System.Collections.Generic;
     using System.Linq;
     using System.Threading.Tasks;
-    using Atlas.Entities;
-    using Atlas.Domain.Helpers;
     using atlas.Models;
     using Microsoft.EntityFrameworkCore;
     using Microsoft.Data.SqlClient;

@@ -1,8 +1,4 @@
-using Atlas.Entities.Models;
-using Atlas.Entities.Models.DTO;
-using Atlas.Entities.Models.DTO.GroupApprover;
-using Atlas.Entities.Models.DTO.User;
-using Atlas.Localization;
+using Atlas.Models;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Microsoft.EntityFrameworkCore;
-using atlas.Data;
 using atlas.Models;
 
 namespace atlas.Helpers

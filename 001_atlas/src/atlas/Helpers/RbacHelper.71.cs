@@ -1,5 +1,3 @@
-using Atlas.Domain.Services;
-using Atlas.Settings;
 using Microsoft.EntityFrameworkCore;
 using EntityModels = Atlas.Entities.Models;
 

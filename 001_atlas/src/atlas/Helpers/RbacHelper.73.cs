@@ -1,6 +1,5 @@
 using atlas.Controllers;
 using atlas.Models;
-using atlas.Templates;
 using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using System.Data;

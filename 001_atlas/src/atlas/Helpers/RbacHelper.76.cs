@@ -1,6 +1,4 @@
-using atlas.Constants;
 using atlas.Controllers;
-using atlas.ExtensionsMethod;
 using atlas.Models;
 using atlas.Services;
 using Microsoft.EntityFrameworkCore;

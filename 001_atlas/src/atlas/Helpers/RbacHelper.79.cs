@@ -1,8 +1,5 @@
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;
-using atlas.Entities.Services;
-using atlas.Events;
-using atlas.Models.Menu;
 using atlas.Services;
 using MassTransit;
 using Microsoft.AspNetCore.Http;

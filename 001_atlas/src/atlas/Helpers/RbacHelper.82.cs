@@ -1,7 +1,4 @@
-using atlas.Data;
-using atlas.Extensions;
 using atlas.Models;
-using atlas.Models.RbacDTO;
 using AutoMapper.Features;
 using AutoMapper.Internal;
 using HotChocolate;

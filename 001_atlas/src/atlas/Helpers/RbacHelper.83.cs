@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Models.Repository;
 using atlas.Services;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Controllers;

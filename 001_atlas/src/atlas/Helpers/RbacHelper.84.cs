@@ -1,8 +1,6 @@
 using System.Linq.Expressions;
 using System.Security.Claims;
-using Atlas.Identity.Services.Interfaces;
 using atlas.Models;
-using atlas.Services.Interfaces;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;

@@ -1,6 +1,5 @@
 using Atlas.ServiceContracts;
 using atlas.Models;
-using atlas.Services.Interfaces;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using System;

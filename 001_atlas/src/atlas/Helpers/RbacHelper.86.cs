@@ -1,7 +1,4 @@
 using atlas.Models;
-using atlas.Persistence.CasesM;
-using atlas.Persistence.Context;
-using atlas.Persistence.SystemTables;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
 using System.Threading.Tasks;

@@ -1,4 +1,3 @@
-using Atlas.Data.Atlas;
 using atlas.Models;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;

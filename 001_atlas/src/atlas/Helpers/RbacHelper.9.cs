@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Threading.Tasks;
-using Atlas.Resources;
 using Atlas.ServiceContracts;
-using Atlas.ServiceContracts.Models;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
@@ -13,7 +11,6 @@ using Microsoft.Extensions.Options;
 using sva;
 using System.Security.Principal;
 using atlas.Models;
-using Atlas.Domain.Shared.Constants;
 
 namespace atlas.Helpers
 {

@@ -1,5 +1,5 @@
 using atlas.Models;
-using Atlas.Domain.Models;
+using Atlas.Models;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
 using System.Linq;

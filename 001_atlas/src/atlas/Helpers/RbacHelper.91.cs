@@ -3,7 +3,6 @@ using System.Linq.Expressions;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
-using atlas.Domain;
 
 namespace atlas.Helpers;
 

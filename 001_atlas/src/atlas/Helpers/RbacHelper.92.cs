@@ -1,6 +1,5 @@
 using System.Linq.Expressions;
 using atlas.Models;
-using atlas.Repository;
 using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers

@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Threading.Tasks;
-using Atlas.Entities;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 

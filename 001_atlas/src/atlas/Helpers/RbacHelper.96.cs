@@ -1,6 +1,4 @@
-using atlas.Entities;
 using atlas.Models;
-using atlas.Models.Entities;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Claims;

@@ -1,8 +1,5 @@
 using atlas.Controllers;
 using atlas.Models;
-using Atlas.Domain.BusinessObjects;
-using Atlas.Entities;
-using Atlas.Extensions;
 using Atlas.ServiceContracts;
 using Claims.Auth;
 using Microsoft.EntityFrameworkCore;

@@ -1,6 +1,5 @@
 #region
 using System.Linq.Expressions;
-using Atlas.Constants;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Identity;
 using atlas.Models;

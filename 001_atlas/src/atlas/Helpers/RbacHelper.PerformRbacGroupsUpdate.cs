@@ -1,8 +1,6 @@
 using atlas.Controllers;
 using atlas.Models;
-using atlas.Repository.IRepository;
-using Atlas.Domain.Models;
-using Atlas.Entities.Models;
+using Atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;

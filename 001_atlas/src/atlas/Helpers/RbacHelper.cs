@@ -1,5 +1,4 @@
 using System.Security.Principal;
-using atlas.Attributes;
 using atlas.Models;
 
 namespace atlas.Helpers

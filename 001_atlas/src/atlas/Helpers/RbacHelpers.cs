@@ -6,7 +6,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq;
 using System.Linq.Expressions;
 using System.Threading.Tasks;
-using static atlas.Helpers.AtlasConstants;
 using atlas.Models;
 
 namespace atlas.Helpers

@@ -8,7 +8,6 @@ using Atlas.ServiceContracts;
 using Atlas.Launcher;
 using System.Text;
 using Newtonsoft.Json;
-using Atlas.Utilities.Helpers;
 using System.Net.Http.Headers;
 
 namespace atlas.Helpers

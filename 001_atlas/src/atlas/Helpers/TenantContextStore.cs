@@ -88,6 +88,11 @@ public sealed class TenantContextStore : ITenantContextStore, IDisposable
         return Task.CompletedTask;
     }
 
+    public void Set(string key, int tenantId)
+    {
+        SetAsync(key, tenantId).GetAwaiter().GetResult();
+    }
+
     public void Dispose()
     {
         // Disposes the injected DbContext, so this store must not outlive, or share, a context

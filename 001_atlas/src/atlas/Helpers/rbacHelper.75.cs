@@ -1,4 +1,3 @@
-using Atlas.Entities;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;

@@ -1,7 +1,5 @@
 using atlas.Helpers;
 using atlas.Models;
-using atlas.ModelsGq.Interceptors;
-using atlas.ModelsGq.Seed;
 using Atlas.Application.Entities;
 using Atlas.Application.Exceptions;
 using Atlas.Application.Services;
@@ -471,6 +469,25 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
     }
 
     /// <summary>
+    ///     Add or update one entity; the form callers use without naming the type.
+    /// </summary>
+    public Task<T?> AddOrUpdate<T>(T entity, CancellationToken cancellationToken = default)
+        where T : class, IEntity
+    {
+        return AddOrUpdate(OneOf<T, IEnumerable<T>>.FromT0(entity), cancellationToken);
+    }
+
+    /// <summary>
+    ///     Add or update a list of entities and return the list saved.
+    /// </summary>
+    public async Task<List<T>?> AddOrUpdateRange<T>(List<T> entities, CancellationToken cancellationToken = default)
+        where T : class, IEntity
+    {
+        await AddOrUpdate(OneOf<T, IEnumerable<T>>.FromT1(entities), cancellationToken);
+        return entities;
+    }
+
+    /// <summary>
     ///     Will remove record or records in database!
     /// </summary>
     /// <param name="entity">One of value to save</param>
@@ -518,6 +535,24 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
         // True when at least one row was affected. Rows removed through cascades count too, and a
         // save with nothing pending returns false.
         return count != 0;
+    }
+
+    /// <summary>
+    ///     Will remove one record; the form callers use without naming the type.
+    /// </summary>
+    public Task<bool> Delete<T>(T entity, CancellationToken cancellationToken = default)
+        where T : class, IEntity
+    {
+        return Delete(OneOf<T, IEnumerable<T>>.FromT0(entity), cancellationToken);
+    }
+
+    /// <summary>
+    ///     The tenant's records that pass the filter, without the per-user permission filter.
+    /// </summary>
+    public async Task<List<T>> GetListAsync<T>(Expression<Func<T, bool>> filter, CancellationToken cancellationToken = default)
+        where T : class, IEntity
+    {
+        return await GetWithoutPermissionFilter<T>().Where(filter).ToListAsync(cancellationToken);
     }
 
     /// <summary>

@@ -102,12 +102,21 @@ public interface IAtlasDataRepository :
     Task<T> AddOrUpdate<T>(OneOf.OneOf<T, IEnumerable<T>> entity,
         CancellationToken cancellationToken = default) where T : class, IEntity;
 
+    Task<T> AddOrUpdate<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> AddOrUpdateRange<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
+
     /// <summary>
     /// Accepts either one entity or a collection and reports success as a boolean.
     /// </summary>
     Task<bool> Delete<T>(OneOf.OneOf<T, IEnumerable<T>> entity,
         CancellationToken cancellationToken = default) where T : class, IEntity;
         
+    Task<bool> Delete<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> GetListAsync<T>(Expression<Func<T, bool>> filter,
+        CancellationToken cancellationToken = default) where T : class, IEntity;
+
     /// <summary>
     /// Counts all records of the entity type.
     /// </summary>

@@ -25,7 +25,7 @@ public interface IDataPermissions
     /// Narrows a query to the records the current user is allowed to see; the cancellation token
     /// here is required.
     /// </summary>
-    IQueryable<TU> ForUser<TU>(IQueryable<TU> query, CancellationToken cancellationToken) where TU : class, IEntity;
+    IQueryable<TU> ForUser<TU>(IQueryable<TU> query, CancellationToken cancellationToken = default) where TU : class, IEntity;
     
     Task<AccessPermissionsLevels> GetHighestPermission(int recordId, int moduleId, CancellationToken cancellationToken = default);
 }

@@ -3,7 +3,6 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading.Channels;
-using atlas.Extensions;
 using Microsoft.IO;
 using Microsoft.Extensions.Logging;
 

@@ -8,7 +8,7 @@ namespace atlas.Services
 		public async Task<IEnumerable<ViewModels.AssessmentViewModel>> LoadListPage(
 			string strUserName, string strFieldName, string strValue, CancellationToken cancellationToken)
 		{
-			var assessmentsList = await _rbacService.FindByUser<Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+			var assessmentsList = _rbacService.FindByUser<Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
 			var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -34,7 +34,7 @@ namespace atlas.Services
 
 		public async Task<object> GenerateGlobalDashboardReport(string strUserName, string strReport, CancellationToken cancellationToken)
 		{
-			var assessmentsList = await _rbacService.FindByUser<Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+			var assessmentsList = _rbacService.FindByUser<Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
 			var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 

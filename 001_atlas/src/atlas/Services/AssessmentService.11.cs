@@ -16,7 +16,7 @@ public partial class AssessmentService : IAssessmentService
     /// </summary>
     public async Task<IQueryable<dynamic>> GetAssessmentCountsAndbyMonthsOpen(int year, string strUserName, IUserService userService, CancellationToken cancellationToken = default(CancellationToken))
     {
-        var assessments = await _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
+        var assessments = _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
 
         var tenantId = await userService.GetUserTenantByUserName(strUserName, cancellationToken);
 

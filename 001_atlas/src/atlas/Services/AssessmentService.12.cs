@@ -16,7 +16,7 @@ namespace atlas.Services {
             // Visibility follows the signed-in user from the HTTP context, while the tenant comes
             // from strUserName, so the two names can differ; only records passing both filters are
             // counted.
-            var query = (await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity!.Name!, cancellationToken)).AsNoTracking();
+            var query = (_rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity!.Name!, cancellationToken)).AsNoTracking();
             var tenantId = await _userService!.GetUserTenantByUserName(strUserName, cancellationToken);
             // Matching is exact and case-sensitive; any other value, including null or empty,
             // falls through to the creation-date grouping at the end.

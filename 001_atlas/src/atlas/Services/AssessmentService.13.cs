@@ -21,7 +21,7 @@ namespace atlas.Services
         /// </returns>
         public async Task<dynamic> GetUserAssessmentReadModelQueryAsync(string strUserId, int intDays, string strUserName, CancellationToken cancellationToken = default)
         {
-            var assessmentsQuery = await this._rbacService.FindByUser<assessments>(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var assessmentsQuery = this._rbacService.FindByUser<assessments>(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // get the tenantid
             var tenantId = await this._userService.GetUserTenantByUserName(

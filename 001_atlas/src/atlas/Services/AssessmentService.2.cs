@@ -1,4 +1,3 @@
-using Atlas.Entities;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using atlas.ViewModels;
@@ -17,7 +16,7 @@ namespace atlas.Services
         {
             // Every query begins from the set the RBAC service allows the signed-in user to see.
             // That set is then narrowed to the tenant of strUserName.
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // The tenant comes from strUserName, not from the HttpContext identity used above.
             // Both filters apply, so a row must pass each one.
@@ -71,7 +70,7 @@ namespace atlas.Services
 
         public async Task<object> GetByDateRangeAll(string strUserName, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -89,7 +88,7 @@ namespace atlas.Services
 
         public async Task<object> GetByDateRangeOpen(string strUserName, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -107,7 +106,7 @@ namespace atlas.Services
 
         public async Task<object> GetByDateRangeClosed(string strUserName, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -126,7 +125,7 @@ namespace atlas.Services
             string dateField, DateTime dtStart, DateTime dtEnd,
             CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -148,7 +147,7 @@ namespace atlas.Services
             string dateField, DateTime dtStart, DateTime dtEnd,
             CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -184,7 +183,7 @@ namespace atlas.Services
             string dateField, DateTime dtStart, DateTime dtEnd,
             CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -219,7 +218,7 @@ namespace atlas.Services
             string dateField, DateTime dtStart, DateTime dtEnd,
             CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -250,7 +249,7 @@ namespace atlas.Services
 
         public async Task<object> MainDashboardChart(string strUserName, int year, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // Returns the raw rows for the year as a dynamic list. PlannedFinish.Value is
             // translated to SQL, so rows with no planned finish are filtered out rather than
@@ -267,7 +266,7 @@ namespace atlas.Services
 
         public async Task<object> MainDashboard(string strUserName, int intYear, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> dbAssessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> dbAssessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             var dbAssessments2 = dbAssessments.Include(x => x.Facility)
                                     .Include(x => x.Org)
@@ -291,7 +290,7 @@ namespace atlas.Services
 
         public async Task<object> MainDashboardOverdue(string strUserName, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> dbAssessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> dbAssessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // Overdue means the planned finish is at or before the server's local time and the
             // status is not "Complete". ToDynamicList runs the query synchronously.
@@ -306,7 +305,7 @@ namespace atlas.Services
 
         public async Task<object> MainDashboardUpcoming(string strUserName, CancellationToken cancellationToken)
         {
-            IQueryable<assessments> dbAssessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> dbAssessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // Upcoming is based on PlannedStart rather than PlannedFinish, so work that has
             // already started is left out even if it is still open.
@@ -323,8 +322,8 @@ namespace atlas.Services
 
         public async Task<IQueryable<dynamic>> Schedule(IUserService userService, string strUserName, int year, CancellationToken cancellationToken = default)
         {
-            IQueryable<assessments> dbAssessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            IQueryable<requirementSets> dbRequirementSets = await _rbacService.FindByUser<requirementSets>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<assessments> dbAssessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<requirementSets> dbRequirementSets = _rbacService.FindByUser<requirementSets>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             // Uses the userService that is passed in, not the injected _userService, to find the
             // tenant.
             var tenantId = await userService.GetUserTenantByUserName(strUserName, cancellationToken);

@@ -7,7 +7,6 @@ using atlas.ViewModels;
 using atlas.Helpers;
 using Atlas.Application.Entities;
 using System.Threading;
-using atlas.Application.Enum;
 
 namespace atlas.Services
 {

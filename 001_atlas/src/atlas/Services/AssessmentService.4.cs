@@ -1,7 +1,5 @@
-using atlas.Attributes;
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Repository;
 using atlas.ViewModels;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
@@ -26,7 +24,7 @@ namespace atlas.Services
         {
             // RBAC narrows to records the signed-in user may see. The tenant filter below further
             // limits them to the tenant of strUserName.
-            var db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             IQueryable<assessments> iqList;
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -107,7 +105,7 @@ namespace atlas.Services
 
         public async Task<AssessmentViewModel> Find(string strUserName, int intId, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             assessments? ent;
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -394,7 +392,7 @@ namespace atlas.Services
 
         public async Task<int> CompletedOnSchedule(string strUserName, int intYear, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             IQueryable<assessments> db2;
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 

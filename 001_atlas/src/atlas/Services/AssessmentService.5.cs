@@ -3,9 +3,7 @@ using AutoMapper;
 using Microsoft.Extensions.Logging;
 using atlas.Models;
 using atlas.Helpers;
-using atlas.Constants;
 using Microsoft.EntityFrameworkCore;
-using atlas.Middlewares;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Http;
 using AutoMapper.QueryableExtensions;
@@ -20,7 +18,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<ListView<object>> ListAsync(Search search, string strUserName, CancellationToken cancellationToken = default)
         {
-            var data = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var data = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // Read-only list, so change tracking is turned off; split query avoids one wide join
             // across the five includes.

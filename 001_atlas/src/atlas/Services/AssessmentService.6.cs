@@ -1,6 +1,4 @@
 using atlas.Models;
-using atlas.RequestModel;
-using atlas.ResponseModel;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -20,7 +18,7 @@ namespace atlas.Services
         public async Task<object> GetChartData(string strUserName, int year, CancellationToken cancellationToken)
         {
             var year_ = year;
-            var assessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // List for actual data by month
             var actual = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ActualFinish.Value.Year == year_ && x.ActualFinish != null && x.PlannedFinish.Value.Date < x.ActualFinish.Value.Date).GroupBy(t => new { month = t.ActualFinish.Value.Month, year = t.ActualFinish.Value.Year }).Select(d => new { dt = String.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)), count = d.Count() }).ToList();

@@ -1,7 +1,6 @@
 #region Using Directives
 using System.Linq.Expressions;
-using Atlas.Entities.Models;
-using Atlas.Entities.ViewModels;
+using Atlas.Models;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
@@ -21,7 +20,7 @@ namespace atlas.Services
             var strUserName = _httpContextAccessor.HttpContext?.User.Identity.Name;
             // Starts from only the assessments this user may see. The tenant filter below narrows
             // that set further.
-            var q = await _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
+            var q = _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName,cancellationToken);
 
@@ -132,7 +131,7 @@ namespace atlas.Services
         public async Task<object> CountPerMonthTest(int intYear, CancellationToken cancellationToken)
         {
             var strUserName = _httpContextAccessor.HttpContext?.User.Identity.Name;
-            var q = await _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
+            var q = _rbacService.FindByUser<assessments>(strUserName, cancellationToken);
 
             var tenantId = await _userService.GetUserTenantByUserName(strUserName,cancellationToken);
 

@@ -8,8 +8,6 @@ using Snap.Models;
 using System.Linq;
 using System.Linq.Dynamic.Core;
 using Atlas.ServiceContracts;
-using Atlas.CommandsResponse;
-using Atlas.QueriesResponse;
 
 namespace atlas.Services;
 
@@ -19,7 +17,7 @@ public partial class AssessmentService: IAssessmentService
     {
         // Visibility comes from the signed-in identity, while the tenant comes from strUserName;
         // both filters apply.
-        var assessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+        var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
         var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
         // Rows without a PlannedFinish are left out, since their year cannot equal intYear.
         var counts = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.PlannedFinish.Value.Year == intYear).Select(x => new { x.Status, x.PlannedFinish }).ToList();
@@ -45,7 +43,7 @@ public partial class AssessmentService: IAssessmentService
     }
     public async Task<object> GetCountYear(int year, CancellationToken cancellationToken, string strUserName)
     {
-        var assessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+        var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
         var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
         // Grouping runs in the database, giving one row per status.
         var counts = assessments.AsNoTracking().Where(x => x.PlannedFinish.Value.Year == year && x.TenantsId == tenantId).GroupBy(x => new { x.Status }).Select(x => new { x.Key.Status, Count = x.Count() }).ToList();
@@ -55,7 +53,7 @@ public partial class AssessmentService: IAssessmentService
 
     public async Task<object> GetCountMonth(int year, int month, CancellationToken cancellationToken, string strUserName)
     {
-        var assessments = await _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name ?? "", cancellationToken);
+        var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name ?? "", cancellationToken);
         var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
         var counts = assessments.AsNoTracking().Where(x => x.PlannedFinish.Value.Year == DateTime.Now.Year && x.TenantsId == tenantId && x.PlannedFinish.Value.Month == DateTime.Now.Month).Select(x => new { x.Status, x.PlannedFinish }).ToList();
         return new { CountOpen = counts.Count(x => x.Status != "Complete" && x.Status != "Cancelled"), CountComplete = counts.Count(x => x.Status == "Complete") };

@@ -18,7 +18,7 @@ public partial class AssessmentService : IAssessmentService
 	{
 		// The tenant filter narrows the rows this user may see. No tracking is needed for a
 		// read-only export.
-		IQueryable<assessments> queryable = (await _rbacService.FindByUser<assessments>(
+		IQueryable<assessments> queryable = (_rbacService.FindByUser<assessments>(
 										_httpContextAccessor.HttpContext?.User.Identity.Name,
 										cancellationToken)).AsNoTracking();
 
@@ -50,7 +50,7 @@ public partial class AssessmentService : IAssessmentService
 	Task<object> ExportAssessmentDueBettween30And90Days(string strUserName, CancellationToken cancellationToken)
 #pragma warning restore S3215
 	{
-		IQueryable<assessments> queryable = (await _rbacService.FindByUser<assessments>(
+		IQueryable<assessments> queryable = (_rbacService.FindByUser<assessments>(
 										_httpContextAccessor.HttpContext?.User.Identity.Name,
 										cancellationToken)).AsNoTracking();
 

@@ -1,7 +1,5 @@
 using AutoMapper;
 using HotChocolate.Subscriptions;
-using atlas.GraphQL.Assessments;
-using atlas.GraphQL.AssessmentPlanAssoc;
 using atlas.Helpers;
 using atlas.Models;
 using atlas.ViewModels;
@@ -10,7 +8,6 @@ using Newtonsoft.Json;
 using System.Data;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
-using atlas.Handlers.Assessments.Queries;
 using MediatR;
 using Atlas.ServiceContracts;
 using Atlas.Application.Entities;
@@ -52,7 +49,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<IEnumerable<AssessmentViewModel>> GetAllByParent(string strUserName, int intParentId, string strModule, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             var assessment = db.AsNoTracking()
@@ -84,7 +81,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<AssessmentViewModel> GetExistingLightningByParent(string strUserName, int intParentId, string strModule, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             var assessment = await db.AsNoTracking()
@@ -110,7 +107,7 @@ namespace atlas.Services
 
         public async Task<IEnumerable<AssessmentViewModel>> GetAllByGrandParent(string strUserName, int intParentId, string strModule, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             var assessment = db.AsNoTracking()
@@ -162,7 +159,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<IEnumerable<AssessmentViewModel>> GetAllByMaster(int intMaster, string strUserName, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             var assessment = db.AsNoTracking()
@@ -340,7 +337,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<IEnumerable<AssessmentViewModel>> Calendar(string strUserName, DateTime dtDate, int fId, int orgId, string userId, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 
@@ -379,7 +376,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<object> Graph(string strUserName, Models.Search s, CancellationToken cancellationToken)
         {
-            var db = await _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
 

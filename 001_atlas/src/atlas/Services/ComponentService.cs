@@ -9,7 +9,6 @@ using Atlas.Models;
 using Atlas.ServiceContracts;
 using MassTransit;
 using Atlas.ResponseModels;
-using Atlas.Extensions;
 namespace atlas.Services
 {
 	public sealed class ComponentService : IComponentService
@@ -42,7 +41,7 @@ namespace atlas.Services
                 Console.WriteLine("Beginning Mega API call for Components.  This is a large job that may take awhile to complete.  Detailed logging provided to show progress.");
                 System.Diagnostics.Stopwatch stopWatch = new System.Diagnostics.Stopwatch();
                 stopWatch.Start();
-                var query = await _rbacService.FindByUser<Components>(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+                var query = _rbacService.FindByUser<Components>(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
                 // get the tenantid
                 var tenantid = await _userSvc.GetUserTenantByUserName(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 

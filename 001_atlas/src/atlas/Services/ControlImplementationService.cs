@@ -30,7 +30,7 @@ namespace atlas.Services
             // caller as null, not as an empty list.
             if (username.Length > 0)
             {                
-                IQueryable<controlImplementation> db = await _rbacService.FindByUser<controlImplementation>(username);
+                IQueryable<controlImplementation> db = _rbacService.FindByUser<controlImplementation>(username);
                 if (db != null)
                 {
                     var rslt = await db
@@ -81,7 +81,7 @@ namespace atlas.Services
         {
             // The user comes from the current request, not from a parameter. Results are limited
             // both by the RBAC scope and by that user's tenant.
-            IQueryable<controlImplementation> db = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
+            IQueryable<controlImplementation> db = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
 
             int tenantId = await _userService.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity?.Name);
             var rslt = await db
@@ -108,7 +108,7 @@ namespace atlas.Services
                 
         public async Task<List<ControlType>> GetScListByComponent(int componentId)
         {
-            IQueryable<controlImplementation> db = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
+            IQueryable<controlImplementation> db = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
 
             int tenantId = await _userService.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity?.Name);
             var rslt = await db

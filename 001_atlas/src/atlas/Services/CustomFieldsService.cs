@@ -1,6 +1,5 @@
 using Atlas.ServiceContracts;
 using atlas.Models;
-using Atlas.Utilities.Helpers;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using System;

@@ -14,7 +14,7 @@ using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Drawing;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Atlas.RepositoryContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Services;

@@ -1,10 +1,7 @@
-using atlas.Interfaces.User;
-using Atlas.Enums;
 using Atlas.Models;
-using Atlas.ModelLayer.Repositories.Identity.Contracts;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;

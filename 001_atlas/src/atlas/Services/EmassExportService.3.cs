@@ -1,11 +1,9 @@
-using Atlas.Application.Features.SystemSecurityPlans.Queries;
 using Atlas.Application.Interfaces;
-using Atlas.Application.Models.Exports;
 using atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using MediatR;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.FeatureManagement;

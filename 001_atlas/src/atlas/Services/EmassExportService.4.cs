@@ -1,6 +1,5 @@
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.Models;
 using Syncfusion.XlsIO;
 
 namespace atlas.Services

@@ -1,11 +1,10 @@
 using Atlas.Application.Interfaces;
 using Atlas.Application.Entities;
-using Atlas.Entities;
 using atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

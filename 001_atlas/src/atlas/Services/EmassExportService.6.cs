@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

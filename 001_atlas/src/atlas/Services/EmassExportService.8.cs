@@ -1,16 +1,10 @@
 namespace atlas.Services;
 
 using atlas.Models;
-using Atlas.Constants;
-using Atlas.Entities;
-using Atlas.Extensions;
-using Atlas.ModelLayer;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Atlas.Repositories;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.Abstractions;
-using Atlas.Utilities.Core;
 using AutoMapper;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;

@@ -3,8 +3,6 @@ using System.Text.RegularExpressions;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Services;
-using Atlas.Entities.Entities.POAM;
-using Atlas.Entities.POAMs;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;

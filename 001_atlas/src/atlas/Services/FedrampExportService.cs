@@ -20,10 +20,8 @@ using Export = Atlas.Exports;
 using Atlas.Exports.Services;
 using atlas.Models;
 using Atlas.Models;
-using Atlas.Entities;
 using Atlas.RepositoryContracts;
 using Task = System.Threading.Tasks.Task;
-using atlas.ResponseModels;
 
 namespace atlas.Services
 {

@@ -3,7 +3,6 @@ using Novell.Directory.Ldap;
 using Microsoft.AspNetCore.Identity;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Utilities.Helpers;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Atlas.Launcher;

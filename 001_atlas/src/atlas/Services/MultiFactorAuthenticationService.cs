@@ -1,5 +1,4 @@
 using Atlas.ServiceContracts;
-using Google.Authenticator;
 
 namespace atlas.Services
 {

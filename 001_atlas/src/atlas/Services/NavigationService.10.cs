@@ -3,10 +3,6 @@ using System.Linq.Expressions;
 using atlas.Models;
 using Atlas.Application.Models;
 using Atlas.Application.Services;
-using Atlas.Core.Controllers;
-using Atlas.Core.Interfaces;
-using Atlas.Core.Utilities;
-using Atlas.Infrastructure.Data;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 

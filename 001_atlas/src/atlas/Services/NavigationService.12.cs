@@ -1,13 +1,6 @@
 using atlas.Models;
 using Atlas.ServiceContracts;
-using Atlas.Abstractions.UnitOfWork;
 using Atlas.Application.Models;
-using Atlas.Constants;
-using Atlas.Domain.Services;
-using Atlas.Entities;
-using Atlas.IRepository;
-using Atlas.ModelLayer.Models;
-using Atlas.Utilities.Auth;
 using AutoMapper;
 using HtmlAgilityPack;
 using LinqKit;

@@ -4,8 +4,6 @@ using System.Dynamic;
 using System.Linq;
 using System.Threading.Tasks;
 using Atlas.Application.Models;
-using Atlas.Entities;
-using atlas.Extensions;
 using atlas.Models;
 using Atlas.ServiceContracts;
 using AutoMapper;

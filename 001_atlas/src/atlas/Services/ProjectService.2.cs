@@ -12,8 +12,6 @@ using System.Text.RegularExpressions;
 using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Text.Json;
-using Atlas.Core.Utilities;
-using Atlas.Helpers.Interfaces;
 using Atlas.Application.Interfaces;
 
 namespace atlas.Services

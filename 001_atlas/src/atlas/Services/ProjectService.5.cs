@@ -9,7 +9,6 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using atlas.Models;
-using atlas.Interfaces;
 
 namespace atlas.Services
 {

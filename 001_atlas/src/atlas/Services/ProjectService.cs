@@ -1,4 +1,3 @@
-using Atlas.Entities;
 
 using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Mvc;

@@ -16,9 +16,7 @@ using Syncfusion.XlsIO;
 using System.Text.Json;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using atlas.Constants;
 using atlas.Helpers;
-using Atlas.Utilities.GeneralServices;
 using Microsoft.AspNetCore.Cors.Infrastructure;
 using QuestionAnswerOption = Atlas.ResponseModels.QuestionAnswerOption;
 

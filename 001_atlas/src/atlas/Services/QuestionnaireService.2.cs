@@ -12,7 +12,6 @@ using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.Entities.Models;
 using HotChocolate.Language;
 
 namespace atlas.Services

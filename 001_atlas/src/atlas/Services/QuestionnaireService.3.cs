@@ -1,7 +1,6 @@
-using atlas.Extensions;
 using atlas.Helpers;
 using atlas.Models;
-using Atlas.Entities.Models;
+using Atlas.Models;
 using Atlas.ResponseModels;
 using atlas.Services;
 using Microsoft.EntityFrameworkCore;

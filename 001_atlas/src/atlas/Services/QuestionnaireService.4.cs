@@ -1,9 +1,3 @@
-using atlas.Atlas.Library.Repository;
-using atlas.Entities.Modules;
-using atlas.Integrations.AIAssessment;
-using atlas.Interfaces;
-using atlas.Outlook.Graph;
-using atlas.Utilities;
 using AutoMapper;
 using HtmlAgilityPack;
 using Microsoft.EntityFrameworkCore;

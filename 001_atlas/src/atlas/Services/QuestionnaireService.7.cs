@@ -1,12 +1,8 @@
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Models;
-using Atlas.Configurations;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ResponseModels.QuestionnaireModels;
-using atlas.ResponseModels.SubscriptionModels;
-using atlas.Utilities;
 using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;

@@ -1,7 +1,5 @@
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Providers;
-using atlas.ResponseModels;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.RepositoryContracts;
@@ -15,7 +13,6 @@ using OneOf;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
-using Atlas.Integration;
 
 namespace atlas.Services
 {

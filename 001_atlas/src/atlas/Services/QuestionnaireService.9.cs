@@ -1,4 +1,3 @@
-using atlas.Extensions;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System;

@@ -20,7 +20,6 @@ using OneOf;
 
 using System.Security.Cryptography;
 using System.Text;
-using Atlas.Extensions;
 
 namespace atlas.Services;
 

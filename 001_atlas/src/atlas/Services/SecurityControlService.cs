@@ -1,6 +1,5 @@
 using Atlas.Application.Entities;
 using Atlas.Application.Exceptions;
-using Atlas.Application.Extensions;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Application.Services;
@@ -15,7 +14,6 @@ using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Microsoft.Rest;
 using System.Linq.Expressions;
 using System.Text;
 using Newtonsoft.Json;

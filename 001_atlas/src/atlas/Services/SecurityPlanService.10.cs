@@ -1,12 +1,8 @@
 using atlas.Controllers;
-using Atlas.ViewModels;
-using atlas.Extensions;
 using Atlas.Models;
-using atlas.Mapper;
 using atlas.Models;
 using atlas.ViewModels;
 using Atlas.ResponseModels;
-using Atlas.Tools;
 using AutoMapper;
 using Microsoft.AspNetCore.Html;
 using Microsoft.AspNetCore.Http;
@@ -35,9 +31,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
 
         try
         {
-            var e = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken)
-                                      .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken)
-                                      .ConfigureAwait(false);
+            var e = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // The tenant comes from the signed-in user name. With no HttpContext, the name passed
             // is null.

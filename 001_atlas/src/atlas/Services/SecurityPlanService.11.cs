@@ -2,12 +2,8 @@
 
 using System.Linq.Dynamic.Core;
 using atlas.Controllers;
-using atlas.Data;
-using atlas.Extensions;
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Models.Dtos;
-using atlas.Models.SP;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Diagnostics;
 

@@ -15,9 +15,9 @@ namespace atlas.Services
         /// </summary>
         public async Task<IEnumerable<object>> GetSecurityPlanGridItems(CancellationToken cancellationToken)
         {
-            var eligibleSecurityPlans = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var eligibleSecurityPlans = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var controlImplementations = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var controlImplementations = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // Both sources are already limited by role-based access, so a control counts only when
             // the user may see it and its plan. The join matches a control's ParentId to a plan

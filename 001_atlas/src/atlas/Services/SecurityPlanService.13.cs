@@ -9,7 +9,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public async Task<IEnumerable<object>> GetRecent(int? amount,
         CancellationToken cancellationToken)
     {
-        var items = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
+        var items = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);
         var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);

@@ -1,5 +1,4 @@
 using atlas.Controllers;
-using atlas.Entities;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -21,7 +20,7 @@ namespace atlas.Services
         public async Task<IEnumerable<object>> GetStatsSecPlanYear(int year, CancellationToken cancellationToken)
         {
             // ! rbac
-            var items = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var items = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 

@@ -8,7 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using atlas.Controllers;
 using AutoMapper;
-using Atlas.Entities.Models;
+using Atlas.Models;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -21,9 +21,9 @@ namespace atlas.Services
         {
             // Each query is limited to records the signed-in user may see. With no HttpContext,
             // the user name passed on is null.
-            IQueryable<security_plans> ssps = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            IQueryable<issues> issues = await _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            IQueryable<controlImplementation> cri = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<security_plans> ssps = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<issues> issues = _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<controlImplementation> cri = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 

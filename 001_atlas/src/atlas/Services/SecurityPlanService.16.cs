@@ -6,21 +6,14 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Identity;
 using System.Data;
 using atlas.Models;
-using atlas.FileManagement;
 using atlas.ViewModels;
 using Newtonsoft.Json;
-using atlas.Model;
 using Newtonsoft.Json.Linq;
 using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.AspNetCore.Http.Features;
-using atlas.Repository.Interfaces;
 using atlas.Services;
-using atlas.Security.Interfaces;
-using atlas.Repository;
-using atlas.Constants;
 using Microsoft.Extensions.Configuration;
 using atlas.Controllers;
-using atlas.Repositories.Interfaces;
 
 /*
  *  This file is used to declare asynchronous method implementations
@@ -37,7 +30,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
         {
-            IQueryable<security_plans> query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<security_plans> query = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             ///****************************************
             /// Get Security Plan information
@@ -62,7 +55,7 @@ namespace atlas.Services
 
             try
             {
-                cctr_Implementation_Query = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+                cctr_Implementation_Query = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             }
             catch (Exception ex)
             {
@@ -99,7 +92,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<IEnumerable<SecurityPlanViewModel>> GetSecurityPlanAggregateByCustomFieldDataAsync(string strFieldName, string strValue, CancellationToken cancellationToken)
         {
-            var query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var query = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
@@ -132,7 +125,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<object> GetPackageReportAsync(int intSecurityPlanId, string strReport, CancellationToken cancellationToken)
         {
-            var query = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var query = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             List<control_with_all_basline_maps> ctrls = new();

@@ -1,4 +1,3 @@
-using Atlas.Entities.Custom;
 using atlas.Controllers;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
@@ -20,7 +19,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public async Task<object> GetListBySearchParamsAndDataReport(string strReport,
         CancellationToken cancellationToken = default)
     {
-        var securityPlan = await _rbacService
+        var securityPlan = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
         var tenantId = await _userSvc
             .GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
@@ -80,7 +79,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public async Task<object> POAMsPerSecurityPlan(int year, string dvar, bool useDateCreated,
         CancellationToken cancellationToken = default)
     {
-        var spPoams = await _rbacService
+        var spPoams = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
         var random = new List<security_plans>();
         // Keys take the form "SystemName (RevisionNumber)", for example "Alpha (3)".
@@ -179,7 +178,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public async Task<object> GetSecurityPlansByCategorization(int catValue, int catValue2,
         CancellationToken cancellationToken = default)
     {
-        var rsk = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
+        var rsk = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);
         var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);

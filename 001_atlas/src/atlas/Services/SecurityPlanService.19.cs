@@ -6,9 +6,6 @@ using System.Threading;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using System.Net;
-using Atlas.Common.Interfaces;
-using Atlas.Common.ViewModels;
-using Atlas.Common;
 using atlas.Models;
 using atlas.Controllers;
 using System.Linq.Expressions;
@@ -22,7 +19,7 @@ namespace atlas.Services {
         /// compliance history and status counts.
         /// </summary>
         public async Task<ListView<object>> GetPlansList(string strSearch, int intPage, int pageSize, int intId, CancellationToken cancellationToken) {
-            var rawCfs = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var rawCfs = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             strSearch = WebUtility.UrlDecode(strSearch);
@@ -51,11 +48,11 @@ namespace atlas.Services {
             // All related data below is loaded only for the plan ids on this page, one query per
             // kind, not one per plan.
             var spIdList = plans.Select(x => x.Id).ToList();
-            var risksCurrent = await _rbacService.FindByUser<risks>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var cis = await _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var iss = await _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var comps = await _rbacService.FindByUser<Components>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var cHist = await _rbacService.FindByUser<complianceHistory>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var risksCurrent = _rbacService.FindByUser<risks>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var cis = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var iss = _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var comps = _rbacService.FindByUser<Components>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var cHist = _rbacService.FindByUser<complianceHistory>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var risksData = risksCurrent.AsNoTracking().Where(x => spIdList.Contains((int)x.SecurityPlanId)).Select(x => new { x.Status, x.SecurityPlanId }).ToList();
             var implementationsCurrent = cis.AsNoTracking().Where(x => spIdList.Contains((int)x.ParentId) && x.ParentModule == "securityplans").Include(x => x.Objectives)

@@ -1,4 +1,3 @@
-using Atlas.Data;
 using atlas.Models;
 using atlas.Controllers;
 using Atlas.ServiceContracts;
@@ -25,7 +24,7 @@ namespace atlas.Services
             // The user's name is read from the current request, and the record set comes back
             // already narrowed to what that user is permitted to see. The tenant filter below is
             // applied on top of it, so a plan must pass both.
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // Tracking is off because results are only read, and the related people, facility and
@@ -52,7 +51,7 @@ namespace atlas.Services
         */
         public async Task<IEnumerable<security_plans>> FindByServiceNow(string strName, CancellationToken cancellationToken = default)
         {
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             return await db.AsNoTracking().Include(x => x.LastUpdatedBy)
@@ -75,7 +74,7 @@ namespace atlas.Services
         */
         public async Task<IEnumerable<security_plans>> FindByTenable(string strName, CancellationToken cancellationToken = default)
         {
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             return await db.AsNoTracking().Include(x => x.LastUpdatedBy)
@@ -98,7 +97,7 @@ namespace atlas.Services
         */
         public async Task<IEnumerable<security_plans>> FindByJira(string strName, CancellationToken cancellationToken = default)
         {
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             return await db.AsNoTracking().Include(x => x.LastUpdatedBy)
@@ -123,7 +122,7 @@ namespace atlas.Services
         {
             // The record number alone is not enough; the plan must also belong to the user's
             // tenant and permitted set.
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // A plan outside the user's permitted records or tenant gives the same null as a
@@ -148,7 +147,7 @@ namespace atlas.Services
         */
         public async Task<object> Dashboard(string strGroupBy, CancellationToken cancellationToken = default)
         {
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // The includes do not change the grouped counts.

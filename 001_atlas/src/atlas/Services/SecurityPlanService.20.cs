@@ -1,13 +1,10 @@
-using Atlas.Entities.Repositories.Cache;
 using atlas.Controllers;
 using atlas.Helpers;
-using atlas.Helpers.Hateoas;
 using atlas.Models;
 using Atlas.Launcher;
 using MassTransit;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
-using atlas.Services.Email;
 using YamlDotNet.Core.Tokens;
 
 using static atlas.Helpers.Constants.Strings.JwtClaims;
@@ -20,7 +17,7 @@ namespace atlas.Services
     {
         public async Task<object> GetExpiringSecurityPlans(string strUserId, CancellationToken cancellationToken, int intDays)
         {
-            IQueryable<security_plans> SecurityPlans = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            IQueryable<security_plans> SecurityPlans = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
 
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);

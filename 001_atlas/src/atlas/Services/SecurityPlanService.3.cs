@@ -6,7 +6,6 @@ using atlas.Models;
 using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ServiceContracts;
-using Atlas.Common.Extensions;
 
 namespace atlas.Services;
 
@@ -14,7 +13,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
 {
     public async Task<object> Graph(Search s, CancellationToken cancellationToken)
     {
-        var db = await _rbacService
+        var db = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
                 cancellationToken);
 
@@ -42,7 +41,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
         int year,
         CancellationToken cancellationToken)
     {
-        var db = await _rbacService
+        var db = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
                 cancellationToken);
 
@@ -122,7 +121,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
         var currentUserId = await _dbContext.Users.Where(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name).Select(x => x.Id).FirstOrDefaultAsync(cancellationToken);
         var currentUser = await _dbContext.Users.FirstAsync(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name);
 
-        var queryable = (await _rbacService
+        var queryable = (_rbacService
             .FindByUser<system_security_plans>(_httpContextAccessor.HttpContext
                     ?.User.Identity.Name!, cancellationToken))
                     

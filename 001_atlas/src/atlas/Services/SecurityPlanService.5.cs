@@ -15,21 +15,16 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement;
 using Microsoft.IdentityModel.Tokens;
 using Novell.Directory.Ldap;
-using Atlas.Entities;
 using Atlas.ServiceContracts;
 using atlas.Controllers;
 using atlas.Models;
 using atlas.ViewModels;
 using atlas.Helpers;
-using Atlas.ViewModels;
 using Atlas.Helpers;
-using Atlas.ServiceInterfaces;
 using Microsoft.Extensions.Configuration;
 using Atlas.ResponseModels;
 using AutoMapper;
-using Atlas.Common;
-using Atlas.Domain.Events;
-using Atlas.Domain.Models;
+using Atlas.Models;
 using MassTransit;
 using MediatR;
 using Quartz;
@@ -43,7 +38,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<object> GetAllCommentsBySecurityPlan(int intId, CancellationToken cancellationToken = new CancellationToken())
         {
-            var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
@@ -75,7 +70,7 @@ namespace atlas.Services
 
             try
             {
-                var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+                var db = _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
                 int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
@@ -106,7 +101,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<SecurityPlanAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = new CancellationToken())
         {
-            var db = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            var db = _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
             var y = await db.Where(x => x.TenantsId == tenantId)
@@ -209,7 +204,7 @@ namespace atlas.Services
         {
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
-            var db = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // First, get a list of security plan IDs to query for controls
             var ssps = await db.Where(x => x.ApplicationTypeId == 1 && x.ApplicationRoleId == 1 && x.TenantsId == tenantId)

@@ -1,6 +1,5 @@
 using atlas.Controllers;
 using atlas.Models;
-using Atlas.Domain.Models.Interfaces;
 using AutoMapper;
 using HtmlAgilityPack;
 using Microsoft.EntityFrameworkCore;
@@ -16,7 +15,6 @@ using Microsoft.Extensions.Logging;
 using atlas.ViewModels;
 using Microsoft.AspNetCore.Identity;
 using Event = atlas.Models.Event;
-using atlas.Constants;
 
 namespace atlas.Services;
 

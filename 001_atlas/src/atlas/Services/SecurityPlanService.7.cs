@@ -1,16 +1,7 @@
 using atlas.Controllers;
-using Atlas.Domain.Models.SystemSecurityPlan;
-using Atlas.Domain.Models.SystemSecurityPlan.AdminInit;
-using atlas.Interfaces;
 using atlas.Models;
-using atlas.Models.POAM;
 using atlas.ViewModels;
 using AutoMapper;
-using Atlas.SystemSecurityPlan.DTOs.Index;
-using Atlas.SystemSecurityPlan.DTOs.Info;
-using Atlas.SystemSecurityPlan.DTOs.Info.List;
-using Atlas.SystemSecurityPlan.DTOs.ListView.SSP;
-using Atlas.SystemSecurityPlan.DTOs.Edit;
 using MediatR;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -20,22 +11,11 @@ using System.Threading;
 using System.Threading.Tasks;
 using atlas.Helpers;
 using System.Collections.Generic;
-using atlas.Extensions;
-using atlas.Indexes;
-using Atlas.Entities.EntityFramework.CIS;
 using Newtonsoft.Json;
-using Atlas.Entities.Constants.POAM;
-using atlas.Models.DTO;
 using System.Transactions;
 using Syncfusion.DocIO.DLS;
-using Atlas.Entities.Constants;
-using atlas.Constants;
-using atlas.Models.CIS;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Configuration;
-using atlas.Services.RBAC;
-using atlas.Services.Exceptions;
-using Atlas.SystemSecurityPlan.DTOs.EffortSheet;
 
 namespace atlas.Services;
 
@@ -46,7 +26,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
 
     public async Task<ListView<object>> GetSecurityPlanAsync(Search search, CancellationToken cancellationToken)
     {
-        IQueryable<atlas.Models.security_plans> securityPlansQuery = await _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+        IQueryable<atlas.Models.security_plans> securityPlansQuery = _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
         var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
         var query = securityPlansQuery.Include(x => x.Facility)
@@ -208,7 +188,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     }
     public async Task<controlCategory> GetControlFamilyEnhancementsStatementAsync(int fmId, int ssp, CancellationToken cancellationToken)
     {
-        var query = (await _rbacService.FindByUser<atlas.Models.controlFamilyStatement>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken))
+        var query = (_rbacService.FindByUser<atlas.Models.controlFamilyStatement>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken))
             .Include(include => include.cImplementations.Where(x => x.SystemSecurityPlanId == ssp))
             .ThenInclude(include => include.ImplementationStatus)
             .Include(include => include.cImplementations.Where(x => x.SystemSecurityPlanId == ssp))

@@ -1,6 +1,5 @@
 using System.Linq;
 using AutoMapper;
-using Google.Authenticator;
 using HotChocolate.Execution;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.WebUtilities;
@@ -24,7 +23,7 @@ namespace atlas.Services
         {
             // The RBAC query narrows issues to what this user may see; the tenant filter below
             // narrows it again.
-            IQueryable<issues> issues = await _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext.User.Identity?.Name, cancellationToken);
+            IQueryable<issues> issues = _rbacService.FindByUser<issues>(_httpContextAccessor.HttpContext.User.Identity?.Name, cancellationToken);
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext.User.Identity?.Name, cancellationToken);
             // Closed, Cancelled and Backlog are excluded by exact string match, so any other
             // casing still passes. The projection and sort run in the database.

@@ -1,15 +1,12 @@
 using System.Runtime.CompilerServices;
-using Atlas.Data;
 using atlas.Models;
 using Atlas.Models;
-using Atlas.ViewModels;
 using atlas.ViewModels;
 using atlas.Services;
 using atlas.Helpers;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.IdentityModel.Tokens;
 using AutoMapper;
-using Atlas.Services.Interfaces;
 using Microsoft.AspNetCore.Http;
 using System.Security.Claims;
 using atlas.Controllers;

@@ -581,7 +581,7 @@ namespace atlas.Services
         public async Task<security_plans> Find(int intId, CancellationToken cancellationToken = default)
         {
             var userName = _httpContextAccessor.HttpContext?.User.Identity.Name;
-            var db = await _rbacService.FindByUser<security_plans>(userName, cancellationToken);
+            var db = _rbacService.FindByUser<security_plans>(userName, cancellationToken);
             var tenantId = await _userSvc.GetUserTenantByUserName(userName, cancellationToken);
 
             var r = await db.AsNoTracking()

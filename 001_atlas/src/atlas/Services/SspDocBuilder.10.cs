@@ -1,8 +1,6 @@
 using atlas.Models;
-using atlas.Models.Electronic;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ServiceContracts.Services;
 using Microsoft.AspNetCore.Mvc;
 using Newtonsoft.Json;
 using Syncfusion.DocIO.DLS;
@@ -10,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Text.RegularExpressions;
-using Atlas.Database.Repositories.Contracts;
 using ServiceFramework;
 
 namespace atlas.Services

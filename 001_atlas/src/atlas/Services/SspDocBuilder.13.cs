@@ -1,5 +1,5 @@
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using atlas.Models;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;

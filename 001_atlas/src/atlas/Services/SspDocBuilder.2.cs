@@ -8,7 +8,7 @@ using System.Threading.Tasks;
 using AutoMapper;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Services

@@ -7,7 +7,7 @@ using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIORenderer;

@@ -1,8 +1,7 @@
 using Atlas.Application.Interfaces;
 using atlas.Models;
-using Atlas.ModelLayer.DataModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using HtmlAgilityPack;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.DependencyInjection;

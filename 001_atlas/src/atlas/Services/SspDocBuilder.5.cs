@@ -3,13 +3,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text.RegularExpressions;
-using atlas.ApplicationServices;
 using atlas.Models;
 using Atlas.ServiceContracts;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Drawing;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 
 namespace atlas.Services;

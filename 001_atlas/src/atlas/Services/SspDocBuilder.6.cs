@@ -4,7 +4,7 @@ using atlas.Helpers;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Drawing;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Atlas.ServiceContracts;
 
 namespace atlas.Services;

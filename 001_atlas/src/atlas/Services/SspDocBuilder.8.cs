@@ -4,7 +4,7 @@ using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIORenderer;
 using Syncfusion.Pdf;
 using System.Text.RegularExpressions;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -5,12 +5,9 @@ using System.IO;
 using System.Security.Cryptography;
 using System.Text.Json;
 using System.Text.RegularExpressions;
-using Atlas.Core.Constants;
-using Atlas.Core.Serialization;
 using atlas.Models;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
-using Atlas.Entities;
+using atlas.ViewModels;
 using Atlas.Utilities;
 using AutoMapper;
 using Syncfusion.DocIO.DLS;
@@ -22,7 +19,6 @@ using System.Linq;
 using HtmlAgilityPack;
 using atlas.Helpers;
 using HotChocolate.Types;
-using Atlas.Telemetry;
 
 namespace atlas.Services
 {

@@ -4,33 +4,25 @@ using System.Collections.Generic;
 using System.Linq;
 using AutoMapper;
 using AtlasQLNS;
-using Atlas.Entities;
-using Atlas.Utility;
 using atlas.Models;
 using atlas.Services;
 using Microsoft.Extensions.Configuration;
-using Atlas.Domain.Contexts.Authentication.Models;
-using Atlas.Extensions;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Primitives;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
-using Atlas.Domain.Contexts.Authentication.Services;
-using Atlas.Domain.Contexts.Authentication.Interfaces;
 using System.Threading.Tasks;
 using Atlas.RepositoryContracts;
 using Syncfusion.DocIO.DLS;
 using System.Runtime.InteropServices;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 using Syncfusion.DocIO;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Identity;
-using Atlas.ResponseModels.BoardItemModels;
 using Atlas.Utilities;
 using LinqKit;
 using System.Dynamic;
 using Milestones.Models;
-using atlas.ResponseModels.Records.Export;
 
 namespace atlas.Services
 {

@@ -15,7 +15,6 @@ using Atlas.Application.Services;
 using Atlas.Models;
 using Atlas.ServiceContracts;
 using Atlas.Launcher;
-using Atlas.Utilities.Helpers;
 using Atlas.Launcher.Seed;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;

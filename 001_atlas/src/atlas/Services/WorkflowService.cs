@@ -1,6 +1,5 @@
 using atlas.Helpers;
 using atlas.Models;
-using atlas.Wizard;
 using AutoMapper;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;

@@ -19,7 +19,7 @@ namespace atlas.Services
         {
             // The plan set is first limited to what the user may see; the tenant filter below
             // narrows it further to the user's own organisation.
-            var plans = await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var plans = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             // dvar must match a case name exactly, including letter case; any other value, null
