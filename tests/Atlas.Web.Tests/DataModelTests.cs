@@ -31,7 +31,7 @@ public class DataModelTests : IDisposable
             var tenant = new tenants { Name = "Acme" };
             context.Tenants.Add(tenant);
             context.SaveChanges();
-            context.Issues.Add(new issues { TenantsId = tenant.Id, Title = "Open port", CreatedById = "u1" });
+            context.Issues.Add(new issues { TenantsId = tenant.Id, Title = "Open port" });
             context.SaveChanges();
         }
 

@@ -8,7 +8,7 @@ namespace atlas.Models
     /// The program's database: ASP.NET Identity's tables for atlasUser and its roles, and one set per
     /// table the code reads.
     /// </summary>
-    public partial class ATLASDbContext : IdentityDbContext<atlasUser, IdentityRole, string>
+    public partial class ATLASDbContext : IdentityDbContext<atlasUser, IdentityRole, string, IdentityUserClaim<string>, atlasUserRole, IdentityUserLogin<string>, IdentityRoleClaim<string>, IdentityUserToken<string>>
     {
         public ATLASDbContext(DbContextOptions<ATLASDbContext> options) : base(options)
         {
@@ -58,6 +58,7 @@ namespace atlas.Models
         public virtual DbSet<customFields> CustomFields { get; set; }
         public virtual DbSet<customFieldsData> CustomFieldsData { get; set; }
         public virtual DbSet<customFieldsSelectItems> CustomFieldsSelectItems { get; set; }
+        public virtual DbSet<Dashboards> Dashboards { get; set; }
         public virtual DbSet<dashboardWidgets> DashboardWidgets { get; set; }
         public virtual DbSet<Data> Data { get; set; }
         public virtual DbSet<DatabaseVirtualLock> DatabaseVirtualLocks { get; set; }
@@ -97,6 +98,8 @@ namespace atlas.Models
         public virtual DbSet<Mitigations> Mitigations { get; set; }
         public virtual DbSet<Atlas.Models.Module> Modules { get; set; }
         public virtual DbSet<Organization> Organizations { get; set; }
+        public virtual DbSet<oscalNamespaceMapping> OscalNamespaceMapping { get; set; }
+        public virtual DbSet<oscalNamespaces> OscalNamespaces { get; set; }
         public virtual DbSet<PasswordHistory> PasswordHistories { get; set; }
         public virtual DbSet<Penalties> Penalties { get; set; }
         public virtual DbSet<policies> Policies { get; set; }
@@ -118,6 +121,7 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.Question> Questions { get; set; }
         public virtual DbSet<rbac> Rbac { get; set; }
         public virtual DbSet<rbac> rbac { get; set; }
+        public virtual DbSet<RbacGroups> RbacGroups { get; set; }
         public virtual DbSet<References> References { get; set; }
         public virtual DbSet<RefreshTokenObject> RefreshTokens { get; set; }
         public virtual DbSet<Relationships> Relationships { get; set; }
@@ -174,5 +178,17 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
+
+        protected override void OnModelCreating(ModelBuilder builder)
+        {
+            base.OnModelCreating(builder);
+
+            // A user's role links carry both ends, so a user is read with its roles (JWTFactory).
+            builder.Entity<atlasUserRole>(b =>
+            {
+                b.HasOne(ur => ur.User).WithMany(u => u.UserRoles).HasForeignKey(ur => ur.UserId).IsRequired();
+                b.HasOne(ur => ur.Role).WithMany().HasForeignKey(ur => ur.RoleId).IsRequired();
+            });
+        }
     }
 }

@@ -28,5 +28,6 @@ namespace atlas.Models
         public string Implementation { get; set; }
         public string Component { get; set; }
         public string Requirement { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

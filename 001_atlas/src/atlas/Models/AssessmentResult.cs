@@ -33,5 +33,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string bComplete { get; set; }
         public string SamplingMethodology { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

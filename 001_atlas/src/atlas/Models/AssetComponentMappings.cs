@@ -1,3 +1,4 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -6,6 +7,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int ComponentId { get; set; }
+        public virtual assets NormalizedAsset { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -6,8 +6,8 @@ namespace atlas.Models
     public partial class AssetMappings : IEntity
     {
         public int Id { get; set; }
-        public int AssetId { get; set; }
-        public int ComponentId { get; set; }
+        public int? AssetId { get; set; }
+        public int? ComponentId { get; set; }
         public virtual assets Asset { get; set; }
         public virtual Component Component { get; set; }
         public int TenantsId { get; set; }
@@ -17,6 +17,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -19,6 +19,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string NotificationMessage { get; set; }
+        public DateTime EndTime { get; set; }
+        public string ErrorMessage { get; set; }
         public bool IsPublic { get; set; }
     }
 }

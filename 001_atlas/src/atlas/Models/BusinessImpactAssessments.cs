@@ -20,5 +20,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

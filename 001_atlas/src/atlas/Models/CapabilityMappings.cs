@@ -6,8 +6,8 @@ namespace atlas.Models
     public partial class CapabilityMappings : IEntity
     {
         public int Id { get; set; }
-        public int ProgramId { get; set; }
-        public int CapabilityId { get; set; }
+        public int? ProgramId { get; set; }
+        public int? CapabilityId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
@@ -18,5 +18,6 @@ namespace atlas.Models
         public virtual Capabilities Capability { get; set; }
         public virtual Programs Program { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

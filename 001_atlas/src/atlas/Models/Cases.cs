@@ -20,16 +20,18 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
-        public int CaseWorkerId { get; set; }
+        public int? CaseWorkerId { get; set; }
         public string Notes { get; set; }
         public int CaseNumber { get; set; }
         public string ReportedBy { get; set; }
         public string Description { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public bool IsDeleted { get; set; }
         public string CreatedBy { get; set; }
         public string Name { get; set; }
+        public virtual facilities Facility { get; set; }
+        public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -20,5 +20,6 @@ namespace atlas.Models
         public string SelectedImpact { get; set; }
         public string ServiceProvider { get; set; }
         public int CaseId { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

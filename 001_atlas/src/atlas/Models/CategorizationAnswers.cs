@@ -8,7 +8,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int TenantsId { get; set; }
         public int InstanceId { get; set; }
-        public int QuestionId { get; set; }
+        public int? QuestionId { get; set; }
         public string Applicable { get; set; }
         public virtual Question Question { get; set; }
         public string CreatedById { get; set; }

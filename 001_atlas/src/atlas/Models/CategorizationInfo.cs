@@ -16,6 +16,7 @@ namespace atlas.Models
         public string Availability { get; set; }
         public string Integrity { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -12,11 +12,12 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
-        public int CategorizationId { get; set; }
+        public int? CategorizationId { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual Categorization Categorization { get; set; }
         public bool IsPublic { get; set; }
     }
 }

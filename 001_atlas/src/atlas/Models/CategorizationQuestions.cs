@@ -13,9 +13,10 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
-        public int ProfileId { get; set; }
+        public int? ProfileId { get; set; }
         public bool IsPublic { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual profiles Profile { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

@@ -32,8 +32,8 @@ namespace atlas.Models
         public string RepeatEvent { get; set; }
         public string FailureAnalysis { get; set; }
         public string ExplanationOfCause { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string Asset { get; set; }
         public string Assignee { get; set; }
         public string Incident { get; set; }
@@ -44,5 +44,7 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public DateTime DateCreated { get; set; }
         public string UUID { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public DateTime DateOpened { get; set; }
     }
 }

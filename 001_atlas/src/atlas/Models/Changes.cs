@@ -18,7 +18,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
-        public int FacilityId { get; set; }
+        public int? FacilityId { get; set; }
         public string ChangeOwnerId { get; set; }
         public DateTime DateRequested { get; set; }
         public string StartChangeWindow { get; set; }
@@ -37,7 +37,7 @@ namespace atlas.Models
         public string RollbackPlan { get; set; }
         public string CommunicationsPlan { get; set; }
         public string Notes { get; set; }
-        public int OrgId { get; set; }
+        public int? OrgId { get; set; }
         public int LeadTesterId { get; set; }
         public string TestPlan { get; set; }
         public string TestResults { get; set; }
@@ -50,5 +50,7 @@ namespace atlas.Models
         public string TestingResults { get; set; }
         public string Artifacts { get; set; }
         public string HowToCheck { get; set; }
+        public virtual facilities Facility { get; set; }
+        public virtual Organization Org { get; set; }
     }
 }

@@ -8,5 +8,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public string Color { get; set; }
         public bool IsPublic { get; set; }
+        public DateTime? UpdatedDate { get; set; }
+        public int SecurityPlanId { get; set; }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 
 namespace atlas.Models
 {
@@ -15,5 +14,8 @@ namespace atlas.Models
         public virtual List<ComplianceSettingsList> ComplianceSettingsLists { get; set; } = new List<ComplianceSettingsList>();
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public string ControlImplFieldType { get; set; }
+        public string FieldValue { get; set; }
+        public virtual ICollection<ComplianceSettings> ComplianceSettings { get; set; } = new List<ComplianceSettings>();
     }
 }

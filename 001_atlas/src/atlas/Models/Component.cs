@@ -7,6 +7,11 @@ namespace atlas.Models
         public int Id { get; set; }
         public string ComponentOwner { get; set; }
         public string SecurityPlan { get; set; }
+        public int ParentId { get; set; }
+        public string Title { get; set; }
+        public string ProductType { get; set; }
+        public string ComponentType { get; set; }
+        public string Name { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -5,8 +5,8 @@ namespace atlas.Models
     public partial class ComponentMappings : IEntity
     {
         public int Id { get; set; }
-        public int SecurityPlanId { get; set; }
-        public int ComponentId { get; set; }
+        public int? SecurityPlanId { get; set; }
+        public int? ComponentId { get; set; }
         public virtual Component Component { get; set; }
         public virtual security_plans SecurityPlan { get; set; }
         public int TenantsId { get; set; }
@@ -16,6 +16,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace atlas.Models
         public int ID { get => Id; set => Id = value; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
-        public int SecurityPlansId { get; set; }
+        public int? SecurityPlansId { get; set; }
         public int SecurityPlanId { get; set; }
         public string Title { get; set; }
         public virtual atlasUser ComponentOwner { get; set; }
@@ -38,5 +38,14 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int IsDeleted { get; set; }
         public int ParentRecordId { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public int IndirectID { get; set; }
+        public string EntityStatus { get; set; }
+        public string Generalized_NAME { get; set; }
+        public string Latest_Version { get; set; }
+        public DateTime? Latest_Release_Date { get; set; }
+        public string LastUpdated { get; set; }
+        public string Comments { get; set; }
     }
 }

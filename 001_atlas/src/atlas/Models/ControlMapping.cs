@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int TenantsId { get; set; }
-        public int ControlId { get; set; }
+        public int? ControlId { get; set; }
         public virtual security_controls Control { get; set; }
         public int MappingId { get; set; }
         public string CreatedById { get; set; }
@@ -14,6 +14,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
+        public string Mapping { get; set; }
         public bool IsPublic { get; set; }
     }
 }

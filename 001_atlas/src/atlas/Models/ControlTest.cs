@@ -18,6 +18,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public int ParentRequirementId { get; set; }
         public int UUID { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -26,6 +26,8 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public int UUID { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser AssessedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -19,5 +19,6 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual ICollection<Inheritance> Inheritance { get; set; } = new List<Inheritance>();
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

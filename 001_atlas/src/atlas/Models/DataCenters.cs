@@ -9,7 +9,7 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
-        public int FacilityId { get; set; }
+        public int? FacilityId { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public DateTime DateCreated { get; set; }
@@ -18,5 +18,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -14,6 +14,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual atlasUser DelegateUser { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -31,5 +31,7 @@ namespace atlas.Models
         public string OriginalFileName { get; set; }
         public int ObjectId { get; set; }
         public string Type { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser EvidenceApprover { get; set; }
     }
 }

@@ -15,5 +15,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual Evidence Evidence { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -14,13 +14,14 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
-        public int ModuleId { get; set; }
+        public int? ModuleId { get; set; }
         public bool Status { get; set; }
         public string ExportType { get; set; }
-        public int ExportGroupId { get; set; }
+        public int? ExportGroupId { get; set; }
         public string TemplateMappings { get; set; }
         public string TemplateFileId { get; set; }
         public virtual ExportGroups ExportGroup { get; set; }
         public virtual Module Module { get; set; }
+        public virtual files TemplateFile { get; set; }
     }
 }

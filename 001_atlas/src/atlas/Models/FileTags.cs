@@ -16,5 +16,6 @@ namespace Atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -28,5 +28,6 @@ namespace atlas.Models
         public string HelpText { get; set; }
         public virtual List<FormFieldChoice> FormFieldChoices { get; set; } = new List<FormFieldChoice>();
         public bool IsPublic { get; set; }
+        public int? FormTabId { get; set; }
     }
 }

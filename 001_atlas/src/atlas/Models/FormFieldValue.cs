@@ -15,7 +15,7 @@ namespace Atlas.Models
         public string Data { get; set; }
         public string ParentModule { get; set; }
         public int ParentId { get; set; }
-        public int FormFieldId { get; set; }
+        public int? FormFieldId { get; set; }
         public int NumericData { get; set; }
         public decimal DecimalData { get; set; }
         public bool BooleanData { get; set; }

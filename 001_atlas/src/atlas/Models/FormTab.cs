@@ -23,5 +23,6 @@ namespace atlas.Models
         public string HelpText { get; set; }
         public string RenlaRenLink { get; set; }
         public bool IsPublic { get; set; }
+        public int ModuleId { get; set; }
     }
 }

@@ -39,6 +39,9 @@ namespace atlas.Models
         public string TestingResults { get; set; }
         public string Artifacts { get; set; }
         public string HowToCheck { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual ControlObjective Objective { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -10,7 +10,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
         public int BaseControlId { get; set; }
-        public int InheritedControlId { get; set; }
+        public int? InheritedControlId { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public DateTime DateCreated { get; set; }
@@ -18,5 +18,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public string Implementation { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -53,5 +53,7 @@ namespace atlas.Models
         public string FedrampContainerDiscrepanciesDescription { get; set; }
         public bool IsPublic { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser LeadAssessor { get; set; }
     }
 }

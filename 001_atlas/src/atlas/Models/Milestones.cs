@@ -27,5 +27,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public int SecurityPlanId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

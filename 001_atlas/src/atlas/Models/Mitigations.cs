@@ -6,8 +6,8 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public virtual risks Risk { get; set; }
-        public int ImplementationId { get; set; }
-        public int RiskId { get; set; }
+        public int? ImplementationId { get; set; }
+        public int? RiskId { get; set; }
         public virtual controlImplementation Implementation { get; set; }
         public string Description { get; set; }
         public string MitigationType { get; set; }
@@ -18,6 +18,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public int UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

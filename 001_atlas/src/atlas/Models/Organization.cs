@@ -13,12 +13,13 @@ namespace atlas.Models
         public string OrgUrl { get; set; }
         public string OrgCode { get; set; }
         public int ExternalId { get; set; }
-        public int ParentOrgId { get; set; }
+        public int? ParentOrgId { get; set; }
         public int ManagerId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
+        public string Title { get; set; }
         public bool IsPublic { get; set; }
     }
 }

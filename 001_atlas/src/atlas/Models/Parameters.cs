@@ -17,6 +17,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
+        public virtual oscalNamespaceMapping OscalNamespaceMapping { get; set; }
         public bool IsPublic { get; set; }
     }
 }

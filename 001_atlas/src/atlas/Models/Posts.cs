@@ -17,6 +17,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser EventUser { get; set; }
+        public virtual ICollection<Threads> Threads { get; set; } = new List<Threads>();
         public bool IsPublic { get; set; }
     }
 }

@@ -26,5 +26,8 @@ namespace Atlas.Models
         public string LawsAndRegs { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
+        public virtual atlasUser OrgOwner { get; set; }
+        public string Name { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

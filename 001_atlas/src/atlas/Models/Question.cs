@@ -12,7 +12,7 @@ namespace Atlas.Models
         public DateTime? DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
-        public int ParentQuestionnaireId { get; set; }
+        public int? ParentQuestionnaireId { get; set; }
         public string QuestionType { get; set; }
         public string Name { get; set; }
         public string Label { get; set; }
@@ -33,5 +33,7 @@ namespace Atlas.Models
         public int? QuestionnairesId { get; set; }
         public virtual Questionnaires ParentQuestionnaire { get; set; }
         public bool Active { get; set; }
+        public int QIndex { get; set; }
+        public string PopulatedReferenceResponses { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using atlas.Models;
 
 namespace Atlas.Models
 {
@@ -15,5 +16,6 @@ namespace Atlas.Models
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual atlasUser Assignee { get; set; }
     }
 }

@@ -8,6 +8,7 @@ namespace atlas.Models
         public string UserId { get; set; }
         public int QuestionnaireInstanceId { get; set; }
         public bool Completed { get; set; }
+        public DateTime? CreatedAt { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -10,7 +10,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Rules { get; set; }
-        public int ParentQuestionnaireId { get; set; }
+        public int? ParentQuestionnaireId { get; set; }
         public string CreatedById { get; set; }
         public DateTime? DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
@@ -47,5 +47,6 @@ namespace atlas.Models
         public bool EnableQuestionAssignment { get; set; }
         public virtual atlasUser Assignee { get; set; }
         public virtual ICollection<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -1,3 +1,4 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
 
@@ -28,5 +29,8 @@ namespace atlas.Models
         public virtual atlasUser Owner { get; set; }
         public bool ActiveStatus { get; set; }
         public int ProfilesId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual ICollection<Question> Questions { get; set; } = new List<Question>();
     }
 }

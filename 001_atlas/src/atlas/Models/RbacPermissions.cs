@@ -1,11 +1,12 @@
 namespace atlas.Models
 {
     /// <summary>
-    /// The access an rbac entry grants a group on a record.
+    /// The access an rbac entry grants a group on a record (rbac.PermissionsType); the values match
+    /// AccessPermissionsLevels.
     /// </summary>
-    public enum RbacPermissions
+    public static class RbacPermissions
     {
-        Read = 1,
-        ReadUpdate = 2
+        public const int Read = 1;
+        public const int ReadUpdate = 2;
     }
 }

@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public virtual ReportBuilderConfigs ReportBuilderConfig { get; set; }
-        public int ReportBuilderConfigId { get; set; }
+        public int? ReportBuilderConfigId { get; set; }
         public string UUID { get; set; }
         public DateTime? StartDate { get; set; }
         public string Email { get; set; }

@@ -14,6 +14,8 @@ namespace Atlas.Models
         public DateTime? DateRequested { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
+        public virtual Organization Org { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public int TenantsId { get; set; }
     }
 }

@@ -36,5 +36,29 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
+        public string Code { get; set; }
+        public int AssessmentResult { get; set; }
+        public int AssessmentResultTotal { get; set; }
+        public string Field1 { get; set; }
+        public string Field2 { get; set; }
+        public string Field3 { get; set; }
+        public string Field4 { get; set; }
+        public string Field5 { get; set; }
+        public string Field6 { get; set; }
+        public string Field7 { get; set; }
+        public string Field8 { get; set; }
+        public string Field9 { get; set; }
+        public string Field10 { get; set; }
+        public string Name { get; set; }
+        public string Reference { get; set; }
+        public DateTime? DueDate { get; set; }
+        public string Created { get; set; }
+        public string OwnerId { get; set; }
+        public virtual atlasUser Owner { get; set; }
+        public int FrameworkId { get; set; }
+        public bool CanPublicView { get; set; }
+        public int ReqId { get; set; }
+        public string ImplementationGuidance { get; set; }
+        public string Notes { get; set; }
     }
 }

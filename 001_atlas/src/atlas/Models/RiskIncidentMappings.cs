@@ -5,9 +5,9 @@ namespace atlas.Models
     public partial class RiskIncidentMappings : IEntity
     {
         public int Id { get; set; }
-        public int RiskId { get; set; }
+        public int? RiskId { get; set; }
         public virtual risks Risk { get; set; }
-        public int IncidentId { get; set; }
+        public int? IncidentId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
@@ -15,6 +15,8 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual incidents Incident { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public string MatrixType { get; set; }
-        public int ParentModelId { get; set; }
+        public int? ParentModelId { get; set; }
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
@@ -19,5 +19,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -16,5 +16,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

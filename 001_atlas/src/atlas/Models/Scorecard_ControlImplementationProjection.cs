@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System;
 
 namespace atlas.Models
 {
@@ -7,6 +8,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public string WindowStart { get; set; }
         public string WindowEnd { get; set; }
+        public int? CachedScoreRecordCount { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

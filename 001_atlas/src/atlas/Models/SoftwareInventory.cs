@@ -30,5 +30,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public int ParentId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

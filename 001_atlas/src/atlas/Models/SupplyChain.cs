@@ -27,7 +27,7 @@ namespace atlas.Models
         public DateTime? EndDate { get; set; }
         public string Title { get; set; }
         public string ContractNumber { get; set; }
-        public int FacilityId { get; set; }
+        public int? FacilityId { get; set; }
         public string Status { get; set; }
         public string ContractType { get; set; }
         public string ContractOwnerId { get; set; }
@@ -49,10 +49,19 @@ namespace atlas.Models
         public string NAICS { get; set; }
         public string StockSymbol { get; set; }
         public int AribaNetworkId { get; set; }
-        public int OrgId { get; set; }
+        public int? OrgId { get; set; }
         public string Asset { get; set; }
         public string Component { get; set; }
         public string Project { get; set; }
         public bool IsPublic { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual Organization Org { get; set; }
+        public DateTime? CreatedDate { get; set; }
+        public string AdditionalData { get; set; }
+        public string ChainValidatedById { get; set; }
+        public DateTime? ChainValidatedDate { get; set; }
+        public DateTime? ChainValidatedTime { get; set; }
+        public int ChainParentId { get; set; }
+        public virtual ICollection<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
     }
 }

@@ -9,12 +9,13 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public virtual Stakeholders Stakeholder { get; set; }
         public int UUID { get; set; }
-        public int StakeholderId { get; set; }
+        public int? StakeholderId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -23,5 +23,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -18,8 +18,10 @@ namespace atlas.Models
         public string Description { get; set; }
         public string SourceLink { get; set; }
         public DateTime? DatePublished { get; set; }
-        public int ParentRiskModelId { get; set; }
+        public int? ParentRiskModelId { get; set; }
         public bool IsPublic { get; set; }
         public string ThreatModelOwner { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -16,6 +16,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string Hash { get; set; }
         public string ShaHash { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -65,5 +65,14 @@ namespace atlas.Models
         public string ParentAssessmentType { get; set; }
         public string OwnerId { get; set; }
         public string OwnerModule { get; set; }
+        public string VerificationStatus { get; set; }
+        public DateTime DateVerified { get; set; }
+        public virtual Organization Org { get; set; }
+        public string ComplianceBps { get; set; }
+        public string Result { get; set; }
+        public DateTime? DueDate { get; set; }
+        public string ActualCost { get; set; }
+        public string Budget { get; set; }
+        public string Semester { get; set; }
     }
 }

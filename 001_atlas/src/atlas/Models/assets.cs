@@ -87,6 +87,9 @@ namespace Atlas.Models
         public string CreatedById { get; set; }
         public string UUID { get; set; }
         public int ModuleId { get; set; }
+        public string ConnectionCategory { get; set; }
+        public string HostName { get; set; }
+        public virtual atlasUser SystemAdministrator { get; set; }
         public bool IsPublic { get; set; }
     }
 }

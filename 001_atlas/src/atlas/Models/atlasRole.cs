@@ -4,5 +4,6 @@ namespace atlas.Models
 {
     public partial class atlasRole : IdentityRole
     {
+
     }
 }

@@ -8,6 +8,9 @@ namespace atlas.Models
         public int Id { get; set; }
         public string ParentModule { get; set; }
         public int ParentId { get; set; }
+        public string FileName { get; set; }
+        public string FilePath { get; set; }
+        public DateTime? ModifiedDate { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

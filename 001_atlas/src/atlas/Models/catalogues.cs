@@ -17,6 +17,7 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string Originator { get; set; }
         public bool RequireUniqueControlId { get; set; }
+        public string ExternalId { get; set; }
         public string CreatedById { get; set; }
     }
 }

@@ -121,7 +121,7 @@ namespace atlas.Models
         public virtual security_controls SecurityControl { get; set; }
         public string ComponentName { get; set; }
         public int ResponsibleRoleId { get; set; }
-        public int SecurityControlId { get; set; }
+        public int? SecurityControlId { get; set; }
         public int TenantId { get; set; }
         public string CreatedByUserId { get; set; }
         public string LastModifiedByUserId { get; set; }
@@ -138,5 +138,41 @@ namespace atlas.Models
         public DateTime? DateImplementationLastEdited { get; set; }
         public DateTime? StartDate { get; set; }
         public virtual Programs Program { get; set; }
+        public int fullImplementedCount { get; set; }
+        public int partialImplementedCount { get; set; }
+        public int notImplementedCount { get; set; }
+        public int alternativeImplementedCount { get; set; }
+        public int plannedImplementedCount { get; set; }
+        public bool DateDeleted { get; set; }
+        public int CloneOfParentId { get; set; }
+        public virtual SystemRoles SystemRole { get; set; }
+        public virtual ICollection<files> files { get; set; } = new List<files>();
+        public string responsibilities { get; set; }
+        public string ImplementationStatus { get; set; }
+        public string CommonControl { get; set; }
+        public string OriginationStatus { get; set; }
+        public string MitigatedControl { get; set; }
+        public string originationContext { get; set; }
+        public string natureOfImplementation { get; set; }
+        public string consumerOrs { get; set; }
+        public string Inherited { get; set; }
+        public string ControlAssessed { get; set; }
+        public string Justification { get; set; }
+        public DateTime? UpdatedDate { get; set; }
+        public string InheritedControls { get; set; }
+        public string ImplementingRoles { get; set; }
+        public string ResponsibleRole { get; set; }
+        public virtual assessments Assessments { get; set; }
+        public int componentId { get; set; }
+        public int LastAssessmentId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public int CatalogueId { get; set; }
+        public string Question { get; set; }
+        public string fImplemented { get; set; }
+        public string ImplementationNarrative { get; set; }
+        public int ControlCatalogueId { get; set; }
+        public string Alerts { get; set; }
+        public string Answer { get; set; }
+        public string ParentTitle { get; set; }
     }
 }

@@ -5,5 +5,9 @@ namespace atlas.Models
         public int Id { get; set; }
         public int TenantsId { get; set; }
         public int SecurityControlId { get; set; }
+        public int Count { get; set; }
+        public string Name { get; set; }
+        public string Description { get; set; }
+        public int ParentObjectiveId { get; set; }
     }
 }

@@ -1,11 +1,14 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
     public partial class customFields : IEntity
     {
         public int Id { get; set; }
-        public string FieldName { get; set; }
+        public string fieldName { get; set; }
+        [NotMapped]
+        public string FieldName { get => fieldName; set => fieldName = value; }
         public int CustomFormId { get; set; }
         public int TenantsId { get; set; }
         public int moduleId { get; set; }
@@ -17,6 +20,9 @@ namespace atlas.Models
         public string Categories { get; set; }
         public string DefaultValue { get; set; }
         public string Hint { get; set; }
+        public string fieldDataType { get; set; }
+        public bool disabled { get; set; }
+        public int order { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -10,7 +10,7 @@ namespace atlas.Models
         public string fieldName { get; set; }
         public int TenantsId { get; set; }
         public int moduleId { get; set; }
-        public int fieldId { get; set; }
+        public int? fieldId { get; set; }
         public virtual customFields field { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

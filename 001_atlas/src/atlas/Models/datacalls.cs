@@ -26,8 +26,9 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public int OtherTrackingNumber { get; set; }
         public string Description { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string UUID { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -29,8 +29,8 @@ namespace atlas.Models
         public string Mitigations { get; set; }
         public string Description { get; set; }
         public string Justification { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string OwnerId { get; set; }
         public string OwnerModule { get; set; }
         public int intId { get; set; }
@@ -40,5 +40,7 @@ namespace atlas.Models
         public string strownerEmail { get; set; }
         public string dtstart { get; set; }
         public string dtend { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual Organization Org { get; set; }
     }
 }

@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -12,7 +13,11 @@ namespace atlas.Models
         public string Description { get; set; }
         public string Address { get; set; }
         public string City { get; set; }
+        [NotMapped]
+        public string city { get => City; set => City = value; }
         public string State { get; set; }
+        [NotMapped]
+        public string state { get => State; set => State = value; }
         public string ZipCode { get; set; }
         public string Latitude { get; set; }
         public string Longitude { get; set; }
@@ -22,6 +27,9 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public string Title { get; set; }
+        public string Coordinates { get; set; }
+        public string FacilityName { get; set; }
         public bool IsPublic { get; set; }
     }
 }

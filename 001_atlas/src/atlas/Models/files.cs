@@ -28,5 +28,13 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser UploadedBy { get; set; }
+        public string FileIdentifier { get; set; }
+        public string FileData { get; set; }
+        public string FileName { get; set; }
+        public string FileType { get; set; }
+        public string CreatedByUserId { get; set; }
+        public DateTime? CreatedDate { get; set; }
+        public DateTime? LastModifiedDate { get; set; }
+        public int SortOrder { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Category { get; set; }
-        public int IncidentPOCId { get; set; }
+        public int? IncidentPOCId { get; set; }
         public DateTime? CompromiseDate { get; set; }
         public DateTime? DateResolved { get; set; }
         public string Description { get; set; }
@@ -32,12 +32,15 @@ namespace atlas.Models
         public string Cost { get; set; }
         public string AttackVector { get; set; }
         public string PostIncident { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string RecoverySteps { get; set; }
         public string EradicationSteps { get; set; }
         public string ContainmentSteps { get; set; }
         public string Severity { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual facilities Facility { get; set; }
+        public virtual Organization Org { get; set; }
     }
 }

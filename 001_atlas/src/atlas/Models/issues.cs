@@ -143,5 +143,12 @@ namespace atlas.Models
         public int LinkParentIssue { get; set; }
         public string issues_dependency { get; set; }
         public virtual ICollection<Interconnections> Interconnections { get; set; } = new List<Interconnections>();
+        public bool isCausalRequired { get; set; }
+        public string QualityAssurerId { get; set; }
+        public DateTime? DateScreened { get; set; }
+        public DateTime CreatedDate { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser QualityAssurer { get; set; }
+        public virtual atlasUser Screener { get; set; }
     }
 }

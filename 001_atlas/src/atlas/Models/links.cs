@@ -22,6 +22,12 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public string CreatedBy { get; set; }
+        public string CreatedByUserId { get; set; }
+        public DateTime? CreatedDate { get; set; }
+        public DateTime? LastModifiedDate { get; set; }
+        public string Description { get; set; }
+        public string Uri { get; set; }
         public bool IsPublic { get; set; }
     }
 }

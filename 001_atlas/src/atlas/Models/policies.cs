@@ -26,8 +26,8 @@ namespace atlas.Models
         public string Description { get; set; }
         public int PracticeLevel { get; set; }
         public int ProcessLevel { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string PolicyTemplate { get; set; }
         public int PolicyTemplateId { get; set; }
         public virtual facilities Facility { get; set; }
@@ -36,5 +36,9 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int IsDeleted { get; set; }
         public int ParentRecordId { get; set; }
+        public string Departments { get; set; }
+        public DateTime? EffectiveDate { get; set; }
+        public DateTime? PostponementDate { get; set; }
+        public DateTime? LastUpdate { get; set; }
     }
 }

@@ -23,5 +23,8 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string LastName { get; set; }
         public int ParentId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string FirstName { get; set; }
+        public virtual ICollection<profileMapping> Mappings { get; set; } = new List<profileMapping>();
     }
 }

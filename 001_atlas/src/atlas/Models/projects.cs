@@ -3,7 +3,7 @@ using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class projects : IEntity, IAccessPermissions, IEmitEvent
+    public partial class projects : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
         public int ParentId { get; set; }
@@ -41,7 +41,10 @@ namespace atlas.Models
         public string NewRequirement { get; set; }
         public string RiskReduction { get; set; }
         public string Revenue { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string Status { get; set; }
+        public bool IsArchived { get; set; }
     }
 }

@@ -16,7 +16,7 @@ namespace atlas.Models
         public int? ModuleId { get; set; }
         [NotMapped]
         public int? moduleId { get => ModuleId; set => ModuleId = value; }
-        public int? PermissionsType { get; set; }
+        public int PermissionsType { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
@@ -106,6 +106,8 @@ namespace atlas.Models
         public int a_id { get; set; }
         public int c_id { get; set; }
         public int GroupId { get; set; }
+        [NotMapped]
+        public int groupId { get => GroupId; set => GroupId = value; }
         public int TableId { get; set; }
         public int VersionNumber { get; set; }
         public int PermissionMaintenance { get; set; }
@@ -126,6 +128,12 @@ namespace atlas.Models
         public string CreatedBy { get; set; }
         public DateTime CreatedOn { get; set; }
         public string CreatedByIp { get; set; }
+        public int permissionTypeId { get; set; }
+        public string strWhereClauseJson { get; set; }
+        public string strWhereClause { get; set; }
+        public string ModifiedBy { get; set; }
+        public DateTime ModifiedOn { get; set; }
+        public string ModifiedByIp { get; set; }
         public bool IsPublic { get; set; }
     }
 }

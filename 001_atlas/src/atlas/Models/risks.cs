@@ -16,14 +16,14 @@ namespace atlas.Models
         public int ProjectId { get; set; }
         public int CapabilityId { get; set; }
         public virtual atlasUser RiskOwner { get; set; }
-        public int ParentRiskModelId { get; set; }
+        public int? ParentRiskModelId { get; set; }
         public string cVisibility { get; set; }
         public bool cIsActive { get; set; }
         public string security_plan { get; set; }
         public string RiskStatement { get; set; }
         public int ModuleId { get; set; }
         public virtual controlImplementation Control { get; set; }
-        public int ControlId { get; set; }
+        public int? ControlId { get; set; }
         public virtual ICollection<threats> Threat { get; set; } = new List<threats>();
         public virtual ICollection<incidents> Incident { get; set; } = new List<incidents>();
         public virtual ICollection<issues> Issue { get; set; } = new List<issues>();
@@ -50,8 +50,8 @@ namespace atlas.Models
         public string ResidualProbability { get; set; }
         public string RiskStrategy { get; set; }
         public DateTime? DateClosed { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public int ScenarioId { get; set; }
         public string BusinessRisk { get; set; }
         public string OperationalRisk { get; set; }
@@ -101,5 +101,6 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
+        public int nRiskID { get; set; }
     }
 }

@@ -42,5 +42,18 @@ namespace atlas.Models
         public string Identifier { get; set; }
         public string Guidance { get; set; }
         public int TenantId { get; set; }
+        public bool Archived { get; set; }
+        public int CatalogsId { get; set; }
+        public string catalog { get; set; }
+        public string smt_requirements { get; set; }
+        public virtual security_controls Control { get; set; }
+        public string InheritedStatus { get; set; }
+        public int CCIID { get; set; }
+        public int ControId_SortOrder_Int { get; set; }
+        public string ControlId_98 { get; set; }
+        public string VersionV1 { get; set; }
+        public string Domain { get; set; }
+        public string controlDetails { get; set; }
+        public virtual ICollection<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
     }
 }

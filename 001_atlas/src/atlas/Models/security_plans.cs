@@ -118,7 +118,7 @@ namespace atlas.Models
         public string DitprId { get; set; }
         public int EmassId { get; set; }
         public int DefaultAssessmentDays { get; set; }
-        public virtual ICollection<ComplianceSettings> ComplianceSettings { get; set; } = new List<ComplianceSettings>();
+        public virtual ComplianceSettings ComplianceSettings { get; set; }
         public int systemSecurityPlanId { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual ICollection<controlImplementation> controlImplementations { get; set; } = new List<controlImplementation>();
@@ -131,5 +131,10 @@ namespace atlas.Models
         public int BuiltIn { get; set; }
         public int IsDeleted { get; set; }
         public int ParentRecordId { get; set; }
+        public string ReferenceGUID { get; set; }
+        public virtual atlasUser SystemSecurityManager { get; set; }
+        public bool IsCloud { get; set; }
+        public int SecurityPlanImportsId { get; set; }
+        public virtual Organization Org { get; set; }
     }
 }

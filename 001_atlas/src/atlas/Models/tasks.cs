@@ -26,7 +26,7 @@ namespace atlas.Models
         public string title { get; set; }
         public string description { get; set; }
         public string results { get; set; }
-        public int OrgId { get; set; }
+        public int? OrgId { get; set; }
         public string LevelOfEffort { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
@@ -42,5 +42,10 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string ValidatedById { get; set; }
         public DateTime? ValidatedDate { get; set; }
+        public DateTime DateVerified { get; set; }
+        public string VerificationStatus { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public DateTime? ValidatedTime { get; set; }
     }
 }

@@ -137,5 +137,9 @@ namespace atlas.Models
         public DateTime ldapLastSync { get; set; }
         public string Identifier { get; set; }
         public int tenantId { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string SecurityPOCEmail { get; set; }
+        public string TenantDefault { get; set; }
+        public bool isMenuEnabled { get; set; }
     }
 }

@@ -32,8 +32,8 @@ namespace atlas.Models
         public string InvestigationResults { get; set; }
         public string Notes { get; set; }
         public string TargetType { get; set; }
-        public int FacilityId { get; set; }
-        public int OrgId { get; set; }
+        public int? FacilityId { get; set; }
+        public int? OrgId { get; set; }
         public string ThreatTypeUnintentional { get; set; }
         public string ThreatTypePurposeful { get; set; }
         public string ThreatTypeEnvironmental { get; set; }
@@ -45,5 +45,12 @@ namespace atlas.Models
         public int assignee_organization_id { get; set; }
         public int SupplyChainId { get; set; }
         public bool IsPublic { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual facilities Facility { get; set; }
+        public string ValidatedById { get; set; }
+        public DateTime? ValidatedDate { get; set; }
+        public DateTime? ValidatedTime { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual Organization Org { get; set; }
     }
 }

@@ -18,5 +18,6 @@ namespace atlas.Models
         public virtual atlasUser User { get; set; }
         public string user_id { get; set; }
         public int group_id { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -24,6 +24,7 @@ namespace atlas.Models
         public decimal Duration { get; set; }
         public string Comments { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

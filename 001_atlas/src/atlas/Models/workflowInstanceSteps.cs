@@ -11,7 +11,7 @@ namespace atlas.Models
         public int Order { get; set; }
         public string ActionType { get; set; }
         public string ExecutionType { get; set; }
-        public int WorkflowInstanceId { get; set; }
+        public int? WorkflowInstanceId { get; set; }
         public string Comments { get; set; }
         public string Status { get; set; }
         public DateTime StartDate { get; set; }
@@ -25,6 +25,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -17,6 +17,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public virtual ICollection<workflowTemplateSteps> WorkflowTemplateSteps { get; set; } = new List<workflowTemplateSteps>();
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

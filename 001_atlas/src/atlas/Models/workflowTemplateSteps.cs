@@ -20,6 +20,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual ICollection<groups> Groups { get; set; } = new List<groups>();
         public bool IsPublic { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace atlas.Models
 {
-    public partial class File
+    public partial class oscalNamespaces
     {
         public int Id { get; set; }
     }

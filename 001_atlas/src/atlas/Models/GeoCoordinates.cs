@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class GeoCoordinates
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Models
+{
+    public partial class QuestionnaireInstanceAssignee
+    {
+        public int Id { get; set; }
+    }
+}

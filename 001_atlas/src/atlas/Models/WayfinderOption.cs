@@ -1,0 +1,8 @@
+namespace atlas.Models
+{
+    public partial class WayfinderOption
+    {
+        public int Id { get; set; }
+        public string Name { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+namespace atlas.Models
+{
+    /// <summary>
+    /// Role names for nameof() in [Authorize(Roles = ...)]; each is the Name of a seeded role.
+    /// </summary>
+    public enum atlasRoles
+    {
+        Administrator,
+        GeneralUser,
+        Manager,
+        ReadOnly,
+        SupplyChainUser
+    }
+}

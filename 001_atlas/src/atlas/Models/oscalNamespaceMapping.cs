@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class oscalNamespaceMapping
+    {
+        public int Id { get; set; }
+    }
+}
