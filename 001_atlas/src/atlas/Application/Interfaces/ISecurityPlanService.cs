@@ -24,10 +24,7 @@ namespace Atlas.Application.Interfaces
         /// </summary>
         string Validate(SecurityPlanCreateModel s);
         Task<security_plans> ChangeName(int intID, string strName, CancellationToken cancellationToken = default);
-        /// <summary>
-        /// bAdmin is passed through so the implementation can decide whether the caller may delete.
-        /// </summary>
-        Task<int> Delete(int ID, bool bAdmin, CancellationToken cancellationToken = default);
+        Task<bool> Delete(int ID, CancellationToken cancellationToken = default);
         Task<security_plans> Find(int intID, CancellationToken cancellationToken = default);
         Task<dynamic> Evidence(int intID);
         /// <summary>
@@ -44,7 +41,6 @@ namespace Atlas.Application.Interfaces
         Task<dynamic> Report(string strReport, CancellationToken cancellationToken = default);
         Task<dynamic> Schedule(int year, string dvar, CancellationToken cancellationToken = default);
         Task<dynamic> GraphStatusByMonth(int year, CancellationToken cancellationToken = default);
-        Task<dynamic> EmassExport(int intID, CancellationToken cancellationToken = default);
         /// <summary>
         /// MainDashboard, Filter, QueryByCustomField, GetInheritableList, Graph and GraphByDate
         /// require a cancellation token; the other members default it.
@@ -54,10 +50,10 @@ namespace Atlas.Application.Interfaces
         /// Paged with intPage and pageSize; strSearch narrows the board for the single plan intID.
         /// </summary>
         Task<ListView<dynamic>> StatusBoard(int intID, string strSearch, int intPage, int pageSize, CancellationToken cancellationToken = default);
-        Task<ListView<dynamic>> Filter(Search search, CancellationToken cancellationToken);
+        Task<ListView<dynamic>> Filter(SearchModel search, CancellationToken cancellationToken);
         Task<IEnumerable<SecurityPlanViewModel>> QueryByCustomField(string strFieldName, string strValue, CancellationToken cancellationToken);
         Task<IEnumerable<dynamic>> GetInheritableList(CancellationToken cancellationToken);
-        Task<dynamic> Graph([FromBody] Search s, CancellationToken cancellationToken);
+        Task<dynamic> Graph([FromBody] SearchModel s, CancellationToken cancellationToken);
         Task<dynamic> GraphByDate(string strGroupBy, int year, CancellationToken cancellationToken);
         Task<dynamic> UserOpenItemsDays(string strUserId, int intDays, CancellationToken cancellationToken = default);
         Task<decimal> GetComplianceScore(CancellationToken cancellationToken = default);

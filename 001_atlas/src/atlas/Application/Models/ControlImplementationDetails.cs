@@ -1,37 +1,42 @@
 using atlas.Models;
 namespace Atlas.Application.Models
 {
+    /// <summary>
+    /// One control implementation with what hangs under it: status and objective summaries, the
+    /// completed/total counts per weight, and the control, parameters, objectives, mappings and
+    /// roles of the detail view.
+    /// </summary>
     public class ControlImplementationDetails
     {
-        public List<ImplementationOption> AvailableObjectives { get; set; }
-        public string BriefDescription { get; set; }
-        public int? ControlId { get; set; }
-        public string ControlInheritance { get; set; }
-        public string ControlMappings { get; set; }
-        public string DateLastAssessed { get; set; }
-        public string DescDetailedPlan { get; set; }
-        public string File { get; set; }
-        public bool FileMissing { get; set; }
-        public string FileName { get; set; }
-        public Status> High { get; set; }
         public int Id { get; set; }
-        public string ImplementationStatus { get; set; }
-        public string ImplementationType { get; set; }
-        public string InheritedControls { get; set; }
-        public string LastAssessmentResult { get; set; }
-        public Status> Low { get; set; }
-        public Status> Moderate { get; set; }
-        public DateTime NextAssessmentDueDate { get; set; }
-        public List<ControlStatusDetails> Objectives { get; set; }
-        public string Parameters { get; set; }
+        public object Status { get; set; }
+        public object Objectives { get; set; }
         public List<ControlStatusDetails> Providers { get; set; }
-        public DateTime? RetestDate { get; set; }
+        public object VeryHigh { get; set; }
+        public object High { get; set; }
+        public object Moderate { get; set; }
+        public object Low { get; set; }
+        public object SecurityControl { get; set; }
+        public object Parameters { get; set; }
+        public object InheritedControls { get; set; }
+        public object ControlMappings { get; set; }
+        public List<ImplementationOption> AvailableObjectives { get; set; }
         public List<RoleInfo> Roles { get; set; }
-        public string ScheduleType { get; set; }
-        public string SecurityControl { get; set; }
-        public string Source { get; set; }
-        public List<ControlStatusDetails> Status { get; set; }
-        public string UploadDocumentation { get; set; }
-        public Status> VeryHigh { get; set; }
+        public object ImplementationType { get; set; }
+        public object ControlId { get; set; }
+        public object ControlInheritance { get; set; }
+        public string BriefDescription { get; set; }
+        public string DescDetailedPlan { get; set; }
+        public object UploadDocumentation { get; set; }
+        public object ImplementationStatus { get; set; }
+        public object File { get; set; }
+        public string FileName { get; set; }
+        public bool FileMissing { get; set; }
+        public object Source { get; set; }
+        public object ScheduleType { get; set; }
+        public DateTime? RetestDate { get; set; }
+        public object LastAssessmentResult { get; set; }
+        public DateTime? DateLastAssessed { get; set; }
+        public DateTime NextAssessmentDueDate { get; set; }
     }
 }

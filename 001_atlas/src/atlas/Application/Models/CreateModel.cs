@@ -1,14 +1,18 @@
-using atlas.Models;
+using System.Collections.Concurrent;
+
 namespace Atlas.Application.Models
 {
+    /// <summary>
+    /// The records a catalog update creates, keyed by UUID, and the parent UUID of each child.
+    /// </summary>
     public class CreateModel
     {
-        public CciCreateModel> Ccis { get; set; }
-        public string ChildToParentMap { get; set; }
-        public ControlObjectiveCreationModel> ControlObjectives { get; set; }
-        public ControlTestPlanCreateModel> ControlTests { get; set; }
-        public string ExternalMappings { get; set; }
-        public ControlParameterCreateModel> Parameters { get; set; }
-        public SecurityControlCreationModel> SecurityControls { get; set; }
+        public Dictionary<string, SecurityControlCreationModel> SecurityControls { get; set; } = new();
+        public Dictionary<string, ControlParameterCreateModel> Parameters { get; set; } = new();
+        public Dictionary<string, ControlObjectiveCreationModel> ControlObjectives { get; set; } = new();
+        public Dictionary<string, ControlTestPlanCreateModel> ControlTests { get; set; } = new();
+        public Dictionary<string, CciCreateModel> Ccis { get; set; } = new();
+        public Dictionary<string, ControlExternalMappingCreationModel> ExternalMappings { get; set; } = new();
+        public Dictionary<string, string> ChildToParentMap { get; set; } = new();
     }
 }

@@ -1,13 +1,17 @@
 namespace Atlas.Application.Models
 {
+    /// <summary>
+    /// What a catalog comparison found: records to create, update and remove (ids by type), and
+    /// the same differences organised by parent.
+    /// </summary>
     public class DifferencesResult
     {
-        public List<int?>> Archived { get; set; }
-        public string Created { get; set; }
-        public HierarchicalDifference> OrganizedDifferences { get; set; }
-        public List<DetailedDifference> ToCreate { get; set; }
-        public List<int?>> ToRemove { get; set; }
-        public List<DetailedDifference> ToUpdate { get; set; }
-        public string Updated { get; set; }
+        public List<DetailedDifference> ToCreate { get; set; } = new();
+        public List<DetailedDifference> ToUpdate { get; set; } = new();
+        public Dictionary<string, List<int?>> ToRemove { get; set; } = new();
+        public Dictionary<string, List<int?>> Archived { get; set; } = new();
+        public Dictionary<string, HierarchicalDifference> OrganizedDifferences { get; set; } = new();
+        public int Created { get; set; }
+        public int Updated { get; set; }
     }
 }

@@ -1,14 +1,18 @@
-using atlas.Models;
+using System.Collections.Concurrent;
+
 namespace Atlas.Application.Models
 {
+    /// <summary>
+    /// The records a catalog update changes, keyed by UUID.
+    /// </summary>
     public class UpdateModel
     {
-        public CatalogUpdateModel> CatalogData { get; set; }
-        public CciUpdateModel> Ccis { get; set; }
-        public ControlObjectiveUpdateModel> ControlObjectives { get; set; }
-        public ControlTestPlanUpdateModel> ControlTests { get; set; }
-        public ControlExternalMappingUpdateModel> ExternalMappings { get; set; }
-        public ControlParameterUpdateModel> Parameters { get; set; }
-        public SecurityControlUpdateModel> SecurityControls { get; set; }
+        public ConcurrentDictionary<string, CatalogUpdateModel> CatalogData { get; set; } = new();
+        public ConcurrentDictionary<string, SecurityControlUpdateModel> SecurityControls { get; set; } = new();
+        public ConcurrentDictionary<string, ControlParameterUpdateModel> Parameters { get; set; } = new();
+        public ConcurrentDictionary<string, ControlObjectiveUpdateModel> ControlObjectives { get; set; } = new();
+        public ConcurrentDictionary<string, ControlTestPlanUpdateModel> ControlTests { get; set; } = new();
+        public ConcurrentDictionary<string, CciUpdateModel> Ccis { get; set; } = new();
+        public ConcurrentDictionary<string, ControlExternalMappingUpdateModel> ExternalMappings { get; set; } = new();
     }
 }

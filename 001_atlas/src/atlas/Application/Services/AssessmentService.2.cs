@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Atlas.RepositoryContracts;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace Atlas.Application.Services
 {

@@ -16,6 +16,7 @@ using OneOf.Types;
 using System.Threading.Channels;
 using Atlas.Application;
 using Newtonsoft.Json;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace Atlas.Application.Services;
 

@@ -15,6 +15,7 @@ using Atlas.RepositoryContracts;
 using OneOf;
 using Atlas.ServiceContracts;
 using Microsoft.Extensions.Logging;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace Atlas.Application.Services
 {

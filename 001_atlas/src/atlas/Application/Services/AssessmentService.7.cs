@@ -15,6 +15,7 @@ using ValidationResult = Atlas.Application.Validation.ValidationResult;
 using ValidationError = Atlas.Application.Validation.ValidationError;
 using AuditLogModel = Atlas.API.Models.AuditLogModel;
 using Atlas.Application.Enums;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace Atlas.Application.Services;
 

@@ -1,6 +1,7 @@
 using Atlas.Application.Entities;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 using atlas.Models;
 using atlas.ViewModels;
 #pragma warning disable 1591 // Compensating Control 

@@ -14,6 +14,8 @@ using Atlas.ServiceContracts;
 using AutoMapper;
 using atlas.Helpers;
 using OneOf;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services
 {

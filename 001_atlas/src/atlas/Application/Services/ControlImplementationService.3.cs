@@ -14,6 +14,7 @@ using Newtonsoft.Json;
 using atlas.Helpers;
 using atlas.Models;
 using atlas.Services;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services;
 
@@ -613,32 +614,6 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         return _mapper.Map<ControlImplementationViewModel>(recordCreated);
     }
 
-    /// <summary>
-    /// Create a list of control implementations
-    /// </summary>
-    /// <param name="d"></param>
-    /// <returns></returns>
-    public async Task<controlImplementation[]> BatchCreate([FromBody] controlImplementation[] d)
-    {
-        // Tenant and audit fields are overwritten on every item, so values in the request body for
-        // these are ignored. Each item is saved and logged one at a time.
-        foreach (var item in d)
-        {
-            if (this != null)
-            {
-                item.TenantsId = _requestContext.TenantId;
-                item.DateCreated = DateTime.UtcNow;
-                item.DateLastUpdated = DateTime.UtcNow;
-                item.CreatedById = _requestContext.UserId;
-                item.LastUpdatedById = _requestContext.UserId;
-
-                await _dataRepository.AddOrUpdate(item);
-                await _historyService.CreateAuditLog<controlImplementation>(item, IHistoryService.HistoryEventType.Create);
-            }
-        }
-
-        return d;
-    }
 
     /// <summary>
     /// Create a single ImplementationObjectives entity

@@ -15,14 +15,12 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ModelBinding;
 using Microsoft.AspNetCore.Mvc.ModelBinding.Validation;
 using Microsoft.EntityFrameworkCore;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services;
 
-public sealed class ControlImplementationService : IControlImplementationService
+public sealed partial class ControlImplementationService : IControlImplementationService
 {
-    private readonly RequestContext _requestContext;
-    private readonly IAtlasDataRepository _dataRepository;
-    private readonly IValidatorService _validatorService;
 
     /// <summary>
     /// Lists the implementations under every security plan whose compliance settings belong to the

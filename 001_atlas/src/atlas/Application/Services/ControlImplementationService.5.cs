@@ -12,6 +12,7 @@ using Atlas.Application.Models;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json;
 using Atlas.ServiceContracts;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services
 {
@@ -95,23 +96,6 @@ namespace Atlas.Application.Services
             return await _dataRepository.ReadRecord(query, cancellationToken);
         }
 
-        public async Task<atlas.Models.controlImplementation> CreateAsync(ControlImplementationCreateModel recordToCreate, CancellationToken cancellationToken)
-        {
-            atlas.Models.controlImplementation newRecord = _mapper.Map<atlas.Models.controlImplementation>(recordToCreate); 
-            // A null result from the repository is turned into DataNotCreatedException, so the
-            // audit, logging and index steps below never run for a failed insert.
-            newRecord = (await _dataRepository.Create(newRecord, cancellationToken)) ?? throw new DataNotCreatedException();
-
-            _ = await _historyService.CreateAuditLog(newRecord, IHistoryService.HistoryEventType.Create, cancellationToken);
-            // Objective info is filled only after the insert, because explanations are keyed by
-            // the new record's Id.
-            await PopulateObjectiveInfoAsync([newRecord], cancellationToken);
-            _logger.LogCreate(newRecord);
-            // The record is indexed last, after it has been persisted and audited.
-            await _indexManager.AddToIndexAsync(newRecord.Id);
-
-            return newRecord;
-        }
 
         public async Task<bool> DeleteAsync(atlas.Models.controlImplementation recordToDelete, CancellationToken cancellationToken)
         {

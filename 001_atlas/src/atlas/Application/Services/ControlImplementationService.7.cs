@@ -19,6 +19,7 @@ using Microsoft.EntityFrameworkCore;
 using Atlas.RepositoryContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services
 {

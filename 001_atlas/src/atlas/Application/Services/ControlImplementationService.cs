@@ -11,6 +11,8 @@ using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using OneOf;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 using ControlInheritence = Atlas.Entities.ControlInheritance;
 using ControlViewModel = Atlas.ModelLayer.Models.ControlViewModel;
 

@@ -21,6 +21,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 using Newtonsoft.Json;
 using Syncfusion.XlsIO;
+using IModuleService = Atlas.Application.Interfaces.IModuleService;
 using Module = Atlas.Models.Module;
 
 namespace Atlas.Application.Services;

@@ -43,31 +43,6 @@ namespace Atlas.Application.Services
             }
         }
 
-        public async Task<IEnumerable<NormalizedAssetViewModel>> GetAssetsForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = default)
-        {
-            try
-            {
-                IEnumerable<NormalizedAssetViewModel> assetsOnSSP = await _atlasDataRepository.Read<NormalizedAssetViewModel>().Where(x => x.ParentId == securtiyPlanId && x.ParentModule == ATOModuleNames.SecurityPlans).ToListAsync();
-                // Unlike the asset query, this one and the one above it do not get the
-                // cancellation token.
-                var componentIds = await _atlasDataRepository.Read<ComponentMappings>().Where(cm => cm.SecurityPlanId == securtiyPlanId).Select(cm => cm.ComponentId).ToListAsync();
-                IEnumerable<NormalizedAssetViewModel> assetsOnComponents = await _atlasDataRepository.Read<AssetComponentMappings>()
-                    .Where(acm => componentIds.Contains(acm.ComponentId))
-                    .Include(acm => acm.NormalizedAsset)
-                    .Select(acm => acm.NormalizedAsset)
-                    .ToListAsync(cancellationToken);
-
-
-                // Component assets come before plan assets, and an asset linked both ways shows up
-                // twice because Concat keeps duplicates.
-                return assetsOnComponents.Concat(assetsOnSSP);
-            }
-            catch (Exception ex)
-            {
-                _logger.LogError(ex, "ERROR: SecurityPlanService.GetAssetsForSecurityPlan - {Message}.{InnerException}", ex.Message, ex.InnerException?.Message);
-                throw;
-            }
-        }
 
         public async Task<IEnumerable<Cryptography>> GetCryptographyForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = default)
         {

@@ -20,6 +20,8 @@ using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.Logging;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace Atlas.Application.Services;
 
@@ -34,6 +36,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     private readonly IValidatorService _validatorService;
     private readonly IHistoryService _historyService;
     private readonly IIssueService _issueService;
+    private readonly atlas.Services.SecurityPlanService _planBoardService;
 
     private readonly IAssessmentService _assessmentService;
     private readonly IControlImplementationService _controlImplementationService;
@@ -51,7 +54,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
         RequestContextAccessor requestContextAccessor, IValidatorService validatorService,
         IHistoryService historyService, IPortsProtocolsService portsProtocolsService,
         IAssessmentService assessmentService, IControlImplementationService controlImplementationService,
-        IIssueService issueService)
+        IIssueService issueService, atlas.Services.SecurityPlanService planBoardService)
     {
         _atlasDataRepository = atlasDataRepository;
         _mapper = mapper;
@@ -63,6 +66,7 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
         _controlImplementationService = controlImplementationService;
         _issueService = issueService;
         _assessmentService = assessmentService;
+        _planBoardService = planBoardService;
     }
 
     /// <summary>

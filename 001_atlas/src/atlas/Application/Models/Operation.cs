@@ -1,0 +1,12 @@
+namespace Atlas.Application.Models
+{
+    /// <summary>
+    /// What a catalog difference does to a record.
+    /// </summary>
+    public enum Operation
+    {
+        Added,
+        Modified,
+        Removed
+    }
+}
