@@ -66,6 +66,7 @@ namespace atlas.Models
         public virtual DbSet<DataCenters> DataCenters { get; set; }
         public virtual DbSet<DateExtensions> DateExtensions { get; set; }
         public virtual DbSet<Delegates> Delegates { get; set; }
+        public virtual DbSet<Atlas.Models.Deviations> Deviations { get; set; }
         public virtual DbSet<Email> Email { get; set; }
         public virtual DbSet<events> Events { get; set; }
         public virtual DbSet<Evidence> Evidence { get; set; }

@@ -1,10 +1,10 @@
-namespace atlas.Services
+namespace Atlas.Models
 {
     /// <summary>
     /// A vulnerability deviation request with its scoring inputs, explanations and resulting
     /// scores.
     /// </summary>
-    public class Deviations
+    public partial class Deviations
     {
 public int Id {get;set;}
 public bool IsPublic {get;set;} 
