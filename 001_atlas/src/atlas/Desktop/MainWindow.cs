@@ -97,9 +97,9 @@ public sealed partial class MainWindow
     private string _pageUrl;
     private static readonly (string Mode, string Label)[] Modes =
     [
-        ("default", "每次询问"),
+        ("default", "每步确认"),
         ("acceptEdits", "自动改文件"),
-        ("auto", "自动审批"),
+        ("auto", "模型审批"),
         ("plan", "先出方案"),
         ("bypass", "完全访问"),
     ];
