@@ -36,5 +36,127 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Single_shot_obeys_one_instruction_and_a_breakpoint_stops_the_run()
+        {
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "loop.abl", Loop), f.Messages);
+                f.Oneshot_requested();
+                f.Oneshot_requested();
+                Assert.Equal(0x1010, f.reg.BRegisters[127]);
+                Assert.Equal(10 << 3, f.reg.BRegisters[2]);
+
+                // A breakpoint on word 3 (the count-down) stops the run before it, after one pass.
+                BaseForm.store.get_extant_block(1).change_debug_status(3);
+                f.Continue_requested();
+                Assert.Equal(0x1018, f.reg.BRegisters[127]);
+                Assert.Equal(1 << 3, f.reg.BRegisters[1]);
+                Assert.Equal(AppPhase.RUNNING, f.Phase);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Floating_point_constants_are_added_and_stored()
+        {
+            const string source =
+                "T\n" +
+                "FLOATING POINT\n" +
+                "1)324,0,0,A2       | acc := 1.5\n" +
+                "320,0,0,A3         | acc := acc + 2.25 (rounded)\n" +
+                "356,0,0,A4         | store acc\n" +
+                "1117,0,0,0\n" +
+                "2)F1.5\n" +
+                "3)F2.25\n" +
+                "4)F0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "float.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(3.75, f.reg.Accumulator.acc.Double, 6);
+                // A4 is the word after the two constants, which follow the four instructions.
+                Assert.Equal(3.75, new floating(BaseForm.store.getWord(0x1000 + 6 * 8)).Double, 6);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Input_stream_is_read_and_copied_to_an_output_stream()
+        {
+            const string source =
+                "T\n" +
+                "COPY INPUT TO OUTPUT\n" +
+                "1)1050,0,0,1       | select input stream 1\n" +
+                "1072,0,0,0         | define output stream 0 as the line printer\n" +
+                "1060,0,0,0         | select output stream 0\n" +
+                "2)1054,3,0,A3      | B3 := next character; at the end to 3)\n" +
+                "172,3,0,8          | compare it with a new line (64)\n" +
+                "224,127,0,A4       | new line: to 4)\n" +
+                "1064,0,3,0         | write the character\n" +
+                "121,127,0,A2       | and on to the next\n" +
+                "4)1065,0,0,0       | end the line\n" +
+                "121,127,0,A2\n" +
+                "3)1117,0,0,0\n" +
+                "EA1\n";
+            string data = Path.Combine(Machine.Directory_, "data.txt");
+            File.WriteAllText(data, "HELLO ATLAS\nSecond line 1962\n");
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "copy.abl", source), f.Messages);
+                f.reg.Inputoutput.inputstream[1] = new Input(data, DeviceType.CARDS, f.reg, 1);
+                f.Continue_requested();
+                Assert.Contains("Program ended.", f.Messages);
+                Assert.Equal("HELLO ATLAS\r\nSecond line 1962\r\n", f.reg.Inputoutput.outputstream[0].Text);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Wrong_source_is_reported_line_by_line_and_nothing_is_left_to_run()
+        {
+            const string source =
+                "T\n" +
+                "WRONG\n" +
+                "1)121,1,0,0\n" +
+                "9121,1,0,0         | no such function\n" +
+                "121,200,0,0        | no B-line 200\n" +
+                "121,127,0,A7       | A7 is never set\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.False(Machine.Compile(f, "wrong.abl", source));
+                Assert.Contains("Error in line 4 '9121,1,0,0'.  Illegal function '9121'.", f.Messages);
+                Assert.Contains("Error in line 5 '121,200,0,0'.  Ba too big.", f.Messages);
+                Assert.Contains("Error in line 6 '121,127,0,A7'.  Label A7/0L0 not set.", f.Messages);
+                Assert.Contains("3 source code errors have been encountered.", f.Messages);
+                Assert.Equal(AppPhase.COMPILE_FAILED, f.Phase);
+                f.Continue_requested();
+                Assert.Contains("Nothing to run", f.Messages);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Illegal_instruction_stops_the_program_with_its_error()
+        {
+            const string source =
+                "T\n" +
+                "ILLEGAL\n" +
+                "1)121,1,0,5\n" +
+                "0,0,0,0            | function 0 is not an instruction\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "illegal.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Contains("ILLEGAL INSTRUCTION", f.reg.error_report);
+                Assert.Equal(5 << 3, f.reg.BRegisters[1]);
+                Assert.Equal(AppPhase.READY_TO_START, f.Phase);
+                return 0;
+            });
+        }
     }
 }
