@@ -25,5 +25,6 @@ namespace Atlas.Models
         public DateTime DateCreated { get; set; }
         public virtual atlasUser OrgOwner { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

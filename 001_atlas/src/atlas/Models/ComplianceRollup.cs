@@ -10,5 +10,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public DateTime? UpdatedDate { get; set; }
         public int SecurityPlanId { get; set; }
+        public virtual ComplianceSettingsList ComplianceSettingsList { get; set; }
     }
 }

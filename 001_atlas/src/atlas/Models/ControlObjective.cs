@@ -24,5 +24,7 @@ namespace atlas.Models
         public int ObjectiveId { get; set; }
         public string Status { get; set; }
         public DateTime? DependOn { get; set; }
+        public string Objective { get; set; }
+        public string AssessmentObjective { get; set; }
     }
 }

@@ -19,6 +19,7 @@ namespace atlas.Models
         public int ParentRequirementId { get; set; }
         public int UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual ICollection<ControlTestResult> ControlTestResults { get; set; } = new List<ControlTestResult>();
         public bool IsPublic { get; set; }
     }
 }

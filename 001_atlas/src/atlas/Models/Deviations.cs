@@ -1,13 +1,24 @@
+using System.ComponentModel.DataAnnotations.Schema;
+using atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace Atlas.Models
 {
     /// <summary>
     /// Services/Deviations.cs holds the columns; a deviation is also a tenant's record the repository
-    /// serves (EntityQuery reads it through IAtlasDataRepository).
+    /// serves (EntityQuery reads it through IAtlasDataRepository), hanging off its issue.
     /// </summary>
     public partial class Deviations : IEntity
     {
         public int TenantsId { get; set; }
+        public string DeviationStatus { get; set; }
+        public string AutoApproved { get; set; }
+        public DateTime DateCreated { get; set; }
+
+        [ForeignKey(nameof(ParentIssueId))]
+        public virtual issues ParentIssue { get; set; }
+
+        [NotMapped]
+        public issues Issue { get => ParentIssue; set => ParentIssue = value; }
     }
 }

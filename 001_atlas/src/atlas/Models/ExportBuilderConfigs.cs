@@ -23,5 +23,6 @@ namespace atlas.Models
         public virtual ExportGroups ExportGroup { get; set; }
         public virtual Module Module { get; set; }
         public virtual files TemplateFile { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

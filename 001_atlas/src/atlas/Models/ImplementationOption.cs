@@ -22,6 +22,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public string OptionText { get; set; }
         public bool IsPublic { get; set; }
     }
 }

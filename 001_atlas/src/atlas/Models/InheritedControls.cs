@@ -20,5 +20,10 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string Implementation { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual security_controls Control { get; set; }
+        public string Responsibility { get; set; }
+        public string CloudImplementation { get; set; }
+        public string CustomerImplementation { get; set; }
+        public string Policy { get; set; }
     }
 }

@@ -29,5 +29,6 @@ namespace Atlas.Models
         public virtual atlasUser OrgOwner { get; set; }
         public string Name { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -16,6 +16,7 @@ namespace Atlas.Models
         public string ParentModule { get; set; }
         public virtual Organization Org { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public int TenantsId { get; set; }
     }
 }

@@ -25,5 +25,6 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public string ShortName { get; set; }
     }
 }

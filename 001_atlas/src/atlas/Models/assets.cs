@@ -90,6 +90,7 @@ namespace Atlas.Models
         public string ConnectionCategory { get; set; }
         public string HostName { get; set; }
         public virtual atlasUser SystemAdministrator { get; set; }
+        public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -45,5 +45,6 @@ namespace atlas.Models
         public string Last_name { get; set; }
         public string DisplayName { get; set; }
         public virtual ICollection<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
+        public string ShortName { get; set; }
     }
 }

@@ -174,5 +174,13 @@ namespace atlas.Models
         public string Alerts { get; set; }
         public string Answer { get; set; }
         public string ParentTitle { get; set; }
+        public string Notes { get; set; }
+        public string Source { get; set; }
+        public string ModifiedControlName { get; set; }
+        public string ModifiedControlDescription { get; set; }
+        public string CustomControlTitle { get; set; }
+        public string StatusName { get; set; }
+        public string Payload { get; set; }
+        public virtual ICollection<risks> Risks { get; set; } = new List<risks>();
     }
 }

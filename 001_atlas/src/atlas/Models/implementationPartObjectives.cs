@@ -3,5 +3,6 @@ namespace atlas.Models
     public partial class implementationPartObjectives
     {
         public int Id { get; set; }
+        public int ImplementationPartId { get; set; }
     }
 }

@@ -150,5 +150,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser QualityAssurer { get; set; }
         public virtual atlasUser Screener { get; set; }
+        public virtual ICollection<Deviations> Deviations { get; set; } = new List<Deviations>();
+        public virtual security_plans SecurityPlan { get; set; }
     }
 }

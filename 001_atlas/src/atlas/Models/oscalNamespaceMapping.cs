@@ -3,5 +3,13 @@ namespace atlas.Models
     public partial class oscalNamespaceMapping
     {
         public int Id { get; set; }
+        public int TenantsId { get; set; }
+        public DateTime DateCreated { get; set; }
+        public int ParameterId { get; set; }
+        public int ParentNamespaceId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string UUID { get; set; }
     }
 }

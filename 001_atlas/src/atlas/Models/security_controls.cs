@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
@@ -55,5 +56,14 @@ namespace atlas.Models
         public string Domain { get; set; }
         public string controlDetails { get; set; }
         public virtual ICollection<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
+        public virtual ICollection<ControlTest> Tests { get; set; } = new List<ControlTest>();
+        public string ControlDescription { get; set; }
+        public string ControlOrigination { get; set; }
+        public int? FamilyId { get; set; }
+        public string MicrosoftValidated { get; set; }
+        public string AmazonValidated { get; set; }
+        public string Baselines { get; set; }
+        public string BaselineCmmc { get; set; }
+        public string ControlMappings { get; set; }
     }
 }

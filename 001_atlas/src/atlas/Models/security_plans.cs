@@ -55,6 +55,8 @@ namespace atlas.Models
         public string Description { get; set; }
         public DateTime? AuthorizationTerminationDate { get; set; }
         public string SystemType { get; set; }
+        [NotMapped]
+        public string systemType { get => SystemType; set => SystemType = value; }
         public string SystemUrl { get; set; }
         public string Purpose { get; set; }
         public string ConditionsOfApproval { get; set; }
@@ -122,6 +124,8 @@ namespace atlas.Models
         public int systemSecurityPlanId { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual ICollection<controlImplementation> controlImplementations { get; set; } = new List<controlImplementation>();
+        [NotMapped]
+        public ICollection<controlImplementation> ControlImplementations { get => controlImplementations; set => controlImplementations = value; }
         public int TenantId { get; set; }
         public string Category { get; set; }
         public string Title { get; set; }
@@ -136,5 +140,11 @@ namespace atlas.Models
         public bool IsCloud { get; set; }
         public int SecurityPlanImportsId { get; set; }
         public virtual Organization Org { get; set; }
+        public string RevisionNumber { get; set; }
+        public DateTime? ExecutionDate { get; set; }
+        public virtual ICollection<atlasUser> SecondaryPointsOfContact { get; set; } = new List<atlasUser>();
+        public string SystemCategorization { get; set; }
+        public int ApplicationTypeId { get; set; }
+        public int ApplicationRoleId { get; set; }
     }
 }

@@ -27,6 +27,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser AssignedTo { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -11,7 +11,7 @@ namespace atlas.Models
         public string ExecutionType { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public int TenantsId { get; set; }
-        public int WorkflowTemplateId { get; set; }
+        public int? WorkflowTemplateId { get; set; }
         public int GroupsId { get; set; }
         public string StepType { get; set; }
         public string AssignedToId { get; set; }
@@ -22,6 +22,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual ICollection<groups> Groups { get; set; } = new List<groups>();
+        public virtual workflowTemplate WorkflowTemplate { get; set; }
         public bool IsPublic { get; set; }
     }
 }
