@@ -15,6 +15,8 @@ namespace atlas.Models
         }
 
         public virtual DbSet<AiAuditHistory> AiAuditHistory { get; set; }
+        public virtual DbSet<ApiCommands> ApiCommands { get; set; }
+        public virtual DbSet<ApiParameters> ApiParameters { get; set; }
         public virtual DbSet<AssessmentPlan> AssessmentPlans { get; set; }
         public virtual DbSet<AssessmentResult> AssessmentResults { get; set; }
         public virtual DbSet<assessments> Assessments { get; set; }
@@ -22,6 +24,7 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.assets> Assets { get; set; }
         public virtual DbSet<atlasRole> AtlasRole { get; set; }
         public virtual DbSet<atlasUser> AtlasUser { get; set; }
+        public virtual DbSet<Blobfiles> Blobfiles { get; set; }
         public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
         public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
         public virtual DbSet<Cases> Cases { get; set; }
@@ -49,12 +52,14 @@ namespace atlas.Models
         public virtual DbSet<controlImplementation> ControlImplementations { get; set; }
         public virtual DbSet<controlImplementation> controlImplementations { get; set; }
         public virtual DbSet<ControlMapping> ControlMappings { get; set; }
+        public virtual DbSet<ControlObjective> ControlObjective { get; set; }
         public virtual DbSet<controlObjectives> ControlObjectives { get; set; }
         public virtual DbSet<ControlTestResult> ControlTestResults { get; set; }
         public virtual DbSet<ControlTest> ControlTests { get; set; }
         public virtual DbSet<ControlTest> controlTests { get; set; }
         public virtual DbSet<CostSavings> CostSavings { get; set; }
         public virtual DbSet<Cryptography> Cryptography { get; set; }
+        public virtual DbSet<CustomFieldApiActions> CustomFieldApiActions { get; set; }
         public virtual DbSet<customFields> CustomFields { get; set; }
         public virtual DbSet<customFieldsData> CustomFieldsData { get; set; }
         public virtual DbSet<customFieldsSelectItems> CustomFieldsSelectItems { get; set; }
@@ -68,9 +73,11 @@ namespace atlas.Models
         public virtual DbSet<Delegates> Delegates { get; set; }
         public virtual DbSet<Atlas.Models.Deviations> Deviations { get; set; }
         public virtual DbSet<Email> Email { get; set; }
+        public virtual DbSet<EmailSettings> EmailSettings { get; set; }
         public virtual DbSet<events> Events { get; set; }
         public virtual DbSet<Evidence> Evidence { get; set; }
         public virtual DbSet<EvidenceMapping> EvidenceMapping { get; set; }
+        public virtual DbSet<EvidenceRelationships> EvidenceRelationships { get; set; }
         public virtual DbSet<Evidence> Evidences { get; set; }
         public virtual DbSet<exceptions> Exceptions { get; set; }
         public virtual DbSet<facilities> Facilities { get; set; }
@@ -82,6 +89,7 @@ namespace atlas.Models
         public virtual DbSet<groups> Groups { get; set; }
         public virtual DbSet<history> History { get; set; }
         public virtual DbSet<ImplementationObjectives> ImplementationObjectives { get; set; }
+        public virtual DbSet<implementationstatus> implementationstatus { get; set; }
         public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }
         public virtual DbSet<incidents> Incidents { get; set; }
         public virtual DbSet<Inheritance> Inheritance { get; set; }
@@ -98,6 +106,7 @@ namespace atlas.Models
         public virtual DbSet<Milestones> Milestones { get; set; }
         public virtual DbSet<Mitigations> Mitigations { get; set; }
         public virtual DbSet<Atlas.Models.Module> Modules { get; set; }
+        public virtual DbSet<ImplementationObjectives> Objectives { get; set; }
         public virtual DbSet<Organization> Organizations { get; set; }
         public virtual DbSet<oscalNamespaceMapping> OscalNamespaceMapping { get; set; }
         public virtual DbSet<oscalNamespaces> OscalNamespaces { get; set; }
@@ -112,9 +121,12 @@ namespace atlas.Models
         public virtual DbSet<profiles> Profiles { get; set; }
         public virtual DbSet<profiles> profiles { get; set; }
         public virtual DbSet<Atlas.Models.Programs> Programs { get; set; }
+        public virtual DbSet<ProjectControls> ProjectControls { get; set; }
         public virtual DbSet<projects> Projects { get; set; }
         public virtual DbSet<Properties> Properties { get; set; }
         public virtual DbSet<pushNotification> PushNotification { get; set; }
+        public virtual DbSet<Query> Queries { get; set; }
+        public virtual DbSet<QueryParameter> QueryParameters { get; set; }
         public virtual DbSet<questionControl> questionControl { get; set; }
         public virtual DbSet<QuestionnaireInstances> QuestionnaireInstances { get; set; }
         public virtual DbSet<QuestionnaireRecurringAssignment> QuestionnaireRecurringAssignments { get; set; }
@@ -140,6 +152,8 @@ namespace atlas.Models
         public virtual DbSet<RiskThreatMappings> RiskThreatMappings { get; set; }
         public virtual DbSet<RiskTreatments> RiskTreatments { get; set; }
         public virtual DbSet<RiskTrends> RiskTrends { get; set; }
+        public virtual DbSet<SamlTokens> SamlTokens { get; set; }
+        public virtual DbSet<SoftwareBillOfMaterials> SBOM { get; set; }
         public virtual DbSet<ScanHistory> ScanHistory { get; set; }
         public virtual DbSet<ScheduledJobRuns> ScheduledJobRuns { get; set; }
         public virtual DbSet<security_controls> security_controls { get; set; }
@@ -147,6 +161,7 @@ namespace atlas.Models
         public virtual DbSet<SecurityChecklist> SecurityChecklists { get; set; }
         public virtual DbSet<security_controls> SecurityControls { get; set; }
         public virtual DbSet<security_plans> SecurityPlans { get; set; }
+        public virtual DbSet<SecurityPrivacy> SecurityPrivacy { get; set; }
         public virtual DbSet<ServiceAccount> ServiceAccounts { get; set; }
         public virtual DbSet<SoftwareInventory> SoftwareInventory { get; set; }
         public virtual DbSet<Stakeholders> Stakeholders { get; set; }
@@ -160,6 +175,7 @@ namespace atlas.Models
         public virtual DbSet<SystemRoles> SystemRoles { get; set; }
         public virtual DbSet<Atlas.Models.Tags> Tags { get; set; }
         public virtual DbSet<tasks> Tasks { get; set; }
+        public virtual DbSet<TasksHistories> TasksHistories { get; set; }
         public virtual DbSet<Teams> Teams { get; set; }
         public virtual DbSet<TenantColorTheme> TenantColorThemes { get; set; }
         public virtual DbSet<tenants> Tenants { get; set; }

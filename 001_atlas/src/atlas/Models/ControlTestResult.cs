@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System;
 
 namespace atlas.Models
 {
@@ -28,6 +29,8 @@ namespace atlas.Models
         public int UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser AssessedBy { get; set; }
+        public DateTime? DateTested { get; set; }
+        public int ImplementationId { get; set; }
         public bool IsPublic { get; set; }
     }
 }

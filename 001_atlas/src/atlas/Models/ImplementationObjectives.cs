@@ -1,8 +1,9 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class ImplementationObjectives : IEntity
+    public partial class ImplementationObjectives : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
         public string Status { get; set; }
@@ -42,6 +43,8 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual ControlObjective Objective { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
         public bool IsPublic { get; set; }
     }
 }

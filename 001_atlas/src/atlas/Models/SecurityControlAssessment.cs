@@ -4,5 +4,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public bool Disabled { get; set; }
     }
 }

@@ -17,6 +17,9 @@ namespace atlas.Models
         public string Results { get; set; }
         public int TenantsId { get; set; }
         public string UUID { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
         public bool IsPublic { get; set; }
     }
 }

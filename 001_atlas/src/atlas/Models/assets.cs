@@ -91,6 +91,7 @@ namespace Atlas.Models
         public string HostName { get; set; }
         public virtual atlasUser SystemAdministrator { get; set; }
         public virtual Organization Org { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

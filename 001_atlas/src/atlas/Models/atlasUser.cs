@@ -1,4 +1,5 @@
 using Microsoft.AspNetCore.Identity;
+using System;
 
 namespace atlas.Models
 {
@@ -46,5 +47,8 @@ namespace atlas.Models
         public string DisplayName { get; set; }
         public virtual ICollection<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
         public string ShortName { get; set; }
+        public string HomePageUrl { get; set; }
+        public int? FavoriteDashboardId { get; set; }
+        public string UserId { get; set; }
     }
 }

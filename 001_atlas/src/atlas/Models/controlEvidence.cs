@@ -6,5 +6,9 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int ParentId { get; set; }
         public bool IsDeleted { get; set; }
+        public string OriginalFilename { get; set; }
+        public string Title { get; set; }
+        public string CreatedTimestamp { get; set; }
+        public string LastModifiedTimestamp { get; set; }
     }
 }

@@ -102,5 +102,6 @@ namespace atlas.Models
         public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
         public int nRiskID { get; set; }
+        public int RiskWeightingId { get; set; }
     }
 }

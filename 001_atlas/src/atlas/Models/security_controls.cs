@@ -65,5 +65,6 @@ namespace atlas.Models
         public string Baselines { get; set; }
         public string BaselineCmmc { get; set; }
         public string ControlMappings { get; set; }
+        public virtual Parameters Parameters { get; set; }
     }
 }

@@ -146,5 +146,6 @@ namespace atlas.Models
         public string SystemCategorization { get; set; }
         public int ApplicationTypeId { get; set; }
         public int ApplicationRoleId { get; set; }
+        public string SystemAcronym { get; set; }
     }
 }

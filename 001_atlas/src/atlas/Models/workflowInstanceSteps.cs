@@ -19,7 +19,7 @@ namespace atlas.Models
         public int GroupsId { get; set; }
         public string StepType { get; set; }
         public string AssignedToId { get; set; }
-        public int FunctionalRoleId { get; set; }
+        public int? FunctionalRoleId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
@@ -28,6 +28,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser AssignedTo { get; set; }
+        public virtual FunctionalRole FunctionalRole { get; set; }
         public bool IsPublic { get; set; }
     }
 }

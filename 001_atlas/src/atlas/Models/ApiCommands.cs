@@ -1,0 +1,8 @@
+namespace atlas.Models
+{
+    public partial class ApiCommands
+    {
+        public int Id { get; set; }
+        public string ApiCommandName { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace atlas.Models
+{
+    public partial class Blobfiles
+    {
+        public int Id { get; set; }
+        public int BlobId { get; set; }
+    }
+}

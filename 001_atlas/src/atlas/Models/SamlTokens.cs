@@ -1,0 +1,9 @@
+namespace atlas.Models
+{
+    public partial class SamlTokens
+    {
+        public int Id { get; set; }
+        public DateTime DateCreated { get; set; }
+        public string Key { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class SecurityPrivacy
+    {
+        public int Id { get; set; }
+    }
+}

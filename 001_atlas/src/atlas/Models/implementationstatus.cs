@@ -1,0 +1,8 @@
+namespace atlas.Models
+{
+    public partial class implementationstatus
+    {
+        public int Id { get; set; }
+        public int ParentId { get; set; }
+    }
+}
