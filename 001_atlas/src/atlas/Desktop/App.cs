@@ -1,6 +1,7 @@
 using Microsoft.UI.Dispatching;
 using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Markup;
+using Microsoft.UI.Xaml.XamlTypeInfo;
 
 namespace Atlas.Desktop;
 
@@ -9,8 +10,11 @@ namespace Atlas.Desktop;
 /// command line's <see cref="DevOptions"/>. The app-wide resources (the Atlas* theme brushes, the
 /// code colours and the button styles the code names) are built here, as App.xaml would.
 /// </summary>
-public partial class App : Application
+public partial class App : Application, IXamlMetadataProvider
 {
+    // Without the XAML compiler nothing generates the app's type information; the controls library's own
+    // provider lets the markup loaded at run time find the WinUI controls.
+    private readonly XamlControlsXamlMetaDataProvider _types = new();
     private readonly DevOptions _dev;
     private MainWindow? _window;
 
@@ -28,6 +32,12 @@ public partial class App : Application
         _window = new MainWindow(_dev);
         _window.Activate();
     }
+
+    public IXamlType GetXamlType(Type type) => _types.GetXamlType(type);
+
+    public IXamlType GetXamlType(string fullName) => _types.GetXamlType(fullName);
+
+    public XmlnsDefinition[] GetXmlnsDefinitions() => _types.GetXmlnsDefinitions();
 
     [STAThread]
     public static void Main(string[] args)

@@ -1,7 +1,7 @@
 #nullable disable
 #pragma warning disable CS0105, CS0108, CS0162, CS0219, CS0414, CS0649, CS1573, CA1416, IDE0060, WMC9999
 // Written by hand in place of the XAML compiler's output (it does not run on Linux): the named elements that
-// MainWindow.g.cs connects, and InitializeComponent.
+// MainWindow.g.cs connects, and InitializeComponent, which builds the window in code (MainWindow.Layout.cs).
 namespace Atlas.Desktop {
     partial class MainWindow : global::Microsoft.UI.Xaml.Markup.IComponentConnector {
         private global::Atlas.Desktop.Rendering.SplitterBar PanelSplitter;
@@ -123,15 +123,15 @@ namespace Atlas.Desktop {
         private global::Microsoft.UI.Xaml.Controls.UserControl FontHost;
         private bool _contentLoaded;
 
-        [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
-        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        /// <summary>
+        /// Builds the window's element tree in code, as the window's markup would, and hands each element to
+        /// <see cref="Connect"/> under the markup's connection id, which names it and wires its handlers.
+        /// </summary>
         public void InitializeComponent() {
             if (_contentLoaded) return;
+            BuildWindow();
             _contentLoaded = true;
-            global::System.Uri resourceLocator = new global::System.Uri("ms-appx:///MainWindow.xaml");
-            global::Microsoft.UI.Xaml.Application.LoadComponent(this, resourceLocator, global::Microsoft.UI.Xaml.Controls.Primitives.ComponentResourceLocation.Application);
         }
-
         [global::System.CodeDom.Compiler.GeneratedCodeAttribute("Microsoft.UI.Xaml.Markup.Compiler", " 3.0.0.2609")]
         [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
         public global::Microsoft.UI.Xaml.Markup.IComponentConnector GetBindingConnector(int connectionId, object target) => null;
