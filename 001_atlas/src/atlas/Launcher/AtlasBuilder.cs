@@ -97,6 +97,8 @@ public sealed class AtlasBuilder : IAtlasBuilder
 
         // --- Settings, logging and the registrations of the application's parts ---
         services.Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier));
+        services.Configure<ServiceLocator>(configuration.GetSection(nameof(ServiceLocator)));
+        services.Configure<AirflowSettings>(configuration.GetSection($"{nameof(ServiceSettings)}:{nameof(AirflowSettings)}"));
         Globals.Encryptor = new Singleton<Encryptor>(new Encryptor(configuration.TakeFrom<CoreSettings>()));
         builder.Host.UseSerilog(LoggingFactory.Configure(configuration));
         services.AddMemoryCache();
