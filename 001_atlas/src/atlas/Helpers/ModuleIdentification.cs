@@ -1,3 +1,5 @@
+using atlas.Models;
+
 namespace atlas.Helpers
 {
     /// <summary>

@@ -38,7 +38,7 @@ namespace atlas.Helpers
                 }
                 else
                 {
-                    string moduleId = ModuleIdentification.GetModuleId(AtlasModules.Cases);
+                    int moduleId = ModuleIdentification.GetModuleId(AtlasModules.Cases);
                     // Starts at zero, so a user with no matching active group rows ends below
                     // ReadUpdate and is refused.
                     int intPermissionsType = 0;

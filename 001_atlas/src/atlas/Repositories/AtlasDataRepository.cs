@@ -573,7 +573,7 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
         return _atlasDbContext.AtlasUser;
     }
 
-    public DbSet<IdentityUserRole<string>> AccessUserRoles()
+    public DbSet<atlasUserRole> AccessUserRoles()
     {
         return _atlasDbContext.UserRoles;
     }

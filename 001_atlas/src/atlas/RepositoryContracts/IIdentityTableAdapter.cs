@@ -11,6 +11,6 @@ namespace Atlas.RepositoryContracts;
 public interface IIdentityTableAdapter
 {
     DbSet<atlasUser> AccessUsers();
-    DbSet<IdentityUserRole<string>> AccessUserRoles();
+    DbSet<atlasUserRole> AccessUserRoles();
     DbSet<atlasRole> AccessRoles();
 }
