@@ -1,4 +1,4 @@
-using Atlas.Domain.Models;
+using atlas.Models;
 using MediatR;
 using System.ComponentModel.DataAnnotations;
 

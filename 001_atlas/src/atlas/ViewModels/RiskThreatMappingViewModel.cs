@@ -1,4 +1,4 @@
-using Atlas.Domain.Models;
+using atlas.Models;
 using System.ComponentModel.DataAnnotations;
 
 namespace atlas.ViewModels

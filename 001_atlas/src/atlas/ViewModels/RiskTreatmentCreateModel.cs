@@ -1,5 +1,4 @@
 using atlas.Models;
-using Atlas.Domain.Models;
 
 namespace atlas.ViewModels
 {

@@ -1,5 +1,4 @@
 using atlas.Models;
-using Atlas.Domain.Models;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

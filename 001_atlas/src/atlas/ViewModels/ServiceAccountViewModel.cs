@@ -1,4 +1,4 @@
-using Atlas.Entities;
+using atlas.Models;
 
 namespace atlas.ViewModels;
 

@@ -2,7 +2,6 @@ namespace atlas.ViewModels
 {
     using atlas;
     using atlas.ViewModels;
-    using Organization = atlas.Domain.Organization;
     using Microsoft.AspNetCore.Authorization;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.EntityFrameworkCore;

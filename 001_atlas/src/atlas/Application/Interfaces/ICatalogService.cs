@@ -3,7 +3,6 @@ using atlas.Models;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using Atlas.Launcher;
-using Atlas.Entities.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.Options;
 

@@ -1,7 +1,6 @@
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using atlas.Models;
-using Atlas.Entities.Models;
 using Microsoft.AspNetCore.Mvc;
 using OneOf;
 

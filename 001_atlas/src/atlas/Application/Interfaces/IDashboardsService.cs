@@ -1,4 +1,4 @@
-using Atlas.Entities.Models;
+using atlas.Models;
 using Microsoft.AspNetCore.Mvc;
 
 namespace Atlas.Application.Interfaces

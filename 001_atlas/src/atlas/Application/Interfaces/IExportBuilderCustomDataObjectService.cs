@@ -1,6 +1,5 @@
 using System.IO.Compression;
 using atlas.Models;
-using Atlas.Entities.Models;
 using Atlas.ExportModels;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;

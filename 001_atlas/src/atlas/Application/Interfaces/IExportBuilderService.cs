@@ -2,7 +2,6 @@ using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using atlas.Models;
 using System.IO.Compression;
-using Atlas.Entities.Models;
 using OneOf.Types;
 using DocIO = Syncfusion.DocIO;
 

@@ -5,14 +5,12 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Atlas.Entities;
 using Newtonsoft.Json;
 using files = atlas.Models.files;
 

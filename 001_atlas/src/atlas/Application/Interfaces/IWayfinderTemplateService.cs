@@ -1,7 +1,6 @@
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;

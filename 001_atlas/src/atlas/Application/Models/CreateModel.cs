@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.Collections.Concurrent;
 
 namespace Atlas.Application.Models

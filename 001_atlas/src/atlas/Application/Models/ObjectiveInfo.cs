@@ -1,3 +1,4 @@
+using atlas.Models;
 namespace Atlas.Application.Models
 {
     public class ObjectiveInfo
@@ -8,7 +9,7 @@ namespace Atlas.Application.Models
         public int? ObjectiveId { get; set; }
         public string ObjectiveName { get; set; }
         public string ObjectiveStatus { get; set; }
-        public string Objectives { get; set; }
+        public ImplementationObjectives Objectives { get; set; }
         public int? OtherId { get; set; }
         public string PleaseExplain { get; set; }
     }

@@ -1,3 +1,4 @@
+using atlas.Models;
 namespace Atlas.Application.Models
 {
     public class ParameterDetails
@@ -9,7 +10,7 @@ namespace Atlas.Application.Models
         public string Guidance { get; set; }
         public int Id { get; set; }
         public string OptionValues { get; set; }
-        public int? Parameter { get; set; }
+        public Parameters Parameter { get; set; }
         public string ParameterId { get; set; }
         public string ParameterName { get; set; }
         public string ParameterValue { get; set; }

@@ -1,3 +1,5 @@
+using Atlas.ResponseModels;
+using atlas.ViewModels;
 using System.Collections.Concurrent;
 
 namespace Atlas.Application.Models

@@ -23,11 +23,9 @@ using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using Microsoft.AspNetCore.Http.Features;
-using Atlas.Domain.Models;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using atlantypValue = Atlas.Utilities.Models.ComparisonOperatorValue;
 
-using Atlas.Entities;
 
 namespace Atlas.Application.Services
 {

@@ -2,7 +2,6 @@ using atlas.ViewModels;
 using atlas.Helpers;
 using atlas.Models;
 using AutoMapper;
-using Atlas.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;

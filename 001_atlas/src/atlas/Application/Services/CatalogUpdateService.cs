@@ -3,7 +3,6 @@ using Atlas.Application.Entities;
 using Atlas.Application.Enums.AuditLog;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using atlas.Models;

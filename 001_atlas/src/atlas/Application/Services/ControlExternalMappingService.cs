@@ -2,7 +2,6 @@ using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.RepositoryContracts;
 using AutoMapper;
 using Microsoft.AspNetCore.Identity;

@@ -26,7 +26,6 @@ using System.Text.Json.Serialization;
 using System.Linq.Expressions;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.RateLimiting;
-using Atlas.Entities;
 using System.Xml.Serialization;
 using System.ComponentModel.Design;
 using Microsoft.AspNetCore.Components.Forms;

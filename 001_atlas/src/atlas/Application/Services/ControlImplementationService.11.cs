@@ -1,3 +1,4 @@
+using IdentifiedRequirement = Atlas.ResponseModels.ControlImplementationAudit.IdentifiedRequirement;
 using System;
 using System.Collections.Generic;
 using System.Linq;

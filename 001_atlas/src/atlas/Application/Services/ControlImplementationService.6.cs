@@ -1,4 +1,3 @@
-using Atlas.Entities;
 using atlas.Models;
 using atlas.Services;
 using Microsoft.EntityFrameworkCore;

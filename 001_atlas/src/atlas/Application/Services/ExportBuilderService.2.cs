@@ -12,7 +12,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using Atlas.Application.Entities;
-using Atlas.Entities.Models;
 using atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels.Interfaces;

@@ -6,7 +6,6 @@ using System.Threading.Channels;
 using System.Text.RegularExpressions;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using atlas.ViewModels;

@@ -1,6 +1,6 @@
 using Atlas.Application.Models;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Models;
+using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Syncfusion.DocIO;

@@ -2,7 +2,6 @@ using Atlas.ResponseModels;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
-using Atlas.Entities.Models;
 using Atlas.ExportModels;
 using Atlas.Models;
 using Atlas.RepositoryContracts;

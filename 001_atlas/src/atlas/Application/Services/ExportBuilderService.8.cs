@@ -1,7 +1,6 @@
 using Atlas.Application.Models;
 using atlas.Models;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;

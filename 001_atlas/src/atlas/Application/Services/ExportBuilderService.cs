@@ -7,7 +7,6 @@ using Asp.Versioning;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
-using Atlas.Domain.Models;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using atlas.Models;

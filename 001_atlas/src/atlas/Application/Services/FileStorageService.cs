@@ -17,7 +17,6 @@ using Atlas.Infrastructure;
 using Microsoft.Extensions.Logging;
 using System.IO;
 using atlas.Models;
-using Atlas.Entities;
 using atlas.Helpers;
 using Atlas.ResponseModels;
 using Syncfusion.DocIO.DLS;

@@ -15,7 +15,6 @@ using Newtonsoft.Json;
 using Exception = System.Exception;
 using ArgumentException = System.ArgumentException;
 using GroupedItemModel = Atlas.ModelLayer.ResponseModels.GroupedItemModel;
-using Atlas.Entities.Models;
 using Module = Atlas.Models.Module;
 using TaskStatus = Atlas.ValueTypes.TaskStatus;
 using AutoMapper;

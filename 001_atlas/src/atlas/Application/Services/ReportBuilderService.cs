@@ -6,7 +6,6 @@ using System.Text;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.Helpers;
 using Atlas.Models;
 using Atlas.Models.Contracts;

@@ -1,7 +1,5 @@
 using atlas.Helpers;
 using atlas.Models;
-using Atlas.Entities.Models;
-using Atlas.Entities;
 using Atlas.Application.Interfaces;
 
 using HotChocolate.Data;

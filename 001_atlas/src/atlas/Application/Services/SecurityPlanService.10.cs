@@ -1,6 +1,4 @@
 using Atlas.Application.Interfaces;
-using Atlas.Entities;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using atlas.Models;
 using Atlas.RequestModels;

@@ -1,7 +1,6 @@
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.RequestModels;
-using Atlas.Domain.Models;
 using atlas.Models;
 using HtmlAgilityPack;
 using Microsoft.EntityFrameworkCore;

@@ -8,7 +8,7 @@ using System.Text.Json;
 using System.Threading;
 using System.Threading.Tasks;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Models;
+using atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using AutoMapper;

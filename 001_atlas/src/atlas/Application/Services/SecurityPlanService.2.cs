@@ -11,7 +11,6 @@ namespace Atlas.Application.Services
     using Microsoft.EntityFrameworkCore;
     using ResponseModels;
     using Utilities;
-    using Atlas.Entities;
     using static Atlas.ServiceContracts.IHistoryService;
 
     public sealed partial class SecurityPlanService : ISecurityPlanService

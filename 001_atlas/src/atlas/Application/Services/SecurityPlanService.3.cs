@@ -5,7 +5,6 @@ using Atlas.Models;
 using Atlas.ResponseModels;
 using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Entities;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore.Infrastructure;
 

@@ -1,3 +1,4 @@
+using atlas.ViewModels;
 using System.Xml.Serialization;
 using Atlas.Application.Exceptions;
 using Atlas.Application.Interfaces;

@@ -6,7 +6,6 @@ using atlas.Models;
 using Atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using atlas.ViewModels;
 using CommandType = System.Data.CommandType;
 using Newtonsoft.Json;

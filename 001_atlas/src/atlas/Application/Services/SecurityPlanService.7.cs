@@ -1,7 +1,7 @@
 using Atlas.ServiceContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities;
+using atlas.Models;
 using Atlas.Utilities;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Identity.Client;
@@ -25,7 +25,6 @@ using static Atlas.Application.Models.ViewModels.TableViewModels.SecurityPlanVM;
 using static Atlas.Application.Models.ViewModels.MyTaskVM;
 using Quartz.Util;
 using Newtonsoft.Json.Linq;
-using Atlas.Domain.Models;
 using System.Transactions;
 using Atlas.Models;
 using Syncfusion.DocIO.DocIORenderer;

@@ -1,6 +1,5 @@
 using atlas.ViewModels;
 using Atlas.Application.Interfaces;
-using Atlas.Entities.Models;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.ResponseModels;

@@ -6,14 +6,12 @@ using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Atlas.Entities;
 using Newtonsoft.Json;
 using files = atlas.Models.files;
 

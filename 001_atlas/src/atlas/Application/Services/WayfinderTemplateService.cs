@@ -2,7 +2,6 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
