@@ -1,13 +1,13 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class AssessmentPlan : IEntity
+    public partial class AssessmentPlan : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public virtual atlasUser PlanOwner { get; set; }
         public int TenantsId { get; set; }
-        public virtual ICollection<LinesOfInquiry> LinesOfInquiry { get; set; } = new List<LinesOfInquiry>();
+        public virtual List<LinesOfInquiry> LinesOfInquiry { get; set; } = new List<LinesOfInquiry>();
         public DateTime? DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

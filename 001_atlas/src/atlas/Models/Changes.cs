@@ -1,12 +1,12 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
 
 namespace atlas.Models
 {
-    public partial class Changes : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class Changes : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

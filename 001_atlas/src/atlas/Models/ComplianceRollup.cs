@@ -1,6 +1,8 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ComplianceRollup
+    public partial class ComplianceRollup : IEntity
     {
         public int Id { get; set; }
         public string SettingGroup { get; set; }
@@ -11,5 +13,6 @@ namespace atlas.Models
         public DateTime? UpdatedDate { get; set; }
         public int SecurityPlanId { get; set; }
         public virtual ComplianceSettingsList ComplianceSettingsList { get; set; }
+        public string CreatedById { get; set; }
     }
 }

@@ -16,6 +16,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string ControlImplFieldType { get; set; }
         public string FieldValue { get; set; }
-        public virtual ICollection<ComplianceSettings> ComplianceSettings { get; set; } = new List<ComplianceSettings>();
+        public virtual List<ComplianceSettings> ComplianceSettings { get; set; } = new List<ComplianceSettings>();
     }
 }

@@ -1,11 +1,12 @@
+using Atlas.Entities.EntityContracts;
+using Atlas.Models;
 using Atlas.Models.Contracts;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class Components : IEntity, IEmitEvent, IEmitStatusEvent
+    public partial class Components : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         [NotMapped]
         public int ID { get => Id; set => Id = value; }
         public int TenantsId { get; set; }
@@ -47,5 +48,7 @@ namespace atlas.Models
         public DateTime? Latest_Release_Date { get; set; }
         public string LastUpdated { get; set; }
         public string Comments { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
     }
 }

@@ -1,9 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class ControlPart
+    public partial class ControlPart : IEntity
     {
         public int Id { get; set; }
         public string Part { get; set; }
         public string ControlText { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

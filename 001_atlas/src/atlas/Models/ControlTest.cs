@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public string TestCriteria { get; set; }
-        public virtual ICollection<ControlTestResult> TestResults { get; set; } = new List<ControlTestResult>();
+        public virtual List<ControlTestResult> TestResults { get; set; } = new List<ControlTestResult>();
         public int? ParentControlId { get; set; }
         public int SecurityPlanId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
@@ -19,7 +19,7 @@ namespace atlas.Models
         public int ParentRequirementId { get; set; }
         public int UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public virtual ICollection<ControlTestResult> ControlTestResults { get; set; } = new List<ControlTestResult>();
+        public virtual List<ControlTestResult> ControlTestResults { get; set; } = new List<ControlTestResult>();
         public bool IsPublic { get; set; }
     }
 }

@@ -1,4 +1,4 @@
-using Atlas.Models;
+using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -18,7 +18,7 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public virtual ICollection<Inheritance> Inheritance { get; set; } = new List<Inheritance>();
+        public virtual List<Inheritance> Inheritance { get; set; } = new List<Inheritance>();
         public virtual atlasUser CreatedBy { get; set; }
     }
 }

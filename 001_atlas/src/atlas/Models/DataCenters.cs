@@ -1,4 +1,4 @@
-using Atlas.Models;
+using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models

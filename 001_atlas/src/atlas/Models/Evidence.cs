@@ -1,11 +1,11 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
 
 namespace atlas.Models
 {
-    public partial class Evidence : IEntity
+    public partial class Evidence : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public int TenantsId { get; set; }
         public DateTime? DateCreated { get; set; }
         public DateTime LastEvidenceUpdate { get; set; }

@@ -1,14 +1,15 @@
 using Atlas.Models;
+using Atlas.Models.Contracts;
 using System.Collections.Generic;
 
 namespace atlas.Models
 {
-    public partial class FormField
+    public partial class FormField : IEntity
     {
         public int Id { get; set; }
         public string RenlaRenId { get; set; }
         public bool IsCustom { get; set; }
-        public virtual ICollection<FormFieldValue> FormFieldValues { get; set; } = new List<FormFieldValue>();
+        public virtual List<FormFieldValue> FormFieldValues { get; set; } = new List<FormFieldValue>();
         public string FieldType { get; set; }
         public string DisplayName { get; set; }
         public string RenlaRenName { get; set; }

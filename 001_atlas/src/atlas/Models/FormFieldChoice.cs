@@ -1,6 +1,8 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class FormFieldChoice
+    public partial class FormFieldChoice : IEntity
     {
         public int Id { get; set; }
         public DateTime DateLastUpdated { get; set; }

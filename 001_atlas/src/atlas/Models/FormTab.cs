@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class FormTab : IEntity
     {
         public int Id { get; set; }
-        public virtual ICollection<FormField> FormFields { get; set; } = new List<FormField>();
+        public virtual List<FormField> FormFields { get; set; } = new List<FormField>();
         public DateTime DateLastUpdated { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }

@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class Interconnections : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class Interconnections : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class Posts : IEntity
+    public partial class Posts : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public string EventType { get; set; }
         public string Module { get; set; }
         public int RecordId { get; set; }
@@ -17,7 +17,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser EventUser { get; set; }
-        public virtual ICollection<Threads> Threads { get; set; } = new List<Threads>();
+        public virtual List<Threads> Threads { get; set; } = new List<Threads>();
         public bool IsPublic { get; set; }
     }
 }

@@ -1,6 +1,8 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class Query
+    public partial class Query : IEntity
     {
         public int Id { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
@@ -9,6 +11,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
-        public virtual ICollection<Parameters> Parameters { get; set; } = new List<Parameters>();
+        public virtual List<Parameters> Parameters { get; set; } = new List<Parameters>();
+        public bool IsPublic { get; set; }
     }
 }

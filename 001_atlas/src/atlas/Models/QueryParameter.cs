@@ -1,9 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class QueryParameter
+    public partial class QueryParameter : IEntity
     {
         public int Id { get; set; }
         public int ParentQueryId { get; set; }
         public bool IsCustom { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,12 +1,12 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
 
 namespace atlas.Models
 {
-    public partial class QuestionnaireInstances : IEntity, IAccessPermissions
+    public partial class QuestionnaireInstances : EntityBase, IEntity, IAccessPermissions
     {
-        public int Id { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Rules { get; set; }
@@ -34,7 +34,7 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public string EmailList { get; set; }
         public int Token { get; set; }
-        public virtual ICollection<QuestionAssignee> Assignees { get; set; } = new List<QuestionAssignee>();
+        public virtual List<QuestionnaireInstanceAssignee> Assignees { get; set; } = new List<QuestionnaireInstanceAssignee>();
         public virtual atlasUser Reviewer { get; set; }
         public virtual Questionnaires ParentQuestionnaire { get; set; }
         public string UserAccessType { get; set; }
@@ -46,7 +46,7 @@ namespace atlas.Models
         public int PreviousResponseId { get; set; }
         public bool EnableQuestionAssignment { get; set; }
         public virtual atlasUser Assignee { get; set; }
-        public virtual ICollection<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
+        public virtual List<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
         public virtual atlasUser CreatedBy { get; set; }
     }
 }

@@ -4,9 +4,8 @@ using System;
 
 namespace atlas.Models
 {
-    public partial class Questionnaires : IEntity
+    public partial class Questionnaires : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public string Sections { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
@@ -31,6 +30,6 @@ namespace atlas.Models
         public int ProfilesId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public virtual ICollection<Question> Questions { get; set; } = new List<Question>();
+        public virtual List<Question> Questions { get; set; } = new List<Question>();
     }
 }

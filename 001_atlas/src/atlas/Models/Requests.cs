@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 using atlas.Models;
 
 namespace Atlas.Models
 {
-    public partial class Requests : IEntity, IAccessPermissions
+    public partial class Requests : EntityBase, IEntity, IAccessPermissions
     {
-        public int Id { get; set; }
         public bool IsPublic { get; set; }
         public string CreatedById { get; set; }
         public string Title { get; set; }

@@ -1,10 +1,16 @@
+using Atlas.Entities.EntityContracts;
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class SecurityControlAssessment
+    public partial class SecurityControlAssessment : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public bool Disabled { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

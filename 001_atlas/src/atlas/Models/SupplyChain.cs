@@ -1,12 +1,12 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class SupplyChain : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class SupplyChain : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
         public int parentId { get => ParentId; set => ParentId = value; }
@@ -62,6 +62,6 @@ namespace atlas.Models
         public DateTime? ChainValidatedDate { get; set; }
         public DateTime? ChainValidatedTime { get; set; }
         public int ChainParentId { get; set; }
-        public virtual ICollection<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
+        public virtual List<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
     }
 }

@@ -1,3 +1,4 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 
 namespace Atlas.Models

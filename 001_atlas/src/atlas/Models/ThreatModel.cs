@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class ThreatModel : IEntity
+    public partial class ThreatModel : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public virtual atlasUser Owner { get; set; }
         public int TenantsId { get; set; }
         public DateTime? DateCreated { get; set; }

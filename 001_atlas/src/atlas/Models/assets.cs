@@ -1,12 +1,12 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 using System;
 using atlas.Models;
 
 namespace Atlas.Models
 {
-    public partial class assets : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class assets : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

@@ -9,7 +9,7 @@ namespace atlas.Models
         public string Title { get; set; }
         public string UUID { get; set; }
         public string DefaultName { get; set; }
-        public virtual ICollection<security_controls> SecurityControls { get; set; } = new List<security_controls>();
+        public virtual List<security_controls> SecurityControls { get; set; } = new List<security_controls>();
         public string SourceOscalURL { get; set; }
         public string Abstract { get; set; }
         public string Keywords { get; set; }

@@ -1,3 +1,4 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
@@ -6,9 +7,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class controlImplementation : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class controlImplementation : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         [NotMapped]
         public int ID { get => Id; set => Id = value; }
         public string Status { get; set; }
@@ -24,9 +24,9 @@ namespace atlas.Models
         public int controlId { get => ControlID; set => ControlID = value; }
         public int AssetPlanId { get; set; }
         public int SecurityPlansId { get; set; }
-        public virtual ICollection<issues> Issues { get; set; } = new List<issues>();
+        public virtual List<issues> Issues { get; set; } = new List<issues>();
         public string UniqueControlIdentifier { get; set; }
-        public virtual ICollection<Parameters> Parameters { get; set; } = new List<Parameters>();
+        public virtual List<Parameters> Parameters { get; set; } = new List<Parameters>();
         public int ParentControlId { get; set; }
         public virtual security_plans ParentSystemSecurityPlan { get; set; }
         public int StandardId { get; set; }
@@ -107,7 +107,7 @@ namespace atlas.Models
         public bool bProvidedByCustomer { get; set; }
         public bool bShared { get; set; }
         public string UpdateControlBValues { get; set; }
-        public virtual ICollection<ControlTest> Tests { get; set; } = new List<ControlTest>();
+        public virtual List<ControlTest> Tests { get; set; } = new List<ControlTest>();
         public bool InternalAudit { get; set; }
         public string ControlAbbr { get; set; }
         public string ControlApprover { get; set; }
@@ -146,7 +146,7 @@ namespace atlas.Models
         public bool DateDeleted { get; set; }
         public int CloneOfParentId { get; set; }
         public virtual SystemRoles SystemRole { get; set; }
-        public virtual ICollection<files> files { get; set; } = new List<files>();
+        public virtual List<files> files { get; set; } = new List<files>();
         public string responsibilities { get; set; }
         public string ImplementationStatus { get; set; }
         public string CommonControl { get; set; }
@@ -181,6 +181,6 @@ namespace atlas.Models
         public string CustomControlTitle { get; set; }
         public string StatusName { get; set; }
         public string Payload { get; set; }
-        public virtual ICollection<risks> Risks { get; set; } = new List<risks>();
+        public virtual List<risks> Risks { get; set; } = new List<risks>();
     }
 }

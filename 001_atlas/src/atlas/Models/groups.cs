@@ -13,7 +13,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public DateTime DateCreated { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public virtual ICollection<userGroups> UserGroups { get; set; } = new List<userGroups>();
+        public virtual List<userGroups> UserGroups { get; set; } = new List<userGroups>();
         public int final_loop_sequence { get; set; }
         public int group_id { get; set; }
         public virtual atlasUser CreatedBy { get; set; }

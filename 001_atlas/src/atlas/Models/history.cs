@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class history : IEntity
+    public partial class history : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public string Title { get; set; }
         public string UserId { get; set; }
         public DateTime eventDate { get; set; }

@@ -1,8 +1,9 @@
+using Atlas.Models.Contracts;
 using System;
 
 namespace atlas.Models
 {
-    public partial class implementationPartObjectives
+    public partial class implementationPartObjectives : IEntity
     {
         public int Id { get; set; }
         public int ImplementationPartId { get; set; }
@@ -10,5 +11,7 @@ namespace atlas.Models
         public string Statement { get; set; }
         public bool IsPublic { get; set; }
         public string Status { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
     }
 }

@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class incidents : IEntity, IAccessPermissions, IEmitEvent
+    public partial class incidents : EntityBase, IEntity, IAccessPermissions, IEmitEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

@@ -1,3 +1,4 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
@@ -30,7 +31,7 @@ namespace atlas.Models
         public bool IsPoam { get; set; }
         public int AssessmentId { get; set; }
         public bool IsFixedDuringAssessment { get; set; }
-        public virtual ICollection<controlImplementation> ControlImplementations { get; set; } = new List<controlImplementation>();
+        public virtual List<controlImplementation> ControlImplementations { get; set; } = new List<controlImplementation>();
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
@@ -122,7 +123,7 @@ namespace atlas.Models
         public DateTime? ScheduledCompletionDate { get; set; }
         public string StatusChangeReason { get; set; }
         public DateTime? ExpectedCompletionDate { get; set; }
-        public virtual ICollection<RiskIssueMappings> RiskIssueMappings { get; set; } = new List<RiskIssueMappings>();
+        public virtual List<RiskIssueMappings> RiskIssueMappings { get; set; } = new List<RiskIssueMappings>();
         public string ACAT { get; set; }
         public string Likelihood { get; set; }
         public int ModuleId { get; set; }
@@ -142,7 +143,7 @@ namespace atlas.Models
         public virtual security_controls Control { get; set; }
         public int LinkParentIssue { get; set; }
         public string issues_dependency { get; set; }
-        public virtual ICollection<Interconnections> Interconnections { get; set; } = new List<Interconnections>();
+        public virtual List<Interconnections> Interconnections { get; set; } = new List<Interconnections>();
         public bool isCausalRequired { get; set; }
         public string QualityAssurerId { get; set; }
         public DateTime? DateScreened { get; set; }
@@ -150,7 +151,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser QualityAssurer { get; set; }
         public virtual atlasUser Screener { get; set; }
-        public virtual ICollection<Deviations> Deviations { get; set; } = new List<Deviations>();
+        public virtual List<Deviations> Deviations { get; set; } = new List<Deviations>();
         public virtual security_plans SecurityPlan { get; set; }
     }
 }

@@ -1,6 +1,8 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class oscalNamespaceMapping
+    public partial class oscalNamespaceMapping : IEntity
     {
         public int Id { get; set; }
         public int TenantsId { get; set; }
@@ -11,5 +13,6 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,6 +1,8 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class oscalNamespaces
+    public partial class oscalNamespaces : IEntity
     {
         public int Id { get; set; }
         public int TenantsId { get; set; }
@@ -11,5 +13,6 @@ namespace atlas.Models
         public string Name { get; set; }
         public bool Archived { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -1,9 +1,14 @@
+using Atlas.Models.Contracts;
+
 namespace atlas.Models
 {
-    public partial class pages
+    public partial class pages : IEntity
     {
         public int Id { get; set; }
         public string Title { get; set; }
         public int DataDomainId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

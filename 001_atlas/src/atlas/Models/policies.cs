@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class policies : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class policies : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -16,7 +16,7 @@ namespace atlas.Models
         public string Status { get; set; }
         public DateTime ExpirationDate { get; set; }
         public string CreatedById { get; set; }
-        public virtual ICollection<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
+        public virtual List<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }

@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class profiles : IEntity
+    public partial class profiles : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser ProfileOwner { get; set; }
         public bool active { get; set; }
@@ -25,6 +25,6 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public string FirstName { get; set; }
-        public virtual ICollection<profileMapping> Mappings { get; set; } = new List<profileMapping>();
+        public virtual List<profileMapping> Mappings { get; set; } = new List<profileMapping>();
     }
 }

@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class projects : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class projects : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -13,7 +13,7 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string CreatedById { get; set; }
         public virtual atlasUser ProjectManager { get; set; }
-        public virtual ICollection<assessments> Assessments { get; set; } = new List<assessments>();
+        public virtual List<assessments> Assessments { get; set; } = new List<assessments>();
         public string Title { get; set; }
         public DateTime? EndDate { get; set; }
         public DateTime? StartDate { get; set; }

@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class risks : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class risks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -24,9 +24,9 @@ namespace atlas.Models
         public int ModuleId { get; set; }
         public virtual controlImplementation Control { get; set; }
         public int? ControlId { get; set; }
-        public virtual ICollection<threats> Threat { get; set; } = new List<threats>();
-        public virtual ICollection<incidents> Incident { get; set; } = new List<incidents>();
-        public virtual ICollection<issues> Issue { get; set; } = new List<issues>();
+        public virtual List<threats> Threat { get; set; } = new List<threats>();
+        public virtual List<incidents> Incident { get; set; } = new List<incidents>();
+        public virtual List<issues> Issue { get; set; } = new List<issues>();
         public string ResidualRisk { get; set; }
         public string Status { get; set; }
         public string RiskOwnerId { get; set; }

@@ -1,12 +1,12 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class security_controls : IEntity
+    public partial class security_controls : EntityBase, IEntity
     {
-        public int Id { get; set; }
         [NotMapped]
         public int ID { get => Id; set => Id = value; }
         public int CatalogueID { get; set; }
@@ -55,8 +55,8 @@ namespace atlas.Models
         public string VersionV1 { get; set; }
         public string Domain { get; set; }
         public string controlDetails { get; set; }
-        public virtual ICollection<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
-        public virtual ICollection<ControlTest> Tests { get; set; } = new List<ControlTest>();
+        public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
+        public virtual List<ControlTest> Tests { get; set; } = new List<ControlTest>();
         public string ControlDescription { get; set; }
         public string ControlOrigination { get; set; }
         public int? FamilyId { get; set; }

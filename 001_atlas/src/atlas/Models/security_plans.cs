@@ -1,3 +1,4 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
@@ -5,9 +6,8 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class security_plans : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class security_plans : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         [NotMapped]
         public int id { get => Id; set => Id = value; }
         public int ParentId { get; set; }
@@ -123,9 +123,9 @@ namespace atlas.Models
         public virtual ComplianceSettings ComplianceSettings { get; set; }
         public int systemSecurityPlanId { get; set; }
         public virtual facilities Facility { get; set; }
-        public virtual ICollection<controlImplementation> controlImplementations { get; set; } = new List<controlImplementation>();
+        public virtual List<controlImplementation> controlImplementations { get; set; } = new List<controlImplementation>();
         [NotMapped]
-        public ICollection<controlImplementation> ControlImplementations { get => controlImplementations; set => controlImplementations = value; }
+        public List<controlImplementation> ControlImplementations { get => controlImplementations; set => controlImplementations = value; }
         public int TenantId { get; set; }
         public string Category { get; set; }
         public string Title { get; set; }
@@ -142,7 +142,7 @@ namespace atlas.Models
         public virtual Organization Org { get; set; }
         public string RevisionNumber { get; set; }
         public DateTime? ExecutionDate { get; set; }
-        public virtual ICollection<atlasUser> SecondaryPointsOfContact { get; set; } = new List<atlasUser>();
+        public virtual List<atlasUser> SecondaryPointsOfContact { get; set; } = new List<atlasUser>();
         public string SystemCategorization { get; set; }
         public int ApplicationTypeId { get; set; }
         public int ApplicationRoleId { get; set; }

@@ -3,6 +3,6 @@ namespace atlas.Models
     public partial class shared_task_schema
     {
         public int Id { get; set; }
-        public virtual ICollection<tasks> tasks { get; set; } = new List<tasks>();
+        public virtual List<tasks> tasks { get; set; } = new List<tasks>();
     }
 }

@@ -1,12 +1,12 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class tasks : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class tasks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public virtual atlasUser assignedTo { get; set; }
         public string created_by { get; set; }
         public int instance_assigned_to_id { get; set; }

@@ -1,11 +1,11 @@
+using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class threats : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class threats : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -41,7 +41,7 @@ namespace atlas.Models
         public string ThreatImpactConfidentiality { get; set; }
         public string ThreatImpactIntegrity { get; set; }
         public string ThreatImpactAvailability { get; set; }
-        public virtual ICollection<tasks> tasks { get; set; } = new List<tasks>();
+        public virtual List<tasks> tasks { get; set; } = new List<tasks>();
         public int assignee_organization_id { get; set; }
         public int SupplyChainId { get; set; }
         public bool IsPublic { get; set; }

@@ -7,7 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int GroupsId { get; set; }
         public string UserId { get; set; }
-        public virtual ICollection<groups> Groups { get; set; } = new List<groups>();
+        public virtual List<groups> Groups { get; set; } = new List<groups>();
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
         public string CreatedById { get; set; }

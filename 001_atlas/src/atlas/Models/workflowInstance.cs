@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class workflowInstance : IEntity
+    public partial class workflowInstance : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public string Name { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
@@ -18,7 +18,7 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public int TenantsId { get; set; }
         public int WorkflowTemplateId { get; set; }
-        public virtual ICollection<workflowInstanceSteps> workflowInstanceSteps { get; set; } = new List<workflowInstanceSteps>();
+        public virtual List<workflowInstanceSteps> workflowInstanceSteps { get; set; } = new List<workflowInstanceSteps>();
         public virtual atlasUser Owner { get; set; }
         public DateTime EndDate { get; set; }
         public decimal Duration { get; set; }

@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class workflowInstanceSteps : IEntity
     {
         public int Id { get; set; }
-        public virtual ICollection<groups> Groups { get; set; } = new List<groups>();
+        public virtual List<groups> Groups { get; set; } = new List<groups>();
         public virtual workflowInstance WorkflowInstance { get; set; }
         public string Name { get; set; }
         public int Order { get; set; }

@@ -8,14 +8,14 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public string AtlasModule { get; set; }
         public string Name { get; set; }
-        public virtual ICollection<workflowInstance> WorkflowInstances { get; set; } = new List<workflowInstance>();
+        public virtual List<workflowInstance> WorkflowInstances { get; set; } = new List<workflowInstance>();
         public string ServiceLevelAgreement { get; set; }
         public string Status { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public virtual ICollection<workflowTemplateSteps> WorkflowTemplateSteps { get; set; } = new List<workflowTemplateSteps>();
+        public virtual List<workflowTemplateSteps> WorkflowTemplateSteps { get; set; } = new List<workflowTemplateSteps>();
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }

@@ -1,4 +1,4 @@
-namespace Atlas.Models
+namespace Atlas.Entities.EntityContracts
 {
     /// <summary>
     /// A record that can sit under a parent record of another module and take its visibility
