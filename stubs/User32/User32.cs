@@ -36,6 +36,8 @@ namespace atlas
             RichTextBox box = Control.FromHandle(hWnd) as RichTextBox;
             if (box == null || msg != WM_VSCROLL || (wParam & 0xFFFF) != SB_THUMBPOSITION)
                 return false;
+            if (!box.Visible)
+                return true;                // nothing to scroll before the window is shown
             int line = wParam >> 16;
             int index = box.GetFirstCharIndexFromLine(line);
             if (index < 0)

@@ -19,6 +19,8 @@ namespace Atlas.Emulator.Tests
         static Machine()
         {
             Directory.CreateDirectory(Directory_);
+            // The console keeps its settings in the (Mono) registry: the tests get their own.
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", Path.Combine(Directory_, "registry"));
             Thread thread = new Thread(() =>
             {
                 Directory.SetCurrentDirectory(Directory_);

@@ -129,6 +129,7 @@ namespace atlas
 					File.WriteAllBytes(file_name, new byte[0]);
 				reg.Inputoutput.oneinchtape[127] = new OneInchTape(127, file_name,
 					file_name.EndsWith("atlasdisc") ? MagneticFileType.DISC : MagneticFileType.ONE_INCH, OneInchTape.TAPE_SIZE, reg);
+				RegistryAccess.setcurrent("Supervisor Filename", file_name);
 			}
 			supervisor = new Supervisor(reg);
 		}
@@ -263,6 +264,22 @@ namespace atlas
 					Oneshot_requested();
 					break;
 			}
+		}
+
+		/// <summary>
+		/// Closes the block displays with the console (a block left with its display open would
+		/// try to close it from the finalizer once the program has ended), and the peripherals.
+		/// </summary>
+		private void BaseForm_FormClosing(object sender, FormClosingEventArgs e)
+		{
+			foreach (Block b in store.Store_Blocks.ToArray())
+				if (b.BlockIsDisplayed)
+					b.Block_Form.Close();
+			foreach (Output output in reg.Inputoutput.outputstream)
+				if (output != null) output.Close();
+			foreach (OneInchTape tape in reg.Inputoutput.oneinchtape)
+				if (tape != null) tape.Close();
+			Trace.close_file();
 		}
 
 		/* ------ Compiling */
@@ -645,6 +662,7 @@ namespace atlas
 			this.Menu = mainMenu;
 			this.KeyPreview = true;
 			this.KeyUp += new KeyEventHandler(BaseForm_KeyUp);
+			this.FormClosing += new FormClosingEventHandler(BaseForm_FormClosing);
 			this.Name = "BaseForm";
 			this.Text = "Atlas 1 Emulator";
 			this.ResumeLayout(false);

@@ -140,6 +140,9 @@ namespace atlas
                 block_form = new BlockForm(this, baseform);
                 block_form.setHeader(blocknumber, blocknumbertext);
                 block_form.Show();
+                // Drawn again once shown: under Mono the contents drawn while the form was being
+                // built do not survive its first showing.
+                block_form.displayblockcontents();
             }
             else
             {

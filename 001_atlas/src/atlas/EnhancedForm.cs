@@ -58,6 +58,14 @@ namespace atlas
             }
         }
 
+		/// <summary>
+		/// Holds the form to its MinimumSize, as Windows does and Mono does not.
+		/// </summary>
+		protected override void SetBoundsCore(int x, int y, int width, int height, BoundsSpecified specified)
+		{
+			base.SetBoundsCore(x, y, Math.Max(width, MinimumSize.Width), Math.Max(height, MinimumSize.Height), specified);
+		}
+
 		public void relocate (Point new_position)
         {
             Screen[] screens = Screen.AllScreens;

@@ -14,7 +14,6 @@ namespace atlas
 		public static DialogResult InputBox(string title, string prompt, ref string value)
 		{
 			InputWellListForm form = new InputWellListForm();
-			form.Partial_registry_key = "inputbox\\location\\";
 			form.InitializeComponent();
 			Label label = new Label();
 			TextBox textBox = new TextBox();

@@ -101,7 +101,7 @@ namespace atlas
 			LastUpdated lu = emulator_host == null ? new LastUpdated() : emulator_host.last_updated;
 			StringBuilder s = new StringBuilder();
 			s.Append(lu.acc_updated ? @"{\cf3 " : "{");
-			s.Append("Acc = " + Accumulator.acc.ToString(false) + "   (" + Accumulator.acc.ToString(true) + ")}");
+			s.Append("Acc = " + Accumulator.acc.ToString(mode == RegisterDisplayMode.OCTAL) + "}");
 			s.Append(Accumulator.accumulator_overflow.Accumulator_overflow_set ? "  {\\cf3 OVERFLOW}" : "");
 			s.Append(@"\par ");
 			s.Append("Control = B" + controlregisternumber + "   B127 = " + format(BRegisters[127], RegisterDisplayMode.ADDRESS).Trim() +
