@@ -4,5 +4,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int BlobId { get; set; }
+        public string FileName { get; set; }
+        public string SafeFileName { get; set; }
     }
 }

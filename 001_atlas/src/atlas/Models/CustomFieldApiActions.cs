@@ -6,5 +6,6 @@ namespace atlas.Models
         public string FieldName { get; set; }
         public int ApiCommandId { get; set; }
         public int ApiParameterId { get; set; }
+        public string SqlExpression { get; set; }
     }
 }

@@ -5,5 +5,6 @@ namespace atlas.Models
         public int Id { get; set; }
         public string RelatedToActionItemModule { get; set; }
         public int RelatedToActionItemId { get; set; }
+        public int RelatedEvidenceId { get; set; }
     }
 }

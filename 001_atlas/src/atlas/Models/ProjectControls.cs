@@ -4,6 +4,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int ProjectsId { get; set; }
-        public int ControlId { get; set; }
+        public int? ControlId { get; set; }
+        public virtual security_controls Control { get; set; }
     }
 }

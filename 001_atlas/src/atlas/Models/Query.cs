@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -11,7 +12,10 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public int TenantsId { get; set; }
-        public virtual List<Parameters> Parameters { get; set; } = new List<Parameters>();
+        [ForeignKey(nameof(QueryParameter.ParentQueryId))]
+        public virtual List<QueryParameter> Parameters { get; set; } = new List<QueryParameter>();
+        public string Scope { get; set; }
+        public string Module { get; set; }
         public bool IsPublic { get; set; }
     }
 }

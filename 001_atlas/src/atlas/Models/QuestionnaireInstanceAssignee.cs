@@ -12,5 +12,6 @@ namespace Atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual atlasUser Assignee { get; set; }
     }
 }

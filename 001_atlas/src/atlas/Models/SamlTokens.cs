@@ -5,5 +5,6 @@ namespace atlas.Models
         public int Id { get; set; }
         public DateTime DateCreated { get; set; }
         public string Key { get; set; }
+        public string Value { get; set; }
     }
 }

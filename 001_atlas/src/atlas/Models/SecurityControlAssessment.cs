@@ -9,6 +9,9 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public bool Disabled { get; set; }
+        public int StigAssessmentId { get; set; }
+        public string Status { get; set; }
+        public string LastAssessed { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -92,6 +92,7 @@ namespace Atlas.Models
         public virtual atlasUser SystemAdministrator { get; set; }
         public virtual Organization Org { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

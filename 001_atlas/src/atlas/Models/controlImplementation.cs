@@ -182,5 +182,6 @@ namespace atlas.Models
         public string StatusName { get; set; }
         public string Payload { get; set; }
         public virtual List<risks> Risks { get; set; } = new List<risks>();
+        public int VersionNumber { get; set; }
     }
 }

@@ -4,5 +4,6 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int ParentId { get; set; }
+        public string Name { get; set; }
     }
 }

@@ -66,5 +66,9 @@ namespace atlas.Models
         public string BaselineCmmc { get; set; }
         public string ControlMappings { get; set; }
         public virtual Parameters Parameters { get; set; }
+        public virtual CCI CCI { get; set; }
+        public string DisplayName { get; set; }
+        public string ShortDescription { get; set; }
+        public bool IsLatestVersion { get; set; }
     }
 }
