@@ -38,7 +38,7 @@ namespace System.Data.SqlClient
                 if (!File.Exists(path))
                     Create(path);
             }
-            Inner = new SqliteConnection("Data Source=" + path + ";Version=3;Default Timeout=30");
+            Inner = new SqliteConnection("Data Source=" + path + ";Version=3;Default Timeout=30;Journal Mode=WAL");
             Inner.Open();
         }
 
@@ -85,6 +85,10 @@ namespace System.Data.SqlClient
                 c.Open();
                 using (var cmd = c.CreateCommand())
                 {
+                    // Readers don't block writers (the program leaves readers open while it writes
+                    // on other connections, which SQL Server allows).
+                    cmd.CommandText = "PRAGMA journal_mode = WAL";
+                    cmd.ExecuteNonQuery();
                     cmd.CommandText = File.ReadAllText(script);
                     cmd.ExecuteNonQuery();
                 }

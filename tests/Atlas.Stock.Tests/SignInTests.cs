@@ -11,9 +11,8 @@ namespace Atlas.Stock.Tests
             Ui(() =>
             {
                 Assert.False(Glavna.MGSifrarnici.Enabled);
-                var boxes = Answering(DialogResult.OK, () => SignIn("admin", "wrong"));
-                Assert.Single(boxes);
-                Assert.Contains("Погрешни", boxes[0]);
+                SignIn("admin", "wrong");
+                Assert.Contains("Погрешни", Assert.Single(Boxes));
                 var vlez = My.MyProject.Forms.frmVlez;
                 Assert.True(vlez.Visible);
                 Assert.False(Glavna.MGPodesuvanja.Enabled);

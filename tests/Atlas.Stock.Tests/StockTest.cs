@@ -73,7 +73,13 @@ namespace Atlas.Stock.Tests
             return port;
         }
 
-        /// <summary>Runs the action on the UI thread and waits for it.</summary>
+        /// <summary>Texts of the message boxes shown during the last Ui call.</summary>
+        protected static readonly List<string> Boxes = new List<string>();
+
+        /// <summary>How the next message boxes are answered.</summary>
+        protected static DialogResult Answer = DialogResult.OK;
+
+        /// <summary>Runs the action on the UI thread and waits for it, answering each message box it shows.</summary>
         protected static void Ui(Action action)
         {
             Exception error = null;
@@ -81,35 +87,27 @@ namespace Atlas.Stock.Tests
             {
                 queue.Add(() =>
                 {
+                    Boxes.Clear();
+                    var timer = new System.Windows.Forms.Timer { Interval = 50 };
+                    timer.Tick += (s, e) =>
+                    {
+                        foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
+                        {
+                            Boxes.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
+                                .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
+                            f.DialogResult = Answer;
+                        }
+                    };
+                    timer.Start();
                     try { action(); Application.DoEvents(); }
                     catch (Exception e) { error = e; }
-                    finally { done.Set(); }
+                    finally { timer.Stop(); timer.Dispose(); Answer = DialogResult.OK; done.Set(); }
                 });
                 if (!done.Wait(TimeSpan.FromSeconds(60)))
                     throw new TimeoutException("The UI did not finish in time.");
             }
             if (error != null)
                 ExceptionDispatchInfo.Capture(error).Throw();
-        }
-
-        /// <summary>Runs the action, answering each message box it shows; returns the boxes' texts.</summary>
-        protected static List<string> Answering(DialogResult answer, Action action)
-        {
-            var seen = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToList())
-                {
-                    seen.Add(string.Join(" ", f.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Where(x => x.FieldType == typeof(string)).Select(x => x.GetValue(f))));
-                    f.DialogResult = answer;
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            return seen;
         }
 
         protected static frmGlavna Glavna
@@ -134,7 +132,7 @@ namespace Atlas.Stock.Tests
         /// <summary>A value read straight from the test database.</summary>
         protected object Scalar(string sql)
         {
-            using (var c = new SqliteConnection("Data Source=" + Baza + ".db;Version=3"))
+            using (var c = new SqliteConnection("Data Source=" + Baza + ".db;Version=3;Journal Mode=WAL"))
             {
                 c.Open();
                 using (var cmd = c.CreateCommand())

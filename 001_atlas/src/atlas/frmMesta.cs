@@ -1048,6 +1048,7 @@ namespace Atlas
             Otkazi = 1;
 
             PrazniPolinja();
+            MaxSifra();
             txtIme.Focus();
 
             btnPromeni.Text = "Внеси";

@@ -3,8 +3,6 @@
 -- SQL Server: a bit column holds 'True'/'False' (compared without regard to case, as SQL Server
 -- compares 'false' with a bit), a datetime 'yyyy-MM-dd HH:mm:ss'; a date the program writes as
 -- 'MM/dd/yyyy' text is turned into that form, as SQL Server (DATEFORMAT mdy) reads it.
-PRAGMA journal_mode = WAL;
-
 CREATE TABLE dKorisnici (korKluc INT PRIMARY KEY, korUser NVARCHAR(50) NOT NULL, korIme NVARCHAR(50), korPrezime NVARCHAR(50),
   korEmail NVARCHAR(100), korLog NVARCHAR(50), korTipKorisnik INT, korLozinka NVARCHAR(50));
 CREATE TABLE dGrupiArtikli (grpKluc INT PRIMARY KEY, grpOpis NVARCHAR(100), grpOd INT, grpDo INT, grpBoja NVARCHAR(20),
@@ -59,10 +57,11 @@ INSERT INTO sqlProcedures VALUES ('Login', 'SELECT korKluc FROM dKorisnici WHERE
 INSERT INTO dKorisnici VALUES (1, 'admin', 'Администратор', 'Атлас', 'admin@localhost', '', 1, 'admin');
 
 -- Key 0 stands for "none chosen" in the lists.
-INSERT INTO dGrupiArtikli VALUES (0, ' ', 0, 0, NULL, 'False', 'False');
+INSERT INTO dGrupiArtikli VALUES (0, ' ', 0, 0, '-1', 'False', 'False');
 INSERT INTO dArtikli VALUES ('0', ' ', ' ', 0, ' ', 'False');
-INSERT INTO dVidDelovniPartneri VALUES (0, ' ', NULL, 'False');
+INSERT INTO dVidDelovniPartneri VALUES (0, ' ', '-1', 'False');
 INSERT INTO dDelovniPartneri VALUES (0, ' ', ' ', 0, 0, ' ', ' ', ' ', ' ', 0, ' ', ' ', 'False', 0, 'False', ' ', 'False');
+INSERT INTO dMesta VALUES (0, ' ', ' ', 'False');
 INSERT INTO dOpstini VALUES (0, ' ', 'False');
 INSERT INTO dBanki VALUES (0, ' ', 'False');
 INSERT INTO dMagacini VALUES (0, ' ', 'False');

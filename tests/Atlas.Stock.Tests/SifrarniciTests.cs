@@ -1,0 +1,89 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Atlas.Stock.Tests
+{
+    /// <summary>Code lists: a row is created, changed and deleted through each form's own buttons.</summary>
+    public class SifrarniciTests : StockTest
+    {
+        public SifrarniciTests()
+        {
+            Ui(() => { SignIn(); ChooseYear(); });
+        }
+
+        private static T C<T>(Form form, string name)
+        {
+            var t = form.GetType();
+            var p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (p != null)
+                return (T)p.GetValue(form);
+            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
+        /// <summary>New, fill, save; then change the name and save; then delete, answering yes.</summary>
+        private void CreateChangeDelete(ToolStripMenuItem menu, Func<Form> form, string table, string key, string name, Action<Form> fill)
+        {
+            Ui(() =>
+            {
+                menu.PerformClick();
+                var f = form();
+                Assert.True(f.Visible);
+                C<Button>(f, "btnNov").PerformClick();
+                string kluc = C<TextBox>(f, "txtKluc").Text;
+                Assert.Equal("1", kluc);
+                C<TextBox>(f, "txtIme").Text = "Прво име";
+                fill(f);
+                C<Button>(f, "btnPromeni").PerformClick();
+                Assert.Empty(Boxes);
+                Assert.Equal("Прво име", Scalar("SELECT " + name + " FROM " + table + " WHERE " + key + " = " + kluc));
+
+                // The user picks the row in the list.
+                var grid = C<DataGridView>(f, "gridBaza");
+                Action pick = () => grid.CurrentCell = grid.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[0].Value.ToString() == kluc).Cells[0];
+                pick();
+                Assert.Equal(kluc, C<TextBox>(f, "txtKluc").Text);
+                C<TextBox>(f, "txtIme").Text = "Друго име";
+                C<Button>(f, "btnPromeni").PerformClick();
+                Assert.Equal("Друго име", Scalar("SELECT " + name + " FROM " + table + " WHERE " + key + " = " + kluc));
+
+                Assert.Empty(Boxes);
+                pick();
+                Answer = DialogResult.Yes;
+                C<Button>(f, "btnBrisi").PerformClick();
+                Assert.Equal(0L, Scalar("SELECT COUNT(*) FROM " + table + " WHERE " + key + " = " + kluc));
+            });
+        }
+
+        [Fact]
+        public void Item()
+        {
+            CreateChangeDelete(Glavna.MGSifrarnikArtikli, () => My.MyProject.Forms.frmArtikli, "dArtikli", "artKluc", "artIme",
+                f => ((frmArtikli)f).txtEdm.Text = "кг");
+            Assert.Equal("0", Scalar("SELECT group_concat(artKluc) FROM dArtikli"));
+        }
+
+        [Fact]
+        public void ItemGroup()
+        {
+            CreateChangeDelete(Glavna.MGSifrarnikVidGrupiArtikli, () => My.MyProject.Forms.frmGrupiArtikli, "dGrupiArtikli", "grpKluc", "grpOpis",
+                f => { ((frmGrupiArtikli)f).txtGrpOd.Text = "1"; ((frmGrupiArtikli)f).txtGrpDo.Text = "999"; });
+        }
+
+        [Fact]
+        public void Partner()
+        {
+            CreateChangeDelete(Glavna.MGSifrarnikDelovniParneri, () => My.MyProject.Forms.frmDelPartneri, "dDelovniPartneri", "dpKluc", "dpIme",
+                f => ((frmDelPartneri)f).txtAdresa.Text = "Улица 1");
+        }
+
+        [Fact]
+        public void Place()
+        {
+            CreateChangeDelete(Glavna.MGSifrarnikMesta, () => My.MyProject.Forms.frmMesta, "dMesta", "mesKluc", "mesDrzava",
+                f => ((frmMesta)f).txtPtt.Text = "1000");
+        }
+    }
+}
