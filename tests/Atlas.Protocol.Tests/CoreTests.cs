@@ -78,4 +78,14 @@ public class CoreTests
         Assert.Equal(0, await exited.Task.WaitAsync(TimeSpan.FromSeconds(5)));
         Assert.True(DateTime.UtcNow - started < TimeSpan.FromSeconds(10));
     }
+
+    [Fact]
+    public async Task AHubThatQuitsIsReported()
+    {
+        await using var core = await Core.StartAsync(Hub());
+        var exited = new TaskCompletionSource<int>();
+        core.Exited += code => exited.TrySetResult(code);
+        await core.SendAsync(new { type = "quit" });
+        Assert.Equal(4, await exited.Task.WaitAsync(TimeSpan.FromSeconds(10)));
+    }
 }

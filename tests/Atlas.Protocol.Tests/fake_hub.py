@@ -39,6 +39,8 @@ for line in sys.stdin:
         c = m["command"]
         send({"type": "rpc", "session": m["session"], "message": {"type": "response", "id": c["id"],
               "ok": True, "result": {"command": c["type"], "session": m["session"]}}})
+    elif t == "quit":
+        sys.exit(4)
     elif t == "garbage":
         sys.stdout.write("not json\n")
         send({"type": "closed", "session": "after-garbage"})
