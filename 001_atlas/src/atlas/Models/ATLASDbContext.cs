@@ -152,7 +152,7 @@ namespace atlas.Models
         public virtual DbSet<RiskThreatMappings> RiskThreatMappings { get; set; }
         public virtual DbSet<RiskTreatments> RiskTreatments { get; set; }
         public virtual DbSet<RiskTrends> RiskTrends { get; set; }
-        public virtual DbSet<SamlTokens> SamlTokens { get; set; }
+        public virtual DbSet<SamlCache> SamlTokens { get; set; }
         public virtual DbSet<SoftwareBillOfMaterials> SBOM { get; set; }
         public virtual DbSet<ScanHistory> ScanHistory { get; set; }
         public virtual DbSet<ScheduledJobRuns> ScheduledJobRuns { get; set; }

@@ -1,5 +1,8 @@
+using Microsoft.EntityFrameworkCore;
+
 namespace atlas.Models
 {
+    [Index(nameof(LockName), IsUnique = true)]
     public partial class DatabaseVirtualLock
     {
         public int Id { get; set; }

@@ -6,6 +6,6 @@ namespace atlas.Models
         public string UserId { get; set; }
         public string PasswordHash { get; set; }
         public DateTime DateCreated { get; set; }
-        public int TenantsId { get; set; }
+        public int? TenantsId { get; set; }
     }
 }

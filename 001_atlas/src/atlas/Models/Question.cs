@@ -1,5 +1,6 @@
 using Atlas.Models.Contracts;
 using System;
+using atlas.Helpers;
 using atlas.Models;
 
 namespace Atlas.Models
@@ -12,8 +13,8 @@ namespace Atlas.Models
         public DateTime? DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
-        public int? ParentQuestionnaireId { get; set; }
-        public string QuestionType { get; set; }
+        public int ParentQuestionnaireId { get; set; }
+        public QuestionnaireQuestionTypes QuestionType { get; set; }
         public string Name { get; set; }
         public string Label { get; set; }
         public string Prompt { get; set; }

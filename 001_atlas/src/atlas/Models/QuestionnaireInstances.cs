@@ -2,6 +2,7 @@ using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
+using atlas.Helpers;
 
 namespace atlas.Models
 {
@@ -10,7 +11,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Rules { get; set; }
-        public int? ParentQuestionnaireId { get; set; }
+        public int ParentQuestionnaireId { get; set; }
         public string CreatedById { get; set; }
         public DateTime? DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
@@ -22,7 +23,7 @@ namespace atlas.Models
         public string AssigneeId { get; set; }
         public string ReviewerId { get; set; }
         public bool ActiveStatus { get; set; }
-        public string PassingStatus { get; set; }
+        public QuestionnairePassingStatuses PassingStatus { get; set; }
         public string Recurrence { get; set; }
         public string InstanceState { get; set; }
         public string Sections { get; set; }
@@ -48,5 +49,6 @@ namespace atlas.Models
         public virtual atlasUser Assignee { get; set; }
         public virtual List<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
         public virtual atlasUser CreatedBy { get; set; }
+        public QuestionnaireInstanceState State { get; set; }
     }
 }

@@ -34,11 +34,10 @@ namespace atlas.Models
         public bool IsDeleted { get; set; }
         public bool is_superuser { get; set; }
         public bool is_authenticated { get; set; }
-        public string GetRbacDetail { get; set; }
         public bool ssoUser { get; set; }
         public string AuthenticatorKey { get; set; }
-        public DateTime LastPasswordChange { get; set; }
-        public DateTime PasswordExpirationDate { get; set; }
+        public DateTime? LastPasswordChange { get; set; }
+        public DateTime? PasswordExpirationDate { get; set; }
         public bool IsAuditorUser { get; set; }
         public string acronym { get; set; }
         public string Interconnections { get; set; }

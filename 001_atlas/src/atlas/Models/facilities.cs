@@ -19,9 +19,9 @@ namespace atlas.Models
         [NotMapped]
         public string state { get => State; set => State = value; }
         public string ZipCode { get; set; }
-        public string Latitude { get; set; }
-        public string Longitude { get; set; }
-        public int ParentFacilityId { get; set; }
+        public decimal Latitude { get; set; }
+        public decimal Longitude { get; set; }
+        public int? ParentFacilityId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }

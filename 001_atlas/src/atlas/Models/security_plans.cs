@@ -31,7 +31,7 @@ namespace atlas.Models
         public string InformationSystemOwnerAcknowledge { get; set; }
         public string AuthorizingOfficialAcknowledge { get; set; }
         public virtual atlasUser SystemOwner { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser PlanInformationSystemSecurityOfficer { get; set; }

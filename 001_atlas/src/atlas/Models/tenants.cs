@@ -26,11 +26,11 @@ namespace atlas.Models
         public bool bEmail { get; set; }
         public string EmailTemplate { get; set; }
         public int? SessionLength { get; set; }
-        public string InactivityTimeout { get; set; }
+        public int InactivityTimeout { get; set; }
         public int RefreshTokenDuration { get; set; }
         public int ConcurrentSessionLimit { get; set; }
-        public string RotationFrequency { get; set; }
-        public string InactiveAccounts { get; set; }
+        public int RotationFrequency { get; set; }
+        public int InactiveAccounts { get; set; }
         public int TokenCost { get; set; }
         public int BlendedLaborRate { get; set; }
         public string fiPermittedFileExtensions { get; set; }
@@ -127,7 +127,7 @@ namespace atlas.Models
         public bool IsEventPublishingEnabled { get; set; }
         public string QueueName { get; set; }
         public string CurrencyCode { get; set; }
-        public string ForceMultiFactor { get; set; }
+        public bool ForceMultiFactor { get; set; }
         public string DisablePasswordDistribution { get; set; }
         public string PasswordLength { get; set; }
         public string MaxPasswordRetry { get; set; }

@@ -1,6 +1,6 @@
 namespace atlas.Models
 {
-    public partial class SamlTokens
+    public partial class SamlCache
     {
         public int Id { get; set; }
         public DateTime DateCreated { get; set; }
