@@ -158,5 +158,63 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Block_written_to_a_free_tape_reads_back_into_another_block()
+        {
+            const string source =
+                "T\n" +
+                "TAPE\n" +
+                "1)121,1,0,77       | B1 := 77\n" +
+                "113,1,0,2:0        | the half word at 2:0 := B1\n" +
+                "1011,5,0,0         | mount a free tape on channel 5\n" +
+                "1004,5,0,2:0       | write block 2 on it\n" +
+                "1001,5,0,1         | back to its block 1\n" +
+                "1002,5,0,3:0       | and read that into block 3\n" +
+                "101,2,0,3:0        | B2 := the half word at 3:0\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "tape.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Contains("Program ended.", f.Messages);
+                Assert.Equal(77 << 3, f.reg.BRegisters[2]);
+                Assert.Equal(1, f.reg.Inputoutput.oneinchtape[5].Length);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Extracode_enters_its_fixed_store_routine_and_returns_to_the_program()
+        {
+            // Extracode 1300 is entered at J4 + block 1, word 256 under B126; the routine adds
+            // 100 to B1 and its last order (function 0567) hands control back to B127.
+            const string fixedStore =
+                "T\n" +
+                "FIXED STORE\n" +
+                "*=2049:256\n" +
+                "124,1,0,100\n" +
+                "567,0,0,0\n";
+            const string program =
+                "T\n" +
+                "EXTRACODE\n" +
+                "1)121,1,0,5\n" +
+                "1300,0,0,0         | extracode 1300\n" +
+                "124,1,0,1\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            File.WriteAllText(Path.Combine(Machine.Directory_, "fixed.abl"), fixedStore);
+            Machine.Run(f =>
+            {
+                Assert.True(f.compile_file(Path.Combine(Machine.Directory_, "fixed.abl"), true), f.Messages);
+                Assert.True(Machine.Compile(f, "extracode.abl", program), f.Messages);
+                f.Continue_requested();
+                Assert.Contains("Program ended.", f.Messages);
+                Assert.Equal(106 << 3, f.reg.BRegisters[1]);
+                Assert.Equal(127, f.reg.controlregisternumber);
+                return 0;
+            });
+        }
     }
 }
