@@ -7,7 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int ParentControlId { get; set; }
         public bool IsPublic { get; set; }
-        public int ControlId { get; set; }
+        public string ControlId { get; set; }
         public string Title { get; set; }
         public string Catalog { get; set; }
         public string MappingType { get; set; }

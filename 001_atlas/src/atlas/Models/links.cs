@@ -22,7 +22,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
-        public string CreatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public string CreatedByUserId { get; set; }
         public DateTime? CreatedDate { get; set; }
         public DateTime? LastModifiedDate { get; set; }
