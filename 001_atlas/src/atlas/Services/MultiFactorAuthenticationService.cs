@@ -1,3 +1,4 @@
+using Google.Authenticator;
 using Atlas.ServiceContracts;
 
 namespace atlas.Services

@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using Atlas.Models;
 using atlas.Models;
 using atlas.ViewModels;
@@ -20,7 +19,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
 
     public async Task<IEnumerable<NormalizedAssetViewModel>> GetAssetsForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken)

@@ -1,7 +1,6 @@
 #region
 
 using System.Linq.Dynamic.Core;
-using atlas.Controllers;
 using atlas.Helpers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
@@ -11,7 +10,7 @@ using Microsoft.EntityFrameworkCore.Diagnostics;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
     /// <summary>
     ///     Generates a status board summary from a list of ControlImplementation records.

@@ -2,12 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using atlas.Controllers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Returns one entry per visible security plan that has at least one inheritable control

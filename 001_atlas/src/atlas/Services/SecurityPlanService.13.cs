@@ -1,10 +1,9 @@
-using atlas.Controllers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
     public async Task<IEnumerable<object>> GetRecent(int? amount,
         CancellationToken cancellationToken)

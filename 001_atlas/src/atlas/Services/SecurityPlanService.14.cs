@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -13,7 +12,7 @@ using System.Threading.Tasks;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
 
 

@@ -6,7 +6,6 @@ using System.Security.Claims;
 using System.Security.Cryptography;
 using System.Threading;
 using System.Threading.Tasks;
-using atlas.Controllers;
 using AutoMapper;
 using Atlas.Models;
 using atlas.Models;
@@ -15,7 +14,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         public async Task<object> getSspDashboard(int intYear, CancellationToken cancellationToken)
         {

@@ -13,7 +13,6 @@ using Microsoft.AspNetCore.StaticFiles;
 using Microsoft.AspNetCore.Http.Features;
 using atlas.Services;
 using Microsoft.Extensions.Configuration;
-using atlas.Controllers;
 
 /*
  *  This file is used to declare asynchronous method implementations
@@ -22,7 +21,7 @@ using atlas.Controllers;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility

@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -8,7 +7,7 @@ using System.Threading;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
     /// <summary>
     ///     Kind of a cross between reports and searching right now. Uses search parameters as well as a sub type.

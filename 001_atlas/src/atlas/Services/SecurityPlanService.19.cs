@@ -7,12 +7,11 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using System.Net;
 using atlas.Models;
-using atlas.Controllers;
 using System.Linq.Expressions;
 using Atlas.Services;
 
 namespace atlas.Services {
-    public sealed partial class SecurityPlanService : atlas.Controllers.ISecurityPlanService {
+    public sealed partial class SecurityPlanService {
         /// <summary>
         /// Builds one page of the signed-in user's security plans in the user's tenant. Each plan
         /// comes with its own risks, open issues, component count, implementation results,

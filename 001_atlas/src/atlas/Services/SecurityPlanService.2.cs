@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Controllers;
 using Atlas.ServiceContracts;
 
 using Microsoft.EntityFrameworkCore;
@@ -11,7 +10,7 @@ namespace atlas.Services
     /**
     * <summary>Represents the SecurityPlanService class.</summary>
     */
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /**
         * <summary>Represents the FindByWiz method.</summary>

@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Launcher;
@@ -13,7 +12,7 @@ using static atlas.Services.Team.TeamService;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         public async Task<object> GetExpiringSecurityPlans(string strUserId, CancellationToken cancellationToken, int intDays)
         {

@@ -1,17 +1,17 @@
 using System.Linq.Dynamic.Core;
 using System.Reflection;
-using atlas.Controllers;
 using atlas.Helpers;
 using atlas.Models;
 using atlas.ViewModels;
+using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ServiceContracts;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
-    public async Task<object> Graph(Search s, CancellationToken cancellationToken)
+    public async Task<object> Graph(SearchModel s, CancellationToken cancellationToken)
     {
         var db = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,

@@ -3,12 +3,11 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using atlas.Controllers;
 using atlas.Models;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Tallies controls, risks and issues and derives the percentages and weighted score. Any

@@ -16,7 +16,6 @@ using Microsoft.FeatureManagement;
 using Microsoft.IdentityModel.Tokens;
 using Novell.Directory.Ldap;
 using Atlas.ServiceContracts;
-using atlas.Controllers;
 using atlas.Models;
 using atlas.ViewModels;
 using atlas.Helpers;
@@ -31,7 +30,7 @@ using Quartz;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Gets all comments made to the security plan or any related children

@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using atlas.Models;
 using AutoMapper;
 using HtmlAgilityPack;
@@ -18,7 +17,7 @@ using Event = atlas.Models.Event;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
     public async Task<object> PackageData(int intId, CancellationToken cancellationToken)
     {

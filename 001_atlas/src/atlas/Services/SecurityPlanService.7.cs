@@ -1,4 +1,3 @@
-using atlas.Controllers;
 using atlas.Models;
 using atlas.ViewModels;
 using AutoMapper;
@@ -19,7 +18,7 @@ using Microsoft.Extensions.Configuration;
 
 namespace atlas.Services;
 
-public sealed partial class SecurityPlanService : ISecurityPlanService
+public sealed partial class SecurityPlanService
 {
 
 

@@ -8,12 +8,11 @@ using Microsoft.Net.Http.Headers;
 using Newtonsoft.Json;
 using MassTransit;
 using MediatR;
-using atlas.Controllers;
 using atlas.Models;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Returns open issues of one security plan for the signed-in user, sorted by due date.

@@ -9,12 +9,11 @@ using Microsoft.IdentityModel.Tokens;
 using AutoMapper;
 using Microsoft.AspNetCore.Http;
 using System.Security.Claims;
-using atlas.Controllers;
 
 namespace atlas.Services
 {
 
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
 
         /// <summary>

@@ -6,12 +6,11 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using atlas.Helpers;
-using atlas.Controllers;
 using Newtonsoft.Json;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService: ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         private readonly ATLASDbContext _context;
         private readonly IMapper _mapper;

@@ -3,12 +3,11 @@ using System;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using atlas.Controllers;
 using atlas.Models;
 
 namespace atlas.Services
 {
-    public sealed partial class SecurityPlanService : ISecurityPlanService
+    public sealed partial class SecurityPlanService
     {
         /// <summary>
         /// Returns an unexecuted query of month buckets, each shaped as { dt, count }, where dt is
