@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -12,15 +11,6 @@ namespace Atlas.Stock.Tests
         public SifrarniciTests()
         {
             Ui(() => { SignIn(); ChooseYear(); });
-        }
-
-        private static T C<T>(Form form, string name)
-        {
-            var t = form.GetType();
-            var p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            if (p != null)
-                return (T)p.GetValue(form);
-            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
         }
 
         /// <summary>New, fill, save; then change the name and save; then delete, answering yes.</summary>

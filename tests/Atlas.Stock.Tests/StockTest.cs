@@ -110,6 +110,16 @@ namespace Atlas.Stock.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>A control of the form, found by its name.</summary>
+        protected static T C<T>(Form form, string name)
+        {
+            var t = form.GetType();
+            var p = t.GetProperty(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            if (p != null)
+                return (T)p.GetValue(form);
+            return (T)t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(form);
+        }
+
         protected static frmGlavna Glavna
         {
             get { return My.MyProject.Forms.frmGlavna; }
@@ -127,6 +137,20 @@ namespace Atlas.Stock.Tests
         protected static void ChooseYear()
         {
             My.MyProject.Forms.frmIzborGodina.btnIzberi.PerformClick();
+        }
+
+        /// <summary>Runs a statement straight on the test database (data a test starts from).</summary>
+        protected void Execute(string sql)
+        {
+            using (var c = new SqliteConnection("Data Source=" + Baza + ".db;Version=3;Journal Mode=WAL"))
+            {
+                c.Open();
+                using (var cmd = c.CreateCommand())
+                {
+                    cmd.CommandText = sql;
+                    cmd.ExecuteNonQuery();
+                }
+            }
         }
 
         /// <summary>A value read straight from the test database.</summary>

@@ -668,7 +668,8 @@ namespace Atlas
 		}
 		private void PopolniTabela1()
 		{
-			if (gridBaza.CurrentRow == null)
+			// SelectionChanged also fires while a row is being added, before its cells are filled.
+			if (gridBaza.CurrentRow == null || gridBaza.CurrentRow.Cells[0].Value == null)
 			{
 				return;
 			}

@@ -172,15 +172,15 @@ namespace Atlas
 			SoberiVkupnoKol();
 		}
 		/// <summary>
-		/// Adds up matKol across every line of the document key, with no matVidDok filter. That
-		/// differs from the line grid, which shows matVidDok = 1 only.
+		/// Adds up matKol over the goods-in lines (matVidDok = 1) of the document key, the lines
+		/// the line grid shows.
 		/// </summary>
 		private void SoberiVkupnoKol()
 		{
 			SqlConnection conn = new SqlConnection();
 			SqlCommand cmd = new SqlCommand();
 			conn.ConnectionString = Atlas.modKonekcija.KonekcijaGlavna;
-			string st = "SELECT SUM(matKol) from dMater WHERE matKluc = @NarackaBroj";
+			string st = "SELECT SUM(matKol) from dMater WHERE matKluc = @NarackaBroj AND matVidDok = 1";
 			cmd.CommandText = st;
 			cmd.Connection = conn;
 			conn.Open();
@@ -211,11 +211,12 @@ namespace Atlas
 		}
 		/// <summary>
 		/// SelectionChanged also fires while PopolniTabela clears and refills gridBaza, when there
-		/// may be no current row; the lines are shown only for a current row.
+		/// may be no current row or its cells are not filled yet; the lines are shown only for a
+		/// filled current row.
 		/// </summary>
 		private void gridBaza_SelectionChanged(object sender, System.EventArgs e)
 		{
-			if (gridBaza.CurrentRow != null)
+			if (gridBaza.CurrentRow != null && gridBaza.CurrentRow.Cells[0].Value != null)
 				PopolniTabela1();
 		}
 		/// <summary>
