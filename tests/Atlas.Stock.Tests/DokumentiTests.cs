@@ -72,8 +72,13 @@ namespace Atlas.Stock.Tests
             Execute("INSERT INTO dMater VALUES ('00001/" + Godina + "', 2, 1, 1, 1, '" + Danes + "', '1', 'кг', 100)");
             Ui(() =>
             {
-                TwoLines(Glavna.MGVnesRoba, () => My.MyProject.Forms.frmPriem);
+                var f = TwoLines(Glavna.MGVnesRoba, () => My.MyProject.Forms.frmPriem);
                 Assert.Equal(2L, Scalar("SELECT COUNT(*) FROM dMater WHERE matVidDok = 1 AND matData = '" + Danes + "'"));
+                // Printing shows the document's report with its two lines.
+                C<Button>(f, "btnPecati").PerformClick();
+                var report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)My.MyProject.Forms.frmPecati.CrystalReportViewer1.ReportSource;
+                Assert.EndsWith("crVlezRoba.rpt", report.FileName);
+                Assert.Equal(2, ((System.Data.DataSet)report.DataSource).Tables["dMater"].Rows.Count);
                 Review(Glavna.MGPregledVnes, () => My.MyProject.Forms.frmPregledVlezovi, "Купувач");
             });
         }
