@@ -2,6 +2,7 @@ namespace Atlas.ResponseModels
 {
     public class SumQueryResponseModel
     {
-
+        public string Title { get; set; }
+        public decimal? Total { get; set; }
     }
 }

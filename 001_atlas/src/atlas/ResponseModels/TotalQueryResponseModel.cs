@@ -2,6 +2,7 @@ namespace Atlas.ResponseModels
 {
     public class TotalQueryResponseModel
     {
-
+        public string Title { get; set; }
+        public int Total { get; set; }
     }
 }

@@ -23,7 +23,7 @@ public class WayfinderHeaderResponseModel
     public Guid NUID { get; set; }
     public WayfinderType Type { get; set; }
     public int Version { get; set; }
-    public WayfinderStatus Status { get; set; }
+    public string Status { get; set; }
     public int ProgressCount { get; set; }
     public int Id { get; set; }
     public string LastUpdatedBy { get; set; }

@@ -1,3 +1,4 @@
+using Atlas.ResponseModels;
 using atlas.Models;
 using atlas.ViewModels;
 using HotChocolate;
@@ -37,7 +38,7 @@ namespace Atlas.ServiceContracts
         Task<List<assessments>> BatchRecurring(int intId, DateTime dtStart, DateTime dtEnd, DateTime repeatUntil,
        int strFrequency, string currentUserId, string[] strUserIds, int tenantId, CancellationToken cancellationToken = default);
         Task<IEnumerable<AssessmentViewModel>> Calendar(string strUserName, DateTime dtDate, int fId, int orgId, string userId, CancellationToken cancellationToken = default);
-        Task<dynamic> Graph(string strUserName, Search s, CancellationToken cancellationToken = default);
+        Task<dynamic> Graph(string strUserName, SearchModel s, CancellationToken cancellationToken = default);
         Task<dynamic> GraphByDate(string strUserName, string strGroupBy, int year, CancellationToken cancellationToken = default);
         Task<dynamic> GraphDueDate(string strUserName, int year, CancellationToken cancellationToken = default);
         Task<dynamic> GraphDueDateByStatus(string strUserName, int year, CancellationToken cancellationToken = default);
@@ -71,7 +72,7 @@ namespace Atlas.ServiceContracts
         /// the int result is the service's delete outcome.
         /// </summary>
         Task<int> Delete(string strUserName, int id, bool bAdmin, CancellationToken cancellationToken = default);
-        Task<ListView<dynamic>> Filter(string strUserName, Search search, CancellationToken cancellationToken = default);
+        Task<ListView<dynamic>> Filter(string strUserName, SearchModel search, CancellationToken cancellationToken = default);
         Task<IEnumerable<AssessmentViewModel>> QueryByCustomField(string strFieldName, string strValue, string strUserName, CancellationToken cancellationToken = default);
         Task<int> CompletedOnSchedule(string strUserName, int intYear, CancellationToken cancellationToken = default);
         /// <summary>

@@ -1,7 +1,6 @@
 using Atlas.Application.Models;
 using atlas.Models;
 using Microsoft.AspNetCore.Http;
-using Syncfusion.DocIO.DLS;
 using System.IO;
 using System.Threading;
 using System.Threading.Tasks;

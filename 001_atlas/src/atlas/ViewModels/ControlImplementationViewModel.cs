@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Services;
 using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.DataAnnotations.Schema;
 

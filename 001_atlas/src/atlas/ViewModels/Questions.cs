@@ -39,7 +39,7 @@ namespace atlas.ViewModels
 
         public QuestionnaireQuestionTypes QuestionType { get; set; }
         public QuestionnaireInstanceState InstanceState { get; set; }
-        public QuestionnaireResponseState ResponseState { get; set; }
+        public string ResponseState { get; set; }
 
         public bool Required { get; set; }
         public bool AskQuestion { get; set; }

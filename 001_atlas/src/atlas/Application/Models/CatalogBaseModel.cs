@@ -35,7 +35,7 @@ namespace Atlas.Application.Models
         public DateTime? DatePublished { get; set; }
         public DateTime? LastRevisionDate { get; set; }
         public string? ExternalId { get; set; }
-        public CatalogOriginator Originator { get; set; }
+        public string Originator { get; set; }
         public DateTime? RegulationDatePublished { get; set; }
         public DateTime? RegulationDateModified { get; set; }
         public string? URL { get; set; }
@@ -90,7 +90,7 @@ namespace Atlas.Application.Models
         public DateTime? DateCreated { get; set; }
         public DateTime? DatePublished { get; set; }
         public string? ExternalId { get; set; }
-        public CatalogOriginator Originator { get; set; }
+        public string Originator { get; set; }
         public DateTime? RegulationDatePublished { get; set; }
         public DateTime? RegulationDateModified { get; set; }
         public string? URL { get; set; }
@@ -297,7 +297,7 @@ namespace Atlas.Application.Models
         public string Uuid { get; set; }
         public string Title { get; set; }
         public string Category { get; set; }
-        public CatalogOriginator Originator { get; set; }
+        public string Originator { get; set; }
         public string Url { get; set; }
         public string DownloadUrl { get; set; }
         public List<string> Keywords { get; set; }

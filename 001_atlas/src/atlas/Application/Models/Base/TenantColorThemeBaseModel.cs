@@ -9,7 +9,7 @@ namespace Atlas.Application.Models.Base
   { 
     public bool IsPublic { get; set; } = false;
     public string? Name { get; set; }
-    public ClientColorTheme ClientColorTheme { get; set; }
+    public string ClientColorTheme { get; set; }
     /// <summary>
     /// Each flag marks one section of the theme as custom.
     /// </summary>

@@ -4,6 +4,7 @@ using Atlas.RepositoryContracts;
 using AutoMapper;
 using atlas.Models;
 using Atlas.Models;
+using MassTransit.Initializers;
 using Microsoft.EntityFrameworkCore;
 using Entity = Atlas.Models.EntityBase;
 

@@ -165,7 +165,7 @@ Activity:
                         true);
 
                     await _fileStorageService.SaveFileToStorage(
-                        processLogFile,
+                        processLogFile.Value,
                         sspId,
                         moduleName,
                         processLogFormFile.Length,
