@@ -216,5 +216,39 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Compiler_defined_on_the_supervisor_tape_is_loaded_and_entered_when_called()
+        {
+            const string define =
+                "T\n" +
+                "DEFINE\n" +
+                "1)121,1,0,A2       | B1 := the compiler's entry\n" +
+                "1141,1,0,A3        | the program in store becomes compiler CP\n" +
+                "1117,0,0,0\n" +
+                "2)121,2,0,42       | the compiler itself: B2 := 42\n" +
+                "1117,0,0,0\n" +
+                "3)C CP\n" +
+                "EA1\n";
+            const string call =
+                "T\n" +
+                "CALL\n" +
+                "1)1147,0,0,A2      | call compiler CP\n" +
+                "1117,0,0,0\n" +
+                "2)C CP\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "define.abl", define), f.Messages);
+                f.Continue_requested();
+                Assert.Contains("Program ended.", f.Messages);
+
+                Assert.True(Machine.Compile(f, "call.abl", call), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(42 << 3, f.reg.BRegisters[2]);
+                Assert.Equal(AppPhase.READY_TO_START, f.Phase);
+                return 0;
+            });
+        }
     }
 }

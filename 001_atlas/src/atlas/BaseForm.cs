@@ -39,6 +39,8 @@ namespace atlas
 		private bool running;
 
 		private MainMenu mainMenu;
+		private MenuItem continueMenuItem;
+		private MenuItem oneshotMenuItem;
 		private MenuItem showAllBRegistersMenuItem;
 		private MenuItem displayFixedStoreMenuItem;
 		private MenuItem traceMenuItem;
@@ -148,10 +150,7 @@ namespace atlas
 
 		private void update_status()
 		{
-			int ready = 0;
-			foreach (JobDescription jd in jobs_in_queue)
-				if (jd.Jd_Status == JDAnalysisResult.JOB_READY_TO_RUN) ready++;
-			statusLabel.Text = "  " + phase.ToString().Replace('_', ' ') + "    Jobs ready: " + ready +
+			statusLabel.Text = "  " + phase.ToString().Replace('_', ' ') + "    Jobs ready: " + new JobQueue(this, jobs_in_queue).Eligable_Job_Count +
 				"    Core " + max_core_pages + " + drum " + max_drum_blocks + " blocks" + (DisplayFixedStore ? "    Fixed store shown" : "");
 			Text = "Atlas 1 Emulator - " + phase.ToString().Replace('_', ' ').ToLowerInvariant();
 		}
@@ -251,19 +250,6 @@ namespace atlas
 					break;
 			}
 			update_status();
-		}
-
-		private void BaseForm_KeyUp(object sender, KeyEventArgs e)
-		{
-			switch (e.KeyCode)
-			{
-				case Keys.F5:
-					Continue_requested();
-					break;
-				case Keys.F11:
-					Oneshot_requested();
-					break;
-			}
 		}
 
 		/// <summary>
@@ -388,7 +374,11 @@ namespace atlas
 			if (!fixed_store)
 				reset_machine();
 			else
+			{
 				store.FixedStoreWritesAllowed = true;
+				phase = AppPhase.COMPILING_FIXED_STORE;
+				update_status();
+			}
 			Input source = new Input(file, DeviceType.CARDS, reg, 0);
 			try
 			{
@@ -576,6 +566,10 @@ namespace atlas
 			blocklist = new ListBox();
 			statusLabel = new Label();
 
+			continueMenuItem = item("&Continue", delegate { Continue_requested(); });
+			continueMenuItem.Shortcut = Shortcut.F5;
+			oneshotMenuItem = item("&Single shot", delegate { Oneshot_requested(); });
+			oneshotMenuItem.Shortcut = Shortcut.F11;
 			showAllBRegistersMenuItem = item("Show all &B registers", delegate { showAllBRegistersMenuItem.Checked = !showAllBRegistersMenuItem.Checked; exec.displayregisters(); });
 			displayFixedStoreMenuItem = item("Display &fixed store", delegate
 			{
@@ -614,8 +608,8 @@ namespace atlas
 					traceMenuItem,
 					item("E&xit", delegate { Close(); }) }),
 				new MenuItem("&Run", new MenuItem[] {
-					item("&Continue\tF5", delegate { Continue_requested(); }),
-					item("&Single shot\tF11", delegate { Oneshot_requested(); }) }),
+					continueMenuItem,
+					oneshotMenuItem }),
 				new MenuItem("&Store", new MenuItem[] {
 					item("Show &block...", show_block_menu_Click),
 					displayFixedStoreMenuItem,
@@ -660,8 +654,6 @@ namespace atlas
 			this.Controls.Add(statusLabel);
 			this.ClientSize = new Size(900, 640);
 			this.Menu = mainMenu;
-			this.KeyPreview = true;
-			this.KeyUp += new KeyEventHandler(BaseForm_KeyUp);
 			this.FormClosing += new FormClosingEventHandler(BaseForm_FormClosing);
 			this.Name = "BaseForm";
 			this.Text = "Atlas 1 Emulator";

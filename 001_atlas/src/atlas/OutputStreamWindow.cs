@@ -115,6 +115,7 @@ namespace atlas
             this.Name = "OutputStreamWindow";
             this.Text = "OutputStreamWindow";
             this.FormClosed += new System.Windows.Forms.FormClosedEventHandler(this.OutputStreamWindow_FormClosed);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.OutputStreamWindow_Closing);
             this.ResumeLayout(false);
         }
 
