@@ -17,8 +17,6 @@ using atlas.Shared;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/causalanalysis")]
     public partial class CausalAnalysisController : Controller
     {
         [HttpGet("graph/{year}")]

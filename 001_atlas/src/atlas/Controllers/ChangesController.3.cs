@@ -21,8 +21,6 @@ using Atlas.ServiceContracts;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/changes")]
     public partial class ChangesController : Controller
     {
         /// <summary>

@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/[controller]")]
 public partial class ChangesController : Controller
 {
     #region Insight

@@ -13,8 +13,6 @@ using System.Threading.Tasks;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/changes")]
     public partial class ChangesController : Controller
     {  
         /// <summary>

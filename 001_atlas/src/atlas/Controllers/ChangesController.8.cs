@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/changes")]
 public partial class ChangesController : Controller
 {
 #pragma warning restore IDE0046

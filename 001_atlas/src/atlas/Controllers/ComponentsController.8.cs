@@ -6,8 +6,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/components")]
     public partial class ComponentsController : Controller
     {
         [Route("components/single/{intID:int}")]

@@ -14,8 +14,6 @@ using System.Linq.Expressions;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/components")]
     public partial class ComponentsController : Controller
     {
         #region PUBLIC METHODS

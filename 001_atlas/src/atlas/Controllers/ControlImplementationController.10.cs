@@ -9,8 +9,6 @@ using Microsoft.Data.SqlClient;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/controlImplementation")]
 public partial class ControlImplementationController : Controller
 {
     /// <summary>

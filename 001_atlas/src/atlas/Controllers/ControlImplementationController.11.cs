@@ -13,8 +13,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         /// <summary>

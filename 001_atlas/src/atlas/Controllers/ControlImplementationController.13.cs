@@ -8,8 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         // GET: /api/controlImplementation/GetControlReviewTimeline

@@ -9,8 +9,6 @@ using atlas.Models;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/controlImplementation")]
 public partial class ControlImplementationController : Controller
 {
     public async Task<IActionResult> GetControlImplementationsByParentControl(int parentControlId)

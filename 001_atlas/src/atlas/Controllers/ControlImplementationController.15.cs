@@ -9,8 +9,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         [HttpGet("bySecurityPlan/{intSecurityPlan}")]

@@ -10,8 +10,6 @@ using System.Threading.Tasks;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         /// <summary>

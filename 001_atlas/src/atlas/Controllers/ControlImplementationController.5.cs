@@ -54,8 +54,6 @@ using atlas.Entities;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         [HttpPost("AddOrUpdate")]

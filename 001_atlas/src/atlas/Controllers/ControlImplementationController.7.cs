@@ -12,8 +12,6 @@ using static atlas.Program;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/controlImplementation")]
 public partial class ControlImplementationController(AtlasDbContext context, ILogger<ControlImplementationController> logger, IConfiguration config, IWebHostEnvironment environment) : Controller
 {
     [HttpGet("{intId:int}")]

@@ -18,8 +18,6 @@ using System.ComponentModel.DataAnnotations;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-	[Route("/api/controlImplementation")]
 	public partial class ControlImplementationController : Controller
     {
 		[HttpGet("details/{intId}")]

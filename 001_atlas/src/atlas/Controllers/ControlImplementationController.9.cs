@@ -8,8 +8,6 @@ using Microsoft.Extensions.Logging;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-        [Route("/api/controlImplementation")]
     public partial class ControlImplementationController : Controller
     {
         // GET

@@ -6,11 +6,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [ApiController]
-    [Route("/api/issues")]
-    [ApiVersion("1.0")]
-    [ApiVersion("2.0")]
     public partial class IssuesController : Controller
     {
         [HttpGet("infrastructure/summary", Name = "Summary")]

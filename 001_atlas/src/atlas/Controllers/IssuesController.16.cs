@@ -1,5 +1,4 @@
 using Asp.Versioning;
-using atlas.IServices;
 using atlas.Models;
 using Atlas.Application.Models;
 using AutoMapper;
@@ -9,27 +8,8 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [ApiController]
-    [Route("/api/issues")]
-    [ApiVersion("1.0")]
-    [ApiVersion("2.0")]
-    public partial class IssuesController(
-        IRequestContext requestContext,
-        IIssueService IssueService,
-        RbacService rbacService,
-        IUserService _userService,
-        ISettingsService _settingsService,
-        ILogger<IssuesController> logger) : Controller
+    public partial class IssuesController : Controller
     {
-        private readonly IRequestContext _requestContext = requestContext;
-        private readonly IIssueService _issueService = IssueService;
-        private readonly RbacService _rbacService = rbacService;
-
-        private readonly IUserService _userService = _userService;
-        private readonly ISettingsService _settingsService = _settingsService;
-        private readonly ILogger<IssuesController> _logger = logger;
-
         [HttpGet("issue-count-summary")]
         public async Task<object> GetIssueCountSummary(int year)
         {

@@ -22,11 +22,6 @@ using System.Threading.Tasks;
 
 namespace atlas.Controllers
 {
-    [ApiController]
-    [Authorize]
-    [Route("/api/issues")]
-    [ApiVersion("1.0")]
-    [ApiVersion("2.0")]
     public partial class IssuesController : Controller
     {
         /// <summary>

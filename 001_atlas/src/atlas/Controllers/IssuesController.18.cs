@@ -8,11 +8,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers;
 
-[Route("/api/issues")]
-[ApiController]
-[Authorize]
-[ApiVersion("1.0")]
-[ApiVersion("2.0")]
 public partial class IssuesController : Controller
 {
 	private async Task<object> GetIssuesReport(string strReport)

@@ -279,43 +279,6 @@ namespace atlas.Controllers
             }
         }
 
-        /// <summary>
-        /// Retrieves a gantt chart data about the count of issues by type for a specified parent record and module.
-        /// </summary>
-        /// <param name="parentId">The identifier of the parent record.</param>
-        /// <param name="parentModule">The module associated with the parent record.</param>
-        /// <param name="cancellationToken">Token to propagate notification that the operation should be canceled.</param>
-        /// <returns>
-        /// An <see cref="ActionResult{T}"/> containing a <see cref="Atlas.Application.Models.GanttChartResponseModel"/> object
-        /// with the number of issues by type if successful, or a bad request result if:
-        /// - The model state is invalid.
-        /// - The parentId is less than 1.
-        /// - An exception occurs during processing.
-        /// </returns>
-        [HttpGet]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, ReadOnly")]
-        [Route("/api/issues/issueCountSummary/{parentId}/{parentModule}")]
-        public async Task<ActionResult<Atlas.Application.Models.GanttChartResponseModel>> IssueCountSummary(int parentId, string parentModule, CancellationToken cancellationToken)
-        {
-            if (!ModelState.IsValid)
-                return BadRequest(ModelState);
-
-            if (parentId < 1)
-                return BadRequest("The parent ID must be specified in the search");
-
-            try
-            {
-                // The service result is returned as it is. Only an exception thrown from the
-                // service is turned into a 400 here.
-                return await _issueService.GetIssueCountByParentAndModule(parentId, parentModule, cancellationToken);
-            }
-            catch(Exception ex)
-            {
-                _logger.LogError(ex, "Error in IssuesController.FilterAllByParent");
-                return BadRequest(ex.Message);
-            }
-        }
-
 
         /// <summary>
         /// Get all issues by parent

@@ -299,61 +299,6 @@ namespace atlas.Controllers
 
 
 
-        /// <summary>
-        /// Page the current working issues for the current user with the soonest due date
-        /// Pass -1 for the days to not have the date filter applied
-        /// </summary>
-        /// <param name="intDays"></param>
-        /// <param name="intPage"></param>
-        /// <param name="intPageSize"></param>
-        /// <returns></returns>
-        [HttpGet]
-        [Route("getMyIssuesDueSoon/{intDays}/{intPage}/{intPageSize}")]
-        public async Task<ActionResult<ListView<object>>> GetMyIssuesDueSoon(int intDays, int intPage, int intPageSize)
-        {
-            // Scoped to the caller's own issues through the role-based service; unlike the other
-            // lookups here, no tenant filter is added, and no role list is set on the attribute.
-            var myQuery = _rbacService.FindByUser<issues>(User.Identity!.Name);
-            myQuery = myQuery.Where(q =>
-                q.Status == IssueStatus.Open || q.Status == IssueStatus.Planned || q.Status == IssueStatus.Rejected || q.Status == IssueStatus.WaitingOnQA);
-
-            // Only positive day counts add a due-date filter, so -1, 0 or any negative value
-            // returns every working issue whatever its due date.
-            if (intDays > 0)
-            {
-                // The threshold is measured from the current UTC time, so issues already past due
-                // also pass, e.g. intDays = 7 keeps anything due on or before a week from now.
-                var dueDateThreshold = DateTime.UtcNow.AddDays(intDays);
-                myQuery = myQuery.Where(q => q.DueDate <= dueDateThreshold);
-            }
-            // project to a tighter object and project it
-            var retval = await myQuery
-                .Select(q => new
-                {
-                    q.DueDate,
-                    q.Guid,
-                    q.VulnerabilityId,
-                    Status = q.Status.ToString(),
-                    q.isRiskAccepted,
-                    q.Org.Name,
-                    q.Facility.otherIdentifier,
-                    q.facilitiesId,
-                    q.AssetNumber,
-                    q.OtherIdentifier,
-                    q.IssueOwnerUserId,
-                    ResultingRiskmetric = q.ResultingRiskmetric.HasValue ? (double?)Math.Round(q.ResultingRiskmetric.Value, 2) : null,
-                    HasRemediationPlan = q.remediationPlans.Any(),
-                })
-                .TakePage(intPage, intPageSize)
-                .ToListAsync();
-            // PageSize and TotalItems both hold the count of rows on this page, not the requested
-            // size or the full match count; a short last page reports a smaller PageSize.
-            return new ListView<object>
-            {
-                Items = retval, Page = intPage, PageSize = retval.Count, TotalItems = retval.Count
-            };
-        }
-
 
         #region Find
 

@@ -28,17 +28,8 @@ using Atlas.ValueTypes;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Microsoft.AspNetCore.Mvc.Route("/api/policies")]
-    public sealed class PoliciesController : Controller
+    public sealed partial class PoliciesController : Controller
     {
-        private readonly ATLASDbContext _context;
-        private readonly IMapper _mapper;
-        private readonly IUserService _userSvc;
-        private readonly IRbacService _rbacService;
-        private readonly RequestContext _requestContext;
-        private readonly IAtlasDataRepository _atlasDataRepository;
-        private readonly IHistoryService _historyService;
 
         [HttpGet("{intId}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, PolicyUser, SecurityPlanUser, SupplyChainUser, ProjectUser, ReadOnly")]

@@ -12,8 +12,6 @@ using System.Threading.Tasks;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/policies")]
     /// <summary>
     /// Controller for managing policies.
     /// </summary>

@@ -27,8 +27,6 @@ namespace atlas.Controllers;
 /// <summary>
 ///     Controller for managing policies and associated operations.
 /// </summary>
-[Authorize]
-[Route("/api/policies")]
 public sealed partial class PoliciesController : Controller
 {
     #region Get Policies By Year

@@ -17,8 +17,6 @@ using EntityModelLayer.Services.ClientArea;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/policies")]
     public sealed partial class PoliciesController : Controller
     {
         #region Actions

@@ -30,7 +30,7 @@ namespace atlas.Controllers
 {
     [Authorize]
     [Route("/api/policies")]
-    public sealed class PoliciesController : Controller
+    public sealed partial class PoliciesController : Controller
     {
         private readonly ATLASDbContext _context;
         private readonly IMapper _mapper;

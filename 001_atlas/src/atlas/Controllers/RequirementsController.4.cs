@@ -10,8 +10,6 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/requirements")]
     public partial class RequirementsController : Controller
     {
         [HttpGet("GetAllRequirementBasicDTO")]

@@ -19,8 +19,6 @@ using MediatR;
 
 namespace atlas.Controllers
 {
-    [Route("/api/requirements")]
-    [Authorize]
     public partial class RequirementsController : Controller
     {
         /// <summary>

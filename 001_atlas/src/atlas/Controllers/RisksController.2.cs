@@ -116,30 +116,6 @@ public partial class RisksController : Controller
   }
 
   /// <summary>
-  /// Checks that the given dotted path consists only of public instance property names of the given type.
-  /// </summary>
-  private static bool IsPropertyPath(Type type, string path)
-  {
-    if (string.IsNullOrWhiteSpace(path))
-      return false;
-    // Each dotted segment is resolved against the type reached so far. "Facility.Name" first
-    // checks Facility on risks and then Name on Facility's type. An empty segment, as in
-    // "Facility..Name" or a trailing dot, matches no property and fails the path.
-    foreach (var segment in path.Split('.'))
-    {
-      // Names are compared case-insensitively, so "status" passes here as well as "Status".
-      var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-          .FirstOrDefault(p => string.Equals(p.Name, segment, StringComparison.OrdinalIgnoreCase));
-      if (prop is null)
-        return false;
-      // The type advances to the property's declared type, so the next segment is looked up on
-      // that type.
-      type = prop.PropertyType;
-    }
-    return true;
-  }
-
-  /// <summary>
   /// Retrieves the count of open versus closed risks for each month in the given year.
   /// </summary>
   /// <param name="year">The year for which to retrieve risk data.</param>

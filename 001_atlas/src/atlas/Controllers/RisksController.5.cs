@@ -9,22 +9,8 @@ using Microsoft.Extensions.Logging;
 
 namespace atlas.Controllers;
 
-[Authorize]
-[Route("/api/risks")]
-public partial class RisksController(
-    IRbacService rbacService,
-    AtlasContext context,
-    ILogger logger,
-    IRisksService risksService,
-    IUserService userSvc) : Controller
+public partial class RisksController : Controller
 {
-    private readonly AtlasContext _context = context;
-    private readonly ILogger _logger = logger;
-    private readonly IRbacService _rbacService = rbacService;
-
-    private readonly IUserService _userSvc = userSvc;
-    
-
     [HttpGet("getMyRiskAssessmentsDueSoon")]
     public async Task<ActionResult<ListView<object>>> GetMyRiskAssessmentsDueSoon(
         int intDays

@@ -25,8 +25,6 @@ using Syncfusion.XlsIO;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/risks")]
     public partial class RisksController : Controller
     {
         /// <summary>

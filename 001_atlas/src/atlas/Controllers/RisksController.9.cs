@@ -15,8 +15,6 @@ using Type = atlas.Models.Type;
 namespace atlas.Controllers;
 
 
-[Authorize]
-[Route("/api/risks")]
 public partial class RisksController : Controller
 {
     #region Class Level Properties

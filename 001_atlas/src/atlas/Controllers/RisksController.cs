@@ -15,7 +15,7 @@ namespace atlas.Controllers;
 
 [Authorize]
 [Route("/api/risks")]
-public class RisksController : Controller
+public partial class RisksController : Controller
 {
     /// <summary>
     /// Module key that marks tasks whose parent is a risk. It must match the parentModule value

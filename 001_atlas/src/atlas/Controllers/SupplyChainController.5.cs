@@ -10,8 +10,6 @@ using Quartz;
 
 namespace atlas.Controllers
 {
-    [Authorize]
-    [Route("/api/supplychain")]
     public partial class SupplyChainController : Controller
     {
         public async Task<IActionResult> OnGet(int intYear)

@@ -10,8 +10,6 @@ namespace atlas.Controllers
     /// <summary>
     /// API controller for Supply Chain management.
     /// </summary>
-    [Authorize]
-    [Route("/api/supplychain")]
     public partial class SupplyChainController : Controller
     {
         /// <summary>
