@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -6,7 +7,8 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public string TestCriteria { get; set; }
-        public virtual List<ControlTestResult> TestResults { get; set; } = new List<ControlTestResult>();
+        [NotMapped]
+        public List<ControlTestResult> TestResults { get => ControlTestResults; set => ControlTestResults = value; }
         public int? ParentControlId { get; set; }
         public int SecurityPlanId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
@@ -19,6 +21,7 @@ namespace atlas.Models
         public int ParentRequirementId { get; set; }
         public int UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        [InverseProperty(nameof(ControlTestResult.ParentTest))]
         public virtual List<ControlTestResult> ControlTestResults { get; set; } = new List<ControlTestResult>();
         public bool IsPublic { get; set; }
     }

@@ -8,7 +8,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public string Observations { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public int ParentTestId { get; set; }
+        public int? ParentTestId { get; set; }
         public int TenantsId { get; set; }
         public string AssessedById { get; set; }
         public int ParentAssessmentId { get; set; }
@@ -31,6 +31,7 @@ namespace atlas.Models
         public virtual atlasUser AssessedBy { get; set; }
         public DateTime? DateTested { get; set; }
         public int ImplementationId { get; set; }
+        public virtual ControlTest ParentTest { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -9,7 +9,7 @@ namespace atlas.Models
         public string Status { get; set; }
         public string Responsibility { get; set; }
         public string Statement { get; set; }
-        public int OptionId { get; set; }
+        public int? OptionId { get; set; }
         public int? ObjectiveId { get; set; }
         public int ImplementationId { get; set; }
         public string CloudResponsibility { get; set; }
@@ -45,6 +45,7 @@ namespace atlas.Models
         public virtual ControlObjective Objective { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
+        public virtual ImplementationOption Option { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -16,6 +16,7 @@ namespace atlas.Models
         public virtual List<QueryParameter> Parameters { get; set; } = new List<QueryParameter>();
         public string Scope { get; set; }
         public string Module { get; set; }
+        public string ViewName { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -60,5 +60,6 @@ namespace atlas.Models
         public int ReqId { get; set; }
         public string ImplementationGuidance { get; set; }
         public string Notes { get; set; }
+        public virtual List<PolicyRequirement> PolicyRequirement { get; set; } = new List<PolicyRequirement>();
     }
 }

@@ -23,5 +23,6 @@ namespace atlas.Models
         public string ThreatModelOwner { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual List<ThreatScenario> Scenarios { get; set; } = new List<ThreatScenario>();
     }
 }

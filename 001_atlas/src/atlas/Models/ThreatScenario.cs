@@ -35,5 +35,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual List<risks> RiskInstances { get; set; } = new List<risks>();
     }
 }

@@ -8,11 +8,12 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
         public int ParameterId { get; set; }
-        public int ParentNamespaceId { get; set; }
+        public int? ParentNamespaceId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
+        public virtual oscalNamespaces ParentNamespace { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -103,5 +103,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int nRiskID { get; set; }
         public int RiskWeightingId { get; set; }
+        public virtual List<RiskTreatments> Treatments { get; set; } = new List<RiskTreatments>();
     }
 }

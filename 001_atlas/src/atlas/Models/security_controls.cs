@@ -70,5 +70,6 @@ namespace atlas.Models
         public string DisplayName { get; set; }
         public string ShortDescription { get; set; }
         public bool IsLatestVersion { get; set; }
+        public int? RequirementLevel { get; set; }
     }
 }
