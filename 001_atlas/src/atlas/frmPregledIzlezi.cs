@@ -563,15 +563,13 @@ namespace Atlas
 					// the footer shows 12.50.
 					siteKOl += VkKol;
 
-					// Each cell receives a DataColumn object, not a plain string, so what the grid
-					// shows depends on that object's text form. The column keys "0" to "4" are the
-					// ones the width settings below look up.
+					// The column keys "0" to "4" are the ones the width settings below look up.
 					gridBaza.Rows.Add(new object[] {
-						new DataColumn(NarackaBroj),
-						new DataColumn(Conversions.ToString(DelPartner)),
-						new DataColumn(KojDelPartner),
-						new DataColumn(Conversions.ToString(DataPriem)),
-						new DataColumn(Conversions.ToString(VkKol))
+						NarackaBroj,
+						Conversions.ToString(DelPartner),
+						KojDelPartner,
+						Conversions.ToString(DataPriem),
+						Conversions.ToString(VkKol)
 					});
 					SqlConnection myConnInsert = new SqlConnection();
 					SqlCommand myCommandInsert = new SqlCommand();

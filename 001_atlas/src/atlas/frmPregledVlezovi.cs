@@ -128,9 +128,7 @@ namespace Atlas
 					// still open and uses its own connection, so this reader is never shared.
 					Soberi();
 					siteKOl = siteKOl + VkKol;
-					// Each cell is a DataColumn, and the grid shows its ToString text, which is
-					// the name given here, i.e. the value.
-					gridBaza.Rows.Add(new DataColumn(NarackaBroj), new DataColumn(Conversions.ToString(DelPartner)), new DataColumn(KojDelPartner), new DataColumn(Conversions.ToString(DataPriem)), new DataColumn(Conversions.ToString(VkKol)));
+					gridBaza.Rows.Add(NarackaBroj, Conversions.ToString(DelPartner), KojDelPartner, Conversions.ToString(DataPriem), Conversions.ToString(VkKol));
 					SqlConnection conn1 = new SqlConnection();
 					SqlCommand cmd1 = new SqlCommand();
 					conn1.ConnectionString = Atlas.modKonekcija.KonekcijaGlavna;
