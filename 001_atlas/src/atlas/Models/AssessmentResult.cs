@@ -12,7 +12,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public string Status { get; set; }
         public int LOQId { get; set; }
         public string LineOfInquiry { get; set; }

@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class ClassificationTypes : IEntity
     {
         public int Id { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -19,7 +19,7 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public int ParentRequirementId { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         [InverseProperty(nameof(ControlTestResult.ParentTest))]
         public virtual List<ControlTestResult> ControlTestResults { get; set; } = new List<ControlTestResult>();

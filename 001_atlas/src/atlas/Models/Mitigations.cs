@@ -16,7 +16,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }

@@ -8,7 +8,7 @@ namespace atlas.Models
         public int RoleId { get; set; }
         public int TenantsId { get; set; }
         public virtual Stakeholders Stakeholder { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public int? StakeholderId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

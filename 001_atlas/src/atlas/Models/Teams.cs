@@ -38,7 +38,7 @@ namespace atlas.Models
         public bool bAccountable { get; set; }
         public bool bConsulted { get; set; }
         public bool bInformed { get; set; }
-        public int UUID { get; set; }
+        public string UUID { get; set; }
         public virtual atlasUser Member { get; set; }
         public int? MemberId { get; set; }
         public string MemberType { get; set; }
