@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using Xunit;
@@ -80,6 +81,24 @@ namespace Atlas.Stock.Tests
                 Assert.EndsWith("crVlezRoba.rpt", report.FileName);
                 Assert.Equal(2, ((System.Data.DataSet)report.DataSource).Tables["dMater"].Rows.Count);
                 Review(Glavna.MGPregledVnes, () => My.MyProject.Forms.frmPregledVlezovi, "Купувач");
+            });
+        }
+
+        [Fact]
+        public void F2LookupPicksThePartner()
+        {
+            Ui(() =>
+            {
+                Glavna.MGVnesRoba.PerformClick();
+                var f = My.MyProject.Forms.frmPriem;
+                typeof(frmPriem).GetMethod("cmbDelPartner_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f, new object[] { f.cmbDelPartner, new KeyEventArgs(Keys.F2) });
+                var lookup = My.MyProject.Forms.frmPrikazSifrarnik;
+                Assert.True(lookup.Visible);
+                Assert.Equal("Купувач", lookup.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+                lookup.btnOdberi.PerformClick();
+                Assert.False(lookup.Visible);
+                Assert.Equal(1, Convert.ToInt32(f.cmbDelPartner.SelectedValue));
             });
         }
 

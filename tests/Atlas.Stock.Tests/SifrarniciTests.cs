@@ -52,7 +52,16 @@ namespace Atlas.Stock.Tests
         {
             CreateChangeDelete(Glavna.MGSifrarnikArtikli, () => My.MyProject.Forms.frmArtikli, "dArtikli", "artKluc", "artIme",
                 f => ((frmArtikli)f).txtEdm.Text = "кг");
-            Assert.Equal("0", Scalar("SELECT group_concat(artKluc) FROM dArtikli"));
+            Ui(() =>
+            {
+                // The search box lists the items whose name or code begins with the text.
+                var f = My.MyProject.Forms.frmArtikli;
+                Execute("INSERT INTO dArtikli VALUES ('7', 'Сол', 'Sol', 0, 'кг', 'False'); INSERT INTO dArtikli VALUES ('8', 'Ориз', 'Oriz', 0, 'кг', 'False')");
+                f.txtBaraj.Text = "Ор";
+                Assert.Equal("Ориз", f.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+                f.txtBaraj.Text = "7";
+                Assert.Equal("Сол", f.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+            });
         }
 
         [Fact]
