@@ -6,10 +6,8 @@ using Microsoft.EntityFrameworkCore.Diagnostics;
 using Microsoft.FeatureManagement;
 using Microsoft.Extensions.Logging;
 using Atlas.Events.Implementations;
-using Atlas.ModelLayer.Interfaces;
 using Atlas.Models;
 using Atlas.ServiceContracts;
-using Atlas.ModelLayer.Services;
 using Microsoft.Extensions.DependencyInjection;
 
 namespace Atlas.Events;

@@ -13,6 +13,7 @@ using Atlas.Application.Entities;
 using atlas.Helpers;
 using Atlas.Models;
 using Atlas.Models.Contracts;
+using Atlas.Entities.EntityContracts;
 using Atlas.Providers;
 using Atlas.ServiceContracts;
 namespace Atlas.Repositories;

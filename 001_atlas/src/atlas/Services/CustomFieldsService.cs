@@ -1,5 +1,6 @@
 using Atlas.ServiceContracts;
 using atlas.Models;
+using atlas.Helpers;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using System;

@@ -1,4 +1,5 @@
 using Atlas.Events;
+using Atlas.Events.Implementations;
 using AutoMapper;
 using MassTransit;
 using MediatR;

@@ -6,6 +6,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Microsoft.Extensions.Options;
 using Atlas.Launcher;
+using atlas.Helpers;
 
 namespace atlas.Services
 {

@@ -5,6 +5,7 @@ using System.Reflection;
 using Atlas.ServiceContracts;
 using Atlas.Application.Models;
 using atlas.Models;
+using Atlas.Entities.EntityContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Models.Contracts;
 using Atlas.Utilities;

@@ -8,6 +8,7 @@ using Atlas.Models;
 using Atlas.Models.Contracts;
 using Atlas.ServiceContracts;
 using atlas.Models;
+using Atlas.Entities.EntityContracts;
 using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Services

@@ -2,6 +2,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Services;
 using atlas.Helpers;
 using atlas.Models;
+using atlas.ViewModels;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Atlas.Launcher;
@@ -272,7 +273,7 @@ public class NewsFeedService : INewsFeedService, IDisposable
         await _atlasDbContext.SaveChangesAsync(cancellationToken);
         
         // generate the slack and teams message
-        var url = new LinkGenerator().Generate(posts.RecordId, posts.Module.ToLower(), config.Domain);
+        var url = new atlas.Helpers.LinkGenerator().Generate(posts.RecordId, posts.Module.ToLower(), config.Domain);
 
         // The user is looked up within the current tenant; with no match, user is null and
         // building userInfo throws after the post is already saved.

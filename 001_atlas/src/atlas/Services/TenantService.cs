@@ -15,6 +15,7 @@ using Atlas.Application.Services;
 using Atlas.Models;
 using Atlas.ServiceContracts;
 using Atlas.Launcher;
+using atlas.Helpers;
 using Atlas.Launcher.Seed;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;

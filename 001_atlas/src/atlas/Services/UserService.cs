@@ -1,5 +1,6 @@
 using Atlas.ResponseModels;
 using atlas.Models;
+using atlas.ViewModels;
 using Atlas.ServiceContracts;
 using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.Logging;
