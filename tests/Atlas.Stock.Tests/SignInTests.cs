@@ -1,3 +1,4 @@
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -24,6 +25,21 @@ namespace Atlas.Stock.Tests
                 Assert.True(Glavna.MGSifrarnici.Enabled);
                 Assert.True(Glavna.MGNaracki.Enabled);
             });
+        }
+
+        [Fact]
+        public void EveryMenuWindowOpens()
+        {
+            Ui(() => { SignIn(); ChooseYear(); });
+            foreach (var menu in new[] { Glavna.MGNaracki, Glavna.MGSifrarnici })
+                foreach (var item in menu.DropDownItems.OfType<ToolStripMenuItem>())
+                    Ui(() =>
+                    {
+                        item.PerformClick();
+                        Assert.Contains(Glavna.MdiChildren, f => f.Visible && f.Text != "");
+                        foreach (var f in Glavna.MdiChildren)
+                            f.Close();
+                    });
         }
     }
 }

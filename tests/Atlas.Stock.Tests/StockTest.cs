@@ -22,12 +22,18 @@ namespace Atlas.Stock.Tests
     public abstract class StockTest : IDisposable
     {
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
+        private static readonly List<Exception> uiErrors = new List<Exception>();
         private readonly HttpListener updates = new HttpListener();
         protected readonly string Baza;
 
         static StockTest()
         {
-            var t = new Thread(() => { foreach (var a in queue.GetConsumingEnumerable()) a(); }) { IsBackground = true };
+            var t = new Thread(() =>
+            {
+                // An error that the window code lets through (as in a form's Load) fails the test.
+                Application.ThreadException += (s, e) => uiErrors.Add(e.Exception);
+                foreach (var a in queue.GetConsumingEnumerable()) a();
+            }) { IsBackground = true };
             t.SetApartmentState(ApartmentState.STA);
             t.Start();
         }
@@ -99,7 +105,14 @@ namespace Atlas.Stock.Tests
                         }
                     };
                     timer.Start();
-                    try { action(); Application.DoEvents(); }
+                    uiErrors.Clear();
+                    try
+                    {
+                        action();
+                        Application.DoEvents();
+                        if (uiErrors.Count > 0)
+                            throw new AggregateException(uiErrors);
+                    }
                     catch (Exception e) { error = e; }
                     finally { timer.Stop(); timer.Dispose(); Answer = DialogResult.OK; done.Set(); }
                 });
