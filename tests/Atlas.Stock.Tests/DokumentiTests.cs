@@ -95,6 +95,9 @@ namespace Atlas.Stock.Tests
                     .Invoke(f, new object[] { f.cmbDelPartner, new KeyEventArgs(Keys.F2) });
                 var lookup = My.MyProject.Forms.frmPrikazSifrarnik;
                 Assert.True(lookup.Visible);
+                lookup.txtPrebaraj.Text = "Х";
+                Assert.Equal(0, lookup.gridBaza.Rows.Count);
+                lookup.txtPrebaraj.Text = "Ку";
                 Assert.Equal("Купувач", lookup.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
                 lookup.btnOdberi.PerformClick();
                 Assert.False(lookup.Visible);

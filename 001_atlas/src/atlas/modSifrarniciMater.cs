@@ -13,9 +13,9 @@ namespace Atlas
 
         /// <summary>
         /// Dispatches the lookup search to the grid that matches the code list currently open in
-        /// frmPrikazSifrarnik. modProgram.Prebaraj picks it: 1 item groups, 2 partner types, 5
-        /// banks, 6 municipalities, 7 places, 8 VAT rates, 9 item subgroups, 10 warehouses. Values
-        /// 3 and 4 and anything outside 1 to 10 leave the grid as it is.
+        /// frmPrikazSifrarnik. modProgram.Prebaraj picks it: 1 item groups, 2 partner types, 3 items,
+        /// 4 partners, 5 banks, 6 municipalities, 7 places, 8 VAT rates, 9 item subgroups, 10
+        /// warehouses. Anything outside 1 to 10 leaves the grid as it is.
         /// </summary>
         public static void PrebarajSifrarnik()
         {
@@ -29,8 +29,13 @@ namespace Atlas
             {
                 Atlas.modSifrarniciMater.BarajGridVidDelovniPartneri();
             }
-            else if (modProgram.Prebaraj == 3 || modProgram.Prebaraj == 4)
+            else if (modProgram.Prebaraj == 3)
             {
+                Atlas.modSifrarniciMater.BarajGridArtikli();
+            }
+            else if (modProgram.Prebaraj == 4)
+            {
+                Atlas.modSifrarniciMater.BarajGridDelovniPartneri();
             }
             else if (modProgram.Prebaraj == 5)
             {
