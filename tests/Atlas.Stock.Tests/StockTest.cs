@@ -55,6 +55,7 @@ namespace Atlas.Stock.Tests
         {
             Ui(() => My.MyProject.Forms.frmGlavna.Close());
             updates.Close();
+            try { Directory.Delete(Path.GetDirectoryName(Baza), true); } catch (IOException) { }
         }
 
         private void Serve(IAsyncResult ar)
