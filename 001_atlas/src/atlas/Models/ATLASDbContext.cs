@@ -20,17 +20,23 @@ namespace atlas.Models
         public virtual DbSet<AssessmentPlan> AssessmentPlans { get; set; }
         public virtual DbSet<AssessmentResult> AssessmentResults { get; set; }
         public virtual DbSet<assessments> Assessments { get; set; }
+        public virtual DbSet<AssetComponentMappings> AssetComponentMappings { get; set; }
         public virtual DbSet<AssetMappings> AssetMappings { get; set; }
         public virtual DbSet<Atlas.Models.assets> Assets { get; set; }
+        public virtual DbSet<AssociatedRisks> AssociatedRisks { get; set; }
         public virtual DbSet<atlasRole> AtlasRole { get; set; }
         public virtual DbSet<atlasUser> AtlasUser { get; set; }
+        public virtual DbSet<attachment> attachment { get; set; }
+        public virtual DbSet<BackgroundProcess> BackgroundProcess { get; set; }
         public virtual DbSet<Blobfiles> Blobfiles { get; set; }
+        public virtual DbSet<BusinessImpactAssessments> BusinessImpactAssessments { get; set; }
         public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
         public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
         public virtual DbSet<Cases> Cases { get; set; }
         public virtual DbSet<CategorizationAnswers> CategorizationAnswers { get; set; }
         public virtual DbSet<CategorizationInfo> CategorizationInfo { get; set; }
         public virtual DbSet<CategorizationInstance> CategorizationInstance { get; set; }
+        public virtual DbSet<CategorizationQuestions> CategorizationQuestions { get; set; }
         public virtual DbSet<CausalAnalysis> CausalAnalysis { get; set; }
         public virtual DbSet<CauseCodes> CauseCodes { get; set; }
         public virtual DbSet<Causes> Causes { get; set; }
@@ -39,6 +45,7 @@ namespace atlas.Models
         public virtual DbSet<ClassifiedRecords> ClassifiedRecords { get; set; }
         public virtual DbSet<comments> Comments { get; set; }
         public virtual DbSet<comments> comments { get; set; }
+        public virtual DbSet<complianceHistory> complianceHistory { get; set; }
         public virtual DbSet<ComplianceRollup> ComplianceRollup { get; set; }
         public virtual DbSet<ComplianceSettings> ComplianceSettings { get; set; }
         public virtual DbSet<ComponentMappings> ComponentMappings { get; set; }
@@ -47,13 +54,24 @@ namespace atlas.Models
         public virtual DbSet<Config> Config { get; set; }
         public virtual DbSet<ConmonDeliverables> ConmonDeliverables { get; set; }
         public virtual DbSet<control_with_all_basline_maps> control_with_all_basline_maps { get; set; }
+        public virtual DbSet<controlExternalMappings> controlExternalMappings { get; set; }
+        public virtual DbSet<controlFamilyStatement> controlFamilyStatement { get; set; }
         public virtual DbSet<controlImplementation> ControlImplementation { get; set; }
         public virtual DbSet<controlImplementation> controlImplementation { get; set; }
+        public virtual DbSet<controlImplementationAnswerMap> controlImplementationAnswerMap { get; set; }
+        public virtual DbSet<ControlImplementationEvidence> ControlImplementationEvidence { get; set; }
+        public virtual DbSet<controlImplementationPart> controlImplementationPart { get; set; }
         public virtual DbSet<controlImplementation> ControlImplementations { get; set; }
         public virtual DbSet<controlImplementation> controlImplementations { get; set; }
+        public virtual DbSet<ControlImplReassignmentLog> ControlImplReassignmentLog { get; set; }
         public virtual DbSet<ControlMapping> ControlMappings { get; set; }
         public virtual DbSet<ControlObjective> ControlObjective { get; set; }
         public virtual DbSet<controlObjectives> ControlObjectives { get; set; }
+        public virtual DbSet<ControlOptionComments> ControlOptionComments { get; set; }
+        public virtual DbSet<ControlParameter> ControlParameter { get; set; }
+        public virtual DbSet<ControlPart> ControlPart { get; set; }
+        public virtual DbSet<controlServiceControlCategoryMap> controlServiceControlCategoryMap { get; set; }
+        public virtual DbSet<ControlTestPlan> ControlTestPlan { get; set; }
         public virtual DbSet<ControlTestResult> ControlTestResults { get; set; }
         public virtual DbSet<ControlTest> ControlTests { get; set; }
         public virtual DbSet<ControlTest> controlTests { get; set; }
@@ -75,11 +93,14 @@ namespace atlas.Models
         public virtual DbSet<Email> Email { get; set; }
         public virtual DbSet<EmailSettings> EmailSettings { get; set; }
         public virtual DbSet<events> Events { get; set; }
+        public virtual DbSet<EventSubscribers> EventSubscribers { get; set; }
         public virtual DbSet<Evidence> Evidence { get; set; }
         public virtual DbSet<EvidenceMapping> EvidenceMapping { get; set; }
         public virtual DbSet<EvidenceRelationships> EvidenceRelationships { get; set; }
         public virtual DbSet<Evidence> Evidences { get; set; }
         public virtual DbSet<exceptions> Exceptions { get; set; }
+        public virtual DbSet<ExportBuilderConfigs> ExportBuilderConfigs { get; set; }
+        public virtual DbSet<ExportGroups> ExportGroups { get; set; }
         public virtual DbSet<facilities> Facilities { get; set; }
         public virtual DbSet<files> Files { get; set; }
         public virtual DbSet<files> files { get; set; }
@@ -89,10 +110,12 @@ namespace atlas.Models
         public virtual DbSet<groups> Groups { get; set; }
         public virtual DbSet<history> History { get; set; }
         public virtual DbSet<ImplementationObjectives> ImplementationObjectives { get; set; }
+        public virtual DbSet<implementationPartObjectives> implementationPartObjectives { get; set; }
         public virtual DbSet<implementationstatus> implementationstatus { get; set; }
         public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }
         public virtual DbSet<incidents> Incidents { get; set; }
         public virtual DbSet<Inheritance> Inheritance { get; set; }
+        public virtual DbSet<inherited_security_plans> inherited_security_plans { get; set; }
         public virtual DbSet<InheritedControls> InheritedControls { get; set; }
         public virtual DbSet<Interconnections> Interconnections { get; set; }
         public virtual DbSet<issues> Issues { get; set; }
@@ -106,12 +129,15 @@ namespace atlas.Models
         public virtual DbSet<Milestones> Milestones { get; set; }
         public virtual DbSet<Mitigations> Mitigations { get; set; }
         public virtual DbSet<Atlas.Models.Module> Modules { get; set; }
+        public virtual DbSet<NIST800_53R5_MAPPING> NIST800_53R5_MAPPING { get; set; }
         public virtual DbSet<ImplementationObjectives> Objectives { get; set; }
         public virtual DbSet<Organization> Organizations { get; set; }
         public virtual DbSet<oscalNamespaceMapping> OscalNamespaceMapping { get; set; }
         public virtual DbSet<oscalNamespaces> OscalNamespaces { get; set; }
+        public virtual DbSet<pages> pages { get; set; }
         public virtual DbSet<PasswordHistory> PasswordHistories { get; set; }
         public virtual DbSet<Penalties> Penalties { get; set; }
+        public virtual DbSet<poamOpportunity> poamOpportunity { get; set; }
         public virtual DbSet<policies> Policies { get; set; }
         public virtual DbSet<portsProtocols> PortsProtocols { get; set; }
         public virtual DbSet<Posts> Posts { get; set; }
@@ -128,6 +154,10 @@ namespace atlas.Models
         public virtual DbSet<Query> Queries { get; set; }
         public virtual DbSet<QueryParameter> QueryParameters { get; set; }
         public virtual DbSet<questionControl> questionControl { get; set; }
+        public virtual DbSet<QuestionGroupMembership> QuestionGroupMembership { get; set; }
+        public virtual DbSet<Atlas.Models.QuestionnaireAnswers> QuestionnaireAnswers { get; set; }
+        public virtual DbSet<QuestionnaireAssignedInstance> QuestionnaireAssignedInstance { get; set; }
+        public virtual DbSet<QuestionnaireHistoryEntry> QuestionnaireHistoryEntry { get; set; }
         public virtual DbSet<QuestionnaireInstances> QuestionnaireInstances { get; set; }
         public virtual DbSet<QuestionnaireRecurringAssignment> QuestionnaireRecurringAssignments { get; set; }
         public virtual DbSet<Questionnaires> Questionnaires { get; set; }
@@ -139,8 +169,10 @@ namespace atlas.Models
         public virtual DbSet<RefreshTokenObject> RefreshTokens { get; set; }
         public virtual DbSet<Relationships> Relationships { get; set; }
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
+        public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
         public virtual DbSet<RequirementMapping> RequirementMappings { get; set; }
         public virtual DbSet<Requirement> Requirements { get; set; }
+        public virtual DbSet<requirementSets> requirementSets { get; set; }
         public virtual DbSet<RiskColor> RiskColors { get; set; }
         public virtual DbSet<RiskFinancials> RiskFinancials { get; set; }
         public virtual DbSet<RiskIncidentMappings> RiskIncidentMappings { get; set; }
@@ -156,13 +188,20 @@ namespace atlas.Models
         public virtual DbSet<SoftwareBillOfMaterials> SBOM { get; set; }
         public virtual DbSet<ScanHistory> ScanHistory { get; set; }
         public virtual DbSet<ScheduledJobRuns> ScheduledJobRuns { get; set; }
+        public virtual DbSet<Scorecard_ControlImplementationProjection> Scorecard_ControlImplementationProjection { get; set; }
+        public virtual DbSet<Scorecard_ScorecardEntry> Scorecard_ScorecardEntry { get; set; }
         public virtual DbSet<security_controls> security_controls { get; set; }
         public virtual DbSet<security_plans> security_plans { get; set; }
+        public virtual DbSet<Atlas.Models.SecurityCheckControlMappings> SecurityCheckControlMappings { get; set; }
         public virtual DbSet<SecurityChecklist> SecurityChecklists { get; set; }
+        public virtual DbSet<SecurityControlAssessment> SecurityControlAssessment { get; set; }
         public virtual DbSet<security_controls> SecurityControls { get; set; }
         public virtual DbSet<security_plans> SecurityPlans { get; set; }
         public virtual DbSet<SecurityPrivacy> SecurityPrivacy { get; set; }
         public virtual DbSet<ServiceAccount> ServiceAccounts { get; set; }
+        public virtual DbSet<serviceCategoryAssignment> serviceCategoryAssignment { get; set; }
+        public virtual DbSet<serviceControl> serviceControl { get; set; }
+        public virtual DbSet<serviceControlCategory> serviceControlCategory { get; set; }
         public virtual DbSet<SoftwareInventory> SoftwareInventory { get; set; }
         public virtual DbSet<Stakeholders> Stakeholders { get; set; }
         public virtual DbSet<StockPrice> StockPrice { get; set; }
@@ -170,10 +209,12 @@ namespace atlas.Models
         public virtual DbSet<SupplyChain> SupplyChain { get; set; }
         public virtual DbSet<supplyChainDueDiligence> SupplyChainDueDiligences { get; set; }
         public virtual DbSet<SupplyChainRisk> SupplyChainRisk { get; set; }
+        public virtual DbSet<system_security_plans> system_security_plans { get; set; }
         public virtual DbSet<SystemRoleAssignments> SystemRoleAssignments { get; set; }
         public virtual DbSet<SystemRoleExternalAssignments> SystemRoleExternalAssignments { get; set; }
         public virtual DbSet<SystemRoles> SystemRoles { get; set; }
         public virtual DbSet<Atlas.Models.Tags> Tags { get; set; }
+        public virtual DbSet<Atlas.Models.TagsMapping> TagsMapping { get; set; }
         public virtual DbSet<tasks> Tasks { get; set; }
         public virtual DbSet<TasksHistories> TasksHistories { get; set; }
         public virtual DbSet<Teams> Teams { get; set; }
@@ -185,8 +226,15 @@ namespace atlas.Models
         public virtual DbSet<threats> Threats { get; set; }
         public virtual DbSet<ThreatScenario> ThreatScenarios { get; set; }
         public virtual DbSet<TimeTravel> TimeTravel { get; set; }
+        public virtual DbSet<TimeTravelFlow> TimeTravelFlow { get; set; }
         public virtual DbSet<Tools> Tools { get; set; }
+        public virtual DbSet<UcfCitationMetadata> UcfCitationMetadata { get; set; }
+        public virtual DbSet<UcfCommonControlMetadata> UcfCommonControlMetadata { get; set; }
         public virtual DbSet<userGroups> UserGroups { get; set; }
+        public virtual DbSet<Vulnerability> Vulnerability { get; set; }
+        public virtual DbSet<VulnerabilityMapping> VulnerabilityMapping { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderHeader> WayfinderHeader { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderHeaderInstance> WayfinderHeaderInstance { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderTemplate> WayfinderTemplates { get; set; }
         public virtual DbSet<WebHooks> WebHooks { get; set; }
         public virtual DbSet<WorkflowActionAssignment> WorkflowActionAssignment { get; set; }

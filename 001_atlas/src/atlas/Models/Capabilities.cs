@@ -22,7 +22,7 @@ namespace Atlas.Models
         public string Trend { get; set; }
         public int? OrgOwnerId { get; set; }
         public DateTime DateCreated { get; set; }
-        public virtual atlasUser OrgOwner { get; set; }
+        public virtual Organization OrgOwner { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
     }

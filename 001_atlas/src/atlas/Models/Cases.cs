@@ -20,7 +20,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
-        public int? CaseWorkerId { get; set; }
+        public string CaseWorkerId { get; set; }
         public string Notes { get; set; }
         public int CaseNumber { get; set; }
         public string ReportedBy { get; set; }

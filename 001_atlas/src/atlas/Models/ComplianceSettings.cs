@@ -13,12 +13,12 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public bool IsPublic { get; set; }
         public virtual List<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; } = new List<ComplianceSettingsFieldGroups>();
+        public virtual WayfinderOption WayfinderOption { get; set; }
         public int? WayfinderTemplateId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string ProfileIds { get; set; }
         public virtual WayfinderTemplate WayfinderTemplate { get; set; }
-        public virtual WayfinderOption WayfinderOption { get; set; }
         public int? WayfinderOptionId { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace atlas.Models
         public string TemplateFileId { get; set; }
         public virtual ExportGroups ExportGroup { get; set; }
         public virtual Module Module { get; set; }
-        public virtual files TemplateFile { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual files TemplateFile { get; set; }
     }
 }

@@ -42,9 +42,9 @@ namespace atlas.Models
         public string HowToCheck { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public virtual ControlObjective Objective { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
+        public virtual ControlObjective Objective { get; set; }
         public virtual ImplementationOption Option { get; set; }
         public bool IsPublic { get; set; }
     }

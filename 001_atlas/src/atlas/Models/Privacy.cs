@@ -19,7 +19,7 @@ namespace atlas.Models
         public string InfoCollected { get; set; }
         public string Justification { get; set; }
         public string BusinessUse { get; set; }
-        public int? PointOfContactId { get; set; }
+        public string PointOfContactId { get; set; }
         public string PrivacyOfficerId { get; set; }
         public string InformationSharing { get; set; }
         public string Consent { get; set; }

@@ -26,7 +26,7 @@ namespace Atlas.Models
         public string LawsAndRegs { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
-        public virtual atlasUser OrgOwner { get; set; }
+        public virtual Organization OrgOwner { get; set; }
         public string Name { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }

@@ -37,6 +37,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
         public string Code { get; set; }
+        public virtual List<PolicyRequirement> PolicyRequirement { get; set; } = new List<PolicyRequirement>();
         public int AssessmentResult { get; set; }
         public int AssessmentResultTotal { get; set; }
         public string Field1 { get; set; }
@@ -60,6 +61,5 @@ namespace atlas.Models
         public int ReqId { get; set; }
         public string ImplementationGuidance { get; set; }
         public string Notes { get; set; }
-        public virtual List<PolicyRequirement> PolicyRequirement { get; set; } = new List<PolicyRequirement>();
     }
 }

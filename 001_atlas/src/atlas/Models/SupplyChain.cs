@@ -36,6 +36,7 @@ namespace atlas.Models
         public string ContractValue { get; set; }
         public string FundedAmount { get; set; }
         public string ActualCosts { get; set; }
+        public virtual List<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
@@ -62,6 +63,5 @@ namespace atlas.Models
         public DateTime? ChainValidatedDate { get; set; }
         public DateTime? ChainValidatedTime { get; set; }
         public int ChainParentId { get; set; }
-        public virtual List<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
     }
 }

@@ -40,7 +40,7 @@ namespace atlas.Models
         public bool bInformed { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser Member { get; set; }
-        public int? MemberId { get; set; }
+        public string MemberId { get; set; }
         public string MemberType { get; set; }
         public int ParentId { get; set; }
         [NotMapped]

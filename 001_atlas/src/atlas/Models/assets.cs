@@ -89,10 +89,10 @@ namespace Atlas.Models
         public int ModuleId { get; set; }
         public string ConnectionCategory { get; set; }
         public string HostName { get; set; }
-        public virtual atlasUser SystemAdministrator { get; set; }
         public virtual Organization Org { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser SystemAdministrator { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -44,10 +44,10 @@ namespace atlas.Models
         public int? TenantsId { get; set; }
         public string Last_name { get; set; }
         public string DisplayName { get; set; }
-        public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
         public string ShortName { get; set; }
         public string HomePageUrl { get; set; }
         public int? FavoriteDashboardId { get; set; }
         public string UserId { get; set; }
+        public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
     }
 }

@@ -20,7 +20,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Title { get; set; }
         public string Category { get; set; }
-        public int? IncidentPOCId { get; set; }
+        public string IncidentPOCId { get; set; }
         public DateTime? CompromiseDate { get; set; }
         public DateTime? DateResolved { get; set; }
         public string Description { get; set; }

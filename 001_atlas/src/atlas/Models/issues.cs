@@ -149,9 +149,9 @@ namespace atlas.Models
         public DateTime? DateScreened { get; set; }
         public DateTime CreatedDate { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public virtual atlasUser QualityAssurer { get; set; }
-        public virtual atlasUser Screener { get; set; }
         public virtual List<Deviations> Deviations { get; set; } = new List<Deviations>();
         public virtual security_plans SecurityPlan { get; set; }
+        public virtual atlasUser QualityAssurer { get; set; }
+        public virtual atlasUser Screener { get; set; }
     }
 }

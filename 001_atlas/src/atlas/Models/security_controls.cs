@@ -55,7 +55,6 @@ namespace atlas.Models
         public string VersionV1 { get; set; }
         public string Domain { get; set; }
         public string controlDetails { get; set; }
-        public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
         public virtual List<ControlTest> Tests { get; set; } = new List<ControlTest>();
         public string ControlDescription { get; set; }
         public string ControlOrigination { get; set; }
@@ -71,5 +70,6 @@ namespace atlas.Models
         public string ShortDescription { get; set; }
         public bool IsLatestVersion { get; set; }
         public int? RequirementLevel { get; set; }
+        public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
     }
 }
