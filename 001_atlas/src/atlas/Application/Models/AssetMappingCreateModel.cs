@@ -1,0 +1,8 @@
+namespace Atlas.Application.Models
+{
+    public class AssetMappingCreateModel
+    {
+        public int? AssetId { get; set; }
+        public int? ComponentId { get; set; }
+    }
+}

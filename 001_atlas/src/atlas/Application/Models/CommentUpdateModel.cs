@@ -1,0 +1,13 @@
+namespace Atlas.Application.Models
+{
+    public class CommentUpdateModel
+    {
+        public string Comment { get; set; }
+        public int Id { get; set; }
+        public int? ParentID { get; set; }
+        public string ParentModule { get; set; }
+        public int? PartId { get; set; }
+        public string PartType { get; set; }
+        public string UserId { get; set; }
+    }
+}

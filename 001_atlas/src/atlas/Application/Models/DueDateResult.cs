@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class DueDateResult
+    {
+        public DateTime? CalculatedDueDate { get; set; }
+    }
+}

@@ -1,0 +1,15 @@
+using Atlas.Models;
+namespace Atlas.Application.Models
+{
+    public class MetadataCreateModel
+    {
+        public bool Active { get; set; }
+        public string ExternalKey { get; set; }
+        public string Field { get; set; }
+        public bool IsPublic { get; set; }
+        public string MappedValue { get; set; }
+        public Module Module { get; set; }
+        public string ReadOnly { get; set; }
+        public string Value { get; set; }
+    }
+}

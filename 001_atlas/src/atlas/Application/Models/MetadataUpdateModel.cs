@@ -1,0 +1,13 @@
+using Atlas.Models;
+namespace Atlas.Application.Models
+{
+    public class MetadataUpdateModel
+    {
+        public bool Active { get; set; }
+        public string ExternalKey { get; set; }
+        public string Field { get; set; }
+        public int Id { get; set; }
+        public Module Module { get; set; }
+        public string Value { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class ReportBuilderPreviewDataModel
+    {
+        public List<Dictionary<string, object>> Data { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class UcfApiKeyModel
+    {
+        public string UcfApiKey { get; set; }
+    }
+}

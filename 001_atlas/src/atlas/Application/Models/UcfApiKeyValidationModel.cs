@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class UcfApiKeyValidationModel
+    {
+        public DateTime SubscriptionExpires { get; set; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Atlas.Application.Models
+{
+    public class atlasUserRoleModel
+    {
+        public string RoleId { get; set; }
+        public string UserId { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public class PoliciesModel
+    {
+        public string ManageInformationService { get; set; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Atlas.ResponseModels
+{
+    public class ControlDrilldownCountResponseModel
+    {
+
+    }
+}

@@ -1,0 +1,16 @@
+namespace Atlas.ResponseModels
+{
+    public class TagMappingResponseModel
+    {
+        public int Id { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
+        public int TagId { get; set; }
+        public int TenantsId { get; set; }
+        public string CreatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
+        public bool IsPublic { get; set; }
+    }
+}

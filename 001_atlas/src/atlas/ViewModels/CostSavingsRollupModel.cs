@@ -1,0 +1,7 @@
+namespace atlas.ViewModels
+{
+    public class CostSavingsRollupModel
+    {
+
+    }
+}

@@ -1,0 +1,26 @@
+namespace atlas.ViewModels
+{
+    public class LinkViewModel
+    {
+        public int Id { get; set; }
+        public string ParentModule { get; set; }
+        public int ParentId { get; set; }
+        public int TenantsId { get; set; }
+        public string URL { get; set; }
+        public string Title { get; set; }
+        public int PartId { get; set; }
+        public string PartType { get; set; }
+        public int ExternalId { get; set; }
+        public string OtherAttributes { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public string CreatedByUserId { get; set; }
+        public DateTime? CreatedDate { get; set; }
+        public DateTime? LastModifiedDate { get; set; }
+        public string Description { get; set; }
+        public string Uri { get; set; }
+        public bool IsPublic { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace atlas.ViewModels
+{
+    public class QuestionnaireSectionViewModel
+    {
+        public int QuestionnaireId { get; set; }
+        public int Section { get; set; }
+        public List<object> Sections { get; set; }
+    }
+}
