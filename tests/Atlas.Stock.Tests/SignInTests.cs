@@ -28,6 +28,27 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void FirstPasswordMustBeChanged()
+        {
+            Execute("INSERT INTO dKorisnici VALUES (2, 'nov', 'Нов', 'Корисник', '', '', 2, '1234')");
+            Ui(() =>
+            {
+                SignIn("nov", "1234");
+                var frm = My.MyProject.Forms.frmPromeniLozinka;
+                Assert.True(frm.Visible);
+                frm.txtStaraLozinka.Text = "1234";
+                frm.txtLozinka.Text = "tajna";
+                frm.txtPotvrda.Text = "druga";
+                frm.Button1.PerformClick();
+                Assert.Contains("не се совпаѓаат", Assert.Single(Boxes));
+                Assert.Equal("1234", Scalar("SELECT korLozinka FROM dKorisnici WHERE korKluc = 2"));
+                frm.txtPotvrda.Text = "tajna";
+                frm.Button1.PerformClick();
+                Assert.Equal("tajna", Scalar("SELECT korLozinka FROM dKorisnici WHERE korKluc = 2"));
+            });
+        }
+
+        [Fact]
         public void EveryMenuWindowOpens()
         {
             Ui(() => { SignIn(); ChooseYear(); });

@@ -156,6 +156,9 @@ namespace Atlas.Stock.Tests
         /// <summary>Runs a statement straight on the test database (data a test starts from).</summary>
         protected void Execute(string sql)
         {
+            // The program makes its database on first use; a lookup list load is such a use.
+            if (!File.Exists(Baza + ".db"))
+                Ui(() => modSifrarniciMater.SifrarnikMagacini());
             using (var c = new SqliteConnection("Data Source=" + Baza + ".db;Version=3;Journal Mode=WAL"))
             {
                 c.Open();
