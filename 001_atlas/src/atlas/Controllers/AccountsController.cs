@@ -11,7 +11,6 @@ using System.Security.Principal;
 using System.Text.RegularExpressions;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.RequestModels;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
@@ -19,6 +18,7 @@ using atlas.Models;
 using atlas.Services;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.FileSystemGlobbing.Internal;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,12 +1,12 @@
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
-using Atlas.ValueTypes;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Options;
 using System.Text;
 using System.Text.RegularExpressions;
 using static atlas.Services.AirflowService;
+using Atlas.Launcher;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

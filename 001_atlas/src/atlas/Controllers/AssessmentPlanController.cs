@@ -11,6 +11,7 @@ using System.Reflection;
 using Newtonsoft.Json;
 using Atlas.ServiceContracts;
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

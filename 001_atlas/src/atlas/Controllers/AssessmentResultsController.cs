@@ -10,6 +10,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Quartz.Util;
 using AutoMapper;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -13,6 +13,8 @@ using Microsoft.Extensions.Logging;
 
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
+using atlas.ViewModels;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace atlas.Controllers
 {
@@ -65,14 +67,14 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/getAllByParent/{intParentID}/{strModule}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<ActionResult<List<Atlas.ResponseModels.AssessmentViewModel>>> GetAllByParent(int intParentID,
+        public async Task<ActionResult<List<atlas.ViewModels.AssessmentViewModel>>> GetAllByParent(int intParentID,
             string strModule, CancellationToken cancellationToken)
         {
             var rows = await _assessmentService
                 .GetAllByParent(User.Identity?.Name, intParentID, strModule, cancellationToken);
             if (rows is null)
             {
-                return Ok(new List<Atlas.ResponseModels.AssessmentViewModel>());
+                return Ok(new List<atlas.ViewModels.AssessmentViewModel>());
             }
 
             return Ok(rows);
@@ -113,7 +115,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/getExistingLightningByParent/{intParentID}/{strModule}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<Atlas.ResponseModels.AssessmentViewModel> GetExistingLightningByParent(int intParentID,
+        public async Task<atlas.ViewModels.AssessmentViewModel> GetExistingLightningByParent(int intParentID,
             string strModule, CancellationToken cancellationToken)
         {
             var result = await _assessmentService
@@ -124,7 +126,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/getAllByGrandParent/{intParentID}/{strModule}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<IEnumerable<Atlas.ResponseModels.AssessmentViewModel>> GetAllByGrandParent(int intParentID,
+        public async Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> GetAllByGrandParent(int intParentID,
             string strModule, CancellationToken cancellationToken)
         {
             var @bool = await _assessmentService
@@ -135,7 +137,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/getAllByMaster/{intMaster}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<IEnumerable<Atlas.ResponseModels.AssessmentViewModel>> GetAllByMaster(int intMaster,
+        public async Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> GetAllByMaster(int intMaster,
             CancellationToken cancellationToken)
         {
             var @bool = await _assessmentService.GetAllByMaster(intMaster, cancellationToken);
@@ -217,8 +219,8 @@ namespace atlas.Controllers
                 .FirstOrDefaultAsync(cancellationToken);
             var obj = new
             {
-                lastCompleted = _mapper.Map<Atlas.ResponseModels.AssessmentViewModel>(first),
-                nextAssessment = _mapper.Map<Atlas.ResponseModels.AssessmentViewModel>(dueSoon)
+                lastCompleted = _mapper.Map<atlas.ViewModels.AssessmentViewModel>(first),
+                nextAssessment = _mapper.Map<atlas.ViewModels.AssessmentViewModel>(dueSoon)
             };
             return obj;
         }
@@ -300,7 +302,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/calendarAssessments/{dtDate}/{fId}/{orgId}/{userId}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<IEnumerable<Atlas.ResponseModels.AssessmentViewModel>> Calendar(DateTime dtDate,
+        public async Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> Calendar(DateTime dtDate,
             int fId, int orgId, string userId, CancellationToken cancellationToken)
         {
             var data = await _assessmentService
@@ -469,7 +471,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Route("/api/assessments/queryByCustomField/{strFieldName}/{strValue}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser, ReadOnly")]
-        public async Task<IEnumerable<Atlas.ResponseModels.AssessmentViewModel>> QueryByCustomField(string strFieldName, 
+        public async Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> QueryByCustomField(string strFieldName, 
             string strValue, CancellationToken cancellationToken)
         {
             var rows = await _assessmentService
@@ -523,13 +525,13 @@ namespace atlas.Controllers
         [HttpPost]
         [Route("/api/assessments/batchCreate")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, AssessmentUser")]
-        public async Task<ActionResult<Atlas.ResponseModels.AssessmentViewModel[]>> BatchCreate([FromBody] AssessmentCreateModel[] newAssessments)
+        public async Task<ActionResult<atlas.ViewModels.AssessmentViewModel[]>> BatchCreate([FromBody] AssessmentCreateModel[] newAssessments)
         {
             if (!ModelState.IsValid) { return BadRequest(ModelState); }
             try
             {
                 var results = await _assessmentService.BatchCreate(newAssessments, default);
-                return Ok(_mapper.Map<Atlas.ResponseModels.AssessmentViewModel[]>(results));
+                return Ok(_mapper.Map<atlas.ViewModels.AssessmentViewModel[]>(results));
             }
             catch (ValidationException vex)
             {

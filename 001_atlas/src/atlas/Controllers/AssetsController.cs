@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Atlas.Application.Interfaces;
-using Atlas.Domain.Interfaces;
 using Atlas.ResponseModels;
 using Asp.Versioning;
 using Atlas.ServiceContracts;

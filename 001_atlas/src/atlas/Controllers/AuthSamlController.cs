@@ -10,13 +10,13 @@ using Atlas.Application.Models;
 using System.Text;
 using System.Security.Claims;
 using ITfoxtec.Identity.Saml2;
-using ITfoxtec.Identity.Saml2.MvcCore;
 using ITfoxtec.Identity.Saml2.Schemas;
 using Microsoft.Net.Http.Headers;
 using Microsoft.Extensions.Options;
 using Atlas.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
+using Atlas.ResponseModels;
 
 namespace Atlas.Controllers
 {

@@ -10,6 +10,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -3,16 +3,13 @@ using System.Text.Json;
 using Asp.Versioning;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Application.Models.Validation;
 using atlas.Models;
 using Atlas.RepositoryContracts;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Atlas.Utilities.ConfigObjects;
 using Microsoft.Extensions.Options;
-using Atlas.Entities.Models;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Services;
 using Atlas.ResponseModels;
@@ -24,6 +21,7 @@ using OscalExport = Atlas.Exports.Services.ExportService;
 using Path = System.IO.Path;
 using SaveOptions = System.Xml.Linq.SaveOptions;
 using File = System.IO.File;
+using Atlas.Launcher;
 
 namespace Atlas.Controllers
 {

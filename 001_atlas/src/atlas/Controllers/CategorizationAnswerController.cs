@@ -10,7 +10,7 @@ using Microsoft.FeatureManagement.Mvc;
 using Microsoft.FeatureManagement;
 using Atlas.Entities;
 using Microsoft.Extensions.Logging;
-using static Atlas.ResponseModels.CategorizationAnswerViewModel;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -9,6 +9,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -30,7 +31,7 @@ namespace atlas.Controllers
             _logger = logger;
         }
         [HttpPost]
-        public async Task<IActionResult> Create([FromBody] Atlas.ResponseModels.CategorizationInstanceCreateModel d)
+        public async Task<IActionResult> Create([FromBody] atlas.ViewModels.CategorizationInstanceCreateModel d)
         {
             // The tenant and user ids come from the signed-in name, never from the body, so a
             // caller cannot create a link in another tenant.
@@ -71,7 +72,7 @@ namespace atlas.Controllers
             return BadRequest(strValidation);
         }
         [HttpPut("{ID}")]
-        public async Task<IActionResult> Update(int ID, [FromBody] Atlas.ResponseModels.CategorizationInstanceCreateModel d)
+        public async Task<IActionResult> Update(int ID, [FromBody] atlas.ViewModels.CategorizationInstanceCreateModel d)
         {
             if (!ModelState.IsValid) {return BadRequest(ModelState); }
 
@@ -126,7 +127,7 @@ namespace atlas.Controllers
         /// Hidden from API descriptions; it is called directly by Create and Update.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
-        public string Validate(Atlas.ResponseModels.CategorizationInstanceCreateModel ct)
+        public string Validate(atlas.ViewModels.CategorizationInstanceCreateModel ct)
         {
             // Each failed rule adds one line ending in a newline, so an empty result means the
             // model passed all three checks.

@@ -13,7 +13,6 @@ using System.Collections.Generic;
 using Atlas.Application.Models;
 using Microsoft.Extensions.Logging;
 using Microsoft.AspNetCore.Authorization;
-using Atlas.Domain.Models;
 
 namespace atlas.Controllers
 {

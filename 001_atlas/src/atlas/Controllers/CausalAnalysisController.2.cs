@@ -15,6 +15,7 @@ using System.Linq.Expressions;
 using System.Linq.Dynamic.Core;
 using System.Data;
 using System.Reflection;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -7,8 +7,6 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Atlas.ServiceContracts;
-using Atlas.ModelLayer.EntityModels;
-using Atlas.ModelLayer.ViewModels;
 using atlas.Models;
 
 namespace atlas.Controllers

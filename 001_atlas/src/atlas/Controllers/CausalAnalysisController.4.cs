@@ -6,14 +6,8 @@ using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Common.ViewModels;
-using Atlas.Entities.Models;
 using atlas.Models;
-using Atlas.ModelLayer.Services;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.EntityFrameworkCore;
-using Atlas.Utilities.EntityFrameworkCore.Exceptions;
-using atlas.Shared;
 
 namespace atlas.Controllers
 {

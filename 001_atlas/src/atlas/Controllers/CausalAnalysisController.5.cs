@@ -3,17 +3,14 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Security.Claims;
-using Atlas.Services.CausalAnalysis;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.Data;
 using Microsoft.Data.SqlClient;
-using Atlas.ChartModels.ResponseModels;
 using Atlas.Models;
 using atlas.Models;
 using AutoMapper;
-using Atlas.Services.AppService;
 using Atlas.ServiceContracts;
 
 namespace atlas.Controllers
@@ -53,7 +50,7 @@ namespace atlas.Controllers
             };
         }
 
-        public async Task<IEnumerable<Atlas.ResponseModels.CausalAnalysisViewModel>> GetCausalAnalysisByCustomFields(string strFieldName, string strValue)
+        public async Task<IEnumerable<atlas.ViewModels.CausalAnalysisViewModel>> GetCausalAnalysisByCustomFields(string strFieldName, string strValue)
         {
             var query = _rbacService.FindByUser<CausalAnalysis>(User.Identity.Name);
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
@@ -74,7 +71,7 @@ namespace atlas.Controllers
             // null.
             if (result.Count > 0)
             {
-                var model = _mapper.Map<List<Atlas.ResponseModels.CausalAnalysisViewModel>>(result);
+                var model = _mapper.Map<List<atlas.ViewModels.CausalAnalysisViewModel>>(result);
                 return model;
             }
             else

@@ -14,7 +14,7 @@ using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
-using static Atlas.Helpers.GeneralHelper;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

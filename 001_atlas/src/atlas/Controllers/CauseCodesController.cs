@@ -9,6 +9,7 @@ using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using Atlas.Application.Models;
 using System.Collections.Generic;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -8,6 +8,7 @@ using Atlas.Models;
 using Atlas.ResponseModels;
 using System.Net;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -10,9 +10,8 @@ using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
-using atlas.Constants;
 using Microsoft.Extensions.Logging;
-using Atlas.ServiceContracts.Services;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

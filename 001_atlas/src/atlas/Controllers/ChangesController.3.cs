@@ -1,22 +1,15 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using atlas.BusinessLayer;
-using atlas.Interfaces;
 using Microsoft.AspNetCore.Authorization;
 using atlas.Models;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using atlas.Helpers;
 using AutoMapper;
-using atlas.Security;
 using LinqKit;
-using Atlas.Entities.ResponseModels;
 using Atlas.ResponseModels;
-using Atlas.ModelLayer.RequestModel;
-using Atlas.ModelLayer.ResponseModel;
 using MediatR;
-using Atlas.ModelLayer.Commands;
 using Atlas.ServiceContracts;
 
 namespace atlas.Controllers

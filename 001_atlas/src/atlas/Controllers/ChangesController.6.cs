@@ -2,7 +2,6 @@ using atlas.Models;
 using Atlas.Models;
 using Atlas.ServiceContracts;
 using Atlas.Services;
-using Atlas.SharedKernel.Interoperability;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

@@ -9,6 +9,7 @@ using Microsoft.EntityFrameworkCore;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -99,7 +100,7 @@ namespace atlas.Controllers
             // When nothing matches, the method returns null instead of an empty list.
             if (changesWithValue.Count > 0)
             {
-                return mapper.Map<List<Atlas.ResponseModels.ChangesViewModel>>(changesWithValue);
+                return mapper.Map<List<atlas.ViewModels.ChangesViewModel>>(changesWithValue);
             }
             return null;
         }

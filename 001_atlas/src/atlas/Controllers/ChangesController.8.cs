@@ -1,7 +1,6 @@
 using Asp.Versioning;
 using System.Diagnostics.CodeAnalysis;
 using atlas.Models;
-using Atlas.WebApi.Controllers;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

@@ -5,11 +5,8 @@ using System.Text.RegularExpressions;
 using atlas.Helpers;
 using atlas.Models;
 
-using Atlas.Application.Dto;
 using Atlas.Application.Interfaces;
-using Atlas.ModelLayer.Models;
 using Atlas.ResponseModels;
-using Atlas.Responses;
 using Atlas.ServiceContracts;
 
 using AutoMapper;
@@ -22,9 +19,9 @@ using Microsoft.Extensions.Logging;
 
 using Newtonsoft.Json;
 
-using static Atlas.ResponseModels.ChangesViewModel;
 
 using Task = System.Threading.Tasks.Task;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

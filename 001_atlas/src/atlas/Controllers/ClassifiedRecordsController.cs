@@ -10,6 +10,7 @@ using Microsoft.EntityFrameworkCore;
 using Atlas.ServiceContracts;
 using Atlas.ResponseModels;
 using System.Collections.Generic;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -4,7 +4,6 @@ using AutoMapper;
 using Atlas.Application.Models;
 using Atlas.ServiceContracts;
 using Atlas.Application.Entities;
-using Atlas.Application.Extensions;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
@@ -13,6 +12,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Net.Http.Headers;
 using Microsoft.AspNetCore.Authentication.BearerToken;
 using Atlas.RepositoryContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

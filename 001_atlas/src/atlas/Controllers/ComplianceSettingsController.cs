@@ -8,7 +8,6 @@ using Microsoft.Extensions.Logging;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
 
 namespace atlas.Controllers
 {

@@ -13,6 +13,7 @@ using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.Application.Models;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -199,7 +200,7 @@ namespace atlas.Controllers
             // With no mappings the response body is null rather than an empty list.
             if (compMapping.Count > 0)
             {
-                List<Atlas.ResponseModels.ComponentMappingViewModel> viewModel = mapper.Map<List<ComponentMappingViewModel>>(compMapping);
+                List<atlas.ViewModels.ComponentMappingViewModel> viewModel = mapper.Map<List<ComponentMappingViewModel>>(compMapping);
                 return viewModel;
             }
             return null;

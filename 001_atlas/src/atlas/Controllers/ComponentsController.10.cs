@@ -1,5 +1,4 @@
 using Atlas.Controllers;
-using Atlas.Data;
 using Atlas.Models;
 using atlas.Models;
 using Microsoft.AspNetCore.Authorization;
@@ -8,6 +7,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.IdentityModel.Tokens.Jwt;
 using System.Net;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,11 +1,9 @@
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
 using AutoMapper;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.IdentityModel.Tokens;
 using Atlas.ServiceContracts;
-using Atlas.DependencyInjection;
 using Microsoft.AspNetCore.Authorization;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -15,24 +13,18 @@ using System.Text.Json;
 using System.Threading.Tasks;
 using System;
 using BadgeTypesEnum = Atlas.ResponseModels.BadgeTypesEnum;
-using Atlas.ServiceContracts.Reports;
-using Atlas.Application.DTOs;
 using atlas.Models;
-using Syncfusion.XlsIO;
 using ControlImplementation = Atlas.ResponseModels.ControlImplementation;
-using Atlas.ModelLayer.Extensions;
 using Microsoft.AspNetCore.Components.Forms;
  using Atlas.Application.Interfaces;
  using Atlas.Application.Services;
  using Atlas.Entities;
  using ComponentOption = atlas.Models.ComponentOption;
- using atlas.Model.Emass;
- using ImplementationStatus = Atlas.Entities.ImplementationStatus;
+ using ImplementationStatus = Atlas.Application.Enums.ImplementationStatus;
  using MediatR;
  using System.Diagnostics;
- using Atlas.Application.Components.Queries;
- using Atlas.Application.Issues.Queries;
  using System.Threading;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

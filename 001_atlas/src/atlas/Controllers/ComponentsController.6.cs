@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Utilities;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

@@ -1,8 +1,6 @@
 using atlas.Models;
 using AutoMapper;
 using Asp.Versioning;
-using Atlas.Domain.Models;
-using Atlas.Domain.Handlers.Commands;
 using Atlas.ResponseModels;
 using LinqKit;
 using MediatR;
@@ -11,6 +9,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -8,13 +8,9 @@ using Microsoft.IdentityModel.Tokens;
 using System.Data;
 using Microsoft.AspNetCore.JsonPatch;
 using Atlas.ResponseModels;
-using Atlas.UtilityCollections;
 using Microsoft.AspNetCore.WebUtilities;
-using atlas.Models.MongoEntities.Entities;
-using atlas.Extensions.AtlasFilterExtension.AtlasWhereQueryBuilder.Builder;
-using Atlas.Domain.Atlas.Domain.Atlas.Domain;
-using Atlas.Domain.Atlas.Domain;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -2,10 +2,8 @@ using atlas.Models;
 using Newtonsoft.Json;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models.ValueTypes;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
 using AutoMapper;
 using MassTransit.Internals;
 using Microsoft.AspNetCore.Authorization;
@@ -19,6 +17,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Threading.Tasks;
+using Atlas.Launcher;
 
 namespace atlas.Controllers
 {

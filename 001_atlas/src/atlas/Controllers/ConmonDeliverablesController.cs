@@ -1,16 +1,10 @@
 using AutoMapper;
-using Atlas.Admin;
-using Atlas.Admin.Repo;
-using Atlas.ModelLayer.Domain.Admin.Data;
 using Atlas.Application.Interfaces;
 using System.ComponentModel.DataAnnotations;
 using atlas.Models;
 using Atlas.Models;
-using Atlas.Repo;
-using Atlas.Repo.Repo;
 using Atlas.ResponseModels;
 using Atlas.Utilities;
-using Atlas.Utilities.Data;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.FeatureManagement;

@@ -1,12 +1,12 @@
 using AutoMapper;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.ResponseModels;
 using System.ComponentModel.DataAnnotations;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
+using atlas.Models;
 
 namespace Atlas.Controllers
 {

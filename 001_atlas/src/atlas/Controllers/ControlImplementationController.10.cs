@@ -4,7 +4,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.AspNetCore.Authorization;
 using atlas.Models;
 using atlas.ViewModels;
-using ProducerConsumerService;
 using Microsoft.Data.SqlClient;
 
 namespace atlas.Controllers;

@@ -1,11 +1,6 @@
 using System.Linq;
 using System.Threading.Tasks;
-using atlas.Logic.ControlImplementation.Queries;
-using atlas.Logic.ControlImplementation.Queries.PracticeLevel;
-using atlas.Logic.ControlImplementation.Queries.ProcessLevel;
-using atlas.Logic.ControlImplementation.Queries.LastAssessmentResult;
 using atlas.Models;
-using atlas.Utilities.Optimization;
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -1,4 +1,3 @@
-using Atlas.Domain.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Quartz.Util;

@@ -1,5 +1,3 @@
-using Atlas.EntityModels;
-using Atlas.Entities.Responses;
 using Atlas.RepositoryContracts;
 using Atlas.RequestModels;
 using Atlas.Application.Interfaces;

@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Serilog.Logging;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
@@ -13,6 +12,7 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using System.ComponentModel.DataAnnotations;
 using System.Reflection;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -21,6 +21,7 @@ using Newtonsoft.Json;
 using Microsoft.FeatureManagement;
 using Atlas.Application.Interfaces;
 using Microsoft.AspNetCore.Identity;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -3,15 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.ApplicationDbContext;
-using Atlas.CacheProvider;
-using Atlas.DatabaseInstance;
-using Atlas.Domain.Models;
-using Atlas.Domain.Models.Dynamic;
-using Atlas.Domain.Models.Rps;
 using Atlas.Entities;
-using Atlas.MappingProfileAgg;
-using Atlas.ModelLayer.Abstraction;
 using Atlas.ResponseModels;
 using atlas.Models;
 using AutoMapper;
@@ -22,14 +14,9 @@ using Microsoft.FeatureManagement;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using OneOf;
-using Atlas.RequestModels.Rps.ControlImplementation;
 using Atlas.Utilities;
 using System.Linq.Dynamic.Core;
 using Atlas.Providers;
-using Atlas.Utilities.Helpers;
-using atlas.Request.Common;
-using AtlasRiskLibrary;
-using atlas.Models.Extensions;
 using System.Text.Json;
 using System.Dynamic;
 using System.Security.Policy;
@@ -37,20 +24,9 @@ using atlas.Services;
 using System.Linq.Expressions;
 using Atlas.Services;
 using MediatR;
-using Atlas.Providers.Helpers;
-using atlas.CommandLogic.Commands.Controls;
-using Atlas.CommandLogic.Handlers.SecurityPlanCommandHandler;
 using Atlas.Application.Models;
-using Atlas.Application.ApplicationLogic;
-using Atlas.Application.Interfaces.Repositories.Reads;
-using Atlas.Application.ApplicationLogic.Providers;
-using Atlas.Application.ApplicationLogic.Handlers.Controls;
-using atlas.CommandLogic.Commands.Catalog;
-using atlas.CommandLogic.Commands.Documents;
-using Atlas.Services.DashboardMetrics;
 using System.Linq.Dynamic.Core.CustomTypeProviders;
 using Microsoft.Data.SqlClient;
-using atlas.Entities;
 
 namespace atlas.Controllers
 {
@@ -692,7 +668,7 @@ namespace atlas.Controllers
         [HttpPost("ControlImplementationTabled2/{intId}")]
         public async Task<IActionResult> ControlImplementationTabled2(int intId)
         {
-            Atlas.ResponseModels.ControlImplementationViewModel mappedControl = new Atlas.ResponseModels.ControlImplementationViewModel();
+            atlas.ViewModels.ControlImplementationViewModel mappedControl = new atlas.ViewModels.ControlImplementationViewModel();
 
             List<mappedCImp> mappedResult = new List<mappedCImp>();
             List<component> compResult = new List<component>();

@@ -1,4 +1,3 @@
-using atlas.Indexer;
 using atlas.Models;
 using atlas.Services;
 using atlas.ViewModels;

@@ -6,15 +6,12 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
-using atlasApi.Models;
-using atlasApi.Repositories;
 using Atlas.RequestModels;
-using atlasApi.Services;
 using AutoMapper;
 using System.Security.Claims;
 using Atlas.ResponseModels;
-using atlasApi.ResponseObjects;
 using System.ComponentModel.DataAnnotations;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

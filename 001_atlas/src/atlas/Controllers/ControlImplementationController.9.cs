@@ -1,5 +1,4 @@
 using atlas.Models;
-using atlas.Repository;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

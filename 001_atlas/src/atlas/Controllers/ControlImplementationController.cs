@@ -17,8 +17,8 @@ namespace atlas.Controllers
     using Atlas.ResponseModels;
     using Atlas.Utilities;
     using Atlas.Application.Entities;
-    using Atlas.Domain.Models;
     using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
     [Authorize]
     [Route("/api/controlImplementation")]

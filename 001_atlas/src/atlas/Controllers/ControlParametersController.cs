@@ -3,6 +3,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -4,6 +4,7 @@ using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -9,6 +9,7 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Authorization;
 using ControlTestResult = atlas.Models.ControlTestResult;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -11,6 +11,7 @@ using System;
 using Microsoft.AspNetCore.Hosting.Server;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Entities;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

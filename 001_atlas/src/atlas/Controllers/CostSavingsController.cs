@@ -11,7 +11,6 @@ using Microsoft.Data.SqlClient;
 using Atlas.ServiceContracts;
 using Atlas.Application.Entities;
 using Atlas.RepositoryContracts;
-using Atlas.ModelLayer.ResponseModels;
 using System.ComponentModel.Design;
 
 namespace atlas.Controllers

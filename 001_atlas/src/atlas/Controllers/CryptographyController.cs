@@ -1,7 +1,5 @@
 using System.Xml.Linq;
-using atlas.Constants;
 using atlas.Models;
-using atlas.ResponseModels;
 using atlas.Services;
 using AutoMapper;
 using System.Threading.Tasks;
@@ -12,6 +10,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

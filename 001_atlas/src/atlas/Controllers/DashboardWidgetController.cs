@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using AutoMapper;
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,6 +1,5 @@
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Models;
 using Atlas.ResponseModels;
 using Atlas.Utilities;
 using AutoMapper;

@@ -9,6 +9,7 @@ using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,7 +1,3 @@
-using Atlas.Common.Utilities.Extensions;
-using Atlas.Contracts.Rbac.Constants;
-using Atlas.DataModels;
-using Atlas.Enums.Utilities.Extensions;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;

@@ -6,6 +6,7 @@ using atlas.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

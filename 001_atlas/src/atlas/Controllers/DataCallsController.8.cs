@@ -2,8 +2,6 @@ using System;
 using System.Linq;
 using System.Threading.Tasks;
 using atlas.Models;
-using Atlas.Extensions;
-using Atlas.Models.RequestModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -15,6 +15,7 @@ using Atlas.ResponseModels;
 namespace atlas.Controllers;
 
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 [Authorize()]
 [Route("/api/datacalls")]

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.EntityFrameworkCore;
 using System.Xml;
 using atlas.Models;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

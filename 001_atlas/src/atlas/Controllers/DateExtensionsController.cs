@@ -9,6 +9,7 @@ using System.Linq;
 using Microsoft.AspNetCore.Mvc.Controllers;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Authorization;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

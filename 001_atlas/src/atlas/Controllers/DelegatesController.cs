@@ -8,6 +8,7 @@ using Atlas.ServiceContracts;
 using System.Linq;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Identity;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

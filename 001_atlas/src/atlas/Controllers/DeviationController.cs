@@ -6,7 +6,6 @@ using Atlas.Application.Models;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
 using AutoMapper;
 using HotChocolate;
 using Microsoft.AspNetCore.Authorization;
@@ -17,6 +16,7 @@ using Microsoft.Extensions.Hosting.Internal;
 using Microsoft.Extensions.Logging;
 using System.Collections.Generic;
 using System.Text.Json;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -6,7 +6,6 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -20,6 +19,8 @@ using System.Threading;
 using System.Threading.Channels;
 using System.Threading.Tasks;
 using FedRAMPVersion = Atlas.Application.Enums.ExportEnums.FedRAMPVersion;
+using Atlas.Application.Models;
+using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace atlas.Controllers
 {

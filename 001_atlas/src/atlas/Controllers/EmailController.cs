@@ -1,7 +1,6 @@
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.DTO;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using AutoMapper;
@@ -9,6 +8,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.Net.Mail;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

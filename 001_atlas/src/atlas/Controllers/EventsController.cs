@@ -22,8 +22,8 @@ using atlas.Models;
 
 using Atlas.Application.Models;
 using Atlas.ServiceContracts;
-using Atlas.ModelLayer;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

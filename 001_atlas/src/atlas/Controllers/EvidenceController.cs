@@ -4,7 +4,6 @@ using Atlas.Application.Models;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -12,6 +12,7 @@ using AutoMapper;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -12,6 +12,7 @@ using Atlas.Application.Interfaces;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Newtonsoft.Json;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,13 +1,14 @@
 using Atlas.ExportModels;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
-using Atlas.ModelLayer.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.FeatureManagement.Mvc;
 using System.Reflection;
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
 
 namespace Atlas.Controllers;
 

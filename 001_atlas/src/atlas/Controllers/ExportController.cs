@@ -3,12 +3,8 @@ using Atlas.Application.Exceptions;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Modules.TemplatedExports.Models;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
-using Atlas.Application.ViewModels;
 using Atlas.Domain.Entities;
-using Atlas.ModelLayer.ViewModels;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
-using K2bD.QueryBuilder;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -16,6 +12,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System.Collections.Concurrent;
 using Atlas.Application.Modules.TemplatedExports;
+using atlas.ViewModels;
 
 
 namespace Atlas.Controllers;

@@ -4,12 +4,12 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Application.Modules.TemplatedExports.Models;
 using Atlas.ResponseModels;
-using Atlas.ValueTypes;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
+using atlas.ViewModels;
 
 namespace Atlas.Controllers
 {

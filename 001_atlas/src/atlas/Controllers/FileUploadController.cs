@@ -2,13 +2,13 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ValueTypes;
 using atlas.Models;
 using AutoMapper;
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -1,7 +1,6 @@
 using atlas.Models;
 using AutoMapper;
 using Atlas.Controllers;
-using Atlas.FeatureFlags;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Authorization;
@@ -9,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using Newtonsoft.Json.Linq;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -209,7 +209,7 @@ namespace atlas.Controllers
             if (model == null) { return NotFound(); }
             // The view model mapping relies on CreatedBy and LastUpdatedBy being loaded by the
             // Include calls above.
-            FunctionalRoleViewModel fnRoleViewModel = mapper.Map<Atlas.ResponseModels.FunctionalRoleViewModel>(model);
+            FunctionalRoleViewModel fnRoleViewModel = mapper.Map<atlas.ViewModels.FunctionalRoleViewModel>(model);
             return Ok(fnRoleViewModel);
         }
 
@@ -227,7 +227,7 @@ namespace atlas.Controllers
             // A name that is not found is not an error here. The call succeeds with no role
             // instead of returning NotFound.
             if (model == null) { return Ok(null); }
-            FunctionalRoleViewModel fnRoleViewModel = mapper.Map<Atlas.ResponseModels.FunctionalRoleViewModel>(model);
+            FunctionalRoleViewModel fnRoleViewModel = mapper.Map<atlas.ViewModels.FunctionalRoleViewModel>(model);
             return Ok(fnRoleViewModel);
 
         }

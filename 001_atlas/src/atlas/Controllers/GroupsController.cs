@@ -20,6 +20,7 @@ using Microsoft.AspNetCore.Authorization;
 using Atlas.Utilities;
 using System.Security.Cryptography;
 using atlas.Helpers;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

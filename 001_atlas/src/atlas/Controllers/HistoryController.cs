@@ -16,6 +16,7 @@ using System.Linq;
 using System.Net;
 using System.Text;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 
 namespace atlas.Controllers

@@ -1,12 +1,5 @@
-using Atlas.Domain.Models.SystemSecurityPlan;
-using Atlas.Domain.Models.SystemSecurityPlan.AdminInit;
 using atlas.Models;
 using atlas.ViewModels;
-using Atlas.SystemSecurityPlan.DTOs.Edit;
-using Atlas.SystemSecurityPlan.DTOs.Index;
-using Atlas.SystemSecurityPlan.DTOs.Info;
-using Atlas.SystemSecurityPlan.DTOs.Info.List;
-using Atlas.SystemSecurityPlan.DTOs.ListView.SSP;
 using System.Threading;
 using System.Threading.Tasks;
 

@@ -8,6 +8,8 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
+using atlas.ViewModels;
+using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 
 namespace atlas.Controllers
 {

@@ -5,6 +5,7 @@ using Atlas.ResponseModels;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -108,7 +108,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, IncidentUser, ReadOnly")]
         [Route("getAllByParent/{intId}/{strModule}")]
-        public async Task<ActionResult<List<Atlas.ResponseModels.IncidentViewModel>>> GetAllByParent(int intId, string strModule)
+        public async Task<ActionResult<List<atlas.ViewModels.IncidentViewModel>>> GetAllByParent(int intId, string strModule)
         {
             List<incidents> iList;
             var db = _rbacService.FindByUser<atlas.Models.incidents>(User.Identity.Name);
@@ -119,12 +119,12 @@ namespace atlas.Controllers
             // An empty result still returns 200 with an empty list rather than NotFound.
             if (iList.Count > 0)
             {
-                var i = _mapper.Map<List<Atlas.ResponseModels.IncidentViewModel>>(iList);
+                var i = _mapper.Map<List<atlas.ViewModels.IncidentViewModel>>(iList);
                 return Ok(i);
             }
             else
             {
-                return Ok(new List<Atlas.ResponseModels.IncidentViewModel>());
+                return Ok(new List<atlas.ViewModels.IncidentViewModel>());
             }
         }
 
@@ -317,7 +317,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, IncidentUser, ReadOnly")]
         [Route("/api/incidents/queryByCustomField/{strFieldName}/{strValue}")]
-        public async Task<IEnumerable<Atlas.ResponseModels.IncidentViewModel>> QueryByCustomField(string strFieldName, string strValue)
+        public async Task<IEnumerable<atlas.ViewModels.IncidentViewModel>> QueryByCustomField(string strFieldName, string strValue)
         {
             var db = _rbacService.FindByUser<atlas.Models.incidents>(User.Identity.Name);
             int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
@@ -330,7 +330,7 @@ namespace atlas.Controllers
             // If nothing matches, the method returns null rather than an empty list.
             if (iList.Count > 0)
             {
-                var i = _mapper.Map<List<Atlas.ResponseModels.IncidentViewModel>>(iList);
+                var i = _mapper.Map<List<atlas.ViewModels.IncidentViewModel>>(iList);
                 return i;
             }
             return null;
@@ -371,7 +371,7 @@ namespace atlas.Controllers
         /// <response code="400">If the incident is invalid</response>  
         [HttpPost]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, IncidentUser")]
-        public async Task<IActionResult> Create([FromBody] Atlas.ResponseModels.IncidentCreateModel d)
+        public async Task<IActionResult> Create([FromBody] atlas.ViewModels.IncidentCreateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -409,7 +409,7 @@ namespace atlas.Controllers
                 atlas.Services.TimeTravelService t = new atlas.Services.TimeTravelService(_context);
                 await t.CreateLinkAsync(strUser, i.Id, "incidents", Newtonsoft.Json.JsonConvert.SerializeObject(j), tenantId);
                 // The response maps the tracked entity i, not the reloaded snapshot j.
-                return Ok(_mapper.Map<Atlas.ResponseModels.IncidentViewModel>(i));
+                return Ok(_mapper.Map<atlas.ViewModels.IncidentViewModel>(i));
             }
             else
             {
@@ -453,7 +453,7 @@ namespace atlas.Controllers
         /// <response code="200">Updates the incident and returns the incident record if there are no errors.  If there is an error, lists the error.</response>
         [HttpPut("{id}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, IncidentUser")]
-        public async Task<IActionResult> Update(int id, [FromBody] Atlas.ResponseModels.IncidentCreateModel d)
+        public async Task<IActionResult> Update(int id, [FromBody] atlas.ViewModels.IncidentCreateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -524,7 +524,7 @@ namespace atlas.Controllers
                     var c = await Get(d.Id);
                     atlas.Services.TimeTravelService t = new atlas.Services.TimeTravelService(_context);
                     await t.CreateLinkAsync(strUser, d.Id, "incidents", Newtonsoft.Json.JsonConvert.SerializeObject(c), tenantId);
-                    return Ok(_mapper.Map<Atlas.ResponseModels.IncidentViewModel>(i));
+                    return Ok(_mapper.Map<atlas.ViewModels.IncidentViewModel>(i));
                 }
                 else
                 {
@@ -543,7 +543,7 @@ namespace atlas.Controllers
         /// <param name="inc">Incident values</param>
         /// <returns>string</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
-        public string Validate(Atlas.ResponseModels.IncidentCreateModel inc)
+        public string Validate(atlas.ViewModels.IncidentCreateModel inc)
         {
             string strMsg = string.Empty;
             // Parent validation messages come first, and every failing rule below adds its own
@@ -683,7 +683,7 @@ namespace atlas.Controllers
             {
                 return NotFound();
             }
-            var result = _mapper.Map<Atlas.ResponseModels.IncidentViewModel>(i);
+            var result = _mapper.Map<atlas.ViewModels.IncidentViewModel>(i);
             await _historyService.CreateAuditLog("incidents", i.Id, "View");
             return Ok(result);
         }
@@ -694,7 +694,7 @@ namespace atlas.Controllers
         /// <param name="intId">Incident ID</param>
         /// <returns></returns>
         [ApiExplorerSettings(IgnoreApi = true)]
-        public async Task<Atlas.ResponseModels.IncidentViewModel> Get(int intId)
+        public async Task<atlas.ViewModels.IncidentViewModel> Get(int intId)
         {
             // This is the same lookup as Find but writes no audit entry. Create and Update use it
             // to build history snapshots.
@@ -705,7 +705,7 @@ namespace atlas.Controllers
             {
                 return null;
             }
-            var result = _mapper.Map<Atlas.ResponseModels.IncidentViewModel>(i);
+            var result = _mapper.Map<atlas.ViewModels.IncidentViewModel>(i);
             return result;
         }
 

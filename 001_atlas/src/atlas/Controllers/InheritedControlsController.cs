@@ -7,8 +7,6 @@ namespace atlas.Controllers
     using Microsoft.AspNetCore.Authorization;
     using Microsoft.AspNetCore.Mvc;
     using Microsoft.AspNetCore.Mvc.ApplicationParts;   
-    using atlas.Entities;
-    using atlas.Middleware;
     using atlas.Models;
     using MediatR;
     using Microsoft.AspNetCore.Identity.UI.Services;
@@ -21,6 +19,7 @@ namespace atlas.Controllers
     using Atlas.Helpers;
     using Atlas.Utilities;
     using Atlas.Services;
+using atlas.ViewModels;
 
     [Authorize]
     [Route("/api/inheritedControls")]

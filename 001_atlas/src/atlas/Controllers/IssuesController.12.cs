@@ -7,7 +7,6 @@ using Atlas.Models;
 using atlas.Models;
 using System.Threading.Tasks;
 using System.Linq;
-using Atlas.Domain.Permissions;
 using Asp.Versioning;
 using Newtonsoft.Json;
 

@@ -16,11 +16,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Quartz;
 using Quartz.Util;
-using Syncfusion.XlsIO.Implementation;
-using static Atlas.Utilities.AppHelpers;
-using static atlas.Errors;
-using static Atlas.Utilities.Emailing;
-using static Atlas.Utilities.Security;
 
 namespace atlas.Controllers
 {

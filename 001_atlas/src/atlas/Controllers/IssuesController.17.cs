@@ -11,7 +11,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Atlas.Utilities;
-using Atlas.Utilities.Enums;
 using Microsoft.AspNetCore.WebUtilities;
 using Microsoft.FeatureManagement;
 using System;

@@ -1,7 +1,5 @@
 using Asp.Versioning;
 using atlas.Models;
-using atlas.Utilities.Extensions;
-using atlas.Utilities.Services;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;

@@ -10,8 +10,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using Atlas.Application.Entities;
-using Atlas.ViewModels;
-using Atlas.Utilities.Extensions;
 using Atlas.ServiceContracts;
 using Atlas.ResponseModels;
 using Asp.Versioning;

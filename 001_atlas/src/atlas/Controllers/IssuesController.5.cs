@@ -5,13 +5,10 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Asp.Versioning;
-using atlas.Jobs.Emass;
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Data.EntityFramework;
-using Atlas.Log;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using AutoMapper;
@@ -20,8 +17,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.IdentityModel.Tokens;
-using Syncfusion.DocIO.DLS;
-using Syncfusion.XlsIO;
 using Microsoft.Extensions.Logging;
 
 namespace atlas.Controllers

@@ -1,13 +1,10 @@
 using Asp.Versioning;
-using atlas.Middleware;
 using atlas.Models;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Entities;
-using Atlas.Presentation.Extensions;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using atlas.Utilities;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
@@ -16,7 +13,6 @@ using System.Dynamic;
 using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Text.RegularExpressions;
-using static Atlas.Presentation.Middleware.Responses;
 
 namespace atlas.Controllers;
 

@@ -1,21 +1,12 @@
 using System.Collections.Concurrent;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.ModelLayer.Context;
-using Atlas.ModelLayer.Models.Views;
-using Atlas.ModelLayer.Models.ViewModels;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using AutoMapper;
 using Asp.Versioning;
-using Atlas.Globals;
-using Atlas.Constants;
-using Atlas.Utilities.Interfaces;
-using Atlas.Common;
-using Atlas.RMFServices;
-using Atlas.Utilities.Globals;
 
 namespace atlas.Controllers
 {

@@ -15,9 +15,6 @@ using Microsoft.IdentityModel.Tokens;
 using System.IdentityModel.Tokens.Jwt;
 using System.Security.Claims;
 using System.Web;
-using atlas.Attributes;
-using Atlas.Core;
-using atlas.Exceptions;
 using atlas.Models;
 using Atlas.ServiceContracts;
 using Atlas.Domain;
@@ -137,10 +134,10 @@ namespace atlas.Controllers
                     _logger.LogError("Unable to store the login for this user.");
                 }
                 tenants tenant = await context.Tenants.Where(x => x.Id == userToVerify.TenantId).FirstOrDefaultAsync();
-                Atlas.Application.Models.AccessTokenObject accessToken = await _authService.GenerateNewAccessTokenFor(userToVerify.Id, userToVerify.UserName);
+                atlas.Models.AccessTokenObject accessToken = await _authService.GenerateNewAccessTokenFor(userToVerify.Id, userToVerify.UserName);
                 RefreshTokenObject refreshToken = await _authService.GenerateNewRefreshTokenObjectFor(userToVerify.Id);
 
-                Atlas.Application.Models.TokenResponseModel authResponse = new Atlas.Application.Models.TokenResponseModel
+                Atlas.ResponseModels.TokenResponseModel authResponse = new Atlas.ResponseModels.TokenResponseModel
                 {
                     AccessToken = accessToken,
                     RefreshToken = Atlas.Application.Services.AuthService.RefreshTokensAreEnabledFor(tenant) ? refreshToken : null

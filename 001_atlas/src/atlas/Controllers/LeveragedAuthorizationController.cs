@@ -1,13 +1,13 @@
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.Constants;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,5 +1,4 @@
 using Atlas.Application.Entities;
-using Atlas.DataModels;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using atlas.Models;

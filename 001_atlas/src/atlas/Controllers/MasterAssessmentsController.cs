@@ -14,6 +14,7 @@ using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers {
     /// <summary>

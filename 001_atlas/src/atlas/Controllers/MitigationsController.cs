@@ -26,7 +26,7 @@ namespace atlas.Controllers
 
         [HttpGet()]
         [Route("filterMitigations/{intControl}/{intRisk}/{strSearch}/{intPage}/{intPageSize}")]
-        public async Task<ActionResult<ListView<Atlas.ResponseModels.MitigationViewModel>>> Filter(int intControl, int intRisk, string strSearch, int intPage, int intPageSize)
+        public async Task<ActionResult<ListView<atlas.ViewModels.MitigationViewModel>>> Filter(int intControl, int intRisk, string strSearch, int intPage, int intPageSize)
 
         {
             strSearch = System.Net.WebUtility.UrlDecode(strSearch);
@@ -59,7 +59,7 @@ namespace atlas.Controllers
                     );
             }
 
-            ListView<Atlas.ResponseModels.MitigationViewModel> result = new ListView<Atlas.ResponseModels.MitigationViewModel>();
+            ListView<atlas.ViewModels.MitigationViewModel> result = new ListView<atlas.ViewModels.MitigationViewModel>();
 
             result.TotalItems = await query.CountAsync();
 
@@ -68,7 +68,7 @@ namespace atlas.Controllers
 
             List<atlas.Models.Mitigations> query_results = await query.Skip((intPage - 1) * intPageSize).Take(intPageSize).ToListAsync();
 
-            List<Atlas.ResponseModels.MitigationViewModel> PageOutput = this.mapper.Map<List<Atlas.ResponseModels.MitigationViewModel>>(query_results);
+            List<atlas.ViewModels.MitigationViewModel> PageOutput = this.mapper.Map<List<atlas.ViewModels.MitigationViewModel>>(query_results);
 
             result.Items = PageOutput;
 
@@ -76,7 +76,7 @@ namespace atlas.Controllers
         }
 
         [HttpPost]
-        public async Task<ActionResult<Atlas.ResponseModels.MitigationViewModel>> Create([FromBody] Atlas.Application.Models.MitigationCreateModel d)
+        public async Task<ActionResult<atlas.ViewModels.MitigationViewModel>> Create([FromBody] Atlas.Application.Models.MitigationCreateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -104,13 +104,13 @@ namespace atlas.Controllers
 
             context.Mitigations.Add(newRecord);
             await context.SaveChangesAsync();
-            var PageRow = this.mapper.Map<Atlas.ResponseModels.MitigationViewModel>(newRecord);
+            var PageRow = this.mapper.Map<atlas.ViewModels.MitigationViewModel>(newRecord);
 
             return this.Ok(PageRow);
         }
 
         [HttpPut("{ID}")]
-        public async Task<ActionResult<Atlas.ResponseModels.MitigationViewModel>> Update(int ID, [FromBody] MitigationUpdateModel d)
+        public async Task<ActionResult<atlas.ViewModels.MitigationViewModel>> Update(int ID, [FromBody] MitigationUpdateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -140,7 +140,7 @@ namespace atlas.Controllers
             context.Mitigations.Update(lookupsData);
             await context.SaveChangesAsync();
 
-            var PageRow = this.mapper.Map<Atlas.ResponseModels.MitigationViewModel>(lookupsData);
+            var PageRow = this.mapper.Map<atlas.ViewModels.MitigationViewModel>(lookupsData);
 
             return this.Ok(PageRow);
         }
@@ -164,7 +164,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet("{intID}")]
-        public async Task<ActionResult<Atlas.ResponseModels.MitigationViewModel>> Find(int intID)
+        public async Task<ActionResult<atlas.ViewModels.MitigationViewModel>> Find(int intID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(base.User.Identity.Name);
             var lookupsData = await context.Mitigations.AsNoTracking()
@@ -176,13 +176,13 @@ namespace atlas.Controllers
 
             if (lookupsData == null) return this.NotFound();
 
-            Atlas.ResponseModels.MitigationViewModel PageRow = this.mapper.Map<Atlas.ResponseModels.MitigationViewModel>(lookupsData);
+            atlas.ViewModels.MitigationViewModel PageRow = this.mapper.Map<atlas.ViewModels.MitigationViewModel>(lookupsData);
             return this.Ok(PageRow);
         }
 
         [HttpGet]
         [Route("/api/mitigations/findMappings/{intID}")]
-        public async Task<ActionResult<List<Atlas.ResponseModels.MitigationViewModel>>> FindMappings(int intID)
+        public async Task<ActionResult<List<atlas.ViewModels.MitigationViewModel>>> FindMappings(int intID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(base.User.Identity.Name);
             var results = await context.Mitigations.AsNoTracking()
@@ -195,11 +195,11 @@ namespace atlas.Controllers
 
             if (results.Count > 0)
             {
-                return this.mapper.Map<List<Atlas.ResponseModels.MitigationViewModel>>(results);
+                return this.mapper.Map<List<atlas.ViewModels.MitigationViewModel>>(results);
             }
             else
             {
-                return default(ActionResult<List<Atlas.ResponseModels.MitigationViewModel>>);
+                return default(ActionResult<List<atlas.ViewModels.MitigationViewModel>>);
             }
         }
 

@@ -6,9 +6,9 @@ using AutoMapper;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 
-using Atlas.Utilities.Attributes.Filters;
 using Atlas.Utilities;
 using atlas.Helpers;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,17 +1,6 @@
 using Asp.Versioning;
-using atlas.Constants;
 using atlas.Models;
 using Atlas.Application.Entities;
-using Atlas.Application.Features.ManagePolicies.Actions.Commands;
-using Atlas.Application.Features.ManagePolicies.Actions.Entities;
-using Atlas.Application.Features.ManagePolicies.Actions.Queries;
-using Atlas.Application.Features.ManagePolicies.Entities;
-using Atlas.Application.Features.ManagePolicies.Queries;
-using Atlas.Application.Features.ManagePolicies.Results;
-using Atlas.Application.Interfaces.RBAC;
-using Atlas.Core.Constants;
-using Atlas.Core.Entities;
-using Atlas.Core.Providers;
 using Azure.Core;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
@@ -23,15 +12,9 @@ using System.Linq;
 using System.Net;
 using System.Threading;
 using System.Threading.Tasks;
-using Atlas.Application.Shared.Providers;
 using static System.Net.Mime.MediaTypeNames;
 using static YamlDotNet.Core.Tokens.Scalar;
-using Atlas.Application.Features.ManageDataAccessing.Queries;
-using Atlas.Domain.Status;
-using Atlas.Application.Shared.Common.Enums;
-using Atlas.Application.Extensions;
-using Atlas.Application.Features.ManagePolicies.Actions.Entities.Enums;
-using Atlas.Application.Features.ManagePolicyExceptions.Entities;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -3,11 +3,8 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Models;
-using Atlas.ModelLayer.Models;
-using Atlas.Repositories.Context;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using Atlas.ServiceContracts.Services;
 using atlas.Services;
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
@@ -27,6 +24,7 @@ using System.Net.Mime;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

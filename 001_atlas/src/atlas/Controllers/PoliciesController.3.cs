@@ -16,7 +16,6 @@ using Atlas.ResponseModels;
 using Atlas.Application.Interfaces;
 using Atlas.ServiceContracts;
 using atlas.ViewModels;
-using Atlas.ServiceContracts.Extensions;
 using Microsoft.AspNetCore.Identity;
 using atlas.Models;
 using atlas.Services;
@@ -24,7 +23,6 @@ using Atlas.Application.Models;
 using Atlas.RepositoryContracts;
 using OneOf;
 using System.IO;
-using Atlas.ValueTypes;
 
 namespace atlas.Controllers
 {

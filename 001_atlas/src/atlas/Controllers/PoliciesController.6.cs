@@ -1,6 +1,4 @@
 using atlas.Models;
-using Atlas.DatabaseInstance;
-using Atlas.DataModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

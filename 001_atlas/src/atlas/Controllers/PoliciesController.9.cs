@@ -1,17 +1,10 @@
 #region USING_DIRECTIVES
 
-using atlas.Extensions;
-using atlas.Indexer;
 using atlas.Models;
-using Atlas.Shared.Interfaces;
-using atlas.ViewServices;
-using EntityModelLayer.Services.InstanceOfAccess;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.Rendering;
 using Microsoft.EntityFrameworkCore;
-using atlas.Controllers.base_interfaces;
-using EntityModelLayer.Services.ClientArea;
 
 #endregion
 

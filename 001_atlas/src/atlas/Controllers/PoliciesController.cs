@@ -7,8 +7,6 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Logging;
 using Microsoft.EntityFrameworkCore;
 using atlas.Models;
-using atlas.Serializer;
-using atlas.Extensions.PDF;
 using AutoMapper;
 using LinqKit;
 using Newtonsoft.Json;
@@ -21,10 +19,10 @@ using Atlas.ServiceContracts;
 using System.Threading;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
-using Atlas.Domain.MitigationModel;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using atlas.Helpers;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

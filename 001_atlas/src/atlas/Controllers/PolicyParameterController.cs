@@ -8,6 +8,7 @@ using Atlas.ServiceContracts;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

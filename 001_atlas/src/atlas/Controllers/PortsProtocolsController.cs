@@ -10,6 +10,7 @@ using Microsoft.Extensions.Logging;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -3,7 +3,6 @@
 using AutoMapper;
 using Atlas;
 using atlas.Models;
-using atlas.WebHelpers;
 
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
@@ -17,12 +16,11 @@ using Atlas.ServiceContracts;
 using Microsoft.Data.SqlClient;
 using Microsoft.Extensions.Options;
 using Atlas.Entities;
-using Atlas.Utilities.ConfigObjects;
-using Atlas.Utilities.Constants;
 using atlas.Helpers; 
 using Atlas.ResponseModels;
-using Atlas.Domain.Interfaces;
 using Atlas.Application.Interfaces;
+using Atlas.Launcher;
+using atlas.ViewModels;
 
 #endregion
 

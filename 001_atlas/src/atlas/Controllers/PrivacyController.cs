@@ -73,7 +73,7 @@ namespace atlas.Controllers
 
         [HttpPost]
         [Authorize(Roles = "Administrator,GeneralUser,Manager,SecurityPlanUser")]
-        public async Task<IActionResult> Create([FromBody] Atlas.ResponseModels.PrivacyCreateModel d)
+        public async Task<IActionResult> Create([FromBody] atlas.ViewModels.PrivacyCreateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -128,7 +128,7 @@ namespace atlas.Controllers
 
         [HttpPut("{ID}")]
         [Authorize(Roles = "Administrator,GeneralUser,Manager,SecurityPlanUser")]
-        public async Task<IActionResult> Update(int ID, [FromBody] Atlas.ResponseModels.PrivacyCreateModel d)
+        public async Task<IActionResult> Update(int ID, [FromBody] atlas.ViewModels.PrivacyCreateModel d)
         {
             if (!ModelState.IsValid)
             {
@@ -187,7 +187,7 @@ namespace atlas.Controllers
             }
         }
         [ApiExplorerSettings(IgnoreApi = true)]
-        public string Validate(Atlas.ResponseModels.PrivacyCreateModel r)
+        public string Validate(atlas.ViewModels.PrivacyCreateModel r)
         {
             string s = String.Empty;
             bool blnPIA = false;
@@ -306,7 +306,7 @@ namespace atlas.Controllers
                 return NotFound();
 
             }
-            Atlas.ResponseModels.PrivacyViewModel r = mapper.Map<Atlas.ResponseModels.PrivacyViewModel>(privacy);
+            atlas.ViewModels.PrivacyViewModel r = mapper.Map<atlas.ViewModels.PrivacyViewModel>(privacy);
             return Ok(r);
         }
     }

@@ -1,7 +1,6 @@
 using Asp.Versioning;
 using atlas.Models;
 using AutoMapper;
-using Atlas.Application.MappingProfiles;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
@@ -11,6 +10,7 @@ using Microsoft.IdentityModel.Tokens;
 using System.Threading.Tasks;
 using Atlas.ServiceContracts;
 using Microsoft.Extensions.Logging;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -2,7 +2,6 @@ using atlas.Helpers;
 using atlas.Models;
 using atlas.Services;
 using Atlas.Application.Interfaces;
-using Atlas.Domain.Models;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Services;
 using Atlas.RepositoryContracts;
@@ -18,6 +17,7 @@ using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Net;
 using System.Xml.Linq;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

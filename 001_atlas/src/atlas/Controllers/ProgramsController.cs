@@ -3,7 +3,6 @@ using System.Text.RegularExpressions;
 using Asp.Versioning;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Domain.ValueObjects;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;

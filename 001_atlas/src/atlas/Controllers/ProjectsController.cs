@@ -8,7 +8,7 @@ using Atlas.ResponseModels;
 using atlas.Models;
 
 using System.Collections;
-using Atlas.DataModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -13,6 +13,7 @@ using System.Threading;
 using Atlas.RepositoryContracts;
 using Microsoft.Extensions.Logging;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 
 namespace atlas.Controllers

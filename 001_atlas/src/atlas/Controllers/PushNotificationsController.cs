@@ -2,6 +2,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Mvc;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -15,6 +15,7 @@ using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Atlas.Application.Models;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

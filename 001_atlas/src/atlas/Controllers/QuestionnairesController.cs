@@ -3,7 +3,6 @@ using System.Text;
 using Asp.Versioning;
 using Atlas.Application.Models;
 using Atlas.Application.Models.Base;
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
@@ -16,6 +15,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -13,6 +13,7 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using System.Text;
 using System.Text.RegularExpressions;
+using atlas.ViewModels;
 
 namespace Atlas.Controllers;
 

@@ -6,6 +6,7 @@ using Atlas.ResponseModels;
 
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Atlas.Application.Interfaces;
 
 namespace Atlas.Controllers;
 

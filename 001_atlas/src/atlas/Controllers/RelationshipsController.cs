@@ -12,6 +12,7 @@ using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Atlas.Application.Models;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

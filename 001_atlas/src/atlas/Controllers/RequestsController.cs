@@ -1,5 +1,4 @@
 using Atlas.Models;
-using Atlas.API.Filter;
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
@@ -8,12 +7,10 @@ using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using ModelLayer.Service.Services;
 using System.ComponentModel.DataAnnotations;
 using System.Linq.Dynamic.Core;
 using System.Text.RegularExpressions;
 using System.Threading.Tasks;
-using Atlas.Configuration.Validation;
 using Microsoft.IdentityModel.Tokens;
 using Atlas.Services;
 using System.IO;

@@ -18,6 +18,7 @@ using Atlas.Helpers;
 using System.Numerics;
 using HtmlAgilityPack;
 using atlas.Helpers;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

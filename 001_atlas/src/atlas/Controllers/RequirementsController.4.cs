@@ -1,6 +1,5 @@
 using atlas.Models;
 using Atlas.ServiceContracts;
-using HotChocolate.Data.Sorting;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Identity;
 using MediatR;

@@ -13,9 +13,9 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Mvc.RazorPages;
 using System.Net.Http.Headers;
-using Atlas.ModelLayer;
 using Microsoft.EntityFrameworkCore.Query.Internal;
 using MediatR;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,12 +1,8 @@
 using Atlas.Entities;
-using Atlas.ErrorItems;
-using Atlas.HelperMethods;
-using Atlas.ModelLayer.Constants;
 using Atlas.ResponseModels;
 using atlas.Models;
 using Atlas.Services;
 using Atlas.ServiceContracts;
-using atlas.Services.DomainServices;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -1,6 +1,7 @@
 using atlas.Models;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -12,6 +12,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -9,6 +9,7 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using AutoMapper;
 using System.Collections.Generic;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

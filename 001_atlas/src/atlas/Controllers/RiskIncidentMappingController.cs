@@ -12,6 +12,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ResponseModels;
 using AutoMapper;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -5,14 +5,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using AutoMapper;
 using atlas.Models;
-using atlas.Repositories;
 using Atlas.Application.Models;
-using Atlas.Clients;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

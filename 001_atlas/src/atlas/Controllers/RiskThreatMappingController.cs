@@ -11,6 +11,7 @@ using Atlas.ResponseModels;
 using Atlas.Application.Models;
 using Atlas.ServiceContracts;
 using System.Net;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -1,9 +1,7 @@
 using System.Threading.Tasks;
 using AutoMapper;
 using Atlas.ServiceContracts;
-using Atlas.ModelLayer;
 using Atlas.ResponseModels;
-using Atlas.ViewModels;
 using atlas.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
@@ -19,6 +17,7 @@ using System.Text.RegularExpressions;
 using Microsoft.Extensions.Caching.Memory;
 using Newtonsoft.Json.Linq;
 using Microsoft.Extensions.Hosting;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -42,7 +41,7 @@ namespace atlas.Controllers
         [HttpGet]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, RiskUser, ReadOnly")]
         [Route("/api/riskTreatments/getAllByParent/{intID}")]
-        public async Task<ActionResult<List<Atlas.ResponseModels.RiskTreatmentViewModel>>> GetAllByParent(int intID)
+        public async Task<ActionResult<List<atlas.ViewModels.RiskTreatmentViewModel>>> GetAllByParent(int intID)
         {
             // Every query below is scoped to the tenant of the signed-in user name.
             var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
@@ -51,11 +50,11 @@ namespace atlas.Controllers
             // An empty result still returns 200 with an empty list, never 404.
             if(riskTreatments.Count > 0)
             {
-                List<Atlas.ResponseModels.RiskTreatmentViewModel> lst = mapper.Map<List<Atlas.ResponseModels.RiskTreatmentViewModel>>(riskTreatments);
+                List<atlas.ViewModels.RiskTreatmentViewModel> lst = mapper.Map<List<atlas.ViewModels.RiskTreatmentViewModel>>(riskTreatments);
                 return Ok(lst);
             }
             
-            return Ok(new List<Atlas.ResponseModels.RiskTreatmentViewModel>());
+            return Ok(new List<atlas.ViewModels.RiskTreatmentViewModel>());
         }
 
         [HttpGet]
@@ -222,7 +221,7 @@ namespace atlas.Controllers
                 if (m == null)
                     return NotFound();
             }
-            var item1 = mapper.Map<Atlas.ResponseModels.RiskTreatmentViewModel>(m);
+            var item1 = mapper.Map<atlas.ViewModels.RiskTreatmentViewModel>(m);
             return Ok(item1);
         }
 
@@ -241,7 +240,7 @@ namespace atlas.Controllers
                 if (m == null)
                     return NotFound();
             }
-            var item1 = mapper.Map<Atlas.ResponseModels.RiskTreatmentViewModel>(m);
+            var item1 = mapper.Map<atlas.ViewModels.RiskTreatmentViewModel>(m);
             return Ok(item1);
         }
 

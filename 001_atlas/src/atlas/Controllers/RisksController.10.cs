@@ -3,18 +3,13 @@ using System.Linq;
 using System.Threading.Tasks;
 using HotChocolate;
 using atlas.Models;
-using atlas.ViewModel;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 using Microsoft.AspNetCore.Identity;
-using atlas.Abstract;
 using Microsoft.EntityFrameworkCore;
-using atlas.Repository;
-using Atlas.Common;
 using HotChocolate.Authorization;
 using atlas.Services;
 using MediatR;
-using atlas.MediatorQueries;
 
 namespace atlas.Controllers
 {

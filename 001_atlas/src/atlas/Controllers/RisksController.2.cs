@@ -12,6 +12,7 @@ using Microsoft.EntityFrameworkCore.ChangeTracking;
 using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

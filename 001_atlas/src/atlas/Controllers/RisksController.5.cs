@@ -1,5 +1,3 @@
-using Atlas.Constants;
-using Atlas.Repo;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.AspNetCore.Authorization;

@@ -1,16 +1,10 @@
 using Asp.Versioning;
 
-using Atlas.Abstractions.Concrete;
-using Atlas.Abstractions.Domain;
-using atlas.Attributes;
 using Atlas.Entities;
 using Atlas.Models;
 using atlas.Models;
-using Atlas.ModelLayer.ModelValidation;
-using atlas.Providers;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
-using atlas.Utilities;
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
@@ -19,9 +13,6 @@ using Microsoft.Data.SqlClient;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.FileProviders;
 using System.Linq.Expressions;
-using Syncfusion.DocIO.DLS;
-using Syncfusion.DocIO;
-using Syncfusion.XlsIO;
 
 namespace atlas.Controllers
 {

@@ -1,9 +1,3 @@
-using Atlas.APIServices.Model;
-using Atlas.Constants;
-using Atlas.DataModels;
-using Atlas.Entities.Common;
-using Atlas.EntityFramework;
-using Atlas.ModelLayer.Common.Implementation;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using atlas.Models;
@@ -19,6 +13,7 @@ using System.Data;
 using System.Net.Mail;
 using System.Net.Mime;
 using System.Web;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -50,7 +45,7 @@ namespace atlas.Controllers
             var riskList = rk;
             if (riskList.Count > 0)
             {
-                var riskViewModels = _mapper.Map<List<Atlas.ResponseModels.RiskViewModel>>(riskList);
+                var riskViewModels = _mapper.Map<List<atlas.ViewModels.RiskViewModel>>(riskList);
                 return riskViewModels;
             }
             return null;

@@ -1,8 +1,5 @@
 using System.Linq.Expressions;
 using atlas.Controllers;
-using atlas.Entities;
-using atlas.Tenant;
-using Atlas.DataModels;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
 using LinqKit;

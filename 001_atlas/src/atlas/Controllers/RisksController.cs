@@ -10,6 +10,7 @@ using System.Reflection;
 using atlas.Helpers;
 using Atlas.ServiceContracts;
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -2,13 +2,13 @@ using atlas.Controllers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
-using Atlas.Entities.Interfaces;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -27,7 +27,7 @@ using System.Linq.Expressions;
 using Atlas.Application.Models;
 using System.Threading;
 using System.Threading.Channels;
-using Atlas.ValueTypes;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

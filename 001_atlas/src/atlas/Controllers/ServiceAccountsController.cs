@@ -9,7 +9,6 @@ using Microsoft.Extensions.Options;
 using Atlas.Application.Interfaces;
 using System.Security.Claims;
 using Newtonsoft.Json;
-using Atlas.Utilities.Helpers;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
@@ -182,7 +181,7 @@ namespace atlas.Controllers
             serviceAccount.ExpirationDate = DateTime.UtcNow.AddDays(d.Duration);
             context.ServiceAccounts.Add(serviceAccount);
             await context.SaveChangesAsync();
-            return Ok(mapper.Map<Atlas.ResponseModels.ServiceAccountViewModel>(serviceAccount));
+            return Ok(mapper.Map<atlas.ViewModels.ServiceAccountViewModel>(serviceAccount));
         }
 
         [HttpPost]
@@ -252,7 +251,7 @@ namespace atlas.Controllers
                 serviceAccount.ExpirationDate = DateTime.UtcNow.AddDays(d.Duration);
                 context.ServiceAccounts.Add(serviceAccount);
                 await context.SaveChangesAsync();
-                return Ok(mapper.Map<Atlas.ResponseModels.ServiceAccountViewModel>(serviceAccount));
+                return Ok(mapper.Map<atlas.ViewModels.ServiceAccountViewModel>(serviceAccount));
             }
 
             System.Console.WriteLine("ERROR: Could not create service account for " + User.Identity.Name);

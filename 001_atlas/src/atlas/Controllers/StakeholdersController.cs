@@ -6,8 +6,7 @@ using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using System.Linq.Expressions;
-using static Atlas.ResponseModels.AttibuteValidationResponseModel;
-using static Atlas.Utilities.Constants;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

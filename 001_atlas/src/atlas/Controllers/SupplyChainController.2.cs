@@ -7,10 +7,10 @@ using Atlas.Models;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
-using ExceptionHandling;
 using Microsoft.Extensions.Logging;
 using atlas.Helpers;
 using atlas.Services;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -44,7 +44,7 @@ namespace atlas.Controllers
                 return NotFound();
             }
 
-            var modelReturned = _mapper.Map<Atlas.ResponseModels.SupplyChainViewModel>(supplyChain);
+            var modelReturned = _mapper.Map<atlas.ViewModels.SupplyChainViewModel>(supplyChain);
 
             return Ok(modelReturned);
         }
@@ -70,7 +70,7 @@ namespace atlas.Controllers
                 return NotFound();
             }
 
-            var modelReturned = _mapper.Map<Atlas.ResponseModels.SupplyChainViewModel>(supplyChain);
+            var modelReturned = _mapper.Map<atlas.ViewModels.SupplyChainViewModel>(supplyChain);
 
             return Ok(modelReturned);
         }
@@ -96,7 +96,7 @@ namespace atlas.Controllers
                 return NotFound();
             }
 
-            var modelReturned = _mapper.Map<Atlas.ResponseModels.SupplyChainViewModel>(supplyChain);
+            var modelReturned = _mapper.Map<atlas.ViewModels.SupplyChainViewModel>(supplyChain);
 
             return Ok(modelReturned);
         }
@@ -122,7 +122,7 @@ namespace atlas.Controllers
                 return NotFound();
             }
 
-            var modelReturned = _mapper.Map<Atlas.ResponseModels.SupplyChainViewModel>(supplyChain);
+            var modelReturned = _mapper.Map<atlas.ViewModels.SupplyChainViewModel>(supplyChain);
 
             return Ok(modelReturned);
         }

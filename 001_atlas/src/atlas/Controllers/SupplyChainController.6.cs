@@ -1,5 +1,3 @@
-using Atlas.Data;
-using Atlas.Domain.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Serialization;
 using System;
@@ -13,11 +11,11 @@ using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using Atlas.RequestModels;
 using System.Resources;
-using atlas.RequestModels;
 using Microsoft.AspNetCore.Authorization;
 using atlas.Models;
 using System.Security.Claims;
 using System.Threading.Tasks;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
@@ -39,7 +37,7 @@ namespace atlas.Controllers
                 .ToListAsync();
             if (SupplyChains.Count > 0)
             {
-                var mapSupplyChains = _mapper.Map<List<Atlas.ResponseModels.SupplyChainViewModel>>(SupplyChains);
+                var mapSupplyChains = _mapper.Map<List<atlas.ViewModels.SupplyChainViewModel>>(SupplyChains);
                 return mapSupplyChains;
             }
             return null;

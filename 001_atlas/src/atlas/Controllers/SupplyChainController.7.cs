@@ -1,4 +1,3 @@
-using atlas.Contracts;
 using atlas.Models;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;

@@ -2,7 +2,6 @@ using AutoMapper;
 using Atlas.Application.Interfaces;
 using Atlas.Models;
 using Atlas.ResponseModels;
-using Atlas.ResponseModels.Models;
 using Atlas.ServiceContracts;
 using atlas.Helpers;
 using atlas.Models;
@@ -11,13 +10,12 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
-using Atlas.Utilities.Exceptions;
 using System.Dynamic;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Atlas.Utilities.Helpers;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

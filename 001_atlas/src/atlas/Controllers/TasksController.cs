@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using System.Data;
 using System.Linq.Dynamic.Core;
 using System.Text.RegularExpressions;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

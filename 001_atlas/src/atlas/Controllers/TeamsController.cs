@@ -6,6 +6,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -8,11 +8,8 @@ using Atlas.Models;
 using atlas.Models;
 using Atlas.Helpers;
 using atlas.Helpers;
-using Atlas.Identity;
-using Atlas.Utilities.Helpers;
 using System.Net;
 using System.Xml.Serialization;
-using Atlas.Utilities.ConfigObjects;
 using Microsoft.Extensions.Options;
 using YamlDotNet.Serialization;
 using Atlas.Application.Interfaces;
@@ -21,6 +18,8 @@ using Atlas.ServiceContracts;
 using Microsoft.FeatureManagement;
 using Path = System.IO.Path;
 using Atlas.Launcher.Seed;
+using Atlas.Launcher;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

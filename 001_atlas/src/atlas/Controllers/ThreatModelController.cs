@@ -19,6 +19,7 @@ using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using Atlas.Models;
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 namespace atlas.Controllers;
 

@@ -9,6 +9,7 @@ using Microsoft.EntityFrameworkCore;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
+using atlas.ViewModels;
 
 
 namespace atlas.Controllers

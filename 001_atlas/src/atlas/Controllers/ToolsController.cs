@@ -1,5 +1,3 @@
-using atlas.Controllers.EntityServices;
-using atlas.Filters;
 using atlas.Models;
 using Atlas.Domain;
 using Atlas.ResponseModels;
@@ -9,6 +7,7 @@ using AutoMapper;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

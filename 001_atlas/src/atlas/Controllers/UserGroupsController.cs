@@ -11,6 +11,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement.Mvc;
 using static System.Net.Mime.MediaTypeNames;
+using atlas.ViewModels;
 
 #endregion
 

@@ -2,8 +2,6 @@ using System.Text;
 using System.Xml;
 using System.Xml.Linq;
 using Atlas.ServiceContracts;
-using Atlas.Utilities.ConfigObjects;
-using Atlas.Utilities.Helpers;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
@@ -12,6 +10,8 @@ using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using atlas.Models;
 using YamlDotNet.Serialization;
+using Atlas.Launcher;
+using atlas.Helpers;
 
 namespace atlas.Controllers
 {

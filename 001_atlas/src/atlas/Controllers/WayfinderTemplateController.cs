@@ -2,7 +2,6 @@ using System;
 using AutoMapper;
 using Atlas.Application.Interfaces;
 using Atlas.Models;
-using Atlas.ModelLayer.ApplicationModels;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
@@ -13,6 +12,7 @@ using System.Collections.Generic;
 using Microsoft.EntityFrameworkCore;
 using System.Threading;
 using System.Threading.Tasks;
+using Atlas.Application.Models;
 
 namespace atlas.Controllers
 {

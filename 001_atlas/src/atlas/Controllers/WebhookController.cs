@@ -1,5 +1,4 @@
 using Atlas.Application.Models;
-using Atlas.Common;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using atlas.Models;

@@ -6,6 +6,7 @@ using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
 namespace atlas.Controllers
 {
     /// <summary>
@@ -70,7 +71,7 @@ namespace atlas.Controllers
                 ["actionType"] = t => t.ActionType,
                 ["executionType"] = t => t.ExecutionType,
             };
-            var result = new ListView<Atlas.ResponseModels.WorkflowTemplateStepsViewModel>();
+            var result = new ListView<atlas.ViewModels.WorkflowTemplateStepsViewModel>();
             try
             {
                 int tenantId = await this.userSvc.GetUserTenantByUserName(User!.Identity!.Name!);

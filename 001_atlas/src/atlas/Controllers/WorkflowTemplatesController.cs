@@ -14,6 +14,7 @@ using atlas.Models;
 using atlas.Helpers;
 using Atlas.ServiceContracts;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
