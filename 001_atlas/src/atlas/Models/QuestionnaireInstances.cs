@@ -2,11 +2,12 @@ using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 using atlas.Helpers;
 
 namespace atlas.Models
 {
-    public partial class QuestionnaireInstances : EntityBase, IEntity, IAccessPermissions
+    public partial class QuestionnaireInstances : EntityBase, IEntity, IAccessPermissions, IEmitEvent
     {
         public string UUID { get; set; }
         public string Title { get; set; }
@@ -25,7 +26,7 @@ namespace atlas.Models
         public bool ActiveStatus { get; set; }
         public QuestionnairePassingStatuses PassingStatus { get; set; }
         public string Recurrence { get; set; }
-        public string InstanceState { get; set; }
+        public QuestionnaireInstanceState InstanceState { get; set; }
         public string Sections { get; set; }
         public bool LoginRequired { get; set; }
         public string AccessCode { get; set; }
@@ -49,6 +50,7 @@ namespace atlas.Models
         public virtual atlasUser Assignee { get; set; }
         public virtual List<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
         public virtual atlasUser CreatedBy { get; set; }
-        public QuestionnaireInstanceState State { get; set; }
+        [NotMapped]
+        public QuestionnaireInstanceState State { get => InstanceState; set => InstanceState = value; }
     }
 }

@@ -4,7 +4,7 @@ using System;
 
 namespace atlas.Models
 {
-    public partial class Questionnaires : EntityBase, IEntity
+    public partial class Questionnaires : EntityBase, IEntity, IEmitEvent
     {
         public string Sections { get; set; }
         public string UUID { get; set; }
