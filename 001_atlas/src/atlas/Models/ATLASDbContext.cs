@@ -254,6 +254,14 @@ namespace atlas.Models
                 b.HasOne(ur => ur.User).WithMany(u => u.UserRoles).HasForeignKey(ur => ur.UserId).IsRequired();
                 b.HasOne(ur => ur.Role).WithMany().HasForeignKey(ur => ur.RoleId).IsRequired();
             });
+
+            // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
+            // every query unless a caller asks with IgnoreQueryFilters.
+            builder.Entity<controlImplementation>().HasQueryFilter(x => !x.IsDeleted);
+            builder.Entity<security_controls>().HasQueryFilter(x => !x.IsDeleted);
+            builder.Entity<ClassificationTypes>().HasQueryFilter(x => !x.IsDeleted);
+            builder.Entity<Cases>().HasQueryFilter(x => !x.IsDeleted);
+            builder.Entity<assessments>().HasQueryFilter(x => !x.IsDeleted);
         }
     }
 }

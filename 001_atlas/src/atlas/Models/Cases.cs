@@ -4,7 +4,7 @@ using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class Cases : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class Cases : EntityBase, IEntity, IAccessPermissions, ISoftDelete, IEmitEvent, IEmitStatusEvent
     {
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
@@ -33,5 +33,7 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
+        public DateTimeOffset? DeletedAt { get; set; }
+        public string DeletedById { get; set; }
     }
 }

@@ -2,7 +2,7 @@ using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class ClassificationTypes : IEntity
+    public partial class ClassificationTypes : IEntity, ISoftDelete
     {
         public int Id { get; set; }
         public string UUID { get; set; }
@@ -22,5 +22,7 @@ namespace atlas.Models
         public bool IsDeleted { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
+        public DateTimeOffset? DeletedAt { get; set; }
+        public string DeletedById { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace atlas.Models
         public int UpdateFrequency { get; set; }
         public string Status { get; set; }
         public string EvidenceApproverId { get; set; }
-        public bool DateLastApproved { get; set; }
+        public DateTime? DateLastApproved { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string SecurityPlan { get; set; }
         public DateTime? CollectionDate { get; set; }

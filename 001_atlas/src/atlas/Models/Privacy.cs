@@ -28,7 +28,7 @@ namespace atlas.Models
         public string RecordsSchedule { get; set; }
         public int SecurityPlanId { get; set; }
         public string Status { get; set; }
-        public bool DateApproved { get; set; }
+        public DateTime? DateApproved { get; set; }
         public string Notes { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

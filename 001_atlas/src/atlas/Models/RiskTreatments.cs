@@ -16,7 +16,7 @@ namespace atlas.Models
         public string MitigationEffectiveness { get; set; }
         public string CostsToImplement { get; set; }
         public DateTime? PlannedImplementationDate { get; set; }
-        public DateTime? StatusUpdate { get; set; }
+        public string StatusUpdate { get; set; }
         public int PercentMitigation { get; set; }
         public int ProjectId { get; set; }
         public int ControlId { get; set; }

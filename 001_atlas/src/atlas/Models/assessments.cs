@@ -5,7 +5,7 @@ using System;
 
 namespace atlas.Models
 {
-    public partial class assessments : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class assessments : EntityBase, IEntity, IAccessPermissions, ISoftDelete, IEmitEvent, IEmitStatusEvent
     {
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
@@ -74,5 +74,7 @@ namespace atlas.Models
         public string ActualCost { get; set; }
         public string Budget { get; set; }
         public string Semester { get; set; }
+        public DateTimeOffset? DeletedAt { get; set; }
+        public string DeletedById { get; set; }
     }
 }

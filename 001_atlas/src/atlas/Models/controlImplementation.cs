@@ -7,7 +7,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class controlImplementation : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class controlImplementation : EntityBase, IEntity, IAccessPermissions, ISoftDelete, IEmitEvent, IEmitStatusEvent
     {
         [NotMapped]
         public int ID { get => Id; set => Id = value; }
@@ -127,7 +127,7 @@ namespace atlas.Models
         public string LastModifiedByUserId { get; set; }
         public int PluginValueId { get; set; }
         public int BuiltIn { get; set; }
-        public int IsDeleted { get; set; }
+        public bool IsDeleted { get; set; }
         public int ParentRecordId { get; set; }
         public int ServiceId { get; set; }
         public string ServiceControl { get; set; }
@@ -143,7 +143,7 @@ namespace atlas.Models
         public int notImplementedCount { get; set; }
         public int alternativeImplementedCount { get; set; }
         public int plannedImplementedCount { get; set; }
-        public bool DateDeleted { get; set; }
+        public DateTime? DateDeleted { get; set; }
         public int CloneOfParentId { get; set; }
         public virtual SystemRoles SystemRole { get; set; }
         public virtual List<files> files { get; set; } = new List<files>();
@@ -183,5 +183,7 @@ namespace atlas.Models
         public string Payload { get; set; }
         public virtual List<risks> Risks { get; set; } = new List<risks>();
         public int VersionNumber { get; set; }
+        public DateTimeOffset? DeletedAt { get; set; }
+        public string DeletedById { get; set; }
     }
 }

@@ -22,7 +22,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string PolicyType { get; set; }
-        public bool DateApproved { get; set; }
+        public DateTime? DateApproved { get; set; }
         public string Description { get; set; }
         public int PracticeLevel { get; set; }
         public int ProcessLevel { get; set; }

@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
-    public partial class security_controls : EntityBase, IEntity
+    public partial class security_controls : EntityBase, IEntity, ISoftDelete
     {
         [NotMapped]
         public int ID { get => Id; set => Id = value; }
@@ -71,5 +71,7 @@ namespace atlas.Models
         public bool IsLatestVersion { get; set; }
         public int? RequirementLevel { get; set; }
         public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
+        public DateTimeOffset? DeletedAt { get; set; }
+        public string DeletedById { get; set; }
     }
 }
