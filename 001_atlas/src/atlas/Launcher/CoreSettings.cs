@@ -1,5 +1,6 @@
 using System.ComponentModel.DataAnnotations;
 
+using Atlas.Application.Models;
 using Microsoft.Extensions.Configuration;
 
 namespace Atlas.Launcher;
@@ -64,6 +65,11 @@ public class CoreSettings
     /// This is the minimum logging level that the app will log.
     /// </summary>
     public string LoggingMinimumLevel { get; set; } = string.Empty;
+
+    /// <summary>
+    /// The platform's own mail settings, used instead of the tenant's in SaaS mode when given.
+    /// </summary>
+    public EmailConfig EmailConfig { get; set; }
 
     /// <summary>
     /// Days to keep log records in the database

@@ -926,7 +926,7 @@ public static class SeedingUtilities
 
             foreach (var user in usersWithWidgets)
             {
-                var dashboard = new Atlas.Entities.Models.Dashboards
+                var dashboard = new atlas.Models.Dashboards
                 {
                     Name = "Default Dashboard - " + user.UserName,
                     Description = "Migrated from legacy user dashboard",
