@@ -12,6 +12,7 @@ using Microsoft.Extensions.Logging;
 using Atlas.Application.Models;
 using Microsoft.EntityFrameworkCore;
 using Task = System.Threading.Tasks.Task;
+using atlas.ViewModels;
 
 
 namespace atlas.Controllers

@@ -19,6 +19,7 @@ namespace atlas.Controllers
     using Atlas.Application.Entities;
     using Atlas.Application.Interfaces;
 using atlas.ViewModels;
+using Atlas.ExportModels;
 
     [Authorize]
     [Route("/api/controlImplementation")]

@@ -12,6 +12,7 @@ using Atlas.ServiceContracts;
 using Atlas.Application.Entities;
 using Atlas.RepositoryContracts;
 using System.ComponentModel.Design;
+using Atlas.ResponseModels;
 
 namespace atlas.Controllers
 {

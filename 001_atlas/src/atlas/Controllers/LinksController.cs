@@ -8,6 +8,7 @@ using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ResponseModels;
 using Newtonsoft.Json.Linq;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

@@ -11,6 +11,7 @@ using Newtonsoft.Json.Linq;
 using System.Linq.Expressions;
 using Atlas.Launcher.Seed;
 using System.Net;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

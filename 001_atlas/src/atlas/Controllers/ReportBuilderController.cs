@@ -5,6 +5,7 @@ namespace Atlas.Controllers
     using Atlas.ResponseModels;
     using Microsoft.AspNetCore.Authorization;
     using Microsoft.AspNetCore.Mvc;
+using atlas.ViewModels;
 
     /// <summary>
     /// Every action needs an authenticated user; the write, share, subscription and title-check

@@ -14,6 +14,7 @@ using System.Threading.Tasks;
 using Microsoft.IdentityModel.Tokens;
 using Atlas.Services;
 using System.IO;
+using atlas.ViewModels;
 
 namespace atlas.Controllers
 {

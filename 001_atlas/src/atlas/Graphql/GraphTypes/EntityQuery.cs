@@ -1,10 +1,8 @@
-using Atlas.Entities.Models;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using atlas.Models;
 using HotChocolate;
 using HotChocolate.Authorization;
-using HotChocolate.Data;
 using HotChocolate.Types;
 using System.Linq;
 using HotChocolate.Execution;

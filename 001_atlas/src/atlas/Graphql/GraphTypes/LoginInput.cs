@@ -1,7 +1,3 @@
-using atlas.Dtos;
-using Atlas.Domain.Models;
-using Atlas.Entities.Models;
-using Atlas.Utilities.Exceptions;
 using HotChocolate.Types;
 using Microsoft.AspNetCore.Identity;
 using Microsoft.Extensions.Caching.Memory;

@@ -7,9 +7,7 @@ using System.Linq;
 using System.Threading.Tasks;
 using atlas.Models;
 using Microsoft.Extensions.Configuration;
-using Atlas.Utilities.Helpers;
 using Microsoft.Extensions.Options;
-using Atlas.Utilities.ConfigObjects;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 

@@ -7,7 +7,6 @@ using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;
 using HotChocolate;
 using HotChocolate.Authorization;
-using HotChocolate.Data;
 using HotChocolate.Types;
 
 /// <summary>

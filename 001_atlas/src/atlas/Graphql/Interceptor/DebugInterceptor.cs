@@ -8,7 +8,7 @@ namespace atlas.Graphql.Interceptor
 {
     public class DebugInterceptor : DefaultHttpRequestInterceptor
     {
-        public override ValueTask OnCreateAsync(HttpContext context, IRequestExecutor requestExecutor, IQueryRequestBuilder requestBuilder, CancellationToken cancellationToken)
+        public override ValueTask OnCreateAsync(HttpContext context, IRequestExecutor requestExecutor, OperationRequestBuilder requestBuilder, CancellationToken cancellationToken)
         {
             return base.OnCreateAsync(context, requestExecutor, requestBuilder, cancellationToken);
         }
