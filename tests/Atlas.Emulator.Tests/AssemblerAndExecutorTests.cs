@@ -250,5 +250,35 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Library_asked_for_by_L_is_compiled_at_E_and_its_routine_is_called()
+        {
+            const string libraries =
+                "L3\n" +
+                "ADD ONE\n" +
+                "1)124,1,0,1        | B1 := B1 + 1\n" +
+                "121,127,90,0       | back to the link in B90\n" +
+                "ZL\n";
+            const string program =
+                "T\n" +
+                "LIBRARY CALL\n" +
+                "L3\n" +
+                "1)121,1,0,5\n" +
+                "121,90,127,1       | link: B90 := the word after the jump\n" +
+                "121,127,0,A1/0L3   | to label 1 of library 3\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            File.WriteAllText(Path.Combine(Machine.Directory_, ABL_BasicSourceToken.LIBRARY_FILE), libraries);
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "library.abl", program), f.Messages);
+                Assert.Contains("Compiling library L3 named 'ADD ONE'.", f.Messages);
+                f.Continue_requested();
+                Assert.Contains("Program ended.", f.Messages);
+                Assert.Equal(6 << 3, f.reg.BRegisters[1]);
+                return 0;
+            });
+        }
     }
 }
