@@ -200,7 +200,7 @@ public sealed class AtlasBuilder : IAtlasBuilder
                 TenantId = tenantId,
                 UserId = userId,
                 Roles = roles,
-                IsAdmin = roles != null && roles.Contains(Roles.Administrator.GetEnumDescription()), // Set IsAdmin based on roles
+                IsAdmin = roles != null && roles.Contains(EnumDescriptionHelper<Roles>.GetEnumDescription(Roles.Administrator)), // Set IsAdmin based on roles
                 RequestScheme = httpContextAccessor.HttpContext.Request.Scheme,
                 RequestHost = httpContextAccessor.HttpContext.Request.Host.Host,
                 RequestHeaderOrigin = httpContextAccessor.HttpContext.Request.Headers.Origin,
