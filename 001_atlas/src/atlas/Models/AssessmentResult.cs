@@ -14,7 +14,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Status { get; set; }
-        public int LOQId { get; set; }
+        public int? LOQId { get; set; }
         public string LineOfInquiry { get; set; }
         public string Requirement { get; set; }
         public string Citation { get; set; }
@@ -25,7 +25,7 @@ namespace atlas.Models
         public string Recommendations { get; set; }
         public string IssuesIdentified { get; set; }
         public string RiskAssessment { get; set; }
-        public string FixedDuringAssessment { get; set; }
+        public bool FixedDuringAssessment { get; set; }
         public DateTime? DataDate { get; set; }
         public string DataString { get; set; }
         public string DataDecimal { get; set; }

@@ -22,7 +22,7 @@ namespace atlas.Models
         public string Title { get; set; }
         public string CaseWorkerId { get; set; }
         public string Notes { get; set; }
-        public int CaseNumber { get; set; }
+        public string CaseNumber { get; set; }
         public string ReportedBy { get; set; }
         public string Description { get; set; }
         public int? FacilityId { get; set; }

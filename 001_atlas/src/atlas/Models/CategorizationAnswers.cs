@@ -9,7 +9,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public int InstanceId { get; set; }
         public int? QuestionId { get; set; }
-        public string Applicable { get; set; }
+        public bool Applicable { get; set; }
         public virtual Question Question { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -29,7 +29,7 @@ namespace atlas.Models
         public string RiskAssessment { get; set; }
         public string OperatingExperience { get; set; }
         public string EventTimeline { get; set; }
-        public string RepeatEvent { get; set; }
+        public bool RepeatEvent { get; set; }
         public string FailureAnalysis { get; set; }
         public string ExplanationOfCause { get; set; }
         public int? FacilityId { get; set; }

@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int TenantsId { get; set; }
-        public int ParentCauseId { get; set; }
+        public int? ParentCauseId { get; set; }
         public string CauseName { get; set; }
         public string CauseCode { get; set; }
         public string CauseType { get; set; }

@@ -7,7 +7,7 @@ namespace atlas.Models
         public string Name { get; set; }
         public string Value { get; set; }
         public bool IsPublic { get; set; }
-        public int ParentCauseId { get; set; }
+        public int? ParentCauseId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public string LastUpdatedById { get; set; }

@@ -21,15 +21,15 @@ namespace atlas.Models
         public int? FacilityId { get; set; }
         public string ChangeOwnerId { get; set; }
         public DateTime DateRequested { get; set; }
-        public string StartChangeWindow { get; set; }
-        public string EndChangeWindow { get; set; }
-        public bool OutageRequired { get; set; }
+        public DateTime StartChangeWindow { get; set; }
+        public DateTime EndChangeWindow { get; set; }
+        public string OutageRequired { get; set; }
         public string OutageSummary { get; set; }
         public string Status { get; set; }
         public DateTime? DateChangeApproved { get; set; }
         public DateTime? DateWorkCompleted { get; set; }
         public string ChangeType { get; set; }
-        public int Priority { get; set; }
+        public string Priority { get; set; }
         public string ChangeReason { get; set; }
         public string SecurityImpactAssessment { get; set; }
         public string ChangePlan { get; set; }
@@ -38,7 +38,7 @@ namespace atlas.Models
         public string CommunicationsPlan { get; set; }
         public string Notes { get; set; }
         public int? OrgId { get; set; }
-        public int LeadTesterId { get; set; }
+        public string LeadTesterId { get; set; }
         public string TestPlan { get; set; }
         public string TestResults { get; set; }
         public DateTime? DateTested { get; set; }

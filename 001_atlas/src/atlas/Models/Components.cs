@@ -25,15 +25,15 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public bool showInList { get; set; }
         public string LastUpdatedById { get; set; }
-        public int ExternalId { get; set; }
+        public string ExternalId { get; set; }
         public string Purpose { get; set; }
         public string ExplanationForOther { get; set; }
         public string Description { get; set; }
         public string CMMCAssetType { get; set; }
-        public string CMMCExclusion { get; set; }
+        public bool CMMCExclusion { get; set; }
         public string FedrampAssetType { get; set; }
         public string RiskCategorization { get; set; }
-        public string DefaultAssessmentDays { get; set; }
+        public int DefaultAssessmentDays { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public int BuiltIn { get; set; }
         public bool IsPublic { get; set; }

@@ -8,7 +8,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public int? ControlId { get; set; }
         public virtual security_controls Control { get; set; }
-        public int MappingId { get; set; }
+        public int? MappingId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public string LastUpdatedById { get; set; }

@@ -15,10 +15,10 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
-        public int ParentTestPlanId { get; set; }
+        public int? ParentTestPlanId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public int ParentRequirementId { get; set; }
+        public int? ParentRequirementId { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         [InverseProperty(nameof(ControlTestResult.ParentTest))]

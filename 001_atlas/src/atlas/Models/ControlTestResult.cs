@@ -15,7 +15,7 @@ namespace atlas.Models
         public string Result { get; set; }
         public string Gaps { get; set; }
         public string Evidence { get; set; }
-        public string bIssue { get; set; }
+        public bool bIssue { get; set; }
         public string OriginalRisk { get; set; }
         public string IdentifiedRisk { get; set; }
         public string Likelihood { get; set; }

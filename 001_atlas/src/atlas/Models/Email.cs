@@ -10,13 +10,13 @@ namespace atlas.Models
         public string Body { get; set; }
         public string EmailSenderId { get; set; }
         public string CreatedById { get; set; }
-        public DateTime DateCreated { get; set; }
+        public DateTime? DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
         public bool IsPublic { get; set; }
         public string From { get; set; }
         public DateTime DateSent { get; set; }
         public int TenantsId { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string CC { get; set; }
         public string Tenants { get; set; }
         public virtual atlasUser EmailSender { get; set; }

@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class ExportGroups : IEntity
     {
         public int Id { get; set; }
-        public int RenlaRenId { get; set; }
+        public int? RenlaRenId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }

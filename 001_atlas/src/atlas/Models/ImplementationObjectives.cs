@@ -29,12 +29,12 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
-        public int SecurityControlId { get; set; }
+        public int? SecurityControlId { get; set; }
         public string Notes { get; set; }
         public DateTime? DateLastAssessed { get; set; }
-        public int AuthorizationId { get; set; }
-        public string Inherited { get; set; }
-        public int ParentObjectiveId { get; set; }
+        public int? AuthorizationId { get; set; }
+        public bool Inherited { get; set; }
+        public int? ParentObjectiveId { get; set; }
         public string PleaseExplain { get; set; }
         public int ControlObjectivesId { get; set; }
         public string TestingResults { get; set; }

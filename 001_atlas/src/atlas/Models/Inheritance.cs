@@ -10,8 +10,8 @@ namespace atlas.Models
         public int ID { get => Id; set => Id = value; }
         public int RecordId { get; set; }
         public string RecordModule { get; set; }
-        public int PolicyId { get; set; }
-        public int PlanId { get; set; }
+        public int? PolicyId { get; set; }
+        public int? PlanId { get; set; }
         public DateTime DateInherited { get; set; }
         public int TenantsId { get; set; }
         public int InstitutionID { get; set; }

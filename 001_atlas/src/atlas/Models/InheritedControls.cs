@@ -9,7 +9,7 @@ namespace atlas.Models
         public virtual InheritedControls InheritedControl { get; set; }
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
-        public int BaseControlId { get; set; }
+        public int? BaseControlId { get; set; }
         public int? InheritedControlId { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }

@@ -15,7 +15,7 @@ namespace atlas.Models
         public string Status { get; set; }
         public DateTime ExpirationDate { get; set; }
         public string InterconnectOwnerId { get; set; }
-        public int AOId { get; set; }
+        public string AOId { get; set; }
         public string Name { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
-        public int FedrampId { get; set; }
+        public string FedrampId { get; set; }
         public string OwnerId { get; set; }
         public string Description { get; set; }
         public string ServicesUsed { get; set; }
@@ -20,7 +20,7 @@ namespace atlas.Models
         public string CrmLink { get; set; }
         public string ResponsibilityAndInheritanceLink { get; set; }
         public string AuthorizationType { get; set; }
-        public int ImpactLevel { get; set; }
+        public string ImpactLevel { get; set; }
         public string NatureOfAgreement { get; set; }
         public string DataTypes { get; set; }
         public string AuthorizedUserTypes { get; set; }

@@ -12,9 +12,9 @@ namespace atlas.Models
         public string Description { get; set; }
         public string OrgUrl { get; set; }
         public string OrgCode { get; set; }
-        public int ExternalId { get; set; }
+        public string ExternalId { get; set; }
         public int? ParentOrgId { get; set; }
-        public int ManagerId { get; set; }
+        public string ManagerId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public string LastUpdatedById { get; set; }

@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int ControlImplementationId { get; set; }
-        public int ParentParameterId { get; set; }
+        public int? ParentParameterId { get; set; }
         public string Value { get; set; }
         public string Name { get; set; }
         public string DataType { get; set; }

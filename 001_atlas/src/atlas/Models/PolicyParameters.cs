@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class PolicyParameters : IEntity
     {
         public int Id { get; set; }
-        public int PolicyId { get; set; }
+        public int? PolicyId { get; set; }
         public string UUID { get; set; }
         public string Name { get; set; }
         public string Value { get; set; }

@@ -14,8 +14,8 @@ namespace atlas.Models
         public string PIIPublicCollection { get; set; }
         public string PIAConducted { get; set; }
         public string SORNExists { get; set; }
-        public int SORNId { get; set; }
-        public int OMBControlId { get; set; }
+        public string SORNId { get; set; }
+        public string OMBControlId { get; set; }
         public string InfoCollected { get; set; }
         public string Justification { get; set; }
         public string BusinessUse { get; set; }

@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class ProfileLinks : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
-        public int ProfileId { get; set; }
+        public int? ProfileId { get; set; }
         public DateTime? LinkDate { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }

@@ -18,7 +18,7 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string Label { get; set; }
         public string OtherAttributes { get; set; }
-        public int SecondaryId { get; set; }
+        public int? SecondaryId { get; set; }
         public string SecondaryModule { get; set; }
     }
 }

@@ -12,7 +12,7 @@ namespace Atlas.Models
         public int InstanceId { get; set; }
         public int QuestionId { get; set; }
         public string AssigneeId { get; set; }
-        public int QuestionnaireInstanceId { get; set; }
+        public string QuestionnaireInstanceId { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }

@@ -16,7 +16,7 @@ namespace atlas.Models
         public string Email { get; set; }
         public string Recurrence { get; set; }
         public virtual Questionnaires Questionnaire { get; set; }
-        public string LastSent { get; set; }
+        public DateTime LastSent { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -38,10 +38,10 @@ namespace atlas.Models
         public DateTime ModifiedOn { get; set; }
         public string UserId { get; set; }
         public int TenantId { get; set; }
-        public string View { get; set; }
-        public string Edit { get; set; }
+        public bool View { get; set; }
+        public bool Edit { get; set; }
         public bool Delete { get; set; }
-        public string ManagePermission { get; set; }
+        public bool ManagePermission { get; set; }
         [NotMapped]
         public int[] Hierarchy { get; set; }
         public string Created_By { get; set; }

@@ -7,9 +7,9 @@ namespace atlas.Models
         public int Id { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public string BaseModule { get; set; }
-        public int BaseId { get; set; }
+        public int? BaseId { get; set; }
         public string RelatedModule { get; set; }
-        public int RelatedId { get; set; }
+        public int? RelatedId { get; set; }
         public string RelatedTitle { get; set; }
         public string RelationshipType { get; set; }
         public string Description { get; set; }

@@ -11,7 +11,7 @@ namespace atlas.Models
         public DateTime? StartDate { get; set; }
         public string Email { get; set; }
         public string Recurrence { get; set; }
-        public string LastSent { get; set; }
+        public DateTime LastSent { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }

@@ -11,7 +11,7 @@ namespace Atlas.Models
         public string Title { get; set; }
         public virtual atlasUser Requestor { get; set; }
         public string Status { get; set; }
-        public DateTime? DateRequested { get; set; }
+        public string DateRequested { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public virtual Organization Org { get; set; }

@@ -30,7 +30,7 @@ namespace atlas.Models
         public string Implementation { get; set; }
         public string AssessmentPlan { get; set; }
         public string RequirementOwnerId { get; set; }
-        public int ParentRequirementId { get; set; }
+        public int? ParentRequirementId { get; set; }
         public DateTime? DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }

@@ -8,13 +8,13 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public int RiskId { get; set; }
-        public string ThreatEventFrequency { get; set; }
-        public string RiskExposure { get; set; }
-        public string LossEventFrequency { get; set; }
-        public string MinimumLoss { get; set; }
-        public string MaximumLoss { get; set; }
-        public string ExpectedLost { get; set; }
-        public string AnnualLossExpectancy { get; set; }
+        public decimal ThreatEventFrequency { get; set; }
+        public decimal RiskExposure { get; set; }
+        public decimal LossEventFrequency { get; set; }
+        public decimal MinimumLoss { get; set; }
+        public decimal MaximumLoss { get; set; }
+        public decimal ExpectedLost { get; set; }
+        public decimal AnnualLossExpectancy { get; set; }
         public string Assumptions { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -14,12 +14,12 @@ namespace atlas.Models
         public string ControlType { get; set; }
         public string TreatmentStrategy { get; set; }
         public string MitigationEffectiveness { get; set; }
-        public string CostsToImplement { get; set; }
+        public decimal CostsToImplement { get; set; }
         public DateTime? PlannedImplementationDate { get; set; }
         public string StatusUpdate { get; set; }
         public int PercentMitigation { get; set; }
-        public int ProjectId { get; set; }
-        public int ControlId { get; set; }
+        public int? ProjectId { get; set; }
+        public int? ControlId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }

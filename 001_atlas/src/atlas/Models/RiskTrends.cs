@@ -9,20 +9,20 @@ namespace atlas.Models
         public int RiskId { get; set; }
         public string Analysis { get; set; }
         public string RiskTrend { get; set; }
-        public string CostImpact { get; set; }
-        public string ScheduleImpact { get; set; }
+        public decimal CostImpact { get; set; }
+        public int ScheduleImpact { get; set; }
         public DateTime? DateAssessed { get; set; }
         public string InherentProbability { get; set; }
-        public int InherentConsequence { get; set; }
+        public string InherentConsequence { get; set; }
         public string ThreatChanges { get; set; }
         public string MitigationEffectiveness { get; set; }
         public string ResidualProbability { get; set; }
-        public int ResidualConsequence { get; set; }
+        public string ResidualConsequence { get; set; }
         public string ResidualRisk { get; set; }
-        public int InherentRiskScore { get; set; }
-        public int ResidualRiskScore { get; set; }
-        public int TargetRiskScore { get; set; }
-        public string Difference { get; set; }
+        public decimal InherentRiskScore { get; set; }
+        public decimal ResidualRiskScore { get; set; }
+        public decimal TargetRiskScore { get; set; }
+        public decimal Difference { get; set; }
         public string ThreatEventFrequency { get; set; }
         public string RiskExposure { get; set; }
         public string LossEventFrequency { get; set; }

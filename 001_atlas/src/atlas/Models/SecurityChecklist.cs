@@ -9,8 +9,8 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public string Tool { get; set; }
-        public int VulnerabilityId { get; set; }
-        public int RuleId { get; set; }
+        public string VulnerabilityId { get; set; }
+        public string RuleId { get; set; }
         public string CCI { get; set; }
         public string Baseline { get; set; }
         public DateTime? DatePerformed { get; set; }

@@ -13,17 +13,17 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string Acronym { get; set; }
         public string Function { get; set; }
-        public int PatchLevel { get; set; }
+        public string PatchLevel { get; set; }
         public string CPE { get; set; }
-        public bool bIAEnabled { get; set; }
+        public bool? bIAEnabled { get; set; }
         public string ProcessStatus { get; set; }
-        public int DADMSId { get; set; }
+        public string DADMSId { get; set; }
         public string ApprovalStatus { get; set; }
         public string NetworkApproval { get; set; }
-        public string LastDateAllowed { get; set; }
-        public string bFamAccepted { get; set; }
-        public string bExternallyAuthorized { get; set; }
-        public int ParentSoftwareAssetId { get; set; }
+        public DateTime? LastDateAllowed { get; set; }
+        public bool? bFamAccepted { get; set; }
+        public bool? bExternallyAuthorized { get; set; }
+        public int? ParentSoftwareAssetId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

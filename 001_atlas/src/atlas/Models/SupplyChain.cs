@@ -33,9 +33,9 @@ namespace atlas.Models
         public string ContractOwnerId { get; set; }
         public virtual facilities PrimaryFacilityLocation { get; set; }
         public string StrategicTier { get; set; }
-        public string ContractValue { get; set; }
-        public string FundedAmount { get; set; }
-        public string ActualCosts { get; set; }
+        public decimal ContractValue { get; set; }
+        public decimal FundedAmount { get; set; }
+        public decimal ActualCosts { get; set; }
         public virtual List<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
@@ -49,7 +49,7 @@ namespace atlas.Models
         public string CageCodes { get; set; }
         public string NAICS { get; set; }
         public string StockSymbol { get; set; }
-        public int AribaNetworkId { get; set; }
+        public string AribaNetworkId { get; set; }
         public int? OrgId { get; set; }
         public string Asset { get; set; }
         public string Component { get; set; }

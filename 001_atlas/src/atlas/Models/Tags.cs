@@ -10,7 +10,7 @@ namespace Atlas.Models
         public string Title { get; set; }
         public string UUID { get; set; }
         public string TagType { get; set; }
-        public bool OscalRequired { get; set; }
+        public string OscalRequired { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public string TagColor { get; set; }

@@ -58,7 +58,7 @@ namespace atlas.Models
         public string Tenants { get; set; }
         public int TenantsId { get; set; }
         public bool bAODR { get; set; }
-        public string bContingencyDirector { get; set; }
-        public string bContingencyCoordinator { get; set; }
+        public bool bContingencyDirector { get; set; }
+        public bool bContingencyCoordinator { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public virtual atlasUser UserName { get; set; }
-        public int PostId { get; set; }
+        public int? PostId { get; set; }
         public DateTime? ThreadDate { get; set; }
         public string UserNameId { get; set; }
         public string Comment { get; set; }

@@ -6,12 +6,12 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public string Value { get; set; }
-        public int RecordId { get; set; }
+        public int? RecordId { get; set; }
         public string RecordModule { get; set; }
         public string Days { get; set; }
         public string RecordTitle { get; set; }
-        public int WorkflowTemplateId { get; set; }
-        public int workflowInstanceId { get; set; }
+        public int? WorkflowTemplateId { get; set; }
+        public int? workflowInstanceId { get; set; }
         public int? ExtensionId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }

@@ -16,7 +16,7 @@ namespace atlas.Models
         public string PictureURL { get; set; }
         public bool EmailNotifications { get; set; }
         public int? OrgId { get; set; }
-        public int ExternalId { get; set; }
+        public string ExternalId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime LastLogin { get; set; }
         public bool ReadOnly { get; set; }

@@ -8,9 +8,9 @@ namespace atlas.Models
         public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public string FullyImplemented { get; set; }
+        public int FullyImplemented { get; set; }
         public float PartiallyImplemented { get; set; }
-        public string NotImplemented { get; set; }
+        public int NotImplemented { get; set; }
         public int TenantsId { get; set; }
         public int ComplianceScore { get; set; }
         public string UUID { get; set; }

@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class controlExternalMappings : IEntity
     {
         public int Id { get; set; }
-        public int ParentControlId { get; set; }
+        public int? ParentControlId { get; set; }
         public bool IsPublic { get; set; }
         public string ControlId { get; set; }
         public string Title { get; set; }

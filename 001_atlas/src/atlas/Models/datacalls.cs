@@ -24,7 +24,7 @@ namespace atlas.Models
         public virtual Organization Org { get; set; }
         public virtual facilities Facility { get; set; }
         public string LastUpdatedById { get; set; }
-        public int OtherTrackingNumber { get; set; }
+        public string OtherTrackingNumber { get; set; }
         public string Description { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }

@@ -24,7 +24,7 @@ namespace atlas.Models
         public DateTime? DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
-        public int TechnicalPocId { get; set; }
+        public string TechnicalPocId { get; set; }
         public string RiskAnalysis { get; set; }
         public string Mitigations { get; set; }
         public string Description { get; set; }

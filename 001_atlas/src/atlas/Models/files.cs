@@ -16,9 +16,9 @@ namespace atlas.Models
         public long Size { get; set; }
         public string FullPath { get; set; }
         public string PartType { get; set; }
-        public int PartId { get; set; }
+        public int? PartId { get; set; }
         public string UploadedById { get; set; }
-        public DateTime UploadDate { get; set; }
+        public DateTime? UploadDate { get; set; }
         public string ShaHash { get; set; }
         public string Folder { get; set; }
         public string Tags { get; set; }

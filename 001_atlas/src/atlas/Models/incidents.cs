@@ -29,7 +29,7 @@ namespace atlas.Models
         public string Impact { get; set; }
         public string ResponseActions { get; set; }
         public string SourceCause { get; set; }
-        public string Cost { get; set; }
+        public decimal Cost { get; set; }
         public string AttackVector { get; set; }
         public string PostIncident { get; set; }
         public int? FacilityId { get; set; }

@@ -11,7 +11,7 @@ namespace atlas.Models
         public int Id { get; set; }
         [NotMapped]
         public int id { get => Id; set => Id = value; }
-        public DateTime DueDate { get; set; }
+        public DateTime? DueDate { get; set; }
         public DateTime? DateCompleted { get; set; }
         public DateTime? DateLastUpdated { get; set; }
         public DateTime? VendorLastUpdate { get; set; }
@@ -105,7 +105,7 @@ namespace atlas.Models
         public DateTime? DateVerified { get; set; }
         public string ManualDetectionSource { get; set; }
         public string ManualDetectionId { get; set; }
-        public int IntegrationFindingId { get; set; }
+        public string IntegrationFindingId { get; set; }
         public string ScreenerId { get; set; }
         public bool IsScreened { get; set; }
         public int? VulnerabilityId { get; set; }

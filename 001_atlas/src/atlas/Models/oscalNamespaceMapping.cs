@@ -7,7 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
-        public int ParameterId { get; set; }
+        public int? ParameterId { get; set; }
         public int? ParentNamespaceId { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }

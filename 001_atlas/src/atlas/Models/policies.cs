@@ -12,9 +12,9 @@ namespace atlas.Models
         public virtual atlasUser PolicyOwner { get; set; }
         public string Title { get; set; }
         public string PolicyOwnerId { get; set; }
-        public int PolicyNumber { get; set; }
+        public string PolicyNumber { get; set; }
         public string Status { get; set; }
-        public DateTime ExpirationDate { get; set; }
+        public DateTime? ExpirationDate { get; set; }
         public string CreatedById { get; set; }
         public virtual List<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
         public DateTime DateCreated { get; set; }
@@ -24,12 +24,12 @@ namespace atlas.Models
         public string PolicyType { get; set; }
         public DateTime? DateApproved { get; set; }
         public string Description { get; set; }
-        public int PracticeLevel { get; set; }
-        public int ProcessLevel { get; set; }
+        public string PracticeLevel { get; set; }
+        public string ProcessLevel { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
         public string PolicyTemplate { get; set; }
-        public int PolicyTemplateId { get; set; }
+        public string PolicyTemplateId { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
         public int BuiltIn { get; set; }

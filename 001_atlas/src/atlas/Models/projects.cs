@@ -30,11 +30,11 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Benefits { get; set; }
-        public string ActualFinish { get; set; }
+        public DateTime? ActualFinish { get; set; }
         public int PercentComplete { get; set; }
-        public string Budget { get; set; }
-        public string ActualCosts { get; set; }
-        public DateTime? LegislativeMandate { get; set; }
+        public int Budget { get; set; }
+        public int ActualCosts { get; set; }
+        public string LegislativeMandate { get; set; }
         public string AuditFinding { get; set; }
         public string StrategicPlan { get; set; }
         public string CostSavings { get; set; }

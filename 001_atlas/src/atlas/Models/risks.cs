@@ -30,7 +30,7 @@ namespace atlas.Models
         public string ResidualRisk { get; set; }
         public string Status { get; set; }
         public string RiskOwnerId { get; set; }
-        public string FutureCosts { get; set; }
+        public decimal FutureCosts { get; set; }
         public int RequirementId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
@@ -52,7 +52,7 @@ namespace atlas.Models
         public DateTime? DateClosed { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
-        public int ScenarioId { get; set; }
+        public int? ScenarioId { get; set; }
         public string BusinessRisk { get; set; }
         public string OperationalRisk { get; set; }
         public string SafetyRisk { get; set; }
@@ -63,18 +63,18 @@ namespace atlas.Models
         public string ComplianceRisk { get; set; }
         public string Comments { get; set; }
         public string ImpactDescription { get; set; }
-        public string CostToMitigate { get; set; }
+        public decimal CostToMitigate { get; set; }
         public string RiskTier { get; set; }
         public string Title { get; set; }
         public string OperationalRequirements { get; set; }
         public string RiskSource { get; set; }
         public int InherentRiskScore { get; set; }
         public int ResidualRiskScore { get; set; }
-        public int TargetRiskScore { get; set; }
-        public string Difference { get; set; }
+        public decimal TargetRiskScore { get; set; }
+        public decimal Difference { get; set; }
         public string RiskAssessmentFrequency { get; set; }
-        public DateTime DateLastAssessed { get; set; }
-        public DateTime NextAssessmentDueDate { get; set; }
+        public DateTime? DateLastAssessed { get; set; }
+        public DateTime? NextAssessmentDueDate { get; set; }
         public int AverageRiskScore { get; set; }
         public int WeightedRiskScore { get; set; }
         public string OwnerId { get; set; }

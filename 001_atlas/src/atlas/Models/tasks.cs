@@ -12,7 +12,7 @@ namespace atlas.Models
         public int instance_assigned_to_id { get; set; }
         public int TenantsId { get; set; }
         public DateTime? dueDate { get; set; }
-        public DateTime originalDueDate { get; set; }
+        public DateTime? originalDueDate { get; set; }
         public int dateSlide { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
@@ -27,7 +27,7 @@ namespace atlas.Models
         public string description { get; set; }
         public string results { get; set; }
         public int? OrgId { get; set; }
-        public string LevelOfEffort { get; set; }
+        public decimal LevelOfEffort { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
         public int parentId { get => ParentId; set => ParentId = value; }

@@ -14,7 +14,7 @@ namespace atlas.Models
         public string VolpeUrl { get; set; }
         public string VolpeUsername { get; set; }
         public string VolpePassword { get; set; }
-        public string fTimeTravel { get; set; }
+        public bool fTimeTravel { get; set; }
         public string bSyslog { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string ucfApiKey { get; set; }
@@ -46,30 +46,30 @@ namespace atlas.Models
         public string CliConfig { get; set; }
         public string EmailOAuthSecret { get; set; }
         public string LoginBanner { get; set; }
-        public int ClassificationLevel { get; set; }
+        public string ClassificationLevel { get; set; }
         public string BannerColor { get; set; }
         public byte[] WhiteLabelLogo { get; set; }
         public string FooterStyle { get; set; }
         public bool mAssessments { get; set; }
-        public string mAssessmentPlans { get; set; }
+        public bool mAssessmentPlans { get; set; }
         public bool mAssets { get; set; }
-        public string mCapabilities { get; set; }
+        public bool mCapabilities { get; set; }
         public bool mCases { get; set; }
-        public string mCatalogues { get; set; }
-        public string mCategorization { get; set; }
+        public bool mCatalogues { get; set; }
+        public bool mCategorization { get; set; }
         public bool mCausalAnalysis { get; set; }
         public bool mChanges { get; set; }
-        public string mComponents { get; set; }
+        public bool mComponents { get; set; }
         public bool mDataCalls { get; set; }
         public bool mExceptions { get; set; }
-        public string mEvidence { get; set; }
+        public bool mEvidence { get; set; }
         public bool mIncidents { get; set; }
         public bool mInterconnections { get; set; }
         public bool mIssues { get; set; }
         public bool mPolicies { get; set; }
-        public string mPrograms { get; set; }
+        public bool mPrograms { get; set; }
         public bool mProjects { get; set; }
-        public string mQuestionnaires { get; set; }
+        public bool mQuestionnaires { get; set; }
         public string mRequests { get; set; }
         public bool mRequirements { get; set; }
         public bool mRisks { get; set; }
@@ -77,36 +77,36 @@ namespace atlas.Models
         public bool mSupplyChain { get; set; }
         public bool mTasks { get; set; }
         public bool mThreats { get; set; }
-        public string mThreatModels { get; set; }
-        public string fIssueScreening { get; set; }
-        public string fAssessmentApproval { get; set; }
-        public string fTaskApproval { get; set; }
-        public string fDateExtender { get; set; }
-        public string fCalendar { get; set; }
-        public string fMyActivity { get; set; }
-        public string fNewsFeed { get; set; }
-        public string fStatusBoard { get; set; }
-        public string fCMMC { get; set; }
-        public string fAirflowAutomation { get; set; }
+        public bool mThreatModels { get; set; }
+        public bool fIssueScreening { get; set; }
+        public bool fAssessmentApproval { get; set; }
+        public bool fTaskApproval { get; set; }
+        public bool fDateExtender { get; set; }
+        public bool fCalendar { get; set; }
+        public bool fMyActivity { get; set; }
+        public bool fNewsFeed { get; set; }
+        public bool fStatusBoard { get; set; }
+        public bool fCMMC { get; set; }
+        public bool fAirflowAutomation { get; set; }
         public string feMASS { get; set; }
-        public string fWayfinder { get; set; }
+        public bool fWayfinder { get; set; }
         public string fFinancialRisk { get; set; }
         public string fItilChanges { get; set; }
-        public string fEvidenceLockerApproval { get; set; }
+        public bool fEvidenceLockerApproval { get; set; }
         public string ReplyEmail { get; set; }
-        public string enableSSL { get; set; }
+        public bool enableSSL { get; set; }
         public string EmailAddress { get; set; }
-        public string EmailPort { get; set; }
+        public int EmailPort { get; set; }
         public string SmtpServer { get; set; }
         public string EmailAuthenticationMethod { get; set; }
         public string EmailOAuthAuthority { get; set; }
-        public int EmailOAuthAppId { get; set; }
-        public string bNamespace { get; set; }
-        public string fiMaxNumberFiles { get; set; }
-        public string ldapEnable { get; set; }
+        public string EmailOAuthAppId { get; set; }
+        public bool bNamespace { get; set; }
+        public int fiMaxNumberFiles { get; set; }
+        public bool ldapEnable { get; set; }
         public string ldapServer { get; set; }
-        public string ldapPort { get; set; }
-        public string ldapSSL { get; set; }
+        public int ldapPort { get; set; }
+        public bool ldapSSL { get; set; }
         public string ldapUsername { get; set; }
         public string ldapSearchBase { get; set; }
         public string ldapSearchProperty { get; set; }
@@ -121,25 +121,25 @@ namespace atlas.Models
         public string ldapMobilePhoneAttribute { get; set; }
         public string adRedirectUri { get; set; }
         public string samlConfig { get; set; }
-        public string bMitreInspec { get; set; }
+        public bool bMitreInspec { get; set; }
         public bool IsRegMLEnabled { get; set; }
         public bool IsRegMLExplainerEnabled { get; set; }
         public bool IsEventPublishingEnabled { get; set; }
         public string QueueName { get; set; }
         public string CurrencyCode { get; set; }
         public bool ForceMultiFactor { get; set; }
-        public string DisablePasswordDistribution { get; set; }
-        public string PasswordLength { get; set; }
-        public string MaxPasswordRetry { get; set; }
+        public bool DisablePasswordDistribution { get; set; }
+        public int PasswordLength { get; set; }
+        public int MaxPasswordRetry { get; set; }
         public string MfaPrefix { get; set; }
-        public string LockoutDuration { get; set; }
+        public int LockoutDuration { get; set; }
         public int TenantsId { get; set; }
         public DateTime ldapLastSync { get; set; }
         public string Identifier { get; set; }
-        public int tenantId { get; set; }
+        public bool tenantId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public string SecurityPOCEmail { get; set; }
         public string TenantDefault { get; set; }
-        public bool isMenuEnabled { get; set; }
+        public int isMenuEnabled { get; set; }
     }
 }

@@ -19,7 +19,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public string ThreatOwnerId { get; set; }
         public string ThreatType { get; set; }
-        public string Exploitable { get; set; }
+        public bool Exploitable { get; set; }
         public DateTime? DateIdentified { get; set; }
         public DateTime? DateResolved { get; set; }
         public string Status { get; set; }
@@ -28,19 +28,19 @@ namespace atlas.Models
         public string Targets { get; set; }
         public string VulnerabilityAnalysis { get; set; }
         public string Mitigations { get; set; }
-        public string Investigated { get; set; }
+        public bool Investigated { get; set; }
         public string InvestigationResults { get; set; }
         public string Notes { get; set; }
         public string TargetType { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
-        public string ThreatTypeUnintentional { get; set; }
-        public string ThreatTypePurposeful { get; set; }
-        public string ThreatTypeEnvironmental { get; set; }
-        public string ThreatTypeInsider { get; set; }
-        public string ThreatImpactConfidentiality { get; set; }
-        public string ThreatImpactIntegrity { get; set; }
-        public string ThreatImpactAvailability { get; set; }
+        public bool ThreatTypeUnintentional { get; set; }
+        public bool ThreatTypePurposeful { get; set; }
+        public bool ThreatTypeEnvironmental { get; set; }
+        public bool ThreatTypeInsider { get; set; }
+        public bool ThreatImpactConfidentiality { get; set; }
+        public bool ThreatImpactIntegrity { get; set; }
+        public bool ThreatImpactAvailability { get; set; }
         public virtual List<tasks> tasks { get; set; } = new List<tasks>();
         public int assignee_organization_id { get; set; }
         public int SupplyChainId { get; set; }

@@ -14,9 +14,9 @@ namespace atlas.Models
         public int? WorkflowInstanceId { get; set; }
         public string Comments { get; set; }
         public string Status { get; set; }
-        public DateTime StartDate { get; set; }
-        public DateTime EndDate { get; set; }
-        public int GroupsId { get; set; }
+        public DateTime? StartDate { get; set; }
+        public DateTime? EndDate { get; set; }
+        public int? GroupsId { get; set; }
         public string StepType { get; set; }
         public string AssignedToId { get; set; }
         public int? FunctionalRoleId { get; set; }

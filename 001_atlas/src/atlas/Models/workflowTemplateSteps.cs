@@ -12,10 +12,10 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public int TenantsId { get; set; }
         public int? WorkflowTemplateId { get; set; }
-        public int GroupsId { get; set; }
+        public int? GroupsId { get; set; }
         public string StepType { get; set; }
         public string AssignedToId { get; set; }
-        public int FunctionalRoleId { get; set; }
+        public int? FunctionalRoleId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
