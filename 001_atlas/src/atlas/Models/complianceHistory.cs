@@ -12,7 +12,7 @@ namespace atlas.Models
         public float PartiallyImplemented { get; set; }
         public int NotImplemented { get; set; }
         public int TenantsId { get; set; }
-        public int ComplianceScore { get; set; }
+        public float ComplianceScore { get; set; }
         public string UUID { get; set; }
         public DateTime EventDate { get; set; }
         public DateTime DateCreated { get; set; }
