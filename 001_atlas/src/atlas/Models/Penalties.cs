@@ -9,7 +9,7 @@ namespace atlas.Models
         public int SCRID { get; set; }
         public string OffenseType { get; set; }
         public string PenaltyYear { get; set; }
-        public int PenaltyTotal { get; set; }
+        public decimal PenaltyTotal { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

@@ -14,7 +14,7 @@ namespace atlas.Models
         public bool IsActive { get; set; }
         public string Status { get; set; }
         public string CreatedById { get; set; }
-        public DateTime? DateLastAssessed { get; set; }
+        public string DateLastAssessed { get; set; }
         public string Title { get; set; }
         public int? ControlID { get; set; }
         public string Applicability { get; set; }
@@ -28,7 +28,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public string Description { get; set; }
         public string Implementation { get; set; }
-        public string AssessmentPlan { get; set; }
+        public virtual AssessmentPlan AssessmentPlan { get; set; }
         public string RequirementOwnerId { get; set; }
         public int? ParentRequirementId { get; set; }
         public DateTime? DateCreated { get; set; }

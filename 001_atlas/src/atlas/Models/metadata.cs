@@ -1,3 +1,4 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -9,10 +10,10 @@ namespace atlas.Models
         public bool Active { get; set; }
         public string Field { get; set; }
         public string Value { get; set; }
-        public string Module { get; set; }
+        public virtual Module Module { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public bool ReadOnly { get; set; }
+        public string ReadOnly { get; set; }
         public bool IsPublic { get; set; }
         public string ExternalKey { get; set; }
         public string MappedValue { get; set; }

@@ -41,12 +41,12 @@ namespace atlas.Models
         public string RiskDefinition { get; set; }
         public string Probability { get; set; }
         public string ProbabilityReason { get; set; }
-        public string Consequence { get; set; }
+        public int Consequence { get; set; }
         public string ConsequenceReason { get; set; }
         public string Trigger { get; set; }
         public string Mitigation { get; set; }
         public string MitigationEffectiveness { get; set; }
-        public string ResidualConsequence { get; set; }
+        public int ResidualConsequence { get; set; }
         public string ResidualProbability { get; set; }
         public string RiskStrategy { get; set; }
         public DateTime? DateClosed { get; set; }
@@ -68,8 +68,8 @@ namespace atlas.Models
         public string Title { get; set; }
         public string OperationalRequirements { get; set; }
         public string RiskSource { get; set; }
-        public int InherentRiskScore { get; set; }
-        public int ResidualRiskScore { get; set; }
+        public decimal InherentRiskScore { get; set; }
+        public decimal ResidualRiskScore { get; set; }
         public decimal TargetRiskScore { get; set; }
         public decimal Difference { get; set; }
         public string RiskAssessmentFrequency { get; set; }
