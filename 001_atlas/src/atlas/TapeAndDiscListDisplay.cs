@@ -87,6 +87,9 @@ namespace atlas {
             // handler from running with nothing chosen.
             RenameButton.Visible = DeleteButton.Visible = !(selected_magnetic_file_section == null);
             resize ();
+            // Mono does not move hidden anchored controls when the form is resized, so the two
+            // buttons are put back in line with OK.
+            RenameButton.Top = DeleteButton.Top = OKButton.Top;
         }
 
         /// <summary>
