@@ -4,7 +4,7 @@ namespace atlas
 {
 	/// <summary>
 	/// An output stream: characters in Atlas internal code are turned into text, kept for the
-	/// stream's window and written to a file in io\output (nothing is kept for the discarding
+	/// stream's window and written to a file in io/output (nothing is kept for the discarding
 	/// device). A terminator ends the line.
 	/// </summary>
 	public class Output
@@ -31,8 +31,14 @@ namespace atlas
 			current_line = new StringBuilder();
 			shift = ChSet.INNER;
 			if (device_type != DeviceType.BLACK_HOLE)
-				stream_group = FileObtain.getStream("io/output/stream" + stream_number + "_" + (document_serial_number++) + ".txt",
-					OpeningMode.SLOW_OUTPUT, stream_number, device_type);
+			{
+				// Documents are numbered on from those already in io/output, so none is written over.
+				string file_name;
+				do
+					file_name = "io/output/stream" + stream_number + "_" + (document_serial_number++) + ".txt";
+				while (System.IO.File.Exists(file_name));
+				stream_group = FileObtain.getStream(file_name, OpeningMode.SLOW_OUTPUT, stream_number, device_type);
+			}
 		}
 
 		public string FileName
