@@ -27,6 +27,12 @@ namespace Atlas.Emulator.Tests
                 foreach (Action action in work.GetConsumingEnumerable())
                     action();
             });
+            EventHandler removeDirectory = (sender, e) =>
+            {
+                try { Directory.Delete(Directory_, true); } catch (IOException) { }
+            };
+            AppDomain.CurrentDomain.DomainUnload += removeDirectory;
+            AppDomain.CurrentDomain.ProcessExit += removeDirectory;
             thread.IsBackground = true;
             thread.SetApartmentState(ApartmentState.STA);
             thread.Start();
