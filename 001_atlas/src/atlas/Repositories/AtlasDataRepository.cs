@@ -478,15 +478,6 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
     }
 
     /// <summary>
-    ///     Add or update a collection of entities; the form callers use without naming the type.
-    /// </summary>
-    public Task<T?> AddOrUpdate<T>(IEnumerable<T> entities, CancellationToken cancellationToken = default)
-        where T : class, IEntity
-    {
-        return AddOrUpdate(OneOf<T, IEnumerable<T>>.FromT1(entities), cancellationToken);
-    }
-
-    /// <summary>
     ///     Add or update a list of entities and return the list saved.
     /// </summary>
     public async Task<List<T>?> AddOrUpdateRange<T>(List<T> entities, CancellationToken cancellationToken = default)
@@ -553,15 +544,6 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
         where T : class, IEntity
     {
         return Delete(OneOf<T, IEnumerable<T>>.FromT0(entity), cancellationToken);
-    }
-
-    /// <summary>
-    ///     Will remove a collection of records; the form callers use without naming the type.
-    /// </summary>
-    public Task<bool> Delete<T>(IEnumerable<T> entities, CancellationToken cancellationToken = default)
-        where T : class, IEntity
-    {
-        return Delete(OneOf<T, IEnumerable<T>>.FromT1(entities), cancellationToken);
     }
 
     /// <summary>

@@ -104,8 +104,6 @@ public interface IAtlasDataRepository :
 
     Task<T> AddOrUpdate<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
 
-    Task<T> AddOrUpdate<T>(IEnumerable<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
-
     Task<List<T>> AddOrUpdateRange<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
 
     /// <summary>
@@ -115,8 +113,6 @@ public interface IAtlasDataRepository :
         CancellationToken cancellationToken = default) where T : class, IEntity;
         
     Task<bool> Delete<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
-
-    Task<bool> Delete<T>(IEnumerable<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
 
     Task<List<T>> GetListAsync<T>(Expression<Func<T, bool>> filter,
         CancellationToken cancellationToken = default) where T : class, IEntity;

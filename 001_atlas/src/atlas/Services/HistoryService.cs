@@ -108,7 +108,7 @@ public sealed class HistoryService(IAtlasDataRepository repository, RequestConte
         // is.
         await _atlasDataRepository.ExecuteInTransactionAsync(async () =>
         {
-            await _atlasDataRepository.AddOrUpdate(historyRecords, cancellationToken);
+            await _atlasDataRepository.AddOrUpdate<history>(historyRecords, cancellationToken);
         });
         try
         {
@@ -155,7 +155,7 @@ public sealed class HistoryService(IAtlasDataRepository repository, RequestConte
 
         await _atlasDataRepository.ExecuteInTransactionAsync(async () =>
         {
-            await _atlasDataRepository.AddOrUpdate(histories, cancellationToken);
+            await _atlasDataRepository.AddOrUpdate<history>(histories, cancellationToken);
         });
 
         try

@@ -155,7 +155,7 @@ namespace atlas.Services
 
             // All new records are saved in one call rather than one call per item; an empty input
             // list saves nothing and returns an empty list.
-            await _dataRepository.AddOrUpdate(parameterRecords);
+            await _dataRepository.AddOrUpdate<PolicyParameters>(parameterRecords);
             return parameterRecords;
         }
 
@@ -180,7 +180,7 @@ namespace atlas.Services
                 oldParam.TenantsId = _requestContext.TenantId;
             }
 
-            await _dataRepository.AddOrUpdate(recordsToUpdate);
+            await _dataRepository.AddOrUpdate<PolicyParameters>(recordsToUpdate);
             return recordsToUpdate;
         }
 
@@ -201,7 +201,7 @@ namespace atlas.Services
                     var cleanupCount = maintenance.CleanupSubsystems(record.Id, "policyparameters");
                 }
 
-                await _dataRepository.Delete(recordsToDelete);
+                await _dataRepository.Delete<PolicyParameters>(recordsToDelete);
             }
             return recordsToDelete;
         }

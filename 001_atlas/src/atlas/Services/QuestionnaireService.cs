@@ -737,7 +737,7 @@ public partial class QuestionnaireService
             TenantsId = model.TenantsId,
             DateLastUpdated = model.DateLastUpdated
         };
-        var result = await _emailService.Send(email);
+        var result = await _emailService.Send(email, "");
         return result;
     }
 
@@ -791,7 +791,7 @@ public partial class QuestionnaireService
             TenantsId = model.TenantsId,
             DateLastUpdated = model.DateLastUpdated
         };
-        var result = await _emailService.Send(email);
+        var result = await _emailService.Send(email, "");
         return result;
     }
 
@@ -829,7 +829,7 @@ public partial class QuestionnaireService
             TenantsId = model.Instance.TenantsId,
             DateLastUpdated = model.Instance.DateLastUpdated
         };
-        var result = await _emailService.Send(email);
+        var result = await _emailService.Send(email, "");
         return result;
     }
 }

@@ -500,7 +500,7 @@ namespace atlas.Services
                     {
                         try
                         {
-                            await _emailService.Send(adminEmail);
+                            await _emailService.Send(adminEmail, "");
                         }
                         catch (Exception e)
                         {
@@ -527,7 +527,7 @@ namespace atlas.Services
                         {
                             try
                             {
-                                await _emailService.Send(userEmail);
+                                await _emailService.Send(userEmail, "");
                                 // Each successful user notice saves again. This persists any
                                 // changes still pending on the context.
                                 await _context.SaveChangesAsync();
@@ -591,7 +591,7 @@ namespace atlas.Services
                         {
                             try
                             {
-                                await _emailService.Send(userEmail);
+                                await _emailService.Send(userEmail, "");
                             }
                             catch (Exception e)
                             {
