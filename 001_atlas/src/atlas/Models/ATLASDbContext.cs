@@ -139,6 +139,7 @@ namespace atlas.Models
         public virtual DbSet<Penalties> Penalties { get; set; }
         public virtual DbSet<poamOpportunity> poamOpportunity { get; set; }
         public virtual DbSet<policies> Policies { get; set; }
+        public virtual DbSet<policies> policies { get; set; }
         public virtual DbSet<portsProtocols> PortsProtocols { get; set; }
         public virtual DbSet<Posts> Posts { get; set; }
         public virtual DbSet<Privacy> Privacy { get; set; }

@@ -1,10 +1,12 @@
+using System.Reflection;
+
 namespace atlas.Models
 {
     /// <summary>
     /// Module names as records name their parent module (ParentModule) and as the module definitions
     /// list them (ModuleValue).
     /// </summary>
-    public static class AtlasModules
+    public class AtlasModules
     {
         public const string AssessmentPlans = "AssessmentPlans";
         public const string Assessments = "Assessments";
@@ -43,5 +45,15 @@ namespace atlas.Models
         public const string WorkflowInstanceStep = "WorkflowInstanceStep";
         public const string WorkflowTemplate = "WorkflowTemplate";
         public const string WorkflowTemplateStep = "WorkflowTemplateStep";
+
+        /// <summary>
+        /// True when the name is one of the module names above, in any letter case.
+        /// </summary>
+        public bool IsValidModuleName(string moduleName)
+        {
+            return typeof(AtlasModules).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .Where(f => f.IsLiteral && f.FieldType == typeof(string))
+                .Any(f => string.Equals((string)f.GetRawConstantValue(), moduleName, StringComparison.OrdinalIgnoreCase));
+        }
     }
 }

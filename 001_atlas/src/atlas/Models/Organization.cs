@@ -20,6 +20,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string Title { get; set; }
+        public string FacilityName { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -49,5 +49,6 @@ namespace atlas.Models
         public int? FavoriteDashboardId { get; set; }
         public string UserId { get; set; }
         public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
+        public string First_name { get; set; }
     }
 }

@@ -183,6 +183,7 @@ namespace atlas.Models
         public string Payload { get; set; }
         public virtual List<risks> Risks { get; set; } = new List<risks>();
         public int VersionNumber { get; set; }
+        public virtual Changes ChangeRequest { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }

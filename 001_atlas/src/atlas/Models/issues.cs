@@ -153,5 +153,9 @@ namespace atlas.Models
         public virtual security_plans SecurityPlan { get; set; }
         public virtual atlasUser QualityAssurer { get; set; }
         public virtual atlasUser Screener { get; set; }
+        public DateTime CreatedAt { get; set; }
+        public string Guid { get; set; }
+        public DateTime? DateIdentified { get; set; }
+        public string Otp { get; set; }
     }
 }

@@ -40,5 +40,12 @@ namespace atlas.Models
         public DateTime? EffectiveDate { get; set; }
         public DateTime? PostponementDate { get; set; }
         public DateTime? LastUpdate { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public string Version { get; set; }
+        public string Type { get; set; }
+        public DateTime? CreationDate { get; set; }
+        public string TypeofSet { get; set; }
+        public string NumberofControls { get; set; }
     }
 }

@@ -1,11 +1,14 @@
 using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
     public partial class risks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
+        [NotMapped]
+        public int id { get => Id; set => Id = value; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -104,5 +107,10 @@ namespace atlas.Models
         public int nRiskID { get; set; }
         public int RiskWeightingId { get; set; }
         public virtual List<RiskTreatments> Treatments { get; set; } = new List<RiskTreatments>();
+        public int kpiId { get; set; }
+        public bool deleted { get; set; }
+        public bool active { get; set; }
+        public int frequencyId { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

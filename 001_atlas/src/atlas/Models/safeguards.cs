@@ -3,5 +3,6 @@ namespace atlas.Models
     public partial class safeguards
     {
         public int Id { get; set; }
+        public virtual List<safeguards> Safeguards { get; set; } = new List<safeguards>();
     }
 }
