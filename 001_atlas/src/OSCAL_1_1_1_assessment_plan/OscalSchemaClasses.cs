@@ -1010,7 +1010,7 @@ namespace OSCAL_1_1_1_assessment_plan {
             " xmlns=\"http://csrc.nist.gov/ns/oscal/1.0\">Remarks</b> : Additional commentar" +
             "y about the containing object.")]
         [System.Xml.Serialization.XmlElementAttribute("remarks")]
-        public OscalImplementationCommonSetParameterAssemblyRemarks Remarks {
+        public OscalMetadataRemarksField Remarks {
             get;
             set;
         }
