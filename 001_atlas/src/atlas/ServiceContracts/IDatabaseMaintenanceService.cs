@@ -13,7 +13,8 @@ public interface IDatabaseMaintenanceService
     {
         SUCCESS,
         LOCK_NOT_ACQUIRED,
-        ERROR
+        ERROR,
+        TIME_LIMIT_EXCEEDED
     }
     /// <summary>
     /// The time limit bounds how long index maintenance may run.

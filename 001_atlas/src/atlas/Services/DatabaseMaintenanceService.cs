@@ -69,7 +69,7 @@ public class DatabaseMaintenanceService : IDatabaseMaintenanceService
             await conn.CloseAsync();
 
             // DB procedure return values: 0 = OK, 1 = Time Limit exceeded
-            return (int)returnValue.Value == 0 ? IDatabaseMaintenanceService.Result.OK : IDatabaseMaintenanceService.Result.TIME_LIMIT_EXCEEDED;
+            return (int)returnValue.Value == 0 ? IDatabaseMaintenanceService.Result.SUCCESS : IDatabaseMaintenanceService.Result.TIME_LIMIT_EXCEEDED;
         }
         catch (Exception ex)
         {

@@ -428,7 +428,7 @@ public class UserService : IUserService
         {
             throw new ArgumentException("Questionnaire Instance does not have a tenant");
         }
-        return questionnaireInstance.TenantsId.Value;
+        return questionnaireInstance.TenantsId;
     }
 
     public async Task<atlasUser?> GetUserByUserName(string name, CancellationToken cancellationToken)
