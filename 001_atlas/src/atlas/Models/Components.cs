@@ -8,6 +8,8 @@ namespace atlas.Models
     public partial class Components : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ID { get => Id; set => Id = value; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }

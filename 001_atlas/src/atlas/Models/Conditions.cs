@@ -9,6 +9,8 @@ namespace atlas.Models
         public int Id { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ParentID { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

@@ -10,6 +10,8 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ParentID { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         public string Description { get; set; }

@@ -8,6 +8,8 @@ namespace atlas.Models
         public int Id { get; set; }
         public string TestCriteria { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public List<ControlTestResult> TestResults { get => ControlTestResults; set => ControlTestResults = value; }
         public int? ParentControlId { get; set; }
         public int SecurityPlanId { get; set; }

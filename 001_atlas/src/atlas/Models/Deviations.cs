@@ -19,6 +19,8 @@ namespace Atlas.Models
         public virtual issues ParentIssue { get; set; }
 
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public issues Issue { get => ParentIssue; set => ParentIssue = value; }
     }
 }

@@ -7,6 +7,8 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ID { get => Id; set => Id = value; }
         public int RecordId { get; set; }
         public string RecordModule { get; set; }

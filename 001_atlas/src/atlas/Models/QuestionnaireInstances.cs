@@ -51,6 +51,8 @@ namespace atlas.Models
         public virtual List<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();
         public virtual atlasUser CreatedBy { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public QuestionnaireInstanceState State { get => InstanceState; set => InstanceState = value; }
     }
 }

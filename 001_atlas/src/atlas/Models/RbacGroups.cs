@@ -8,16 +8,22 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public int? PermissionsType { get; set; }
         public int ContractsId { get; set; }
         public int GroupsId { get; set; }
         public int? ModuleId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int? moduleId { get => ModuleId; set => ModuleId = value; }
         public int ClientId { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public int TenantsId { get; set; }
         public string Groups { get; set; }
@@ -29,6 +35,8 @@ namespace atlas.Models
         public int RecordId { get; set; }
         public int GroupId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int groupId { get => GroupId; set => GroupId = value; }
         public int Module { get; set; }
         public int Permission { get; set; }
@@ -58,6 +66,8 @@ namespace atlas.Models
         public bool IsRecordSelected { get; set; }
         public string Children { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string children { get => Children; set => Children = value; }
         public bool IsCreatePermission { get; set; }
         public bool IsReadPermission { get; set; }

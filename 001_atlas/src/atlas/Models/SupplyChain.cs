@@ -9,9 +9,13 @@ namespace atlas.Models
     {
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string parentModule { get => ParentModule; set => ParentModule = value; }
         public int TenantsId { get; set; }
         public virtual atlasUser ContractOwner { get; set; }

@@ -44,9 +44,13 @@ namespace atlas.Models
         public string MemberType { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string parentModule { get => ParentModule; set => ParentModule = value; }
         public string CreatedBy { get; set; }
         public string CreatedById { get; set; }

@@ -15,6 +15,8 @@ namespace atlas.Models
         public string Notes { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ParentID { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         public DateTime DateCreated { get; set; }

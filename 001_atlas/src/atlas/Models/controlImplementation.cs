@@ -10,6 +10,8 @@ namespace atlas.Models
     public partial class controlImplementation : EntityBase, IEntity, IAccessPermissions, ISoftDelete, IEmitEvent, IEmitStatusEvent
     {
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ID { get => Id; set => Id = value; }
         public string Status { get; set; }
         public string Responsibility { get; set; }
@@ -19,8 +21,12 @@ namespace atlas.Models
         public virtual security_controls Control { get; set; }
         public int ControlID { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ControlId { get => ControlID; set => ControlID = value; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int controlId { get => ControlID; set => ControlID = value; }
         public int AssetPlanId { get; set; }
         public int SecurityPlansId { get; set; }
@@ -45,6 +51,8 @@ namespace atlas.Models
         public string StepsToImplement { get; set; }
         public string ControlSource { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string controlSource { get => ControlSource; set => ControlSource = value; }
         public string ExclusionJustification { get; set; }
         public string MaturityLevel { get; set; }
@@ -84,6 +92,8 @@ namespace atlas.Models
         public virtual atlasUser ControlOwner { get; set; }
         public int SecurityPlanId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int securityPlanId { get => SecurityPlanId; set => SecurityPlanId = value; }
         public virtual List<ImplementationObjectives> Objectives { get; set; } = new List<ImplementationObjectives>();
         public int InheritedControlId { get; set; }

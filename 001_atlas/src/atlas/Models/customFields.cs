@@ -8,6 +8,8 @@ namespace atlas.Models
         public int Id { get; set; }
         public string fieldName { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string FieldName { get => fieldName; set => fieldName = value; }
         public int CustomFormId { get; set; }
         public int TenantsId { get; set; }

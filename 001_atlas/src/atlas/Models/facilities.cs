@@ -14,9 +14,13 @@ namespace atlas.Models
         public string Address { get; set; }
         public string City { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string city { get => City; set => City = value; }
         public string State { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string state { get => State; set => State = value; }
         public string ZipCode { get; set; }
         public decimal Latitude { get; set; }

@@ -10,6 +10,8 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public DateTime? DueDate { get; set; }
         public DateTime? DateCompleted { get; set; }

@@ -10,6 +10,8 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ParentID { get => ParentId; set => ParentId = value; }
         public int TenantsId { get; set; }
         public string URL { get; set; }

@@ -8,13 +8,19 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public int GroupsId { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public int? ModuleId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int? moduleId { get => ModuleId; set => ModuleId = value; }
         public int PermissionsType { get; set; }
         public int TenantsId { get; set; }
@@ -55,6 +61,8 @@ namespace atlas.Models
         public DateTime dtmUpdatedOn { get; set; }
         public int tenantId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int TenantId { get => tenantId; set => tenantId = value; }
         public int userId { get; set; }
         public bool is_deleted { get; set; }
@@ -74,6 +82,8 @@ namespace atlas.Models
         public bool View { get; set; }
         public bool Create { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool create { get => Create; set => Create = value; }
         public int role_id { get; set; }
         public int permission_type { get; set; }
@@ -82,12 +92,18 @@ namespace atlas.Models
         public bool allow { get; set; }
         public bool Read { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool read { get => Read; set => Read = value; }
         public bool Update { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool update { get => Update; set => Update = value; }
         public bool Delete { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool delete { get => Delete; set => Delete = value; }
         public bool export { get; set; }
         public string rbac_name { get; set; }
@@ -101,12 +117,16 @@ namespace atlas.Models
         public int rbacSubPages { get; set; }
         public int rbacId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int RbacId { get => rbacId; set => rbacId = value; }
         public int rbacActive { get; set; }
         public int a_id { get; set; }
         public int c_id { get; set; }
         public int GroupId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int groupId { get => GroupId; set => GroupId = value; }
         public int TableId { get; set; }
         public int VersionNumber { get; set; }

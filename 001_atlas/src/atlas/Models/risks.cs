@@ -8,6 +8,8 @@ namespace atlas.Models
     public partial class risks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }

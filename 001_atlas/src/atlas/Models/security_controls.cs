@@ -8,11 +8,15 @@ namespace atlas.Models
     public partial class security_controls : EntityBase, IEntity, ISoftDelete
     {
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ID { get => Id; set => Id = value; }
         public int CatalogueID { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string title { get => Title; set => Title = value; }
         public string Description { get; set; }
         public string ControlId { get; set; }

@@ -6,6 +6,8 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int ID { get => Id; set => Id = value; }
     }
 }

@@ -9,6 +9,8 @@ namespace atlas.Models
     public partial class security_plans : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
@@ -25,6 +27,8 @@ namespace atlas.Models
         public string LatestVersion { get; set; }
         public bool IsPublic { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public bool isPublic { get => IsPublic; set => IsPublic = value; }
         public DateTime? ATOExpirationDate { get; set; }
         public DateTime? AuthorizationDate { get; set; }
@@ -56,6 +60,8 @@ namespace atlas.Models
         public DateTime? AuthorizationTerminationDate { get; set; }
         public string SystemType { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string systemType { get => SystemType; set => SystemType = value; }
         public string SystemUrl { get; set; }
         public string Purpose { get; set; }
@@ -125,6 +131,8 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public virtual List<controlImplementation> controlImplementations { get; set; } = new List<controlImplementation>();
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public List<controlImplementation> ControlImplementations { get => controlImplementations; set => controlImplementations = value; }
         public int TenantId { get; set; }
         public string Category { get; set; }

@@ -30,9 +30,13 @@ namespace atlas.Models
         public decimal LevelOfEffort { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public string ParentModule { get; set; }
         [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
         public string parentModule { get => ParentModule; set => ParentModule = value; }
         public string OtherIdentifier { get; set; }
         public string TaskType { get; set; }
