@@ -45,7 +45,11 @@ public static class ServicesInjection
 
     serviceCollection.AddTransient<INewsFeedService, NewsFeedService>();
     // The qualified name selects the implementation in the atlas.Services namespace.
+#if SYNCFUSION
+    // The Word/Excel services (Syncfusion DocIO/XlsIO, which isn't served) aren't built: see the
+    // project's not-built list. Define SYNCFUSION once they are.
     serviceCollection.AddScoped<IWorkflowService, atlas.Services.WorkflowService>();
+#endif
     serviceCollection.AddScoped<ICustomFieldsService, atlas.Services.CustomFieldsService>();
     // The twins (same names in Atlas.Application.* and atlas.Services/Atlas.ServiceContracts) are
     // each registered with their own class by full name.
@@ -58,7 +62,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEmailService, EmailService>();
     serviceCollection.AddTransient<IValidatorService, ValidatorService>();
     serviceCollection.AddTransient<ITimeTravelService, TimeTravelService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
+#endif
     serviceCollection.AddTransient<IFileStorageService, FileStorageService>();
 
     // The Application service hands on to the atlas.Services one the members only that one has.
@@ -67,13 +73,19 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IPortsProtocolsService, PortsProtocolsService>();
     serviceCollection.AddTransient<IRbacService, RbacService>();
     serviceCollection.AddTransient<ICryptoStrategy, AesCryptoStrategy>();
+#if SYNCFUSION
     serviceCollection.AddTransient<ISspDocBuilder, SspDocBuilder>();
+#endif
     serviceCollection.AddTransient<Atlas.ServiceContracts.IControlImplementationService, atlas.Services.ControlImplementationService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
+#endif
     serviceCollection.AddTransient<IAuthorizationService, AuthorizationService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IEmassExportService, EmassExportService>();
     serviceCollection.AddTransient<IFedrampExportService, FedrampExportService>();
     serviceCollection.AddTransient<IQuestionnaireExportService, QuestionnaireExportService>();
+#endif
     serviceCollection.AddTransient<IPolicyParameterService, PolicyParameterService>();
     serviceCollection.AddTransient<IMultiFactorAuthenticationService, MultiFactorAuthenticationService>();
     serviceCollection.AddTransient<INavigationService, NavigationService>();
@@ -102,7 +114,9 @@ public static class ServicesInjection
     // QuestionnaireExportService. Resolving the class gives one instance per scope, while
     // resolving IQuestionnaireExportService gives a new transient instance each time.
     serviceCollection.AddScoped<QuestionnaireService>();
+#if SYNCFUSION
     serviceCollection.AddScoped<QuestionnaireExportService>();
+#endif
 
     serviceCollection.AddTransient<IEventPublishingService, EventPublishingService>();
     serviceCollection.AddTransient<IEventSubscriberService, EventSubscriberService>();
