@@ -11,8 +11,8 @@ namespace Atlas.Application.Interfaces;
 /// </summary>
 public interface IAssessmentService
 {
-    Task<ResponseModels.AssessmentViewModel> Find(int intId, CancellationToken cancellationToken = default);
-    Task<ResponseModels.AssessmentViewModel> Create(AssessmentCreateModel assessmentCreateModel, CancellationToken cancellationToken = default);
+    Task<atlas.ViewModels.AssessmentViewModel> Find(int intId, CancellationToken cancellationToken = default);
+    Task<atlas.ViewModels.AssessmentViewModel> Create(AssessmentCreateModel assessmentCreateModel, CancellationToken cancellationToken = default);
     /// <summary>
     /// Returns the stored entities rather than view models, so callers can pass them on to
     /// UpdateAssessmentsFromBatchCreate.
@@ -23,7 +23,7 @@ public interface IAssessmentService
     /// </summary>
     string ValidateAssessment(AssessmentBaseModel ast);
 
-    Task<ResponseModels.AssessmentViewModel> Update(string strUserName, int id, AssessmentUpdateModel assessmentUpdateModel,
+    Task<atlas.ViewModels.AssessmentViewModel> Update(string strUserName, int id, AssessmentUpdateModel assessmentUpdateModel,
         CancellationToken cancellationToken = default);
     /// <summary>
     /// Keyed by id plus module name, because the same id can belong to parents in different
@@ -33,17 +33,17 @@ public interface IAssessmentService
     Task<bool> UpdateParent(int intId, string strModule, string? strLastAssessmentResult, DateTime? dtAssessed, CancellationToken cancellationToken = default);
     Task<object> UserOpenItemsDays(string strUserName, string strUserId, int intDays,
         CancellationToken cancellationToken = default);
-    Task<IEnumerable<ResponseModels.AssessmentViewModel>> GetAllByParent(string strUserName, int intParentId, string strModule,
+    Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> GetAllByParent(string strUserName, int intParentId, string strModule,
         CancellationToken cancellationToken = default);
     /// <summary>
     /// Nullable result: null means the parent has no existing lightning assessment, and is not an
     /// error.
     /// </summary>
-    Task<ResponseModels.AssessmentViewModel?> GetExistingLightningByParent(string strUserName, int intParentId, string strModule,
+    Task<atlas.ViewModels.AssessmentViewModel?> GetExistingLightningByParent(string strUserName, int intParentId, string strModule,
         CancellationToken cancellationToken = default);
-    Task<IEnumerable<ResponseModels.AssessmentViewModel>> GetAllByGrandParent(string strUserName, int intParentId, string strModule,
+    Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> GetAllByGrandParent(string strUserName, int intParentId, string strModule,
         CancellationToken cancellationToken = default);
-    Task<IEnumerable<ResponseModels.AssessmentViewModel>> GetAllByMaster(int intMaster,
+    Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> GetAllByMaster(int intMaster,
         CancellationToken cancellationToken = default);
     /// <summary>
     /// Returns a query and not a list, so nothing runs until the caller enumerates it. The token is
@@ -62,7 +62,7 @@ public interface IAssessmentService
     /// </summary>
     Task<List<assessments>> BatchRecurring(int intId, DateTime dtStart, DateTime dtEnd, DateTime repeatUntil,
         int strFrequency, string[] strUserIds, CancellationToken cancellationToken = default);
-    Task<IEnumerable<ResponseModels.AssessmentViewModel>> Calendar(string strUserName, DateTime dtDate, int fId, int orgId, string userId,
+    Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> Calendar(string strUserName, DateTime dtDate, int fId, int orgId, string userId,
         CancellationToken cancellationToken = default);
     Task<object> Graph(string strUserName, ResponseModels.SearchModel s, CancellationToken cancellationToken = default);
     Task<object> GraphByDate(string strUserName, string strGroupBy, int year, CancellationToken cancellationToken = default);
@@ -89,10 +89,10 @@ public interface IAssessmentService
     /// </summary>
     Task<AssessmentCreateModel[]> HeimdallUpload(int intId, AssessmentCreateModel[] d, int tenantId, string strUserId, CancellationToken cancellationToken = default);
     Task<ListView<object>> Filter(string strUserName, ResponseModels.SearchModel search, CancellationToken cancellationToken = default);
-    Task<IEnumerable<Atlas.ResponseModels.AssessmentViewModel>> QueryByCustomField(string strFieldName, string strValue, string strUserName, CancellationToken cancellationToken = default);
+    Task<IEnumerable<atlas.ViewModels.AssessmentViewModel>> QueryByCustomField(string strFieldName, string strValue, string strUserName, CancellationToken cancellationToken = default);
     Task<int> CompletedOnSchedule(string strUserName, int intYear, CancellationToken cancellationToken = default);
-    Task<List<Atlas.ResponseModels.AssessmentViewModel>> FindByOtherIdentifier(string otherIdentifier);
-    Task<List<Atlas.ResponseModels.AssessmentViewModel>> OtherIdentifierStartsWith(string otherIdentifierStart);
+    Task<List<atlas.ViewModels.AssessmentViewModel>> FindByOtherIdentifier(string otherIdentifier);
+    Task<List<atlas.ViewModels.AssessmentViewModel>> OtherIdentifierStartsWith(string otherIdentifierStart);
     Task<object?> GetMostRecentByControl(int controlId, CancellationToken cancellationToken = default);
     Task<assessments?> GetMostRecentAssessmentsByControlImplementation(int controlId, CancellationToken cancellationToken = default);
     /// <summary>

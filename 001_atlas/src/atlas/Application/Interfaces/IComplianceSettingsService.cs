@@ -98,6 +98,6 @@ namespace Atlas.Application.Interfaces
 		/// <param name="newComplianceSettingId">ID of the new compliance setting</param>
 		/// <param name="complianceSettingMigrationMappings">Mappings that call out the list items that should be migrated.</param>
 		/// <returns>Boolean indicating the success of the migration</returns>
-		Task<bool> MigrateComplianceSetting(List<int> securityPlanIds, int newComplianceSettingId, List<Atlas.ValueTypes.ComplianceSettingMigrationMapping> complianceSettingMigrationMappings, CancellationToken cancellationToken = default);
+		Task<bool> MigrateComplianceSetting(List<int> securityPlanIds, int newComplianceSettingId, List<ComplianceSettingMigrationMapping> complianceSettingMigrationMappings, CancellationToken cancellationToken = default);
 	}
 }

@@ -13,9 +13,9 @@ namespace Atlas.Application.Interfaces
 		/// Mega API endpoint that retrieves data for Components SummaryView.
 		/// </summary>
 		/// <param name="intId">Component ID.</param>
-		/// <returns><see cref="Atlas.ValueTypes.ComponentAggregateResult"/> object that contains all the data for the component.</returns>
-		/// <seealso cref="Atlas.ValueTypes.ComponentAggregateResult" />
-		Task<Atlas.ValueTypes.ComponentAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default);
+		/// <returns><see cref="atlas.ViewModels.ComponentAggregateResult"/> object that contains all the data for the component.</returns>
+		/// <seealso cref="atlas.ViewModels.ComponentAggregateResult" />
+		Task<atlas.ViewModels.ComponentAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default);
 		/// <summary>
 		/// Returns a bool for the outcome rather than the deleted entity. It takes no cancellation
 		/// token, unlike the other members of this interface.

@@ -1,3 +1,4 @@
+using ControlType = atlas.Services.ControlImplementationService.ControlType;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using atlas.Models;
@@ -115,7 +116,7 @@ namespace Atlas.Application.Interfaces
 		/// <param name="updateRecord">Form data object: <seealso cref="ControlImplementationViewModel"/>.</param>
 		/// <param name="cancellationToken"></param>
 		/// <returns>Newly created record to be mapped onto the UI</returns>
-		Task<controlImplementation> Update(int id, Atlas.ResponseModels.ControlImplementationCreateModel updateRecord, CancellationToken cancellationToken = default);
+		Task<controlImplementation> Update(int id, atlas.ViewModels.ControlImplementationCreateModel updateRecord, CancellationToken cancellationToken = default);
 		/// <summary>
 		/// Creates new control implementation.
 		/// Related to <see cref="ControlImplementationViewModel"/>.
@@ -128,7 +129,7 @@ namespace Atlas.Application.Interfaces
 		/// <param name="createRecord">Form data object: <seealso cref="ControlImplementationViewModel"/>.</param>
 		/// <param name="cancellationToken"></param>
 		/// <returns>Created implementation.</returns>
-		Task<Atlas.ResponseModels.ControlImplementationViewModel> Create(Atlas.ResponseModels.ControlImplementationCreateModel createRecord, CancellationToken cancellationToken = default);
+		Task<atlas.ViewModels.ControlImplementationViewModel> Create(atlas.ViewModels.ControlImplementationCreateModel createRecord, CancellationToken cancellationToken = default);
 
 		/// <summary>
 		/// Batch creates new control implementations for the given tenant.
@@ -156,7 +157,7 @@ namespace Atlas.Application.Interfaces
 		/// </summary>
 		/// <param name="model">Model containing new control impl data</param>
 		/// <returns>The validation error, if any; otherwise, empty.</returns>
-		string Validate(Atlas.ResponseModels.ControlImplementationCreateModel model);
+		string Validate(atlas.ViewModels.ControlImplementationCreateModel model);
 
 		/// <summary> Paginated filtered results. </summary>
 		/// <param name="search"></param>

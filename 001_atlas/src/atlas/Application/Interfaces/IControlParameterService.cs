@@ -16,12 +16,12 @@ namespace Atlas.Application.Interfaces
 		/// <summary> Creates a new control parameter. </summary>
 		/// <param name="model"></param>
 		/// <returns></returns>
-		Task<Atlas.Application.Models.ControlParameterModel> Create(ResponseModels.ControlParameterCreateModel model);
+		Task<Atlas.Application.Models.ControlParameterModel> Create(atlas.ViewModels.ControlParameterCreateModel model);
 
 		/// <summary> Bulk creates new control parameters. </summary>
 		/// <param name="models"></param>
 		/// <returns></returns>
-		Task<List<Atlas.Application.Models.ControlParameterModel>> BatchCreate(List<ResponseModels.ControlParameterCreateModel> models);
+		Task<List<Atlas.Application.Models.ControlParameterModel>> BatchCreate(List<atlas.ViewModels.ControlParameterCreateModel> models);
 
 		/// <summary> Bulk updates existing control parameters. </summary>
 		/// <param name="models"></param>
@@ -33,7 +33,7 @@ namespace Atlas.Application.Interfaces
 		/// <param name="id"></param>
 		/// <param name="model"></param>
 		/// <returns></returns>
-		Task<Atlas.Application.Models.ControlParameterModel> Update(int id, ResponseModels.ControlParameterCreateModel model);
+		Task<Atlas.Application.Models.ControlParameterModel> Update(int id, atlas.ViewModels.ControlParameterCreateModel model);
 
 		/// <summary> Deletes an existing control parameter. </summary>
 		/// <param name="id"></param>

@@ -13,24 +13,24 @@ namespace Atlas.Application.Interfaces
 		/// <summary> Creates a new control test plan. </summary>
 		/// <param name="model"></param>
 		/// <returns></returns>
-		Task<atlas.Models.ControlTestPlan> Create(Application.Models.ControlTestPlanCreateModel model);
+		Task<atlas.Models.ControlTestPlan> Create(atlas.ViewModels.ControlTestPlanCreateModel model);
 
 		/// <summary> Bulk creates new control test plans. </summary>
 		/// <param name="models"></param>
 		/// <returns></returns>
-		Task<List<atlas.Models.ControlTestPlan>> BatchCreate(List<Application.Models.ControlTestPlanCreateModel> models);
+		Task<List<atlas.Models.ControlTestPlan>> BatchCreate(List<atlas.ViewModels.ControlTestPlanCreateModel> models);
 
 		/// <summary> Updates an existing control test plan. </summary>
 		/// <param name="id"></param>
 		/// <param name="model"></param>
 		/// <returns></returns>
-		Task<atlas.Models.ControlTestPlan> Update(int id, Application.Models.ControlTestPlanUpdateModel model);
+		Task<atlas.Models.ControlTestPlan> Update(int id, atlas.ViewModels.ControlTestPlanUpdateModel model);
 		
 		/// <summary> Bulk updates existing control test plans. </summary>
 		/// <param name="models"></param>
 		/// <param name="cancellationToken"></param>
 		/// <returns></returns>
-		Task<ResponseModels.ControlTestPlanServiceResult> BatchUpdate(IEnumerable<Application.Models.ControlTestPlanUpdateModel> models, CancellationToken cancellationToken);
+		Task<ResponseModels.ControlTestPlanServiceResult> BatchUpdate(IEnumerable<atlas.ViewModels.ControlTestPlanUpdateModel> models, CancellationToken cancellationToken);
 
 		/// <summary> Deletes an existing control test plan. </summary>
 		/// <param name="id"></param>

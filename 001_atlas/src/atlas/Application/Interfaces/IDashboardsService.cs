@@ -12,19 +12,19 @@ namespace Atlas.Application.Interfaces
 		/// <summary> Returns a list of dashboards amongst the current user's tenant.</summary>
 		/// <param name="cancellationToken">Optional cancellation token</param>
 		/// <returns></returns>
-		Task<List<Atlas.Entities.Models.Dashboards>> GetList(CancellationToken cancellationToken);
+		Task<List<atlas.Models.Dashboards>> GetList(CancellationToken cancellationToken);
 
 		/// <summary> Create a single dashboard. </summary>
 		/// <param name="record">Dashboard DTO.</param>
 		/// <param name="cancellationToken">Optional cancellation token.</param>
 		/// <returns></returns>
-		Task<Atlas.Entities.Models.Dashboards> Create(Atlas.Application.Models.DashboardCreateModel record, CancellationToken cancellationToken);
+		Task<atlas.Models.Dashboards> Create(Atlas.Application.Models.DashboardCreateModel record, CancellationToken cancellationToken);
 
 		/// <summary> Update a single dashboard. </summary>
 		/// <param name="record">Dashboard update DTO.</param>
 		/// <param name="cancellationToken">Optional cancellation token.</param>
 		/// <returns></returns>
-		Task<Atlas.Entities.Models.Dashboards> Update(Atlas.Application.Models.DashboardUpdateModel record, CancellationToken cancellationToken);
+		Task<atlas.Models.Dashboards> Update(Atlas.Application.Models.DashboardUpdateModel record, CancellationToken cancellationToken);
 
 		/// <summary> Delete a single dashboard. </summary>
 		/// <param name="id">Dashboard ID.</param>
@@ -36,7 +36,7 @@ namespace Atlas.Application.Interfaces
 		/// <param name="id">Dashboard ID.</param>
 		/// <param name="cancellationToken">Optional cancellation token.</param>"
 		/// <returns></returns>
-		Task<Atlas.Entities.Models.Dashboards> Get(int id, CancellationToken cancellationToken);
+		Task<atlas.Models.Dashboards> Get(int id, CancellationToken cancellationToken);
 
 		/// <summary> Adds a role to the dashboard's allowed roles. </summary>
 		/// <param name="record">Record DTO</param>

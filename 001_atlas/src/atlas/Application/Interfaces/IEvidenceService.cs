@@ -85,8 +85,8 @@ namespace Atlas.Application.Interfaces
 		/// <param name="intId">Evidence ID.</param>
 		/// <param name="cancellationToken"></param>
 		/// <returns></returns>
-		/// <seealso cref="Atlas.ValueTypes.EvidenceAggregateResult" />
-		Task<Atlas.ValueTypes.EvidenceAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default);
+		/// <seealso cref="Atlas.ResponseModels.EvidenceAggregateResult" />
+		Task<Atlas.ResponseModels.EvidenceAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default);
 
 		/// <summary>
 		/// Evidence nearing expiration filtered by the current user's access list.

@@ -1,11 +1,13 @@
-using System.Net;
-using System.Reflection;
-using System.Text.Json;
-using System.Text.RegularExpressions;
+using atlas.Models;
+using Atlas.Models;
 using Atlas.Application.Models;
-using Atlas.Launcher;
 using Atlas.ResponseModels;
-using Microsoft.Extensions.Options;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

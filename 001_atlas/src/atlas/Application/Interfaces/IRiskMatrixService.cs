@@ -1,12 +1,13 @@
-using System.ComponentModel.DataAnnotations;
 using atlas.Models;
-using Atlas.Application.Entities;
+using Atlas.Models;
 using Atlas.Application.Models;
-using AutoMapper;
-using Microsoft.EntityFrameworkCore;
-using Newtonsoft.Json;
-using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

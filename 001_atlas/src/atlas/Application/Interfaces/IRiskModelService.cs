@@ -1,18 +1,13 @@
+using atlas.Models;
+using Atlas.Models;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using atlas.Models;
-using AutoMapper;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
 using OneOf;
-using System.Collections;
-using System.ComponentModel.DataAnnotations;
-using System.ComponentModel.Design;
-using System.Linq;
-using System.Net.Http;
-using System.Net.Mail;
-using Constants = Atlas.Utilities.Constants.Constants;
-using Atlas.RepositoryContracts;
 
 namespace Atlas.Application.Interfaces;
 

@@ -1,14 +1,13 @@
-using atlas.ViewModels;
 using atlas.Models;
-using Atlas.Application.Entities;
-using Atlas.Application.Models;
 using Atlas.Models;
-using Atlas.RepositoryContracts;
+using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.ServiceContracts;
-using AutoMapper;
-using Microsoft.EntityFrameworkCore;
-using System.Linq;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

@@ -1,14 +1,13 @@
-using Atlas.Application.Entities;
-using Atlas.Application.Models;
+using atlas.Models;
 using Atlas.Models;
-using Atlas.RepositoryContracts;
-using Atlas.ServiceContracts;
-using Microsoft.EntityFrameworkCore;
-using System;
-using System.Collections.Generic;
-using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

@@ -1,10 +1,13 @@
-using Atlas.Application.Entities;
-using Atlas.Application.Models;
+using atlas.Models;
 using Atlas.Models;
-using Atlas.RepositoryContracts;
-using Atlas.ServiceContracts;
-using Microsoft.EntityFrameworkCore;
-using AutoMapper;
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

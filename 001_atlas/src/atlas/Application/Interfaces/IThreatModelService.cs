@@ -1,10 +1,13 @@
-using atlas.Helpers;
 using atlas.Models;
 using Atlas.Models;
+using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.RepositoryContracts;
-using MediatR;
-using Microsoft.EntityFrameworkCore;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

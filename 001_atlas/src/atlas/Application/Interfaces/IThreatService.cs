@@ -1,12 +1,13 @@
 using atlas.Models;
-using System.Linq.Expressions;
-using Atlas.Helpers;
 using Atlas.Models;
+using Atlas.Application.Models;
 using Atlas.ResponseModels;
 using atlas.ViewModels;
-using Atlas.RepositoryContracts;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Mvc;
-using Microsoft.EntityFrameworkCore;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

@@ -1,9 +1,13 @@
-using Atlas.Helpers;
+using atlas.Models;
 using Atlas.Models;
+using Atlas.Application.Models;
+using Atlas.ResponseModels;
 using atlas.ViewModels;
-using Atlas.RepositoryContracts;
-using Microsoft.EntityFrameworkCore;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
 using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

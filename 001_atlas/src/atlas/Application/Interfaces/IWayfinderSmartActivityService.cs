@@ -1,18 +1,13 @@
-using System.Collections;
-using System.Linq.Expressions;
-using System.Reflection;
-using atlas.Helpers;
 using atlas.Models;
-using Atlas.Application.Entities;
-using Atlas.Application.Models;
 using Atlas.Models;
-using Atlas.Models.Contracts;
-using Atlas.RepositoryContracts;
+using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
-using files = atlas.Models.files;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

@@ -1,19 +1,13 @@
-using atlas.Helpers;
 using atlas.Models;
-using Atlas.Application.Models;
 using Atlas.Models;
+using Atlas.Application.Models;
 using Atlas.ResponseModels;
-using Atlas.ServiceContracts;
-using AutoMapper;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Logging;
-using Newtonsoft.Json;
-using System;
-using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
-using System.Linq;
-using System.Threading;
-using System.Threading.Tasks;
+using atlas.ViewModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
+using System.Security.Claims;
+using OneOf;
 
 namespace Atlas.Application.Interfaces;
 

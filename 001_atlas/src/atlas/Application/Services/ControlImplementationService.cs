@@ -1,3 +1,4 @@
+using ControlType = atlas.Services.ControlImplementationService.ControlType;
 using Atlas.Application.Entities;
 using Atlas.Application.Exceptions;
 using Atlas.Application.Interfaces;
@@ -12,7 +13,7 @@ using Microsoft.Extensions.Logging;
 using OneOf;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
-using ControlInheritence = Atlas.Entities.ControlInheritance;
+using ControlInheritence = atlas.Models.ControlInheritance;
 using ControlViewModel = Atlas.ModelLayer.Models.ControlViewModel;
 
 namespace Atlas.Application.Services

@@ -384,7 +384,7 @@ public partial class ExportBuilderService : IExportBuilderService
             case "risks":
                 return new Atlas.ExportModels.RiskExportModel();
             case "security-controls":
-                return new Atlas.ExportModels.SecurityControlExportModel();
+                return new Atlas.Application.Models.SecurityControlExportModel();
             case "securityplans":
                 return new Atlas.ExportModels.SecurityPlanExportModel();
             case "supplychain":

@@ -2,7 +2,7 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 
-using HotChocolate.Data;
+using atlas.Models.Data;
 using HotChocolate.Types;
 using MediatR;
 using Microsoft.EntityFrameworkCore;

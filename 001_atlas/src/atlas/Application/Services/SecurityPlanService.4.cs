@@ -6,7 +6,7 @@ using Atlas.Application.Models;
 using atlas.Models;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using HotChocolate.Data;
+using atlas.Models.Data;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement;
 using Microsoft.Net.Http.Headers;
