@@ -16,7 +16,7 @@ namespace atlas.Controllers
     public partial class ChangesController : Controller
     {
         [HttpGet("booked/{year}")]
-        public async Task<object> GetBookedLeaves(int year)
+        public async Task<object> GetBookedLeaves(int year, string dvar)
         {
             var changes = _rbacService.FindByUser<Changes>(User.Identity.Name);
 

@@ -28,7 +28,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet]
-        [Authorize(Roles = nameof(ApplicationRoles.Administrator) + ", " + nameof(ApplicationRoles.GeneralUser) + ", " + nameof(ApplicationRoles.Manager) + ", " + nameof(ApplicationRoles.SecurityPlanUser) + ", " + nameof(ApplicationRoles.ReadOnly))]
+        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SecurityPlanUser) + ", " + nameof(atlasRoles.ReadOnly))]
         [Route("/api/systemRoles/getAllByParent/{intSPID}")]
         public async Task<ActionResult<List<SystemRoleViewModel>>> GetAllByParent(int intSPID)
         {
@@ -51,7 +51,7 @@ namespace atlas.Controllers
         }
 
         [HttpPost]
-        [Authorize(Roles = nameof(ApplicationRoles.Administrator) + ", " + nameof(ApplicationRoles.GeneralUser) + ", " + nameof(ApplicationRoles.Manager) + ", " + nameof(ApplicationRoles.SecurityPlanUser))]
+        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SecurityPlanUser))]
         public async Task<IActionResult> Create([FromBody] SystemRoleCreateModel d)
         {
             if (!ModelState.IsValid)
@@ -90,7 +90,7 @@ namespace atlas.Controllers
         }
 
         [HttpPost]
-        [Authorize(Roles = nameof(ApplicationRoles.Administrator) + ", " + nameof(ApplicationRoles.GeneralUser) + ", " + nameof(ApplicationRoles.Manager) + ", " + nameof(ApplicationRoles.SecurityPlanUser))]
+        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SecurityPlanUser))]
         [Route("/api/systemRoles/batchCreate")]
         public async Task<IActionResult> BatchCreate([FromBody] SystemRoleCreateModel[] list)
         {
@@ -139,7 +139,7 @@ namespace atlas.Controllers
 
 
         [HttpPut("{ID}")]
-        [Authorize(Roles = nameof(ApplicationRoles.Administrator) + ", " + nameof(ApplicationRoles.GeneralUser) + ", " + nameof(ApplicationRoles.Manager) + ", " + nameof(ApplicationRoles.SecurityPlanUser))]
+        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SecurityPlanUser))]
         public async Task<IActionResult> Update(int ID, [FromBody] SystemRoleCreateModel d)
         {
             if (!ModelState.IsValid)
@@ -213,7 +213,7 @@ namespace atlas.Controllers
 
 
         [HttpDelete("{ID}")]
-        [Authorize(Roles = nameof(ApplicationRoles.Administrator) + ", " + nameof(ApplicationRoles.GeneralUser) + ", " + nameof(ApplicationRoles.Manager) + ", " + nameof(ApplicationRoles.SecurityPlanUser))]
+        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SecurityPlanUser))]
         public async Task<IActionResult> Delete(int ID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
