@@ -8,22 +8,16 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
         public int id { get => Id; set => Id = value; }
         public int? PermissionsType { get; set; }
         public int ContractsId { get; set; }
         public int GroupsId { get; set; }
         public int? ModuleId { get; set; }
         [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
         public int? moduleId { get => ModuleId; set => ModuleId = value; }
         public int ClientId { get; set; }
         public int ParentId { get; set; }
         [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
         public int parentId { get => ParentId; set => ParentId = value; }
         public int TenantsId { get; set; }
         public string Groups { get; set; }
@@ -35,8 +29,6 @@ namespace atlas.Models
         public int RecordId { get; set; }
         public int GroupId { get; set; }
         [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
         public int groupId { get => GroupId; set => GroupId = value; }
         public int Module { get; set; }
         public int Permission { get; set; }
@@ -46,10 +38,10 @@ namespace atlas.Models
         public DateTime ModifiedOn { get; set; }
         public string UserId { get; set; }
         public int TenantId { get; set; }
-        public bool View { get; set; }
-        public bool Edit { get; set; }
+        public string View { get; set; }
+        public string Edit { get; set; }
         public bool Delete { get; set; }
-        public bool ManagePermission { get; set; }
+        public string ManagePermission { get; set; }
         [NotMapped]
         public int[] Hierarchy { get; set; }
         public string Created_By { get; set; }
@@ -66,8 +58,6 @@ namespace atlas.Models
         public bool IsRecordSelected { get; set; }
         public string Children { get; set; }
         [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
         public string children { get => Children; set => Children = value; }
         public bool IsCreatePermission { get; set; }
         public bool IsReadPermission { get; set; }
