@@ -556,6 +556,131 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
     }
 
     /// <summary>
+    ///     The record with the Id of the given one (callers pass <c>new T { Id = id }</c>), as the user may
+    ///     see it, or null.
+    /// </summary>
+    public async Task<T?> ReadRecord<T>(T query, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        return await Read<T>(null, cancellationToken).FirstOrDefaultAsync(x => x.Id == query.Id, cancellationToken);
+    }
+
+    /// <summary>
+    ///     The record with this id, as the user may see it, or null.
+    /// </summary>
+    public async Task<T?> GetById<T>(int id, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        return await Read<T>(null, cancellationToken).FirstOrDefaultAsync(x => x.Id == id, cancellationToken);
+    }
+
+    /// <summary>
+    ///     Every record the user may see.
+    /// </summary>
+    public async Task<List<T>> ReadAllRecords<T>(CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        return await Read<T>(null, cancellationToken).ToListAsync(cancellationToken);
+    }
+
+    /// <summary>
+    ///     Every record the user may see, with one navigation loaded.
+    /// </summary>
+    public async Task<List<T>> ReadAllRecords<T>(Expression<Func<T, object>> include, CancellationToken cancellationToken = default)
+        where T : class, IEntity
+    {
+        return await Read<T>(null, cancellationToken).Include(include).ToListAsync(cancellationToken);
+    }
+
+    /// <summary>
+    ///     The records the user may see, as a query to compose further (tracked, unlike Read).
+    /// </summary>
+    public IQueryable<T> Query<T>() where T : class, IEntity
+    {
+        return Get(_atlasDbContext.Set<T>());
+    }
+
+    /// <summary>
+    ///     Inserts a new record and returns it with its new id.
+    /// </summary>
+    public async Task<T> Create<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        _atlasDbContext.Set<T>().Add(entity);
+        await _atlasDbContext.SaveChangesAsync(cancellationToken);
+        return entity;
+    }
+
+    /// <summary>
+    ///     Inserts new records and returns them with their new ids.
+    /// </summary>
+    public async Task<List<T>> Create<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        _atlasDbContext.Set<T>().AddRange(entities);
+        await _atlasDbContext.SaveChangesAsync(cancellationToken);
+        return entities;
+    }
+
+    /// <summary>
+    ///     Saves changes to an existing record the user may update.
+    /// </summary>
+    public async Task<T> Update<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        if (!await _dataPermissions.CanUpdate<T>(entity.Id, cancellationToken))
+        {
+            var message = $"Unauthorized update attempt {typeof(T)} ID:{entity.Id}";
+            _logger.LogError(ErrorByUserIdFormatString, message, _requestContext.UserId);
+            throw new UnauthorizedAccessException(message);
+        }
+
+        _atlasDbContext.Set<T>().Update(entity);
+        await _atlasDbContext.SaveChangesAsync(cancellationToken);
+        return entity;
+    }
+
+    /// <summary>
+    ///     Saves changes to existing records; all must be updatable by the user.
+    /// </summary>
+    public async Task<List<T>> Update<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity
+    {
+        if (!await _dataPermissions.CanUpdateAll<T>(entities.Select(x => x.Id).ToList(), cancellationToken))
+        {
+            var message = $"Unauthorized update attempt {typeof(T)}";
+            _logger.LogError(ErrorByUserIdFormatString, message, _requestContext.UserId);
+            throw new UnauthorizedAccessException(message);
+        }
+
+        _atlasDbContext.Set<T>().UpdateRange(entities);
+        await _atlasDbContext.SaveChangesAsync(cancellationToken);
+        return entities;
+    }
+
+    /// <summary>
+    ///     Removes the rows the query selects from the context's sets.
+    /// </summary>
+    public async Task RemoveRange<T>(Func<ATLASDbContext, IQueryable<T>> selector, CancellationToken cancellationToken = default)
+        where T : class
+    {
+        await RemoveRange(selector(_atlasDbContext), cancellationToken);
+    }
+
+    /// <summary>
+    ///     Removes the rows the query selects.
+    /// </summary>
+    public async Task RemoveRange<T>(IQueryable<T> query, CancellationToken cancellationToken = default) where T : class
+    {
+        var rows = await query.ToListAsync(cancellationToken);
+        _atlasDbContext.RemoveRange(rows);
+        await _atlasDbContext.SaveChangesAsync(cancellationToken);
+    }
+
+    /// <summary>
+    ///     Runs the given SQL (written for the database in use) and maps its rows to T.
+    /// </summary>
+    public async Task<List<T>> RawSQLQueryAsync<T>(string sql, CancellationToken cancellationToken = default)
+    {
+#pragma warning disable EF1002
+        return await _atlasDbContext.Database.SqlQueryRaw<T>(sql).ToListAsync(cancellationToken);
+#pragma warning restore EF1002
+    }
+
+    /// <summary>
     ///     Will count records in the archive
     /// </summary>
     /// <param name="cancellationToken"></param>

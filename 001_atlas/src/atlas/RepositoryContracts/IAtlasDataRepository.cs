@@ -114,6 +114,31 @@ public interface IAtlasDataRepository :
         
     Task<bool> Delete<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
 
+    Task<T> ReadRecord<T>(T query, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<T> GetById<T>(int id, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> ReadAllRecords<T>(CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> ReadAllRecords<T>(Expression<Func<T, object>> include, CancellationToken cancellationToken = default)
+        where T : class, IEntity;
+
+    IQueryable<T> Query<T>() where T : class, IEntity;
+
+    Task<T> Create<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> Create<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<T> Update<T>(T entity, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task<List<T>> Update<T>(List<T> entities, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    Task RemoveRange<T>(Func<ATLASDbContext, IQueryable<T>> selector, CancellationToken cancellationToken = default) where T : class;
+
+    Task RemoveRange<T>(IQueryable<T> query, CancellationToken cancellationToken = default) where T : class;
+
+    Task<List<T>> RawSQLQueryAsync<T>(string sql, CancellationToken cancellationToken = default);
+
     Task<List<T>> GetListAsync<T>(Expression<Func<T, bool>> filter,
         CancellationToken cancellationToken = default) where T : class, IEntity;
 
