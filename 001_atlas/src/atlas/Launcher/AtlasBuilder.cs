@@ -376,6 +376,10 @@ public sealed class AtlasBuilder : IAtlasBuilder
 
         services.AddGraphQLServer()
             .AddQueryType(m => m.Name("Querier"))
+            .AddTypeExtension<atlas.Graphql.GraphTypes.EntityQuery>()
+            .AddTypeExtension<atlas.Graphql.GraphTypes.RbacEnforcedQuery>()
+            .AddMutationType<atlas.Graphql.GraphTypes.Mutation>()
+            .AddAuthorization()
             .ModifyRequestOptions(t => t.ExecutionTimeout = TimeSpan.FromSeconds(60));
 
         var app = builder.Build();

@@ -5,8 +5,6 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
-using Atlas.ModelLayer.Interfaces;
-using Atlas.ModelLayer.Services;
 using Atlas.TemplatedExports;
 using atlas.Services;
 using Atlas.ServiceContracts;
