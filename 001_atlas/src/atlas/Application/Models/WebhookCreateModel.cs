@@ -7,8 +7,8 @@ namespace Atlas.Application.Models
         public string EndPointUrl { get; set; }
         public string EventTopic { get; set; }
         public bool IsActive { get; set; }
-        public string MaxRetries { get; set; }
-        public string PostEvent { get; set; }
-        public string RetryOnFail { get; set; }
+        public int MaxRetries { get; set; }
+        public bool PostEvent { get; set; }
+        public bool RetryOnFail { get; set; }
     }
 }

@@ -8,8 +8,8 @@ namespace Atlas.Application.Models
         public string EventTopic { get; set; }
         public int Id { get; set; }
         public bool IsActive { get; set; }
-        public string MaxRetries { get; set; }
-        public string PostEvent { get; set; }
-        public string RetryOnFail { get; set; }
+        public int MaxRetries { get; set; }
+        public bool PostEvent { get; set; }
+        public bool RetryOnFail { get; set; }
     }
 }
