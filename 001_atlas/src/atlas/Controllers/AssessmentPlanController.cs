@@ -303,6 +303,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(AssessmentPlanCreateModel ex)
         {
             string msg = string.Empty;
@@ -405,6 +406,7 @@ namespace atlas.Controllers
         /// without writing a View audit entry.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<AssessmentPlanViewModel> Get(int intId)
         {
             // Rows are filtered both by the user's rights and by tenant, so a record must pass

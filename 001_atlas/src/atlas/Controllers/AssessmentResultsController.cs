@@ -253,6 +253,7 @@ namespace atlas.Controllers
         /// string when valid. Otherwise the messages are joined with no separator.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(AssessmentResultsCreateModel c)
         {
             var sReturn = string.Empty;

@@ -887,6 +887,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(CaseCreateModel c)
         {
             var valid = string.Empty;
@@ -1009,6 +1010,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<CaseViewModel> Get(int intID)
         {
             var db = _rbacService.FindByUser<Cases>(User.Identity.Name);

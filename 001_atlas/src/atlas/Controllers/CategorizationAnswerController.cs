@@ -115,6 +115,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(CategorizationAnswerCreateModel ct)
         {
             string strError = string.Empty;
@@ -194,6 +195,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<CategorizationAnswerViewModel> Get(int intID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name, default);

@@ -144,6 +144,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi =true)]
+        [NonAction]
         public string Validate(CategorizationInfoCreateModel ct)
         {
             // Messages are appended, each ending in a newline, so every failing field is reported
@@ -236,6 +237,7 @@ namespace atlas.Controllers
         /// can test for a missing or foreign-tenant record.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<CategorizationInfoViewModel> Get(int intID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(this.User.Identity.Name, CancellationToken.None);

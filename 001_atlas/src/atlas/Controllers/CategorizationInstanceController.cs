@@ -127,6 +127,7 @@ namespace atlas.Controllers
         /// Hidden from API descriptions; it is called directly by Create and Update.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(atlas.ViewModels.CategorizationInstanceCreateModel ct)
         {
             // Each failed rule adds one line ending in a newline, so an empty result means the
@@ -198,6 +199,7 @@ namespace atlas.Controllers
         /// matches in the caller's tenant.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<CategorizationInstanceViewModel>
             Get(int intID)
         {

@@ -132,6 +132,7 @@ namespace atlas.Controllers
         /// valid. Callers treat only the empty string as success.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(CausalAnalysisCreateModel c)
         {
             string strMessage = string.Empty;
@@ -396,6 +397,7 @@ namespace atlas.Controllers
         /// missing or filtered out.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<CausalAnalysisViewModel> Get(int intId)
         {
             IQueryable<Models.CausalAnalysis> db = _rbacService.FindByUser<Models.CausalAnalysis>(User.Identity.Name);

@@ -21,6 +21,7 @@ namespace atlas.Controllers
         /// Returns counts of causal analyses due in the given year, split into "In Progress" and
         /// "Completed", limited to records the user may see and to the user's tenant.
         /// </summary>
+        [NonAction]
         public async Task<object> GetCausalAnalysisDataByStatus(int year)
         {
             var query = _rbacService.FindByUser<CausalAnalysis>(User.Identity.Name);
@@ -50,6 +51,7 @@ namespace atlas.Controllers
             };
         }
 
+        [NonAction]
         public async Task<IEnumerable<atlas.ViewModels.CausalAnalysisViewModel>> GetCausalAnalysisByCustomFields(string strFieldName, string strValue)
         {
             var query = _rbacService.FindByUser<CausalAnalysis>(User.Identity.Name);

@@ -192,6 +192,7 @@ public class CausesController : Controller
     /// Hidden from API description; it is public and shared by Create and Update.
     /// </summary>
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(CauseViewModel c)
     {
         // An empty result means valid; each failure appends a line, so one response can list

@@ -199,6 +199,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ChangesCreateModel c)
         {
             string strRet = string.Empty;
@@ -388,6 +389,7 @@ namespace atlas.Controllers
         /// snapshots. It does not apply the MinValue-to-null conversion that Find does.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ChangesViewModel?> Get(int intID)
         {
 

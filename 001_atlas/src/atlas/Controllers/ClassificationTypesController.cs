@@ -219,6 +219,7 @@ namespace atlas.Controllers
 
         [ApiExplorerSettings(IgnoreApi = true)]
         [Obsolete("Use the Find(recordId) endpoint")]
+        [NonAction]
         public async Task<ActionResult<ClassificationTypesResponseModel>> Get(int intID)
         {
             var response = await Find(intID);

@@ -22,6 +22,7 @@ namespace atlas.Controllers
         /// strValue, restricted to the user's tenant and ordered by title. Returns null, not an
         /// empty list, when nothing matches.
         /// </summary>
+        [NonAction]
         public async Task<IEnumerable<ComponentViewModel>> FindByStringAndModuleId(string strFieldName, string strValue)
         {
             var query = _rbacService.FindByUser<Components>(User.Identity!.Name!);

@@ -398,6 +398,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ComponentCreateModel c)
         {
             string strRet = string.Empty;

@@ -142,6 +142,7 @@ public class ConditionController : Controller {
         return BadRequest(mResult);
     }
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(ConditionsCreateModel r) {
         string strResult = string.Empty;
         // Parent validation always runs first, so its messages lead the result when several checks

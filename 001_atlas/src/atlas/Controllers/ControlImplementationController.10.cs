@@ -14,6 +14,7 @@ public partial class ControlImplementationController : Controller
     /// Returns at most 10 practice levels for one control, each with how many implementation rows
     /// use it, smallest counts first; an unknown control yields an empty list.
     /// </summary>
+    [NonAction]
     public async Task<IActionResult> AvgPracDateByLevel(int intId)
     {
         if (!ModelState.IsValid)
@@ -29,6 +30,7 @@ public partial class ControlImplementationController : Controller
                                        .ToListAsync();
         return Ok(test);
     }
+    [NonAction]
     public async Task<IActionResult> AdeptsByParentId(int intId)
     {
         if (!ModelState.IsValid)
@@ -47,6 +49,7 @@ public partial class ControlImplementationController : Controller
                 .ToListAsync();
         return Ok(test);
     }
+    [NonAction]
     public async Task<IActionResult> AdeptsByControlId(int intId)
     {
         if (!ModelState.IsValid)

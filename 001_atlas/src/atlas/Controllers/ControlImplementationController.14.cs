@@ -10,6 +10,7 @@ namespace atlas.Controllers;
 
 public partial class ControlImplementationController : Controller
 {
+    [NonAction]
     public async Task<IActionResult> GetControlImplementationsByParentControl(int parentControlId)
     {
         // If the id cannot be bound, such as a non-numeric value, the request gets a 400 response
@@ -37,6 +38,7 @@ public partial class ControlImplementationController : Controller
         return Ok(query);
     }
 
+    [NonAction]
     public async Task<IActionResult> GetControlImplementationsBySecurityPlan(int intSecurityPlan)
     {
         if(!ModelState.IsValid)
@@ -61,6 +63,7 @@ public partial class ControlImplementationController : Controller
         return Ok(query);
     }
 
+    [NonAction]
     public async Task<IActionResult> GetControlImplementationByControl(int intControl)
     {
         var query = await _dataRepository.Read<controlImplementation>().Where(x => x.ControlID == intControl)
@@ -81,6 +84,7 @@ public partial class ControlImplementationController : Controller
         return Ok(query);
     }
 
+    [NonAction]
     public async Task<IActionResult> GetControlImplementationAssessmentsBySecurityPlan(int intSecurityPlan)
     {
         // This uses the same filter, order and shape as GetControlImplementationsBySecurityPlan,

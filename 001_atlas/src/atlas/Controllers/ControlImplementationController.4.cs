@@ -28,6 +28,7 @@ namespace atlas.Controllers
     public partial class ControlImplementationController : Controller
     {
         [ApiExplorerSettings( IgnoreApi = true )]
+        [NonAction]
         public async Task<ActionResult<ControlImplementationViewModel>> Get(int intId)
         {
             if (!ModelState.IsValid)

@@ -218,6 +218,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ControlTestCreateModel ctrl)
         {
             string strMessage = String.Empty;

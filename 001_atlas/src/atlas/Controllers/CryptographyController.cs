@@ -237,6 +237,7 @@ namespace atlas.Controllers
         /// <param name="r">A Cryptography Create Model DTO</param>
         /// <returns>A string with any validation errors.</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(CryptographyCreateModel r)
         {
             string sOutput = string.Empty;

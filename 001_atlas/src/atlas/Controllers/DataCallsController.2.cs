@@ -87,6 +87,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(DataCallCreateModel dc)
         {
             // Messages are added together, each ending in a newline. An empty result means the
@@ -202,6 +203,7 @@ namespace atlas.Controllers
         /// Update can take a snapshot without logging a view.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<DataCallViewModel?> Get(int intId)
         {
             var db = _rbacService.FindByUser<datacalls>(User.Identity.Name);

@@ -17,6 +17,7 @@ namespace atlas.Controllers
         /// Always returns twelve entries, January to December of year, each with dt, count and
         /// lateCount; months with no matching rows get zeros.
         /// </summary>
+        [NonAction]
         public async Task<object> GetCalendarMonthTypes(int year)
         {
             var dataCalls = _rbacService.FindByUser<datacalls>(User.Identity.Name);

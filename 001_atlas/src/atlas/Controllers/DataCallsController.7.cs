@@ -54,6 +54,7 @@ namespace atlas.Controllers
         /// Returns rows for "Overdue" or "Due in 90 Days"; any other value returns every data call
         /// of the user's tenant, unfiltered and unordered.
         /// </summary>
+        [NonAction]
         public async Task<object> GetDataCallReports(string strReport)
         {
             IQueryable<datacalls> datacallQuery = _rbacService.FindByUser<datacalls>(User.Identity.Name).AsNoTracking().Include(x => x.DataCallLead);

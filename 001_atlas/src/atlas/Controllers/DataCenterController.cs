@@ -158,6 +158,7 @@ namespace atlas.Controllers
 
 
         [Microsoft.AspNetCore.Mvc.ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(DataCenterCreateModel r)
         {
             var message = string.Empty;

@@ -170,6 +170,7 @@ public class DataController : Controller
 	}
 
 	[ApiExplorerSettings(IgnoreApi = true)]
+	[NonAction]
 	public string Validate(DataCreateModel model)
 	{
 

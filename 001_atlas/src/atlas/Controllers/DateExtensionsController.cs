@@ -161,6 +161,7 @@ namespace atlas.Controllers
         }        
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(DateExtensionCreateModel r)
         {
             // Messages build up one per failing rule; callers treat an empty string as valid, so

@@ -93,6 +93,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(DelegateCreateModel r)
         {
             // Messages build up so every missing field is reported at once; an empty string means

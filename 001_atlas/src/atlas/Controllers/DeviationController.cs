@@ -43,6 +43,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(DeviationCreateModel p)
         {
             string errors = string.Empty;

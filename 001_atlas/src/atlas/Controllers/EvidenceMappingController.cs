@@ -177,6 +177,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(EvidenceMappingCreateModel ex)
         {
             string errors = string.Empty;

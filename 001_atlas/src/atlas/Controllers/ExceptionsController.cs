@@ -435,6 +435,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ExceptionCreateModel ex)
         {
             string valMessage = string.Empty;
@@ -608,6 +609,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ExceptionViewModel> Get(int intId)
         {
             var records = _rbacService.FindByUser<atlas.Models.exceptions>(User.Identity.Name);

@@ -108,6 +108,7 @@ public class FileTagsController : Controller
         }
     }
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(FileTagCreateModel r)
     {
         string strErrorMessages = string.Empty;

@@ -171,6 +171,7 @@ namespace atlas.Controllers
         /// here covers only presence, not whether the user or role exists.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(FunctionalRoleAssignmentCreateModel r)
         {
             // Messages are joined with newlines, so an empty string means every check passed;

@@ -142,6 +142,7 @@ namespace atlas.Controllers
         /// <param name="r">The Functional Role to validate</param>
         /// <returns>A string indicating any validation errors</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(FunctionalRoleCreateModel r)
         {
             string strResponse = string.Empty;

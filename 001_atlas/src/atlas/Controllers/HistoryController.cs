@@ -490,6 +490,7 @@ namespace atlas.Controllers
         /// <param name="createModel">The history create model.</param>
         /// <returns>A string containing the validation errors, if any.</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(HistoryCreateModel createModel)
         {
             var result = new System.Text.StringBuilder();

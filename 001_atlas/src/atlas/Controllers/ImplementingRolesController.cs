@@ -160,6 +160,7 @@ public class ImplementingRolesController : Controller
     /// an action.
     /// </summary>
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(ImplementingRoleCreateModel r)
     {
         var strError = string.Empty;

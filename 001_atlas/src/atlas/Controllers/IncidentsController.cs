@@ -543,6 +543,7 @@ namespace atlas.Controllers
         /// <param name="inc">Incident values</param>
         /// <returns>string</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(atlas.ViewModels.IncidentCreateModel inc)
         {
             string strMsg = string.Empty;
@@ -694,6 +695,7 @@ namespace atlas.Controllers
         /// <param name="intId">Incident ID</param>
         /// <returns></returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<atlas.ViewModels.IncidentViewModel> Get(int intId)
         {
             // This is the same lookup as Find but writes no audit entry. Create and Update use it

@@ -192,6 +192,7 @@ using atlas.ViewModels;
         }
         #region Utility Methods
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(InheritedControlCreateModel r)
         {
             var _validator = string.Empty;

@@ -15,6 +15,7 @@ namespace atlas.Controllers
     public partial class IssuesController : Controller
     {
 
+        [NonAction]
         public async Task<object> QueryIssues(DateTime dtStart, DateTime dtEnd)
         {
             var tenantId = _requestContext.TenantId;
@@ -30,6 +31,7 @@ namespace atlas.Controllers
             return t;
         }
 
+        [NonAction]
         public async Task<object> QueryIssuesGroupByMonth(int year)
         {
             var tenantId = _requestContext.TenantId;
@@ -65,6 +67,7 @@ namespace atlas.Controllers
             return result;
         }
 
+        [NonAction]
         public async Task<object> QueryIssuesGroupByMonth(int year, string status)
         {
             var tenantId = _requestContext.TenantId;

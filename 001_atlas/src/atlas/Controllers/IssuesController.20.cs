@@ -9,6 +9,7 @@ namespace atlas.Controllers
 {
     public partial class IssuesController : Controller
     {
+        [NonAction]
         public async Task<object> GetUpcomingIssues(string strUserId, int intDays)
         {
             IQueryable<issues> query = _rbacService.FindByUser<issues>(User.Identity.Name);

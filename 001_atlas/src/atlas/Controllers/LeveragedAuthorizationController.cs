@@ -207,6 +207,7 @@ namespace atlas.Controllers
 		/// HTTP attribute, so the hiding applies only to the documentation.
 		/// </summary>
 		[ApiExplorerSettings(IgnoreApi = true)]
+		[NonAction]
 		public string Validate(LeveragedAuthorizationCreateModel r)
 		{
 			// Collects every failed rule rather than stopping at the first, one line per rule

@@ -198,6 +198,7 @@ namespace atlas.Controllers
 
         //Validation Routine
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(LinesOfInquiryCreateModel r)
         {
             StringBuilder sbErrors = new StringBuilder();

@@ -251,6 +251,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(OrganizationViewModel org)
         {
             string strResult = string.Empty;

@@ -155,6 +155,7 @@ public class OscalNamespacesController(ATLASDbContext context, IMapper mapper, I
     // Method used by the POST action.
     // Validates the fields of the object passed in.
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(Atlas.Application.Models.OscalNamespacesCreateModel createModel)
     {
         string returnVal = string.Empty;

@@ -364,6 +364,7 @@ namespace atlas.Controllers
         /// API documentation.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(PolicyCreateModel p)
         {
             var strError = string.Empty;

@@ -59,6 +59,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<PolicyViewModel> Get(int intId)
         {
             var db = _rbacService.FindByUser<Models.policies>(User.Identity.Name);

@@ -23,6 +23,7 @@ public sealed partial class PoliciesController : Controller
     /// Returns month/year labels with counts for one year, grouped by the date named in dvar; any
     /// value other than "ExpirationDate" or "DateLastUpdated" groups by creation date.
     /// </summary>
+    [NonAction]
     public async Task<JsonResult> GetPoliciesByYear(int year, string dvar)
     {
         // Starts from the policies the user may see, then narrows to their tenant below, so both

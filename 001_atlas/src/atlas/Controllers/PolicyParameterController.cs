@@ -34,6 +34,7 @@ namespace atlas.Controllers
         /// per failed rule, so callers test for empty rather than for null.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(string strPolicyName)
         {
             var strError = string.Empty;

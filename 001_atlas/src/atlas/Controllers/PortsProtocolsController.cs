@@ -180,6 +180,7 @@ namespace atlas.Controllers
         /// </summary>
         /// <param name="intId">The int identifier.</param>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ActionResult<PortsProtocolsViewModel>> Get(int intId,CancellationToken cancellationToken = default)
         {
             try

@@ -187,6 +187,7 @@ namespace atlas.Controllers
             }
         }
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(atlas.ViewModels.PrivacyCreateModel r)
         {
             string s = String.Empty;

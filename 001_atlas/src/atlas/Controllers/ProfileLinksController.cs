@@ -88,6 +88,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ActionResult<ProfileLinkViewModel?>> Get(int intID)
         {
             var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);

@@ -461,6 +461,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ProfileCreateModel p)
         {
             string strValid = string.Empty;
@@ -565,6 +566,7 @@ namespace atlas.Controllers
         }
         
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ProfileViewModel> Get(int intID)
         {
             var db = _rbacService.FindByUser<profiles>(User.Identity.Name);

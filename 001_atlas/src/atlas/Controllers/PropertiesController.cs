@@ -369,6 +369,7 @@ namespace atlas.Controllers
 
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(PropertyCreateModel p)
         {
             // Messages accumulate with a trailing newline each; an empty result is the only signal

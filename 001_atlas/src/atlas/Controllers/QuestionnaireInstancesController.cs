@@ -479,6 +479,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateCreateModel(QuestionnaireInstanceCreateModel q)
     {
         var err = string.Empty;
@@ -497,6 +498,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public async Task<bool> SaveQuestionsAsProperties(QuestionnaireInstances qi)
     {
         if (!ModelState.IsValid) return false;
@@ -587,6 +589,7 @@ public class QuestionnaireInstancesController(
 
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateResponseModel(QuestionnaireInstanceResponseViewModel q)
     {
         var err = string.Empty;
@@ -599,6 +602,7 @@ public class QuestionnaireInstancesController(
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateFeedbackModel(QuestionnaireInstanceFeedbackViewModel q)
     {
         var err = string.Empty;
@@ -672,6 +676,7 @@ public class QuestionnaireInstancesController(
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public async Task<QuestionnaireInstanceViewModel> Get(int intID)
     {
         var questionnaireInstance = await _atlasDataRepository.Read<QuestionnaireInstances>()
@@ -1403,6 +1408,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(QuestionnaireInstanceResponseViewModel model)
     {
         var err = string.Empty;
@@ -1421,6 +1427,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(QuestionnaireInstanceFeedbackViewModel model)
     {
         var err = string.Empty;
@@ -1450,6 +1457,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateAfterSubmit(QuestionnaireInstanceFeedbackViewModel model)
     {
         var err = string.Empty;
@@ -1475,6 +1483,7 @@ public class QuestionnaireInstancesController(
     /// <returns></returns>
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public async Task<string> SendAssignmentEmail(QuestionnaireInstanceFeedbackViewModel model)
     {
         var url =

@@ -1035,6 +1035,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(QuestionnaireViewModel q)
         {
             var sb = new StringBuilder();
@@ -1084,6 +1085,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<string> SendAssignmentEmail(QuestionnaireInstances model, string emailAddress)
         {
             string link = Request.Headers.Origin.FirstOrDefault() + "/questionnaires/response/" + model?.UUID;
@@ -1091,6 +1093,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<string> SendAssignmentEmail(QuestionnaireInstanceCreateModel model, string emailAddress)
         {
             string link = Request.Headers.Origin.FirstOrDefault() + "/questionnaires/response/" + model?.UUID;

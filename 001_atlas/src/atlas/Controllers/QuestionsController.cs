@@ -458,6 +458,7 @@ public class QuestionsController : Controller
 
     // Helper methods
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateForCreate(QuestionParseModel model)
     {
         var sb = new StringBuilder();
@@ -481,6 +482,7 @@ public class QuestionsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateForUpdate(QuestionParseModel model)
     {
         var sb = new StringBuilder();
@@ -510,6 +512,7 @@ public class QuestionsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string BasicValidation(QuestionParseModel model)
     {
         var sb = new StringBuilder();
@@ -540,6 +543,7 @@ public class QuestionsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateQuidForCreate(QuestionParseModel model)
     {
         var sb = new StringBuilder();
@@ -561,6 +565,7 @@ public class QuestionsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateQuidForUpdate(QuestionParseModel model)
     {
         var sb = new StringBuilder();
@@ -582,6 +587,7 @@ public class QuestionsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string ValidateSao(QuestionParseModel model)
     {
         var containsSao = model.QuestionType switch

@@ -157,6 +157,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ReferenceCreateModel r)
         {
             string message = string.Empty;

@@ -105,6 +105,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(RequirementBaseModel r)
         {
             var strResults = string.Empty;
@@ -246,6 +247,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<RequirementViewModel> Get(int intId)
         {
             var db = _rbacService.FindByUser<Requirement>(this.User.Identity.Name);

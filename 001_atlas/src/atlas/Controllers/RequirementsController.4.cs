@@ -123,6 +123,7 @@ namespace atlas.Controllers
         /// is the count of requirements last assessed that month; months with none are absent from
         /// the dictionary, so callers must treat a missing key as zero.
         /// </summary>
+        [NonAction]
         public async Task<object> GetRequirementsByYear(int year)
         {
             var query = _rbacService.FindByUser<Requirement>(User.Identity.Name);

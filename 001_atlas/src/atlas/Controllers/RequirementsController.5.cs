@@ -25,6 +25,7 @@ namespace atlas.Controllers
         /// Returns a Filtered Requirement List
         /// </summary>
         /// <returns>Requirement List Filtered By Custom Field</returns>
+        [NonAction]
         public async Task<IEnumerable<RequirementViewModel>?> GetFilteredRequirementList(string strFieldName, string strValue)
         {
             // The requirement set starts from what the signed-in user may see; the join below only

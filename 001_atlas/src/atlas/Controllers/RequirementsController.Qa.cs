@@ -13,6 +13,7 @@ public partial class RequirementsController
     /// Returns twelve rows, January to December of the given year, each with pass, fail and
     /// partial-pass counts; months with no assessments still appear with zeros.
     /// </summary>
+    [NonAction]
     public async Task<object> GetAssessmentFrequency(int year)
     {
         // The role-scoped query is narrowed further to the user's tenant below.
@@ -74,6 +75,7 @@ public partial class RequirementsController
     /// Implementation counts cover every requirement of the tenant regardless of year; the monthly
     /// series and totalAssesments cover only requirements last assessed in intYear.
     /// </summary>
+    [NonAction]
     public async Task<object> GetQADashboardData(int intYear)
     {
         var query = _rbacService.FindByUser<Requirement>(User.Identity.Name);
@@ -152,6 +154,7 @@ public partial class RequirementsController
     }
 
     [Obsolete("Use GetQADashboardData instead")]
+    [NonAction]
     public async Task<IEnumerable<RequirementViewModel>> GetByMonth(string strFieldName, string strValue)
     {
         // Only requirements that have been assessed at least once are returned.

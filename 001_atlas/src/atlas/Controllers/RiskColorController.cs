@@ -192,6 +192,7 @@ namespace atlas.Controllers
         /// The validation errors, or an empty string if the data is valid.
         /// </returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(RiskColorCreateModel r)
         {
             string errors = string.Empty;

@@ -173,6 +173,7 @@ namespace atlas.Controllers
         /// Validate is public but kept out of the API description.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(RiskFinancialsCreateModel r)
         {
             // Every failed rule appends one line ending in a newline, so an empty result means the

@@ -15,6 +15,7 @@ namespace atlas.Controllers
 {
     public partial class RisksController : Controller
     {
+        [NonAction]
         public async Task<ListView<object>> GetRisksList(
             int intPage,
             int pageSize,

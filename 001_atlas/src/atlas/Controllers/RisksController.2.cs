@@ -885,6 +885,7 @@ public partial class RisksController : Controller
   /// ```
   /// </remarks>
   [ApiExplorerSettings(IgnoreApi = true)]
+  [NonAction]
   public string Validate(RiskCreateModel r)
   {
     // Errors are appended one per line with "\n". An empty result means the model is valid, and

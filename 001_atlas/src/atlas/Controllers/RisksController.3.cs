@@ -127,6 +127,7 @@ namespace atlas.Controllers
         /// To get specific Risk without logging the access
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<RiskViewModel> Get(int intId)
         {
             var data = _rbacService.FindByUser<risks>(User.Identity!.Name);

@@ -22,6 +22,7 @@ namespace atlas.Controllers
         /// Returns twelve entries, January to December of the given year, in order. A month with no
         /// risks opened or closed still appears, with zero counts.
         /// </summary>
+        [NonAction]
         public async Task<object> GetRiskPerMonthData(int year)
         {
             var risksQryRaw = _rbacService.FindByUser<risks>(User.Identity.Name);

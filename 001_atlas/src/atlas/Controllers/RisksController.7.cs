@@ -24,6 +24,7 @@ namespace atlas.Controllers
         /// Returns null rather than an empty list when no risk matches, so callers must handle
         /// null. The year argument takes no part in the filter.
         /// </summary>
+        [NonAction]
         public async Task<IEnumerable<RiskViewModel>> GetUserRisks(int year, string? strFieldName, string? strValue)
         {
             var risks = _rbacService.FindByUser<risks>(User.Identity.Name);
@@ -50,6 +51,7 @@ namespace atlas.Controllers
             }
             return null;
         }
+        [NonAction]
         public async Task<object> GetRiskFinancialKPIs(int year)
         {
             var risks = _rbacService.FindByUser<risks>(User.Identity.Name);

@@ -232,6 +232,7 @@ namespace atlas.Controllers
         /// <param name="sbom">SBOM create model</param>
         /// <returns>Validation error message</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validation(SBOMCreateModel sbom)
         {
             // Each message ends in a newline, so several missing fields come back as a multi-line

@@ -404,6 +404,7 @@ namespace atlas.Controllers
         /// <param name="r">The security checklist object.</param>
         /// <returns>Returns an empty string if passed validation, otherwise the list of validation messages.</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SecurityChecklistCreateModel r)
         {
             // Each failed rule adds one line. For example, a missing Tool and Status gives "Tool

@@ -423,6 +423,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<SecurityPlanViewModel> Get(int intId)
         {
             var result = await _securityPlanService.Get(intId);

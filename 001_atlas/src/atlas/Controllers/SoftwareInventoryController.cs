@@ -275,6 +275,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SoftwareInventoryCreateModel r)
         {
             string errors = string.Empty;

@@ -140,6 +140,7 @@ namespace atlas.Controllers
         /// A string containing validation error messages, or an empty string if the model is deemed valid.
         /// </returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SupplyChainCreateModel? sc)
         {
             // Errors are appended, each ending in a newline, so one response reports every rule
@@ -292,6 +293,7 @@ namespace atlas.Controllers
 
         //used for time travel
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<SupplyChainViewModel?> Get(int intId)
         {
             // This returns null instead of an action result so that Update can serialize the view

@@ -12,6 +12,7 @@ namespace atlas.Controllers
 {
     public partial class SupplyChainController : Controller
     {
+        [NonAction]
         public async Task<IActionResult> OnGet(int intYear)
         {
             var scIQ = _rbacService.FindByUser<SupplyChain>(User.Identity!.Name!);

@@ -25,6 +25,7 @@ namespace atlas.Controllers
         /// Finds records whose module-25 custom field exactly matches both name and value, sorted
         /// by title. Returns null, not an empty list, when nothing matches.
         /// </summary>
+        [NonAction]
         public async Task<IEnumerable<SupplyChainViewModel>> GetSupplyChainsByField(string strFieldName, string strValue)
         {
             var permittedEntities = _rbacService.FindByUser<atlas.Models.SupplyChain>(User.Identity.Name);
@@ -42,6 +43,7 @@ namespace atlas.Controllers
             }
             return null;
         }
+        [NonAction]
         public async Task<object> GetSupplyChainsByReport(string strReport)
         {
             var permittedEntities = _rbacService.FindByUser<atlas.Models.SupplyChain>(User.Identity.Name);
@@ -81,6 +83,7 @@ namespace atlas.Controllers
             }).ToListAsync();
             return filteredSupplyChains;
         }
+        [NonAction]
         public async Task<object> GetSupplyChainsByYear(int year, string dvar)
         {
             var permittedEntities = _rbacService.FindByUser<atlas.Models.SupplyChain>(User.Identity.Name);

@@ -16,6 +16,7 @@ namespace atlas.Controllers
         /// Retrieves a paginated list of supply chains filtered by tenant and optional search criteria.
         /// Includes related risks, issues, requirements, and questionnaires for each supply chain.
         /// </summary>
+        [NonAction]
         public async Task<ListView<object>> GetSupplyChains(string strSearch, string strStatus, string strType, string strOwner, int facilityId, int intPage, int intPageSize, [FromServices] IRbacService rbacService)
         {
             // RBAC: filter supply chains by user

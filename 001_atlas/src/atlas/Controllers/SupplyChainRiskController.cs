@@ -131,6 +131,7 @@ public class SupplyChainRiskController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public async Task<int> ProcessViolation(int intID, string strURL, int tenantId)
     {
         string strUser = await userSvc.GetUserIdByUserName(User.Identity.Name);
@@ -246,6 +247,7 @@ public class SupplyChainRiskController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public async Task<bool> ProcessStock(int intSCRID, string strURL, int tenantId)
     {
         string strUser = await userSvc.GetUserIdByUserName(User.Identity.Name);

@@ -111,6 +111,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SystemRoleAssignmentCreateModel r)
         {
             string strSelectionMade = string.Empty;

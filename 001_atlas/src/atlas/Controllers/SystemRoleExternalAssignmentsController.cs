@@ -109,6 +109,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SystemRoleExternalCreateModel r)
         {
             string strSelectionMade = string.Empty;

@@ -181,6 +181,7 @@ namespace atlas.Controllers
 
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(SystemRoleCreateModel r)
         {
             string valid = string.Empty;

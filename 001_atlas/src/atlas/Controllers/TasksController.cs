@@ -845,6 +845,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public String Validate(TaskCreateModel tk)
         {
             var strValidate = String.Empty;
@@ -986,6 +987,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<TaskViewModel> Get(int intId)
         {
             // Get User specific list of records to filter against

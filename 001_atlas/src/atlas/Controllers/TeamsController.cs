@@ -243,6 +243,7 @@ namespace atlas.Controllers
         /// Create and Update.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(TeamsCreateModel r)
         {
             // Messages are joined with "\n"; an empty result is the only signal that the model

@@ -47,6 +47,7 @@ public class TenantsController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public bool IsValidYaml(string input)
     {
         try

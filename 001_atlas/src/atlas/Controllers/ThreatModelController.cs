@@ -404,6 +404,7 @@ public class ThreatModelController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+    [NonAction]
     public string Validate(ThreatModelCreateModel th)
     {
         string error = String.Empty;
@@ -681,6 +682,7 @@ public class ThreatModelController : Controller
     }
 
     [ApiExplorerSettings(IgnoreApi = true)]
+       [NonAction]
        public async Task<ThreatModelViewModel?> Get(int intId)
     {
         // Used for the snapshots taken after Create and Update; it writes no audit entry, unlike

@@ -400,6 +400,7 @@ namespace atlas.Controllers
         /// <param name="r">Threat scenario which needs to be validated.</param>
         /// <returns>Error or success message</returns>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ThreatScenarioCreateModel r)
         {
             string strOutput = string.Empty;

@@ -393,6 +393,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ThreatCreateModel th)
         {
             string strValidateResult = string.Empty;
@@ -534,6 +535,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public async Task<ThreatViewModel> Get(int intId)
         {
             var db = this._rbacService.FindByUser<threats>(User.Identity.Name);

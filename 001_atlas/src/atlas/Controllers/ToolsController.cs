@@ -139,6 +139,7 @@ namespace atlas.Controllers
         /// string means the input is valid.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(ToolsCreateModel r)
         {
             string result = string.Empty;

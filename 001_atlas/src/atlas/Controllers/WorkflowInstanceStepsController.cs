@@ -326,6 +326,7 @@ namespace atlas.Controllers
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(WorkflowInstanceStepsBaseModel wts)
         {
             string strMessage = string.Empty;

@@ -251,6 +251,7 @@ namespace atlas.Controllers
         /// Create and Update through their common base model.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public string Validate(WorkflowTemplateStepsBaseModel wts)
         {
             var strResult = string.Empty;
