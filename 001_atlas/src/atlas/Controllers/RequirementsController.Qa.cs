@@ -2,6 +2,7 @@ using atlas.Models;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
 using atlas.ViewModels;
+using Microsoft.AspNetCore.Mvc;
 
 namespace atlas.Controllers;
 
