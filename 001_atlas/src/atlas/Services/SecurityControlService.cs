@@ -5,6 +5,7 @@ using Atlas.Application.Models;
 using Atlas.Application.Services;
 using atlas.Helpers;
 using atlas.Models;
+using atlas.ViewModels;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using Atlas.RepositoryContracts;

@@ -1,4 +1,5 @@
 using atlas.Models;
+using atlas.ViewModels;
 using Atlas.ResponseModels;
 using AutoMapper;
 using Microsoft.AspNetCore.Identity;
