@@ -9,7 +9,6 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
-        public string CreatedById { get; set; }
         public virtual atlasUser CaseWorker { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public DateTime? DateReported { get; set; }
@@ -17,6 +16,7 @@ namespace atlas.Models
         public string Status { get; set; }
         public DateTime? DateCreated { get; set; }
         public DateTime? DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
@@ -27,12 +27,11 @@ namespace atlas.Models
         public string Description { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
-        public bool IsDeleted { get; set; }
-        public string CreatedBy { get; set; }
-        public string Name { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
+        public bool IsDeleted { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }

@@ -19,7 +19,6 @@ namespace atlas.Models
         public int IntegrityLevel { get; set; }
         public string SelectedImpact { get; set; }
         public string ServiceProvider { get; set; }
-        public int CaseId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

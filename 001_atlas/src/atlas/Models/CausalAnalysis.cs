@@ -10,12 +10,12 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public bool IsPublic { get; set; }
         public virtual atlasUser LeadAnalyst { get; set; }
         public string Status { get; set; }
         public DateTime? DateDue { get; set; }
         public DateTime? DateCompleted { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool IsPublic { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string LeadAnalystId { get; set; }

@@ -37,10 +37,6 @@ namespace atlas.Models
         public string RiskCategorization { get; set; }
         public int DefaultAssessmentDays { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public int BuiltIn { get; set; }
-        public bool IsPublic { get; set; }
-        public int IsDeleted { get; set; }
-        public int ParentRecordId { get; set; }
         public string Name { get; set; }
         public string Version { get; set; }
         public int IndirectID { get; set; }
@@ -50,6 +46,7 @@ namespace atlas.Models
         public DateTime? Latest_Release_Date { get; set; }
         public string LastUpdated { get; set; }
         public string Comments { get; set; }
+        public bool IsPublic { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
     }

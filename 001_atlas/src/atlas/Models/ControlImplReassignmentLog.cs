@@ -5,8 +5,6 @@ namespace atlas.Models
     public partial class ControlImplReassignmentLog : IEntity
     {
         public int Id { get; set; }
-        public int SSPId { get; set; }
-        public int CatalogueId { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

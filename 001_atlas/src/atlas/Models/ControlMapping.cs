@@ -14,7 +14,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
-        public string Mapping { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -10,12 +10,12 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser InterconnectOwner { get; set; }
-        public string CreatedById { get; set; }
-        public bool IsPublic { get; set; }
         public string Status { get; set; }
         public DateTime ExpirationDate { get; set; }
         public string InterconnectOwnerId { get; set; }
         public string AOId { get; set; }
         public string Name { get; set; }
+        public string CreatedById { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -11,11 +11,7 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser RequirementOwner { get; set; }
-        public bool IsActive { get; set; }
-        public string Status { get; set; }
-        public string CreatedById { get; set; }
         public string DateLastAssessed { get; set; }
-        public string Title { get; set; }
         public int? ControlID { get; set; }
         public string Applicability { get; set; }
         public string Control { get; set; }
@@ -23,9 +19,11 @@ namespace atlas.Models
         public int ProjectId { get; set; }
         public bool IsDeleted { get; set; }
         public int ReqStatusId { get; set; }
+        public string Status { get; set; }
         public string LastAssessmentResult { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public string Title { get; set; }
         public string Description { get; set; }
         public string Implementation { get; set; }
         public virtual AssessmentPlan AssessmentPlan { get; set; }
@@ -34,8 +32,8 @@ namespace atlas.Models
         public DateTime? DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
+        public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
-        public bool IsPublic { get; set; }
         public string Code { get; set; }
         public virtual List<PolicyRequirement> PolicyRequirement { get; set; } = new List<PolicyRequirement>();
         public int AssessmentResult { get; set; }
@@ -61,5 +59,6 @@ namespace atlas.Models
         public int ReqId { get; set; }
         public string ImplementationGuidance { get; set; }
         public string Notes { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -19,10 +19,6 @@ namespace atlas.Models
         public string parentModule { get => ParentModule; set => ParentModule = value; }
         public int TenantsId { get; set; }
         public virtual atlasUser ContractOwner { get; set; }
-        public string pm_username { get; set; }
-        public string gov_lead_username { get; set; }
-        public int gov_lead_id { get; set; }
-        public int SupplierLdapId { get; set; }
         public string ViolationURL { get; set; }
         public string StockURL { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
@@ -58,14 +54,9 @@ namespace atlas.Models
         public string Asset { get; set; }
         public string Component { get; set; }
         public string Project { get; set; }
-        public bool IsPublic { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual Organization Org { get; set; }
-        public DateTime? CreatedDate { get; set; }
         public string AdditionalData { get; set; }
-        public string ChainValidatedById { get; set; }
-        public DateTime? ChainValidatedDate { get; set; }
-        public DateTime? ChainValidatedTime { get; set; }
-        public int ChainParentId { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -63,8 +63,6 @@ namespace atlas.Models
         public bool IsDeleted { get; set; }
         public int ParentAssessmentId { get; set; }
         public string ParentAssessmentType { get; set; }
-        public string OwnerId { get; set; }
-        public string OwnerModule { get; set; }
         public string VerificationStatus { get; set; }
         public DateTime DateVerified { get; set; }
         public virtual Organization Org { get; set; }

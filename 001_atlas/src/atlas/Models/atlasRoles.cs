@@ -7,8 +7,12 @@ namespace atlas.Models
     {
         Administrator,
         GeneralUser,
+        Maintainer,
         Manager,
+        PolicyUser,
+        ProjectUser,
         ReadOnly,
+        SecurityPlanUser,
         SupplyChainUser
     }
 }

@@ -31,16 +31,10 @@ namespace atlas.Models
         public string LeftWidgets { get; set; }
         public string RightWidgets { get; set; }
         public string FullName { get; set; }
-        public bool IsDeleted { get; set; }
-        public bool is_superuser { get; set; }
-        public bool is_authenticated { get; set; }
         public bool ssoUser { get; set; }
         public string AuthenticatorKey { get; set; }
         public DateTime? LastPasswordChange { get; set; }
         public DateTime? PasswordExpirationDate { get; set; }
-        public bool IsAuditorUser { get; set; }
-        public string acronym { get; set; }
-        public string Interconnections { get; set; }
         public int? TenantsId { get; set; }
         public string Last_name { get; set; }
         public string DisplayName { get; set; }
@@ -48,7 +42,7 @@ namespace atlas.Models
         public string HomePageUrl { get; set; }
         public int? FavoriteDashboardId { get; set; }
         public string UserId { get; set; }
-        public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
         public string First_name { get; set; }
+        public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
     }
 }

@@ -3,6 +3,5 @@ namespace atlas.Models
     public partial class atlas_thresholds_roles_users
     {
         public int Id { get; set; }
-        public int RoleId { get; set; }
     }
 }

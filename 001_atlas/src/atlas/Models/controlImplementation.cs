@@ -135,10 +135,6 @@ namespace atlas.Models
         public int TenantId { get; set; }
         public string CreatedByUserId { get; set; }
         public string LastModifiedByUserId { get; set; }
-        public int PluginValueId { get; set; }
-        public int BuiltIn { get; set; }
-        public bool IsDeleted { get; set; }
-        public int ParentRecordId { get; set; }
         public int ServiceId { get; set; }
         public string ServiceControl { get; set; }
         public DateTime AssessmentDate { get; set; }
@@ -147,6 +143,7 @@ namespace atlas.Models
         public DateTime? AssessmentDueDate { get; set; }
         public DateTime? DateImplementationLastEdited { get; set; }
         public DateTime? StartDate { get; set; }
+        public virtual Changes ChangeRequest { get; set; }
         public virtual Programs Program { get; set; }
         public int fullImplementedCount { get; set; }
         public int partialImplementedCount { get; set; }
@@ -193,7 +190,7 @@ namespace atlas.Models
         public string Payload { get; set; }
         public virtual List<risks> Risks { get; set; } = new List<risks>();
         public int VersionNumber { get; set; }
-        public virtual Changes ChangeRequest { get; set; }
+        public bool IsDeleted { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }

@@ -1,19 +1,12 @@
 using Atlas.Models.Contracts;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
     public partial class customFields : IEntity
     {
         public int Id { get; set; }
-        public string fieldName { get; set; }
-        [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
-        public string FieldName { get => fieldName; set => fieldName = value; }
-        public int CustomFormId { get; set; }
-        public int TenantsId { get; set; }
         public int moduleId { get; set; }
+        public int TenantsId { get; set; }
         public bool fieldRequired { get; set; }
         public string Type { get; set; }
         public string Name { get; set; }
@@ -22,6 +15,7 @@ namespace atlas.Models
         public string Categories { get; set; }
         public string DefaultValue { get; set; }
         public string Hint { get; set; }
+        public string fieldName { get; set; }
         public string fieldDataType { get; set; }
         public bool disabled { get; set; }
         public int order { get; set; }

@@ -15,7 +15,6 @@ namespace atlas.Models
         public string DataCallLeadId { get; set; }
         public DateTime DateDue { get; set; }
         public string Status { get; set; }
-        public bool IsPublic { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public DateTime DateRequested { get; set; }
@@ -28,6 +27,7 @@ namespace atlas.Models
         public string Description { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
+        public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
     }

@@ -17,7 +17,6 @@ namespace atlas.Models
         public DateTime? ExpirationDate { get; set; }
         public DateTime? DateApproved { get; set; }
         public DateTime? DateSubmitted { get; set; }
-        public bool IsPublic { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual facilities Facility { get; set; }
         public DateTime? DateCreated { get; set; }
@@ -31,16 +30,8 @@ namespace atlas.Models
         public string Justification { get; set; }
         public int? FacilityId { get; set; }
         public int? OrgId { get; set; }
-        public string OwnerId { get; set; }
-        public string OwnerModule { get; set; }
-        public int intId { get; set; }
-        public string strexception { get; set; }
-        public int intframeworkassessmentId { get; set; }
-        public string strownerName { get; set; }
-        public string strownerEmail { get; set; }
-        public string dtstart { get; set; }
-        public string dtend { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual Organization Org { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -14,8 +14,6 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual List<userGroups> UserGroups { get; set; } = new List<userGroups>();
-        public int final_loop_sequence { get; set; }
-        public int group_id { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -10,12 +10,11 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser IncidentPOC { get; set; }
-        public string CreatedById { get; set; }
-        public bool IsPublic { get; set; }
         public string Phase { get; set; }
         public DateTime? DateDetected { get; set; }
         public DateTime? DateCreated { get; set; }
         public DateTime? DateLastUpdated { get; set; }
+        public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
@@ -42,5 +41,6 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -2,17 +2,12 @@ using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
 using System;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
     public partial class issues : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
-        [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
-        public int id { get => Id; set => Id = value; }
         public DateTime? DueDate { get; set; }
         public DateTime? DateCompleted { get; set; }
         public DateTime? DateLastUpdated { get; set; }
@@ -129,23 +124,16 @@ namespace atlas.Models
         public string ACAT { get; set; }
         public string Likelihood { get; set; }
         public int ModuleId { get; set; }
-        public int IsDeleted { get; set; }
+        public bool IsDeleted { get; set; }
         public int ControlImplementationId { get; set; }
         public virtual Component Component { get; set; }
         public int Year { get; set; }
         public int IssueStatusId { get; set; }
         public int RequirementId { get; set; }
-        public int ParentRecordId { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
-        public bool IsPublic { get; set; }
-        public string OwnerId { get; set; }
-        public string OwnerModule { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual security_controls Control { get; set; }
-        public int LinkParentIssue { get; set; }
-        public string issues_dependency { get; set; }
-        public virtual List<Interconnections> Interconnections { get; set; } = new List<Interconnections>();
         public bool isCausalRequired { get; set; }
         public string QualityAssurerId { get; set; }
         public DateTime? DateScreened { get; set; }
@@ -153,11 +141,10 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual List<Deviations> Deviations { get; set; } = new List<Deviations>();
         public virtual security_plans SecurityPlan { get; set; }
-        public virtual atlasUser QualityAssurer { get; set; }
-        public virtual atlasUser Screener { get; set; }
         public DateTime CreatedAt { get; set; }
         public string Guid { get; set; }
-        public DateTime? DateIdentified { get; set; }
-        public string Otp { get; set; }
+        public virtual atlasUser QualityAssurer { get; set; }
+        public virtual atlasUser Screener { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

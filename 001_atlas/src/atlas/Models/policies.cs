@@ -32,10 +32,6 @@ namespace atlas.Models
         public string PolicyTemplateId { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
-        public int BuiltIn { get; set; }
-        public bool IsPublic { get; set; }
-        public int IsDeleted { get; set; }
-        public int ParentRecordId { get; set; }
         public string Departments { get; set; }
         public DateTime? EffectiveDate { get; set; }
         public DateTime? PostponementDate { get; set; }
@@ -47,5 +43,6 @@ namespace atlas.Models
         public DateTime? CreationDate { get; set; }
         public string TypeofSet { get; set; }
         public string NumberofControls { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

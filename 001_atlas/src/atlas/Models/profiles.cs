@@ -7,7 +7,6 @@ namespace atlas.Models
     {
         public int TenantsId { get; set; }
         public virtual atlasUser ProfileOwner { get; set; }
-        public bool active { get; set; }
         public string Name { get; set; }
         public string UUID { get; set; }
         public DateTime? DateLastUpdated { get; set; }
@@ -22,7 +21,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string LastName { get; set; }
-        public int ParentId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public string FirstName { get; set; }
         public virtual List<profileMapping> Mappings { get; set; } = new List<profileMapping>();

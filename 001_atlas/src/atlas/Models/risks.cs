@@ -1,16 +1,11 @@
 using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
-using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
     public partial class risks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        [NotMapped]
-        [Newtonsoft.Json.JsonIgnore]
-        [System.Text.Json.Serialization.JsonIgnore]
-        public int id { get => Id; set => Id = value; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -22,10 +17,6 @@ namespace atlas.Models
         public int CapabilityId { get; set; }
         public virtual atlasUser RiskOwner { get; set; }
         public int? ParentRiskModelId { get; set; }
-        public string cVisibility { get; set; }
-        public bool cIsActive { get; set; }
-        public string security_plan { get; set; }
-        public string RiskStatement { get; set; }
         public int ModuleId { get; set; }
         public virtual controlImplementation Control { get; set; }
         public int? ControlId { get; set; }
@@ -43,6 +34,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public DateTime? DateIdentified { get; set; }
+        public string RiskStatement { get; set; }
         public string RiskDefinition { get; set; }
         public string Probability { get; set; }
         public string ProbabilityReason { get; set; }
@@ -82,8 +74,6 @@ namespace atlas.Models
         public DateTime? NextAssessmentDueDate { get; set; }
         public int AverageRiskScore { get; set; }
         public int WeightedRiskScore { get; set; }
-        public string OwnerId { get; set; }
-        public string OwnerModule { get; set; }
         public int PortfolioId { get; set; }
         public int ProgramId { get; set; }
         public int ServiceId { get; set; }
@@ -105,14 +95,10 @@ namespace atlas.Models
         public DateTime? LastUpdatedDate { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
-        public bool IsPublic { get; set; }
-        public int nRiskID { get; set; }
         public int RiskWeightingId { get; set; }
-        public virtual List<RiskTreatments> Treatments { get; set; } = new List<RiskTreatments>();
-        public int kpiId { get; set; }
-        public bool deleted { get; set; }
-        public bool active { get; set; }
-        public int frequencyId { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual List<RiskTreatments> Treatments { get; set; } = new List<RiskTreatments>();
+        public bool IsPublic { get; set; }
     }
 }

@@ -4,5 +4,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public virtual List<safeguards> Safeguards { get; set; } = new List<safeguards>();
+        public int PolicyId { get; set; }
+        public virtual security_controls Control { get; set; }
     }
 }

@@ -75,6 +75,8 @@ namespace atlas.Models
         public bool IsLatestVersion { get; set; }
         public int? RequirementLevel { get; set; }
         public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
+        public string ControlImplemented { get; set; }
+        public int SortOrder { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }

@@ -140,9 +140,6 @@ namespace atlas.Models
         public string AssigningAuthority { get; set; }
         public string CreatedByUserId { get; set; }
         public DateTime? CreatedDate { get; set; }
-        public int BuiltIn { get; set; }
-        public int IsDeleted { get; set; }
-        public int ParentRecordId { get; set; }
         public string ReferenceGUID { get; set; }
         public virtual atlasUser SystemSecurityManager { get; set; }
         public bool IsCloud { get; set; }

@@ -8,8 +8,6 @@ namespace atlas.Models
     public partial class tasks : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public virtual atlasUser assignedTo { get; set; }
-        public string created_by { get; set; }
-        public int instance_assigned_to_id { get; set; }
         public int TenantsId { get; set; }
         public DateTime? dueDate { get; set; }
         public DateTime? originalDueDate { get; set; }
@@ -42,14 +40,10 @@ namespace atlas.Models
         public string TaskType { get; set; }
         public string UUID { get; set; }
         public virtual Organization Org { get; set; }
-        public int ChainId { get; set; }
-        public bool IsPublic { get; set; }
-        public string ValidatedById { get; set; }
-        public DateTime? ValidatedDate { get; set; }
         public DateTime DateVerified { get; set; }
         public string VerificationStatus { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public DateTime? ValidatedTime { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

@@ -135,11 +135,8 @@ namespace atlas.Models
         public int LockoutDuration { get; set; }
         public int TenantsId { get; set; }
         public DateTime ldapLastSync { get; set; }
-        public string Identifier { get; set; }
-        public bool tenantId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public string SecurityPOCEmail { get; set; }
         public string TenantDefault { get; set; }
-        public int isMenuEnabled { get; set; }
     }
 }

@@ -41,16 +41,10 @@ namespace atlas.Models
         public bool ThreatImpactConfidentiality { get; set; }
         public bool ThreatImpactIntegrity { get; set; }
         public bool ThreatImpactAvailability { get; set; }
-        public virtual List<tasks> tasks { get; set; } = new List<tasks>();
-        public int assignee_organization_id { get; set; }
-        public int SupplyChainId { get; set; }
-        public bool IsPublic { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual facilities Facility { get; set; }
-        public string ValidatedById { get; set; }
-        public DateTime? ValidatedDate { get; set; }
-        public DateTime? ValidatedTime { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual Organization Org { get; set; }
+        public bool IsPublic { get; set; }
     }
 }

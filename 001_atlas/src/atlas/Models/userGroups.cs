@@ -7,7 +7,6 @@ namespace atlas.Models
         public int Id { get; set; }
         public int GroupsId { get; set; }
         public string UserId { get; set; }
-        public virtual List<groups> Groups { get; set; } = new List<groups>();
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
         public string CreatedById { get; set; }
@@ -16,8 +15,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser User { get; set; }
-        public string user_id { get; set; }
-        public int group_id { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual List<groups> Groups { get; set; } = new List<groups>();
     }
 }
