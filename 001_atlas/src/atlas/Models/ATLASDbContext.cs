@@ -20,7 +20,6 @@ namespace atlas.Models
         public virtual DbSet<AssessmentPlan> AssessmentPlans { get; set; }
         public virtual DbSet<AssessmentResult> AssessmentResults { get; set; }
         public virtual DbSet<assessments> Assessments { get; set; }
-        public virtual DbSet<AssetComponentMappings> AssetComponentMappings { get; set; }
         public virtual DbSet<AssetMappings> AssetMappings { get; set; }
         public virtual DbSet<Atlas.Models.assets> Assets { get; set; }
         public virtual DbSet<AssociatedRisks> AssociatedRisks { get; set; }
@@ -55,7 +54,6 @@ namespace atlas.Models
         public virtual DbSet<ConmonDeliverables> ConmonDeliverables { get; set; }
         public virtual DbSet<control_with_all_basline_maps> control_with_all_basline_maps { get; set; }
         public virtual DbSet<controlExternalMappings> controlExternalMappings { get; set; }
-        public virtual DbSet<controlFamilyStatement> controlFamilyStatement { get; set; }
         public virtual DbSet<controlImplementation> ControlImplementation { get; set; }
         public virtual DbSet<controlImplementation> controlImplementation { get; set; }
         public virtual DbSet<controlImplementationAnswerMap> controlImplementationAnswerMap { get; set; }
@@ -63,7 +61,6 @@ namespace atlas.Models
         public virtual DbSet<controlImplementationPart> controlImplementationPart { get; set; }
         public virtual DbSet<controlImplementation> ControlImplementations { get; set; }
         public virtual DbSet<controlImplementation> controlImplementations { get; set; }
-        public virtual DbSet<ControlImplReassignmentLog> ControlImplReassignmentLog { get; set; }
         public virtual DbSet<ControlMapping> ControlMappings { get; set; }
         public virtual DbSet<ControlObjective> ControlObjective { get; set; }
         public virtual DbSet<controlObjectives> ControlObjectives { get; set; }
@@ -115,7 +112,6 @@ namespace atlas.Models
         public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }
         public virtual DbSet<incidents> Incidents { get; set; }
         public virtual DbSet<Inheritance> Inheritance { get; set; }
-        public virtual DbSet<inherited_security_plans> inherited_security_plans { get; set; }
         public virtual DbSet<InheritedControls> InheritedControls { get; set; }
         public virtual DbSet<Interconnections> Interconnections { get; set; }
         public virtual DbSet<issues> Issues { get; set; }
@@ -137,7 +133,6 @@ namespace atlas.Models
         public virtual DbSet<pages> pages { get; set; }
         public virtual DbSet<PasswordHistory> PasswordHistories { get; set; }
         public virtual DbSet<Penalties> Penalties { get; set; }
-        public virtual DbSet<poamOpportunity> poamOpportunity { get; set; }
         public virtual DbSet<policies> Policies { get; set; }
         public virtual DbSet<policies> policies { get; set; }
         public virtual DbSet<portsProtocols> PortsProtocols { get; set; }
@@ -206,9 +201,7 @@ namespace atlas.Models
         public virtual DbSet<SoftwareInventory> SoftwareInventory { get; set; }
         public virtual DbSet<Stakeholders> Stakeholders { get; set; }
         public virtual DbSet<StockPrice> StockPrice { get; set; }
-        public virtual DbSet<subrbac> subrbac { get; set; }
         public virtual DbSet<SupplyChain> SupplyChain { get; set; }
-        public virtual DbSet<supplyChainDueDiligence> SupplyChainDueDiligences { get; set; }
         public virtual DbSet<SupplyChainRisk> SupplyChainRisk { get; set; }
         public virtual DbSet<system_security_plans> system_security_plans { get; set; }
         public virtual DbSet<SystemRoleAssignments> SystemRoleAssignments { get; set; }
@@ -227,7 +220,6 @@ namespace atlas.Models
         public virtual DbSet<threats> Threats { get; set; }
         public virtual DbSet<ThreatScenario> ThreatScenarios { get; set; }
         public virtual DbSet<TimeTravel> TimeTravel { get; set; }
-        public virtual DbSet<TimeTravelFlow> TimeTravelFlow { get; set; }
         public virtual DbSet<Tools> Tools { get; set; }
         public virtual DbSet<UcfCitationMetadata> UcfCitationMetadata { get; set; }
         public virtual DbSet<UcfCommonControlMetadata> UcfCommonControlMetadata { get; set; }

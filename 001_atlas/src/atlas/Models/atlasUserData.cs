@@ -1,7 +1,0 @@
-namespace atlas.Models
-{
-    public partial class atlasUserData
-    {
-        public int Id { get; set; }
-    }
-}

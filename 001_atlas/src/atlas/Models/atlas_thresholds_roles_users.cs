@@ -1,7 +1,0 @@
-namespace atlas.Models
-{
-    public partial class atlas_thresholds_roles_users
-    {
-        public int Id { get; set; }
-    }
-}

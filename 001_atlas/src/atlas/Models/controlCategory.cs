@@ -1,7 +1,0 @@
-namespace atlas.Models
-{
-    public partial class controlCategory
-    {
-        public int Id { get; set; }
-    }
-}

@@ -1,7 +1,0 @@
-namespace atlas.Models
-{
-    public partial class sspPlugin_value
-    {
-        public int Id { get; set; }
-    }
-}

@@ -1,7 +1,0 @@
-namespace atlas.Models
-{
-    public partial class subrbac
-    {
-        public int Id { get; set; }
-    }
-}
