@@ -1,0 +1,122 @@
+using atlas.Models;
+using Atlas.Application.Entities;
+using Atlas.Application.Services;
+using Atlas.Providers;
+using Atlas.Repositories;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Repositories/AtlasDataRepository with DataPermissions and SoftDeleteInterceptor, on SQLite: reads are
+/// limited to the request's tenant and to the records the user created, that are public, or that a
+/// group of theirs has been given; deletes of soft-deletable rows keep the row, flagged.
+/// </summary>
+public class RepositoryTests : IDisposable
+{
+    private const string User = "user-1";
+    private readonly SqliteConnection _connection = new("DataSource=:memory:");
+    private readonly ServiceProvider _services;
+    private readonly RequestContext _request = new() { UserName = "user1", UserId = User, TenantId = 1, IsAdmin = false };
+
+    public RepositoryTests()
+    {
+        _connection.Open();
+        _services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
+        using var context = NewContext();
+        context.Database.EnsureCreated();
+    }
+
+    public void Dispose()
+    {
+        _services.Dispose();
+        _connection.Dispose();
+    }
+
+    private ATLASDbContext NewContext() =>
+        new(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection)
+            .AddInterceptors(new SoftDeleteInterceptor(_services)).Options);
+
+    private AtlasDataRepository NewRepository(ATLASDbContext context)
+    {
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(_request);
+        var accessor = new RequestContextAccessor(threadContext, _services, new HttpContextAccessor());
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
+                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
+                c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        return new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+    }
+
+    private static int IssuesModule => atlas.Helpers.ModuleDefinition.GetModuleIdByType(typeof(issues));
+
+    [Fact]
+    public void Read_gives_the_tenants_records_the_user_created_or_is_granted_through_an_active_group()
+    {
+        using (var context = NewContext())
+        {
+            context.Tenants.AddRange(new tenants { Id = 1, Name = "Acme" }, new tenants { Id = 2, Name = "Other" });
+            context.Users.AddRange(new atlasUser { Id = User, UserName = "user1" }, new atlasUser { Id = "user-2", UserName = "user2" });
+            context.SaveChanges();
+            context.Issues.AddRange(
+                new issues { Id = 1, TenantsId = 1, CreatedById = User, Title = "mine" },
+                new issues { Id = 2, TenantsId = 1, CreatedById = "user-2", Title = "someone else's" },
+                new issues { Id = 3, TenantsId = 1, CreatedById = "user-2", Title = "shared with my group" },
+                new issues { Id = 4, TenantsId = 2, CreatedById = User, Title = "mine in another tenant" },
+                new issues { Id = 5, TenantsId = 1, CreatedById = "user-2", Title = "public", IsPublic = true });
+            context.Groups.Add(new groups { Id = 7, TenantsId = 1, Name = "Reviewers", Activated = true });
+            context.UserGroups.Add(new userGroups { Id = 1, GroupsId = 7, UserId = User, TenantsId = 1 });
+            context.Rbac.Add(new rbac { Id = 1, GroupsId = 7, ParentId = 3, ModuleId = IssuesModule, PermissionsType = 1, TenantsId = 1 });
+            context.SaveChanges();
+        }
+
+        using (var context = NewContext())
+        {
+            var titles = NewRepository(context).Read<issues>().Select(x => x.Title).OrderBy(x => x).ToList();
+            Assert.Equal(new[] { "mine", "public", "shared with my group" }, titles);
+
+            // Out of the group, the shared record is no longer visible.
+            context.UserGroups.RemoveRange(context.UserGroups);
+            context.SaveChanges();
+            titles = NewRepository(context).Read<issues>().Select(x => x.Title).OrderBy(x => x).ToList();
+            Assert.Equal(new[] { "mine", "public" }, titles);
+        }
+    }
+
+    [Fact]
+    public async Task Deleting_a_soft_deletable_record_keeps_the_row_flagged_with_who_deleted_it()
+    {
+        using (var context = NewContext())
+        {
+            context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+            context.Users.Add(new atlasUser { Id = User, UserName = "user1" });
+            context.SaveChanges();
+            context.Cases.Add(new Cases { Id = 9, TenantsId = 1, CreatedById = User, Title = "Phishing" });
+            context.SaveChanges();
+        }
+
+        using (var context = NewContext())
+        {
+            var record = context.Cases.Single(x => x.Id == 9);
+            Assert.True(await NewRepository(context).Delete(record));
+        }
+
+        using (var context = NewContext())
+        {
+            var row = context.Cases.IgnoreQueryFilters().Single(x => x.Id == 9);
+            Assert.True(row.IsDeleted);
+            Assert.Equal(User, row.DeletedById);
+            Assert.NotNull(row.DeletedAt);
+        }
+    }
+}
