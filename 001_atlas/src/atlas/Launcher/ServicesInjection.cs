@@ -183,9 +183,13 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ISecurityProfileService, SecurityProfileService>();
     serviceCollection.AddTransient<IPushNotificationService, PushNotificationService>();
     serviceCollection.AddTransient<IReportSubscriptionService, ReportSubscriptionService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderService, ExportBuilderService>();
+#endif
     serviceCollection.AddTransient<IExportDataService, ExportDataService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderCustomDataObjectService, ExportBuilderCustomDataObjectService>();
+#endif
     serviceCollection.AddTransient<IAiAuditHistoryService, AiAuditHistoryService>();
 
     // Channel for queueing background requests
