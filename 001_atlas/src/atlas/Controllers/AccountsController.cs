@@ -435,14 +435,14 @@ namespace atlas.Controllers
         [HttpPost]
         [ApiExplorerSettings(IgnoreApi = true)]
         [Route("resetPassword")]
-        public async Task<IActionResult> ResetPassword([FromBody] passwordReset rs, CancellationToken cancellationToken)
+        public async Task<IActionResult> ResetPassword([FromBody] PasswordReset rs, CancellationToken cancellationToken)
         {
-            if (rs.userName == "admin")
+            if (rs.UserName == "admin")
             {
                 return BadRequest(CouldNotResetPassword);
             }
 
-            var u = await _atlasDbContext.Users.Where(r => r.UserName == rs.userName).FirstOrDefaultAsync(cancellationToken);
+            var u = await _atlasDbContext.Users.Where(r => r.UserName == rs.UserName).FirstOrDefaultAsync(cancellationToken);
             if (u == null)
             {
                 return BadRequest(CouldNotResetPassword);
@@ -459,7 +459,7 @@ namespace atlas.Controllers
             {
                 return BadRequest(CouldNotResetPassword);
             }
-            var result = await _userManager.ResetPasswordAsync(u, rs.token, rs.password);
+            var result = await _userManager.ResetPasswordAsync(u, rs.Token, rs.Password);
             if (result.Errors.Any())
             {
                 return BadRequest("Could not validate token.");
@@ -467,7 +467,7 @@ namespace atlas.Controllers
             u.LastPasswordChange = DateTime.UtcNow;
             _atlasDbContext.Users.Update(u);
             await _atlasDbContext.SaveChangesAsync(cancellationToken);
-            Console.WriteLine(DateTime.UtcNow.ToShortDateString() + " - " + DateTime.UtcNow.ToLongTimeString() + " - Reset password for: " + rs.userName + " by " + User.Identity?.Name);
+            Console.WriteLine(DateTime.UtcNow.ToShortDateString() + " - " + DateTime.UtcNow.ToLongTimeString() + " - Reset password for: " + rs.UserName + " by " + User.Identity?.Name);
             await _userManager.ResetAccessFailedCountAsync(u);
             await _userManager.SetLockoutEndDateAsync(u, DateTimeOffset.MinValue);
             await _userManager.UpdateSecurityStampAsync(u);

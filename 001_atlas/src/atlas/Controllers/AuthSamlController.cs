@@ -10,6 +10,7 @@ using Atlas.Application.Models;
 using System.Text;
 using System.Security.Claims;
 using ITfoxtec.Identity.Saml2;
+using ITfoxtec.Identity.Saml2.MvcCore;
 using ITfoxtec.Identity.Saml2.Schemas;
 using Microsoft.Net.Http.Headers;
 using Microsoft.Extensions.Options;
@@ -17,6 +18,7 @@ using Atlas.Models;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Atlas.ResponseModels;
+using OneOf.Types;
 
 namespace Atlas.Controllers
 {
