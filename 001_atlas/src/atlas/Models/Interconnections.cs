@@ -16,6 +16,8 @@ namespace atlas.Models
         public string AOId { get; set; }
         public string Name { get; set; }
         public string CreatedById { get; set; }
+        public string ConnectionType { get; set; }
+        public DateTime? AgreementDate { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace atlas.Models
         public DateTime? DateLastUpdated { get; set; }
         public DateTime? VendorLastUpdate { get; set; }
         public DateTime? DateFirstDetected { get; set; }
-        public DateTime? DateCreated { get; set; }
+        public DateTime DateCreated { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }

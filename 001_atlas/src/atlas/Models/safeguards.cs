@@ -6,5 +6,7 @@ namespace atlas.Models
         public virtual List<safeguards> Safeguards { get; set; } = new List<safeguards>();
         public int PolicyId { get; set; }
         public virtual security_controls Control { get; set; }
+        public string Status { get; set; }
+        public string Note { get; set; }
     }
 }

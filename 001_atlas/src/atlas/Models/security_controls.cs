@@ -77,6 +77,9 @@ namespace atlas.Models
         public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
         public string ControlImplemented { get; set; }
         public int SortOrder { get; set; }
+        public int Control_Number { get; set; }
+        public string Short_Description { get; set; }
+        public string Version { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }
