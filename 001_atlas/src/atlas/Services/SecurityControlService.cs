@@ -17,6 +17,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using System.Linq.Expressions;
 using System.Text;
+using System.ComponentModel.DataAnnotations;
 using Newtonsoft.Json;
 using Microsoft.Data.SqlClient;
 using OneOf;
@@ -195,7 +196,7 @@ namespace atlas.Services
                 securityControls.Add(securityControl);
             }
 
-            _dataRepository.AddOrUpdate(securityControls).Wait();
+            _dataRepository.AddOrUpdate<security_controls>(securityControls).Wait();
             return securityControls;
         }
 
@@ -353,7 +354,7 @@ namespace atlas.Services
 
                 if (updatedControls.Any())
                 {
-                    await _dataRepository.AddOrUpdate(updatedControls, cancellationToken);
+                    await _dataRepository.AddOrUpdate<security_controls>(updatedControls, cancellationToken);
                     result.CreatedIds = updatedControls.Select(x => x.Id).ToList();
                 }
             }
