@@ -30,7 +30,7 @@ namespace Atlas.Controllers
 
         [HttpPost]
         [Route("saveFormFields/{recordId}/{moduleName}")]
-        public async Task<ActionResult<List<FormFieldValueResponseModel>>> SaveFormFields([FromBody] List<FormFieldValueUpdateModel> formFieldValues, [FromRoute] int recordId, [FromRoute] string moduleName)
+        public async Task<ActionResult<List<FormFieldValueResponseModel>>> SaveFormFields([FromBody] List<FormFieldValueUpdateModel> formFieldValues, [FromRoute] int recordId, [FromRoute] string moduleName, CancellationToken cancellationToken)
         {
             
             if (!ModelState.IsValid)
@@ -38,7 +38,7 @@ namespace Atlas.Controllers
 
             try
             {
-                var result = await _formFieldValueService.ManageFormFieldValuesForRecord(formFieldValues, recordId, moduleName);
+                var result = await _formFieldValueService.ManageFormFieldValuesForRecord(formFieldValues, recordId, moduleName, cancellationToken);
                 return Ok(result);
             }
             catch (Microsoft.Rest.ValidationException ex)
