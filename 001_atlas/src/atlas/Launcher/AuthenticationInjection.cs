@@ -1,6 +1,7 @@
 using System;
 
 using atlas.Models;
+using ITfoxtec.Identity.Saml2.Schemas;
 
 #pragma warning disable SA1101
 
@@ -71,7 +72,9 @@ public static class AuthenticationInjection
             configureOptions.ClaimsIssuer = jwtAppSettingOptions[nameof(JWTIssuerOptions.Issuer)];
             configureOptions.TokenValidationParameters = tokenValidationParameters;
             configureOptions.SaveToken = true;
-        });
+        })
+        // The SAML 2.0 sign-in (AuthSamlController) keeps its session under this cookie scheme.
+        .AddCookie(Saml2Constants.AuthenticationScheme);
 
         // api user claim policy
         _ = serviceCollection.AddAuthorization(options =>
