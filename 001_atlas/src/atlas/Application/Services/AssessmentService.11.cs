@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using Atlas.Application.Interfaces;
 using AutoMapper;
 using Microsoft.Data.SqlClient;

@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using System.Linq.Expressions;
 using Atlas.Application.Interfaces;
 using atlas.Helpers;

@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using atlas.ViewModels;
 using Atlas.Application.Interfaces;
 using Atlas.Models;

@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using atlas.ViewModels;
 using atlas.Helpers;
 using atlas.Models;

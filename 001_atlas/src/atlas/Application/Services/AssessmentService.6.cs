@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using atlas.ViewModels;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;

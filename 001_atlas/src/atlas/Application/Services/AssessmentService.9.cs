@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using System;
 using System.Linq;
 using System.Linq.Expressions;

@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using Atlas.Application.Entities;
 using Atlas.RepositoryContracts;
 using Atlas.ServiceContracts;

@@ -1,6 +1,6 @@
 using atlas.ViewModels;
 using Atlas.Application.Entities;
-using Atlas.Application.Enums.AuditLog;
+using static Atlas.Application.Enums.AuditLog;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.RepositoryContracts;

@@ -4,7 +4,7 @@ using System.Text;
 using System.Text.RegularExpressions;
 using AutoMapper;
 using Atlas.Application.Entities;
-using Atlas.Application.Enums.AuditLog;
+using static Atlas.Application.Enums.AuditLog;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using atlas.Helpers;

@@ -1,3 +1,4 @@
+using Atlas.Application.Models;
 using Atlas.Application.Interfaces;
 using atlas.Models;
 using Atlas.RepositoryContracts;

@@ -1,3 +1,4 @@
+using Atlas.Application.Enums;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
