@@ -18,6 +18,7 @@ using atlas.ViewModels;
 using Atlas.RepositoryContracts;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Services;
+using Atlas.Application.Models;
 
 namespace atlas.Services
 {

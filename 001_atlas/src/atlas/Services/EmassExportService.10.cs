@@ -23,6 +23,7 @@ using System.Text.Json;
 using System.Text.Json.Nodes;
 using System.Xml.Serialization;
 using Atlas.ServiceContracts;
+using Atlas.Application.Enums;
 
 namespace atlas.Services;
 

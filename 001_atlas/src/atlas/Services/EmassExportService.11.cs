@@ -10,6 +10,7 @@ using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Syncfusion.XlsIO;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -13,6 +13,7 @@ using ExcelVersion = Syncfusion.XlsIO.ExcelVersion;
 using Asp.Versioning;
 using Syncfusion.Drawing;
 using Microsoft.AspNetCore.Identity;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

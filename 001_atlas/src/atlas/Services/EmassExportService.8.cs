@@ -14,6 +14,7 @@ using Microsoft.Extensions.Logging;
 using Microsoft.FeatureManagement;
 using Microsoft.IO;
 using Syncfusion.XlsIO;
+using atlas.ViewModels;
 
 /// <summary>
 /// EmassExportService

@@ -17,6 +17,7 @@ using Microsoft.Extensions.Logging;
 using Syncfusion.Drawing;
 using Syncfusion.XlsIO;
 using static Atlas.Constants.GeneratedCode.FieldNames;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -22,6 +22,7 @@ using atlas.Models;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using Task = System.Threading.Tasks.Task;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Text.Json;
 using Atlas.Application.Interfaces;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

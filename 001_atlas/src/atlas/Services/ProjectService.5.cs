@@ -9,6 +9,7 @@ using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using atlas.Models;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Http;
 using Atlas.ServiceContracts;
 using atlas.Models;
 using model = atlas.Models;
+using Atlas.Application.Enums;
 
 namespace atlas.Services
 {

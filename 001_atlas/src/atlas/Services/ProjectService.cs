@@ -13,6 +13,7 @@ using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Atlas.Application.Entities;
 using Atlas.Application.Services;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -19,6 +19,7 @@ using Newtonsoft.Json.Linq;
 using atlas.Helpers;
 using Microsoft.AspNetCore.Cors.Infrastructure;
 using QuestionAnswerOption = Atlas.ResponseModels.QuestionAnswerOption;
+using atlas.ViewModels;
 
 namespace atlas.Services;
 

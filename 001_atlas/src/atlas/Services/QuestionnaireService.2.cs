@@ -13,6 +13,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using HotChocolate.Language;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

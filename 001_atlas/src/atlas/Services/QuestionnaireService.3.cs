@@ -6,6 +6,7 @@ using atlas.Services;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using System.Linq.Expressions;
+using atlas.ViewModels;
 namespace atlas.Services
 {
     public partial class QuestionnaireService

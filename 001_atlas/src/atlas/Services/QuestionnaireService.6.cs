@@ -63,7 +63,7 @@ namespace atlas.Services
                     }
                 }
             }
-            await _atlasDataRepository.AddOrUpdate(assignees);
+            await _atlasDataRepository.AddOrUpdate<Atlas.Models.QuestionAssignee>(assignees);
             var assigneeIds = assignees.Select(x => x.AssigneeId).Distinct().ToList();
             var users = await this._atlasDataRepository.GetDbContext().AtlasUser
                 .Where(user => assigneeIds.Contains(user.Id))

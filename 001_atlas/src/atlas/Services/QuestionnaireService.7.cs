@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using static Atlas.Helpers.Enums;
 using System.Collections.Generic;
 using OneOf;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

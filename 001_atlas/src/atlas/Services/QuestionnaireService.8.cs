@@ -13,6 +13,7 @@ using OneOf;
 using System.Runtime.InteropServices;
 using System.Security.Cryptography;
 using System.Text;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -13,6 +13,7 @@ using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.StaticFiles;
 using Newtonsoft.Json;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

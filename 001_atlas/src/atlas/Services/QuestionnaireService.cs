@@ -20,6 +20,7 @@ using OneOf;
 
 using System.Security.Cryptography;
 using System.Text;
+using atlas.ViewModels;
 
 namespace atlas.Services;
 

@@ -9,6 +9,7 @@ using System.Net;
 using atlas.Models;
 using System.Linq.Expressions;
 using Atlas.Services;
+using atlas.ViewModels;
 
 namespace atlas.Services {
     public sealed partial class SecurityPlanService {

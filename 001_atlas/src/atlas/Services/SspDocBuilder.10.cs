@@ -9,6 +9,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Text.RegularExpressions;
 using ServiceFramework;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
 using static Atlas.ResponseModels.TeamRoleDefinitionAttribute;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {

@@ -9,6 +9,7 @@ using Syncfusion.DocIO.DLS;
 using Syncfusion.Drawing;
 using Atlas.ServiceContracts;
 using atlas.ViewModels;
+using Atlas.Application.Models;
 
 
 namespace atlas.Services;

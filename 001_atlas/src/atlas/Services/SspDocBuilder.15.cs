@@ -23,6 +23,7 @@ using Atlas.ServiceContracts;
 using static Atlas.Constants.GlobalConstants.FedrampDocConstants;
 using System.Text.Json;
 using System.Text.RegularExpressions;
+using Atlas.Models.Contracts;
 
 
 namespace atlas.Services;

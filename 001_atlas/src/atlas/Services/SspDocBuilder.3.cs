@@ -12,6 +12,7 @@ using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.DocIORenderer;
 using WordDocument = Syncfusion.DocIO.DLS.WordDocument;
+using Atlas.Application.Models;
 
 namespace atlas.Services;
 

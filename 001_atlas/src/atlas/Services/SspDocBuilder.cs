@@ -23,6 +23,7 @@ using Atlas.Utilities;
 using LinqKit;
 using System.Dynamic;
 using Milestones.Models;
+using Atlas.Application.Models;
 
 namespace atlas.Services
 {

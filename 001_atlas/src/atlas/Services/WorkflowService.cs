@@ -21,6 +21,7 @@ using System.Xml.XPath;
 using Microsoft.IO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.XlsIO;
+using atlas.ViewModels;
 
 namespace atlas.Services
 {
