@@ -226,8 +226,11 @@ namespace atlas.Models
         public virtual DbSet<userGroups> UserGroups { get; set; }
         public virtual DbSet<Vulnerability> Vulnerability { get; set; }
         public virtual DbSet<VulnerabilityMapping> VulnerabilityMapping { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderActivity> WayfinderActivity { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderActivityLink> WayfinderActivityLink { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeader> WayfinderHeader { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeaderInstance> WayfinderHeaderInstance { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderStage> WayfinderStage { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderTemplate> WayfinderTemplates { get; set; }
         public virtual DbSet<WebHooks> WebHooks { get; set; }
         public virtual DbSet<WorkflowActionAssignment> WorkflowActionAssignment { get; set; }

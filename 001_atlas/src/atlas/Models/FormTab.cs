@@ -15,7 +15,7 @@ namespace atlas.Models
         public string DisplayName { get; set; }
         public string RenlaRenId { get; set; }
         public string RenlaRenName { get; set; }
-        public string Sequence { get; set; }
+        public int Sequence { get; set; }
         public bool IsActive { get; set; }
         public bool IsDefault { get; set; }
         public bool IsCustom { get; set; }

@@ -1,5 +1,6 @@
 using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 using atlas.Models;
 
 namespace Atlas.Models
@@ -7,7 +8,8 @@ namespace Atlas.Models
     public partial class WayfinderHeader : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
-        public string Stages { get; set; }
+        [ForeignKey(nameof(WayfinderStage.ParentHeaderId))]
+        public virtual List<WayfinderStage> Stages { get; set; } = new List<WayfinderStage>();
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }

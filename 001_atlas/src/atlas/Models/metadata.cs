@@ -1,4 +1,3 @@
-using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -10,10 +9,10 @@ namespace atlas.Models
         public bool Active { get; set; }
         public string Field { get; set; }
         public string Value { get; set; }
-        public virtual Module Module { get; set; }
+        public string Module { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public string ReadOnly { get; set; }
+        public bool ReadOnly { get; set; }
         public bool IsPublic { get; set; }
         public string ExternalKey { get; set; }
         public string MappedValue { get; set; }
