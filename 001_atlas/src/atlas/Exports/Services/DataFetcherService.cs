@@ -16,7 +16,11 @@ namespace Atlas.Exports.Services
         protected readonly IGraphQlQueryService _queryService;
         protected readonly IMappingService _mappingService;
 
-        public DataFetcherService(IGraphQlQueryService queryService, IMappingService mappingService, ISecurityPlanService securityPlanService)
+        /// <summary>
+        /// The query service is the AtlasQL client's; where it isn't registered the prefetch below
+        /// is skipped (its results were never used by the mappers).
+        /// </summary>
+        public DataFetcherService(IMappingService mappingService, ISecurityPlanService securityPlanService, IGraphQlQueryService queryService = null)
         {
             _queryService = queryService;
             _mappingService = mappingService;
@@ -130,6 +134,8 @@ namespace Atlas.Exports.Services
         /// </summary>
         protected async Task<Dictionary<string, JObject>> QueryAndCollectResults(IEnumerable<string> queries, int id) {
             var results = new Dictionary<string, JObject>();
+            if (_queryService is null)
+                return results;
 
             // Select is lazy, so the tasks are only started when Task.WhenAll enumerates them.
             var queryTasks = queries.Select(query => Task.Run(async () =>

@@ -58,7 +58,6 @@ public sealed class SaverService : ISaverService
             {
                 TrustedDisplayName = uploadCompletionResult.TrustedDisplayName,
                 TrustedStorageName = uploadCompletionResult.TrustedStorageName,
-                Id = Guid.NewGuid().ToString(),
                 UploadedById = _requestContext.UserId,
                 Size = newFile.Length,
                 MimeType = "application/xml",
@@ -113,7 +112,6 @@ public sealed class SaverService : ISaverService
             {
                 TrustedDisplayName = uploadCompletionResult.TrustedDisplayName,
                 TrustedStorageName = uploadCompletionResult.TrustedStorageName,
-                Id = Guid.NewGuid().ToString(),
                 UploadedById = _requestContext.UserId,
                 Size = newFormFile.Length,
                 MimeType = "text/plain",
