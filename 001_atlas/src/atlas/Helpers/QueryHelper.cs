@@ -10,7 +10,7 @@ using Atlas.RepositoryContracts;
 
 namespace atlas.Helpers;
 
-public partial class QueryHelper
+public static partial class QueryHelper
 {
     private const string ActiveStatus = "Active";
     
@@ -18,7 +18,7 @@ public partial class QueryHelper
     /// Returns every matching Id and their count, unpaged. Regular parameters filter the entity
     /// query; custom parameters are matched against form field values and intersected by Id.
     /// </summary>
-    public static async Task<(List<int> list, int count)> ExecuteParamSearch<T>(IQueryable<T> query, SearchModel search, IAtlasDataRepository dataRepository, string moduleName)
+    public static async Task<(List<int> list, int count)> ExecuteParamSearch<T>(this IQueryable<T> query, SearchModel search, IAtlasDataRepository dataRepository, string moduleName)
         where T : EntityBase
     {
         // Only non-custom parameters are applied here; custom ones have no entity column and go
@@ -35,7 +35,7 @@ public partial class QueryHelper
         return (customList, customList.Count);
     }
     
-    public static IQueryable<T> FilterQuery<T>(IQueryable<T> query, SearchModel s) 
+    public static IQueryable<T> FilterQuery<T>(this IQueryable<T> query, SearchModel s) 
     {
         if (s.Query == null)
             return query;
@@ -91,7 +91,7 @@ public partial class QueryHelper
         return baseQuery.Select(ffv => ffv.ParentId);
     }
     
-    public static IQueryable<T> SortAndPageQuery<T>(IQueryable<T> query, SearchModel s) 
+    public static IQueryable<T> SortAndPageQuery<T>(this IQueryable<T> query, SearchModel s) 
     {
         // Validation runs before OrderBy so a bad sort fails with a clear message instead of a
         // parse error from the dynamic expression.
@@ -110,7 +110,7 @@ public partial class QueryHelper
         // Pages are 1-based: page 3 with size 25 skips 50 rows and takes 25.
         return query.Skip((s.Page - 1) * s.PageSize).Take(s.PageSize);
     }
-    public static IQueryable<T> SortAndPageQueryExplicit<T>(IQueryable<T> query,string strSort, string strDirection ,int intPageSize, int intPage)
+    public static IQueryable<T> SortAndPageQueryExplicit<T>(this IQueryable<T> query,string strSort, string strDirection ,int intPageSize, int intPage)
     {
         EnsureSortableMembers<T>(strSort);
         if (strDirection == "Descending")
@@ -171,7 +171,7 @@ public partial class QueryHelper
     /// Paging without ordering; the caller must order the query first or page contents are not
     /// stable between calls.
     /// </summary>
-    public static IQueryable<T> PageQuery<T>(IQueryable<T> query, SearchModel s) 
+    public static IQueryable<T> PageQuery<T>(this IQueryable<T> query, SearchModel s) 
     {
         if (s.PageSize < 0) s.PageSize = 25;
         if (s.Page <= 0) s.Page = 1;
@@ -183,7 +183,7 @@ public partial class QueryHelper
     /// Order: keyword search, then parent record, then parent module, then workbench. A ParentID of
     /// 0 or an empty Module means that filter is not applied.
     /// </summary>
-    public static IQueryable<T> BaseQueryWithParent<T>(IQueryable<T> query, SearchModel s, bool? workbench = true) where T : EntityBase, Atlas.Entities.EntityContracts.IAccessPermissions
+    public static IQueryable<T> BaseQueryWithParent<T>(this IQueryable<T> query, SearchModel s, bool? workbench = true) where T : EntityBase, Atlas.Entities.EntityContracts.IAccessPermissions
     {
         query = SimpleSearch(query, s);
         if (s.ParentID != 0) query = query.Where(t => t.ParentId == s.ParentID);
@@ -194,7 +194,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<T> BaseQuery<T>(IQueryable<T> query, SearchModel s, bool? workbench = true) where T : EntityBase
+    public static IQueryable<T> BaseQuery<T>(this IQueryable<T> query, SearchModel s, bool? workbench = true) where T : EntityBase
     {
         query = SimpleSearch(query, s);
         if (workbench != null && (bool)workbench) query = WorkbenchSearch(query, s);
@@ -227,7 +227,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.assessments> AssessmentBaseQuery(IQueryable<atlas.Models.assessments> query, SearchModel s)
+    public static IQueryable<atlas.Models.assessments> AssessmentBaseQuery(this IQueryable<atlas.Models.assessments> query, SearchModel s)
     {
         query = BaseQueryWithParent(query, s);
         
@@ -252,7 +252,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<Atlas.Models.assets> AssetBaseQuery(IQueryable<Atlas.Models.assets> query, SearchModel s)
+    public static IQueryable<Atlas.Models.assets> AssetBaseQuery(this IQueryable<Atlas.Models.assets> query, SearchModel s)
     {
         query = BaseQueryWithParent(query, s);
         
@@ -274,7 +274,7 @@ public partial class QueryHelper
         return query;
     }
 
-    public static IQueryable<atlas.Models.CausalAnalysis> CausalAnalysisBaseQuery(IQueryable<atlas.Models.CausalAnalysis> query, SearchModel s)
+    public static IQueryable<atlas.Models.CausalAnalysis> CausalAnalysisBaseQuery(this IQueryable<atlas.Models.CausalAnalysis> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -297,7 +297,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.controlImplementation> ControlImplementationBaseQuery(IQueryable<atlas.Models.controlImplementation> query, SearchModel s)
+    public static IQueryable<atlas.Models.controlImplementation> ControlImplementationBaseQuery(this IQueryable<atlas.Models.controlImplementation> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -333,7 +333,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.datacalls> DataCallBaseQuery(IQueryable<atlas.Models.datacalls> query, SearchModel s)
+    public static IQueryable<atlas.Models.datacalls> DataCallBaseQuery(this IQueryable<atlas.Models.datacalls> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -349,7 +349,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.exceptions> ExceptionBaseQuery(IQueryable<atlas.Models.exceptions> query, SearchModel s)
+    public static IQueryable<atlas.Models.exceptions> ExceptionBaseQuery(this IQueryable<atlas.Models.exceptions> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -364,7 +364,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.history> HistoryBaseQuery(IQueryable<atlas.Models.history> query, SearchModel s) 
+    public static IQueryable<atlas.Models.history> HistoryBaseQuery(this IQueryable<atlas.Models.history> query, SearchModel s) 
     {
         query = BaseQuery(query, s);
         if (s.ParentID != 0) query = query.Where(t => t.recordID == s.ParentID);
@@ -372,7 +372,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.incidents> IncidentBaseQuery(IQueryable<atlas.Models.incidents> query, SearchModel s) 
+    public static IQueryable<atlas.Models.incidents> IncidentBaseQuery(this IQueryable<atlas.Models.incidents> query, SearchModel s) 
     {
         if(s.Base == "Oldest")
             query = query.Where(t => t.Phase != "Closed");
@@ -380,7 +380,7 @@ public partial class QueryHelper
         return query;
     }
 
-    public static IQueryable<atlas.Models.Interconnections> InterconnectBaseQuery(IQueryable<atlas.Models.Interconnections> query, SearchModel s)
+    public static IQueryable<atlas.Models.Interconnections> InterconnectBaseQuery(this IQueryable<atlas.Models.Interconnections> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -401,7 +401,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<IssueFilterResponseModel> IssueBaseAllQuery(IQueryable<IssueFilterResponseModel> query, SearchModel s)
+    public static IQueryable<IssueFilterResponseModel> IssueBaseAllQuery(this IQueryable<IssueFilterResponseModel> query, SearchModel s)
     {
         // A day count under 1 defaults to 30, so RecentlyAdded covers from midnight 30 days ago up
         // to now.
@@ -456,7 +456,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.issues> IssueBaseQuery(IQueryable<atlas.Models.issues> query, SearchModel s)
+    public static IQueryable<atlas.Models.issues> IssueBaseQuery(this IQueryable<atlas.Models.issues> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -539,7 +539,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.policies> PolicyBaseQuery(IQueryable<atlas.Models.policies> query, SearchModel s)
+    public static IQueryable<atlas.Models.policies> PolicyBaseQuery(this IQueryable<atlas.Models.policies> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -555,7 +555,7 @@ public partial class QueryHelper
         return query;
     }
 
-    public static IQueryable<atlas.Models.Posts> PostsBaseQuery(IQueryable<atlas.Models.Posts> query, SearchModel s) 
+    public static IQueryable<atlas.Models.Posts> PostsBaseQuery(this IQueryable<atlas.Models.Posts> query, SearchModel s) 
     {
         query = BaseQuery(query, s);
         if (s.ParentID != 0) query = query.Where(t => t.RecordId == s.ParentID);
@@ -563,7 +563,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.projects> ProjectBaseQuery(IQueryable<atlas.Models.projects> query, SearchModel s)
+    public static IQueryable<atlas.Models.projects> ProjectBaseQuery(this IQueryable<atlas.Models.projects> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -579,7 +579,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.security_controls> SecurityControlBaseQuery(IQueryable<atlas.Models.security_controls> query, SearchModel s)
+    public static IQueryable<atlas.Models.security_controls> SecurityControlBaseQuery(this IQueryable<atlas.Models.security_controls> query, SearchModel s)
     {
         query = BaseQuery(query, s);
         if (s.ParentID != 0) query = query.Where(t => t.CatalogueID == s.ParentID);
@@ -587,7 +587,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.QuestionnaireInstances> QuestionnaireInstanceBaseQuery(IQueryable<atlas.Models.QuestionnaireInstances> query, SearchModel s)
+    public static IQueryable<atlas.Models.QuestionnaireInstances> QuestionnaireInstanceBaseQuery(this IQueryable<atlas.Models.QuestionnaireInstances> query, SearchModel s)
     {
         // For the questionnaires module or an empty module, instances are scoped by
         // ParentQuestionnaireId. A null Module falls to the generic parent path.
@@ -611,7 +611,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.Requirement> RequirementBaseQuery(IQueryable<atlas.Models.Requirement> query, SearchModel s)
+    public static IQueryable<atlas.Models.Requirement> RequirementBaseQuery(this IQueryable<atlas.Models.Requirement> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -627,7 +627,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.risks> RiskBaseQuery(IQueryable<atlas.Models.risks> query, SearchModel s)
+    public static IQueryable<atlas.Models.risks> RiskBaseQuery(this IQueryable<atlas.Models.risks> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -687,7 +687,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.security_plans> SecurityPlanBaseQuery(IQueryable<atlas.Models.security_plans> query, SearchModel s)
+    public static IQueryable<atlas.Models.security_plans> SecurityPlanBaseQuery(this IQueryable<atlas.Models.security_plans> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -711,7 +711,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.SupplyChain> SupplyChainBaseQuery(IQueryable<atlas.Models.SupplyChain> query, SearchModel s)
+    public static IQueryable<atlas.Models.SupplyChain> SupplyChainBaseQuery(this IQueryable<atlas.Models.SupplyChain> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -727,7 +727,7 @@ public partial class QueryHelper
         return query;
     }
 
-    public static IQueryable<atlas.Models.tasks> TaskBaseQuery(IQueryable<atlas.Models.tasks> query, SearchModel s)
+    public static IQueryable<atlas.Models.tasks> TaskBaseQuery(this IQueryable<atlas.Models.tasks> query, SearchModel s)
     {
         switch (s.Base)
         {
@@ -754,7 +754,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<atlas.Models.threats> ThreatBaseQuery(IQueryable<atlas.Models.threats> query, SearchModel s)
+    public static IQueryable<atlas.Models.threats> ThreatBaseQuery(this IQueryable<atlas.Models.threats> query, SearchModel s)
     {
         if (s.Base == "Open")
             query = query.Where(t => t.Status != "Mitigated" && t.Status != "Eliminated");
@@ -762,7 +762,7 @@ public partial class QueryHelper
         return query;
     }
 
-    public static IQueryable<atlas.Models.ClassificationTypes> ClassificationTypesBaseQuery(IQueryable<atlas.Models.ClassificationTypes> query, SearchModel s)
+    public static IQueryable<atlas.Models.ClassificationTypes> ClassificationTypesBaseQuery(this IQueryable<atlas.Models.ClassificationTypes> query, SearchModel s)
     {
         if (!string.IsNullOrEmpty(s.SimpleSearch))
         {
@@ -783,7 +783,7 @@ public partial class QueryHelper
         return query;
     }
     
-    public static IQueryable<WayfinderTemplate> WayfinderTemplateModelBaseQuery(IQueryable<WayfinderTemplate> query, SearchModel s)
+    public static IQueryable<WayfinderTemplate> WayfinderTemplateModelBaseQuery(this IQueryable<WayfinderTemplate> query, SearchModel s)
     {
         if (!string.IsNullOrEmpty(s.SimpleSearch))
         {

@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using atlas.Models;
 using System.Linq;
 using System.Threading.Tasks;
@@ -9,7 +10,7 @@ public static partial class RbacHelper
     /// <summary>
     /// Returns a deferred query; nothing runs until the caller enumerates it.
     /// </summary>
-    public static async Task<IQueryable<Requirement>> GetAccessableRequirementsAsync(ATLASDbContext context, IUserService userSvc, string identity, string strUser)
+    public static async Task<IQueryable<Requirement>> GetAccessableRequirementsAsync(ATLASDbContext context, IUserService userSvc, System.Security.Principal.IIdentity identity, string strUser)
     {
         var model = context.Requirements.AsQueryable();
 

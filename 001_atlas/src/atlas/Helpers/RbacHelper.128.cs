@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using atlas.Controllers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;

@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Claims;

@@ -1,3 +1,5 @@
+using atlas.Models;
+using Atlas.ServiceContracts;
 using System.Security.Claims;
 using Microsoft.EntityFrameworkCore;
 
@@ -12,7 +14,7 @@ public static partial class RbacHelper
         IQueryable<Models.tasks>? query = context.Tasks.AsNoTracking().AsQueryable();
 
         // Administrators get every task unfiltered, skipping the tenant and group checks below.
-        if (userSvc!.IsUserInRole(identity, "Administrator"))
+        if (userSvc!.IsUserInRole(identity.Identity, "Administrator"))
         {
             return query;
         }

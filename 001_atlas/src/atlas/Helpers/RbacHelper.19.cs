@@ -1,3 +1,4 @@
+using atlas.Models;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Principal;

@@ -14,7 +14,7 @@ namespace atlas.Helpers
         /// the caller created the assessment or is an admin, and no row exists yet for this group,
         /// parent, module and tenant.
         /// </summary>
-        public static async Task<List<RbacGroups>> AddRbac(string? strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int? intModuleId, int? intPermissionType)
+        public static async Task<List<RbacGroups>> AddRbac(string? strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int? intModuleId, int? intPermissionType, ATLASDbContext context)
         {
             // The count is 0 when the assessment is outside the tenant or the caller is neither
             // its creator nor an admin. In that case nothing is inserted, but the list is still
@@ -43,10 +43,10 @@ namespace atlas.Helpers
                 var insert = new rbac
                 {
                     TenantsId = intTenantId,
-                    ModuleId = intModuleId,
+                    ModuleId = (int)intModuleId,
                     ParentId = intParentId,
                     GroupsId = intGroupId,
-                    PermissionsType = intPermissionType,
+                    PermissionsType = (int)intPermissionType,
 
                     CreatedById = strSessionUserId,
                     DateCreated = DateTime.Now,

@@ -21,7 +21,8 @@ namespace atlas.Helpers
             int intParentId,
             int intGroupId,
             int intModuleId,
-            int intPermissionType)
+            int intPermissionType,
+            ATLASDbContext context)
         {
             // Zero when the record is missing, belongs to another tenant, or the caller is neither
             // its creator nor an administrator.
@@ -47,7 +48,7 @@ namespace atlas.Helpers
             if (assetCount > 0 && rbacCount == 0)
             {
                 await context.Rbac
-                    .AddAsync(new Rbac
+                    .AddAsync(new rbac
                     {
                         TenantsId = intTenantId,
                         ModuleId = intModuleId,

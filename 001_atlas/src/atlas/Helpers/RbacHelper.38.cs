@@ -65,7 +65,7 @@ public static partial class RbacHelper
                     userGroups
                 })
             .Where(joined =>
-                joined.rbac.ModuleId == AtlasModules.Exceptions.GetModuleId() &&
+                joined.rbac.ModuleId == ModuleIdentification.GetModuleId(AtlasModules.Exceptions) &&
                 joined.rbac.ParentId == intParentId &&
                 joined.groups.Activated == true &&
                 joined.groups.TenantsId == intTenantId &&

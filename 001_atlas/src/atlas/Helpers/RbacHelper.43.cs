@@ -24,7 +24,7 @@ public static partial class RbacHelper
         // repeated calls insert no duplicate.
         if ((pm > 0) && (rbacCount == 0))
         {
-            await context.Rbac.AddAsync(new rbac { TenantsId = intTenantId, ModuleId = intModuleId, ParentId = intParentId, GroupsId = intGroupId, PermissionsType = intPermissionType, CreatedById = strSessionUserId, DateCreated = DateTime.Now, LastUpdatedById = strSessionUserId, DateLastUpdated = DateTime.Now });
+            await context.Rbac.AddAsync(new rbac { TenantsId = intTenantId, ModuleId = intModuleId, ParentId = intParentId, GroupsId = intGroupId, PermissionsType = (int)intPermissionType, CreatedById = strSessionUserId, DateCreated = DateTime.Now, LastUpdatedById = strSessionUserId, DateLastUpdated = DateTime.Now });
             // The entry is saved before the query below runs, so the new group is included in the
             // result.
             await context.SaveChangesAsync();

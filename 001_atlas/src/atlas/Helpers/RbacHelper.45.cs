@@ -10,7 +10,7 @@ namespace atlas.Helpers
         /// created with another module id are stored but not returned.
         /// </summary>
         public static async Task<List<RbacGroups>> GetRbacGroups(
-            TenantsCommandDbContext context,
+            ATLASDbContext context,
             string? strSessionUserId,
             bool isAdmin,
             int intTenantId,

@@ -9,7 +9,7 @@ namespace atlas.Helpers
         /// Ensures a default access entry for the group on the plan, then lists active tenant
         /// groups holding rights on it, visible to admins, the plan creator or group members.
         /// </summary>
-        public static async Task<List<RbacGroups>> GetRbacWithLastGroupName(string? strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int[] intPermissionType, ATLASDbContext context)
+        public static async Task<List<RbacGroups>> GetRbacWithLastGroupName(string? strSessionUserId, bool isAdmin, int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType, ATLASDbContext context)
         {
             // Admins pass regardless of creator, but the plan must still belong to the tenant; a
             // plan id from another tenant counts zero.

@@ -4,7 +4,6 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement;
 using Microsoft.IdentityModel.JsonWebTokens;
-using static Atlas.Controllers.GroupApproverController;
 
 namespace atlas.Helpers
 {

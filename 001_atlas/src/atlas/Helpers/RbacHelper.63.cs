@@ -14,7 +14,7 @@ namespace atlas.Helpers
         /// <param name="intTenantId">The tenant Id.</param>
         /// <param name="strSessionUserId">The session user Id.</param>
         /// <param name="isAdmin">Boolean value indicating if the user is an admin.</param>
-        public static async Task<List<RbacGroups>> RemoveRbacGroup(ObjectContext context, int intRbacId, int intParentId, int intTenantId, string strSessionUserId, bool isAdmin)
+        public static async Task<List<RbacGroups>> RemoveRbacGroup(ATLASDbContext context, int intRbacId, int intParentId, int intTenantId, string strSessionUserId, bool isAdmin)
         {
             // The left join to user groups keeps groups with no members, and the creator-or-admin
             // check means a plain group member cannot match. An entry from another tenant, an

@@ -11,7 +11,7 @@ namespace atlas.Helpers
         /// the given tenant and point to an activated group of that tenant.
         /// </summary>
         public static async Task<List<RbacGroups>> GetRbacGroups(
-            SecurityPlanContext context,
+            ATLASDbContext context,
             int intTenantId,
             bool isAdmin,
             string strSessionUserId,

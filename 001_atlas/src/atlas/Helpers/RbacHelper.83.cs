@@ -20,7 +20,7 @@ namespace atlas.Helpers
         /// may see. A null intTenantId matches no rows when translated to SQL equality, so the list
         /// comes back empty and nothing is deleted.
         /// </summary>
-        public static async Task<List<RbacGroups>> DeleteRbacData(DatabaseContext context, int intParentId, int intRbacId, int? intTenantId, bool isAdmin, string? strSessionUserId)
+        public static async Task<List<RbacGroups>> DeleteRbacData(ATLASDbContext context, int intParentId, int intRbacId, int? intTenantId, bool isAdmin, string? strSessionUserId)
         {
             
             // Finds the single permission entry to delete. It must belong to this threat, to the

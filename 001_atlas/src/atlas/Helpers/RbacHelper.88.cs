@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using System.Security.Claims;
 using System.Diagnostics.CodeAnalysis;
 using Microsoft.Extensions.Caching.Memory;
@@ -18,14 +19,14 @@ public static partial class RbacHelper
     /// </summary>
     public static async Task<IQueryable<Categorization>> GetAllowedCategorizationsByModuleId(
         this IQueryable<Categorization> query,
-        ApplicationIdentityDbContext context,
+        ATLASDbContext context,
         ClaimsPrincipal identity,
         string strUser,
         IUserService userSvc)
     {
         var categorizations = context.Categorization.AsQueryable();
         // Administrators get the unfiltered set, with no tenant or module restriction.
-        var isAdmin = userSvc.IsUserInRole(identity, "Administrator");
+        var isAdmin = userSvc.IsUserInRole(identity.Identity, "Administrator");
         if (isAdmin)
             return categorizations;
         var moduleId = ModuleIdentification.GetModuleId(AtlasModules.Categorization);

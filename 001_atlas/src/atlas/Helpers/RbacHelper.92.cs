@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using System.Linq.Expressions;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
@@ -18,12 +19,12 @@ namespace atlas.Helpers
         /// <param name="userSvc">user service</param>
         /// <returns>Filtered control</returns>
         public static async Task<IQueryable<controlImplementation>> FilterControlsForUser(System.Security.Claims.ClaimsPrincipal identity,
-            ControlImplementationContext context, string strUser, IUserService userSvc)
+            ATLASDbContext context, string strUser, IUserService userSvc)
         {
             // The result is read-only, so change tracking is turned off.
             var queryable = context.ControlImplementation.AsNoTracking().AsQueryable();
             // Administrators get every control unfiltered, across all tenants.
-            if (userSvc.IsUserInRole(identity, "Administrator"))
+            if (userSvc.IsUserInRole(identity.Identity, "Administrator"))
                 return queryable;
 
             // Only rbac rows for the Controls module grant access here.

@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using System.Security.Claims;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
@@ -10,12 +11,12 @@ namespace atlas.Helpers
         /// Builds a deferred query, so nothing runs until the caller enumerates it. strUser must
         /// name an existing user.
         /// </summary>
-        public async static Task<IQueryable<datacalls>> GetRbacMandatoryDataCalls(ATLASDbContext context, IUserServices userSvc, ClaimsPrincipal identity, string strUser)
+        public async static Task<IQueryable<datacalls>> GetRbacMandatoryDataCalls(ATLASDbContext context, IUserService userSvc, ClaimsPrincipal identity, string strUser)
         {
             var items = context.DataCalls.AsQueryable();
 
             //returning all for users with permissions
-            if (userSvc.IsUserInRole(identity, "Administrator"))
+            if (userSvc.IsUserInRole(identity.Identity, "Administrator"))
             {
                 // Administrators get the unfiltered set, with no tenant or module check.
                 return items;//returning everything to Administrators

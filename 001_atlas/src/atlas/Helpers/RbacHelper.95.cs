@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using System.Linq;
 using System.Threading.Tasks;
 using atlas.Models;
@@ -7,11 +8,11 @@ namespace atlas.Helpers
 {
     public static partial class RbacHelper
     {
-        public static async Task<IQueryable<exceptions>> GetUsersException(ATLASDbContext context, userManagementDBContext userSvc, System.Security.Claims.ClaimsPrincipal identity, string strUser)
+        public static async Task<IQueryable<exceptions>> GetUsersException(ATLASDbContext context, IUserService userSvc, System.Security.Claims.ClaimsPrincipal identity, string strUser)
         {
             var query = context.Exceptions.AsQueryable();
             // Administrators skip the filter and get every exception record unfiltered.
-            var check = userSvc.IsUserInRole(identity, "Administrator");
+            var check = userSvc.IsUserInRole(identity.Identity, "Administrator");
             if (!check)
             {
                 var moduleId = ModuleIdentification.GetModuleId(AtlasModules.Exceptions);

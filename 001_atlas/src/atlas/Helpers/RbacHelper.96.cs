@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using atlas.Models;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
@@ -11,7 +12,7 @@ namespace atlas.Helpers
         {
             var incidents = context.Incidents.AsQueryable();
 
-            var isAdmin = userSvc.IsUserInRole(identity, "Administrator");
+            var isAdmin = userSvc.IsUserInRole(identity.Identity, "Administrator");
             // Administrators get every incident unfiltered, with no tenant or module limit.
             if (isAdmin)
                 return incidents;

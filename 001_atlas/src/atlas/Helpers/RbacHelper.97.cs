@@ -1,3 +1,4 @@
+using Atlas.ServiceContracts;
 using System.Linq;
 using System.Security.Claims;
 using System.Threading.Tasks;
@@ -8,11 +9,11 @@ namespace atlas.Helpers
 {
     public static partial class RbacHelper
     {
-        public static async Task <IQueryable<Interconnections>> GetInterconnectionsAsync(this ATLASDbContext context, AtlasIdentityUser userSvc, string strUser, ClaimsPrincipal identity)
+        public static async Task <IQueryable<Interconnections>> GetInterconnectionsAsync(this ATLASDbContext context, IUserService userSvc, string strUser, ClaimsPrincipal identity)
         {
             var interconnections = context.Interconnections.AsQueryable();
             // Administrators skip every filter and see all records across tenants.
-            if (userSvc.IsUserInRole(identity, "Administrator")) return interconnections;
+            if (userSvc.IsUserInRole(identity.Identity, "Administrator")) return interconnections;
             var moduleId = ModuleIdentification.GetModuleId(AtlasModules.Interconnections);
             var tenantId = await userSvc.GetUserTenantByUserName(strUser);
             var user = await userSvc.GetUserByUserName(strUser);

@@ -1,4 +1,5 @@
 #region
+using Atlas.ServiceContracts;
 using System.Linq.Expressions;
 using System.Security.Claims;
 using Microsoft.AspNetCore.Identity;
@@ -20,13 +21,13 @@ namespace atlas.Helpers;
 /// </summary>
 public static partial class RbacHelper
 {
-    public static async Task<IQueryable<issues>> BuildIssuesIndex(ATLASDbContext context, UserService userSvc,
+    public static async Task<IQueryable<issues>> BuildIssuesIndex(ATLASDbContext context, IUserService userSvc,
         ClaimsPrincipal identity, string strUser, CancellationToken cancellationToken)
     {
         // Read-only index, so change tracking is turned off.
         var result = context.Issues.AsNoTracking().AsQueryable();
 
-        var bolIsAdmin = userSvc.IsUserInRole(identity, "Administrator");
+        var bolIsAdmin = userSvc.IsUserInRole(identity.Identity, "Administrator");
 
         // Administrators get the unfiltered query with no tenant or module check.
         if (bolIsAdmin)
