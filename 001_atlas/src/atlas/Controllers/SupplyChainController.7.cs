@@ -18,7 +18,7 @@ public partial class SupplyChainController : Controller
     {
         // The role-based lookup and the tenant filter below are separate checks; both must hold
         // for a record to be counted.
-        var asset = await _rbacService.FindByUser<SupplyChain>(User.Identity.Name);
+        var asset = _rbacService.FindByUser<SupplyChain>(User.Identity.Name);
         var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
         if (dvar == "EndDate")
         {
