@@ -43,7 +43,7 @@ namespace Serilog.Sinks.Syslog
         private readonly SyslogFormat _format;
         private readonly Facility _facility;
         private readonly FramingType? _framing;
-        private readonly MessageTemplateTextFormatter _formatter = new("{Message}{NewLine}{Exception}");
+        private readonly MessageTemplateTextFormatter _formatter = new("{Message:lj}{NewLine}{Exception}");
         private readonly object _lock = new();
         private UdpClient _udp;
         private TcpClient _tcp;
