@@ -62,7 +62,7 @@ public partial class DataCallsController : Controller
                           {
                               //if there is a date between the current day and the previously specified number of days,
                               //a count will be given here.
-                              Count = _rbacService.FindByUser<datacalls>(base.User.Identity.Name)
+                              Count = _rbacService.FindByUser<datacalls>(User.Identity.Name)
                                                   .Where(x => x.DataCallLeadId == strUserId
                                                            && x.Status == "In Progress"
                                                            && x.DateDue <= System.DateTime.Now.AddDays(intDays)).Count(),

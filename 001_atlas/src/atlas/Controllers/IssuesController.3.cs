@@ -4,7 +4,7 @@ using Atlas.Application.Interfaces;
 using atlas.Helpers;
 using atlas.Models;
 using Atlas.ResponseModels;
-using atlas.Services.ReportingService;
+using static atlas.Services.ReportingService.Issues;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Microsoft.AspNetCore.Mvc;
@@ -119,7 +119,7 @@ namespace atlas.Controllers
 
             // The integration field filter is added before ToListAsync, so it is part of the same
             // database query as the tenant and RBAC limits.
-            dbdata = dbdata.FilterIntegrationField(strFieldName);
+            dbdata = FilterIntegrationField(dbdata, strFieldName);
 
             var data = await dbdata.ToListAsync();
 
@@ -150,7 +150,7 @@ namespace atlas.Controllers
                 .Where(x => x.Status != "Closed" && x.Status != "Cancelled")
                 .AsQueryable();
 
-            dbdata = dbdata.FilterIntegrationField(strFieldName);
+            dbdata = FilterIntegrationField(dbdata, strFieldName);
 
             var data = await dbdata.ToListAsync();
 

@@ -497,7 +497,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -545,7 +545,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -569,9 +569,9 @@ namespace atlas.Controllers
             }
 
             await _channelWriter.QueueBackgroundWorkAsync<IEmassExportService>(
-                methodToExecute: "ExportEmassSlcm",
-                serviceName: "eMass SLCM Export",
-                requestContext: _requestContext,
+                "ExportEmassSlcm",
+                "eMass SLCM Export",
+                _requestContext,
                 intId);
 
             return Accepted();
@@ -599,7 +599,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -649,7 +649,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -690,7 +690,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -730,7 +730,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -772,7 +772,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(sspId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(sspId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, sspId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -991,9 +991,9 @@ namespace atlas.Controllers
         public async Task<object> ExportFedrampPoams([FromServices] IFedrampExportService fedrampExportService, int intId, string version = "rev4", CancellationToken cancellationToken = default)
         {
             await _channelWriter.QueueBackgroundWorkAsync<IFedrampExportService>(
-                methodToExecute: "ExportFedRampSecurityPlanPoamsIdOnly",
-                serviceName: "Export FedRAMP Poams",
-                requestContext: _requestContext,
+                "ExportFedRampSecurityPlanPoamsIdOnly",
+                "Export FedRAMP Poams",
+                _requestContext,
                 intId);
 
             return Accepted();
@@ -1032,7 +1032,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -1065,7 +1065,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
 
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
@@ -1113,7 +1113,7 @@ namespace atlas.Controllers
                         ContentType = stream.ContentType
                     };
 
-                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile, overwriteExisting: true);
+                    var uploadResult = await _fileStorageService.UploadFile(intId, "securityplans", formFile);
                     await _fileStorageService.SaveFileToStorage(uploadResult, intId, "securityplans", formFile.Length, formFile.ContentType);
 
                     return Ok(uploadResult);
@@ -1135,9 +1135,9 @@ namespace atlas.Controllers
             try
             {
                 await _channelWriter.QueueBackgroundWorkAsync<IFedrampExportService>(
-                    methodToExecute: "ExportAndUploadFedRampRev5Inventory",
-                    serviceName: "Export FedRAMP Rev5 Inventory",
-                    requestContext: _requestContext,
+                "ExportAndUploadFedRampRev5Inventory",
+                "Export FedRAMP Rev5 Inventory",
+                _requestContext,
                     intId);
 
                 return Accepted();
