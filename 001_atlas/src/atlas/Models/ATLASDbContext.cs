@@ -32,6 +32,7 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
         public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
         public virtual DbSet<Cases> Cases { get; set; }
+        public virtual DbSet<Categorization> Categorization { get; set; }
         public virtual DbSet<CategorizationAnswers> CategorizationAnswers { get; set; }
         public virtual DbSet<CategorizationInfo> CategorizationInfo { get; set; }
         public virtual DbSet<CategorizationInstance> CategorizationInstance { get; set; }

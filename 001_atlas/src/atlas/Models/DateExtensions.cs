@@ -10,8 +10,8 @@ namespace atlas.Models
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public bool IsPublic { get; set; }
-        public DateTime? OriginalDate { get; set; }
-        public DateTime? RequestedDate { get; set; }
+        public DateTime OriginalDate { get; set; }
+        public DateTime RequestedDate { get; set; }
         public string Justification { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

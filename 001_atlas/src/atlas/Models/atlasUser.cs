@@ -18,7 +18,7 @@ namespace atlas.Models
         public int? OrgId { get; set; }
         public string ExternalId { get; set; }
         public DateTime DateCreated { get; set; }
-        public DateTime LastLogin { get; set; }
+        public DateTime? LastLogin { get; set; }
         public bool ReadOnly { get; set; }
         public string ThemeMode { get; set; }
         public bool Activated { get; set; }

@@ -8,7 +8,7 @@ namespace atlas.Models
     public partial class issues : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
         public int Id { get; set; }
-        public DateTime? DueDate { get; set; }
+        public DateTime DueDate { get; set; }
         public DateTime? DateCompleted { get; set; }
         public DateTime? DateLastUpdated { get; set; }
         public DateTime? VendorLastUpdate { get; set; }

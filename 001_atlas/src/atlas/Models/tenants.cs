@@ -15,7 +15,7 @@ namespace atlas.Models
         public string VolpeUsername { get; set; }
         public string VolpePassword { get; set; }
         public bool fTimeTravel { get; set; }
-        public string bSyslog { get; set; }
+        public bool bSyslog { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public string ucfApiKey { get; set; }
         public string LastUpdatedById { get; set; }
