@@ -1620,7 +1620,7 @@ public static class SeedingUtilities
         await context.SaveChangesAsync(cancellationToken);
     }
     
-    private static List<Atlas.Entities.Models.WayfinderStage> CreateStages(List<WayfinderStageCreateModel> stages)
+    private static List<WayfinderStage> CreateStages(List<WayfinderStageCreateModel> stages)
     {
         // Stages, activities and links are renumbered from 0 in the order their seed Order gives.
         // For example, Orders 2, 5, 9 become 0, 1, 2. Stage renumbering also writes back into the
@@ -1629,7 +1629,7 @@ public static class SeedingUtilities
         {
             stage.Order = index;
 
-            return new Atlas.Entities.Models.WayfinderStage
+            return new WayfinderStage
             {
                 Description = stage.Description,
                 DisplayTitle = stage.DisplayTitle,
