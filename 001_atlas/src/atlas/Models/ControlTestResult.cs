@@ -8,7 +8,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public string Observations { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public int? ParentTestId { get; set; }
+        public int ParentTestId { get; set; }
         public int TenantsId { get; set; }
         public string AssessedById { get; set; }
         public int ParentAssessmentId { get; set; }
