@@ -9,7 +9,7 @@ namespace Atlas.ResponseModels
         public string UUID { get; set; }
         public string Category { get; set; }
         public string Probability { get; set; }
-        public int Consequence { get; set; }
+        public string Consequence { get; set; }
         public string Notes { get; set; }
         public int RiskScore { get; set; }
         public DateTime DateCreated { get; set; }

@@ -3,7 +3,7 @@ namespace Atlas.ResponseModels
     public class ControlExternalMappingResponseModel
     {
         public int Id { get; set; }
-        public int ParentControlId { get; set; }
+        public int? ParentControlId { get; set; }
         public bool IsPublic { get; set; }
         public string ControlId { get; set; }
         public string Title { get; set; }

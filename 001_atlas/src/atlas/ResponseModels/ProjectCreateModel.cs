@@ -15,8 +15,8 @@ namespace Atlas.ResponseModels
         public string LegislativeMandate { get; set; }
         public string NewRequirement { get; set; }
         public int? OrgId { get; set; }
-        public int? OtherID { get; set; }
-        public int? ParentId { get; set; }
+        public string OtherID { get; set; }
+        public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int PercentComplete { get; set; }
         public string Phase { get; set; }

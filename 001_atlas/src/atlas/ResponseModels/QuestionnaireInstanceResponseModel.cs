@@ -33,7 +33,7 @@ namespace Atlas.ResponseModels
         public int UserAccessGroupId { get; set; }
         public string BindAnswersToInstance { get; set; }
         public string EmailInstructions { get; set; }
-        public int PreviousResponseId { get; set; }
+        public int? PreviousResponseId { get; set; }
         public bool EnableQuestionAssignment { get; set; }
     }
 }

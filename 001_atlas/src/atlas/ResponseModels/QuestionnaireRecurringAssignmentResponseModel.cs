@@ -4,7 +4,7 @@ namespace Atlas.ResponseModels
     {
         public string Email { get; set; }
         public int Id { get; set; }
-        public string LastSent { get; set; }
+        public DateTime LastSent { get; set; }
         public string NextSend { get; set; }
         public int? QuestionnaireId { get; set; }
         public string Recurrence { get; set; }

@@ -3,7 +3,7 @@ namespace Atlas.ResponseModels
     public class RequestsCreateModel
     {
         public int? DateCompleted { get; set; }
-        public DateTime DateRequested { get; set; }
+        public string DateRequested { get; set; }
         public string Description { get; set; }
         public int? ExternalId { get; set; }
         public string FulfillerId { get; set; }
@@ -13,7 +13,7 @@ namespace Atlas.ResponseModels
         public DateTime? NeedDate { get; set; }
         public string Notes { get; set; }
         public int? OrgId { get; set; }
-        public int? ParentId { get; set; }
+        public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public string Priority { get; set; }
         public string RequestType { get; set; }

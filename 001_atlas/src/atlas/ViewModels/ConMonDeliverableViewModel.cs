@@ -11,7 +11,7 @@ namespace atlas.ViewModels
         public string Controls { get; set; }
         public string Frequency { get; set; }
         public string Responsibility { get; set; }
-        public int FileId { get; set; }
+        public int? FileId { get; set; }
         public string Tags { get; set; }
         public DateTime? LastUploadDate { get; set; }
         public DateTime DateCreated { get; set; }

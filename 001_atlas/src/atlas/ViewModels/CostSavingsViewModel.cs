@@ -4,7 +4,7 @@ namespace atlas.ViewModels
     {
         public int Id { get; set; }
         public string JobName { get; set; }
-        public int ApiId { get; set; }
+        public int? ApiId { get; set; }
         public string AiModel { get; set; }
         public string TokensUsed { get; set; }
         public string WordsRead { get; set; }

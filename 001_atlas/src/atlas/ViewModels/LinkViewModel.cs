@@ -8,9 +8,9 @@ namespace atlas.ViewModels
         public int TenantsId { get; set; }
         public string URL { get; set; }
         public string Title { get; set; }
-        public int PartId { get; set; }
+        public int? PartId { get; set; }
         public string PartType { get; set; }
-        public int ExternalId { get; set; }
+        public int? ExternalId { get; set; }
         public string OtherAttributes { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -3,7 +3,7 @@ namespace atlas.ViewModels
     public class PolicyParametersViewModel
     {
         public int Id { get; set; }
-        public int PolicyId { get; set; }
+        public int? PolicyId { get; set; }
         public string UUID { get; set; }
         public string Name { get; set; }
         public string Value { get; set; }

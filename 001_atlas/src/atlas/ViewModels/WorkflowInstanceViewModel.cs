@@ -8,15 +8,15 @@ namespace atlas.ViewModels
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string Status { get; set; }
-        public DateTime StartDate { get; set; }
+        public DateTime? StartDate { get; set; }
         public string OwnerId { get; set; }
-        public int CurrentStep { get; set; }
+        public string CurrentStep { get; set; }
         public string AtlasModule { get; set; }
-        public int ParentId { get; set; }
+        public int? ParentId { get; set; }
         public int TenantsId { get; set; }
-        public int WorkflowTemplateId { get; set; }
-        public DateTime EndDate { get; set; }
-        public decimal Duration { get; set; }
+        public int? WorkflowTemplateId { get; set; }
+        public DateTime? EndDate { get; set; }
+        public string Duration { get; set; }
         public string Comments { get; set; }
         public bool IsPublic { get; set; }
     }

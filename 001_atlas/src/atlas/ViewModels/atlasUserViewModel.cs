@@ -13,9 +13,9 @@ namespace atlas.ViewModels
         public string PictureURL { get; set; }
         public bool EmailNotifications { get; set; }
         public int? OrgId { get; set; }
-        public int ExternalId { get; set; }
+        public string ExternalId { get; set; }
         public DateTime DateCreated { get; set; }
-        public DateTime LastLogin { get; set; }
+        public DateTime? LastLogin { get; set; }
         public bool ReadOnly { get; set; }
         public string ThemeMode { get; set; }
         public bool Activated { get; set; }

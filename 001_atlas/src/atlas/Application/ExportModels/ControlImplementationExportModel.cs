@@ -101,7 +101,7 @@ namespace Atlas.ExportModels
         public string LastModifiedByUserId { get; set; }
         public int PluginValueId { get; set; }
         public int BuiltIn { get; set; }
-        public int IsDeleted { get; set; }
+        public bool IsDeleted { get; set; }
         public int ParentRecordId { get; set; }
         public int ServiceId { get; set; }
         public string ServiceControl { get; set; }
@@ -116,7 +116,7 @@ namespace Atlas.ExportModels
         public int notImplementedCount { get; set; }
         public int alternativeImplementedCount { get; set; }
         public int plannedImplementedCount { get; set; }
-        public bool DateDeleted { get; set; }
+        public DateTime? DateDeleted { get; set; }
         public int CloneOfParentId { get; set; }
         public string responsibilities { get; set; }
         public string ImplementationStatus { get; set; }

@@ -15,31 +15,31 @@ namespace Atlas.ExportModels
         public string SourceArea { get; set; }
         public string SourceVendorName { get; set; }
         public int FipsNumber { get; set; }
-        public string bSourceEmbedded { get; set; }
-        public string bSourceThirdParty { get; set; }
-        public string bSourceOS { get; set; }
-        public string bSourceOther { get; set; }
+        public bool bSourceEmbedded { get; set; }
+        public bool bSourceThirdParty { get; set; }
+        public bool bSourceOS { get; set; }
+        public bool bSourceOther { get; set; }
         public string SourceExplanationOther { get; set; }
         public string DestinationArea { get; set; }
         public string DestinationVendorName { get; set; }
         public string DestinationModule { get; set; }
-        public string bDestinationEmbedded { get; set; }
-        public string bDestinationThirdParty { get; set; }
-        public string bDestinationOS { get; set; }
-        public string bDestinationFIPS { get; set; }
-        public string bDestinationOther { get; set; }
+        public bool bDestinationEmbedded { get; set; }
+        public bool bDestinationThirdParty { get; set; }
+        public bool bDestinationOS { get; set; }
+        public bool bDestinationFIPS { get; set; }
+        public bool bDestinationOther { get; set; }
         public string DestinationExplanationOther { get; set; }
-        public string bUsageTLS11 { get; set; }
-        public string bUsageTLS12 { get; set; }
-        public string bUsageTLS13 { get; set; }
-        public string bUsageOther { get; set; }
+        public bool bUsageTLS11 { get; set; }
+        public bool bUsageTLS12 { get; set; }
+        public bool bUsageTLS13 { get; set; }
+        public bool bUsageOther { get; set; }
         public string UsageExplanationOther { get; set; }
         public string Usage { get; set; }
-        public string bRestFullDisk { get; set; }
-        public string bRestFile { get; set; }
-        public string bRestRecord { get; set; }
-        public string bRestNone { get; set; }
-        public string EncryptionExplanationOther { get; set; }
+        public bool bRestFullDisk { get; set; }
+        public bool bRestFile { get; set; }
+        public bool bRestRecord { get; set; }
+        public bool bRestNone { get; set; }
+        public bool EncryptionExplanationOther { get; set; }
         public string EncryptionType { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -9,7 +9,7 @@ namespace Atlas.ExportModels
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public string Title { get; set; }
-        public int FedrampId { get; set; }
+        public string FedrampId { get; set; }
         public string OwnerId { get; set; }
         public string Description { get; set; }
         public string ServicesUsed { get; set; }
@@ -17,7 +17,7 @@ namespace Atlas.ExportModels
         public string CrmLink { get; set; }
         public string ResponsibilityAndInheritanceLink { get; set; }
         public string AuthorizationType { get; set; }
-        public int ImpactLevel { get; set; }
+        public string ImpactLevel { get; set; }
         public string NatureOfAgreement { get; set; }
         public string DataTypes { get; set; }
         public string AuthorizedUserTypes { get; set; }

@@ -11,12 +11,12 @@ namespace Atlas.ExportModels
         public string PIIPublicCollection { get; set; }
         public string PIAConducted { get; set; }
         public string SORNExists { get; set; }
-        public int SORNId { get; set; }
-        public int OMBControlId { get; set; }
+        public string SORNId { get; set; }
+        public string OMBControlId { get; set; }
         public string InfoCollected { get; set; }
         public string Justification { get; set; }
         public string BusinessUse { get; set; }
-        public int? PointOfContactId { get; set; }
+        public string PointOfContactId { get; set; }
         public string PrivacyOfficerId { get; set; }
         public string InformationSharing { get; set; }
         public string Consent { get; set; }
@@ -25,7 +25,7 @@ namespace Atlas.ExportModels
         public string RecordsSchedule { get; set; }
         public int SecurityPlanId { get; set; }
         public string Status { get; set; }
-        public bool DateApproved { get; set; }
+        public DateTime? DateApproved { get; set; }
         public string Notes { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -2,6 +2,6 @@ namespace Atlas.ExportModels
 {
     public class SoftwareInventoryExportModel
     {
-        public int? ParentHardwareAssetId { get; set; }
+        public int ParentHardwareAssetId { get; set; }
     }
 }

@@ -8,21 +8,21 @@ namespace Atlas.Application.Models
         public string AssessmentReport { get; set; }
         public string AssessmentResult { get; set; }
         public string AssessmentType { get; set; }
-        public int? AutomationId { get; set; }
+        public string AutomationId { get; set; }
         public string AutomationInfo { get; set; }
-        public int ComplianceScore { get; set; }
+        public decimal ComplianceScore { get; set; }
         public string Disclosures { get; set; }
         public string DocumentsReviewed { get; set; }
         public int? FacilityId { get; set; }
         public string FixedDuringAssessment { get; set; }
         public int Id { get; set; }
-        public int? LeadAssessorId { get; set; }
+        public string LeadAssessorId { get; set; }
         public string LimitationsOfLiability { get; set; }
         public int? MasterId { get; set; }
         public string Metadata { get; set; }
         public string Methodology { get; set; }
-        public int OSCALComponentId { get; set; }
-        public int OSCALSSPId { get; set; }
+        public int? OSCALComponentId { get; set; }
+        public int? OSCALSSPId { get; set; }
         public int? OrgId { get; set; }
         public string OtherIdentifier { get; set; }
         public DateTime? PlannedFinish { get; set; }

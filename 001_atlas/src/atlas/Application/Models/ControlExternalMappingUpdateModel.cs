@@ -3,7 +3,7 @@ namespace Atlas.Application.Models
     public class ControlExternalMappingUpdateModel
     {
         public string Catalog { get; set; }
-        public int? ControlId { get; set; }
+        public string ControlId { get; set; }
         public int Id { get; set; }
         public string MappingType { get; set; }
         public string Notes { get; set; }

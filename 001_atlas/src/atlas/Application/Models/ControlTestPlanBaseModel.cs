@@ -3,6 +3,6 @@ namespace Atlas.Application.Models
     public class ControlTestPlanBaseModel
     {
         public string Test { get; set; }
-        public int? TestId { get; set; }
+        public string TestId { get; set; }
     }
 }

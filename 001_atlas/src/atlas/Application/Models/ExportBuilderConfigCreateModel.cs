@@ -6,8 +6,8 @@ namespace Atlas.Application.Models
         public int? ExportGroupId { get; set; }
         public string ExportType { get; set; }
         public int? ModuleId { get; set; }
-        public string Status { get; set; }
-        public int? TemplateFileId { get; set; }
+        public bool Status { get; set; }
+        public string TemplateFileId { get; set; }
         public string TemplateMappings { get; set; }
         public string Title { get; set; }
     }

@@ -7,9 +7,9 @@ namespace Atlas.Application.Models
         public string ExportType { get; set; }
         public int Id { get; set; }
         public int? ModuleId { get; set; }
-        public int? RenlaRenId { get; set; }
-        public string Status { get; set; }
-        public int? TemplateFileId { get; set; }
+        public int RenlaRenId { get; set; }
+        public bool Status { get; set; }
+        public string TemplateFileId { get; set; }
         public string TemplateMappings { get; set; }
         public string Title { get; set; }
     }

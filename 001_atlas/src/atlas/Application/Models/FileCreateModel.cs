@@ -16,7 +16,7 @@ namespace Atlas.Application.Models
         public string Tags { get; set; }
         public string TrustedDisplayName { get; set; }
         public string TrustedStorageName { get; set; }
-        public DateTime UploadDate { get; set; }
+        public DateTime? UploadDate { get; set; }
         public string UploadedById { get; set; }
     }
 }

@@ -13,7 +13,7 @@ namespace Atlas.Application.Models
         public int? PartId { get; set; }
         public string PartType { get; set; }
         public string ShaHash { get; set; }
-        public string Size { get; set; }
+        public long Size { get; set; }
         public string Tags { get; set; }
         public string TrustedDisplayName { get; set; }
         public string TrustedStorageName { get; set; }

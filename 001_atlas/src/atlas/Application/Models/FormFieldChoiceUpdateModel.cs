@@ -2,10 +2,10 @@ namespace Atlas.Application.Models
 {
     public class FormFieldChoiceUpdateModel
     {
-        public int? Id { get; set; }
+        public int Id { get; set; }
         public bool IsActive { get; set; }
         public string Label { get; set; }
-        public string Sequence { get; set; }
+        public int Sequence { get; set; }
         public string Value { get; set; }
     }
 }

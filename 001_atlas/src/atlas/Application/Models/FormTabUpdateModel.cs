@@ -5,10 +5,10 @@ namespace Atlas.Application.Models
         public string DisplayName { get; set; }
         public bool HasFormFields { get; set; }
         public string HelpText { get; set; }
-        public int? Id { get; set; }
+        public int Id { get; set; }
         public bool IsActive { get; set; }
-        public int? RenlaRenId { get; set; }
+        public string RenlaRenId { get; set; }
         public string RenlaRenName { get; set; }
-        public string Sequence { get; set; }
+        public int Sequence { get; set; }
     }
 }

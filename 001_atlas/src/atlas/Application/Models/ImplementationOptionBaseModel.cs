@@ -5,7 +5,7 @@ namespace Atlas.Application.Models
         public string Acceptability { get; set; }
         public string Description { get; set; }
         public string Name { get; set; }
-        public int ObjectiveId { get; set; }
-        public int SecurityControlId { get; set; }
+        public int? ObjectiveId { get; set; }
+        public int? SecurityControlId { get; set; }
     }
 }

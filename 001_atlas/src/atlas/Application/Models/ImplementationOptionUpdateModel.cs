@@ -7,8 +7,8 @@ namespace Atlas.Application.Models
         public int Id { get; set; }
         public string Name { get; set; }
         public int? ObjectiveId { get; set; }
-        public int? OtherId { get; set; }
-        public string Restricted { get; set; }
+        public string OtherId { get; set; }
+        public bool Restricted { get; set; }
         public int? RestrictedSecurityPlanId { get; set; }
         public int? SecurityControlId { get; set; }
     }

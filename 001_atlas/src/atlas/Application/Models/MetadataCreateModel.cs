@@ -9,7 +9,7 @@ namespace Atlas.Application.Models
         public bool IsPublic { get; set; }
         public string MappedValue { get; set; }
         public Module Module { get; set; }
-        public string ReadOnly { get; set; }
+        public bool ReadOnly { get; set; }
         public string Value { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Atlas.Application.Models
     public class QuestionnaireRecurringAssignmentCreateModel
     {
         public Email Email { get; set; }
-        public int QuestionnaireId { get; set; }
+        public int? QuestionnaireId { get; set; }
         public string Recurrence { get; set; }
         public DateTime? StartDate { get; set; }
     }

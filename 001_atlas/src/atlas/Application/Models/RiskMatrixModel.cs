@@ -7,7 +7,7 @@ namespace Atlas.Application.Models
         public bool IsPublic { get; set; }
         public string MatrixType { get; set; }
         public string OverrideTitle { get; set; }
-        public int ParentModelId { get; set; }
+        public int? ParentModelId { get; set; }
         public int Score { get; set; }
         public string Title { get; set; }
         public string UUID { get; set; }

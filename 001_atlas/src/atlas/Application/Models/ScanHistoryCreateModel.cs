@@ -3,7 +3,7 @@ namespace Atlas.Application.Models
     public class ScanHistoryCreateModel
     {
         public string Checks { get; set; }
-        public int? ParentId { get; set; }
+        public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public DateTime? ScanDate { get; set; }
         public string ScannedIPs { get; set; }

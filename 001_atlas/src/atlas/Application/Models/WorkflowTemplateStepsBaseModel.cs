@@ -4,8 +4,8 @@ namespace Atlas.Application.Models
     {
         public string ActionType { get; set; }
         public string AssignedToId { get; set; }
-        public int FunctionalRoleId { get; set; }
-        public int GroupsId { get; set; }
+        public int? FunctionalRoleId { get; set; }
+        public int? GroupsId { get; set; }
         public string Name { get; set; }
         public string StepType { get; set; }
     }

@@ -9,6 +9,6 @@ namespace Atlas.Application.Models
         public int? GroupsId { get; set; }
         public string Name { get; set; }
         public string StepType { get; set; }
-        public int WorkflowTemplateId { get; set; }
+        public int? WorkflowTemplateId { get; set; }
     }
 }

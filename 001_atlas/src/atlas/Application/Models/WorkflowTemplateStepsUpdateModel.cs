@@ -11,6 +11,6 @@ namespace Atlas.Application.Models
         public string Name { get; set; }
         public int Order { get; set; }
         public string StepType { get; set; }
-        public int WorkflowTemplateId { get; set; }
+        public int? WorkflowTemplateId { get; set; }
     }
 }

@@ -55,7 +55,7 @@ public class ControlTestsService(IAtlasDataRepository dataRepository, ILogger<Co
 
     public async Task<bool> Delete(int recordId)
     {
-        var controlTestsToDelete = await _dataRepository.ReadRecordForUpdate<atlas.Models.ControlTest>(id: recordId);
+        var controlTestsToDelete = await _dataRepository.ReadRecordForUpdate<atlas.Models.ControlTest>(recordId);
         if (controlTestsToDelete is not null)
         {
             return await DeleteRecords(controlTestsToDelete);

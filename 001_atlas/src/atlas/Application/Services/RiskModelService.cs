@@ -11,7 +11,6 @@ using System.ComponentModel.Design;
 using System.Linq;
 using System.Net.Http;
 using System.Net.Mail;
-using Constants = Atlas.Utilities.Constants.Constants;
 using Atlas.RepositoryContracts;
 
 namespace Atlas.Application.Services
