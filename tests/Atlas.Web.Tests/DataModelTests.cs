@@ -42,4 +42,21 @@ public class DataModelTests : IDisposable
             Assert.Equal("Acme", context.Tenants.Single(t => t.Id == issue.TenantsId).Name);
         }
     }
+
+    [Fact]
+    public void Soft_deleted_rows_stay_stored_but_leave_every_query()
+    {
+        using (var context = NewContext())
+        {
+            context.Database.EnsureCreated();
+            context.Cases.AddRange(new Cases { Title = "open" }, new Cases { Title = "deleted", IsDeleted = true });
+            context.SaveChanges();
+        }
+
+        using (var context = NewContext())
+        {
+            Assert.Equal(new[] { "open" }, context.Cases.Select(x => x.Title).ToArray());
+            Assert.Equal(2, context.Cases.IgnoreQueryFilters().Count());
+        }
+    }
 }
