@@ -1,11 +1,10 @@
-using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class files : IEntity, IAccessPermissions
+    public partial class files : IEntity
     {
-        public int Id { get; set; }
+        public string Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public string TrustedStorageName { get; set; }
@@ -16,7 +15,7 @@ namespace atlas.Models
         public long Size { get; set; }
         public string FullPath { get; set; }
         public string PartType { get; set; }
-        public int? PartId { get; set; }
+        public string PartId { get; set; }
         public string UploadedById { get; set; }
         public DateTime? UploadDate { get; set; }
         public string ShaHash { get; set; }
@@ -36,5 +35,9 @@ namespace atlas.Models
         public DateTime? CreatedDate { get; set; }
         public DateTime? LastModifiedDate { get; set; }
         public int SortOrder { get; set; }
+
+        // A file is keyed by the GUID string it is stored under; the int Id the repositories
+        // read through IEntity is not a column of this table.
+        int IEntity.Id { get; set; }
     }
 }
