@@ -202,7 +202,7 @@ public class NewsFeedService : INewsFeedService, IDisposable
         var listView = new ListView<object>
         {
             TotalItems = enumerable.Count,
-            Items = enumerable
+            Items = enumerable.Cast<object>()
         };
 
 
