@@ -58,6 +58,7 @@ public sealed class SaverService : ISaverService
             {
                 TrustedDisplayName = uploadCompletionResult.TrustedDisplayName,
                 TrustedStorageName = uploadCompletionResult.TrustedStorageName,
+                Id = Guid.NewGuid().ToString(),
                 UploadedById = _requestContext.UserId,
                 Size = newFile.Length,
                 MimeType = "application/xml",
@@ -112,6 +113,7 @@ public sealed class SaverService : ISaverService
             {
                 TrustedDisplayName = uploadCompletionResult.TrustedDisplayName,
                 TrustedStorageName = uploadCompletionResult.TrustedStorageName,
+                Id = Guid.NewGuid().ToString(),
                 UploadedById = _requestContext.UserId,
                 Size = newFormFile.Length,
                 MimeType = "text/plain",

@@ -291,7 +291,7 @@ namespace Atlas.Exports.Strategies
                     // FedRAMP Cosmetic Fix - remove dup
                     if (!titles.Contains(attachment.TrustedDisplayName) && attachment.ParentModule == "evidence")
                     {
-                        var attachmentTitle = !string.IsNullOrEmpty(attachment.TrustedDisplayName) ? attachment.TrustedDisplayName : attachment.Id.ToString();
+                        var attachmentTitle = !string.IsNullOrEmpty(attachment.TrustedDisplayName) ? attachment.TrustedDisplayName : attachment.Id;
                         titles.Add(attachmentTitle);
                         var user = attachment.UploadedBy ?? new() { FirstName = "No", LastName = "Name Provided" };
                         descriptions.Add($"{attachmentTitle} uploaded by {user.FirstName} {user.LastName} on {attachment.DateCreated.ToString()}");
