@@ -12,7 +12,7 @@ public class MapperPrfOscal111 : IProfileMapper
 {
 	private readonly ISecurityProfileService _securityProfileService;
 	protected IMapper _dbMapper;
-	protected SecurityControlService _securityControlService;
+	protected ISecurityControlService _securityControlService;
 
 	public MapperPrfOscal111(ISecurityProfileService securityProfileService, IMapper dbMapper)
 	{
