@@ -464,10 +464,10 @@ namespace atlas.Services
                     adminEmail.To = t.AdminEmail;
                     adminEmail.DateCreated = DateTime.UtcNow;
                     adminEmail.DateLastUpdated = DateTime.UtcNow;
-                    // CreatedById and LastUpdatedById come from the request context, which is the
-                    // caller of this job.
-                    adminEmail.CreatedById = _requestContext.UserId;
-                    adminEmail.LastUpdatedById = _requestContext.UserId;
+                    // CreatedById and LastUpdatedById come from the request context: the caller's
+                    // user, or none when the scheduler runs this job.
+                    adminEmail.CreatedById = _requestContext?.UserId;
+                    adminEmail.LastUpdatedById = _requestContext?.UserId;
                     var emailString = new StringBuilder();
                     emailString.Append("The following accounts have been deactivated due to inactivity.<br/><br/>");
                     emailString.Append("<ul>");
@@ -521,8 +521,8 @@ namespace atlas.Services
                         userEmail.Body = emailString.ToString();
                         userEmail.DateCreated = DateTime.UtcNow;
                         userEmail.DateLastUpdated = DateTime.UtcNow;
-                        userEmail.CreatedById = _requestContext.UserId;
-                        userEmail.LastUpdatedById = _requestContext.UserId;
+                        userEmail.CreatedById = _requestContext?.UserId;
+                        userEmail.LastUpdatedById = _requestContext?.UserId;
                         if (!string.IsNullOrEmpty(u.Email))
                         {
                             try
@@ -557,8 +557,8 @@ namespace atlas.Services
                         userEmail.To = u.Email;
                         userEmail.DateCreated = DateTime.UtcNow;
                         userEmail.DateLastUpdated = DateTime.UtcNow;
-                        userEmail.CreatedById = _requestContext.UserId;
-                        userEmail.LastUpdatedById = _requestContext.UserId;
+                        userEmail.CreatedById = _requestContext?.UserId;
+                        userEmail.LastUpdatedById = _requestContext?.UserId;
                         var emailString = new StringBuilder();
                         emailString.Append(
                             $"Your account is about to expire due to inactivity. Please login at the link below to keep your account from being deactivated: <br/><br/>");
