@@ -1,0 +1,134 @@
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
+using System.Text;
+using Microsoft.Data.Sqlite;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// The web API started the way its users start it (atlas.Program.Main with the Standalone settings
+/// in the environment, SQLite in a temporary folder): the database is seeded, the seeded admin
+/// signs in, the token opens the facilities endpoints, and a wrong password is refused.
+/// </summary>
+[Collection(nameof(StartTests))]
+public class StartTests
+{
+    private const string AdminPassword = "Start-Test-Pw-42!";
+
+    [Fact]
+    public async Task SeededAdminSignsInCreatesAndListsAFacility()
+    {
+        var folder = Directory.CreateTempSubdirectory("atlas-web-").FullName;
+        var database = Path.Combine(folder, "atlas.db");
+        var port = FreePort();
+        var settings = new Dictionary<string, string>
+        {
+            ["SQLConn"] = $"Data Source={database}",
+            ["CoreSettings__DatabaseEngine"] = "Sqlite",
+            ["EncryptionKey"] = "0123456789abcdef0123456789abcdef",
+            ["StoredFilesPath"] = Path.Combine(folder, "files"),
+            ["JWTSecretKey"] = "fedcba9876543210fedcba9876543210",
+            ["FileSizeLimit"] = "104857600",
+            ["DefaultAdminPassword"] = AdminPassword,
+            ["JWTIssuerOptions__Issuer"] = "atlas",
+            ["JWTIssuerOptions__Audience"] = "atlas",
+            ["IndexMaintenanceJobDisable"] = "true",
+            ["ASPNETCORE_URLS"] = $"http://127.0.0.1:{port}",
+            // The controllers are found in the application's assembly, which in a test host isn't the entry one.
+            ["ASPNETCORE_APPLICATIONNAME"] = "atlas",
+        };
+        foreach (var (key, value) in settings)
+        {
+            Environment.SetEnvironmentVariable(key, value);
+        }
+
+        var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
+        using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
+        await WaitForHealth(http, server);
+
+        // Creating a facility takes the Administrator role; the seeded admin holds GlobalAdmin
+        // only, so it is granted here as an administrator would (the users endpoints aren't built).
+        using (var connection = new SqliteConnection($"Data Source={database}"))
+        {
+            connection.Open();
+            var grant = connection.CreateCommand();
+            grant.CommandText = "insert into AspNetUserRoles (UserId, RoleId) select u.Id, r.Id from AspNetUsers u, AspNetRoles r where u.UserName = 'admin' and r.Name = 'Administrator'";
+            Assert.Equal(1, grant.ExecuteNonQuery());
+        }
+
+        var refused = await SignIn(http, "admin", "Wrong-Password-1!");
+        Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
+
+        var signedIn = await SignIn(http, "admin", AdminPassword);
+        Assert.Equal(HttpStatusCode.OK, signedIn.StatusCode);
+        var token = (string)JObject.Parse(await signedIn.Content.ReadAsStringAsync())["accessToken"]!["authToken"];
+        Assert.False(string.IsNullOrEmpty(token));
+
+        Assert.Equal(HttpStatusCode.Unauthorized, (await http.GetAsync("/api/facilities/getList")).StatusCode);
+
+        http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        var created = await http.PostAsync("/api/facilities", Json(new { name = "Main Site", address = "1 Main St", city = "Springfield", state = "IL", zipCode = "62701", status = "Active" }));
+        Assert.Equal(HttpStatusCode.OK, created.StatusCode);
+
+        var list = JArray.Parse(await http.GetStringAsync("/api/facilities/getList"));
+        Assert.Contains(list, f => (string)f["name"] == "Main Site" && (string)f["city"] == "Springfield");
+    }
+
+    private static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Post, "/api/authentication/login")
+        {
+            Content = Json(new { username, password })
+        };
+        request.Headers.Add("x-api-version", "2.0");
+        return http.SendAsync(request);
+    }
+
+    private static StringContent Json(object body) =>
+        new(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+
+    private static async Task WaitForHealth(HttpClient http, Task server)
+    {
+        var deadline = DateTime.UtcNow.AddMinutes(3);
+        while (DateTime.UtcNow < deadline)
+        {
+            if (server.IsFaulted)
+            {
+                throw server.Exception!;
+            }
+            try
+            {
+                if ((await http.GetAsync("/health")).IsSuccessStatusCode)
+                {
+                    return;
+                }
+            }
+            catch (HttpRequestException)
+            {
+            }
+            await Task.Delay(500);
+        }
+        throw new TimeoutException("The web API did not answer /health.");
+    }
+
+    private static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+}
+
+/// <summary>
+/// The start changes process-wide state (environment, working directory), so it runs apart from the
+/// other tests.
+/// </summary>
+[CollectionDefinition(nameof(StartTests), DisableParallelization = true)]
+public class StartTestsCollection
+{
+}
