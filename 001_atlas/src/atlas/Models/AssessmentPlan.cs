@@ -29,5 +29,6 @@ namespace atlas.Models
         public string Component { get; set; }
         public string Requirement { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -9,6 +9,7 @@ namespace atlas.Models
         public string RiskDescription { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -34,5 +34,6 @@ namespace atlas.Models
         public bool IsDeleted { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -11,6 +11,7 @@ namespace atlas.Models
         public int? QuestionId { get; set; }
         public bool Applicable { get; set; }
         public virtual Question Question { get; set; }
+        public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }
     }

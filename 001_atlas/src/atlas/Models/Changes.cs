@@ -52,5 +52,6 @@ namespace atlas.Models
         public string HowToCheck { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

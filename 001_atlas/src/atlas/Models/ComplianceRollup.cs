@@ -13,6 +13,7 @@ namespace atlas.Models
         public DateTime? UpdatedDate { get; set; }
         public int SecurityPlanId { get; set; }
         public virtual ComplianceSettingsList ComplianceSettingsList { get; set; }
+        public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
     }
 }

@@ -12,6 +12,7 @@ namespace atlas.Models
         public string ProductType { get; set; }
         public string ComponentType { get; set; }
         public string Name { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -10,6 +10,7 @@ namespace atlas.Models
         public string UUID { get; set; }
         public int LogRetention { get; set; }
         public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

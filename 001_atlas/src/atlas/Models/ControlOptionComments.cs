@@ -7,6 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int SecurityControlId { get; set; }
         public string ControlOptionComment { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

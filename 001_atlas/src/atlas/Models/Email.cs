@@ -20,5 +20,6 @@ namespace atlas.Models
         public string CC { get; set; }
         public string Tenants { get; set; }
         public virtual atlasUser EmailSender { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -33,5 +33,6 @@ namespace atlas.Models
         public string Type { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser EvidenceApprover { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -18,6 +18,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string ConnectionType { get; set; }
         public DateTime? AgreementDate { get; set; }
+        public DateTime DateCreated { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -8,7 +8,7 @@ namespace atlas.Models
         public string EventType { get; set; }
         public string Module { get; set; }
         public int RecordId { get; set; }
-        public DateTime EventDate { get; set; }
+        public DateTime? EventDate { get; set; }
         public string EventUserId { get; set; }
         public string Title { get; set; }
         public string CreatedById { get; set; }

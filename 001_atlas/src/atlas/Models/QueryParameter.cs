@@ -11,6 +11,7 @@ namespace atlas.Models
         public string Operator { get; set; }
         public string Field { get; set; }
         public string Value { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -36,5 +36,6 @@ namespace Atlas.Models
         public bool Active { get; set; }
         public int QIndex { get; set; }
         public string PopulatedReferenceResponses { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -9,6 +9,7 @@ namespace atlas.Models
         public int QuestionnaireInstanceId { get; set; }
         public bool Completed { get; set; }
         public DateTime? CreatedAt { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

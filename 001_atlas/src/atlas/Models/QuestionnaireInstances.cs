@@ -54,5 +54,6 @@ namespace atlas.Models
         [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public QuestionnaireInstanceState State { get => InstanceState; set => InstanceState = value; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -31,5 +31,6 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual List<Question> Questions { get; set; } = new List<Question>();
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

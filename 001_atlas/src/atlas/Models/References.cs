@@ -7,11 +7,11 @@ namespace atlas.Models
     public partial class References : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
-        public int ParentId { get; set; }
+        public int ParentID { get; set; }
         [NotMapped]
         [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
-        public int ParentID { get => ParentId; set => ParentId = value; }
+        public int ParentId { get => ParentID; set => ParentID = value; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
         public string UUID { get; set; }

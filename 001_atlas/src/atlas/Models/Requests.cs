@@ -17,6 +17,7 @@ namespace Atlas.Models
         public virtual Organization Org { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
     }
 }

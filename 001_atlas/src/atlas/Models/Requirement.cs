@@ -60,5 +60,6 @@ namespace atlas.Models
         public string ImplementationGuidance { get; set; }
         public string Notes { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

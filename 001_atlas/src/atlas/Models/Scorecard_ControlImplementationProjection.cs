@@ -9,6 +9,7 @@ namespace atlas.Models
         public string WindowStart { get; set; }
         public string WindowEnd { get; set; }
         public int? CachedScoreRecordCount { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -8,6 +8,7 @@ namespace Atlas.Models
         public string SecurityCheckId { get; set; }
         public int SecurityPlanId { get; set; }
         public string JsonList { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -12,6 +12,7 @@ namespace atlas.Models
         public int StigAssessmentId { get; set; }
         public string Status { get; set; }
         public string LastAssessed { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

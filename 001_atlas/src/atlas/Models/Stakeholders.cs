@@ -18,6 +18,7 @@ namespace atlas.Models
         public string Address { get; set; }
         public string OtherID { get; set; }
         public string Notes { get; set; }
+        public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -14,6 +14,7 @@ namespace atlas.Models
         public string ClientColorTheme { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -24,5 +24,6 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual List<ThreatScenario> Scenarios { get; set; } = new List<ThreatScenario>();
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

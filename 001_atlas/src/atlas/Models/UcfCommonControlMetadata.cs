@@ -5,6 +5,7 @@ namespace atlas.Models
     public partial class UcfCommonControlMetadata : IEntity
     {
         public int Id { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

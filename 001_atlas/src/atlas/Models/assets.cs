@@ -94,5 +94,6 @@ namespace Atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser SystemAdministrator { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -11,6 +11,7 @@ namespace atlas.Models
         public string FileName { get; set; }
         public string FilePath { get; set; }
         public DateTime? ModifiedDate { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

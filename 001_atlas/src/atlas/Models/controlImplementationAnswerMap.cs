@@ -6,6 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public string controlImplementation { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -11,6 +11,7 @@ namespace atlas.Models
         public string fieldName { get; set; }
         public string fieldValue { get; set; }
         public int? fieldId { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

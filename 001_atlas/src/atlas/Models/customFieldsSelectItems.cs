@@ -9,6 +9,7 @@ namespace atlas.Models
         public int moduleId { get; set; }
         public bool disabled { get; set; }
         public string fieldValue { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -33,5 +33,6 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -11,6 +11,7 @@ namespace atlas.Models
         public string Statement { get; set; }
         public bool IsPublic { get; set; }
         public string Status { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
     }

@@ -42,5 +42,6 @@ namespace atlas.Models
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -46,5 +46,6 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public string Status { get; set; }
         public bool IsArchived { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

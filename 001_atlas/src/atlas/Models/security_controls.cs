@@ -29,7 +29,8 @@ namespace atlas.Models
         public string ControlType { get; set; }
         public int OtherId { get; set; }
         public bool IsDeleted { get; set; }
-        public virtual controlObjectives ControlObjectives { get; set; }
+        [ForeignKey("SecurityControlId")]
+        public virtual List<ControlObjective> ControlObjectives { get; set; } = new List<ControlObjective>();
         public virtual catalogues Catalogue { get; set; }
         public string Family { get; set; }
         public bool IsPublic { get; set; }
@@ -68,13 +69,17 @@ namespace atlas.Models
         public string Baselines { get; set; }
         public string BaselineCmmc { get; set; }
         public string ControlMappings { get; set; }
-        public virtual Parameters Parameters { get; set; }
+        [ForeignKey("SecurityControlId")]
+        public virtual List<ControlParameter> Parameters { get; set; } = new List<ControlParameter>();
         public virtual CCI CCI { get; set; }
         public string DisplayName { get; set; }
         public string ShortDescription { get; set; }
         public bool IsLatestVersion { get; set; }
         public int? RequirementLevel { get; set; }
-        public virtual List<ControlObjective> Objectives { get; set; } = new List<ControlObjective>();
+        [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
+        public List<ControlObjective> Objectives { get => ControlObjectives; set => ControlObjectives = value; }
         public string ControlImplemented { get; set; }
         public int SortOrder { get; set; }
         public int Control_Number { get; set; }

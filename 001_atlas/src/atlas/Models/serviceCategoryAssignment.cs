@@ -7,6 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int ServiceId { get; set; }
         public int ServiceControlCategoryId { get; set; }
+        public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -13,5 +13,7 @@ namespace Atlas.Models.Contracts
         string CreatedById { get; set; }
 
         bool IsPublic { get; set; }
+
+        DateTime DateCreated { get; set; }
     }
 }
