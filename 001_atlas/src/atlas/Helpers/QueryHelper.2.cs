@@ -4,6 +4,7 @@ using System.Linq.Dynamic.Core;
 using System.Reflection;
 using Atlas.Models;
 using Atlas.ResponseModels;
+using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers;
 
@@ -96,5 +97,18 @@ public static partial class QueryHelper
             default:
                 return Convert.ChangeType(value, propertyType, CultureInfo.InvariantCulture);
         }
+    }
+
+    /// <summary>
+    /// The projects list (ProjectService.Filter): the project view's filters and the saved query's regular
+    /// parameters, the count of every match, then one sorted page of the records as loaded with the caller's
+    /// includes.
+    /// </summary>
+    public static async Task<atlas.Models.ListView<object>> ProjectQuery(IQueryable<atlas.Models.projects> query, SearchModel s)
+    {
+        query = query.ProjectBaseQuery(s).FilterQuery(s);
+        var view = new atlas.Models.ListView<object> { TotalItems = await query.CountAsync() };
+        view.Items = await query.SortAndPageQuery(s).ToListAsync();
+        return view;
     }
 }
