@@ -2,6 +2,7 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Atlas.ServiceContracts;
 using atlas.Models;
+using Atlas.ResponseModels;
 using Newtonsoft.Json;
 using atlas.ViewModels;
 using atlas.Helpers;
@@ -166,7 +167,7 @@ namespace atlas.Services
         /// <param name="strUserName"></param>
         /// <param name="search"></param>
         /// <returns></returns>
-        public async Task<ListView<object>> Filter(string strUserName, atlas.Models.Search search, CancellationToken cancellationToken)
+        public async Task<ListView<object>> Filter(string strUserName, SearchModel search, CancellationToken cancellationToken)
         {
             // CreatedBy is included so the filtered rows can show who created each assessment.
             var listViewIssueModel = await _atlasDbContext.GetQueryFilterAsync(new assessments(), search, x => x.Include(i => i.CreatedBy), cancellationToken);

@@ -2,6 +2,7 @@ using Atlas.ServiceContracts;
 using AutoMapper;
 using Microsoft.Extensions.Logging;
 using atlas.Models;
+using Atlas.ResponseModels;
 using atlas.Helpers;
 using Microsoft.EntityFrameworkCore;
 using System.Security.Claims;
@@ -16,7 +17,7 @@ namespace atlas.Services
         /// Returns one page of assessments visible to the caller, plus the total match count for
         /// paging; rows are anonymous objects, so callers see only the projected fields.
         /// </summary>
-        public async Task<ListView<object>> ListAsync(Search search, string strUserName, CancellationToken cancellationToken = default)
+        public async Task<ListView<object>> ListAsync(SearchModel search, string strUserName, CancellationToken cancellationToken = default)
         {
             var data = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             int tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);

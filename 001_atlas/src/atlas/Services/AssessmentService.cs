@@ -2,6 +2,7 @@ using AutoMapper;
 using HotChocolate.Subscriptions;
 using atlas.Helpers;
 using atlas.Models;
+using Atlas.ResponseModels;
 using atlas.ViewModels;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
@@ -374,7 +375,7 @@ namespace atlas.Services
         /// Returns up to ten groups of name and count, sorted by name, for charts after the base
         /// and search filters are applied.
         /// </summary>
-        public async Task<object> Graph(string strUserName, Models.Search s, CancellationToken cancellationToken)
+        public async Task<object> Graph(string strUserName, SearchModel s, CancellationToken cancellationToken)
         {
             var db = _rbacService.FindByUser<atlas.Models.assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
