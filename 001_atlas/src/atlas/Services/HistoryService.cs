@@ -117,7 +117,7 @@ public sealed class HistoryService(IAtlasDataRepository repository, RequestConte
                 // The time stamp here is the first entity's own DateCreated, not the history rows'
                 // time. An empty list throws at entities[0]; the catch below absorbs it, so the
                 // call still returns true with nothing saved.
-                _syslogLogger.Information(((dynamic)entities[0]).DateCreated.ToString() + " - " + string.Join(", ", entities.Select(x => x.Id)) + " - " + GetModuleValueByType(entities[0].GetType()) + " - " + eventType.ToString() + " - " + strUser);
+                _syslogLogger.Information(entities[0].DateCreated.ToString() + " - " + string.Join(", ", entities.Select(x => x.Id)) + " - " + GetModuleValueByType(entities[0].GetType()) + " - " + eventType.ToString() + " - " + strUser);
             }
         }
         catch (Exception E)
