@@ -3,7 +3,7 @@ namespace Atlas.ResponseModels
     public class IssueFilterResponseModel
     {
         public string Cost { get; set; }
-        public DateTime DateCompleted { get; set; }
+        public DateTime? DateCompleted { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DueDate { get; set; }
         public int Id { get; set; }

@@ -16,7 +16,7 @@ namespace Atlas.ResponseModels
         public int PageSize { get; set; }
         public int ParentID { get; set; }
         public string Module { get; set; }
-        public string SubTab { get; set; }
+        public bool SubTab { get; set; }
         public string Base { get; set; }
         public string GroupBy { get; set; }
         public int IntDays { get; set; }

@@ -45,7 +45,7 @@ namespace Atlas.Application.Interfaces
         /// Validation runs by default; pass false only when the file has already been checked. Null
         /// result means the upload did not complete.
         /// </summary>
-        Task<UploadCompletionResult?> UploadFile(int parentId, string module, IFormFile file, bool validateFile = true);
+        Task<UploadCompletionResult> UploadFile(int parentId, string module, IFormFile file, bool validateFile = true);
         /// <summary>
         /// Takes the result of UploadFile, so it must run after a successful upload.
         /// </summary>

@@ -9,7 +9,7 @@ namespace Atlas.Application.Models
         public string MimeType { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public int? PartId { get; set; }
+        public string PartId { get; set; }
         public string PartType { get; set; }
         public string ShaHash { get; set; }
         public long Size { get; set; }

@@ -5,12 +5,12 @@ namespace Atlas.Application.Models
         public string FileHash { get; set; }
         public string Folder { get; set; }
         public string FullPath { get; set; }
-        public int Id { get; set; }
+        public string Id { get; set; }
         public bool IsPublic { get; set; }
         public string MimeType { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public int? PartId { get; set; }
+        public string PartId { get; set; }
         public string PartType { get; set; }
         public string ShaHash { get; set; }
         public long Size { get; set; }

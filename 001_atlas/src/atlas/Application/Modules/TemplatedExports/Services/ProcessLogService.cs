@@ -165,7 +165,7 @@ Activity:
                         true);
 
                     await _fileStorageService.SaveFileToStorage(
-                        processLogFile.Value,
+                        processLogFile,
                         sspId,
                         moduleName,
                         processLogFormFile.Length,
