@@ -26,5 +26,6 @@ namespace atlas.Models
         public DateTime? DependOn { get; set; }
         public string Objective { get; set; }
         public string AssessmentObjective { get; set; }
+        public int MaturityLevel { get; set; }
     }
 }

@@ -14,7 +14,7 @@ namespace atlas.Models
         public string DisplayName { get; set; }
         public string Guidance { get; set; }
         public string Constraints { get; set; }
-        public int OtherId { get; set; }
+        public string OtherId { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -18,6 +18,7 @@ namespace atlas.Models
         public string Originator { get; set; }
         public bool RequireUniqueControlId { get; set; }
         public string ExternalId { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
     }

@@ -38,7 +38,7 @@ namespace atlas.Models
         public string RiskDefinition { get; set; }
         public string Probability { get; set; }
         public string ProbabilityReason { get; set; }
-        public int Consequence { get; set; }
+        public string Consequence { get; set; }
         public string ConsequenceReason { get; set; }
         public string Trigger { get; set; }
         public string Mitigation { get; set; }

@@ -27,7 +27,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string ControlType { get; set; }
-        public int OtherId { get; set; }
+        public string OtherId { get; set; }
         public bool IsDeleted { get; set; }
         [ForeignKey("SecurityControlId")]
         public virtual List<ControlObjective> ControlObjectives { get; set; } = new List<ControlObjective>();

@@ -88,7 +88,7 @@ namespace atlas.Models
         public bool fStatusBoard { get; set; }
         public bool fCMMC { get; set; }
         public bool fAirflowAutomation { get; set; }
-        public string feMASS { get; set; }
+        public bool feMASS { get; set; }
         public bool fWayfinder { get; set; }
         public string fFinancialRisk { get; set; }
         public string fItilChanges { get; set; }

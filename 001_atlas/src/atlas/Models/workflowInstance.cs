@@ -13,7 +13,7 @@ namespace atlas.Models
         public string Status { get; set; }
         public DateTime? StartDate { get; set; }
         public string OwnerId { get; set; }
-        public string CurrentStep { get; set; }
+        public int CurrentStep { get; set; }
         public string AtlasModule { get; set; }
         public int? ParentId { get; set; }
         public int TenantsId { get; set; }
@@ -21,8 +21,8 @@ namespace atlas.Models
         public virtual List<workflowInstanceSteps> workflowInstanceSteps { get; set; } = new List<workflowInstanceSteps>();
         public virtual atlasUser Owner { get; set; }
         public DateTime? EndDate { get; set; }
-        public string Duration { get; set; }
-        public virtual comments Comments { get; set; }
+        public decimal Duration { get; set; }
+        public string Comments { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }

@@ -5,13 +5,13 @@ namespace atlas.Models
     public partial class workflowInstanceSteps : IEntity
     {
         public int Id { get; set; }
-        public virtual List<groups> Groups { get; set; } = new List<groups>();
+        public virtual groups Groups { get; set; }
         public virtual workflowInstance WorkflowInstance { get; set; }
         public string Name { get; set; }
         public int Order { get; set; }
         public string ActionType { get; set; }
         public string ExecutionType { get; set; }
-        public int? WorkflowInstanceId { get; set; }
+        public int WorkflowInstanceId { get; set; }
         public string Comments { get; set; }
         public string Status { get; set; }
         public DateTime? StartDate { get; set; }
