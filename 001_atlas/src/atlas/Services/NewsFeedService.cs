@@ -96,7 +96,7 @@ public class NewsFeedService : INewsFeedService, IDisposable
         var listView = new ListView<object>
         {
             TotalItems = enumerable.Count,
-            Items = enumerable.Skip((search.Page - 1) * search.PageSize).Take(search.PageSize)
+            Items = enumerable.Skip((search.Page - 1) * search.PageSize).Take(search.PageSize).Cast<object>()
         };
 
 
@@ -158,7 +158,7 @@ public class NewsFeedService : INewsFeedService, IDisposable
         // Page and PageSize are not defaulted in this method; a Page of 0 gives a negative skip
         // and a PageSize of 0 gives an empty page.
         var skip = enumerable.Skip((s.Page - 1) * s.PageSize).Take(s.PageSize);
-        listView.Items = skip;
+        listView.Items = skip.Cast<object>();
 
         return listView;
     }
