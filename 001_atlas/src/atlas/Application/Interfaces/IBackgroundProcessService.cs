@@ -12,6 +12,7 @@ public interface IBackgroundProcessService
     Task<bool> RunProcessAsync(string requestId);
     Task<bool> CompleteProcessAsync(string requestId);
     Task<bool> FailProcessAsync(string requestId, string errorMessage);
+    Task<bool> SetNotifyProcessAsync(string requestId, bool notified);
     /// <summary>
     /// Both date bounds are optional. Null leaves that side of the range open.
     /// </summary>

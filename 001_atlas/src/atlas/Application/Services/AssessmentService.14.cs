@@ -25,7 +25,6 @@ using Microsoft.EntityFrameworkCore.Infrastructure;
 
 using Microsoft.AspNetCore.Http.Features;
 using Microsoft.AspNetCore.Mvc.Rendering;
-using atlantypValue = Atlas.Utilities.Models.ComparisonOperatorValue;
 
 
 namespace Atlas.Application.Services
