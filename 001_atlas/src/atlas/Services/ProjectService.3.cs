@@ -1,6 +1,6 @@
 using Atlas.Application.Interfaces;
 using Atlas.Helpers;
-using Atlas.Helpers.Constants;
+using static Atlas.Helpers.Constants;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;

@@ -97,7 +97,7 @@ namespace atlas.Services
                 ListView<object> objProjects = new ListView<object>();
 
                 // The total is taken before paging so the caller can work out the page count.
-                objProjects.TotalCount = IEProjects.Count();
+                objProjects.TotalItems = IEProjects.Count();
 
                 // Pages start at 1. For example, page 3 with a page size of 20 skips 40 projects
                 // and takes the next 20, newest id first.

@@ -56,9 +56,8 @@ namespace atlas.Services
 
             return new ListView<object>
             {
-                Page = 1,
-                PageSize = 1000,
-                TotalRecords = projects.Count(),
+                PageInfo = new PaginationModel { Page = 1, PageSize = 1000 },
+                TotalItems = projects.Count(),
                 Items = projects.Cast<object>()
             };
         }

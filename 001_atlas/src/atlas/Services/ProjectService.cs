@@ -150,7 +150,7 @@ namespace atlas.Services
 
             ListView<object> result = new()
             {
-                TotalCount = await query.CountAsync(),
+                TotalItems = await query.CountAsync(),
                 Items = await query.OrderBy(t => t.Title).Skip(pageSize * intPage).Take(pageSize)
                           .Select(t => new
                           {
@@ -184,7 +184,7 @@ namespace atlas.Services
                               t.ParentModule,
                               t.UUID,
                               ProjectManager = _mapper.Map<atlasUserViewModel>(t.ProjectManager),
-                              Facility = _mapper.Map<Atlas.ResponseModels.FacilityViewModel>(t.Facility),
+                              Facility = _mapper.Map<atlas.ViewModels.FacilityViewModel>(t.Facility),
                               FacilityName = t.Facility.Name,
                               OrgName = t.Org.Name,
                               ProjectManagerName = t.ProjectManager == null ? "None Assigned" : t.ProjectManager.FullName,
