@@ -20,13 +20,13 @@ namespace atlas.Services
 
         private readonly Atlas.RepositoryContracts.IAtlasDataRepository _dataRepository;
         private readonly RequestContext _requestContext;
-        private readonly IModuleService _moduleService;
+        private readonly Atlas.Application.Interfaces.IModuleService _moduleService;
 
         /// <summary>
         /// The request context is read once here; a missing user name stops the service from being
         /// built at all.
         /// </summary>
-        public NavigationService(Atlas.RepositoryContracts.IAtlasDataRepository dataRepository, Atlas.Application.Services.RequestContextAccessor requestContextAccessor, IModuleService moduleService)
+        public NavigationService(Atlas.RepositoryContracts.IAtlasDataRepository dataRepository, Atlas.Application.Services.RequestContextAccessor requestContextAccessor, Atlas.Application.Interfaces.IModuleService moduleService)
         {
             if (string.IsNullOrEmpty(requestContextAccessor.RequestContext.UserName))
             {
@@ -177,7 +177,7 @@ namespace atlas.Services
             {
                 if (strModule == "assessments")
                 {
-                    await AssessmentLookUp(intId, treeData);
+                    await FindAssessment(intId, treeData);
                 }
                 if (strModule == "assessmentplans")
                 {
