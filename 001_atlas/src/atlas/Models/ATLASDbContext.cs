@@ -252,6 +252,9 @@ namespace atlas.Models
                 b.HasOne(ur => ur.Role).WithMany().HasForeignKey(ur => ur.RoleId).IsRequired();
             });
 
+            // An organization's manager is a user of its own, not the inverse of a user's organization.
+            builder.Entity<Organization>().HasOne(o => o.Manager).WithMany().HasForeignKey(o => o.ManagerId);
+
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.
             builder.Entity<controlImplementation>().HasQueryFilter(x => !x.IsDeleted);

@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class Categorization : IEntity
+    public partial class Categorization : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public int TenantsId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
@@ -20,5 +20,6 @@ namespace atlas.Models
         public string SelectedImpact { get; set; }
         public string ServiceProvider { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool Archived { get; set; }
     }
 }

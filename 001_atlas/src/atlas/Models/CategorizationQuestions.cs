@@ -18,5 +18,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual profiles Profile { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
+        public bool Archived { get; set; }
+        public string name { get; set; }
     }
 }

@@ -12,5 +12,7 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

@@ -52,6 +52,7 @@ namespace atlas.Models
         public string HowToCheck { get; set; }
         public virtual facilities Facility { get; set; }
         public virtual Organization Org { get; set; }
+        public virtual atlasUser LeadTester { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

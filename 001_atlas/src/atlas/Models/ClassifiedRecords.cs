@@ -22,6 +22,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
         public int ParentId { get; set; }
     }

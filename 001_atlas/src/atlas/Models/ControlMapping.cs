@@ -14,6 +14,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
+        public string Mapping { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -27,5 +27,7 @@ namespace atlas.Models
         public string Objective { get; set; }
         public string AssessmentObjective { get; set; }
         public int MaturityLevel { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

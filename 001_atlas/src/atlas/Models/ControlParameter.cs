@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -23,5 +24,10 @@ namespace atlas.Models
         public string UUID { get; set; }
         public int ControlImplementationId { get; set; }
         public string ParameterValue { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+        [InverseProperty("Parameters")]
+        public virtual security_controls SecurityControl { get; set; }
+        public virtual tenants Tenants { get; set; }
     }
 }

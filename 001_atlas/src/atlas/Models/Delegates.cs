@@ -15,6 +15,8 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser DelegateUser { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

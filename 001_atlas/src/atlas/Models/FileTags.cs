@@ -17,5 +17,6 @@ namespace Atlas.Models
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public string UUID { get; set; }
     }
 }

@@ -25,6 +25,8 @@ namespace atlas.Models
         public DateTime? CreationDateTime { get; set; }
         public DateTime? LastModifyingDateTime { get; set; }
         public string LastModifierUsername { get; set; }
+        public virtual policies Policy { get; set; }
+        public virtual security_plans Plan { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -31,5 +31,6 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public int SecurityPlanId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual Milestones PredecessorStep { get; set; }
     }
 }

@@ -21,6 +21,7 @@ namespace atlas.Models
         public DateTime DateLastUpdated { get; set; }
         public string Title { get; set; }
         public string FacilityName { get; set; }
+        public virtual atlasUser Manager { get; set; }
         public bool IsPublic { get; set; }
     }
 }

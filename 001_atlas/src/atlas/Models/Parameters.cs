@@ -18,6 +18,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public virtual oscalNamespaceMapping OscalNamespaceMapping { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

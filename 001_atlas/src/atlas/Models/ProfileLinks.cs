@@ -15,6 +15,7 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual profiles Profile { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -4,9 +4,8 @@ using atlas.Models;
 
 namespace Atlas.Models
 {
-    public partial class Programs : IEntity
+    public partial class Programs : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public bool IsPublic { get; set; }
         public string CreatedById { get; set; }
         public string Title { get; set; }

@@ -20,5 +20,7 @@ namespace atlas.Models
         public string OtherAttributes { get; set; }
         public int? SecondaryId { get; set; }
         public string SecondaryModule { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
     }
 }

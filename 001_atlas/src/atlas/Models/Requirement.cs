@@ -59,6 +59,7 @@ namespace atlas.Models
         public int ReqId { get; set; }
         public string ImplementationGuidance { get; set; }
         public string Notes { get; set; }
+        public virtual Requirement ParentRequirement { get; set; }
         public bool IsPublic { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }

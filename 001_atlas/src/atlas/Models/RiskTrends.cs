@@ -39,6 +39,8 @@ namespace atlas.Models
         public string UUID { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace atlas.Models
     public partial class SystemRoleExternalAssignments : IEntity
     {
         public int Id { get; set; }
-        public int RoleId { get; set; }
+        public int? RoleId { get; set; }
         public int TenantsId { get; set; }
         public virtual Stakeholders Stakeholder { get; set; }
         public string UUID { get; set; }
@@ -16,6 +16,7 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public virtual SystemRoles Role { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -12,10 +12,13 @@ namespace atlas.Models
         public bool IssueIsCustom { get; set; }
         public bool PerformanceIsCustom { get; set; }
         public string ClientColorTheme { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
-        public DateTime DateCreated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public string CreatedById { get; set; }
+        public DateTime? DateCreated { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -72,6 +72,8 @@ namespace atlas.Models
         public string ActualCost { get; set; }
         public string Budget { get; set; }
         public string Semester { get; set; }
+        public string OSCALSSP { get; set; }
+        public string OSCALComponent { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }

@@ -44,5 +44,11 @@ namespace atlas.Models
         public string UserId { get; set; }
         public string First_name { get; set; }
         public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
+        public bool IsDeleted { get; set; }
+        public bool is_superuser { get; set; }
+        public bool is_authenticated { get; set; }
+        public bool IsAuditorUser { get; set; }
+        public string acronym { get; set; }
+        public string Interconnections { get; set; }
     }
 }

@@ -19,7 +19,19 @@ namespace atlas.Models
         public bool RequireUniqueControlId { get; set; }
         public string ExternalId { get; set; }
         public DateTime? DateLastUpdated { get; set; }
-        public DateTime DateCreated { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public string Description { get; set; }
+        public string Version { get; set; }
+        public string URL { get; set; }
+        public string DownloadURL { get; set; }
+        public DateTime? DatePublished { get; set; }
+        public DateTime? LastRevisionDate { get; set; }
+        public DateTime? RegulationDatePublished { get; set; }
+        public DateTime? RegulationDateModified { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

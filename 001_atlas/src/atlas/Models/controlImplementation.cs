@@ -190,6 +190,9 @@ namespace atlas.Models
         public string Payload { get; set; }
         public virtual List<risks> Risks { get; set; } = new List<risks>();
         public int VersionNumber { get; set; }
+        public int PluginValueId { get; set; }
+        public int BuiltIn { get; set; }
+        public int ParentRecordId { get; set; }
         public bool IsDeleted { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }

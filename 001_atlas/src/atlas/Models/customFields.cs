@@ -19,6 +19,7 @@ namespace atlas.Models
         public string fieldDataType { get; set; }
         public bool disabled { get; set; }
         public int order { get; set; }
+        public int CustomFormId { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -26,6 +26,7 @@ namespace atlas.Models
         public int mSupplyChain { get; set; }
         public int mTasks { get; set; }
         public int mThreats { get; set; }
+        public virtual atlasUser User { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

@@ -32,6 +32,7 @@ namespace atlas.Models
         public int? OrgId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual Organization Org { get; set; }
+        public virtual atlasUser TechnicalPoc { get; set; }
         public bool IsPublic { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }

@@ -5,9 +5,8 @@ using System;
 
 namespace atlas.Models
 {
-    public partial class issues : IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
+    public partial class issues : EntityBase, IEntity, IAccessPermissions, IEmitEvent, IEmitStatusEvent
     {
-        public int Id { get; set; }
         public DateTime DueDate { get; set; }
         public DateTime? DateCompleted { get; set; }
         public DateTime? DateLastUpdated { get; set; }
@@ -145,6 +144,12 @@ namespace atlas.Models
         public string Guid { get; set; }
         public virtual atlasUser QualityAssurer { get; set; }
         public virtual atlasUser Screener { get; set; }
+        public string ScreeningAnalysis { get; set; }
+        public string ScreeningNotes { get; set; }
+        public int? IncidentId { get; set; }
+        public bool IsRecurring { get; set; }
+        public bool isNearMiss { get; set; }
+        public bool isExternallyReportable { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -14,6 +14,10 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public virtual oscalNamespaces ParentNamespace { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual ControlParameter Parameter { get; set; }
+        public virtual oscalNamespaces OscalNamespace { get; set; }
+        public int OscalNamespaceId { get; set; }
         public bool IsPublic { get; set; }
     }
 }

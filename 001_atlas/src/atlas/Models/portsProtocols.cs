@@ -41,6 +41,8 @@ namespace atlas.Models
         public string SourceLocation { get; set; }
         public string SourceName { get; set; }
         public string UUID { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }
     }
 }

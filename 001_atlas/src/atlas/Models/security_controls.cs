@@ -71,7 +71,8 @@ namespace atlas.Models
         public string ControlMappings { get; set; }
         [ForeignKey("SecurityControlId")]
         public virtual List<ControlParameter> Parameters { get; set; } = new List<ControlParameter>();
-        public virtual CCI CCI { get; set; }
+        [InverseProperty("SecurityControl")]
+        public virtual List<CCI> CCI { get; set; } = new List<CCI>();
         public string DisplayName { get; set; }
         public string ShortDescription { get; set; }
         public bool IsLatestVersion { get; set; }
@@ -85,6 +86,8 @@ namespace atlas.Models
         public int Control_Number { get; set; }
         public string Short_Description { get; set; }
         public string Version { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
     }

@@ -1,5 +1,3 @@
-using System;
-
 namespace atlas.Models
 {
     public partial class tenants
@@ -25,7 +23,7 @@ namespace atlas.Models
         public bool bSamlSSO { get; set; }
         public bool bEmail { get; set; }
         public string EmailTemplate { get; set; }
-        public int? SessionLength { get; set; }
+        public int SessionLength { get; set; }
         public int InactivityTimeout { get; set; }
         public int RefreshTokenDuration { get; set; }
         public int ConcurrentSessionLimit { get; set; }
@@ -138,5 +136,13 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public string SecurityPOCEmail { get; set; }
         public string TenantDefault { get; set; }
+        public string Domain { get; set; }
+        public string ldapSyncSchedule { get; set; }
+        public string TenableUrl { get; set; }
+        public string TenableQueryId { get; set; }
+        public string TenableAccessKey { get; set; }
+        public string TenableSecretKey { get; set; }
+        public bool bTenable { get; set; }
+        public bool IsRegMLAuthorEnabled { get; set; }
     }
 }

@@ -1,10 +1,10 @@
+using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class workflowInstanceSteps : IEntity
+    public partial class workflowInstanceSteps : EntityBase, IEntity
     {
-        public int Id { get; set; }
         public virtual groups Groups { get; set; }
         public virtual workflowInstance WorkflowInstance { get; set; }
         public string Name { get; set; }
