@@ -99,7 +99,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ICciService, CciService>();
 
     serviceCollection.AddTransient<IDataFetcherService, DataFetcherService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IExportOrchestrationService, ExportOrchestrationService>();
+#endif
     serviceCollection.AddTransient<IMappingService, MappingService>();
     serviceCollection.AddTransient<IOscalValidatorService, OscalValidatorService>();
     serviceCollection.AddTransient<IProcessLogService, ProcessLogService>();
@@ -171,9 +173,13 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IBusinessImpactAssessmentService, BusinessImpactAssessmentService>();
     serviceCollection.AddTransient<IControlTestsService, ControlTestsService>();
     serviceCollection.AddTransient<Atlas.Application.Interfaces.IControlImplementationService, Atlas.Application.Services.ControlImplementationService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IExportConfigService, ExportConfigService>();
+#endif
     serviceCollection.AddTransient<IControlExternalMappingService, ControlExternalMappingService>();
+#if SYNCFUSION
     serviceCollection.AddTransient<IReportBuilderService, ReportBuilderService>();
+#endif
     serviceCollection.AddTransient<IParametersService, ParametersService>();
     serviceCollection.AddTransient<IImplementationObjectiveService, ImplementationObjectiveService>();
     serviceCollection.AddTransient<Atlas.Application.Interfaces.IModuleService, ModuleService>();
