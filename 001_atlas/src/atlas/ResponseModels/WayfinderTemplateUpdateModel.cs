@@ -1,13 +1,8 @@
 namespace Atlas.ResponseModels
 {
-    public class WayfinderTemplateUpdateModel
+    public class WayfinderTemplateUpdateModel : Atlas.Application.Models.WayfinderTemplateBaseModel
     {
         public string Description { get; set; }
-        public string DisplayTitle { get; set; }
         public int Id { get; set; }
-        public string Module { get; set; }
-        public string OwnerId { get; set; }
-        public string Stages { get; set; }
-        public string Status { get; set; }
     }
 }

@@ -1,16 +1,10 @@
 namespace Atlas.ResponseModels
 {
-    public class WorkflowInstanceStepsUpdateModel
+    public class WorkflowInstanceStepsUpdateModel : WorkflowInstanceStepsBaseModel
     {
-        public string ActionType { get; set; }
-        public string AssignedToId { get; set; }
         public string ExecutionType { get; set; }
-        public int? FunctionalRoleId { get; set; }
-        public int? GroupsId { get; set; }
         public int Id { get; set; }
-        public string Name { get; set; }
         public int Order { get; set; }
         public string Status { get; set; }
-        public string StepType { get; set; }
     }
 }

@@ -1,13 +1,10 @@
 namespace Atlas.Application.Models
 {
-    public class AssessmentUpdateModel
+    public class AssessmentUpdateModel : AssessmentBaseModel
     {
         public string ActivitiesObserved { get; set; }
-        public DateTime? ActualFinish { get; set; }
         public string AssessmentPlan { get; set; }
         public string AssessmentReport { get; set; }
-        public string AssessmentResult { get; set; }
-        public string AssessmentType { get; set; }
         public string AutomationId { get; set; }
         public string AutomationInfo { get; set; }
         public decimal ComplianceScore { get; set; }
@@ -16,7 +13,6 @@ namespace Atlas.Application.Models
         public int? FacilityId { get; set; }
         public string FixedDuringAssessment { get; set; }
         public int Id { get; set; }
-        public string LeadAssessorId { get; set; }
         public string LimitationsOfLiability { get; set; }
         public int? MasterId { get; set; }
         public string Metadata { get; set; }
@@ -25,14 +21,10 @@ namespace Atlas.Application.Models
         public int? OSCALSSPId { get; set; }
         public int? OrgId { get; set; }
         public string OtherIdentifier { get; set; }
-        public DateTime? PlannedFinish { get; set; }
-        public DateTime? PlannedStart { get; set; }
         public string RulesOfEngagement { get; set; }
         public string ScopeExcludes { get; set; }
         public string ScopeIncludes { get; set; }
-        public string Status { get; set; }
         public string SummaryOfResults { get; set; }
         public string Targets { get; set; }
-        public string Title { get; set; }
     }
 }

@@ -1,6 +1,6 @@
 namespace Atlas.Application.Models
 {
-    public class ClassificationTypeCreateModel
+    public class ClassificationTypeCreateModel : ClassificationTypeBaseModel
     {
 
     }

@@ -1,14 +1,7 @@
 namespace Atlas.Application.Models
 {
-    public class ClassificationTypeUpdateModel
+    public class ClassificationTypeUpdateModel : ClassificationTypeBaseModel
     {
-        public string Availability { get; set; }
-        public string Confidentiality { get; set; }
-        public string Description { get; set; }
-        public string Family { get; set; }
         public int Id { get; set; }
-        public string Identifier { get; set; }
-        public string Integrity { get; set; }
-        public string Title { get; set; }
     }
 }

@@ -1,9 +1,7 @@
 namespace Atlas.Application.Models
 {
-    public class ComplianceRollupCreateModel
+    public class ComplianceRollupCreateModel : ComplianceRollupBaseModel
     {
-        public string Color { get; set; }
         public string ComplianceSettingsList { get; set; }
-        public string Value { get; set; }
     }
 }

@@ -1,10 +1,8 @@
 namespace Atlas.Application.Models
 {
-    public class ComplianceRollupUpdateModel
+    public class ComplianceRollupUpdateModel : ComplianceRollupBaseModel
     {
-        public string Color { get; set; }
         public string ComplianceSettingsList { get; set; }
         public int Id { get; set; }
-        public string Value { get; set; }
     }
 }

@@ -1,12 +1,10 @@
 namespace Atlas.Application.Models
 {
-    public class TagUpdateModel
+    public class TagUpdateModel : TagBaseModel
     {
         public int Id { get; set; }
         public string OscalRequired { get; set; }
         public string TagColor { get; set; }
         public string TagTextColor { get; set; }
-        public string TagType { get; set; }
-        public string Title { get; set; }
     }
 }

@@ -1,11 +1,9 @@
 namespace Atlas.Application.Models
 {
-    public class WebhookUpdateModel
+    public class WebhookUpdateModel : WebhookBaseModel
     {
         public string AccessKey { get; set; }
         public string CustomPayload { get; set; }
-        public string EndPointUrl { get; set; }
-        public string EventTopic { get; set; }
         public int Id { get; set; }
         public bool IsActive { get; set; }
         public int MaxRetries { get; set; }

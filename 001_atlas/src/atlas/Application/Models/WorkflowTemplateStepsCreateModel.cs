@@ -1,14 +1,8 @@
 namespace Atlas.Application.Models
 {
-    public class WorkflowTemplateStepsCreateModel
+    public class WorkflowTemplateStepsCreateModel : WorkflowTemplateStepsBaseModel
     {
-        public string ActionType { get; set; }
-        public string AssignedToId { get; set; }
         public string ExecutionType { get; set; }
-        public int? FunctionalRoleId { get; set; }
-        public int? GroupsId { get; set; }
-        public string Name { get; set; }
-        public string StepType { get; set; }
         public int? WorkflowTemplateId { get; set; }
     }
 }
