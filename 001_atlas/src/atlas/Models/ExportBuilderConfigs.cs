@@ -15,7 +15,7 @@ namespace atlas.Models
         public string Title { get; set; }
         public string Description { get; set; }
         public int? ModuleId { get; set; }
-        public bool Status { get; set; }
+        public string Status { get; set; }
         public string ExportType { get; set; }
         public int? ExportGroupId { get; set; }
         public string TemplateMappings { get; set; }
