@@ -5,7 +5,7 @@ namespace Atlas.Application.Models
         public string DisplayTitle { get; set; }
         public string Module { get; set; }
         public string OwnerId { get; set; }
-        public string Stages { get; set; }
+        public List<WayfinderStageCreateModel> Stages { get; set; }
         public string Status { get; set; }
     }
 }
