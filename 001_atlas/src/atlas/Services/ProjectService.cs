@@ -198,7 +198,7 @@ namespace atlas.Services
                                               xrefsGroupBy.Key,
                                               Count = xrefsGroupBy.Count(s => s != null)
                                           }),
-                          })
+                          }).ToListAsync()
             };
 
             return result;
@@ -416,13 +416,13 @@ namespace atlas.Services
             var tenantId = await _userSvc.GetUserTenantByUserName(_requestContext.UserName, cancellationToken);
             // SingleAsync throws when the field name has no definition for module 2, or has more
             // than one.
-            physicalFields field = await (from f in _context.FieldDefinitions
-                                          where f.FieldName == strFieldName && f.ModuleId == 2
+            customFields field = await (from f in _context.CustomFields
+                                          where f.fieldName == strFieldName && f.moduleId == 2
                                           select f).SingleAsync(cancellationToken);
 
-            List<int> atts = await (from c in _context.FieldAttributes
-                                    where c.FieldDefinition.Id == field.Id && c.FieldValues == strValue
-                                    select c.AtlasId).ToListAsync(cancellationToken);
+            List<int> atts = await (from c in _context.CustomFieldsData
+                                    where c.fieldId == field.Id && c.fieldValue == strValue
+                                    select c.parentId).ToListAsync(cancellationToken);
 
             IQueryable<projects> query = _rbacService.FindByUser<projects>(_requestContext.UserName)
                                         .Include(x => x.ProjectManager)

@@ -252,7 +252,7 @@ namespace atlas.Services
                 await _controlTestPlanService.BatchCreate(allTestPlanCreateModels);
 
             if (allCciCreateModels.Count != 0)
-                await _cciService.BatchCreate(allCciCreateModels);
+                await _cciService.BatchCreate(allCciCreateModels, CancellationToken.None);
 
             if (allExternalMappingModels.Count != 0)
                 await _externalMappingService.BatchCreate(allExternalMappingModels);
@@ -421,7 +421,7 @@ namespace atlas.Services
             await _dataRepository
                 .ExecuteInTransactionAsync(async () =>
                     {
-                        deleted = await _dataRepository.Delete(recordsToDelete, cancellationToken);
+                        deleted = await _dataRepository.Delete<security_controls>(recordsToDelete, cancellationToken);
                         await _historyService.BatchCreateAuditLog(recordsToDelete, IHistoryService.HistoryEventType.Delete, cancellationToken);
                     }
                 );
@@ -480,7 +480,7 @@ namespace atlas.Services
             }
 
             // Delete
-            await _dataRepository.Delete(securityControlsToDelete);
+            await _dataRepository.Delete<security_controls>(securityControlsToDelete);
             await PostProcess(securityControlsToDelete, "Delete");
 
             return securityControlsToDelete.Select(x => x.Id).ToList();
