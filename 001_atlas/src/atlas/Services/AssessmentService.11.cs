@@ -1,7 +1,6 @@
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
-using static Atlas.ServiceContracts.Enums.Assessment;
-using Atlas.Models;
+using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;
 using System.IO.Compression;

@@ -19,7 +19,7 @@ namespace atlas.Services
         /// <returns>
         /// Returns the query ordered by planned finish date.
         /// </returns>
-        public async Task<dynamic> GetUserAssessmentReadModelQueryAsync(string strUserId, int intDays, string strUserName, CancellationToken cancellationToken = default)
+        public async Task<dynamic> UserOpenItemsDays(string strUserName, string strUserId, int intDays, CancellationToken cancellationToken = default)
         {
             var assessmentsQuery = this._rbacService.FindByUser<assessments>(this._httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 

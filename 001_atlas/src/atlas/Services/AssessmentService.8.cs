@@ -4,7 +4,6 @@ using AutoMapper;
 using HotChocolate;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
-using Snap.Models;
 using System.Linq;
 using System.Linq.Dynamic.Core;
 using Atlas.ServiceContracts;
