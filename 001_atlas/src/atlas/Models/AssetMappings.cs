@@ -9,7 +9,7 @@ namespace atlas.Models
         public int? AssetId { get; set; }
         public int? ComponentId { get; set; }
         public virtual assets Asset { get; set; }
-        public virtual Component Component { get; set; }
+        public virtual Components Component { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }

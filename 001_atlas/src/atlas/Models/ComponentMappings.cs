@@ -7,7 +7,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int? SecurityPlanId { get; set; }
         public int? ComponentId { get; set; }
-        public virtual Component Component { get; set; }
+        public virtual Components Component { get; set; }
         public virtual security_plans SecurityPlan { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }

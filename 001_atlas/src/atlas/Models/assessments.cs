@@ -69,8 +69,8 @@ namespace atlas.Models
         public string ComplianceBps { get; set; }
         public string Result { get; set; }
         public DateTime? DueDate { get; set; }
-        public string ActualCost { get; set; }
-        public string Budget { get; set; }
+        public decimal ActualCost { get; set; }
+        public decimal Budget { get; set; }
         public string Semester { get; set; }
         public string OSCALSSP { get; set; }
         public string OSCALComponent { get; set; }

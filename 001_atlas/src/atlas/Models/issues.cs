@@ -125,7 +125,7 @@ namespace atlas.Models
         public int ModuleId { get; set; }
         public bool IsDeleted { get; set; }
         public int ControlImplementationId { get; set; }
-        public virtual Component Component { get; set; }
+        public virtual Components Component { get; set; }
         public int Year { get; set; }
         public int IssueStatusId { get; set; }
         public int RequirementId { get; set; }

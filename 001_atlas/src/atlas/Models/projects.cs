@@ -32,8 +32,8 @@ namespace atlas.Models
         public string Benefits { get; set; }
         public DateTime? ActualFinish { get; set; }
         public int PercentComplete { get; set; }
-        public int Budget { get; set; }
-        public int ActualCosts { get; set; }
+        public decimal Budget { get; set; }
+        public decimal ActualCosts { get; set; }
         public string LegislativeMandate { get; set; }
         public string AuditFinding { get; set; }
         public string StrategicPlan { get; set; }
