@@ -5,8 +5,8 @@ namespace atlas.Models
         public string Description { get; set; }
         public int? ExportGroupRenlaRenId { get; set; }
         public string ExportType { get; set; }
-        public int? ModuleId { get; set; }
-        public string RenlaRenId { get; set; }
+        public string ModuleId { get; set; }
+        public int RenlaRenId { get; set; }
         public string Status { get; set; }
         public string TemplateFile { get; set; }
         public string TemplateMappings { get; set; }

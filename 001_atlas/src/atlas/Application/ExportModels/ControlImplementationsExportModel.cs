@@ -4,7 +4,7 @@ namespace Atlas.ExportModels
     {
         public string Control { get; set; }
         public int Id { get; set; }
-        public List<object> ImplementingRoles { get; set; }
+        public List<ImplementingRoleExportModel> ImplementingRoles { get; set; } = new();
         public string Responsibility { get; set; }
         public string Status { get; set; }
     }

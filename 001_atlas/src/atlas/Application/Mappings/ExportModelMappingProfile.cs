@@ -25,7 +25,8 @@ public class ExportModelMappingProfile : Profile
         CreateMap<atlas.Models.SoftwareInventory, Atlas.ExportModels.SoftwareInventoryExportModel>();
         CreateMap<atlas.Models.SystemRoles, Atlas.ExportModels.SystemRolesExportModel>();
         CreateMap<atlas.Models.controlImplementation, Atlas.ExportModels.ControlImplementationExportModel>();
-        CreateMap<atlas.Models.controlImplementation, Atlas.ExportModels.ControlImplementationsExportModel>();
+        CreateMap<atlas.Models.controlImplementation, Atlas.ExportModels.ControlImplementationsExportModel>()
+            .ForMember(d => d.ImplementingRoles, o => o.Ignore());
         CreateMap<atlas.Models.issues, Atlas.ExportModels.IssueExportModel>()
             .ForMember(d => d.CustomFields, o => o.Ignore());
         CreateMap<atlas.Models.portsProtocols, Atlas.ExportModels.PortsAndProtocolsExportModel>();

@@ -41,7 +41,9 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.Cases, atlas.ViewModels.CaseViewModel>();
         CreateMap<atlas.Models.Categorization, Atlas.ResponseModels.CategorizationResponseModel>();
         CreateMap<atlas.Models.CategorizationAnswers, atlas.ViewModels.CategorizationAnswerViewModel>();
-        CreateMap<atlas.Models.CategorizationInfo, atlas.ViewModels.CategorizationInfoViewModel>();
+        // InfoType is the display value of InfoTypeId; no record holds the information types.
+        CreateMap<atlas.Models.CategorizationInfo, atlas.ViewModels.CategorizationInfoViewModel>()
+            .ForMember(d => d.InfoType, o => o.Ignore());
         CreateMap<atlas.Models.CategorizationInstance, atlas.ViewModels.CategorizationInstanceViewModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionListReponseModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionResponseModel>();
@@ -140,7 +142,15 @@ public class MappingProfile : Profile
             .ForMember(d => d.Name, o => o.Ignore())
             .ForMember(d => d.Avatar, o => o.Ignore());
         CreateMap<atlas.Models.controlExternalMappings, Atlas.ResponseModels.ControlExternalMappingResponseModel>();
-        CreateMap<atlas.Models.controlImplementation, atlas.ViewModels.ControlImplementationViewModel>();
+        // The family is the control's; the plan name, control name and inheritance fields are
+        // display values the listing services fill, not columns of the record.
+        CreateMap<atlas.Models.controlImplementation, atlas.ViewModels.ControlImplementationViewModel>()
+            .ForMember(d => d.Family, o => o.MapFrom(s => s.Control.Family))
+            .ForMember(d => d.SystemName, o => o.Ignore())
+            .ForMember(d => d.ControlName, o => o.Ignore())
+            .ForMember(d => d.InheritedControl, o => o.Ignore())
+            .ForMember(d => d.InheritedRequirementId, o => o.Ignore())
+            .ForMember(d => d.InheritedSecurityPlanId, o => o.Ignore());
         CreateMap<atlas.Models.controlObjectives, Atlas.ResponseModels.ControlObjectiveResponseModel>();
         CreateMap<atlas.Models.customFields, atlas.ViewModels.CustomFieldsViewModel>();
         CreateMap<atlas.Models.dashboardWidgets, atlas.ViewModels.DashboardWidgetViewModel>();

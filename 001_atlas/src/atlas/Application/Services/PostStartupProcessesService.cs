@@ -14,9 +14,7 @@ using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Exception = System.Exception;
 using ArgumentException = System.ArgumentException;
-using GroupedItemModel = Atlas.ModelLayer.ResponseModels.GroupedItemModel;
 using Module = Atlas.Models.Module;
-using TaskStatus = Atlas.ValueTypes.TaskStatus;
 using AutoMapper;
 
 namespace Atlas.Application.Services

@@ -3,7 +3,7 @@ using Atlas.Application.Interfaces;
 using Atlas.RepositoryContracts;
 using Microsoft.EntityFrameworkCore;
 using System.Linq;
-using static atlas.Helpers.QueryHelper;
+using atlas.Helpers;
 using Atlas.Models;
 
 namespace Atlas.Application.Services
@@ -56,8 +56,8 @@ namespace Atlas.Application.Services
             // Filtering and the search helper run on this query only to obtain matching ids and
             // the total count; the page itself is loaded from a second query below.
             var query = _dataRepository.Read<risks>().Include(risk => risk.RiskOwner).AsSplitQuery();
-            query = RiskBaseQuery(query, search);
-            var (ids, totalItems) = await ExecuteParamSearch<risks>(query, search, _dataRepository, "risks");
+            query = QueryHelper.RiskBaseQuery(query, search);
+            var (ids, totalItems) = await QueryHelper.ExecuteParamSearch<risks>(query, search, _dataRepository, "risks");
 
             // Reloads by id so sorting and paging apply to the matched set; if ids is empty, Items
             // comes back empty while TotalItems still reflects the search result.
@@ -68,7 +68,7 @@ namespace Atlas.Application.Services
 
             // RiskOwner is formatted as "Last, First"; TreatmentCount is computed in the
             // projection rather than loading the treatments.
-            result.Items = await SortAndPageQuery(queryResult, search ).Select(x => new
+            result.Items = await QueryHelper.SortAndPageQuery(queryResult, search ).Select(x => new
             {
                 x.Id,
                 x.RiskStatement,

@@ -3,7 +3,7 @@ using atlas.ViewModels;
 using Atlas.Application.Interfaces;
 using Atlas.ResponseModels;
 using Microsoft.EntityFrameworkCore;
-using static atlas.Helpers.QueryHelper;
+using atlas.Helpers;
 
 namespace Atlas.Application.Services;
 
@@ -37,15 +37,15 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     /// </summary>
     public async Task<ListView<dynamic>> Filter(SearchModel search, CancellationToken cancellationToken)
     {
-        var query = SecurityPlanBaseQuery(_atlasDataRepository.Read<security_plans>(), search);
-        var (ids, total) = await ExecuteParamSearch(query, search, _atlasDataRepository, "securityplans");
+        var query = QueryHelper.SecurityPlanBaseQuery(_atlasDataRepository.Read<security_plans>(), search);
+        var (ids, total) = await QueryHelper.ExecuteParamSearch(query, search, _atlasDataRepository, "securityplans");
         query = _atlasDataRepository.Read<security_plans>()
             .Include(x => x.SystemOwner)
             .Where(x => ids.Contains(x.Id));
         return new ListView<dynamic>
         {
             TotalItems = total,
-            Items = await SortAndPageQuery(query, search)
+            Items = await QueryHelper.SortAndPageQuery(query, search)
                 .Select(x => new
                 {
                     x.Id,
