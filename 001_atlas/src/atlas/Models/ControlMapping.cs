@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -7,6 +8,7 @@ namespace atlas.Models
         public int Id { get; set; }
         public int TenantsId { get; set; }
         public int? ControlId { get; set; }
+        [ForeignKey("ControlId")]
         public virtual security_controls Control { get; set; }
         public int? MappingId { get; set; }
         public string CreatedById { get; set; }
@@ -14,7 +16,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string UUID { get; set; }
-        public string Mapping { get; set; }
+        [ForeignKey("MappingId")]
+        public virtual security_controls Mapping { get; set; }
         public bool IsPublic { get; set; }
     }
 }

@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class ControlParameter : IEntity
     {
         public int Id { get; set; }
-        public int SecurityControlId { get; set; }
+        public int? SecurityControlId { get; set; }
         public string ParameterId { get; set; }
         public bool IsPublic { get; set; }
         public string Text { get; set; }

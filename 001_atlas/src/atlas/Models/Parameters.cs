@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -17,7 +18,8 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
-        public virtual oscalNamespaceMapping OscalNamespaceMapping { get; set; }
+        [InverseProperty("Parameter")]
+        public virtual List<oscalNamespaceMapping> OscalNamespaceMapping { get; set; } = new List<oscalNamespaceMapping>();
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public bool IsPublic { get; set; }

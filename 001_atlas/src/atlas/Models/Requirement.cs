@@ -1,7 +1,6 @@
 using Atlas.Entities.EntityContracts;
 using Atlas.Models;
 using Atlas.Models.Contracts;
-using System;
 
 namespace atlas.Models
 {
@@ -11,10 +10,10 @@ namespace atlas.Models
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
         public virtual atlasUser RequirementOwner { get; set; }
-        public string DateLastAssessed { get; set; }
+        public DateTime? DateLastAssessed { get; set; }
         public int? ControlID { get; set; }
         public string Applicability { get; set; }
-        public string Control { get; set; }
+        public virtual security_controls Control { get; set; }
         public string SecurityPlan { get; set; }
         public int ProjectId { get; set; }
         public bool IsDeleted { get; set; }

@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -15,7 +16,8 @@ namespace atlas.Models
         public string UUID { get; set; }
         public virtual oscalNamespaces ParentNamespace { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public virtual ControlParameter Parameter { get; set; }
+        [ForeignKey("ParameterId")]
+        public virtual Parameters Parameter { get; set; }
         public virtual oscalNamespaces OscalNamespace { get; set; }
         public int OscalNamespaceId { get; set; }
         public bool IsPublic { get; set; }

@@ -21,7 +21,7 @@ namespace atlas.Models
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public virtual List<groups> Groups { get; set; } = new List<groups>();
+        public virtual groups Groups { get; set; }
         public virtual workflowTemplate WorkflowTemplate { get; set; }
         public bool IsPublic { get; set; }
     }
