@@ -100,7 +100,7 @@ namespace Atlas.Application.Services
                 await _dataRepository.Delete<Components>(component);
 
                 // Save history event
-                await _historyService.CreateAuditLog(component);
+                await _historyService.CreateAuditLog(component, IHistoryService.HistoryEventType.Delete);
             });
             return true;
         }
