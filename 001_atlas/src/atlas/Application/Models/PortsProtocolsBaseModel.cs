@@ -26,5 +26,24 @@ namespace Atlas.Application.Models
     public string? Purpose { get; set; } 
     public string? UsedBy { get; set; }
     public string? UUID { get; set; }
+    public int CryptoLinkId { get; set; }
+    public string? IpAddress { get; set; }
+    public string? PerimeterIp { get; set; }
+    public string? SourceIpAddress { get; set; }
+    public string? DestinationIpAddress { get; set; }
+    public string? Application { get; set; }
+    public string? PortService { get; set; }
+    public string? ipProtocol { get; set; }
+    public string? connectionType { get; set; }
+    public string? vpn { get; set; }
+    public string? VPNType { get; set; }
+    public string? DestinationFQDN { get; set; }
+    public string? SourceFQDN { get; set; }
+    public string? ConnectionLogicalSource { get; set; }
+    public string? ConnectionLogicalDestination { get; set; }
+    public string? DestinationName { get; set; }
+    public string? DestinationLocation { get; set; }
+    public string? SourceLocation { get; set; }
+    public string? SourceName { get; set; }
   }
 }

@@ -28,5 +28,7 @@ namespace Atlas.Application.Models
     /// </summary>
     public int CatalogueId { get; set; }
     public string? PracticeLevel { get; set; }
+    public string? OtherId { get; set; }
+    public string? Criticality { get; set; }
   }
 }

@@ -14,5 +14,6 @@ namespace Atlas.Application.Models
     public List<ControlTestPlanCreateModel>? Tests { get; set; }
     public List<ControlParameterCreateModel>? Parameters { get; set; }
     public List<CciCreateModel>? Ccis { get; set; }
+    public List<ControlExternalMappingCreationModel>? ExternalMappings { get; set; }
   }
 }

@@ -13,5 +13,7 @@ namespace Atlas.Application.Models
     public security_controls? Control { get; set; }
     public bool Success { get; set; }
     public string? ErrorMessage { get; set; }
+    public List<int> FailedUpdates { get; set; } = new();
+    public List<int> CreatedIds { get; set; } = new();
   }
 }
