@@ -1,0 +1,38 @@
+using atlas.Services;
+using Atlas.Application.Entities;
+using Atlas.Application.Services;
+using Atlas.ResponseModels;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Services/ProjectService.Create refuses a project whose phase and percent complete disagree
+/// (Complete needs 100%, planning/in progress must stay under it) before anything is stored.
+/// </summary>
+public class ProjectServiceTests
+{
+    [Fact]
+    public async Task Create_refuses_a_phase_that_disagrees_with_its_percent_complete()
+    {
+        var request = new RequestContext { UserName = "user1", UserId = "u1", TenantId = 1 };
+        using var services = new ServiceCollection().AddSingleton(request).BuildServiceProvider();
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(request);
+        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
+        var service = new ProjectService(null!, null!, null!, NullLogger<ProjectService>.Instance, null!,
+            new ValidatorService(), null!, accessor, null!);
+
+        var complete = await service.Create(new ProjectCreateModel { Title = "Portal", ProjectManagerId = "u1", Phase = "Complete", PercentComplete = 90 });
+        var inProgress = await service.Create(new ProjectCreateModel { Title = "Portal", ProjectManagerId = "u1", Phase = "In Progress", PercentComplete = 100 });
+
+        Assert.Equal("The percent complete must be 100 if the project phase is Complete.\n",
+            Assert.IsType<BadRequestObjectResult>(complete).Value);
+        Assert.Equal("The percent complete cannot be 100% unless the project status is Complete.\n",
+            Assert.IsType<BadRequestObjectResult>(inProgress).Value);
+    }
+}
