@@ -286,7 +286,7 @@ namespace Atlas.Controllers
                 }
                 // The service result is mapped to Exports for the response body, not to the
                 // ExportsUpdateModel that was received.
-                var response = _mapper.Map<Exports>(result);
+                var response = _mapper.Map<atlas.Models.Exports>(result);
                 return Ok(response);
             }
             catch (Exception ex)

@@ -19,6 +19,7 @@ namespace Atlas.ResponseModels
         public string? DisplayName { get; set; }
         [Required]
         public string ParameterId { get; set; } = null!;
+        public string OtherId { get; set; }
         public int SecurityControlId { get; set; }
         public string? Guidance { get; set; }
         public string? Constraints { get; set; }

@@ -77,6 +77,9 @@ namespace atlas.ViewModels
         public string Option { get; set; }
         public string OptionDescription { get; set; }
         public string OptionDescriptionOverride { get; set; }
+        public string ImplementationUUID { get; set; }
+        public string OptionCustomerDescriptionOverride { get; set; }
+        public string OptionCloudDescriptionOverride { get; set; }
         
         public int ControlId { get; set; }
         

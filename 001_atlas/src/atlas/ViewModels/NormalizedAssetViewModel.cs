@@ -4,7 +4,7 @@ namespace atlas.ViewModels
     public class NormalizedAssetViewModel
     {
         public string AssetOwner { get; set; }
-        public int AssetTagNumber { get; set; }
+        public string AssetTagNumber { get; set; }
         public string AssetType { get; set; }
         public AssetResponseModel AssetViewable { get; set; }
         public string Description { get; set; }
@@ -31,7 +31,7 @@ namespace atlas.ViewModels
         public string ParentModule { get; set; }
         public string PatchLevel { get; set; }
         public int RecordId { get; set; }
-        public int SerialNumber { get; set; }
+        public string SerialNumber { get; set; }
         public string Software { get; set; }
         public string SoftwareFunction { get; set; }
         public string SoftwareList { get; set; }
@@ -39,7 +39,7 @@ namespace atlas.ViewModels
         public string SoftwareVersion { get; set; }
         public string URI { get; set; }
         public string UUID { get; set; }
-        public int? VLANId { get; set; }
+        public string VLANId { get; set; }
         public string bAuthenticatedScan { get; set; }
         public string bLatestScan { get; set; }
         public string bVirtual { get; set; }

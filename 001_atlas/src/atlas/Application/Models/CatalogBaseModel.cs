@@ -130,7 +130,7 @@ namespace Atlas.Application.Models
         public CatalogResponseModel Catalog { get; set; }
         public IEnumerable<SecurityControlResponseModel> Controls { get; set; }
         public IEnumerable<ControlParameterResponseModel> Parameters { get; set; }
-        public IEnumerable<ImplementationOptionViewModel> Options { get; set; }
+        public IEnumerable<ImplementationOptionResponseModel> Options { get; set; }
         public IEnumerable<ControlObjectiveResponseModel> Objectives { get; set; }
     }
 

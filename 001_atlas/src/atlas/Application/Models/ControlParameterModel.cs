@@ -11,6 +11,7 @@ namespace Atlas.Application.Models
         public string? Text { get; set; }
         public string? DataType { get; set; }
         public string? ParameterId { get; set; }
+        public string? OtherId { get; set; }
         public string? Default { get; set; }
         public string? DisplayName { get; set; }
         public string? Guidance { get; set; }

@@ -1,0 +1,96 @@
+using System.Xml.Serialization;
+using atlas.Models;
+using Atlas.Application.Entities;
+using Atlas.Application.Services;
+using Atlas.Exports.Contracts;
+using Atlas.Exports.Factories;
+using Atlas.Exports.Services;
+using Atlas.Mappings;
+using Atlas.Providers;
+using Atlas.Repositories;
+using AutoMapper;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using OSCAL_1_0_0_complete_schema;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// The OSCAL export (atlas/Exports) of a stored profile: ExportService → XmlExportStrategy → DataFetcherService →
+/// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite.
+/// </summary>
+public class OscalExportTests : IDisposable
+{
+    private const string User = "user-1";
+    private readonly SqliteConnection _connection = new("DataSource=:memory:;Foreign Keys=False");
+    private readonly RequestContext _request = new() { UserName = "user1", UserId = User, TenantId = 1, IsAdmin = false };
+
+    public OscalExportTests()
+    {
+        _connection.Open();
+        using var context = NewContext();
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = User, UserName = "user1" });
+        context.SaveChanges();
+    }
+
+    public void Dispose() => _connection.Dispose();
+
+    private ATLASDbContext NewContext() =>
+        new(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+
+    private ExportService NewExportService(ATLASDbContext context)
+    {
+        var services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(_request);
+        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
+                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
+                c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+        var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
+        // The profile job's own services; the mappers of the other jobs are built with the ones they take.
+        var factory = new OscalMapperFactory(context, mapper, null, null, new SecurityProfileService(repository), null, null, null, accessor);
+        var provider = new ServiceCollection()
+            .AddSingleton<IDataFetcherService>(new DataFetcherService(new MappingService(factory), null))
+            .BuildServiceProvider();
+        return new ExportService(new ExportStrategyFactory(provider), null, null);
+    }
+
+    [Fact]
+    public async Task A_stored_profile_exports_as_OSCAL_XML_naming_its_controls()
+    {
+        using var context = NewContext();
+        context.SecurityControls.AddRange(
+            new security_controls { Id = 1, ControlId = "AC-2", Title = "Account Management", TenantsId = 1, CreatedById = User },
+            new security_controls { Id = 2, ControlId = "AC-3", OtherId = "ac-3.custom", Title = "Access Enforcement", TenantsId = 1, CreatedById = User });
+        context.Profiles.Add(new profiles { Id = 5, Name = "Moderate baseline", UUID = "3f1b5c1e-0000-4000-8000-000000000005",
+            TenantsId = 1, CreatedById = User, DateLastUpdated = new DateTime(2024, 1, 31, 0, 0, 0, DateTimeKind.Utc) });
+        context.ProfileMapping.AddRange(
+            new profileMapping { Id = 1, ProfileID = 5, ControlID = 1, TenantsId = 1, CreatedById = User },
+            new profileMapping { Id = 2, ProfileID = 5, ControlID = 2, TenantsId = 1, CreatedById = User });
+        context.SaveChanges();
+
+        var xml = await NewExportService(context).ExportDataAsync(new ExportService.FileMetaData
+        {
+            Module = "profiles", Type = "profile", Format = "xml", Version = "rev5", OscalVersion = "1.1.2", Id = 5
+        });
+
+        var profile = (Oscal_Profile_Profile_ASSEMBLY)new XmlSerializer(typeof(Oscal_Profile_Profile_ASSEMBLY))
+            .Deserialize(new StringReader(xml.Trim()));
+        Assert.Equal("3f1b5c1e-0000-4000-8000-000000000005", profile.Uuid);
+        Assert.Equal("Moderate baseline", Assert.Single(profile.Metadata.Title.Text));
+        Assert.Equal(new[] { "AC-2", "ac-3.custom" }, Assert.Single(Assert.Single(profile.Import).Include_Controls).With_Id);
+    }
+}
