@@ -1,4 +1,5 @@
 using atlas.Models;
+using Atlas.Application.Models;
 using Atlas.ServiceContracts;
 using Atlas.Utilities;
 using Microsoft.EntityFrameworkCore;

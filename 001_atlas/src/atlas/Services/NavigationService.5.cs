@@ -1,4 +1,5 @@
 using atlas.Models;
+using Atlas.Application.Models;
 using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using System.Linq.Expressions;

@@ -9,9 +9,6 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Options;
 using System.Linq;
 using YamlDotNet.Serialization;
-using static atlas.Models.ActivityLog;
-using static Atlas.ModelViews.GetQueryOptionsView.Constants;
-using static atlas.Services.OperationService;
 
 namespace atlas.Services
 {
