@@ -11,5 +11,10 @@ namespace Atlas.Application.Models
                 public bool TenantInfo { get; set; } = false;
                 public bool Certiicate { get; set; } = false;
                 public double Completion { get; set; }
+                public bool SetupComplete { get; set; }
+                public bool LicenseComplete { get; set; }
+                public bool SecurityComplete { get; set; }
+                public bool MailComplete { get; set; }
+                public bool BusinessComplete { get; set; }
         }
 }

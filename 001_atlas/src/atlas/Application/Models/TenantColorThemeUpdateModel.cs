@@ -8,5 +8,6 @@ namespace Atlas.Application.Models
   public class TenantColorThemeUpdateModel: TenantColorThemeBaseModel
   {
     public int Id { get; set; }
+    public ColorThemeValidation ColorTheme { get; set; }
   }
 }
