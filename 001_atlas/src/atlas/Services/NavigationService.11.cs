@@ -9,7 +9,6 @@ using Atlas.Application.Models;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
-using Syncfusion.XlsIO;
 
 namespace atlas.Services;
 public partial class NavigationService : INavigationService

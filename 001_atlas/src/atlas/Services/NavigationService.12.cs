@@ -5,8 +5,6 @@ using AutoMapper;
 using HtmlAgilityPack;
 using LinqKit;
 using Microsoft.EntityFrameworkCore;
-using Syncfusion.DocIO.DLS;
-using Syncfusion.XlsIO;
 
 namespace atlas.Services
 {

@@ -181,91 +181,91 @@ namespace atlas.Services
                 }
                 if (strModule == "assessmentplans")
                 {
-                    await AssessmentPlanLookUp(intId, treeData);
+                    await FindAssessmentPlan(intId, treeData);
                 }
                 else if (strModule == "assets")
                 {
-                    await AssetLookUp(intId, treeData);
+                    await FindAsset(intId, treeData);
                 }
                 else if (strModule == "capabilities")
                 {
-                    await CapabilityLookUp(intId, treeData);
+                    await FindCapability(intId, treeData);
                 }
                 else if (strModule == "cases")
                 {
-                    await CaseLookUp(intId, treeData);
+                    await FindCase(intId, treeData);
                 }
                 else if (strModule == "catalogues")
                 {
-                    await CatalogueLookUp(intId, treeData);
+                    await FindCatalogue(intId, treeData);
                 }
                 else if (strModule == "categorization")
                 {
-                    await CategorizationLookUp(intId, treeData);
+                    await FindCategorization(intId, treeData);
                 }
                 else if (strModule == "causalanalysis")
                 {
-                    await CausalLookUp(intId, treeData);
+                    await FindCausalAnalysis(intId, treeData);
                 }
                 else if (strModule == "changes")
                 {
-                    await ChangeLookUp(intId, treeData);
+                    await FindChange(intId, treeData);
                 }
                 else if (strModule == "components")
                 {
-                    await ComponentLookUp(intId, treeData);
+                    await FindComponent(intId, treeData);
                 }
                 else if (strModule == "controls")
                 {
-                    await ImplementationLookUp(intId, treeData);
+                    await loadControlImplementations(intId, treeData);
                 }
                 else if (strModule == "datacalls")
                 {
-                    await DatacallLookUp(intId, treeData);
+                    await FindDataCall(intId, treeData);
                 }
                 else if (strModule == "evidence")
                 {
-                    await EvidenceLookUp(intId, treeData);
+                    await FindEvidence(intId, treeData);
                 }
                 else if (strModule == "exceptions")
                 {
-                    await ExceptionLookUp(intId, treeData);
+                    await FindExceptions(intId, treeData);
                 }
                 else if (strModule == "incidents")
                 {
-                    await IncidentLookUp(intId, treeData);
+                    await LoadIncidents(intId, treeData);
                 }
                 else if (strModule == "interconnects")
                 {
-                    await InterconnectLookUp(intId, treeData);
+                    await LoadInterconnects(intId, treeData);
                 }
                 else if (strModule == "issues")
                 {
-                    await IssueLookUp(intId, treeData);
+                    await GetBranch(intId, treeData);
                 }
                 else if (strModule == "masterassessments")
                 {
-                    await MasterAssessmentLookUp(intId, treeData);
+                    await GetBranch1(intId, treeData);
                 }
                 else if (strModule == "policies")
                 {
-                    await PolicyLookUp(intId, treeData);
+                    await GetBranch2(intId, treeData);
                 }
                 else if (strModule == "profiles")
                 {
-                    await ProfileLookUp(intId, treeData);
+                    await AddProfileNode(intId, treeData);
                 }
                 else if (strModule == "programs")
                 {
-                    await ProgramLookUp(intId, treeData);
+                    await AddProgramNode(intId, treeData);
                 }
                 else if (strModule == "projects")
                 {
-                    await ProjectLookUp(intId, treeData);
+                    await AddProjectNode(intId, treeData);
                 }
                 else if (strModule == "requests")
                 {
-                    await RequestLookUp(intId, treeData);
+                    await AddRequestNode(intId, treeData);
                 }
                 else if (strModule == "requirements")
                 {
@@ -281,23 +281,23 @@ namespace atlas.Services
                 }
                 else if (strModule == "securityplans")
                 {
-                    await SecurityPlanLookUp(intId, treeData);
+                    await SecurityPlansFindChildren(intId, treeData);
                 }
                 else if (strModule == "supplychain")
                 {
-                    await SupplyChainLookUp(intId, treeData);
+                    await SupplyChainFindChildren(intId, treeData);
                 }
                 else if (strModule == "tasks")
                 {
-                    await TaskLookUp(intId, treeData);
+                    await TasksFindChildren(intId, treeData);
                 }
                 else if (strModule == "threats")
                 {
-                    await ThreatLookUp(intId, treeData);
+                    await BuildAttackPathNavigation(intId, treeData);
                 }
                 else if (strModule == "threat-models")
                 {
-                    await ThreatModelLookUp(intId, treeData);
+                    await BuildThreatModelNavigation(intId, treeData);
                 }
             }
         }
