@@ -2,6 +2,6 @@ namespace Atlas.Application.Models
 {
     public class VectorEmbeddingsModelRequest
     {
-        public string input { get; set; }
+        public List<string> input { get; set; } = new();
     }
 }
