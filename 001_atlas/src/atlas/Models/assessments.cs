@@ -29,7 +29,7 @@ namespace atlas.Models
         public string LeadAssessorId { get; set; }
         public string AssessmentType { get; set; }
         public string AssessmentResult { get; set; }
-        public int ControlId { get; set; }
+        public int? ControlId { get; set; }
         public DateTime? OriginalPlannedFinish { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }

@@ -169,7 +169,8 @@ namespace atlas.Models
         public string InheritedControls { get; set; }
         public string ImplementingRoles { get; set; }
         public string ResponsibleRole { get; set; }
-        public virtual assessments Assessments { get; set; }
+        [ForeignKey(nameof(assessments.ControlId))]
+        public virtual ICollection<assessments> Assessments { get; set; } = new List<assessments>();
         public int componentId { get; set; }
         public int LastAssessmentId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }

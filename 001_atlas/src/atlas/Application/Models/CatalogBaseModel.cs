@@ -132,6 +132,7 @@ namespace Atlas.Application.Models
         public IEnumerable<ControlParameterResponseModel> Parameters { get; set; }
         public IEnumerable<ImplementationOptionResponseModel> Options { get; set; }
         public IEnumerable<ControlObjectiveResponseModel> Objectives { get; set; }
+        public IEnumerable<ControlExternalMappingResponseModel> ExternalMappings { get; set; }
     }
 
     public class CatalogControlsResponseModel

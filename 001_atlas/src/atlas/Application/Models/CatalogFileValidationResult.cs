@@ -2,6 +2,6 @@ namespace Atlas.Application.Models
 {
     public class CatalogFileValidationResult
     {
-
+        public bool ExistingCatalog { get; set; }
     }
 }

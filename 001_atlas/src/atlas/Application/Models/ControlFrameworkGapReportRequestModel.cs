@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ControlFrameworkGapReportRequestModel
     {
-        public string CompareCatalogIds { get; set; }
-        public int? SourceCatalogId { get; set; }
+        public List<int> CompareCatalogIds { get; set; }
+        public int SourceCatalogId { get; set; }
     }
 }

@@ -33,15 +33,14 @@ namespace Atlas.Application.Services
         }
 
         /// <summary>
-        /// Unlike the other overloads, parameters is not params here, so callers must pass an
-        /// explicit array after the message.
+        /// Same as the overload above, with the notification's text given after the method name.
         /// </summary>
         public static async Task<Guid> QueueBackgroundWorkAsync<TService>(
             this ChannelWriter<BackgroundRequest> channel,
             string methodName,
             string notificationMessage,
             RequestContext requestContext,
-            object[] parameters)
+            params object[] parameters)
         {
             return await QueueBackgroundWorkInternal<TService>(channel, methodName, requestContext, notificationMessage, true, parameters);
         }
