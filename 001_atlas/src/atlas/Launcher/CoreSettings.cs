@@ -57,6 +57,11 @@ public class CoreSettings
     public bool RegmlEnabledEnv { get; set; }
 
     /// <summary>
+    /// Address of the RegML service the client talks to.
+    /// </summary>
+    public string? RegmlUrlEnv { get; set; }
+
+    /// <summary>
     /// Application Insights connection string.
     /// </summary>
     public string? AppInsightsConn { get; set; }

@@ -18,6 +18,9 @@ namespace Atlas.Models
         [ForeignKey(nameof(ParentIssueId))]
         public virtual issues ParentIssue { get; set; }
 
+        public virtual atlasUser CreatedBy { get; set; }
+        public virtual atlasUser LastUpdatedBy { get; set; }
+
         [NotMapped]
         [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]

@@ -12,7 +12,7 @@ namespace atlas.Models
         public string ScanningTool { get; set; }
         public int? SicuraId { get; set; }
         public int? TenableId { get; set; }
-        public DateTime? ScanDate { get; set; }
+        public DateTime ScanDate { get; set; }
         public string ScannedIPs { get; set; }
         public string Checks { get; set; }
         public string vInfo { get; set; }

@@ -16,6 +16,6 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser User { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public virtual List<groups> Groups { get; set; } = new List<groups>();
+        public virtual groups Groups { get; set; }
     }
 }

@@ -76,5 +76,6 @@ namespace Atlas.ResponseModels
         public string? LastUpdatedBy { get; set; } = null!;
         public string? LastUpdatedById { get; set; } = null!;
         public DateTime? DateLastUpdated { get; set; }
+        public string DrNumber { get; set; }
     }
 }

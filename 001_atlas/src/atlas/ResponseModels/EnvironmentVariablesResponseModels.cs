@@ -7,6 +7,7 @@ namespace Atlas.ResponseModels
     {
         public string? appInsightsConn { get; set; } = null!;
         public bool RegmlEnabledEnv { get; set; }
+        public string? RegmlUrlEnv { get; set; }
 
     }
 }

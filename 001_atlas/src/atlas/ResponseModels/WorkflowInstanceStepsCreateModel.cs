@@ -8,6 +8,6 @@ namespace Atlas.ResponseModels
         public int Order { get; set; }
         public DateTime? StartDate { get; set; }
         public string Status { get; set; }
-        public int? WorkflowInstanceId { get; set; }
+        public int WorkflowInstanceId { get; set; }
     }
 }

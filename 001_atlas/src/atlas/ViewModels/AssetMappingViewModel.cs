@@ -16,14 +16,13 @@ namespace atlas.ViewModels
         public string? UUID { get; set; }
 
         /// <summary>
-        /// Navigation objects from two model namespaces that differ only in capitalization; their
-        /// shape is defined there.
+        /// The linked asset and component in their response shapes.
         /// </summary>
-        public Atlas.Models.assets? Asset { get; set; }
+        public Atlas.ResponseModels.AssetResponseModel? Asset { get; set; }
 
         public int? AssetId { get; set; }
 
-        public atlas.Models.Components? Component { get; set; }
+        public ComponentViewModel? Component { get; set; }
 
         public int? ComponentId { get; set; }
 

@@ -22,6 +22,9 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Application.Models.NavigationCount, Atlas.ResponseModels.NavigationCountsResponseModel>();
         CreateMap<Atlas.Application.Models.SecurityControlUpdateModel, atlas.Models.security_controls>(MemberList.Source);
         CreateMap<Atlas.Models.Capabilities, Atlas.ResponseModels.CapabilityResponseModel>();
+        // DrNumber is the "dr_number" property, which DeviationController fills in.
+        CreateMap<Atlas.Models.Deviations, Atlas.ResponseModels.DeviationResponseModel>()
+            .ForMember(d => d.DrNumber, o => o.Ignore());
         CreateMap<Atlas.Models.FileTags, Atlas.ResponseModels.FileTagResponseModel>();
         CreateMap<Atlas.Models.Module, Atlas.ResponseModels.ModuleResponseModel>();
         CreateMap<Atlas.Models.Programs, Atlas.ResponseModels.ProgramResponseModel>();

@@ -35,5 +35,7 @@ namespace Atlas.Application.Models {
         public DateTime? DateCreated { get; set; }
 
         public string? UUID { get; set; }
+
+        public string? HowInfoTypeContained { get; set; }
     }
 }

@@ -1,4 +1,3 @@
-using Atlas.Models;
 namespace Atlas.Application.Models
 {
     public class MetadataCreateModel
@@ -8,7 +7,7 @@ namespace Atlas.Application.Models
         public string Field { get; set; }
         public bool IsPublic { get; set; }
         public string MappedValue { get; set; }
-        public Module Module { get; set; }
+        public string Module { get; set; }
         public bool ReadOnly { get; set; }
         public string Value { get; set; }
     }

@@ -1,4 +1,3 @@
-using Atlas.Models;
 namespace Atlas.Application.Models
 {
     public class MetadataUpdateModel
@@ -7,7 +6,7 @@ namespace Atlas.Application.Models
         public string ExternalKey { get; set; }
         public string Field { get; set; }
         public int Id { get; set; }
-        public Module Module { get; set; }
+        public string Module { get; set; }
         public string Value { get; set; }
     }
 }

@@ -5,7 +5,7 @@ namespace Atlas.Application.Models
         public string Checks { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public DateTime? ScanDate { get; set; }
+        public DateTime ScanDate { get; set; }
         public string ScannedIPs { get; set; }
         public string ScanningTool { get; set; }
         public int? SicuraId { get; set; }

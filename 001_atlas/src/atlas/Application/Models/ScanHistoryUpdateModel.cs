@@ -6,7 +6,7 @@ namespace Atlas.Application.Models
         public int Id { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
-        public DateTime? ScanDate { get; set; }
+        public DateTime ScanDate { get; set; }
         public string ScannedIPs { get; set; }
         public string ScanningTool { get; set; }
         public int? SicuraId { get; set; }
