@@ -10,7 +10,7 @@ namespace atlas.Models
         public string TestId { get; set; }
         public string DefaultText { get; set; }
         public int TenantsId { get; set; }
-        public int OtherId { get; set; }
+        public string OtherId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

@@ -18,5 +18,6 @@ namespace atlas.ViewModels
         /// </summary>
         [Obsolete("Archived flag is no longer valid.")]
         public bool Archived { get; set; }
+        public string? OtherId { get; set; }
     }
 }

@@ -1,11 +1,9 @@
 namespace atlas.ViewModels
 {
-    public class ControlTestPlanCreateModel
+    public class ControlTestPlanCreateModel : Atlas.Application.Models.ControlTestPlanBaseModel
     {
         public int Id { get; set; }
         public string? UUID { get; set; }
-        public string? Test { get; set; }
-        public string? TestId { get; set; }
         public string? DefaultText { get; set; }
         public int SecurityControlId { get; set; }
         /// <summary>
@@ -13,6 +11,7 @@ namespace atlas.ViewModels
         /// </summary>
         [Obsolete("Archived flag is no longer valid.")]
         public bool Archived { get; set; }
+        public string? OtherId { get; set; }
     }
 
     /// <summary>

@@ -1,15 +1,10 @@
 namespace atlas.ViewModels
 {
-    public class ImplementationOptionCreateModel
+    public class ImplementationOptionCreateModel : Atlas.Application.Models.ImplementationOptionBaseModel
     {
         public int Id { get; set; }
         public string UUID { get; set; }
-        public string Name { get; set; }
-        public string Description { get; set; }
-        public string Acceptability { get; set; }
         public string OtherId { get; set; }
-        public int? SecurityControlId { get; set; }
-        public int? ObjectiveId { get; set; }
         /// <summary>
         /// When Restricted is true, RestrictedSecurityPlanId names the only plan that may use the
         /// option.

@@ -33,7 +33,7 @@ public interface IAssetService
     /// Returns the query together with an int, probably the total count for paging, so the count is
     /// worked out before paging is applied.
     /// </summary>
-    Task<(IQueryable<assets>, int)> GetAssetsBySearch(SearchModel searchOpt, DateTime? startDate= null,DateTime? endDate=null);
+    Task<(IQueryable<assets> items, int totalCount)> GetAssetsBySearch(SearchModel searchOpt, DateTime? startDate= null,DateTime? endDate=null);
 
     IQueryable<assets> GetAssetsByYear(int searchYear);
     Task<int> GetCount(CancellationToken cancellationToken);

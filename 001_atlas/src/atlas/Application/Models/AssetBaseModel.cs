@@ -93,6 +93,7 @@ namespace Atlas.Application.Models {
         //Foreign Keys
         public int ParentId { get; set; }
         public string? ParentModule { get; set; }
+        public int EmassId { get; set; }
     }
 
     /// <summary>

@@ -127,7 +127,7 @@ namespace Atlas.Application.Services
                     updatedAssets.Add(await UpdateAssetFromModel(assetsToUpdate[i], cancellationToken));
                 }
                 //batch update
-                await _dataRepository.AddOrUpdate(updatedAssets, cancellationToken);
+                await _dataRepository.AddOrUpdate<assets>(updatedAssets, cancellationToken);
                 var assetIds = updatedAssets.Select(x => x.Id).ToList();
                 await _historyService.BatchCreateAuditLogs("assets", assetIds, HistoryEventType.Update.ToString(), CancellationToken.None);
                 //now read them back
@@ -171,7 +171,7 @@ namespace Atlas.Application.Services
                    // point at it.
                    maint.CleanupSubsystems(assetId, "assets");
                    var assetMappings = await _dataRepository.Read<atlas.Models.AssetMappings>(default).Where(x => x.AssetId == assetId).ToListAsync();
-                   await _dataRepository.Delete(assetMappings);
+                   await _dataRepository.Delete<atlas.Models.AssetMappings>(assetMappings);
 
                    isDeleted = await _dataRepository.Delete(delAsset!, cancellationToken);
                    // Logged from the deleted entity inside the transaction, so the history entry
@@ -601,7 +601,7 @@ namespace Atlas.Application.Services
                     returnedAssets.Add(newAssetObj);
                 }
 
-                await _dataRepository.AddOrUpdate(returnedAssets, cancellationToken);
+                await _dataRepository.AddOrUpdate<assets>(returnedAssets, cancellationToken);
                 // The ids are read after AddOrUpdate, because they are assigned by the database on
                 // save.
                 var assetIds = returnedAssets.Select(x => x.Id).ToList();

@@ -99,7 +99,7 @@ namespace Atlas.Application.Services
             }
 
             // add CCIs
-            await _dataRepository.AddOrUpdate(createdList, cancellationToke);
+            await _dataRepository.AddOrUpdate<atlas.Models.CCI>(createdList, cancellationToke);
 
             // The caller gets a mapped list, not the tracked entities that were saved. Ids are
             // copied only if AddOrUpdate has filled them in by then.
@@ -192,7 +192,7 @@ namespace Atlas.Application.Services
                 // Save only if there are valid updates
                 if (updatedCcis.Count > 0)
                 {
-                    await _dataRepository.AddOrUpdate(updatedCcis, cancellationToken);
+                    await _dataRepository.AddOrUpdate<atlas.Models.CCI>(updatedCcis, cancellationToken);
                     result.CreatedIds = updatedCcis.Select(c => c.Id).ToList();
                 }
             }
@@ -260,7 +260,7 @@ namespace Atlas.Application.Services
             }
 
             // delete CCIs
-            await _dataRepository.Delete(items, cancellationToken);
+            await _dataRepository.Delete<atlas.Models.CCI>(items, cancellationToken);
 
             // The list returned holds only the ids that were actually deleted, so it can be
             // shorter than the input list.

@@ -79,7 +79,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
             controlMappings.Add(newControlMapping);
         }
 
-        await _dataRepository.AddOrUpdate(controlMappings);
+        await _dataRepository.AddOrUpdate<controlExternalMappings>(controlMappings);
 
         return controlMappings;
     }
@@ -175,7 +175,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
             // Batch update existing control mappings
             if (createdControlMappings.Count > 0)
             {
-                await _dataRepository.AddOrUpdate(createdControlMappings, cancellationToken);
+                await _dataRepository.AddOrUpdate<controlExternalMappings>(createdControlMappings, cancellationToken);
                 // The ids are read after the save, and these entities were loaded from the store,
                 // so they already hold their keys.
                 result.CreatedIds = createdControlMappings.Select(x => x.Id).ToList();
@@ -241,7 +241,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
         }
 
         // Delete the found control mappings
-        await _dataRepository.Delete(controlMappings);
+        await _dataRepository.Delete<controlExternalMappings>(controlMappings);
 
         // Return the successfully deleted IDs
         return controlMappings.Select(x => x.Id).ToList();

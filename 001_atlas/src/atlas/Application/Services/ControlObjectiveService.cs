@@ -80,7 +80,7 @@ public class ControlObjectiveService : IControlObjectiveService
             createdList.Add(CreateControlObjectiveFrom(model));
         }
 
-        await _dataRepository.AddOrUpdate(createdList);
+        await _dataRepository.AddOrUpdate<atlas.Models.ControlObjective>(createdList);
 
         // The returned instances are the ones passed to AddOrUpdate.
         return createdList;
@@ -169,7 +169,7 @@ public class ControlObjectiveService : IControlObjectiveService
             // then holds the ids of the rows that were updated.
             if (validationResult.Count > 0)
             {
-                _ = await _dataRepository.AddOrUpdate(validationResult, cancellationToken);
+                _ = await _dataRepository.AddOrUpdate<atlas.Models.ControlObjective>(validationResult, cancellationToken);
                 result.CreatedIds = validationResult.Select(x => x.Id).ToList();
             }
         }
@@ -227,7 +227,7 @@ public class ControlObjectiveService : IControlObjectiveService
             throw new ArgumentException("None of the Control Objectives with the given IDs exist.");
         }
 
-        await _dataRepository.Delete(objectives);
+        await _dataRepository.Delete<atlas.Models.ControlObjective>(objectives);
 
         // Returns the ids that were actually deleted, which can be fewer than were asked for.
         return objectives.Select(x => x.Id).ToList();

@@ -73,7 +73,7 @@ public class ControlParameterService : IControlParameterService
             saveModels.Add(saveModel);
         }
 
-        await _dataRepository.AddOrUpdate(saveModels);
+        await _dataRepository.AddOrUpdate<ControlParameter>(saveModels);
 
         return _mapper.Map<List<ControlParameterModel>>(saveModels);
     }
@@ -149,7 +149,7 @@ public class ControlParameterService : IControlParameterService
             // Save changes only if there are updates
             if (saveUpdates.Count != 0)
             {
-                await _dataRepository.AddOrUpdate(saveUpdates, cancellationToken);
+                await _dataRepository.AddOrUpdate<ControlParameter>(saveUpdates, cancellationToken);
                 // These are the ids of updated rows, even though the property is named CreatedIds.
                 result.CreatedIds = saveUpdates.Select(x => x.Id).ToList();
             }
@@ -206,7 +206,7 @@ public class ControlParameterService : IControlParameterService
             throw new ArgumentException($"None of the Control Parameters with the given IDs exist.");
         }
 
-        await _dataRepository.Delete(controlParameters);
+        await _dataRepository.Delete<ControlParameter>(controlParameters);
 
         //deleted IDs
         return controlParameters.Select(x => x.Id).ToList();

@@ -39,7 +39,7 @@ public class DataCallService : IDataCallService
 
 		query = QueryHelper.SortAndPageQuery(query, search);
 		// The lead name is built as "Last, First"; for a lead named Ann Lee it reads "Lee, Ann".
-		List<el<int, string, string, string, DateTime, string>> projection = await query.Select(x => new el<int, string, string, string, DateTime, string>(x.Id, x.Title, x.DataCallLead.LastName + ", " + x.DataCallLead.FirstName, 
+		List<Tuple<int, string, string, string, DateTime, string>> projection = await query.Select(x => new Tuple<int, string, string, string, DateTime, string>(x.Id, x.Title, x.DataCallLead.LastName + ", " + x.DataCallLead.FirstName, 
 			x.DataCallLeadId, x.DateDue, x.Status))
 			.ToListAsync(cancellationToken);
 

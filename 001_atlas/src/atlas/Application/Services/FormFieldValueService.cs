@@ -104,7 +104,7 @@ public class FormFieldValueService : IFormFieldValueService
         // The returned values come from the tab of the first loaded field only; a batch spanning
         // several tabs returns just that one tab.
         var formData = formFields.FirstOrDefault()?.FormTabId ?? throw new Exception("FormTabId not found to return correct values");
-        await _dataRepository.AddOrUpdate(newFormFieldValues, cancellationToken);
+        await _dataRepository.AddOrUpdate<FormFieldValue>(newFormFieldValues, cancellationToken);
         // Rereads after saving so the caller gets stored Ids and normalised dates rather than the
         // submitted text.
         return await GetFormFieldValues(recordId, moduleName, formData);

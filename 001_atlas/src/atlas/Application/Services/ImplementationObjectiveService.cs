@@ -18,19 +18,18 @@ public class ImplementationObjectiveService(
     {
         int[] controls;
         {
-            using var unit = _dataRepository.UnitOfWork(true);
-            // The null-forgiving operator means a plan with no loaded control implementation list
+            // The null-forgiving operator means a plan that is not found
             // throws here instead of yielding an empty result.
-            controls = (await unit.ReadReadOnly<SystemSecurityPlans, List<ControlImplementation>?>(sspId, x => x.ControlImplementation!, cancellationToken))!
+            controls = (await _dataRepository.Read<security_plans>(null, cancellationToken).AsNoTracking().Where(x => x.Id == sspId).Select(x => x.controlImplementations).FirstOrDefaultAsync(cancellationToken))!
             .Select(x => x.Id)
             .ToArray();
 
-            // Both reads share one read-only unit, and the query runs inside the block so it
-            // completes before the unit is disposed. When the plan has no control implementations
+            // Both reads are read-only (no tracking). When the plan has no control implementations
             // the array is empty and no objectives match.
-            return await (from x in unit.ReadReadOnly<ImplementationObjectives>(null, cancellationToken).Where(x => controls.Contains(x.ImplementationId))
-                    select x.ToMergedObjective()
-             ).ToListAsync(cancellationToken);
+            return (await (from x in _dataRepository.Read<ImplementationObjectives>(null, cancellationToken).AsNoTracking()
+                        .Include(x => x.Objective).ThenInclude(o => o.Control).Where(x => controls.Contains(x.ImplementationId))
+                    select x
+             ).ToListAsync(cancellationToken)).Select(x => x.ToMergedObjective()).ToList();
         }
     }
 

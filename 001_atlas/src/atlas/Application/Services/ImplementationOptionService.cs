@@ -129,7 +129,7 @@ public class ImplementationOptionService : IImplementationOptionService
 		}
 
 		// this should write all the options at once.
-		await _dataRepository.AddOrUpdate(validatedRecords);
+		await _dataRepository.AddOrUpdate<ImplementationOption>(validatedRecords);
 		return validatedRecords;
 	}
 
@@ -214,7 +214,7 @@ public class ImplementationOptionService : IImplementationOptionService
 			one.Status = recordFromDb.Acceptability;
 		}
 
-		await _dataRepository.AddOrUpdate(objectives);
+		await _dataRepository.AddOrUpdate<ImplementationObjectives>(objectives);
 
 		_logger.LogWarning("{ObjectiveCount} objective statuses changed for this option", objectives.Count);
 
