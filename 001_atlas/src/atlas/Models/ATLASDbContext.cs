@@ -194,6 +194,7 @@ namespace atlas.Models
         public virtual DbSet<SecurityControlAssessment> SecurityControlAssessment { get; set; }
         public virtual DbSet<security_controls> SecurityControls { get; set; }
         public virtual DbSet<security_plans> SecurityPlans { get; set; }
+        public virtual DbSet<SecurityPlanImports> SecurityPlanImports { get; set; }
         public virtual DbSet<SecurityPrivacy> SecurityPrivacy { get; set; }
         public virtual DbSet<ServiceAccount> ServiceAccounts { get; set; }
         public virtual DbSet<serviceCategoryAssignment> serviceCategoryAssignment { get; set; }
@@ -254,6 +255,9 @@ namespace atlas.Models
 
             // An organization's manager is a user of its own, not the inverse of a user's organization.
             builder.Entity<Organization>().HasOne(o => o.Manager).WithMany().HasForeignKey(o => o.ManagerId);
+            // A plan's import and the import's plan are two relations, not each other's inverse.
+            builder.Entity<security_plans>().HasOne(p => p.SecurityPlanImport).WithMany().HasForeignKey(p => p.SecurityPlanImportsId);
+            builder.Entity<SecurityPlanImports>().HasOne(i => i.SecurityPlan).WithMany().HasForeignKey(i => i.SecurityPlanId);
 
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.

@@ -143,7 +143,8 @@ namespace atlas.Models
         public string ReferenceGUID { get; set; }
         public virtual atlasUser SystemSecurityManager { get; set; }
         public bool IsCloud { get; set; }
-        public int SecurityPlanImportsId { get; set; }
+        public int? SecurityPlanImportsId { get; set; }
+        public virtual SecurityPlanImports SecurityPlanImport { get; set; }
         public virtual Organization Org { get; set; }
         public string RevisionNumber { get; set; }
         public DateTime? ExecutionDate { get; set; }

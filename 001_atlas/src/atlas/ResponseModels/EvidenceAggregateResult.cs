@@ -4,8 +4,8 @@ namespace Atlas.ResponseModels
     public class EvidenceAggregateResult
     {
         public List<controlImplementation> ControlImplementations { get; set; }
-        public string Evidence { get; set; }
-        public string EvidenceMappings { get; set; }
-        public string Files { get; set; }
+        public Evidence Evidence { get; set; }
+        public List<EvidenceMapping> EvidenceMappings { get; set; }
+        public List<files> Files { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Atlas.ResponseModels
     {
         public string Data { get; set; }
         public int? FormFieldId { get; set; }
-        public int Id { get; set; }
-        public int? RenlaRenId { get; set; }
+        public int? Id { get; set; }
+        public string RenlaRenId { get; set; }
     }
 }

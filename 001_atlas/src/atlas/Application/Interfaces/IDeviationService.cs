@@ -29,6 +29,6 @@ namespace Atlas.Application.Interfaces
 		/// The issue service is passed in by the caller instead of being held by this service. The
 		/// returned tuple pairs the deviations with the issue update models for the same plan.
 		/// </summary>
-		public Task<(List<Atlas.Models.Deviations> deviations, List<Atlas.Application.Models.IssueUpdateModel> issues)> GetBySecurityPlanForExport([FromServices] IIssueService issueService, int spId);
+		public Task<(List<Atlas.Models.Deviations> FullList, List<Atlas.Application.Models.IssueUpdateModel> PatchList)> GetBySecurityPlanForExport([FromServices] IIssueService issueService, int spId);
 	}
 }

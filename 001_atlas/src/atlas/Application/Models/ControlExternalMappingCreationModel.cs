@@ -1,13 +1,9 @@
 namespace Atlas.Application.Models
 {
-    public class ControlExternalMappingCreationModel
+    public class ControlExternalMappingCreationModel : ControlExternalMappingBaseModel
     {
-        public string Catalog { get; set; }
-        public int? ControlId { get; set; }
         public string MappingType { get; set; }
         public string Notes { get; set; }
-        public int ParentControlId { get; set; }
-        public string Title { get; set; }
         public string UUID { get; set; }
     }
 }

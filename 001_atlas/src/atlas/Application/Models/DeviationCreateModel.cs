@@ -76,5 +76,9 @@ namespace Atlas.Application.Models
     public string LastUpdatedBy { get; set; }
     public string LastUpdatedById { get; set; }
     public DateTime? DateLastUpdated { get; set; }
+    public string? DeviationStatus { get; set; }
+    public string? AutoApproved { get; set; }
+    public string? EvidenceAttachments { get; set; }
+    public string? OtherIdentifier { get; set; }
   }
 }

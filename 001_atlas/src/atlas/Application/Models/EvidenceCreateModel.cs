@@ -20,5 +20,6 @@ namespace Atlas.Application.Models
     /// Optional, unlike LastEvidenceUpdate, which binds to DateTime.MinValue when omitted.
     /// </summary>
     public DateTime? DueDate { get; set; }
+    public string EvidenceApproverId { get; set; }
   }
 }

@@ -4,6 +4,6 @@ namespace Atlas.Application.Models
     {
         public string Data { get; set; }
         public int? FormFieldId { get; set; }
-        public int Id { get; set; }
+        public int? Id { get; set; }
     }
 }

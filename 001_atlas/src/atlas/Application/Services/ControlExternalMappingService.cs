@@ -42,6 +42,32 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
         return result;
     }
 
+    public async Task<List<controlExternalMappings>> GetByControlImplementation(int controlImplementationId, CancellationToken cancellationToken = default)
+    {
+        // The mappings of the control the implementation implements.
+        var controlIds = _dataRepository.Read<controlImplementation>(null, cancellationToken)
+                    .Where(x => x.Id == controlImplementationId)
+                    .Select(x => (int?)x.ControlID);
+        var result = await _dataRepository.Read<controlExternalMappings>(null, cancellationToken)
+                    .Where(x => controlIds.Contains(x.ParentControlId))
+                    .OrderBy(s => s.Title)
+                    .ToListAsync(cancellationToken);
+        return result;
+    }
+
+    public async Task<List<controlExternalMappings>> GetByCatalog(int catalogId)
+    {
+        // The mappings of every control in the catalog.
+        var controlIds = _dataRepository.Read<security_controls>()
+                    .Where(x => x.CatalogsId == catalogId)
+                    .Select(x => (int?)x.Id);
+        var result = await _dataRepository.Read<controlExternalMappings>()
+                    .Where(x => controlIds.Contains(x.ParentControlId))
+                    .OrderBy(s => s.Title)
+                    .ToListAsync();
+        return result;
+    }
+
     /// <summary>
     /// Create new control mappings
     /// </summary>

@@ -72,7 +72,7 @@ public sealed class DeviationService : IDeviationService
                 foreach (var file in files)
                 {
                     foreach (var tagged in _tagList)
-                    { if (tagged.ParentId == file.Id) {
+                    { if (tagged.ParentId.ToString() == file.Id) {
                             _fileList.Add(file.TrustedDisplayName);
                         }
                     }

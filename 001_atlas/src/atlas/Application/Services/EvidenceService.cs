@@ -260,8 +260,8 @@ public sealed class EvidenceService : IEvidenceService
 
         var data = await _context.links
             .AsNoTracking()
-            .Where(x => x.ParentModule.Equals("controls") && ids.Contains(x.ParentId ?? 0))
-            .OrderBy(x => x.Link)
+            .Where(x => x.ParentModule.Equals("controls") && ids.Contains(x.ParentId))
+            .OrderBy(x => x.URL)
             .ToListAsync();
 
         return data;
@@ -280,8 +280,8 @@ public sealed class EvidenceService : IEvidenceService
 
         var data = await _context.links
             .AsNoTracking()
-            .Where(x => x.ParentModule.Equals("tests") && ids.Contains(x.ParentId ?? 0))
-            .OrderBy(x => x.Link)
+            .Where(x => x.ParentModule.Equals("tests") && ids.Contains(x.ParentId))
+            .OrderBy(x => x.URL)
             .ToListAsync();
 
         return data;
@@ -611,7 +611,7 @@ public sealed class EvidenceService : IEvidenceService
         // last, let's create a link to this so it shows in time travel
         var link = new atlas.Services.TimeTravelService(_context, null);
         await link.CreateLinkAsync(userId, recordFromDb.Id, "evidence", JsonConvert.SerializeObject(recordFromDb),
-            recordFromDb.TenantsId.Value, cancellationToken);
+            recordFromDb.TenantsId, cancellationToken);
 
         return recordFromDb;
     }
