@@ -75,4 +75,14 @@ public class CoreSettings
     /// Days to keep log records in the database
     /// </summary>
     public int? MaxLogEventsAgeInDays { get; set; } = MaxLogEventsAgeInDaysDefault;
+
+    /// <summary>
+    /// Key sent in the "api-key" header to the RegML embeddings model.
+    /// </summary>
+    public string RegmlEmbeddingsApiKey { get; set; }
+
+    /// <summary>
+    /// Address of the RegML embeddings model's API.
+    /// </summary>
+    public string RegmlEmbeddingsApiUrl { get; set; }
 }

@@ -14,7 +14,7 @@ namespace atlas.Models
         public DateTime MilestoneDate { get; set; }
         public string ResponsiblePersonId { get; set; }
         public int? PredecessorStepId { get; set; }
-        public string Completed { get; set; }
+        public bool Completed { get; set; }
         public DateTime? DateCompleted { get; set; }
         public string Notes { get; set; }
         public int ParentId { get; set; }

@@ -16,4 +16,10 @@ public class MilestoneCreateModel
     public int? PredecessorStepId { get; set; }
     public int ParentID { get; set; }
     public string ParentModule { get; set; }
+    public bool Completed { get; set; }
+    /// <summary>
+    /// Set only when the milestone is marked complete.
+    /// </summary>
+    public DateTime? DateCompleted { get; set; }
+    public string Notes { get; set; }
 }

@@ -107,7 +107,7 @@ namespace Atlas.Application.Services
                 if (mappings is { Count: > 0 })
                 {
                     // delete all mappings
-                    await _dataRepository.Delete(mappings, cancellationToken);
+                    await _dataRepository.Delete<CapabilityMappings>(mappings, cancellationToken);
                 }
                 // Below code performs physical delete of record
                 _atlasDbContext.Remove(record);

@@ -82,9 +82,9 @@ namespace Atlas.Application.Services
                 case 0:
                     return await _dataRepository.Delete<Parameters>(recordsToDelete.AsT0, cancellationToken);
                 case 1:
-                    // The cast selects the repository overload for a sequence rather than the
+                    // The list goes to the repository overload for a sequence rather than the
                     // single-entity one.
-                    return await _dataRepository.Delete<Parameters>((IEnumerable<Parameters>)recordsToDelete.AsT1, cancellationToken);
+                    return await _dataRepository.Delete<Parameters>(recordsToDelete.AsT1, cancellationToken);
                 // Only reachable if the union gains a third case, since the two shown cases cover
                 // both types.
                 default:

@@ -1,6 +1,7 @@
 using atlas.Models;
 using Atlas.Application.Interfaces;
 using Atlas.Helpers;
+using atlas.Helpers;
 using Atlas.Models;
 using Atlas.RepositoryContracts;
 using Atlas.ResponseModels;

@@ -129,7 +129,7 @@ public class PushNotificationService : IPushNotificationService
 
         notifications.ForEach(notification => notification.Read = true);
         // All changed rows are passed in one call instead of being saved one by one.
-        await _dataRepository.AddOrUpdate(notifications);
+        await _dataRepository.AddOrUpdate<pushNotification>(notifications);
         return notifications.Count;
     }
 }

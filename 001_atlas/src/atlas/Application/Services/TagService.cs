@@ -77,7 +77,7 @@ namespace Atlas.Application.Services
 
             var tags = records.Select(CreateTag).ToList();
 
-            await _dataRepository.AddOrUpdate(tags, cancellationToken);
+            await _dataRepository.AddOrUpdate<Tags>(tags, cancellationToken);
 
             // Runs after AddOrUpdate, so the Id values sent to the audit log are the ones the save
             // leaves on the tags.
@@ -144,7 +144,7 @@ namespace Atlas.Application.Services
 
             // Only the loaded tags are written and audited, so the audit entries match what
             // changed rather than the ids that were asked for.
-            await _dataRepository.AddOrUpdate(tags, cancellationToken);
+            await _dataRepository.AddOrUpdate<Tags>(tags, cancellationToken);
 
             await _historyService.BatchCreateAuditLogs("tags", tags.Select(r => r.Id), "Update", cancellationToken);
 

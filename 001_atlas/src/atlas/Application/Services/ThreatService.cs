@@ -2,6 +2,7 @@ using atlas.Models;
 using System.Linq.Expressions;
 using Atlas.Application.Interfaces;
 using Atlas.Helpers;
+using atlas.Helpers;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using atlas.ViewModels;
