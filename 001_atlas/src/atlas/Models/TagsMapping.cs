@@ -3,10 +3,10 @@ using Atlas.Models.Contracts;
 
 namespace Atlas.Models
 {
-    public partial class TagsMapping : IEntity, IAccessPermissions
+    public partial class TagsMapping : IEntity
     {
         public int Id { get; set; }
-        public int ParentId { get; set; }
+        public string ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TagId { get; set; }
         public int TenantsId { get; set; }

@@ -2,7 +2,7 @@ namespace Atlas.ResponseModels
 {
     public class IssueFilterResponseModel
     {
-        public string Cost { get; set; }
+        public decimal Cost { get; set; }
         public DateTime? DateCompleted { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DueDate { get; set; }

@@ -152,5 +152,6 @@ namespace Atlas.ResponseModels
         public string? LastUpdatedById { get; set; }
         public DateTime? DateLastUpdated { get; set; }
         public bool IsPublic { get; set; }
+        public List<int> ControlImplementationIds { get; set; }
     }
 }

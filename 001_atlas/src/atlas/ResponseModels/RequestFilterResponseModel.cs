@@ -2,7 +2,7 @@ namespace Atlas.ResponseModels
 {
     public class RequestFilterResponseModel
     {
-        public string DateRequested { get; set; }
+        public DateTime DateRequested { get; set; }
         public int Id { get; set; }
         public string Requestor { get; set; }
         public string Status { get; set; }

@@ -2,8 +2,8 @@ namespace Atlas.ResponseModels
 {
     public class RequestsCreateModel
     {
-        public int? DateCompleted { get; set; }
-        public string DateRequested { get; set; }
+        public DateTime? DateCompleted { get; set; }
+        public DateTime DateRequested { get; set; }
         public string Description { get; set; }
         public int? ExternalId { get; set; }
         public string FulfillerId { get; set; }

@@ -3,7 +3,7 @@ namespace Atlas.ResponseModels
     public class TagMappingResponseModel
     {
         public int Id { get; set; }
-        public int ParentId { get; set; }
+        public string ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TagId { get; set; }
         public int TenantsId { get; set; }

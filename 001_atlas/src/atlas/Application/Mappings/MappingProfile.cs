@@ -163,7 +163,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.history, atlas.ViewModels.HistoryViewModel>()
             .ForMember(d => d.Avatar, o => o.Ignore());
         CreateMap<atlas.Models.incidents, atlas.ViewModels.IncidentViewModel>();
-        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>();
+        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>()
+            .ForMember(d => d.ControlImplementationIds, o => o.MapFrom(s => s.ControlImplementations.Select(ci => ci.Id)));
         CreateMap<atlas.Models.links, atlas.ViewModels.LinkViewModel>();
         CreateMap<atlas.Models.metadata, atlas.ViewModels.MetadataViewModel>();
         CreateMap<atlas.Models.oscalNamespaceMapping, atlas.ViewModels.OscalNamespaceMappingViewModel>();

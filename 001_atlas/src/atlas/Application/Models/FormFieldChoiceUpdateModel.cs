@@ -2,7 +2,10 @@ namespace Atlas.Application.Models
 {
     public class FormFieldChoiceUpdateModel
     {
-        public int Id { get; set; }
+        /// <summary>
+        /// Null for a choice the request adds.
+        /// </summary>
+        public int? Id { get; set; }
         public bool IsActive { get; set; }
         public string Label { get; set; }
         public int Sequence { get; set; }

@@ -141,5 +141,12 @@ namespace Atlas.Application.Models
     public int ParentId { get; set; }
     public string ParentModule { get; set; }
     public bool IsPublic { get; set; }
+    public string? AffectedControls { get; set; }
+    public string? RiskAdjustment { get; set; }
+    public string? IntegrationFindingId { get; set; }
+    /// <summary>
+    /// Control implementations the issue is linked to.
+    /// </summary>
+    public List<int> ControlImplementationIds { get; set; } = new();
   }
 }

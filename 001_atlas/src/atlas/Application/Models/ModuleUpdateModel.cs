@@ -5,7 +5,7 @@ namespace Atlas.Application.Models
         public string DisplayName { get; set; }
         public string DisplayPluralizedName { get; set; }
         public string FormTabSortType { get; set; }
-        public string FormTabs { get; set; }
+        public List<FormTabUpdateModel> FormTabs { get; set; }
         public int Id { get; set; }
     }
 }

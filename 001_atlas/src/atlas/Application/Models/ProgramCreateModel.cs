@@ -32,5 +32,10 @@ namespace Atlas.Application.Models
     public DateTime? DateCreated { get; set; }
     public string LastUpdatedById { get; set; }
     public DateTime? DateLastUpdated { get; set; }
+    /// <summary>
+    /// With ParentModule, the record a new program is mapped under (a capability); null for none.
+    /// </summary>
+    public int? ParentId { get; set; }
+    public string? ParentModule { get; set; }
   }
 }

@@ -5,6 +5,6 @@ namespace Atlas.Application.Models
         public string Email { get; set; }
         public string Recurrence { get; set; }
         public int? ReportBuilderConfigId { get; set; }
-        public DateTime? StartDate { get; set; }
+        public DateTime StartDate { get; set; }
     }
 }

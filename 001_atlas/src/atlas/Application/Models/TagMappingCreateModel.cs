@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class TagMappingCreateModel
     {
-        public int? ParentId { get; set; }
+        public string ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TagId { get; set; }
     }

@@ -415,6 +415,31 @@ public partial class IssueService : IIssueService
     }
 
     /// <summary>
+    /// Ids of the issues under a record: those it is the parent of, and those further down its
+    /// tree, which the lineage lookup stamps with the id of their ancestor of that module.
+    /// </summary>
+    private async Task<List<int>> GetAllIssueIds(int parentId, string parentModule, CancellationToken cancellationToken = default)
+    {
+        var query = _dataRepository.Read<issues>();
+
+        query = parentModule switch
+        {
+            "assessments" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.AssessmentId == parentId),
+            "components" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.ComponentId == parentId),
+            "controls" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.ControlId == parentId),
+            "incidents" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.IncidentId == parentId),
+            "policies" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.PolicyId == parentId),
+            "projects" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.ProjectId == parentId),
+            "requirements" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.RequirementId == parentId),
+            "securityplans" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.SecurityPlanId == parentId),
+            "supplychain" => query.Where(x => (x.ParentId == parentId && x.ParentModule == parentModule) || x.SupplyChainId == parentId),
+            _ => query.Where(x => x.ParentId == parentId && x.ParentModule == parentModule)
+        };
+
+        return await query.Select(x => x.Id).ToListAsync(cancellationToken);
+    }
+
+    /// <summary>
     /// Retrieves the POAM issues, with their owner and control implementations, for a specific parent ID and parent module.
     /// </summary>
     /// <param name="intId">The ID of the parent entity.</param>

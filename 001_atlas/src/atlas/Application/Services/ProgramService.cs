@@ -300,7 +300,7 @@ namespace Atlas.Application.Services
 
             // Create TimeTravel Link.
             var timeTravelService = new TimeTravelService(_atlasDbContext);
-            await timeTravelService.CreateLinkAsync(userId, recordFromDb.Id, "programs", JsonConvert.SerializeObject(recordFromDb), recordFromDb.TenantsId.Value, cancellationToken);
+            await timeTravelService.CreateLinkAsync(userId, recordFromDb.Id, "programs", JsonConvert.SerializeObject(recordFromDb), recordFromDb.TenantsId, cancellationToken);
 
             return recordFromDb;
         }

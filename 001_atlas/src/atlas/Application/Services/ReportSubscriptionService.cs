@@ -3,7 +3,6 @@ using atlas.Helpers;
 using atlas.Models;
 using Atlas.Application.Interfaces;
 
-using atlas.Models.Data;
 using HotChocolate.Types;
 using MediatR;
 using Microsoft.EntityFrameworkCore;
@@ -14,7 +13,6 @@ using Newtonsoft.Json.Linq;
 using Quartz.Util;
 using System.Collections.Concurrent;
 using System.IdentityModel.Tokens.Jwt;
-using Appdata = Atlas.GraphQLContext;
 using Microsoft.AspNetCore.Http.HttpResults;
 using Quartz;
 
@@ -144,7 +142,7 @@ namespace Atlas.Application.Services
 
                     // The email is sent before LastSent is saved; if the save fails, the email has
                     // still gone out.
-                    await _emailService.Send(newEmail);
+                    await _emailService.Send(newEmail, "");
                     var subscriptionToUpdate = await _atlasDbContext.ReportSubscriptions.FirstOrDefaultAsync(x => x.Id == subscription.Id);
                     if (subscriptionToUpdate != null)
                     {

@@ -71,7 +71,7 @@ public class RequestsService : IRequestsService {
       throw new ArgumentException("recordsToUpdate must have at least one element");
     }
 
-    var updatedRecords = new Models.Requests[numRecords];
+    var updatedRecords = new Atlas.Models.Requests[numRecords];
 
     for (var i = 0; i < numRecords; ++i) {
       updatedRecords[i] = await Update(recordsToUpdate[i].Id, recordsToUpdate[i], cancellationToken);
@@ -257,7 +257,7 @@ public class RequestsService : IRequestsService {
     ArgumentNullException.ThrowIfNull(updateRecord, "Requests");
 
 
-    var recordFromDb = await _dataRepository.ReadRecordForUpdate<Atlas.Models.Requests>(id: updateRecord.Id, cancellationToken: cancellationToken);
+    var recordFromDb = await _dataRepository.ReadRecordForUpdate<Atlas.Models.Requests>(recordId: updateRecord.Id, cancellationToken: cancellationToken);
 
     if (recordFromDb is null) {
       _logger.LogWarning("RequestService.Update: Request #{Id} not found", id);
@@ -281,7 +281,7 @@ public class RequestsService : IRequestsService {
   }
 
   protected IQueryable<Atlas.Models.Requests>? GetForUser(CancellationToken cancellationToken) {
-    var recordsQueryable = _dataRepository.Read<Atlas.Models.Requests>(filter: null, cancellationToken: cancellationToken);
+    var recordsQueryable = _dataRepository.Read<Atlas.Models.Requests>(predicate: null, cancellationToken: cancellationToken);
 
     if (recordsQueryable == null) {
       // Handle the case where the repository returned null
@@ -299,7 +299,7 @@ public class RequestsService : IRequestsService {
     return recordsToReturn;
   }
 
-  private Models.Requests Update(RequestsCreateModel updatedRecord, Models.Requests recordFromDb) {
+  private Atlas.Models.Requests Update(RequestsCreateModel updatedRecord, Atlas.Models.Requests recordFromDb) {
     var userId = _requestContext.UserId;
     recordFromDb.DateLastUpdated = DateTime.UtcNow;
     recordFromDb.LastUpdatedById = userId;
@@ -330,7 +330,7 @@ public class RequestsService : IRequestsService {
     var tenantId = _requestContext.TenantId;
     var userId = _requestContext.UserId;
 
-    var newRecord = new Models.Requests
+    var newRecord = new Atlas.Models.Requests
     {
       TenantsId = tenantId,
       DateCreated = DateTime.UtcNow,

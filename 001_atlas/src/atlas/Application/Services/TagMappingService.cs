@@ -139,7 +139,7 @@ namespace Atlas.Application.Services
                 .Select(BuildTagMapping)
                 .ToList();
 
-            await _dataRepository.AddOrUpdate(records, cancellationToken);
+            await _dataRepository.AddOrUpdate<TagsMapping>(records, cancellationToken);
             // Record IDs are read after AddOrUpdate, so they hold the values set by the save
             // rather than the zero each new record starts with.
             await _historyService.BatchCreateAuditLogs("tagMappings", records.Select(x => x.Id), "Create", cancellationToken);
@@ -161,7 +161,7 @@ namespace Atlas.Application.Services
             if (records.Count is 0)
                 return 0;
 
-            await _dataRepository.Delete(records, cancellationToken);
+            await _dataRepository.Delete<TagsMapping>(records, cancellationToken);
             // The audit entries use every requested ID, including ones with no stored record, so
             // the log can list more deletions than the returned count.
             await _historyService.BatchCreateAuditLogs("tags", ids, "Delete", cancellationToken);
@@ -192,7 +192,7 @@ namespace Atlas.Application.Services
                 .Select(BuildUpdatedTagMapping)
                 .ToList();
 
-            await _dataRepository.AddOrUpdate(records, cancellationToken);
+            await _dataRepository.AddOrUpdate<TagsMapping>(records, cancellationToken);
             await _historyService.BatchCreateAuditLogs("tags", records.Select(x => x.Id), "Update", cancellationToken);
 
             return records;
