@@ -231,6 +231,8 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.WayfinderActivityLink> WayfinderActivityLink { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeader> WayfinderHeader { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeaderInstance> WayfinderHeaderInstance { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderHeaderMapping> WayfinderHeaderMapping { get; set; }
+        public virtual DbSet<Atlas.Application.Models.WayfinderSmartActivityConfig> WayfinderSmartActivityConfig { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderStage> WayfinderStage { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderTemplate> WayfinderTemplates { get; set; }
         public virtual DbSet<WebHooks> WebHooks { get; set; }
@@ -254,6 +256,10 @@ namespace atlas.Models
 
             // An organization's manager is a user of its own, not the inverse of a user's organization.
             builder.Entity<Organization>().HasOne(o => o.Manager).WithMany().HasForeignKey(o => o.ManagerId);
+
+            // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
+            builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
+                .HasForeignKey<Atlas.Application.Models.WayfinderSmartActivityConfig>(c => c.ParentActivityId);
 
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.

@@ -17,8 +17,7 @@ namespace Atlas.Models
         public int Order { get; set; }
         public bool IsReadOnly { get; set; }
         public string NUID { get; set; }
-        [NotMapped]
-        public WayfinderSmartActivityConfig SmartActivityConfig { get; set; }
+        public virtual WayfinderSmartActivityConfig SmartActivityConfig { get; set; }
         public int ParentStageId { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -2,6 +2,7 @@ using Atlas.Entities.EntityContracts;
 using Atlas.Models.Contracts;
 using System.ComponentModel.DataAnnotations.Schema;
 using atlas.Models;
+using atlas.Helpers;
 
 namespace Atlas.Models
 {
@@ -22,7 +23,7 @@ namespace Atlas.Models
         public string Description { get; set; }
         public string DisplayTitle { get; set; }
         public string NUID { get; set; }
-        public string Type { get; set; }
+        public WayfinderType Type { get; set; }
         public int Version { get; set; }
         public bool IsPublic { get; set; }
     }

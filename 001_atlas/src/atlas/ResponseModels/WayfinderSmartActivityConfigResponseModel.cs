@@ -2,6 +2,6 @@ namespace Atlas.ResponseModels
 {
     public class WayfinderSmartActivityConfigResponseModel
     {
-        public string SelectedFields { get; set; }
+        public List<int> SelectedFields { get; set; } = new();
     }
 }

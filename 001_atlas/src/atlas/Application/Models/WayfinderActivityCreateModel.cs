@@ -6,6 +6,10 @@ namespace Atlas.Application.Models
   public class WayfinderActivityCreateModel : WayfinderActivityBaseModel
   {
     public List<WayfinderActivityLinkCreateModel>? Links { get; set; }
+    /// <summary>
+    /// The rule of a smart activity; null for a manual one.
+    /// </summary>
+    public WayfinderSmartActivityConfigCreateModel? SmartActivityConfig { get; set; }
   }
 
 }

@@ -1,7 +1,13 @@
 namespace Atlas.Application.Models
 {
+    /// <summary>
+    /// A smart activity's rule as clients send it: the module, the filters picking its records and
+    /// the ids of the fields (or tags) those records must have.
+    /// </summary>
     public class WayfinderSmartActivityConfigBaseModel
     {
-
+        public string ModuleName { get; set; }
+        public List<WayfinderSmartActivityConfigFilterModel> FilterFields { get; set; } = new();
+        public List<int> SelectedFields { get; set; } = new();
     }
 }

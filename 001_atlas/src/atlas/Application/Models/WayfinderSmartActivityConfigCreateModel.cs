@@ -1,7 +1,6 @@
 namespace Atlas.Application.Models
 {
-    public class WayfinderSmartActivityConfigCreateModel
+    public class WayfinderSmartActivityConfigCreateModel : WayfinderSmartActivityConfigBaseModel
     {
-
     }
 }

@@ -194,10 +194,10 @@ public class WayfinderService : IWayfinderService
             }
             
             // Batch insert all child entities
-            await _dataRepository.AddOrUpdate(allLinks);
+            await _dataRepository.AddOrUpdate<WayfinderActivityLink>(allLinks);
             // Links and smart configs are inserted in one batch at the end. Nothing else refers to
             // their ids, so they can wait until every activity has its Id.
-            await _dataRepository.AddOrUpdate(allSmartConfigs);
+            await _dataRepository.AddOrUpdate<WayfinderSmartActivityConfig>(allSmartConfigs);
 
             // The instance gets one completion entry per activity created above, keyed by the
             // activity NUID.
