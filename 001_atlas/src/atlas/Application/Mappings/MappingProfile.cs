@@ -138,6 +138,12 @@ public class MappingProfile : Profile
             .ForMember(d => d.Initials, o => o.Ignore());
         CreateMap<atlas.Models.atlasUser, atlas.ViewModels.atlasUserViewModel>();
         CreateMap<atlas.Models.catalogues, Atlas.Application.Models.CatalogResponseModel>();
+        // A new catalog's controls are written by CatalogService; an update keeps the stored value of a member left null.
+        CreateMap<Atlas.Application.Models.CatalogCreationModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForSourceMember(s => s.SecurityControls, o => o.DoNotValidate())
+            .ForMember(d => d.SecurityControls, o => o.Ignore());
+        CreateMap<Atlas.Application.Models.CatalogUpdateModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member != null));
         CreateMap<atlas.Models.comments, atlas.ViewModels.CommentViewModel>()
             .ForMember(d => d.Name, o => o.Ignore())
             .ForMember(d => d.Avatar, o => o.Ignore());

@@ -132,6 +132,7 @@ namespace Atlas.Application.Models
         public IEnumerable<ControlParameterResponseModel> Parameters { get; set; }
         public IEnumerable<ImplementationOptionResponseModel> Options { get; set; }
         public IEnumerable<ControlObjectiveResponseModel> Objectives { get; set; }
+        public IEnumerable<ControlExternalMappingResponseModel> ExternalMappings { get; set; }
     }
 
     public class CatalogControlsResponseModel
@@ -174,6 +175,10 @@ namespace Atlas.Application.Models
     public class CatalogExportModel : CatalogImportExportBaseModel
     {
         public IEnumerable<SecurityControlExportModel> SecurityControls { get; set; }
+        /// <summary>
+        /// The stored record's id, which the update from a catalog file reads to find the record a change is for.
+        /// </summary>
+        public int Id { get; set; }
     }
     public class CatalogImportModel : CatalogImportExportBaseModel
     {
@@ -205,6 +210,7 @@ namespace Atlas.Application.Models
         public IEnumerable<CciExportModel> Ccis { get; set; }
         public IEnumerable<ControlObjectiveExportModel> Objectives { get; set; }
         public IEnumerable<ControlTestExportModel> Tests { get; set; }
+        public int Id { get; set; }
     }
     public class SecurityControlImportModel : SecurityControlImportExportBaseModel
     {
@@ -225,6 +231,7 @@ namespace Atlas.Application.Models
     }
     public class ControlParameterExportModel : ControlParameterImportExportBaseModel
     {
+        public int Id { get; set; }
     }
     public class ControlParameterImportModel : ControlParameterImportExportBaseModel
     {
@@ -243,6 +250,7 @@ namespace Atlas.Application.Models
     }
     public class CciExportModel : CciImportExportBaseModel
     {
+        public int Id { get; set; }
     }
     public class CciImportModel : CciImportExportBaseModel
     {
@@ -257,6 +265,7 @@ namespace Atlas.Application.Models
     }
     public class ControlObjectiveExportModel : ControlObjectiveImportExportBaseModel
     {
+        public int Id { get; set; }
     }
     public class ControlObjectiveImportModel : ControlObjectiveImportExportBaseModel
     {
@@ -270,6 +279,7 @@ namespace Atlas.Application.Models
     }
     public class ControlTestExportModel : ControlTestImportExportBaseModel
     {
+        public int Id { get; set; }
     }
     public class ControlTestImportModel : ControlTestImportExportBaseModel
     {

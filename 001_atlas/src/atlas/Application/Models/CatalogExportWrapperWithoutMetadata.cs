@@ -1,10 +1,11 @@
 namespace Atlas.Application.Models
 {
     /// <summary>
-    /// The catalog export under its "Catalog" key, written without the metadata block.
+    /// The catalog export under its "Catalog" key, written without the stored records' ids: the shape an import
+    /// reads.
     /// </summary>
     public class CatalogExportWrapperWithoutMetadata
     {
-        public CatalogExportModel Catalog { get; set; }
+        public CatalogImportModel Catalog { get; set; }
     }
 }
