@@ -80,6 +80,7 @@ namespace atlas.Models
         public virtual DbSet<customFieldsData> CustomFieldsData { get; set; }
         public virtual DbSet<customFieldsSelectItems> CustomFieldsSelectItems { get; set; }
         public virtual DbSet<Dashboards> Dashboards { get; set; }
+        public virtual DbSet<DashboardAccessControl> DashboardAccessControl { get; set; }
         public virtual DbSet<dashboardWidgets> DashboardWidgets { get; set; }
         public virtual DbSet<Data> Data { get; set; }
         public virtual DbSet<DatabaseVirtualLock> DatabaseVirtualLocks { get; set; }

@@ -42,13 +42,13 @@ namespace Atlas.Application.Interfaces
 		/// <param name="record">Record DTO</param>
 		/// <param name="cancellationToken">Optional cancellation token.</param>
 		/// <returns></returns>
-		Task<Atlas.Entities.Models.DashboardAccessControl> AddAccessControlGroup(Atlas.Application.Models.DashboardAccessControlCreateModel record, CancellationToken cancellationToken);
+		Task<atlas.Models.DashboardAccessControl> AddAccessControlGroup(Atlas.Application.Models.DashboardAccessControlCreateModel record, CancellationToken cancellationToken);
 
 		/// <summary> Removes access from the dashboard's allowed roles. </summary>
 		/// <param name="intID">Dashboard ID.</param>
 		/// <param name="cancellationToken">Optional cancellation token.</param>"
 		/// <returns></returns>
-		Task<Atlas.Entities.Models.DashboardAccessControl> RemoveAccessControlGroup(int intID, CancellationToken cancellationToken);
+		Task<atlas.Models.DashboardAccessControl> RemoveAccessControlGroup(int intID, CancellationToken cancellationToken);
 
 		/// <summary> Return all access control list associated through the given dashboard.</summary>
 		/// <param name="intID">Dashboard ID to retrieve ACL for.</param>

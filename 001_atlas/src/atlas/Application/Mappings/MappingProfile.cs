@@ -160,6 +160,10 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.controlObjectives, Atlas.ResponseModels.ControlObjectiveResponseModel>();
         CreateMap<atlas.Models.customFields, atlas.ViewModels.CustomFieldsViewModel>();
         CreateMap<atlas.Models.dashboardWidgets, atlas.ViewModels.DashboardWidgetViewModel>();
+        CreateMap<atlas.Models.Dashboards, Atlas.ResponseModels.DashboardResponseModel>();
+        CreateMap<atlas.Models.DashboardAccessControl, Atlas.ResponseModels.DashboardAccessControlResponseModel>();
+        CreateMap<Atlas.Application.Models.DashboardCreateModel, atlas.Models.Dashboards>(MemberList.Source);
+        CreateMap<Atlas.Application.Models.DashboardUpdateModel, atlas.Models.Dashboards>(MemberList.Source);
         CreateMap<atlas.Models.datacalls, atlas.ViewModels.DataCallViewModel>();
         CreateMap<atlas.Models.events, atlas.ViewModels.EventViewModel>();
         CreateMap<atlas.Models.exceptions, atlas.ViewModels.ExceptionViewModel>();

@@ -1,7 +1,7 @@
 namespace Atlas.Application.Models
 {
-    public class DashboardUpdateModel
+    public class DashboardUpdateModel : DashboardCreateModel
     {
-
+        public int Id { get; set; }
     }
 }
