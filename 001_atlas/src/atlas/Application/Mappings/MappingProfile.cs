@@ -138,6 +138,12 @@ public class MappingProfile : Profile
             .ForMember(d => d.Initials, o => o.Ignore());
         CreateMap<atlas.Models.atlasUser, atlas.ViewModels.atlasUserViewModel>();
         CreateMap<atlas.Models.catalogues, Atlas.Application.Models.CatalogResponseModel>();
+        // A new catalog's controls are written by CatalogService; an update keeps the stored value of a member left null.
+        CreateMap<Atlas.Application.Models.CatalogCreationModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForSourceMember(s => s.SecurityControls, o => o.DoNotValidate())
+            .ForMember(d => d.SecurityControls, o => o.Ignore());
+        CreateMap<Atlas.Application.Models.CatalogUpdateModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member != null));
         CreateMap<atlas.Models.comments, atlas.ViewModels.CommentViewModel>()
             .ForMember(d => d.Name, o => o.Ignore())
             .ForMember(d => d.Avatar, o => o.Ignore());
@@ -154,6 +160,10 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.controlObjectives, Atlas.ResponseModels.ControlObjectiveResponseModel>();
         CreateMap<atlas.Models.customFields, atlas.ViewModels.CustomFieldsViewModel>();
         CreateMap<atlas.Models.dashboardWidgets, atlas.ViewModels.DashboardWidgetViewModel>();
+        CreateMap<atlas.Models.Dashboards, Atlas.ResponseModels.DashboardResponseModel>();
+        CreateMap<atlas.Models.DashboardAccessControl, Atlas.ResponseModels.DashboardAccessControlResponseModel>();
+        CreateMap<Atlas.Application.Models.DashboardCreateModel, atlas.Models.Dashboards>(MemberList.Source);
+        CreateMap<Atlas.Application.Models.DashboardUpdateModel, atlas.Models.Dashboards>(MemberList.Source);
         CreateMap<atlas.Models.datacalls, atlas.ViewModels.DataCallViewModel>();
         CreateMap<atlas.Models.events, atlas.ViewModels.EventViewModel>();
         CreateMap<atlas.Models.exceptions, atlas.ViewModels.ExceptionViewModel>();
