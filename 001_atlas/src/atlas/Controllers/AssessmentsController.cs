@@ -15,6 +15,7 @@ using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using atlas.ViewModels;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using AssessmentCreateModel = Atlas.Application.Models.AssessmentCreateModel;
 
 namespace atlas.Controllers
 {

@@ -240,6 +240,7 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
+        public virtual DbSet<assessment_types> AssessmentTypes { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {

@@ -33,5 +33,6 @@ namespace atlas.Models
         public int ImplementationId { get; set; }
         public virtual ControlTest ParentTest { get; set; }
         public bool IsPublic { get; set; }
+        public virtual ControlTestScore Score { get; set; }
     }
 }

@@ -66,7 +66,7 @@ namespace atlas.Models
         public string VerificationStatus { get; set; }
         public DateTime DateVerified { get; set; }
         public virtual Organization Org { get; set; }
-        public string ComplianceBps { get; set; }
+        public decimal ComplianceBps { get; set; }
         public string Result { get; set; }
         public DateTime? DueDate { get; set; }
         public decimal ActualCost { get; set; }
@@ -76,6 +76,13 @@ namespace atlas.Models
         public string OSCALComponent { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
+        public string Owner { get; set; }
+        public string AreaCode { get; set; }
+        public virtual controlImplementation Control { get; set; }
+        public string FunctionLocationCode { get; set; }
+        public int Overdue { get; set; }
+        public int AerNumber { get; set; }
+        public string AssessmentTypeRef { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -2,6 +2,7 @@ using atlas.ViewModels;
 using atlas.Models;
 using Atlas.Application.Models;
 using OneOf;
+using AssessmentCreateModel = Atlas.Application.Models.AssessmentCreateModel;
 
 namespace Atlas.Application.Interfaces;
 

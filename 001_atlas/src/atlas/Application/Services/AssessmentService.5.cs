@@ -18,26 +18,19 @@ using System.Threading.Channels;
 using Atlas.Application;
 using Newtonsoft.Json;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using AssessmentCreateModel = Atlas.Application.Models.AssessmentCreateModel;
 
 namespace Atlas.Application.Services;
 
 public partial class AssessmentService : IAssessmentService
 {
     /// <summary>
-    /// strReport must be a JSON object that contains "reportName" and "reportSubtitle". If either
-    /// key is missing, the dictionary indexer throws KeyNotFoundException. If the JSON is null,
-    /// searchObject is null and that line throws.
+    /// strReport is the list request (SearchModel) as JSON. If the JSON is null, search is null
+    /// and Filter throws.
     /// </summary>
     public async Task<object> Report(string strUserName, string strReport, CancellationToken cancellationToken = default)
     {
-        Dictionary<string, dynamic>? searchObject;
-        searchObject = JsonConvert.DeserializeObject<Dictionary<string, dynamic>>(strReport);
-        var search = new SearchModel()
-        {
-            Search = searchObject,
-            ReportName = searchObject["reportName"],
-            ReportSubtitle = searchObject["reportSubtitle"],
-        };
+        var search = JsonConvert.DeserializeObject<SearchModel>(strReport);
         return await Filter(strUserName, search, cancellationToken);
     }
     /// <summary>
@@ -47,19 +40,30 @@ public partial class AssessmentService : IAssessmentService
     public async Task<ListView<object>>Filter(string strUserName, SearchModel search, CancellationToken cancellationToken=default)
     {
 
-        var searchResults = await _dataRepository.Read<assessments>(null, cancellationToken)
-            .SearchTextSpanning(search.Search, "assessments", _mapper, null, cancellationToken)
-            
-            .OrderOrSortBy(search.SortBy, search.SortDirection, _mapper)
-            .ToListView(search.PageSize, search.PageNumber, _mapper);
+        var (ids, totalCount) = await _dataRepository.Read<assessments>(null, cancellationToken)
+            .AssessmentBaseQuery(search)
+            .ExecuteParamSearch(search, _dataRepository, "assessments");
+
+        var rows = await _dataRepository.Read<assessments>(null, cancellationToken)
+            .Where(x => ids.Contains(x.Id))
+            .SortAndPageQuery(search)
+            .ToListAsync(cancellationToken);
+
+        var searchResults = new ListView<object>
+        {
+            TotalItems = totalCount,
+            Items = _mapper.Map<List<AssessmentViewModel>>(rows).ToList<object>()
+        };
         
         return searchResults;
     }
 
     public async Task<IEnumerable<AssessmentViewModel>> QueryByCustomField(string strFieldName, string strValue, string strUserName, CancellationToken cancellationToken = default)
     {
+        var moduleId = ModuleDefinition.GetModuleIdByType(typeof(assessments));
         var queryResult = await _dataRepository.Read<assessments>(null, cancellationToken)
-            .QueryByCustomFieldQuery(strFieldName, strValue, cancellationToken)
+            .Where(x => _atlasDbContext.CustomFieldsData.Any(cfd => cfd.parentId == x.Id && cfd.moduleId == moduleId &&
+                                                                    cfd.fieldName == strFieldName && cfd.fieldValue == strValue))
             
             .Select(q => _mapper.Map<AssessmentViewModel>(q)).ToListAsync(cancellationToken);
         return queryResult;

@@ -215,7 +215,7 @@ namespace Atlas.Application.Services
                     _dataRepository.Delete(assessment);
                 }
 
-                var recordsDeleted = await _dataRepository.SaveChanges(cancellationToken);
+                var recordsDeleted = await _dataRepository.GetDbContext().SaveChangesAsync(cancellationToken);
 
                 // Success means the saved row count equals the number of requested ids. Any
                 // difference is treated as a partial failure and logged, and false is returned.

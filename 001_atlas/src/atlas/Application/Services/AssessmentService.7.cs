@@ -11,11 +11,10 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Primitives;
 using System.Collections.Generic;
 using System.Threading;
-using ValidationResult = Atlas.Application.Validation.ValidationResult;
-using ValidationError = Atlas.Application.Validation.ValidationError;
-using AuditLogModel = Atlas.API.Models.AuditLogModel;
+using System.ComponentModel.DataAnnotations;
 using Atlas.Application.Enums;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
+using AssessmentCreateModel = Atlas.Application.Models.AssessmentCreateModel;
 
 namespace Atlas.Application.Services;
 
@@ -59,6 +58,16 @@ public partial class AssessmentService : IAssessmentService
     }
 
     /// <summary>
+    /// The assessments the current user leads, as far as the user may read them.
+    /// </summary>
+    private async Task<IEnumerable<assessments>> FindMyAssessmentsAsync(CancellationToken cancellationToken = default)
+    {
+        return await GetAssessmentsForUser()
+            .Where(a => a.LeadAssessorId == _requestContext.UserId)
+            .ToListAsync(cancellationToken);
+    }
+
+    /// <summary>
     /// Get assessment trends by Assessment Schedule (or Risk) parent.
     /// strModule: "schedules" or "risks".
     /// </summary>
@@ -89,8 +98,7 @@ public partial class AssessmentService : IAssessmentService
             throw new ValidationException("Invalid module. Use 'schedules' or 'risks'.");
         }
 
-        var controlTestScores = await _dataRepository.Read<ControlTestResult>(
-                includeRelated: false)
+        var controlTestScores = await _dataRepository.Read<ControlTestResult>()
             .Include(x => x.Score)
             .Where(x => ass.Select(a => a.Id).Contains(x.ParentAssessmentId))
             .Select(c => new
@@ -129,16 +137,12 @@ public partial class AssessmentService : IAssessmentService
     {
         // Assessments whose parent is another assessment are excluded here. If no row matches,
         // resResults is null and the next line throws.
-        var resResults = await _dataRepository.Read<assessments>(x => x.Id == intId && x.ParentAssessmentType != AssessmentParentTypes.Assessment, true).FirstOrDefaultAsync();
-
-        // get the actual assessment type
-        Assessment.Domain.Interfaces.IAssessmentDataRepository<assessments> dataService =
-            ServiceResolver.For<AssessmentIdentity>(resResults.AssessmentClass, resResults, _dataRepository, _mapper, _requestContext);
+        var resResults = await _dataRepository.Read<assessments>().Where(x => x.Id == intId && x.ParentAssessmentType != AssessmentParentTypes.Assessment).FirstOrDefaultAsync();
 
         // merge results = domain + details merged into single model
-        var result = dataService.Find(intId, cancellationToken);
+        var result = await Find(intId, cancellationToken);
 
-        return null;
+        return result;
 
     }
     
@@ -153,7 +157,7 @@ public partial class AssessmentService : IAssessmentService
 
         // Ids are read after AddOrUpdate, so the audit logs and snapshots depend on the save
         // having assigned keys.
-        var resAdd = await _dataRepository.AddOrUpdate(returnedAssessments, cancellationToken);
+        var resAdd = await _dataRepository.AddOrUpdate<assessments>(returnedAssessments, cancellationToken);
 
         // create history records as a bulk
         var assessmentIds = returnedAssessments.Select(x => x.Id).ToList();
@@ -179,17 +183,17 @@ public partial class AssessmentService : IAssessmentService
 
         // get all control tests linked to these assessments
         var controlTests = await _dataRepository
-                                .Read<ControlTestResult>(includeRelated: false)
+                                .Read<ControlTestResult>()
                                 .Where(x => recordIds.Contains(x.ParentAssessmentId))
                                 .ToListAsync(cancellationToken);
 
         // Control tests are deleted before their parent assessments so no rows are left pointing
         // at deleted assessments.
-        await _dataRepository.Delete(controlTests, cancellationToken);
+        await _dataRepository.Delete<ControlTestResult>(controlTests, cancellationToken);
 
         // Ids that match no row are skipped; only assessments found here are deleted and logged.
-        var recordsToDelete = await _dataRepository.Read<assessments>(x => recordIds.Contains(x.Id), false, cancellationToken).ToListAsync(cancellationToken);
-        bool deleted = await _dataRepository.Delete(recordsToDelete, cancellationToken);
+        var recordsToDelete = await _dataRepository.Read<assessments>(null, cancellationToken).Where(x => recordIds.Contains(x.Id)).ToListAsync(cancellationToken);
+        bool deleted = await _dataRepository.Delete<assessments>(recordsToDelete, cancellationToken);
         // create audit logs
         await _historyService.BatchCreateAuditLog(recordsToDelete, IHistoryService.HistoryEventType.Delete, cancellationToken);
 

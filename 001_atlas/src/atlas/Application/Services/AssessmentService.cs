@@ -5,6 +5,9 @@ using Atlas.ServiceContracts;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 using atlas.Models;
 using atlas.ViewModels;
+using AutoMapper;
+using Microsoft.EntityFrameworkCore;
+using System.Threading.Channels;
 #pragma warning disable 1591 // Compensating Control 
 #pragma warning disable SA1600 // Compensating Control 
 
