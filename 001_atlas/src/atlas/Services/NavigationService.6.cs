@@ -116,8 +116,8 @@ namespace atlas.Services
         /// Loads one page of records whose parent is the given id within the given module; both
         /// must match, since ids alone can repeat across modules.
         /// </summary>
-        private async Task<List<TModel>> Get<TModel>(int id, string moduleName, Expression<Func<TModel, string>> orderBy,
-            Expression<Func<TModel, object>>[] includes, int skip, int pageSize)
+        private async Task<List<TModel>> GetChildRecords<TModel>(int id, string moduleName, int skip, int pageSize,
+            Expression<Func<TModel, object>>[] includes, Expression<Func<TModel, string>> orderBy)
             where TModel : class, IEntity, IAccessPermissions
         {
             var query = _dataRepository.Read<TModel>().OrderBy(orderBy)

@@ -10,6 +10,7 @@ using Atlas.Application.Models;
 using Asp.Versioning;
 using Atlas.Application.Interfaces;
 using Atlas.Domain.Entities;
+using Atlas.Models.Contracts;
 
 
 
@@ -269,15 +270,15 @@ namespace atlas.Services
                 }
                 else if (strModule == "requirements")
                 {
-                    await RequirementLookUp(intId, treeData);
+                    await FindRequirement(intId, treeData);
                 }
                 else if (strModule == "risks")
                 {
-                    await RiskLookUp(intId, treeData);
+                    await FindRisk(intId, treeData);
                 }
                 else if (strModule == "security-controls")
                 {
-                    await SecurityControlLookUp(intId, treeData);
+                    await FindSecurityControl(intId, treeData);
                 }
                 else if (strModule == "securityplans")
                 {
@@ -298,6 +299,89 @@ namespace atlas.Services
                 else if (strModule == "threat-models")
                 {
                     await BuildThreatModelNavigation(intId, treeData);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Adds the requirement and its children, then climbs to its stored parent; a missing
+        /// requirement adds nothing.
+        /// </summary>
+        private async Task FindRequirement(int intId, List<NavigationNode> treeData)
+        {
+            var dataReq = await _dataRepository.Read<Requirement>().Where(x => x.Id == intId)
+                .Select(x => new
+                {
+                    x.Id, x.Title, x.ParentId,
+                    x.ParentModule
+                }).FirstOrDefaultAsync();
+            if (dataReq != null)
+            {
+                var nodeReq = new NavigationNode
+                {
+                    text = dataReq.Title + " (ID: " + dataReq.Id + ")",
+                    link = "/modules/requirements/" + dataReq.Id,
+                    module = "Requirement",
+                    moduleMappedName = "requirements"
+                };
+                var childrenCountsReq =
+                    await GetChildrenCounts(intId, "requirements");
+                CreateNodes(nodeReq, childrenCountsReq, intId, "requirements", treeData);
+                if (CheckParent(dataReq.ParentModule, dataReq.ParentId))
+                {
+                    await Find(dataReq.ParentId, dataReq.ParentModule, treeData);
+                }
+            }
+        }
+
+        private async Task FindRisk(int intId, List<NavigationNode> treeData)
+        {
+            var dataRisk = await _dataRepository.Read<risks>().Where(x => x.Id == intId)
+                .Select(x => new { x.Id, x.RiskStatement, x.ParentId, x.ParentModule })
+                .FirstOrDefaultAsync();
+            if (dataRisk != null)
+            {
+                var nodeRisk = new NavigationNode
+                {
+                    text = dataRisk.RiskStatement + " (ID: " + dataRisk.Id + ")",
+                    link = "/modules/risks/" + dataRisk.Id,
+                    module = "Risk",
+                    moduleMappedName = "risks"
+                };
+                var childrenCountsRisk = await GetChildrenCounts(intId, "risks");
+                CreateNodes(nodeRisk, childrenCountsRisk, intId, "risks", treeData);
+                if (CheckParent(dataRisk.ParentModule, dataRisk.ParentId))
+                {
+                    // The same parent check as for requirements applies, so a risk whose parent points
+                    // back to one of its own descendants is walked with no depth limit.
+                    await Find(dataRisk.ParentId, dataRisk.ParentModule,treeData);
+                }
+            }
+        }
+
+        private async Task FindSecurityControl(int intId, List<NavigationNode> treeData)
+        {
+            var dataSecurityControl = await _dataRepository.Read<security_controls>()
+                .Where(x => x.Id == intId)
+                .Select(x => new { x.Id, x.Title, x.CatalogueID }).FirstOrDefaultAsync();
+            if (dataSecurityControl != null)
+            {
+                var nodeSecurityControl = new NavigationNode
+                {
+                    text = dataSecurityControl.Title + " (ID: " + dataSecurityControl.Id + ")",
+                    link = "/modules/security-controls/" + dataSecurityControl.Id,
+                    module = "SecurityControl",
+                    moduleMappedName = "security-controls"
+                };
+                var childrenCountsSecurityControl =
+                    await GetChildrenCounts(intId, "security-controls");
+                CreateNodes(nodeSecurityControl, childrenCountsSecurityControl, intId,
+                    "security-controls", treeData);
+                if (CheckParent("catalogues", dataSecurityControl.CatalogueID))
+                {
+                    // A security control hangs under its catalogue, so the walk goes on upward
+                    // through Find's "catalogues" case.
+                    await Find(dataSecurityControl.CatalogueID, "catalogues", treeData);
                 }
             }
         }
@@ -454,6 +538,229 @@ namespace atlas.Services
                 }
             }
             treeData.Add(node);
+
+        }
+
+        /// <summary>
+        /// Reads a public property by name through reflection. A dotted path walks nested objects,
+        /// so "Owner.Name" reads Owner first and then Name on the result.
+        /// </summary>
+        private static object? GetPropertyValue(object record, string propertyName)
+        {
+            // A null record throws. This also covers a nested path whose intermediate value is
+            // null, because that null is passed back in as the record.
+            if (record == null)
+            {
+                throw new ArgumentException($"Value cannot be null.", nameof(record));
+            }
+
+            // A null name throws. An empty name reaches GetProperty and finds no match, so the
+            // method returns null.
+            if (propertyName == null)
+            {
+                throw new ArgumentException($"Value cannot be null.", nameof(propertyName));
+            }
+
+            // Check if it's a nested property
+            if (propertyName.Contains('.'))
+            {
+                // Split the property name into parts
+                var parts = propertyName.Split('.', 2);
+                // Recursively call this function to get the nested value
+                return GetPropertyValue(GetPropertyValue(record, parts[0]), parts[1]);
+            }
+
+            // Handle non-nested properties
+            var property = record.GetType().GetProperty(propertyName);
+            // An unknown property name gives null rather than an exception. Only public instance
+            // properties are found, and the name match is case-sensitive.
+            return property != null ? property.GetValue(record, null) : null;
+        }
+
+        /// <summary>
+        /// Turns fetched records into tree children, one per record, keeping the input order. Title
+        /// is read through the titleProperty path, and IsLeaf depends on whether the record has
+        /// children of its own.
+        /// </summary>
+        private async Task<List<NavigationChildren>> MapNavigationChildren<T>(List<T> records, string recordType, string titleProperty) where T : class, IEntity
+        {
+            // An empty input list gives an empty result without calling CheckChildren at all.
+            var children = new List<NavigationChildren>();
+            // CheckChildren is awaited once per record, one after another. A page of n records
+            // therefore makes n sequential child checks.
+            foreach (var record in records)
+            {
+                // If the title property is missing or null, Title becomes an empty string rather
+                // than null. IsLeaf is the inverse of the CheckChildren result.
+                var child = new NavigationChildren
+                {
+                    Id = record.Id,
+                    Title = GetPropertyValue(record, titleProperty)?.ToString() ?? "",
+                    IsLeaf = await CheckChildren(record.Id, recordType) ? false : true
+                };
+
+                children.Add(child);
+            }
+            return children;
+        }
+
+        /// <summary>
+        /// Builds the per-module count list shown to the user, leaving out modules with nothing
+        /// linked. The list keeps the fixed order written below.
+        /// </summary>
+        private async Task<List<NavigationCount>> MapChildrenCounts(ChildrenCounts counts)
+        {
+            // Each display name is awaited in turn, so this method makes twenty sequential name
+            // lookups, even for modules that are later dropped.
+            var mappedCounts = new List<NavigationCount>();
+
+            // ModuleName has to be the same informal name passed to the display-name lookup. The
+            // two strings are repeated in each block and must be kept in step.
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("assessments"),
+                ModuleName = "assessments",
+                TotalCount = counts.Assessments
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("assets"),
+                ModuleName = "assets",
+                TotalCount = counts.Assets
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("cases"),
+                ModuleName = "cases",
+                TotalCount = counts.Cases
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("causalanalysis"),
+                ModuleName = "causalanalysis",
+                TotalCount = counts.Causal
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("changes"),
+                ModuleName = "changes",
+                TotalCount = counts.Changes
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("controls"),
+                ModuleName = "controls",
+                TotalCount = counts.Controls
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("datacalls"),
+                ModuleName = "datacalls",
+                TotalCount = counts.DataCalls
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("exceptions"),
+                ModuleName = "exceptions",
+                TotalCount = counts.Exceptions
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("incidents"),
+                ModuleName = "incidents",
+                TotalCount = counts.Incidents
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("interconnects"),
+                ModuleName = "interconnects",
+                TotalCount = counts.Interconnects
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("issues"),
+                ModuleName = "issues",
+                TotalCount = counts.Issues
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("policies"),
+                ModuleName = "policies",
+                TotalCount = counts.Policies
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("projects"),
+                ModuleName = "projects",
+                TotalCount = counts.Projects
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("requirements"),
+                ModuleName = "requirements",
+                TotalCount = counts.Requirements
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("risks"),
+                ModuleName = "risks",
+                TotalCount = counts.Risks
+            });
+
+            // This module is keyed as "security-controls", with a hyphen, unlike
+            // "securitycontrols" used by SecurityControlLookUp.
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("security-controls"),
+                ModuleName = "security-controls",
+                TotalCount = counts.SecurityControls
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("securityplans"),
+                ModuleName = "securityplans",
+                TotalCount = counts.SecurityPlans
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("supplychain"),
+                ModuleName = "supplychain",
+                TotalCount = counts.SupplyChain
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("tasks"),
+                ModuleName = "tasks",
+                TotalCount = counts.Tasks
+            });
+
+            mappedCounts.Add(new NavigationCount
+            {
+                DisplayName = await _moduleService.GetModulePluralizedNameByInformalName("threats"),
+                ModuleName = "threats",
+                TotalCount = counts.Threats
+            });
+
+            // Only counts above zero are kept, so zero and negative totals are both dropped. With
+            // all totals zero, the result is an empty list.
+            return mappedCounts.Where(count => count.TotalCount > 0).ToList();
 
         }
 
