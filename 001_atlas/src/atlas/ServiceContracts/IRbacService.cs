@@ -70,4 +70,9 @@ public interface IRbacService
     /// Non-generic form that takes the entity type at runtime, for callers that only hold a Type.
     /// </summary>
     Task<bool> PropagatePermissionsFor(Type type, int recordId, CancellationToken cancellation = default);
+
+    /// <summary>
+    /// The records of a module the current user holds a permission on through their active groups.
+    /// </summary>
+    Task<List<RbacPermissionModel>> GetPermissionsFor<T>(int moduleId, CancellationToken cancellationToken = default) where T : class, IEntity;
 }

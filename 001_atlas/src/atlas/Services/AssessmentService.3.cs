@@ -158,7 +158,7 @@ namespace atlas.Services
         }
         public async Task<object> Report(string strUserName, string strReport, CancellationToken cancellationToken)
         {   
-            var assessmentViewModels= Get(strUserName, cancellationToken);
+            var assessmentViewModels= await Get(strUserName, new Search(), cancellationToken);
             return assessmentViewModels;
         }
         /// <summary>
@@ -186,9 +186,9 @@ namespace atlas.Services
         {
             // The Id of every assessment that has at least one custom field value is collected
             // here.
-            var results = _atlasDbContext.AssessmentsCustomFieldValues
-                .Include(i => i.CreatedBy)
-                .Select(n => n.AssessmentId).ToList();
+            var results = _atlasDbContext.Set<Atlas.Models.FormFieldValue>()
+                .Where(v => v.ParentModule == "assessments")
+                .Select(n => n.ParentId).ToList();
 
             // Admins see public assessments plus any that have custom field values. Other users
             // see public ones plus those whose Id is among the ChildRecordIds granted through
@@ -530,6 +530,26 @@ namespace atlas.Services
             var results = _mapper.Map<AssessmentViewModel>(dpo);
 
             return results;
+        }
+
+        /// <summary>
+        /// The assessments with the given ids, as view models ordered by title. isAdmin tells how the
+        /// caller chose the ids (all it may see, or those granted through rbac); the list is read alike.
+        /// </summary>
+        private IEnumerable<AssessmentViewModel> List(bool isAdmin, List<int> ids, CancellationToken cancellationToken = default)
+        {
+            var assessments = _atlasDbContext.Assessments
+                .AsNoTracking()
+                .Include(x => x.LeadAssessor)
+                .Include(x => x.LastUpdatedBy)
+                .Include(x => x.CreatedBy)
+                .Include(x => x.Facility)
+                .Include(x => x.Org)
+                .Where(x => ids.Contains(x.Id))
+                .OrderBy(x => x.Title)
+                .ToList();
+
+            return _mapper.Map<List<AssessmentViewModel>>(assessments);
         }
 
         public async Task<List<AssessmentViewModel>?> FindByOtherIdentifier(string strId, int tenantId)

@@ -57,7 +57,7 @@ namespace atlas.Services
             // The total is counted after filtering but before paging, so it reports every matching
             // row, not just the current page.
             int intTotal = await iqList.CountAsync(cancellationToken);
-            lstResults.TotalRecords = intTotal;
+            lstResults.TotalItems = intTotal;
 
             if (search != null)
             {
@@ -91,11 +91,11 @@ namespace atlas.Services
                     x.PlannedStart,
                     x.PlannedFinish,
                     x.ActualFinish
-                }).ToListAsync(cancellationToken);
+                }).ToListAsync<object>(cancellationToken);
 
 
                 // Return list for display
-                lstResults.Records = lstReturn;
+                lstResults.Items = lstReturn;
 
                 return lstResults;
             }

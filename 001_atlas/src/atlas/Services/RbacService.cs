@@ -658,5 +658,27 @@ namespace atlas.Services
 
             return hasAccessForId;
         }
+
+        /// <summary>
+        /// The records of a module that the current user holds a permission on through one of their
+        /// active groups in the current tenant, each record once.
+        /// </summary>
+        public async Task<List<RbacPermissionModel>> GetPermissionsFor<T>(int moduleId, CancellationToken cancellationToken = default) where T : class, IEntity
+        {
+            return await _atlasDataRepository.Read<rbac>()
+                .Join(_atlasDataRepository.Read<groups>(),
+                      rbac => rbac.GroupsId, groups => groups.Id, (rbac, groups) => new { rbac, groups })
+                .Join(_atlasDataRepository.Read<userGroups>(),
+                      joined => joined.groups.Id, userGroups => userGroups.GroupsId, (joined, userGroups) => new { joined.rbac, joined.groups, userGroups })
+                .Where(joined => joined.rbac.ModuleId == moduleId &&
+                                joined.groups.Activated &&
+                                joined.groups.TenantsId == (int?)_requestContext.TenantId &&
+                                joined.rbac.TenantsId == (int?)_requestContext.TenantId &&
+                                joined.userGroups.UserId == _requestContext.UserId)
+                .Select(joined => joined.rbac.ParentId)
+                .Distinct()
+                .Select(recordId => new RbacPermissionModel { ChildRecordId = recordId })
+                .ToListAsync(cancellationToken);
+        }
     }
 }
