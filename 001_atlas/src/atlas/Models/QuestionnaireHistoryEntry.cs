@@ -1,4 +1,5 @@
 using Atlas.Models.Contracts;
+using atlas.Helpers;
 
 namespace atlas.Models
 {
@@ -14,7 +15,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public string JsonData { get; set; }
         public bool IsPublic { get; set; }
-        public string Discriminator { get; set; }
+        public QuestionnaireInstanceState Discriminator { get; set; }
         public bool LoginRequired { get; set; }
     }
 }

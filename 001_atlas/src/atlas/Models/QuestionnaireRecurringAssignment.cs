@@ -11,8 +11,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public int? QuestionnaireId { get; set; }
-        public DateTime? StartDate { get; set; }
+        public int QuestionnaireId { get; set; }
+        public DateTime StartDate { get; set; }
         public string Email { get; set; }
         public string Recurrence { get; set; }
         public virtual Questionnaires Questionnaire { get; set; }

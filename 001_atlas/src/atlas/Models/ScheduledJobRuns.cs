@@ -6,7 +6,7 @@ namespace atlas.Models
         public string JobName { get; set; }
         public DateTime TimeStarted { get; set; }
         public bool IsRunning { get; set; }
-        public DateTime TimeEnded { get; set; }
+        public DateTime? TimeEnded { get; set; }
         public bool HadError { get; set; }
     }
 }

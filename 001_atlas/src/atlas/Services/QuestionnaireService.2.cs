@@ -123,7 +123,7 @@ namespace atlas.Services
                 Body = emailBody,
                 DateSent = DateTime.UtcNow,
                 EmailSenderId = createdByUser?.Id,
-                TenantsId = model.Instance.TenantsId,
+                TenantsId = (int)model.Instance.TenantsId,
                 DateLastUpdated = DateTime.UtcNow
             };
 

@@ -9,7 +9,6 @@ using Microsoft.Extensions.Options;
 using Newtonsoft.Json;
 using System.Linq.Expressions;
 using System.Security.Cryptography;
-using static Atlas.Helpers.Enums;
 using System.Collections.Generic;
 using OneOf;
 using atlas.ViewModels;

@@ -1,3 +1,4 @@
+using atlas.Helpers;
 using atlas.Models;
 using Microsoft.EntityFrameworkCore;
 using System;
@@ -19,7 +20,7 @@ namespace atlas.Services
 {
     public partial class QuestionnaireService
     {
-		public async Task<string> SendQuestionnaireCompletionEmail(QuestionnaireInstances? model, string link)
+		public async Task<string> SendSubmittedEmail(QuestionnaireInstances? model, string link)
 		{
 			if (model == null)
 			{
@@ -89,7 +90,7 @@ namespace atlas.Services
 		/// settings into every in-progress instance, matching questions by QIndex. Throws when the
 		/// template or any in-progress instance is missing, and returns the instances after saving.
 		/// </summary>
-		public async Task<List<QuestionnaireInstanceViewModel>> UpdateQuestions(int questionnaireId)
+		public async Task<List<QuestionnaireInstanceViewModel>> UpdateQuestionnaireInstances(int questionnaireId)
         {
             var targetQuestionnaire = await _atlasDataRepository.Read<Questionnaires>()
                 .FirstOrDefaultAsync(x => x.Id == questionnaireId);
@@ -104,7 +105,7 @@ namespace atlas.Services
             // query, which avoids a row per assignee for each instance.
             var assignedQuestionnaires = await _atlasDataRepository.Read<QuestionnaireInstances>()
                 .Include(instance => instance.Assignees)
-                .Where(x => x.ParentQuestionnaireId == questionnaireId && x.InstanceState == QuestionnaireResult.InProgress)
+                .Where(x => x.ParentQuestionnaireId == questionnaireId && x.InstanceState == QuestionnaireInstanceState.InProgress)
                 .AsSplitQuery()
                 .ToListAsync();
 
@@ -210,7 +211,7 @@ namespace atlas.Services
             // Every changed instance is saved in one call after all of them have been processed,
             // so an exception in the loop leaves the stored data unchanged.
             await _atlasDataRepository.AddOrUpdate<QuestionnaireInstances>(assignedQuestionnaires);
-            return assignedQuestionnaires.Select(x => x.MapToViewModel()).ToList();
+            return assignedQuestionnaires.Select(x => new QuestionnaireInstanceViewModel().MapFrom(x)).ToList();
         }
     }
 }

@@ -7,11 +7,11 @@ using Atlas.Models;
 using Atlas.RepositoryContracts;
 using atlas.Models;
 using Atlas.ServiceContracts;
-using HelperQuestionnaireStatus = Atlas.Models.HelperQuestionnaireStatus;
 
 using Atlas.ResponseModels;
 
 using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Identity;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.EntityFrameworkCore.Query;
 
@@ -31,11 +31,14 @@ public partial class QuestionnaireService
     private readonly IUserService _userService;
     private readonly ATLASDbContext _atlasDbContext;
     private readonly RequestContext _requestContext;
+    private readonly UserManager<atlasUser> _userManager;
+    private static readonly Random Rand = new();
     private const string EmailSentSuccessfullyMessage = "Email sent successfully.";
 
 
-    public QuestionnaireService(IAtlasDataRepository atlasDataRepository, ATLASDbContext context, IEmailService emailService, IUserService userService, ATLASDbContext atlasDbContext, RequestContextAccessor requestContextAccessor)
+    public QuestionnaireService(IAtlasDataRepository atlasDataRepository, ATLASDbContext context, IEmailService emailService, IUserService userService, ATLASDbContext atlasDbContext, RequestContextAccessor requestContextAccessor, UserManager<atlasUser> userManager)
     {
+        _userManager = userManager;
         _atlasDataRepository = atlasDataRepository;
         _emailService = emailService;
         _userService = userService;
@@ -137,7 +140,7 @@ public partial class QuestionnaireService
             throw new Exception("File Not Passed");
         }
 
-        ATLASDbContext dbContext = new ATLASDbContext();
+        ATLASDbContext dbContext = _atlasDbContext;
 
         Questionnaires? questionnaire = dbContext.Questionnaires.FirstOrDefault(x => x.Id == questionnaireId);
 
@@ -163,7 +166,7 @@ public partial class QuestionnaireService
         };
         newQuestionnaire.DateCreated = DateTime.UtcNow;
         newQuestionnaire.CreatedById = createdByUser.Id;
-        newQuestionnaire.TenantsId = createdByUser.TenantsId.Value;
+        newQuestionnaire.TenantsId = createdByUser.TenantId.Value;
         newQuestionnaire.Active = true;
         newQuestionnaire.IsPublic = true;
         await _atlasDataRepository.AddOrUpdate(newQuestionnaire);
@@ -181,7 +184,7 @@ public partial class QuestionnaireService
             var email = split[2];
             var org = split[4];
                 
-            var user = await _userService.GetUserByEmailAsync(email);
+            var user = await _userService.GetUserByEmail(email);
                 
             string? assigneeId;
 
@@ -191,15 +194,17 @@ public partial class QuestionnaireService
             }
             else
             {
-                await _userService.RegisterUserAsync(new UserInput
+                await _userManager.CreateAsync(new atlasUser
                 {
+                    UserName = email,
                     Email = email,
                     FirstName = firstName,
                     LastName = lastName,
-                    OrganizationName = org
+                    Company = org,
+                    TenantId = createdByUser.TenantId
                 });
 
-                assigneeId = _userService.GetUserByEmailAsync(email).GetAwaiter().GetResult().Id;
+                assigneeId = _userService.GetUserByEmail(email).GetAwaiter().GetResult().Id;
             }
             var questionnairesList = new List<int>();
             questionnairesList.Add(newQuestionnaire.Id);
@@ -213,7 +218,7 @@ public partial class QuestionnaireService
             };
 
             var CreatedInstances = await SelfAssignQuestionnaire(model);
-            var link = CreateQuestionnaireLink(originUrl, questionnaire, model, true);
+            var link = originUrl + "/questionnaires/response/" + CreatedInstances.First().UUID;
                
             var instance = CreatedInstances.First();
                 
@@ -406,7 +411,7 @@ public partial class QuestionnaireService
     /// <exception cref="Exception"></exception>
     public async Task<List<QuestionnaireInstances>> CreateQuestionnaireInstancesFromQuestionnairesV2(QuestionnaireInstanceModel model)
     {
-        var isSuccess = TryGetAssignmentType(
+        var isSuccess = TryGetAssignmentTypeV2(
             model,
             out var questionnaireInstanceAssignmentType,
             out var errorMessage);
@@ -502,7 +507,7 @@ public partial class QuestionnaireService
                     IsPublic = questionnaire.IsPublic,
                     DueDate = model.DueDate ?? DateTime.UtcNow.AddDays(30),
                     DateLastUpdated = DateTime.UtcNow,
-                    TenantsId = model.TenantsId,
+                    TenantsId = (int)model.TenantsId,
                     AssigneeId = model.AssigneeId,
                     ReviewerId = string.IsNullOrEmpty(model.ReviewerId) ? null : model.ReviewerId,
                     ActiveStatus = true,
@@ -511,7 +516,7 @@ public partial class QuestionnaireService
                     EmailList = model.EmailList,
                     Token = RandomNumberGenerator.GetInt32(100000000, 1000000000),
                     PassingStatus = QuestionnairePassingStatuses.Incomplete,
-                    Recurrence = recurrenceValue.Value.ToString(),
+                    Recurrence = recurrenceValue,
                     Sections = questionnaire.Sections,
                     LoginRequired = questionnaire.LoginRequired,
                     AccessCode = accessCode,
@@ -640,7 +645,7 @@ public partial class QuestionnaireService
                     IsPublic = questionnaire.IsPublic,
                     DueDate = model.DueDate ?? DateTime.UtcNow.AddDays(30),
                     DateLastUpdated = DateTime.UtcNow,
-                    TenantsId = model.TenantsId,
+                    TenantsId = (int)model.TenantsId,
                     AssigneeId = model.AssigneeId,
                     ReviewerId = string.IsNullOrEmpty(model.ReviewerId) ? null : model.ReviewerId,
                     ActiveStatus = true,
@@ -662,7 +667,7 @@ public partial class QuestionnaireService
                 {
                     AssigneeId = model.AssigneeId,
                     Instance = questionnaireInstance,
-                    TenantsId = model.TenantsId,
+                    TenantsId = (int)model.TenantsId,
                     CreatedById = model.CreatedById,
                     LastUpdatedById = model.LastUpdatedById,
                     DateCreated = DateTime.UtcNow,
@@ -789,7 +794,7 @@ public partial class QuestionnaireService
             DateSent = DateTime.UtcNow,
             EmailSenderId = createdByUser?.Id,
             Tenants = null,
-            TenantsId = model.TenantsId,
+            TenantsId = (int)model.TenantsId,
             DateLastUpdated = model.DateLastUpdated
         };
         var result = await _emailService.Send(email, "");
@@ -827,7 +832,7 @@ public partial class QuestionnaireService
             DateSent = DateTime.UtcNow,
             EmailSenderId = createdByUser?.Id,
             Tenants = null,
-            TenantsId = model.Instance.TenantsId,
+            TenantsId = (int)model.Instance.TenantsId,
             DateLastUpdated = model.Instance.DateLastUpdated
         };
         var result = await _emailService.Send(email, "");

@@ -81,5 +81,7 @@ namespace atlas.ViewModels
         /// </summary>
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
+        public int QIndex { get; set; }
+        public string Controls { get; set; }
     }
 }

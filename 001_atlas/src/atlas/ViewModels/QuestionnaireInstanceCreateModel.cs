@@ -106,5 +106,7 @@ namespace atlas.ViewModels
         public int Score { get; set; }
 
         public string Grade { get; set; }
+        public string EmailInstructions { get; set; }
+        public int? PreviousResponseId { get; set; }
     }
 }

@@ -3,7 +3,7 @@ namespace atlas.ViewModels
 {
     public class QuestionnaireInstanceEmailViewModel
     {
-        public Email Email { get; set; }
-        public string Instance { get; set; }
+        public string Email { get; set; }
+        public QuestionnaireInstanceViewModel Instance { get; set; }
     }
 }

@@ -57,6 +57,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions {get; set;} = new();
+        public string Controls { get; set; }
     }
 
     /// <summary>
@@ -107,6 +108,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions { get; set; } = new();
+        public string Controls { get; set; }
 
 
     }

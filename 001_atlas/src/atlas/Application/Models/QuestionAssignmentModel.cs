@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class QuestionAssignmentModel
     {
-        public string AssigneeIds { get; set; }
+        public List<string> AssigneeIds { get; set; }
         public int QuestionId { get; set; }
     }
 }

@@ -4,7 +4,7 @@ namespace Atlas.Application.Models
     public class QuestionnaireInstanceModel
     {
         public string AssigneeId { get; set; }
-        public string Assignees { get; set; }
+        public List<string> Assignees { get; set; }
         public QuestionnaireInstanceAssignmentType AssignmentType { get; set; }
         public string CreatedById { get; set; }
         public DateTime? DueDate { get; set; }

@@ -3,9 +3,9 @@ namespace Atlas.Application.Models
 {
     public class QuestionnaireRecurringAssignmentCreateModel
     {
-        public Email Email { get; set; }
+        public string Email { get; set; }
         public int? QuestionnaireId { get; set; }
         public string Recurrence { get; set; }
-        public DateTime? StartDate { get; set; }
+        public DateTime StartDate { get; set; }
     }
 }
