@@ -30,7 +30,7 @@ namespace Atlas.Models
         public string QUID { get; set; }
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
-        public string Controls { get; set; }
+        public virtual List<questionControl> Controls { get; set; } = new List<questionControl>();
         public int? QuestionnairesId { get; set; }
         public virtual Questionnaires ParentQuestionnaire { get; set; }
         public bool Active { get; set; }

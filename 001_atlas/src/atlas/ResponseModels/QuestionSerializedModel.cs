@@ -1,11 +1,12 @@
 using atlas.Helpers;
+using atlas.Models;
 namespace Atlas.ResponseModels
 {
     public class QuestionSerializedModel
     {
         public bool AskQuestion { get; set; }
         public string ControlNumber { get; set; }
-        public string Controls { get; set; }
+        public List<questionControl> Controls { get; set; }
         public string CreatedById { get; set; }
         public DateTime? DateCreated { get; set; }
         public DateTime? DateLastUpdated { get; set; }

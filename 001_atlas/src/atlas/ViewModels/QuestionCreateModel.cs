@@ -82,6 +82,6 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public int QIndex { get; set; }
-        public string Controls { get; set; }
+        public List<questionControl> Controls { get; set; }
     }
 }

@@ -1,5 +1,6 @@
 using atlas.Helpers;
 using Atlas.Models;
+using atlas.Models;
 using System;
 using System.Collections.Generic;
 
@@ -57,7 +58,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions {get; set;} = new();
-        public string Controls { get; set; }
+        public List<questionControl> Controls { get; set; }
     }
 
     /// <summary>
@@ -108,7 +109,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions { get; set; } = new();
-        public string Controls { get; set; }
+        public List<questionControl> Controls { get; set; }
 
 
     }
