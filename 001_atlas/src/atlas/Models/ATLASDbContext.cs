@@ -240,6 +240,12 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
+        public virtual DbSet<AccessRequestReview> AccessRequestReview { get; set; }
+        public virtual DbSet<Tickets> Tickets { get; set; }
+        public virtual DbSet<system_implementations> system_implementations { get; set; }
+        public virtual DbSet<SecurityPlanInformationTypes> SecurityPlanInformationTypes { get; set; }
+        public virtual DbSet<SecurityPlanControlPartMappings> SecurityPlanControlPartMappings { get; set; }
+        public virtual DbSet<controls> Controls { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {

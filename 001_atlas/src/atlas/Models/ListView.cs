@@ -9,5 +9,11 @@ namespace atlas.Models
         public int TotalItems { get; set; }
         public IEnumerable<T> Items { get; set; }
         public PaginationModel PageInfo { get; set; }
+        public List<T> Containers { get; set; }
+        public int CurrentPageIndex { get; set; }
+        public int PageSize { get; set; }
+        public int TotalEntries { get; set; }
+        public int TotalPageCount { get; set; }
+        public object Values { get; set; }
     }
 }

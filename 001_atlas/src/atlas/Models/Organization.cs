@@ -23,5 +23,6 @@ namespace atlas.Models
         public string FacilityName { get; set; }
         public virtual atlasUser Manager { get; set; }
         public bool IsPublic { get; set; }
+        public bool Disabled { get; set; }
     }
 }

@@ -90,5 +90,7 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
+        public string ControlAcronym { get; set; }
+        public string Number { get; set; }
     }
 }

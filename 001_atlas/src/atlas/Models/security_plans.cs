@@ -152,5 +152,10 @@ namespace atlas.Models
         public int ApplicationTypeId { get; set; }
         public int ApplicationRoleId { get; set; }
         public string SystemAcronym { get; set; }
+        public string PreparerId { get; set; }
+        public SspStatus PlanStatus { get; set; }
+        public virtual List<PlanPoAMs> PlanPoAMs { get; set; } = new List<PlanPoAMs>();
+        public int? SystemStatusId { get; set; }
+        public virtual SystemStatus SystemStatus { get; set; }
     }
 }

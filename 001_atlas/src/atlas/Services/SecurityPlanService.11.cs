@@ -20,8 +20,8 @@ public sealed partial class SecurityPlanService
         // Each await gives up after 600 seconds with a TimeoutException, or earlier if the token
         // is cancelled.
         var controls = await RbacHelper
-            .GetControlImplementations(_context, _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name,
-                _httpContextAccessor.HttpContext?.User.Identity).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            .FilterControlsForUser(_httpContextAccessor.HttpContext?.User, _context, _httpContextAccessor.HttpContext?.User.Identity.Name,
+                _userSvc).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
         // The tenant is looked up separately and applied as a filter on top of the
         // permission-based set.
         var userTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken)
@@ -47,8 +47,8 @@ public sealed partial class SecurityPlanService
     public async Task<object> GetControlsByStatusAsync(string status, CancellationToken cancellationToken)
     {
         var logicalControls = await RbacHelper
-            .GetControlImplementations(_context, _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name,
-                _httpContextAccessor.HttpContext?.User.Identity).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            .FilterControlsForUser(_httpContextAccessor.HttpContext?.User, _context, _httpContextAccessor.HttpContext?.User.Identity.Name,
+                _userSvc).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
         var userTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken)
             .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 

@@ -25,7 +25,7 @@ namespace atlas.Services
     {
         /// <summary>
         /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility
-        /// yields null exactly like a missing id. Only objSecurityPlan is set on the result.
+        /// yields an empty result exactly like a missing id. Only SecurityPlan is set on the result.
         /// </summary>
         public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
         {
@@ -35,10 +35,10 @@ namespace atlas.Services
             /// Get Security Plan information
             ///****************************************
             security_plans objSecurityPlan = await query.SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
-            // Null means either no such plan or no access; callers cannot tell these apart.
+            // An empty result (SecurityPlan null) means either no such plan or no access; callers cannot tell these apart.
             if (objSecurityPlan == null)
             {
-                return null;
+                return default;
             }
 
             ///****
@@ -58,7 +58,7 @@ namespace atlas.Services
             }
             catch (Exception ex)
             {
-                _logger.Error(ex, "Failed to get queryable controlImplementation Data.");
+                _logger.LogError(ex, "Failed to get queryable controlImplementation Data.");
             }
 
             var intTenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
@@ -66,15 +66,13 @@ namespace atlas.Services
             // The measured time covers both the controlImplementation lookup and the tenant
             // lookup.
             stopWatch.Stop();
-            _logger.Information("SecurityPlanService.GetSecurityPlanForUser: contract query execution time in milliseconds: " + stopWatch.ElapsedMilliseconds);
+            _logger.LogInformation("SecurityPlanService.GetSecurityPlanForUser: contract query execution time in milliseconds: " + stopWatch.ElapsedMilliseconds);
 
             ///****
             /// END: Contracts query capability.
             ///****
 
-            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult();
-            
-            aggregateResult.objSecurityPlan = objSecurityPlan;
+            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult { SecurityPlan = objSecurityPlan };
 
             List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
             

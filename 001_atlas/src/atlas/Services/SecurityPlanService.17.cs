@@ -1,4 +1,5 @@
 using atlas.Models;
+using Atlas.Application.Models;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using System.Data;

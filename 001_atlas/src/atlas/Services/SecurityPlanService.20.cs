@@ -7,8 +7,6 @@ using Microsoft.EntityFrameworkCore;
 using YamlDotNet.Core.Tokens;
 
 using static atlas.Helpers.Constants.Strings.JwtClaims;
-using static atlas.Helpers.OpenSource;
-using static atlas.Services.Team.TeamService;
 
 namespace atlas.Services
 {

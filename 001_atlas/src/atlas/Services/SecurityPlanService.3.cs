@@ -55,7 +55,7 @@ public sealed partial class SecurityPlanService
             .Include(x => x.SystemSecurityManager)
             .Include(x => x.Facility)
             .Include(x => x.Org)
-            .Where(x => x.TenantsId == tenantId && x.DateCreated.Value.Year == year)
+            .Where(x => x.TenantsId == tenantId && x.DateCreated.Year == year)
             .GroupBy(GroupByPropertyPath(strGroupBy))
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
@@ -85,24 +85,24 @@ public sealed partial class SecurityPlanService
     {
         return new
         {
-            OpenAccessApprovals = await _dbContext.AccessRequestReview.Where(x =>
+            OpenAccessApprovals = await _context.AccessRequestReview.Where(x =>
                      x.ApproverUserId == strUserId &&
                      x.IsComplete == false)
                  .CountAsync(cancellationToken),
 
-            OpenTickets = await _dbContext.Tickets
+            OpenTickets = await _context.Tickets
                 .Where(x =>
                     x.AssignedTo == strUserId &&
                     x.ClosedAt == null &&
                     (x.SlaTargetTime == null || x.SlaTargetTime < DateTime.Now.AddDays(intDays).Date))
                 .CountAsync(cancellationToken),
 
-            OpenTasks = await _dbContext.tasks.Where(x =>
-                    x.AssignedUserId == strUserId &&
-                    (x.CompletedDate == null) &&
-                    (x.DueDate == null || x.DueDate < DateTime.Now.AddDays(intDays).Date))
+            OpenTasks = await _context.Tasks.Where(x =>
+                    x.assignedToId == strUserId &&
+                    (x.dateClosed == null) &&
+                    (x.dueDate == null || x.dueDate < DateTime.Now.AddDays(intDays).Date))
                 .CountAsync(cancellationToken),
-            SspsNeedingAttention = await _dbContext.security_plans.Where(x =>
+            SspsNeedingAttention = await _context.security_plans.Where(x =>
                      x.SystemOwnerId == strUserId &&
                      x.PreparerId == strUserId &&
                      x.PlanStatus == SspStatus.InProgress)
@@ -118,8 +118,8 @@ public sealed partial class SecurityPlanService
     {
         ISet<string> list = await GetControlsFromSystemSecurityPlanParentId(intId);
 
-        var currentUserId = await _dbContext.Users.Where(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name).Select(x => x.Id).FirstOrDefaultAsync(cancellationToken);
-        var currentUser = await _dbContext.Users.FirstAsync(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name);
+        var currentUserId = await _context.Users.Where(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name).Select(x => x.Id).FirstOrDefaultAsync(cancellationToken);
+        var currentUser = await _context.Users.FirstAsync(x => x.UserName == _httpContextAccessor.HttpContext.User.Identity.Name);
 
         var queryable = (_rbacService
             .FindByUser<system_security_plans>(_httpContextAccessor.HttpContext
@@ -129,7 +129,7 @@ public sealed partial class SecurityPlanService
             .Include(x => x.ControlImplementations)
             .AsNoTracking()
             .Where(x => x.ParentId == intId && list.Contains(x.ControlUid))
-            .Join(_dbContext.system_implementations.Where(x => x.Ssp.ParentId == intId).AsNoTracking()
+            .Join(_context.system_implementations.Where(x => x.Ssp.ParentId == intId).AsNoTracking()
                     .Include(x => x.AssignedUser),
                 p => p.ControlUid,
                 p => p.ControlUid,
@@ -172,7 +172,7 @@ public sealed partial class SecurityPlanService
                  x.systemImplementation.AssignedUser.LastName.Contains(strSearch)));
         }
 
-        var ssp = await _dbContext.security_plans
+        var ssp = await _context.security_plans
             .Include(x => x.Users)
             .Include(x => x.Facility)
             .Include(x => x.PlanAuthorizingOfficial)
@@ -222,34 +222,14 @@ public sealed partial class SecurityPlanService
         lv.Values = ssp;
         return lv;
     }
-
-    public async Task<FedRampCisCrmExportViewModel> ExportFedrampCisCrmData(int intId,
-        CancellationToken cancellationToken = default)
+    /// <summary>
+    ///     The control uids of the system security plans under the given security plan.
+    /// </summary>
+    private async Task<ISet<string>> GetControlsFromSystemSecurityPlanParentId(int intId)
     {
-        var fedRampCisCrmExportViewModel = new FedRampCisCrmExportViewModel();
-
-
-        foreach (var f in _dbContext.FedrampApplicabilityList.Where(x => x.SecurityPlanId == intId))
-        {
-            var result = await _dbContext.system_security_plans
-                .Include(x => x.Control)
-                .Include(x => x.ControlImplementations)
-                .Include(x => x.ControlSummaries)
-                .Where(x => f.System_RefId == x.Control.ReferenceIdentifier)
-                .Select(x =>
-                    new
-                    {
-                        system_security_plans = x, x.ControlImplementations, x.ControlSummaries, x.Control
-                    })
-                .ToListAsync(cancellationToken);
-
-            fedRampCisCrmExportViewModel.Data.Add(new FedRampCisCrmExport
-            {
-                FedRampApplicability = f,
-                system_security_plans = result.Select(x => x.system_security_plans).FirstOrDefault()
-            });
-        }
-
-        return fedRampCisCrmExportViewModel;
+        return (await _context.system_security_plans
+            .Where(x => x.ParentId == intId)
+            .Select(x => x.ControlUid)
+            .ToListAsync()).ToHashSet();
     }
 }

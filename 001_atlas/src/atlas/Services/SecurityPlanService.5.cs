@@ -96,106 +96,6 @@ namespace atlas.Services
         }
 
         /// <summary>
-        /// Gets the Security Plan and all directly related entities
-        /// </summary>
-        public async Task<SecurityPlanAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = new CancellationToken())
-        {
-            var db = _rbacService.FindByUser<atlas.Models.security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-
-            int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
-            var y = await db.Where(x => x.TenantsId == tenantId)
-                                       .Include(c => c.ControlImplementations)
-                                       .Include(x => x.AuthorizedUsers)
-                                       .Include(x => x.CriticalityAnalyses)
-                                       .Include(x => x.OrganizationsPoam)
-                                       .Include(p => p.PortsProtocols)
-                                       .ThenInclude(x=>x.PortsAndProtocols)
-                                       .Include(x => x.Comments.Where(c => c.ParentModule == "securityplans"))
-                                       .Include(x => x.ComponentMappings)
-                                       .ThenInclude(cm => cm.Component)
-                                       .Include(x => x.SecurityPlanInformationTypes)
-                                       .ThenInclude(x => x.Comments)
-                                       .AsNoTracking()
-                                       .FirstOrDefaultAsync(x => x.Id == intId, cancellationToken);
-
-            List<Task<object>> t = new();
-            t.Add(Task.FromResult((Object)_context.AffectedSystems.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.People.AsNoTracking().Include(x => x.Title).Where(x => x.TenantsId == tenantId && (x.ParentId == intId || x.ParentId == -44) && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.AuthorizedUsers.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.Cryptography.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.InformationTypeImpactCia.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.InterconnectionsConnectedIs.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.SecurityPlanControlPartMappings.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            t.Add(Task.FromResult((Object)_context.SecurityPlanInformationTypes.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            t.Add(Task.FromResult((Object)_context.SigningRequests.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.Tags.AsNoTracking().Where(x => x.ParentModule == "securityplans" && x.ParentId == intId && x.TenantsId == tenantId)));
-            t.Add(Task.FromResult((Object)_context.SecurityPlanLead.AsNoTracking().Where(x => x.ParentId == intId && x.ParentModule == "securityplans" && x.TenantsId == tenantId)));
-            t.Add(Task.FromResult((Object)_context.FilesRequest.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.OrganizationsPoam.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            t.Add(Task.FromResult((Object)_context.AssessmentProcedureResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-
-            t.Add(Task.FromResult((Object)_context.CalendarEntries.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
-            t.Add(Task.FromResult((Object)_context.PortsProtocols.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
-            t.Add(Task.FromResult((Object)_context.Assets.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
-            t.Add(Task.FromResult((Object)_context.AssessmentProcedureResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            t.Add(Task.FromResult((Object)_context.BestPracticeResults.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            t.Add(Task.FromResult((Object)_context.ControlReviewComment.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentModule == "securityplans" && x.ParentId == intId)));
-            t.Add(Task.FromResult((Object)_context.ControlFamilyPhaseHistories.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-            t.Add(Task.FromResult((Object)_context.PlanOfActionAndMilestones.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == "securityplans")));
-
-            /* Get related Risks, Issues, Incidents and Threats */
-            t.Add(Task.FromResult((Object)_context.risks.AsNoTracking().Include(x => x.Control).Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId)));
-            List<risks> r = await _context.risks.AsNoTracking().Include(x => x.Control).Where(x => x.TenantsId == tenantId && x.SecurityPlanId == intId).ToListAsync(cancellationToken);
-
-            /* Get Threats and Issues first */
-            var threatIds = r.Select(x => x.Id).ToList();
-
-            List<threats> riskThreats = threatIds.Any() 
-                        ? await _context.RiskThreatMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
-                                                                          .Include(m => m.Threat)
-                                                                          .Select(m => m.Threat).ToListAsync() 
-                        : new List<threats>();
-
-
-            List<issues> riskIssues = threatIds.Any() 
-                        ? await _context.RiskIssueMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
-                                                                           .Include(m => m.Issue)
-                                                                           .Select(m => m.Issue).ToListAsync() 
-                        : new List<issues>();
-
-            List<incidents> riskIncidents = threatIds.Any() 
-                            ? await _context.RiskIncidentMappings.AsNoTracking().Where(m => threatIds.Contains(m.RiskId))
-                                                                                .Include(m => m.Incident)
-                                                                                .Select(m => m.Incident).ToListAsync() 
-                            : new List<incidents>();
-
-            List<controlImplementation> RiskGetControlType = (from s in r
-                                                                join c in _context.ControlImplementations.AsNoTracking() on s.ControlId equals c.Id
-                                                                join v in _context.SecurityControls.AsNoTracking() on c.CloneOfParentId equals v.Id
-                                                                join control in _context.ControlImplementations.AsNoTracking() on v.CCIID equals control.SecurityControlNumber
-                                                                where control.TenantsId == tenantId && s.TenantsId == tenantId && c.TenantsId == tenantId
-                                                                select control).ToList();
-            /* Attach Control type, threats, incidents and issues to parent risk objects */
-            foreach (var rick in r)
-            {
-                rick.Control = RiskGetControlType[0];
-                foreach (var thr in riskThreats)
-                    rick.Threat.Add(thr);
-                foreach (var inc in riskIncidents)
-                    rick.Incident.Add(inc);
-                foreach (var iss in riskIssues)
-                    rick.Issue.Add(iss);
-            }
-
-            return new SecurityPlanAggregateResult
-            {
-                Datasets = System.Threading.Tasks.Task.WhenAll(t),
-                Project = y,
-                Risks = r
-            };
-        }
-
-        /// <summary>
         /// Gets control implementation counts, grouped by security plan, for the given status
         /// </summary>
         /// <param name="status">Planned, Implemented, Inherited or any other value for all</param>
@@ -244,7 +144,7 @@ namespace atlas.Services
         /// </summary>
         public async Task<List<risks>> GetRelatedRisks(int sspId, CancellationToken cancellationToken = new CancellationToken())
         {
-            var db = await RbacHelper.GetRisks(_context, _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name, _httpContextAccessor.HttpContext?.User.Identity).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+            var db = await RbacHelper.GetAllAccessRbacRiskModules(_context, _userSvc, _httpContextAccessor.HttpContext?.User.Identity, _httpContextAccessor.HttpContext?.User.Identity.Name).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
             int tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
             List<risks> risks = await db.AsNoTracking().Include(x => x.Control).Where(x => x.SecurityPlanId == sspId && x.TenantsId == tenantId).ToListAsync(cancellationToken);

@@ -28,9 +28,9 @@ namespace atlas.Services
 
             // Starts from the role-filtered control query so the tenant and parent filters below
             // only narrow what the user may already see.
-            var securityPlan = await RbacHelper.GetControlImplementations(_context,
-                _userSvc, _httpContextAccessor.HttpContext?.User.Identity.Name,
-                _httpContextAccessor.HttpContext?.User.Identity)
+            var securityPlan = await RbacHelper.FilterControlsForUser(_httpContextAccessor.HttpContext?.User,
+                _context, _httpContextAccessor.HttpContext?.User.Identity.Name,
+                _userSvc)
                 .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
 
             // Inner join drops any implementation whose ControlID has no catalog entry, so such
@@ -74,59 +74,6 @@ namespace atlas.Services
                 }).ToListAsync(cancellationToken)
                 .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
             return new { security_plan_ctrls, ciComments };
-        }
-
-        /// <summary>
-        /// Returns null when the plan is not found for this identity, otherwise one view model per
-        /// asset, possibly empty.
-        /// </summary>
-        public async Task<IEnumerable<NormalizedAssetViewModel>?> GetSecurityPlanAssets(int securtiyPlanId, CancellationToken cancellationToken)
-        {
-            var securityPlan = (await _userSvc.GetSecurityPlan(_context, _httpContextAccessor?.HttpContext?.User.Identity, securtiyPlanId).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken));
-
-            if (securityPlan != null)
-            {
-                var viewmodel = new List<NormalizedAssetViewModel>();
-
-                var assets = securityPlan.Assets.Select(x => x.Id).ToList();
-
-                var assetSoftwares = await _context.SoftwareInventory
-                    .Where(sw => assets.Contains(sw.ParentId))
-                    .ToListAsync(cancellationToken)
-                    .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
-
-                // Distinct vendor ids across the whole lookup table, used to count how many of an
-                // asset's vendors are known.
-                var sWvendors = await _context.SoftwareVendorLookup
-                    .Select(x => x.SoftwareVendorId).Distinct()
-                    .ToListAsync(cancellationToken)
-                    .WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
-
-                foreach (var item in securityPlan.Assets)
-                {
-                    var model = new NormalizedAssetViewModel();
-
-                    model.Overview = item;
-                    model.Id = item.Id;
-                    model.SoftwareList = assetSoftwares.Where(sw => sw.ParentId == item.Id).ToList();
-
-                    // Counts matching vendor ids, not software rows: three packages from one
-                    // listed vendor give "1".
-                    model.Software = sWvendors.Where(x => model.SoftwareList.Select(s => s.SoftwareVendorId).Contains(x)).Count().ToString();
-
-                    model.HasPorts = !String.IsNullOrEmpty(item.PortsandProtocols) ? true : false;
-
-                    // These checks run one database count per asset, so a plan with 50 assets
-                    // issues 50 to 150 extra queries.
-                    model.HasFrameworks = _context.AppFrameworkLookups.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0;
-
-                    model.HasCrypto = _context.CryptoKeys.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0 || _context.CryptoCertificates.Where(pfl => pfl.ParentId == item.Id && pfl.ParentModule == "assets").Count() > 0;
-
-                    viewmodel.Add(model);
-                }
-                return viewmodel;
-            }
-            return default;
         }
     }
 }

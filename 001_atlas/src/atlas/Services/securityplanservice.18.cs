@@ -52,8 +52,8 @@ namespace atlas.Services
                 case "DateCreated":
 
                     return plans.AsNoTracking()
-                .Where(sp => sp.TenantsId == tenantId && sp.DateCreated.Value.Year == year)
-                .GroupBy(d => new { month = d.DateCreated.Value.Month, year = d.DateCreated.Value.Year })
+                .Where(sp => sp.TenantsId == tenantId && sp.DateCreated.Year == year)
+                .GroupBy(d => new { month = d.DateCreated.Month, year = d.DateCreated.Year })
                .Select(d => new
                {
                    dt = string.Format("{0}/{1}", d.Key.month, d.Key.year),
@@ -81,8 +81,8 @@ namespace atlas.Services
                 // Same query as the "DateCreated" case, so the two must be changed together.
                 default:
                     return plans.AsNoTracking()
-                    .Where(sp => sp.TenantsId == tenantId && sp.DateCreated.Value.Year == year)
-                    .GroupBy(d => new { month = d.DateCreated.Value.Month, year = d.DateCreated.Value.Year })
+                    .Where(sp => sp.TenantsId == tenantId && sp.DateCreated.Year == year)
+                    .GroupBy(d => new { month = d.DateCreated.Month, year = d.DateCreated.Year })
                    .Select(d => new
                    {
                        dt = string.Format("{0}/{1}", d.Key.month, d.Key.year),

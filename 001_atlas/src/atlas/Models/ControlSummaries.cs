@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public partial class ControlSummaries
+    {
+        public int Id { get; set; }
+    }
+}

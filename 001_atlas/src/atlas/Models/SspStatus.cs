@@ -1,0 +1,7 @@
+namespace atlas.Models
+{
+    public enum SspStatus
+    {
+        InProgress
+    }
+}
