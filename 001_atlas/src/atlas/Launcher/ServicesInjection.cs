@@ -5,7 +5,9 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
+#if SYNCFUSION
 using Atlas.TemplatedExports;
+#endif
 using atlas.Services;
 using Atlas.ServiceContracts;
 using Atlas.Logging;
