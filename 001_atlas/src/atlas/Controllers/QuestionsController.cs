@@ -139,7 +139,7 @@ public class QuestionsController : Controller
             controlsList.Add(c);
         }
 
-        await _atlasDataRepository.AddOrUpdate(controlsList);
+        await _atlasDataRepository.AddOrUpdate<questionControl>(controlsList);
 
         // convert from Question to QuestionViewModel
         QuestionViewModel vm = _questionnaireService.MapFromQuestion(q1);
@@ -199,7 +199,7 @@ public class QuestionsController : Controller
 
         if (controlsList.Count != 0)
         {
-            await _atlasDataRepository.Delete(controlsList);
+            await _atlasDataRepository.Delete<questionControl>(controlsList);
         }
 
         //// now create and save our associated questionControl
@@ -231,7 +231,7 @@ public class QuestionsController : Controller
             controles.Add(c);
         }
 
-        await _atlasDataRepository.AddOrUpdate(controles);
+        await _atlasDataRepository.AddOrUpdate<questionControl>(controles);
 
         // convert from Question to QuestionViewModel
         QuestionViewModel vm = _questionnaireService.MapFromQuestion(q);
@@ -264,7 +264,7 @@ public class QuestionsController : Controller
             .Where(c => c.QuestionId == questionToDelete.Id)
             .ToListAsync();
 
-        await _atlasDataRepository.Delete(controlsList);
+        await _atlasDataRepository.Delete<questionControl>(controlsList);
 
         // now delete the question itself
         await _atlasDataRepository.Delete(questionToDelete);

@@ -1,3 +1,4 @@
+using System.ComponentModel.DataAnnotations.Schema;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -18,5 +19,12 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public bool IsPublic { get; set; }
+
+        /// <summary>
+        /// The information type (a classification type: title, family, identifier and recommended
+        /// impact levels) this categorization rates.
+        /// </summary>
+        [ForeignKey(nameof(InfoTypeId))]
+        public virtual ClassificationTypes InfoType { get; set; }
     }
 }

@@ -43,7 +43,7 @@ namespace atlas.Models
         public bool bRestFile { get; set; }
         public bool bRestRecord { get; set; }
         public bool bRestNone { get; set; }
-        public bool EncryptionExplanationOther { get; set; }
+        public string EncryptionExplanationOther { get; set; }
         public string EncryptionType { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -4,6 +4,6 @@ namespace atlas.Models
     {
         public int Duration { get; set; }
         public string Purpose { get; set; }
-        public string Roles { get; set; }
+        public string[] Roles { get; set; }
     }
 }

@@ -38,15 +38,13 @@ namespace atlas.ViewModels
         public bool bRestFile { get; set; }
         public bool bRestRecord { get; set; }
         public bool bRestNone { get; set; }
-        /// <summary>
-        /// Unlike the other ExplanationOther fields, this one is a bool, not text.
-        /// </summary>
-        public bool EncryptionExplanationOther { get; set; }
+        public string? EncryptionExplanationOther { get; set; }
         public string? EncryptionType { get; set; }
         public string? Notes { get; set; }
         public string? ReferenceUrl { get; set; }
         public bool IsPublic { get; set; }
         public int ParentId { get; set; }
         public string? ParentModule { get; set; }
+        public int FipsNumber { get; set; }
     }
 }

@@ -36,10 +36,7 @@ namespace atlas.ViewModels
         public bool bRestFile { get; set; }
         public bool bRestRecord { get; set; }
         public bool bRestNone { get; set; }
-        /// <summary>
-        /// A bool here as in the create model; changing it to text on one side breaks the mapping.
-        /// </summary>
-        public bool EncryptionExplanationOther { get; set; }
+        public string? EncryptionExplanationOther { get; set; }
         public string? EncryptionType { get; set; }
         public string? Notes { get; set; }
         public string? ReferenceUrl { get; set; }

@@ -39,7 +39,7 @@ namespace Atlas.ExportModels
         public bool bRestFile { get; set; }
         public bool bRestRecord { get; set; }
         public bool bRestNone { get; set; }
-        public bool EncryptionExplanationOther { get; set; }
+        public string EncryptionExplanationOther { get; set; }
         public string EncryptionType { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

@@ -44,9 +44,9 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.Cases, atlas.ViewModels.CaseViewModel>();
         CreateMap<atlas.Models.Categorization, Atlas.ResponseModels.CategorizationResponseModel>();
         CreateMap<atlas.Models.CategorizationAnswers, atlas.ViewModels.CategorizationAnswerViewModel>();
-        // InfoType is the display value of InfoTypeId; no record holds the information types.
+        // InfoType is the display value of InfoTypeId: the classification type's title.
         CreateMap<atlas.Models.CategorizationInfo, atlas.ViewModels.CategorizationInfoViewModel>()
-            .ForMember(d => d.InfoType, o => o.Ignore());
+            .ForMember(d => d.InfoType, o => o.MapFrom(s => s.InfoType.Title));
         CreateMap<atlas.Models.CategorizationInstance, atlas.ViewModels.CategorizationInstanceViewModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionListReponseModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionResponseModel>();
