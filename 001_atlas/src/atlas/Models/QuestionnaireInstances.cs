@@ -40,7 +40,7 @@ namespace atlas.Models
         public virtual atlasUser Reviewer { get; set; }
         public virtual Questionnaires ParentQuestionnaire { get; set; }
         public string UserAccessType { get; set; }
-        public int QuestionnairesId { get; set; }
+        public int? QuestionnairesId { get; set; }
         public int UserAccessGroupId { get; set; }
         public string BindAnswersToInstance { get; set; }
         public virtual Questionnaires Questionnaire { get; set; }

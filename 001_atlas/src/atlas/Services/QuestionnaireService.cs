@@ -590,8 +590,9 @@ public partial class QuestionnaireService
 
         if (questionnaires.Count > 0 && model.CreatedById != null && model.TenantsId >= 0)
         {
-            var questions = await _atlasDataRepository
-                .Read<Question>().Where(question => model.QuestionnaireIds.Contains(question.ParentQuestionnaireId))
+            // The model's tenant, not the request's: the recurring-assignment job calls this with no request.
+            var questions = await _atlasDbContext.Questions.AsNoTracking()
+                .Where(question => question.TenantsId == model.TenantsId && model.QuestionnaireIds.Contains(question.ParentQuestionnaireId))
                 .ToListAsync();
             foreach (var questionnaire in questionnaires)
             {
