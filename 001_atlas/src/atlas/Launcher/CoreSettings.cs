@@ -57,6 +57,11 @@ public class CoreSettings
     public bool RegmlEnabledEnv { get; set; }
 
     /// <summary>
+    /// Address of the RegML service the client talks to.
+    /// </summary>
+    public string? RegmlUrlEnv { get; set; }
+
+    /// <summary>
     /// Application Insights connection string.
     /// </summary>
     public string? AppInsightsConn { get; set; }
@@ -75,4 +80,14 @@ public class CoreSettings
     /// Days to keep log records in the database
     /// </summary>
     public int? MaxLogEventsAgeInDays { get; set; } = MaxLogEventsAgeInDaysDefault;
+
+    /// <summary>
+    /// Key sent in the "api-key" header to the RegML embeddings model.
+    /// </summary>
+    public string RegmlEmbeddingsApiKey { get; set; }
+
+    /// <summary>
+    /// Address of the RegML embeddings model's API.
+    /// </summary>
+    public string RegmlEmbeddingsApiUrl { get; set; }
 }

@@ -80,6 +80,7 @@ namespace atlas.Models
         public virtual DbSet<customFieldsData> CustomFieldsData { get; set; }
         public virtual DbSet<customFieldsSelectItems> CustomFieldsSelectItems { get; set; }
         public virtual DbSet<Dashboards> Dashboards { get; set; }
+        public virtual DbSet<DashboardAccessControl> DashboardAccessControl { get; set; }
         public virtual DbSet<dashboardWidgets> DashboardWidgets { get; set; }
         public virtual DbSet<Data> Data { get; set; }
         public virtual DbSet<DatabaseVirtualLock> DatabaseVirtualLocks { get; set; }
@@ -194,6 +195,7 @@ namespace atlas.Models
         public virtual DbSet<SecurityControlAssessment> SecurityControlAssessment { get; set; }
         public virtual DbSet<security_controls> SecurityControls { get; set; }
         public virtual DbSet<security_plans> SecurityPlans { get; set; }
+        public virtual DbSet<SecurityPlanImports> SecurityPlanImports { get; set; }
         public virtual DbSet<SecurityPrivacy> SecurityPrivacy { get; set; }
         public virtual DbSet<ServiceAccount> ServiceAccounts { get; set; }
         public virtual DbSet<serviceCategoryAssignment> serviceCategoryAssignment { get; set; }
@@ -231,6 +233,8 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.WayfinderActivityLink> WayfinderActivityLink { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeader> WayfinderHeader { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderHeaderInstance> WayfinderHeaderInstance { get; set; }
+        public virtual DbSet<Atlas.Models.WayfinderHeaderMapping> WayfinderHeaderMapping { get; set; }
+        public virtual DbSet<Atlas.Application.Models.WayfinderSmartActivityConfig> WayfinderSmartActivityConfig { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderStage> WayfinderStage { get; set; }
         public virtual DbSet<Atlas.Models.WayfinderTemplate> WayfinderTemplates { get; set; }
         public virtual DbSet<WebHooks> WebHooks { get; set; }
@@ -240,6 +244,13 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
+        public virtual DbSet<assessment_types> AssessmentTypes { get; set; }
+        public virtual DbSet<AccessRequestReview> AccessRequestReview { get; set; }
+        public virtual DbSet<Tickets> Tickets { get; set; }
+        public virtual DbSet<system_implementations> system_implementations { get; set; }
+        public virtual DbSet<SecurityPlanInformationTypes> SecurityPlanInformationTypes { get; set; }
+        public virtual DbSet<SecurityPlanControlPartMappings> SecurityPlanControlPartMappings { get; set; }
+        public virtual DbSet<controls> Controls { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {
@@ -254,6 +265,13 @@ namespace atlas.Models
 
             // An organization's manager is a user of its own, not the inverse of a user's organization.
             builder.Entity<Organization>().HasOne(o => o.Manager).WithMany().HasForeignKey(o => o.ManagerId);
+            // A plan's import and the import's plan are two relations, not each other's inverse.
+            builder.Entity<security_plans>().HasOne(p => p.SecurityPlanImport).WithMany().HasForeignKey(p => p.SecurityPlanImportsId);
+            builder.Entity<SecurityPlanImports>().HasOne(i => i.SecurityPlan).WithMany().HasForeignKey(i => i.SecurityPlanId);
+
+            // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
+            builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
+                .HasForeignKey<Atlas.Application.Models.WayfinderSmartActivityConfig>(c => c.ParentActivityId);
 
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.

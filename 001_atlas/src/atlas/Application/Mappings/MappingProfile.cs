@@ -22,6 +22,9 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Application.Models.NavigationCount, Atlas.ResponseModels.NavigationCountsResponseModel>();
         CreateMap<Atlas.Application.Models.SecurityControlUpdateModel, atlas.Models.security_controls>(MemberList.Source);
         CreateMap<Atlas.Models.Capabilities, Atlas.ResponseModels.CapabilityResponseModel>();
+        // DrNumber is the issue's "dr_number" property, which DeviationController fills in.
+        CreateMap<Atlas.Models.Deviations, Atlas.ResponseModels.DeviationResponseModel>()
+            .ForMember(d => d.DrNumber, o => o.Ignore());
         CreateMap<Atlas.Models.FileTags, Atlas.ResponseModels.FileTagResponseModel>();
         CreateMap<Atlas.Models.Module, Atlas.ResponseModels.ModuleResponseModel>();
         CreateMap<Atlas.Models.Programs, Atlas.ResponseModels.ProgramResponseModel>();
@@ -138,6 +141,12 @@ public class MappingProfile : Profile
             .ForMember(d => d.Initials, o => o.Ignore());
         CreateMap<atlas.Models.atlasUser, atlas.ViewModels.atlasUserViewModel>();
         CreateMap<atlas.Models.catalogues, Atlas.Application.Models.CatalogResponseModel>();
+        // A new catalog's controls are written by CatalogService; an update keeps the stored value of a member left null.
+        CreateMap<Atlas.Application.Models.CatalogCreationModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForSourceMember(s => s.SecurityControls, o => o.DoNotValidate())
+            .ForMember(d => d.SecurityControls, o => o.Ignore());
+        CreateMap<Atlas.Application.Models.CatalogUpdateModel, atlas.Models.catalogues>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member != null));
         CreateMap<atlas.Models.comments, atlas.ViewModels.CommentViewModel>()
             .ForMember(d => d.Name, o => o.Ignore())
             .ForMember(d => d.Avatar, o => o.Ignore());
@@ -154,6 +163,10 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.controlObjectives, Atlas.ResponseModels.ControlObjectiveResponseModel>();
         CreateMap<atlas.Models.customFields, atlas.ViewModels.CustomFieldsViewModel>();
         CreateMap<atlas.Models.dashboardWidgets, atlas.ViewModels.DashboardWidgetViewModel>();
+        CreateMap<atlas.Models.Dashboards, Atlas.ResponseModels.DashboardResponseModel>();
+        CreateMap<atlas.Models.DashboardAccessControl, Atlas.ResponseModels.DashboardAccessControlResponseModel>();
+        CreateMap<Atlas.Application.Models.DashboardCreateModel, atlas.Models.Dashboards>(MemberList.Source);
+        CreateMap<Atlas.Application.Models.DashboardUpdateModel, atlas.Models.Dashboards>(MemberList.Source);
         CreateMap<atlas.Models.datacalls, atlas.ViewModels.DataCallViewModel>();
         CreateMap<atlas.Models.events, atlas.ViewModels.EventViewModel>();
         CreateMap<atlas.Models.exceptions, atlas.ViewModels.ExceptionViewModel>();
@@ -163,7 +176,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.history, atlas.ViewModels.HistoryViewModel>()
             .ForMember(d => d.Avatar, o => o.Ignore());
         CreateMap<atlas.Models.incidents, atlas.ViewModels.IncidentViewModel>();
-        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>();
+        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>()
+            .ForMember(d => d.ControlImplementationIds, o => o.MapFrom(s => s.ControlImplementations.Select(ci => ci.Id)));
         CreateMap<atlas.Models.links, atlas.ViewModels.LinkViewModel>();
         CreateMap<atlas.Models.metadata, atlas.ViewModels.MetadataViewModel>();
         CreateMap<atlas.Models.oscalNamespaceMapping, atlas.ViewModels.OscalNamespaceMappingViewModel>();
