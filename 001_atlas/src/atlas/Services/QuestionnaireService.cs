@@ -507,7 +507,7 @@ public partial class QuestionnaireService
                     IsPublic = questionnaire.IsPublic,
                     DueDate = model.DueDate ?? DateTime.UtcNow.AddDays(30),
                     DateLastUpdated = DateTime.UtcNow,
-                    TenantsId = (int)model.TenantsId,
+                    TenantsId = model.TenantsId,
                     AssigneeId = model.AssigneeId,
                     ReviewerId = string.IsNullOrEmpty(model.ReviewerId) ? null : model.ReviewerId,
                     ActiveStatus = true,
