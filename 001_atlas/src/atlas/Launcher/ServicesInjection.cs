@@ -45,11 +45,7 @@ public static class ServicesInjection
 
     serviceCollection.AddTransient<INewsFeedService, NewsFeedService>();
     // The qualified name selects the implementation in the atlas.Services namespace.
-#if SYNCFUSION
-    // The Word/Excel services (Syncfusion DocIO/XlsIO, which isn't served) aren't built: see the
-    // project's not-built list. Define SYNCFUSION once they are.
     serviceCollection.AddScoped<IWorkflowService, atlas.Services.WorkflowService>();
-#endif
     serviceCollection.AddScoped<ICustomFieldsService, atlas.Services.CustomFieldsService>();
     // The twins (same names in Atlas.Application.* and atlas.Services/Atlas.ServiceContracts) are
     // each registered with their own class by full name.
@@ -62,6 +58,8 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEmailService, EmailService>();
     serviceCollection.AddTransient<IValidatorService, ValidatorService>();
     serviceCollection.AddTransient<ITimeTravelService, TimeTravelService>();
+    // The Word/Excel services (Syncfusion DocIO/XlsIO, which isn't served) aren't built: see the
+    // project's not-built list. Define SYNCFUSION once they are.
 #if SYNCFUSION
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
 #endif

@@ -19,8 +19,6 @@ using System.Threading.Tasks;
 using System.Xml.Linq;
 using System.Xml.XPath;
 using Microsoft.IO;
-using Syncfusion.DocIO.DLS;
-using Syncfusion.XlsIO;
 using atlas.ViewModels;
 
 namespace atlas.Services

@@ -3,6 +3,6 @@ namespace Atlas.Application.Models
     public class WorkflowTemplateStepsCreateModel : WorkflowTemplateStepsBaseModel
     {
         public string ExecutionType { get; set; }
-        public int? WorkflowTemplateId { get; set; }
+        public int WorkflowTemplateId { get; set; }
     }
 }

@@ -5,6 +5,6 @@ namespace Atlas.Application.Models
         public string ExecutionType { get; set; }
         public int Id { get; set; }
         public int Order { get; set; }
-        public int? WorkflowTemplateId { get; set; }
+        public int WorkflowTemplateId { get; set; }
     }
 }
