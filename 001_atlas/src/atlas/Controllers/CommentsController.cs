@@ -165,7 +165,7 @@ namespace atlas.Controllers
                 var newCommentUpdate = UpdateCommentForCreation(newComment, _requestContext.UserId!, _requestContext.TenantId);
                 newComments.Add(newCommentUpdate);
             }
-            await _atlasDataRepository.AddOrUpdate(newComments);
+            await _atlasDataRepository.AddOrUpdate<comments>(newComments);
             foreach (var comment in newComments)
             {
                 await _historyService.CreateAuditLog(comment.ParentModule, comment.ParentID, "Comment");
@@ -223,7 +223,7 @@ namespace atlas.Controllers
                 updatedComments.Add(updatedLinkForSaving);
             }
 
-            await _atlasDataRepository.AddOrUpdate(updatedComments);
+            await _atlasDataRepository.AddOrUpdate<comments>(updatedComments);
             var commentViewModels = mapper.Map<List<CommentViewModel>>(updatedComments);
             return Ok(commentViewModels);
         }

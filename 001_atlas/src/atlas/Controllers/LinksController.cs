@@ -275,7 +275,7 @@ namespace atlas.Controllers
                 }
             }
             // All valid links are saved in one call before any audit entry is written.
-            await _atlasDataRepository.AddOrUpdate(outputLinks.ToArray());
+            await _atlasDataRepository.AddOrUpdate<links>(outputLinks.ToArray());
 
             // audit
             foreach (var link in outputLinks)
@@ -317,7 +317,7 @@ namespace atlas.Controllers
                 }
             }
 
-            await _atlasDataRepository.AddOrUpdate(outputLinks.ToArray());
+            await _atlasDataRepository.AddOrUpdate<links>(outputLinks.ToArray());
             return Ok(outputLinks);
         }
     }

@@ -19,7 +19,7 @@ namespace atlas.Models
         public string UserId { get; set; }
         public string Comment { get; set; }
         public DateTime CommentDate { get; set; }
-        public int? PartId { get; set; }
+        public string PartId { get; set; }
         public string PartType { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

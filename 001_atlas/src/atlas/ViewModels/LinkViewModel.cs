@@ -8,7 +8,7 @@ namespace atlas.ViewModels
         public int TenantsId { get; set; }
         public string URL { get; set; }
         public string Title { get; set; }
-        public int? PartId { get; set; }
+        public string? PartId { get; set; }
         public string PartType { get; set; }
         public int? ExternalId { get; set; }
         public string OtherAttributes { get; set; }

@@ -30,4 +30,6 @@ public class ThreatModelCreateModel
     public string? Source { get; set; }
         
     public DateTime? DatePublished { get; set; }
+
+    public int? ParentRiskModelId { get; set; }
 }

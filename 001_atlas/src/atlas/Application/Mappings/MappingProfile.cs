@@ -182,6 +182,7 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.metadata, atlas.ViewModels.MetadataViewModel>();
         CreateMap<atlas.Models.oscalNamespaceMapping, atlas.ViewModels.OscalNamespaceMappingViewModel>();
         CreateMap<atlas.Models.oscalNamespaces, atlas.ViewModels.OscalNamespacesViewModel>();
+        CreateMap<atlas.Models.oscalNamespaces, Atlas.Application.Models.OscalNamespacesCreateModel>();
         CreateMap<atlas.Models.policies, atlas.ViewModels.PolicyViewModel>();
         CreateMap<atlas.Models.portsProtocols, atlas.ViewModels.PortsProtocolsViewModel>();
         CreateMap<atlas.Models.profileMapping, atlas.ViewModels.ProfileMappingViewModel>();

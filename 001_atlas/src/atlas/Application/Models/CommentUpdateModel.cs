@@ -4,9 +4,9 @@ namespace Atlas.Application.Models
     {
         public string Comment { get; set; }
         public int Id { get; set; }
-        public int? ParentID { get; set; }
+        public int ParentID { get; set; }
         public string ParentModule { get; set; }
-        public int? PartId { get; set; }
+        public string PartId { get; set; }
         public string PartType { get; set; }
         public string UserId { get; set; }
     }

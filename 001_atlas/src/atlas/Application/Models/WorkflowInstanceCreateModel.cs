@@ -4,8 +4,8 @@ namespace Atlas.Application.Models
     {
         public string AtlasModule { get; set; }
         public string Comments { get; set; }
-        public string CurrentStep { get; set; }
-        public string Duration { get; set; }
+        public int CurrentStep { get; set; }
+        public decimal Duration { get; set; }
         public DateTime? EndDate { get; set; }
         public string Name { get; set; }
         public string OwnerId { get; set; }

@@ -1,11 +1,10 @@
-using atlas.Models;
 namespace Atlas.Application.Models
 {
     public class WorkflowInstanceUpdateModel
     {
         public string AtlasModule { get; set; }
-        public comments Comments { get; set; }
-        public string CurrentStep { get; set; }
+        public string Comments { get; set; }
+        public int CurrentStep { get; set; }
         public int Id { get; set; }
         public string Name { get; set; }
         public string OwnerId { get; set; }

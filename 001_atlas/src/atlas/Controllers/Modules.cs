@@ -1,0 +1,10 @@
+namespace atlas.Controllers;
+
+/// <summary>
+/// Module ids (as ModuleIdentification numbers them) that controllers compare custom-field rows'
+/// moduleId with.
+/// </summary>
+public enum Modules
+{
+    ThreatModel = 35
+}
