@@ -204,6 +204,8 @@ namespace Atlas.Application.Services
         {
             await foreach (var request in _channelReader.ReadAllAsync(stoppingToken))
             {
+                // The job and its failure record run as the request that queued it.
+                using var requestContextScope = _threadLevelRequestContextProvider.SetCurrent(request.Context);
                 try
                 {
                     // If this wait is cancelled, the finally still calls Release without a held
