@@ -48,6 +48,8 @@ namespace atlas.Models
         public virtual DbSet<complianceHistory> complianceHistory { get; set; }
         public virtual DbSet<ComplianceRollup> ComplianceRollup { get; set; }
         public virtual DbSet<ComplianceSettings> ComplianceSettings { get; set; }
+        public virtual DbSet<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; }
+        public virtual DbSet<ComplianceSettingsList> ComplianceSettingsList { get; set; }
         public virtual DbSet<ComponentMappings> ComponentMappings { get; set; }
         public virtual DbSet<Components> Components { get; set; }
         public virtual DbSet<Conditions> Conditions { get; set; }

@@ -1,8 +1,9 @@
 using System;
+using Atlas.Models.Contracts;
 
 namespace atlas.Models
 {
-    public partial class ComplianceSettingsFieldGroups
+    public partial class ComplianceSettingsFieldGroups : IEntity
     {
         public int Id { get; set; }
         public int? ComplianceSettingsId { get; set; }
@@ -16,6 +17,6 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string ControlImplFieldType { get; set; }
         public string FieldValue { get; set; }
-        public virtual List<ComplianceSettings> ComplianceSettings { get; set; } = new List<ComplianceSettings>();
+        public virtual ComplianceSettings ComplianceSettings { get; set; }
     }
 }

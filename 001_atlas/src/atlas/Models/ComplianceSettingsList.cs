@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class ComplianceSettingsList : IEntity
     {
         public int Id { get; set; }
-        public virtual List<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; } = new List<ComplianceSettingsFieldGroups>();
+        public virtual ComplianceSettingsFieldGroups ComplianceSettingsFieldGroups { get; set; }
         public string SettingName { get; set; }
         public int ComplianceSettingsFieldGroupsId { get; set; }
         public string StatusName { get; set; }
@@ -20,9 +20,10 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int? ComplianceRollupId { get; set; }
         public bool IsEditable { get; set; }
-        public string ScannerIntegrationFailValue { get; set; }
-        public string ScannerIntegrationPassValue { get; set; }
+        public bool ScannerIntegrationFailValue { get; set; }
+        public bool ScannerIntegrationPassValue { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual ComplianceRollup ComplianceRollup { get; set; }
     }
 }

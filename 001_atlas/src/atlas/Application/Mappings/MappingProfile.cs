@@ -15,6 +15,7 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Application.Models.CciUpdateModel, atlas.Models.CCI>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ComplianceRollupModel, Atlas.ResponseModels.ComplianceRollupResponseModel>();
         CreateMap<Atlas.Application.Models.ComplianceSettingsModel, Atlas.ResponseModels.ComplianceSettingsResponseModel>();
+        CreateMap<Atlas.Application.Models.ComplianceSettingsListModel, Atlas.ResponseModels.ComplianceSettingsListResponseModel>();
         CreateMap<Atlas.Application.Models.ControlExternalMappingUpdateModel, atlas.Models.controlExternalMappings>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ControlObjectiveUpdateModel, atlas.Models.ControlObjective>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ControlParameterModel, Atlas.ResponseModels.ControlParameterResponseModel>();

@@ -2,6 +2,6 @@ namespace Atlas.Application.Models
 {
     public class ComplianceRollupCreateModel : ComplianceRollupBaseModel
     {
-        public string ComplianceSettingsList { get; set; }
+        public List<ComplianceSettingsListModel> ComplianceSettingsList { get; set; } = new();
     }
 }

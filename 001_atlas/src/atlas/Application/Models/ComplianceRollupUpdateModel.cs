@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ComplianceRollupUpdateModel : ComplianceRollupBaseModel
     {
-        public string ComplianceSettingsList { get; set; }
+        public List<ComplianceSettingsListModel> ComplianceSettingsList { get; set; } = new();
         public int Id { get; set; }
     }
 }

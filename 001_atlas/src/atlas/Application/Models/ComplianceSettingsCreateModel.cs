@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ComplianceSettingsCreateModel
     {
-        public string ComplianceSettingsFieldGroups { get; set; }
+        public List<ComplianceSettingsFieldGroupsCreateModel> ComplianceSettingsFieldGroups { get; set; } = new();
         public bool HasParts { get; set; }
         public string ProfileIds { get; set; }
         public string Title { get; set; }

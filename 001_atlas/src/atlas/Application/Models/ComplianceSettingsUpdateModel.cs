@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ComplianceSettingsUpdateModel
     {
-        public string ComplianceSettingsFieldGroups { get; set; }
+        public List<ComplianceSettingsFieldGroupsUpdateModel> ComplianceSettingsFieldGroups { get; set; } = new();
         public bool HasParts { get; set; }
         public int Id { get; set; }
         public string ProfileIds { get; set; }

@@ -7,9 +7,10 @@ using Atlas.ServiceContracts;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Atlas.ResponseModels;
-using atlas = atlas.Models;
 
 namespace Atlas.Application.Services;
+
+using atlas = atlas.Models;
 
 /// <summary>
 /// Service for compliance rollups. It works on the request's tenant and user, and only the creator

@@ -380,8 +380,8 @@ public class ComplianceSettingsService : IComplianceSettingsService
             try
             {
                 await _dataRepository.AddOrUpdate(existingComplianceSettings, cancellationToken);
-                await _dataRepository.AddOrUpdate(existingComplianceSettings.ComplianceSettingsFieldGroups, cancellationToken);
-                await _dataRepository.AddOrUpdate(existingComplianceSettingList, cancellationToken);
+                await _dataRepository.AddOrUpdate<AtlasModels.ComplianceSettingsFieldGroups>(existingComplianceSettings.ComplianceSettingsFieldGroups, cancellationToken);
+                await _dataRepository.AddOrUpdate<AtlasModels.ComplianceSettingsList>(existingComplianceSettingList, cancellationToken);
             }
             catch (Exception ex)
             {
@@ -436,7 +436,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
                 securityPlan.ComplianceSettingsId = null;
             }
 
-            await _dataRepository.AddOrUpdate(securityPlans, cancellationToken);
+            await _dataRepository.AddOrUpdate<AtlasModels.security_plans>(securityPlans, cancellationToken);
         }
 
         await _dataRepository.Delete(complianceSettings, cancellationToken);
@@ -489,7 +489,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
             complianceSettingsList[i].Order = i + 1;
         }
         
-        await _dataRepository.AddOrUpdate(complianceSettingsList, cancellationToken);
+        await _dataRepository.AddOrUpdate<AtlasModels.ComplianceSettingsList>(complianceSettingsList, cancellationToken);
         
         await _historyService.CreateAuditDeleteLog<AtlasModels.ComplianceSettingsList>(complianceSettingsListId, cancellationToken);
         
@@ -592,8 +592,8 @@ public class ComplianceSettingsService : IComplianceSettingsService
                 {
                     if (controlImplementation.Objectives.Count == 0)
                     {
-                        var controlImplementationProperty = controlImplementation.GetType().GetProperty(complianceSettingsFieldGroup.FormFieldId[0].ToString().ToUpper() + complianceSettingsFieldGroup.FormFieldId.Substring(1));
-                        if (controlImplementationProperty == null)
+                        var implementationProperty = controlImplementation.GetType().GetProperty(complianceSettingsFieldGroup.FormFieldId[0].ToString().ToUpper() + complianceSettingsFieldGroup.FormFieldId.Substring(1));
+                        if (implementationProperty == null)
                         {
                             continue;
                         }
@@ -602,7 +602,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
                                 x.FormFieldId == complianceSettingsFieldGroup.FormFieldId)?.Mappings
                             .FirstOrDefault(x => x.FromValue == controlImplementation.Status).ToValue
                             ?? complianceSettingsFieldGroup.ComplianceSettingsLists.FirstOrDefault(x => x.IsDefault)?.StatusName;
-                        controlImplementationProperty.SetValue(controlImplementation, value);
+                        implementationProperty.SetValue(controlImplementation, value);
                         continue;
                     }
 
@@ -646,7 +646,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
                     controlImplementationProperty.SetValue(controlImplementation, string.Join(",", valueList));
                 }
             }
-            await _dataRepository.AddOrUpdate(controlImplementationQuery, cancellationToken);
+            await _dataRepository.AddOrUpdate<AtlasModels.controlImplementation>(controlImplementationQuery, cancellationToken);
 
             securityPlan.ComplianceSettingsId = newComplianceSettingId;
             await _dataRepository.AddOrUpdate(securityPlan, cancellationToken);

@@ -1,0 +1,72 @@
+using atlas.Models;
+using atlas.Services;
+using Atlas.Application.Entities;
+using Atlas.Application.Models;
+using Atlas.Application.Services;
+using Atlas.Launcher.Seed;
+using Atlas.Providers;
+using Atlas.Repositories;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Application ComplianceRollupService over the seeded compliance settings: a rollup made from a
+/// status value of the default setting lists that value, named with its setting, in the rollup's colour.
+/// </summary>
+public class ComplianceRollupServiceTests : IDisposable
+{
+    private readonly SqliteConnection _connection = new("DataSource=:memory:");
+
+    public ComplianceRollupServiceTests() => _connection.Open();
+
+    public void Dispose() => _connection.Dispose();
+
+    [Fact]
+    public async Task A_rollup_lists_the_seeded_status_it_was_made_from()
+    {
+        var options = new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options;
+        using (var seed = new ATLASDbContext(options))
+        {
+            seed.Database.EnsureCreated();
+            seed.Tenants.Add(new tenants { Id = 1, Name = "Tenant" });
+            seed.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
+            seed.SaveChanges();
+            await seed.SeedComplianceSettingsAsync(1);
+        }
+
+        var request = new RequestContext { UserName = "user1", UserId = "u1", TenantId = 1 };
+        using var services = new ServiceCollection().AddSingleton(request).BuildServiceProvider();
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(request);
+        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
+                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
+                c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        using var context = new ATLASDbContext(options);
+        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+        var history = new HistoryService(repository, accessor, null!, null!);
+        var settings = new ComplianceSettingsService(repository, accessor, NullLogger<ComplianceSettingsService>.Instance, history);
+        var rollups = new ComplianceRollupService(repository, accessor, NullLogger<ComplianceRollupService>.Instance, history);
+
+        var planned = (await settings.GetDefaultSettingListByFieldId("status")).Single(x => x.StatusName == "Planned");
+        var rollup = await rollups.CreateComplianceRollup(new ComplianceRollupCreateModel
+        {
+            Value = "Under review", Color = "#123456", ComplianceSettingsList = [planned]
+        });
+
+        var item = Assert.Single(rollup.ComplianceSettingsList);
+        Assert.Equal(("Planned - RenlaRen Default Setting", "#123456", planned.Id),
+            (item.DisplayStatusName, item.ColorName, item.Id));
+    }
+}
