@@ -54,6 +54,7 @@ namespace Atlas.Application.Models
     public class CatalogUpdateModel : CatalogBaseModel {
         [Key]
         public int Id { get; set; }
+        public bool RequireUniqueControlId { get; set; }
     }
 
     public class CatalogCreationModel : CatalogBaseModel {

@@ -11,7 +11,7 @@ namespace Atlas.Application.Models
         public Dictionary<string, List<int?>> ToRemove { get; set; } = new();
         public Dictionary<string, List<int?>> Archived { get; set; } = new();
         public Dictionary<string, HierarchicalDifference> OrganizedDifferences { get; set; } = new();
-        public int Created { get; set; }
-        public int Updated { get; set; }
+        public CreateModel Created { get; set; }
+        public UpdateModel Updated { get; set; }
     }
 }

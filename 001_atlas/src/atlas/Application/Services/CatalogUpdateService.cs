@@ -24,7 +24,6 @@ using System.Text;
 using System.Text.RegularExpressions;
 using System.Threading;
 using System.Threading.Tasks;
-using static Atlas.Application.Services.FormattingService;
 
 
 namespace Atlas.Application.Services
