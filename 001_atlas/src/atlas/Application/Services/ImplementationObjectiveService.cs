@@ -18,11 +18,11 @@ public class ImplementationObjectiveService(
     {
         int[] controls;
         {
-            // The null-forgiving operator means a plan that is not found
-            // throws here instead of yielding an empty result.
-            controls = (await _dataRepository.Read<security_plans>(null, cancellationToken).AsNoTracking().Where(x => x.Id == sspId).Select(x => x.controlImplementations).FirstOrDefaultAsync(cancellationToken))!
+            // A plan's control implementations are the ones whose parent is the plan.
+            controls = await _dataRepository.Read<controlImplementation>(null, cancellationToken)
+            .Where(x => x.ParentId == sspId && x.ParentModule == "securityplans")
             .Select(x => x.Id)
-            .ToArray();
+            .ToArrayAsync(cancellationToken);
 
             // Both reads are read-only (no tracking). When the plan has no control implementations
             // the array is empty and no objectives match.
