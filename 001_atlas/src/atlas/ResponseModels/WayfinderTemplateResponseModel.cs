@@ -13,7 +13,7 @@ namespace Atlas.ResponseModels
         public string Description { get; set; }
         public string Module { get; set; }
         public string Status { get; set; }
-        public string Stages { get; set; }
+        public List<Atlas.Application.Models.WayfinderStageCreateModel> Stages { get; set; }
         public bool IsReadOnly { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -28,7 +28,12 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Models.Requests, atlas.ViewModels.RequestsViewModel>();
         CreateMap<Atlas.Models.Tags, Atlas.ResponseModels.TagResponseModel>();
         CreateMap<Atlas.Models.TagsMapping, Atlas.ResponseModels.TagMappingResponseModel>();
-        CreateMap<Atlas.Models.WayfinderTemplate, Atlas.ResponseModels.WayfinderTemplateResponseModel>();
+        CreateMap<Atlas.Models.WayfinderHeader, Atlas.ResponseModels.WayfinderHeaderResponseModel>()
+            .ConvertUsing(s => Atlas.Application.Models.WayfinderModelMapper.MapWayfinderHeader(s, null, null));
+        CreateMap<Atlas.Models.WayfinderTemplate, Atlas.ResponseModels.WayfinderTemplateResponseModel>()
+            .ForMember(d => d.Stages, o => o.MapFrom(s => string.IsNullOrEmpty(s.Stages)
+                ? new List<Atlas.Application.Models.WayfinderStageCreateModel>()
+                : Newtonsoft.Json.JsonConvert.DeserializeObject<List<Atlas.Application.Models.WayfinderStageCreateModel>>(s.Stages)));
         CreateMap<Atlas.Models.assets, Atlas.ResponseModels.AssetResponseModel>();
         CreateMap<Atlas.ResponseModels.ControlParameterUpdateModel, atlas.Models.ControlParameter>(MemberList.Source);
         CreateMap<atlas.Models.AiAuditHistory, Atlas.ResponseModels.AiAuditHistoryResponseModel>();

@@ -1,3 +1,5 @@
+using Newtonsoft.Json;
+
 namespace Atlas.Application.Models
 {
     /// <summary>
@@ -7,7 +9,9 @@ namespace Atlas.Application.Models
     public class WayfinderSmartActivityConfigBaseModel
     {
         public string ModuleName { get; set; }
+        [JsonConverter(typeof(JsonListOrTextConverter<WayfinderSmartActivityConfigFilterModel>))]
         public List<WayfinderSmartActivityConfigFilterModel> FilterFields { get; set; } = new();
+        [JsonConverter(typeof(JsonListOrTextConverter<int>))]
         public List<int> SelectedFields { get; set; } = new();
     }
 }
