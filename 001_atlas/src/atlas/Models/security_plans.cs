@@ -143,7 +143,8 @@ namespace atlas.Models
         public string ReferenceGUID { get; set; }
         public virtual atlasUser SystemSecurityManager { get; set; }
         public bool IsCloud { get; set; }
-        public int SecurityPlanImportsId { get; set; }
+        public int? SecurityPlanImportsId { get; set; }
+        public virtual SecurityPlanImports SecurityPlanImport { get; set; }
         public virtual Organization Org { get; set; }
         public string RevisionNumber { get; set; }
         public DateTime? ExecutionDate { get; set; }
@@ -152,5 +153,10 @@ namespace atlas.Models
         public int ApplicationTypeId { get; set; }
         public int ApplicationRoleId { get; set; }
         public string SystemAcronym { get; set; }
+        public string PreparerId { get; set; }
+        public SspStatus PlanStatus { get; set; }
+        public virtual List<PlanPoAMs> PlanPoAMs { get; set; } = new List<PlanPoAMs>();
+        public int? SystemStatusId { get; set; }
+        public virtual SystemStatus SystemStatus { get; set; }
     }
 }

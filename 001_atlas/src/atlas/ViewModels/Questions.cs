@@ -1,5 +1,6 @@
 using atlas.Helpers;
 using Atlas.Models;
+using atlas.Models;
 using System;
 using System.Collections.Generic;
 
@@ -57,6 +58,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions {get; set;} = new();
+        public List<questionControl> Controls { get; set; }
     }
 
     /// <summary>
@@ -107,6 +109,7 @@ namespace atlas.ViewModels
         public int MaxScore { get; set; }
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions { get; set; } = new();
+        public List<questionControl> Controls { get; set; }
 
 
     }
