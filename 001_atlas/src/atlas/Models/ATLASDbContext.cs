@@ -32,6 +32,8 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
         public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
         public virtual DbSet<Cases> Cases { get; set; }
+        public virtual DbSet<CCI> CCI { get; set; }
+        public virtual DbSet<catalogues> Catalogues { get; set; }
         public virtual DbSet<Categorization> Categorization { get; set; }
         public virtual DbSet<CategorizationAnswers> CategorizationAnswers { get; set; }
         public virtual DbSet<CategorizationInfo> CategorizationInfo { get; set; }
@@ -109,6 +111,7 @@ namespace atlas.Models
         public virtual DbSet<groups> Groups { get; set; }
         public virtual DbSet<history> History { get; set; }
         public virtual DbSet<ImplementationObjectives> ImplementationObjectives { get; set; }
+        public virtual DbSet<ImplementationOption> ImplementationOption { get; set; }
         public virtual DbSet<implementationPartObjectives> implementationPartObjectives { get; set; }
         public virtual DbSet<implementationstatus> implementationstatus { get; set; }
         public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }

@@ -139,18 +139,16 @@ namespace Atlas.Exports.Strategies
                 Console.WriteLine("Building Catalog Control Groups...");
                 foreach (var control in controlMapResult)
                 {
-                    // Only the first segment of the split is used, so "AC-2.1" belongs to family
-                    // "AC-2", not "AC". The group Id is that segment lower-cased.
-                    string[] splitControlId = control.ControlId.Split('.');
-                    string cusId = splitControlId[0];
+                    // The group Id is the family prefix of the ControlId lower-cased, so "AC-2.1"
+                    // belongs to group "ac".
+                    string[] splitControlId = control.ControlId.Split('-');
 
-                    // Controls are grouped by the text before the first '.' in ControlId, and a
-                    // new group starts only when that prefix differs from the previous control's.
-                    // This assumes controlMapResult is ordered by family; if the same prefix
-                    // reappears after another family, a second group with the same Id is emitted.
-                    if (cusId != lastFamily)
+                    // Controls are grouped by Family, and a new group starts only when the family
+                    // differs from the previous control's. This assumes controlMapResult is ordered
+                    // by family (CatalogService orders a catalog's controls so).
+                    if (control.Family != lastFamily)
                     {
-                        lastFamily = cusId;
+                        lastFamily = control.Family;
                         var oscalGroup = new Oscal_Catalog_Group_ASSEMBLY()
                         {
                             Class = "family",
