@@ -23,6 +23,9 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Application.Models.NavigationCount, Atlas.ResponseModels.NavigationCountsResponseModel>();
         CreateMap<Atlas.Application.Models.SecurityControlUpdateModel, atlas.Models.security_controls>(MemberList.Source);
         CreateMap<Atlas.Models.Capabilities, Atlas.ResponseModels.CapabilityResponseModel>();
+        // DrNumber is the issue's "dr_number" property, which DeviationController fills in.
+        CreateMap<Atlas.Models.Deviations, Atlas.ResponseModels.DeviationResponseModel>()
+            .ForMember(d => d.DrNumber, o => o.Ignore());
         CreateMap<Atlas.Models.FileTags, Atlas.ResponseModels.FileTagResponseModel>();
         CreateMap<Atlas.Models.Module, Atlas.ResponseModels.ModuleResponseModel>();
         CreateMap<Atlas.Models.Programs, Atlas.ResponseModels.ProgramResponseModel>();
@@ -174,7 +177,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.history, atlas.ViewModels.HistoryViewModel>()
             .ForMember(d => d.Avatar, o => o.Ignore());
         CreateMap<atlas.Models.incidents, atlas.ViewModels.IncidentViewModel>();
-        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>();
+        CreateMap<atlas.Models.issues, Atlas.ResponseModels.IssueResponseModel>()
+            .ForMember(d => d.ControlImplementationIds, o => o.MapFrom(s => s.ControlImplementations.Select(ci => ci.Id)));
         CreateMap<atlas.Models.links, atlas.ViewModels.LinkViewModel>();
         CreateMap<atlas.Models.metadata, atlas.ViewModels.MetadataViewModel>();
         CreateMap<atlas.Models.oscalNamespaceMapping, atlas.ViewModels.OscalNamespaceMappingViewModel>();
