@@ -12,7 +12,7 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public DateTime? UpdatedDate { get; set; }
         public int SecurityPlanId { get; set; }
-        public virtual ComplianceSettingsList ComplianceSettingsList { get; set; }
+        public virtual List<ComplianceSettingsList> ComplianceSettingsList { get; set; } = new List<ComplianceSettingsList>();
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
     }

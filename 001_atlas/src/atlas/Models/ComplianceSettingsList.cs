@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class ComplianceSettingsList : IEntity
     {
         public int Id { get; set; }
-        public virtual List<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; } = new List<ComplianceSettingsFieldGroups>();
+        public virtual ComplianceSettingsFieldGroups ComplianceSettingsFieldGroups { get; set; }
         public string SettingName { get; set; }
         public int ComplianceSettingsFieldGroupsId { get; set; }
         public string StatusName { get; set; }

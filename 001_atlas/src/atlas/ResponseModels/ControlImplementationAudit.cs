@@ -34,5 +34,11 @@ namespace Atlas.ResponseModels
         {
             public List<IdentifiedRequirement> ControlObjectiveRequirements { get; set; }
         }
+
+        public class ParameterEvaluation
+        {
+            public int UnpopulatedParameterCount { get; set; }
+            public string UnpopulatedParameterIds { get; set; }
+        }
     }
 }

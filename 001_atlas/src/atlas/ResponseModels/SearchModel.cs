@@ -26,5 +26,6 @@ namespace Atlas.ResponseModels
         public string SimpleSearch { get; set; }
         public int? ssp_id { get; set; }
         public QueryViewModel Query { get; set; }
+        public bool? isCmmcPackageSearch { get; set; }
     }
 }

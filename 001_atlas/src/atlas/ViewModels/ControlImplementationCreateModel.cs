@@ -29,6 +29,7 @@ namespace atlas.ViewModels
         public DateTime? DateLastAssessed { get; set; }
         public string? LastAssessmentResult { get; set; }
         public int ControlID { get; set; }
+        public int SystemId { get; set; }
         public string? ControlSource { get; set; }
         public string? ExclusionJustification { get; set; }
         public string? MaturityLevel { get; set; }

@@ -10,14 +10,14 @@ namespace Atlas.Application.Models
     {
         public int Id { get; set; }
         public object Status { get; set; }
-        public object Objectives { get; set; }
+        public List<ObjectiveInfo> Objectives { get; set; }
         public List<ControlStatusDetails> Providers { get; set; }
         public object VeryHigh { get; set; }
         public object High { get; set; }
         public object Moderate { get; set; }
         public object Low { get; set; }
-        public object SecurityControl { get; set; }
-        public object Parameters { get; set; }
+        public security_controls SecurityControl { get; set; }
+        public List<ParameterDetails> Parameters { get; set; }
         public object InheritedControls { get; set; }
         public object ControlMappings { get; set; }
         public List<ImplementationOption> AvailableObjectives { get; set; }
@@ -38,5 +38,6 @@ namespace Atlas.Application.Models
         public object LastAssessmentResult { get; set; }
         public DateTime? DateLastAssessed { get; set; }
         public DateTime NextAssessmentDueDate { get; set; }
+        public controlImplementation Control { get; set; }
     }
 }

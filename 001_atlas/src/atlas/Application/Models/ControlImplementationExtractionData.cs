@@ -14,7 +14,7 @@ namespace Atlas.Application.Models
         public string Description { get; set; }
         public string ControlTitle { get; set; }
         public string ControlIdStatement { get; set; }
-        public string ControlImplementation { get; set; }
+        public controlImplementation ControlImplementation { get; set; }
         public string Source { get; set; }
         public controlImplementation Implementation { get; set; }
         public List<ParameterDetails> Parameters { get; set; }

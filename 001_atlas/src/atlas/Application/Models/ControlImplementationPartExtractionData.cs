@@ -3,7 +3,7 @@ namespace Atlas.Application.Models
     public class ControlImplementationPartExtractionData
     {
         public int Id { get; set; }
-        public string Objectives { get; set; }
-        public string Part { get; set; }
+        public IEnumerable<ImplementationObjectiveExtractionData> Objectives { get; set; }
+        public ControlPartExtractionData Part { get; set; }
     }
 }

@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ImplementationObjectiveExtractionData
     {
-        public string AssessmentObjectives { get; set; }
+        public IEnumerable<AssessmentObjectiveExtractionData> AssessmentObjectives { get; set; }
         public bool IsPublic { get; set; }
         public int? ObjectiveId { get; set; }
         public string Statement { get; set; }

@@ -10,7 +10,7 @@ namespace Atlas.Application.Models
         public string ObjectiveName { get; set; }
         public string ObjectiveStatus { get; set; }
         public ImplementationObjectives Objectives { get; set; }
-        public int? OtherId { get; set; }
+        public string OtherId { get; set; }
         public string PleaseExplain { get; set; }
     }
 }

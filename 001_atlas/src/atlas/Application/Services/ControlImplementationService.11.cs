@@ -151,7 +151,7 @@ namespace Atlas.Application.Services
             {
                 // Retries are handled inside ExecuteLlmQueryWithRetry; the result is deserialized
                 // as a list of IdentifiedRequirement.
-                List<IdentifiedRequirement> identifiedRequirements = await controlImplementationService.ExecuteLlmQueryWithRetry<List<IdentifiedRequirement>>(queryRequest);
+                List<IdentifiedRequirement> identifiedRequirements = await controlImplementationService.ExecuteLlmQueryWithRetry(queryRequest);
                 return identifiedRequirements;
             }
             catch (InvalidOperationException)

@@ -105,6 +105,38 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         return null;
     }
 
+    /// <summary>
+    /// The implementation counts its own statement (Implementation, CloudImplementation or
+    /// CustomerImplementation) and each control objective that has an implementation objective
+    /// with a statement.
+    /// </summary>
+    private static ControlImplementationCompletenessResponseModel auditImplementationCompletion(
+        controlImplementation controlImplementation, security_controls control,
+        List<ControlObjective> controlObjectives, List<ImplementationObjectives> implementationObjectives)
+    {
+        var hasStatement = !string.IsNullOrWhiteSpace(controlImplementation.Implementation)
+                           || !string.IsNullOrWhiteSpace(controlImplementation.CloudImplementation)
+                           || !string.IsNullOrWhiteSpace(controlImplementation.CustomerImplementation);
+
+        var implementedObjectives = controlObjectives.Count(o => implementationObjectives.Any(io =>
+            io.ObjectiveId == o.Id && (!string.IsNullOrWhiteSpace(io.Statement)
+                                       || !string.IsNullOrWhiteSpace(io.CloudResponsibility)
+                                       || !string.IsNullOrWhiteSpace(io.CustomerResponsibility))));
+
+        var parts = 1 + controlObjectives.Count;
+        var done = (hasStatement ? 1 : 0) + implementedObjectives;
+
+        return new ControlImplementationCompletenessResponseModel
+        {
+            ControlImplementationId = controlImplementation.Id,
+            ControlId = control?.ControlId,
+            HasImplementationStatement = hasStatement,
+            ObjectiveCount = controlObjectives.Count,
+            ImplementedObjectiveCount = implementedObjectives,
+            CompletenessScore = Math.Round((decimal)done / parts, 2, MidpointRounding.AwayFromZero)
+        };
+    }
+
     public async Task<ControlImplementationAudit?> RegmlGenerateAuditAsync(int controlImplementationId)
     {
         try
@@ -357,14 +389,14 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         while (attempt < maxRetries)
         {
             attempt++;
-            var response = await _regmlService.LanguageModelQueryAsync<List<ControlImplementationAudit.IdentifiedRequirement>>(queryRequest);
+            var response = await GetSatisfiedRequirementsForControlImplementationAsync(queryRequest);
 
             // A response counts as usable only when at least one requirement is marked satisfied,
             // so an honest all-unsatisfied audit is requested again and then replaced by the
             // fallback below.
-            if (response != null && response.Response != null && response.Response.Any(r => r.Satisfied))
+            if (response != null && response.Any(r => r.Satisfied))
             {
-                return response.Response;
+                return response;
             }
         }
 
@@ -544,7 +576,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         recordCreated.CreatedById = _requestContext.UserId;
         recordCreated.LastUpdatedById = _requestContext.UserId;
         recordCreated.UUID = recordToCreate.UUID;
-        recordCreated.ControlID = recordToCreate.ControlId;
+        recordCreated.ControlID = recordToCreate.ControlID;
         recordCreated.SystemId = recordToCreate.SystemId;
         recordCreated.Policy = recordToCreate.Policy;
         recordCreated.Inheritable = recordToCreate.Inheritable;
@@ -598,7 +630,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
 
         // One implementation objective is created for each objective of the chosen control. Each
         // inherits the parent's Status and Responsibility.
-        var objectives = _dataRepository.GetDbContext().ControlObjective.Where(o => o.SecurityControlId == recordToCreate.ControlId).ToList();
+        var objectives = _dataRepository.GetDbContext().ControlObjective.Where(o => o.SecurityControlId == recordToCreate.ControlID).ToList();
 
         foreach (var objective in objectives)
         {

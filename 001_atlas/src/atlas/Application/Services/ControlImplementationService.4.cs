@@ -145,14 +145,12 @@ public sealed partial class ControlImplementationService : IControlImplementatio
             .Include(t => t.ControlOwner)
             .Include(t => t.Tests)
                 .ThenInclude(t => t.ControlTestResults)
-                    .ThenInclude(t => t.TestMethods)
             .Include(t => t.SystemRole)
             .AsSplitQuery();
 
         query = QueryHelper.ControlImplementationBaseQuery(query, search);
-        // This appends to the caller's Filters list. Each call with the same SearchModel adds
-        // another ParentId filter.
-        search.Filters.Add(new Filter { Property = nameof(controlImplementation.ParentId).FirstCharToLower(), Cast = DataType.Integer, Operator = Operator.Equals, Value = search.Id.ToString() });
+        // Only the implementations of the parent search.Id.
+        query = query.Where(x => x.ParentId == search.Id);
         query = QueryHelper.FilterQuery(query, search);
 
         // As in the drill-down, the count is taken before paging.
@@ -330,8 +328,8 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                             TestCount = control.Tests.Count,
                             Results = control.Tests.Select(result => new
                             {
-                                result.LatestTest.LastTestCompleted,
-                                result.LatestTest.LastTestPassed
+                                LastTestCompleted = result.ControlTestResults.Max(x => (DateTime?)x.DateTested),
+                                LastTestPassed = result.ControlTestResults.OrderByDescending(x => x.DateTested).Select(x => x.Result).FirstOrDefault()
                             }),
                             MaxRiskWeighting = control.Risks.Select(r => r.RiskWeightingId).FirstOrDefault(),
                             DisplayRisk = (control.Risks.Select(r => r.RiskWeightingId).FirstOrDefault() > 0) ? true : false
@@ -440,25 +438,11 @@ public sealed partial class ControlImplementationService : IControlImplementatio
             : source.OrderBy(keySelector);
     }
     /// <summary>
-    /// A contract is first mapped to its security plan; every other module's parentId is used
-    /// directly as a security plan id.
+    /// The parentId is used as the security plan id.
     /// </summary>
     public async Task CreateMissingImplementationObjectives(int parentId, string parentModule)
     {
         var intSecurityPlanId = parentId;
-        if (parentModule == "contracts")
-        {
-            var securityPlanId = _dataRepository.Read<contracts>().Where(x => x.Id == parentId).Select(x => x.SecurityPlanID).FirstOrDefault();
-
-            // A contract with no linked security plan ends the method with nothing read further
-            // and nothing written.
-            if (securityPlanId == null)
-            {
-                return;
-            }
-
-            intSecurityPlanId = (int)securityPlanId;
-        }
 
         var controlIds = _dataRepository.Read<controlImplementation>().Where(x => x.ParentId == intSecurityPlanId && x.ParentModule == "securityplans")
             .Select(x => x.ControlID)
@@ -488,19 +472,9 @@ public sealed partial class ControlImplementationService : IControlImplementatio
             .Where(ci => implementationIds.Contains(ci.Id))
             .ToListAsync();
 
-        // Only the first settings row is read. A missing row or a null setting leaves the default
-        // as an empty string, and new records are stored with that empty string.
-        var systemSettings = _dataRepository.Read<agencySettings>().FirstOrDefault();
-        string defaultStatus = "";
-        string defaultResponsibility = "";
-        if (systemSettings != null && systemSettings.DefaultControlObjectiveStatus != null)
-        {
-            defaultStatus = systemSettings.DefaultControlObjectiveStatus;
-        }
-        if (systemSettings != null && systemSettings.DefaultControlObjectiveResponsibility != null)
-        {
-            defaultResponsibility = systemSettings.DefaultControlObjectiveResponsibility;
-        }
+        // The defaults for new records are the plan's compliance setting's default list items.
+        var complianceSetting = await _complianceSettingsService.GetSecurityPlansComplianceSettingAsync(intSecurityPlanId);
+        var (defaultStatus, defaultResponsibility) = _complianceSettingsService.GetDefaultComplianceSettingListItemValues(complianceSetting);
         var newImplementationObjectives = new List<ImplementationObjectives>();
 
         var (aNewObjectives, datachangeHashset) = this.CreateNewObjectives(controlImplementations, securityControlObjectives, implementationObjectives, defaultStatus, defaultResponsibility);

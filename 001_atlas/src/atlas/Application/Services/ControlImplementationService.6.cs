@@ -1,4 +1,5 @@
 using atlas.Models;
+using Atlas.Application.Enums;
 using atlas.Services;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
@@ -58,7 +59,7 @@ namespace Atlas.Application.Services
                 }
 
                 // Batch insert implementations
-                await _dataRepository.AddOrUpdate(implementationsToAdd);
+                await _dataRepository.AddOrUpdate<controlImplementation>(implementationsToAdd);
 
                 // Now create all objectives using cached security controls data
                 foreach (var cis in implementationsToAdd)
@@ -84,7 +85,7 @@ namespace Atlas.Application.Services
                 {
                     // Objectives are saved in a separate call after the implementations, so if
                     // this fails the implementations are already persisted.
-                    await _dataRepository.AddOrUpdate(objectivesToAdd);
+                    await _dataRepository.AddOrUpdate<ImplementationObjectives>(objectivesToAdd);
                 }
 
                 // The same array instances are returned, now carrying tenant, audit fields, weight

@@ -82,7 +82,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                         .Where(x => x.ImplementationId == control.Id)
                         .ToListAsync();
 
-                    var updatedControl = control.UpdateControlBValues(modifiedObjectives, default);
+                    var updatedControl = ControlImplementationBValueUpdate.UpdateControlBValues(control, modifiedObjectives, default);
 
                     // Update the control's B values
                     control.Status = updatedControl.Status;

@@ -14,7 +14,6 @@ using OneOf;
 using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 using IControlImplementationService = Atlas.Application.Interfaces.IControlImplementationService;
 using ControlInheritence = atlas.Models.ControlInheritance;
-using ControlViewModel = Atlas.ModelLayer.Models.ControlViewModel;
 
 namespace Atlas.Application.Services
 {
@@ -164,12 +163,15 @@ namespace Atlas.Application.Services
                 return null;
             }
 
+            // The implementation's status rows (implementationstatus, keyed by ParentId).
+            var ctrlStatuses = await _context.implementationstatus.Where(x => x.ParentId == ctrl.Id).ToListAsync();
+
             // Statuses are grouped by name, so every item in a group shares one name and Max
             // simply yields that name's colour. PARTIALLY IMPLEMENTED and PLANNED map to Yellow,
             // IMPLEMENTED and lowercase "inherited" map to Green, and any other name maps to Red.
             // Value is the number of statuses with that name, e.g. three IMPLEMENTED rows give
             // Name "IMPLEMENTED", Text "Green", Value 3.
-            var controlDetail = (from status in ctrl.Status
+            var controlDetail = (from status in ctrlStatuses
                                  group status by status.Name into statusg
                                  select new ControlStatusDetails()
                                  {
@@ -195,7 +197,7 @@ namespace Atlas.Application.Services
             var result = new ControlImplementationDetails
             {
                 Id = ctrl.Id,
-                Providers = (from status in ctrl.Status
+                Providers = (from status in ctrlStatuses
                              group status by status.Name into statusg
                              select new ControlStatusDetails()
                              {
@@ -208,186 +210,6 @@ namespace Atlas.Application.Services
             };
 
             return result;
-        }
-
-        /// <summary>
-        /// Builds the status, objective and weight summaries with separate queries against the
-        /// context and the repository for a single implementation id.
-        /// </summary>
-        public async Task<ControlImplementationDetails> GetControlWithAllChildDetailsOrig(int intId)
-        {
-            const string parentModule = AppConstants.ControlImplementations;
-            const string SC_WEIGHT_HIGH = AppConstants.SecurityControlWeightHigh;
-            const string SC_WEIGHT_MODERATE = AppConstants.SecurityControlWeightModerate;
-            const string SC_WEIGHT_LOW = AppConstants.SecurityControlWeightLow;
-            const int IMPL_STATUS_HIGH = AppConstants.ImplementationStatusHigh;
-            const int IMPL_STATUS_MODERATE = AppConstants.ImplementationStatusModerate;
-            const int IMPL_STATUS_LOW = AppConstants.ImplementationStatusLow;
-
-            // The left join keeps the implementation row even when it has no status rows, so the
-            // sequence can hold a null entry.
-            var sc = (from cimpl in _context.controlImplementation
-                      join scs in _context.implementationstatus
-                      on cimpl.Id equals scs.ParentId
-                      into gj
-                      from subscsGroup in gj.DefaultIfEmpty()
-                      where cimpl.Id == intId
-                      select subscsGroup).Distinct();
-
-            var us = (from cimpl in _context.controlImplementation
-                      join scu in _context.Objectives
-                       on cimpl.Id equals scu.ParentId
-                       into gj
-                      from subscuGroup in gj.DefaultIfEmpty()
-                      where cimpl.Id == intId
-                      select subscuGroup).Distinct();
-
-            var stats = await (from statusRec in sc
-                               group statusRec by statusRec.Name into statusg
-                               select new ControlStatusDetails()
-                               {
-                                   Name = statusg.Key.ToString(),
-                                   Text = statusg.Max(status =>
-                                                  status.Name == "PARTIALLY IMPLEMENTED" ? "Yellow"
-                                                : status.Name == "IMPLEMENTED" ? "Green"
-                                                : status.Name == "Inherited".ToLower() ? "Green"
-                                                : status.Name == "PLANNED" ? "Yellow" : "Red"),
-                               }
-                                 ).ToListAsync();
-            var status = new List<ControlStatusDetails>();
-            // Value and Position here are both the zero-based index, not a count. For example, the
-            // second status group gets Value 1 and Position 1.
-            for (int i = 0; i < stats.Count; i++)
-            {
-                status.Add(new ControlStatusDetails()
-                {
-                    Name = stats[i].Name,
-                    Text = stats[i].Text,
-                    Value = i,
-                    Position = i
-                });
-            }
-
-            // Objectives are grouped by their Status value. Their colour mapping has no
-            // "inherited" case, unlike the implementation status mapping above.
-            var objs = await (from ust in us
-                              group ust by ust.Status into ustg
-                              select new ControlStatusDetails()
-                              {
-                                  Name = ustg.Key.ToString(),
-                                  Text = ustg.Max(ust =>
-                                       ust.Status == "PARTIALLY IMPLEMENTED" ? "Yellow"
-                                     : ust.Status == "IMPLEMENTED" ? "Green"
-                                     : ust.Status == "PLANNED" ? "Yellow" : "Red"),
-                              }
-                                 ).ToListAsync();
-            var obj = new List<ControlStatusDetails>();
-            for (int i = 0; i < objs.Count; i++)
-            {
-                obj.Add(new ControlStatusDetails()
-                {
-                    Name = objs[i].Name,
-                    Text = objs[i].Text,
-                    Value = i,
-                    Position = i
-                });
-            }
-
-            // Each of these queries groups the single implementation by whether its control has
-            // the given weight. Count is therefore 1 for an existing id and 0 when the id is
-            // missing, since FirstOrDefault then yields null.
-            var pVeryHigh = await _dataRepository.Read<atlas.Models.controlImplementation>()
-            .Where(x => x.Id == intId)
-            .GroupBy(c => new
-            {
-                Pweight = c.Control.Weight == SC_WEIGHT_HIGH
-            })
-            .Select(g => new
-            {
-                Weight = g.Key.Pweight,
-                Count = g.Count()
-            }).FirstOrDefaultAsync();
-
-            var pHigh = await _dataRepository.Read<atlas.Models.controlImplementation>()
-            .Where(x => x.Id == intId)
-            .GroupBy(c => new
-            {
-                Pweight = c.Control.Weight == SC_WEIGHT_MODERATE
-            })
-            .Select(g => new
-            {
-                Weight = g.Key.Pweight,
-                Count = g.Count()
-            }).FirstOrDefaultAsync();
-
-            var pLow = await _dataRepository.Read<atlas.Models.controlImplementation>()
-            .Where(x => x.Id == intId)
-            .GroupBy(c => new
-            {
-                Pweight = c.Control.Weight == SC_WEIGHT_LOW
-            })
-            .Select(g => new
-            {
-                Weight = g.Key.Pweight,
-                Count = g.Count()
-            }).FirstOrDefaultAsync();
-
-            // Each weight summary is a "completed/total" string. For example, a high-weight
-            // control with a matching objective status gives "1/1", and one without gives "0/1".
-            return new ControlImplementationDetails
-            {
-                Id = intId,
-                Status = status,
-                Objectives = (from o in obj
-                              join ust in us
-                              on o.Name equals ust.Status.ToString()
-                              select new ControlStatusDetails()
-                              {
-                                  Name = o.Name.ToString(),
-                                  Text = o.Text,
-                                  Value = ust.Status,
-                                  Position = o.Value,
-                              }
-                              ).ToList<ControlStatusDetails>(),
-                VeryHigh = new
-                {
-                    Complete = (await _dataRepository.Read<atlas.Models.controlImplementation>()
-                    .Where(x => x.Id == intId
-                    && _context.Objectives.Any(y => y.ParentModule == parentModule && y.ParentId == x.Id && y.Status == IMPL_STATUS_HIGH)
-                    && x.Control.Weight == SC_WEIGHT_HIGH && x.ControlID == x.Control.Id).CountAsync()).ToString()
-                    + "/" + (pVeryHigh?.Count ?? 0).ToString(),
-                    Status = "Complete"
-                },
-                High = new
-                {
-                    Complete = (await _dataRepository.Read<atlas.Models.controlImplementation>()
-                        .Where(x => x.Id == intId
-                        && _context.Objectives.Any(y => y.ParentModule == parentModule && y.ParentId == x.Id && y.Status == IMPL_STATUS_HIGH)
-                        && x.Control.Weight == SC_WEIGHT_MODERATE && x.ControlID == x.Control.Id
-                        ).CountAsync()).ToString()
-                    + "/" + (pHigh?.Count ?? 0).ToString(),
-                    Status = "Complete"
-                },
-                Moderate = new
-                {
-                    Complete = (await _dataRepository.Read<atlas.Models.controlImplementation>()
-                        .Where(x => x.Id == intId
-                        && _context.Objectives.Any(y => y.ParentModule == parentModule && y.ParentId == x.Id && y.Status == IMPL_STATUS_HIGH)
-                        && x.Control.Weight == SC_WEIGHT_MODERATE && x.ControlID == x.Control.Id
-                        ).CountAsync()).ToString()
-                    + "/" + (pHigh?.Count ?? 0).ToString(),
-                    Status = "Complete"
-                },
-                Low = new
-                {
-                    Complete = (await _dataRepository.Read<atlas.Models.controlImplementation>()
-                    .Where(x => x.Id == intId
-                    && _context.Objectives.Any(y => y.ParentModule == parentModule && y.ParentId == x.Id && y.Status == IMPL_STATUS_HIGH)
-                    && x.Control.Weight == SC_WEIGHT_LOW && x.ControlID == x.Control.Id).CountAsync()).ToString()
-                    + "/" + (pLow?.Count ?? 0).ToString(),
-                    Status = "Complete"
-                }
-            };
         }
 
         /// <summary>
@@ -419,19 +241,19 @@ namespace Atlas.Application.Services
             {
                 //Delete the children first
                 //Delete control Tests
-                deleted = await _controlTestsService.DeleteByParents(recordIds, cancellationToken);
+                deleted = await _controlTestsService.DeleteByControlImplementation(recordIds, cancellationToken);
 
                 //Delete Issues
-                deleted = await _issueService.DeleteByParents(recordIds, cancellationToken);
+                deleted = await _issueService.DeleteByControlImplementation(recordIds, cancellationToken);
 
                 //Delete Objectives
-                deleted = await _implementationObjectiveService.DeleteByParents(recordIds, cancellationToken);
+                deleted = await _implementationObjectiveService.DeleteByControlImplementation(recordIds, cancellationToken);
 
                 //Delete AssessmentResults
-                deleted = await _assessmentService.DeleteByParent(recordIds, AppConstants.ControlImplementations, cancellationToken);
+                deleted = await _assessmentService.DeleteByControlImplementation(recordIds, cancellationToken);
 
                 //Delete Parameters
-                deleted = await _parametersService.DeleteByControlImplementationIds(recordIds, cancellationToken);
+                deleted = await _parametersService.DeleteByControlImplementation(recordIds, cancellationToken);
 
                 // Deletion is soft. Records are kept with Disabled set to true and then written
                 // back in one bulk update.
@@ -441,10 +263,9 @@ namespace Atlas.Application.Services
                     rec.Disabled = true;
                     recordsToHistorize.Add(rec);
                 }
-                await _dataRepository.UpdateBulkAsync(recordsToDelete, cancellationToken);
-                // A single history entry covers every disabled record. Its message lists their
-                // ids, e.g. "jdoe deleted Control Implementation (4,7,9)".
-                await _historyService.AddRangeAsync(recordsToHistorize, AppConstants.Delete, $"{_requestContext.UserName} deleted Control Implementation ({string.Join(",", recordsToHistorize.Select(x => x.Id))})", cancellationToken);
+                await _dataRepository.Update<atlas.Models.controlImplementation>(recordsToDelete, cancellationToken);
+                // One delete history entry for each disabled record.
+                await _historyService.BatchCreateAuditLog(recordsToHistorize, IHistoryService.HistoryEventType.Delete, cancellationToken);
                 // The flag is only set to true once the update and the history write inside the
                 // delegate have both completed.
                 deleted = true;
