@@ -13,6 +13,7 @@ using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
+using SecurityPlanService = atlas.Services.SecurityPlanService;
 
 namespace Atlas.Web.Tests;
 

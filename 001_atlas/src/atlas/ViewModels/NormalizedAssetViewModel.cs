@@ -3,6 +3,45 @@ namespace atlas.ViewModels
 {
     public class NormalizedAssetViewModel
     {
+        public NormalizedAssetViewModel()
+        {
+        }
+
+        /// <summary>
+        /// The asset as the plan's asset list shows it: the asset itself (AssetViewable) and its
+        /// identifying fields.
+        /// </summary>
+        public NormalizedAssetViewModel(AssetResponseModel asset)
+        {
+            AssetViewable = asset;
+            Id = asset.Id;
+            UUID = asset.UUID;
+            IsPublic = asset.IsPublic;
+            Name = asset.Name;
+            Description = asset.Description;
+            AssetType = asset.AssetType;
+            AssetOwner = asset.AssetOwner;
+            AssetTagNumber = asset.AssetTagNumber;
+            SerialNumber = asset.SerialNumber;
+            Manufacturer = asset.Manufacturer;
+            Model = asset.Model;
+            IPAddress = asset.IPAddress;
+            IPv6Address = asset.IPv6Address;
+            MACAddress = asset.MACAddress;
+            FQDN = asset.FQDN;
+            NetBIOS = asset.NetBIOS;
+            URI = asset.URI;
+            VLANId = asset.VLANId;
+            OperatingSystem = asset.OperatingSystem;
+            OSVersion = asset.OSVersion;
+            SoftwareName = asset.SoftwareName;
+            SoftwareVersion = asset.SoftwareVersion;
+            SoftwareFunction = asset.SoftwareFunction;
+            PatchLevel = asset.PatchLevel;
+            ParentId = asset.ParentId;
+            ParentModule = asset.ParentModule;
+        }
+
         public string AssetOwner { get; set; }
         public string AssetTagNumber { get; set; }
         public string AssetType { get; set; }

@@ -127,6 +127,11 @@ public class SecurityPlanCreateModel
     /// A plain int, so an unset value is 0.
     /// </summary>
     public int DefaultAssessmentDays { get; set; }
+    public int TrackingId { get; set; }
+    public string? NetworkEnvironment { get; set; }
+    public DateTime? AuthorizationTerminationDate { get; set; }
+    public int EmassId { get; set; }
+    public int? ComplianceSettingsId { get; set; }
 }
 /// <summary>
 /// Read shape for a security plan. It carries both the id and the display name of each role holder,

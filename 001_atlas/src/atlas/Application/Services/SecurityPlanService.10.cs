@@ -14,7 +14,6 @@ using System.ComponentModel.DataAnnotations;
 using System.Linq.Expressions;
 using System.Security.Claims;
 using System.Text.Json;
-using Address = Atlas.Models.Address;
 
 namespace Atlas.Application.Services
 {

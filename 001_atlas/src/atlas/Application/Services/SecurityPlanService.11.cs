@@ -3,6 +3,7 @@ using Microsoft.EntityFrameworkCore;
 using System.Linq.Dynamic.Core;
 using Atlas.Models;
 using atlas.Models;
+using Atlas.Application.Enums;
 
 namespace Atlas.Application.Services
 {
@@ -132,7 +133,7 @@ namespace Atlas.Application.Services
 
             // Only components whose ParentId equals the requested plan Id are selected.
             var implementedComponents = await (from sp in _atlasDataRepository.Read<security_plans>()
-                                                from comp in _atlasDataRepository.Read<Component>()
+                                                from comp in _atlasDataRepository.Read<Components>()
                                                where sp.Id == intParentId && comp.ParentId == intParentId where sp.Id != intParentId 
                                                select new
                                                {

@@ -12,16 +12,6 @@ using atlas.ViewModels;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
 using LinqKit;
-using static Atlas.Constants.Authorization.Policies;
-using static Atlas.Constants.Services.Function;
-using static Atlas.Constants.Services.Parameter;
-using static Atlas.Constants.Services.Message;
-using static Atlas.Constants.Services.Field;
-using static Atlas.Constants.Modules.Interconnections;
-using static Atlas.Constants.Modules.SecurityPlans;
-using static Atlas.Constants.Modules.Notification;
-using static Atlas.Constants.Modules.PortsProtocols;
-using static Atlas.Core.Enumerators;
 
 namespace Atlas.Application.Services;
 

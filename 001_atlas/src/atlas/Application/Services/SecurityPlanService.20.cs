@@ -8,8 +8,9 @@ using atlas.Helpers;
 namespace Atlas.Application.Services;
 
 /// <summary>
-/// The plan lookups, boards and dashboards of ISecurityPlanService that are written in
-/// atlas.Services.SecurityPlanService: this service hands them on to it.
+/// The plan lookups, boards, dashboards, related records and the plan aggregate (MegaApi) of
+/// ISecurityPlanService that are written in atlas.Services.SecurityPlanService: this service hands
+/// them on to it.
 /// </summary>
 public sealed partial class SecurityPlanService : ISecurityPlanService
 {
@@ -30,6 +31,51 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public async Task<dynamic> UserOpenItemsDays(string strUserId, int intDays, CancellationToken cancellationToken = default) => await _planBoardService.UserOpenItemsDays(strUserId, intDays, cancellationToken);
     public Task<decimal> GetComplianceScore(CancellationToken cancellationToken = default) => _planBoardService.GetComplianceScore(cancellationToken);
     public Task<List<risks>> GetRelatedRisks(int sspId, CancellationToken cancellationToken = default) => _planBoardService.GetRelatedRisks(sspId, cancellationToken);
+    public async Task<dynamic> GetAllCommentsBySecurityPlan(int intId, CancellationToken cancellationToken = default) => await _planBoardService.GetAllCommentsBySecurityPlan(intId, cancellationToken);
+    public Task<IEnumerable<Cryptography>> GetCryptographyForSecurityPlan(int securtiyPlanId, CancellationToken cancellationToken = default) => _planBoardService.GetCryptographyForSecurityPlan(securtiyPlanId, cancellationToken);
+    public async Task<dynamic> GetControlsByStatus(string status, CancellationToken cancellationToken = default) => await _planBoardService.GetControlsByStatus(status, cancellationToken);
+    public Task<List<portsProtocols>> GetRelatedPPSMs(int sspId, CancellationToken cancellationToken = default) => _planBoardService.GetRelatedPPSMs(sspId, cancellationToken);
+    public Task<SecurityPlanAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default) => _planBoardService.GetSecurityPlanAggregateAsync(intId, cancellationToken);
+
+    /// <summary>
+    /// The plan with its control implementations (and their controls) and those implementations'
+    /// objectives, as the CIS/CRM workbook export reads them.
+    /// </summary>
+    public async Task<FedRampCisCrmExportViewModel> ExportFedrampCisCrmData(int intId, CancellationToken cancellationToken = default)
+    {
+        var plan = await _atlasDataRepository.Read<security_plans>(null, cancellationToken)
+            .FirstOrDefaultAsync(x => x.Id == intId, cancellationToken);
+        var controls = await _atlasDataRepository.Read<controlImplementation>(null, cancellationToken)
+            .Include(x => x.Control)
+            .Where(x => x.ParentId == intId && x.ParentModule == "securityplans")
+            .ToListAsync(cancellationToken);
+        var controlIds = controls.Select(x => x.Id).ToList();
+
+        return new FedRampCisCrmExportViewModel
+        {
+            SecurityPlan = plan,
+            Controls = controls,
+            Objectives = _atlasDataRepository.Read<ImplementationObjectives>(null, cancellationToken)
+                .Where(x => controlIds.Contains(x.ImplementationId))
+        };
+    }
+
+    /// <summary>
+    /// The wayfinder headers, with the wayfinder instances of one plan (search.ssp_id) and their
+    /// parent headers, or every instance when no plan (null or -1) is given.
+    /// </summary>
+    public async Task<object> GetWayfindersBySecurityPlan(SearchModel search, CancellationToken cancellationToken)
+    {
+        search.ssp_id ??= -1;
+        var headers = await _atlasDataRepository.Read<Atlas.Models.WayfinderHeader>(null, cancellationToken).ToListAsync(cancellationToken);
+        var instances = _atlasDataRepository.Read<Atlas.Models.WayfinderHeaderInstance>(null, cancellationToken);
+        if (search.ssp_id != -1)
+        {
+            instances = instances.Where(t => t.ParentId == search.ssp_id).Include(t => t.ParentHeader);
+        }
+
+        return new { instances = await instances.ToListAsync(cancellationToken), headers = headers };
+    }
 
     /// <summary>
     /// One page of the tenant's plans for the search, the way the other module lists filter: base

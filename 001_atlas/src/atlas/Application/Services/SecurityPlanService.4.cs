@@ -6,7 +6,6 @@ using Atlas.Application.Models;
 using atlas.Models;
 using AutoMapper;
 using AutoMapper.QueryableExtensions;
-using atlas.Models.Data;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.FeatureManagement;
 using Microsoft.Net.Http.Headers;
@@ -14,7 +13,6 @@ using Newtonsoft.Json;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.XlsIO;
-using static Atlas.Utilities.ComparisonConstants;
 
 #nullable enable
 namespace Atlas.Application.Services;
