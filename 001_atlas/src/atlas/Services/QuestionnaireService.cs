@@ -507,7 +507,7 @@ public partial class QuestionnaireService
                     IsPublic = questionnaire.IsPublic,
                     DueDate = model.DueDate ?? DateTime.UtcNow.AddDays(30),
                     DateLastUpdated = DateTime.UtcNow,
-                    TenantsId = (int)model.TenantsId,
+                    TenantsId = model.TenantsId,
                     AssigneeId = model.AssigneeId,
                     ReviewerId = string.IsNullOrEmpty(model.ReviewerId) ? null : model.ReviewerId,
                     ActiveStatus = true,
@@ -590,8 +590,9 @@ public partial class QuestionnaireService
 
         if (questionnaires.Count > 0 && model.CreatedById != null && model.TenantsId >= 0)
         {
-            var questions = await _atlasDataRepository
-                .Read<Question>().Where(question => model.QuestionnaireIds.Contains(question.ParentQuestionnaireId))
+            // The model's tenant, not the request's: the recurring-assignment job calls this with no request.
+            var questions = await _atlasDbContext.Questions.AsNoTracking()
+                .Where(question => question.TenantsId == model.TenantsId && model.QuestionnaireIds.Contains(question.ParentQuestionnaireId))
                 .ToListAsync();
             foreach (var questionnaire in questionnaires)
             {
