@@ -493,8 +493,9 @@ namespace atlas.Services
             // Every public property of ChildrenCounts is read as a module count, so its property
             // names must match the navigation names known to ModuleDefinition. Reflection does not
             // guarantee property order, so the order of the child items is not fixed by
-            // declaration order.
-            var childProperties = childCounts.GetType().GetProperties();
+            // declaration order. Counts that could not be read (null) leave the node without child
+            // items.
+            var childProperties = childCounts?.GetType().GetProperties() ?? [];
             foreach (var prop in childProperties)
             {
                 var strModuleName = prop.Name;
