@@ -42,6 +42,32 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
         return result;
     }
 
+    public async Task<List<controlExternalMappings>> GetByControlImplementation(int controlImplementationId, CancellationToken cancellationToken = default)
+    {
+        // The mappings of the control the implementation implements.
+        var controlIds = _dataRepository.Read<controlImplementation>(null, cancellationToken)
+                    .Where(x => x.Id == controlImplementationId)
+                    .Select(x => (int?)x.ControlID);
+        var result = await _dataRepository.Read<controlExternalMappings>(null, cancellationToken)
+                    .Where(x => controlIds.Contains(x.ParentControlId))
+                    .OrderBy(s => s.Title)
+                    .ToListAsync(cancellationToken);
+        return result;
+    }
+
+    public async Task<List<controlExternalMappings>> GetByCatalog(int catalogId)
+    {
+        // The mappings of every control in the catalog.
+        var controlIds = _dataRepository.Read<security_controls>()
+                    .Where(x => x.CatalogsId == catalogId)
+                    .Select(x => (int?)x.Id);
+        var result = await _dataRepository.Read<controlExternalMappings>()
+                    .Where(x => controlIds.Contains(x.ParentControlId))
+                    .OrderBy(s => s.Title)
+                    .ToListAsync();
+        return result;
+    }
+
     /// <summary>
     /// Create new control mappings
     /// </summary>
@@ -79,7 +105,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
             controlMappings.Add(newControlMapping);
         }
 
-        await _dataRepository.AddOrUpdate(controlMappings);
+        await _dataRepository.AddOrUpdate<controlExternalMappings>(controlMappings);
 
         return controlMappings;
     }
@@ -175,7 +201,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
             // Batch update existing control mappings
             if (createdControlMappings.Count > 0)
             {
-                await _dataRepository.AddOrUpdate(createdControlMappings, cancellationToken);
+                await _dataRepository.AddOrUpdate<controlExternalMappings>(createdControlMappings, cancellationToken);
                 // The ids are read after the save, and these entities were loaded from the store,
                 // so they already hold their keys.
                 result.CreatedIds = createdControlMappings.Select(x => x.Id).ToList();
@@ -241,7 +267,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
         }
 
         // Delete the found control mappings
-        await _dataRepository.Delete(controlMappings);
+        await _dataRepository.Delete<controlExternalMappings>(controlMappings);
 
         // Return the successfully deleted IDs
         return controlMappings.Select(x => x.Id).ToList();
