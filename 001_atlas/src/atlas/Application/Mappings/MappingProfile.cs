@@ -9,8 +9,8 @@ public class MappingProfile : Profile
 {
     public MappingProfile()
     {
-        // A user shown as text is "LastName, FirstName", as the lists write owners.
-        CreateMap<atlas.Models.atlasUser, string>().ConvertUsing(u => u.LastName + ", " + u.FirstName);
+        // A user shown as text is "LastName, FirstName", as the lists write owners; no user is no text.
+        CreateMap<atlas.Models.atlasUser, string>().ConvertUsing(u => u == null ? null : u.LastName + ", " + u.FirstName);
         CreateMap<Atlas.Application.Models.AccessPermissionLevelsModel, Atlas.ResponseModels.AccessPermissionResponseModel>();
         CreateMap<Atlas.Application.Models.CciUpdateModel, atlas.Models.CCI>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ComplianceRollupModel, Atlas.ResponseModels.ComplianceRollupResponseModel>();
