@@ -50,6 +50,6 @@ namespace atlas.Models
         public bool IsAuditorUser { get; set; }
         public string acronym { get; set; }
         public string Interconnections { get; set; }
-        public Roles Role { get; set; }
+        public Roles? Role { get; set; }
     }
 }

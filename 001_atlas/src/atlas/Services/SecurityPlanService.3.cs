@@ -137,9 +137,7 @@ public sealed partial class SecurityPlanService
                 {
                     systemSecurityPlan = p,
                     systemImplementation = o
-                })
-            .DefaultIfEmpty(null)
-            .Where(x => x != null);
+                });
 
         if (currentUser.Role == Roles.Approver || currentUser.Role == Roles.FullUser)
         {
@@ -173,7 +171,6 @@ public sealed partial class SecurityPlanService
         }
 
         var ssp = await _context.security_plans
-            .Include(x => x.Users)
             .Include(x => x.Facility)
             .Include(x => x.PlanAuthorizingOfficial)
             .Include(x => x.PlanInformationSystemSecurityOfficer)
