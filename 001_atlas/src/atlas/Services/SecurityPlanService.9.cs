@@ -62,7 +62,7 @@ namespace atlas.Services
             // itself; an empty id list yields no comments.
             var ciComments = await _context.Comments
                 .Include(x => x.User)
-                .Where(x => ciIdList.Contains(x.ParentID) && x.ParentModule == "controls")
+                .Where(x => ciIdList.Contains(x.ParentId) && x.ParentModule == "controls")
                 .Select(x => new
                 {
                     x.Id,
