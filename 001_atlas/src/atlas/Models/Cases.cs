@@ -11,7 +11,7 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public virtual atlasUser CaseWorker { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public DateTime? DateReported { get; set; }
+        public DateTime DateReported { get; set; }
         public DateTime? DateResolved { get; set; }
         public string Status { get; set; }
         public DateTime? DateCreated { get; set; }

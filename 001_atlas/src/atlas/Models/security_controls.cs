@@ -55,7 +55,7 @@ namespace atlas.Models
         public virtual security_controls Control { get; set; }
         public string InheritedStatus { get; set; }
         public int CCIID { get; set; }
-        public int ControId_SortOrder_Int { get; set; }
+        public int? ControId_SortOrder_Int { get; set; }
         public string ControlId_98 { get; set; }
         public string VersionV1 { get; set; }
         public string Domain { get; set; }

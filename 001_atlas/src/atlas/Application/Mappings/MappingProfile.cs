@@ -111,6 +111,7 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.References, atlas.ViewModels.ReferenceViewModel>();
         CreateMap<atlas.Models.Relationships, atlas.ViewModels.RelationshipViewModel>();
         CreateMap<atlas.Models.Requirement, atlas.ViewModels.RequirementViewModel>();
+        CreateMap<atlas.Models.RequirementMappings, Atlas.ResponseModels.RequirementMappingResponseModel>();
         CreateMap<atlas.Models.RiskColor, atlas.ViewModels.RiskColorViewModel>();
         CreateMap<atlas.Models.RiskFinancials, atlas.ViewModels.RiskFinancialsViewModel>();
         CreateMap<atlas.Models.RiskIncidentMappings, atlas.ViewModels.RiskIncidentMappingViewModel>();
@@ -192,7 +193,13 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.oscalNamespaces, Atlas.Application.Models.OscalNamespacesCreateModel>();
         CreateMap<atlas.Models.policies, atlas.ViewModels.PolicyViewModel>();
         CreateMap<atlas.Models.portsProtocols, atlas.ViewModels.PortsProtocolsViewModel>();
-        CreateMap<atlas.Models.profileMapping, atlas.ViewModels.ProfileMappingViewModel>();
+        // The control's columns, as ProfileMappingController projects them.
+        CreateMap<atlas.Models.profileMapping, atlas.ViewModels.ProfileMappingViewModel>()
+            .ForMember(d => d.ControlId, o => o.MapFrom(s => s.Control.ControlId))
+            .ForMember(d => d.Title, o => o.MapFrom(s => s.Control.Title))
+            .ForMember(d => d.Family, o => o.MapFrom(s => s.Control.Family))
+            .ForMember(d => d.Catalog, o => o.MapFrom(s => s.Control.Catalogue.Title))
+            .ForMember(d => d.CatalogId, o => o.MapFrom(s => s.Control.CatalogueID));
         CreateMap<atlas.Models.profiles, atlas.ViewModels.ProfileViewModel>();
         CreateMap<atlas.Models.projects, atlas.ViewModels.ProjectViewModel>();
         CreateMap<atlas.Models.pushNotification, atlas.ViewModels.PushNotificationViewModel>();

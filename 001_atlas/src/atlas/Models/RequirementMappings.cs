@@ -1,6 +1,6 @@
 namespace atlas.Models
 {
-    public partial class RequirementMapping
+    public partial class RequirementMappings
     {
         public int Id { get; set; }
         public virtual Requirement Requirement { get; set; }
@@ -10,5 +10,10 @@ namespace atlas.Models
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual security_controls Control { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        public string UUID { get; set; }
+        public string CreatedById { get; set; }
+        public string LastUpdatedById { get; set; }
+        public DateTime DateCreated { get; set; }
+        public DateTime DateLastUpdated { get; set; }
     }
 }
