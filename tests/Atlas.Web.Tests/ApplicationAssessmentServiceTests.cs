@@ -1,0 +1,97 @@
+using System.Security.Claims;
+using atlas.Models;
+using Atlas.Application.Entities;
+using Atlas.Providers;
+using Atlas.Repositories;
+using Microsoft.AspNetCore.Http;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+using AssessmentService = Atlas.Application.Services.AssessmentService;
+using RequestContextAccessor = Atlas.Application.Services.RequestContextAccessor;
+using ThreadLevelRequestContextProvider = Atlas.Application.Services.ThreadLevelRequestContextProvider;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Application AssessmentService's recurring schedule preview: each assessor gets a copy of the
+/// assessment per step of the frequency (days under 15) until the repeat-until date, reset to
+/// Scheduled with no result; a frequency over a year gives only the first copy.
+/// </summary>
+public class ApplicationAssessmentServiceTests : IDisposable
+{
+    private readonly SqliteConnection _connection = new("DataSource=:memory:");
+    private readonly RequestContext _request = new() { UserName = "user1", UserId = "u1", TenantId = 1 };
+    private readonly ServiceProvider _services;
+
+    public ApplicationAssessmentServiceTests()
+    {
+        _connection.Open();
+        _services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
+    }
+
+    public void Dispose()
+    {
+        _services.Dispose();
+        _connection.Dispose();
+    }
+
+    [Fact]
+    public async Task BatchRecurringPreview_repeats_the_assessment_per_assessor_until_the_end_date()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.AddRange(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 },
+            new atlasUser { Id = "a", UserName = "a", TenantId = 1 }, new atlasUser { Id = "b", UserName = "b", TenantId = 1 });
+        context.Assessments.Add(new assessments
+        {
+            Id = 1, TenantsId = 1, CreatedById = "u1", Title = "Access review", ParentId = 7, ParentModule = "controls",
+            Status = "Complete", AssessmentResult = "Pass", ComplianceScore = 80, UUID = "source"
+        });
+        context.SaveChanges();
+        var service = new AssessmentService(Repository(context), context, null, NullLogger<AssessmentService>.Instance, null, null,
+            null, null, Accessor(), _services, null, null);
+
+        var weekly = await service.BatchRecurringPreview(1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 2),
+            new DateTime(2026, 3, 20), 7, new[] { "a", "b" });
+        var overAYear = await service.BatchRecurringPreview(1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 2),
+            new DateTime(2027, 3, 20), 400, new[] { "a" });
+
+        Assert.Equal(new[] { "a", "a", "a", "b", "b", "b" }, weekly.Select(x => x.LeadAssessorId));
+        Assert.Equal(new[] { 1, 8, 15, 1, 8, 15 }, weekly.Select(x => x.PlannedStart!.Value.Day));
+        Assert.All(weekly, x =>
+        {
+            Assert.Equal(("Access review", "Scheduled", "", 0m, 7, "controls"),
+                (x.Title, x.Status, x.AssessmentResult, x.ComplianceScore, x.ParentId, x.ParentModule));
+            Assert.NotEqual("source", x.UUID);
+        });
+        Assert.Single(overAYear);
+    }
+
+    private RequestContextAccessor Accessor()
+    {
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(_request);
+        var http = new HttpContextAccessor
+        {
+            HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "user1") }, "test")) }
+        };
+        return new RequestContextAccessor(threadContext, _services, http);
+    }
+
+    private AtlasDataRepository Repository(ATLASDbContext context)
+    {
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
+                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
+                c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        return new AtlasDataRepository(context, cache, Accessor(), NullLogger<AtlasDataRepository>.Instance);
+    }
+}
