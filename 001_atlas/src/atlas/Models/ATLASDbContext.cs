@@ -32,6 +32,8 @@ namespace atlas.Models
         public virtual DbSet<Atlas.Models.Capabilities> Capabilities { get; set; }
         public virtual DbSet<CapabilityMappings> CapabilityMappings { get; set; }
         public virtual DbSet<Cases> Cases { get; set; }
+        public virtual DbSet<CCI> CCI { get; set; }
+        public virtual DbSet<catalogues> Catalogues { get; set; }
         public virtual DbSet<Categorization> Categorization { get; set; }
         public virtual DbSet<CategorizationAnswers> CategorizationAnswers { get; set; }
         public virtual DbSet<CategorizationInfo> CategorizationInfo { get; set; }
@@ -48,6 +50,8 @@ namespace atlas.Models
         public virtual DbSet<complianceHistory> complianceHistory { get; set; }
         public virtual DbSet<ComplianceRollup> ComplianceRollup { get; set; }
         public virtual DbSet<ComplianceSettings> ComplianceSettings { get; set; }
+        public virtual DbSet<ComplianceSettingsFieldGroups> ComplianceSettingsFieldGroups { get; set; }
+        public virtual DbSet<ComplianceSettingsList> ComplianceSettingsList { get; set; }
         public virtual DbSet<ComponentMappings> ComponentMappings { get; set; }
         public virtual DbSet<Components> Components { get; set; }
         public virtual DbSet<Conditions> Conditions { get; set; }
@@ -109,6 +113,7 @@ namespace atlas.Models
         public virtual DbSet<groups> Groups { get; set; }
         public virtual DbSet<history> History { get; set; }
         public virtual DbSet<ImplementationObjectives> ImplementationObjectives { get; set; }
+        public virtual DbSet<ImplementationOption> ImplementationOption { get; set; }
         public virtual DbSet<implementationPartObjectives> implementationPartObjectives { get; set; }
         public virtual DbSet<implementationstatus> implementationstatus { get; set; }
         public virtual DbSet<ImplementingRoles> ImplementingRoles { get; set; }

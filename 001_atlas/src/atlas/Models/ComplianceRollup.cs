@@ -15,5 +15,7 @@ namespace atlas.Models
         public virtual List<ComplianceSettingsList> ComplianceSettingsList { get; set; } = new List<ComplianceSettingsList>();
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
+        public DateTime DateLastUpdated { get; set; }
+        public string LastUpdatedById { get; set; }
     }
 }

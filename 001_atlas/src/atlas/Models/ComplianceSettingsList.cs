@@ -20,9 +20,10 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int? ComplianceRollupId { get; set; }
         public bool IsEditable { get; set; }
-        public string ScannerIntegrationFailValue { get; set; }
-        public string ScannerIntegrationPassValue { get; set; }
+        public bool ScannerIntegrationFailValue { get; set; }
+        public bool ScannerIntegrationPassValue { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
+        public virtual ComplianceRollup ComplianceRollup { get; set; }
     }
 }

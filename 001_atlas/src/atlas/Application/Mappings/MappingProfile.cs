@@ -9,12 +9,14 @@ public class MappingProfile : Profile
 {
     public MappingProfile()
     {
-        // A user shown as text is "LastName, FirstName", as the lists write owners.
-        CreateMap<atlas.Models.atlasUser, string>().ConvertUsing(u => u.LastName + ", " + u.FirstName);
+        // A user shown as text is "LastName, FirstName", as the lists write owners; no user (e.g. a record never
+        // updated) is no text.
+        CreateMap<atlas.Models.atlasUser, string>().ConvertUsing(u => u == null ? null : u.LastName + ", " + u.FirstName);
         CreateMap<Atlas.Application.Models.AccessPermissionLevelsModel, Atlas.ResponseModels.AccessPermissionResponseModel>();
         CreateMap<Atlas.Application.Models.CciUpdateModel, atlas.Models.CCI>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ComplianceRollupModel, Atlas.ResponseModels.ComplianceRollupResponseModel>();
         CreateMap<Atlas.Application.Models.ComplianceSettingsModel, Atlas.ResponseModels.ComplianceSettingsResponseModel>();
+        CreateMap<Atlas.Application.Models.ComplianceSettingsListModel, Atlas.ResponseModels.ComplianceSettingsListResponseModel>();
         CreateMap<Atlas.Application.Models.ControlExternalMappingUpdateModel, atlas.Models.controlExternalMappings>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ControlObjectiveUpdateModel, atlas.Models.ControlObjective>(MemberList.Source);
         CreateMap<Atlas.Application.Models.ControlParameterModel, Atlas.ResponseModels.ControlParameterResponseModel>();
@@ -31,7 +33,12 @@ public class MappingProfile : Profile
         CreateMap<Atlas.Models.Requests, atlas.ViewModels.RequestsViewModel>();
         CreateMap<Atlas.Models.Tags, Atlas.ResponseModels.TagResponseModel>();
         CreateMap<Atlas.Models.TagsMapping, Atlas.ResponseModels.TagMappingResponseModel>();
-        CreateMap<Atlas.Models.WayfinderTemplate, Atlas.ResponseModels.WayfinderTemplateResponseModel>();
+        CreateMap<Atlas.Models.WayfinderHeader, Atlas.ResponseModels.WayfinderHeaderResponseModel>()
+            .ConvertUsing(s => Atlas.Application.Models.WayfinderModelMapper.MapWayfinderHeader(s, null, null));
+        CreateMap<Atlas.Models.WayfinderTemplate, Atlas.ResponseModels.WayfinderTemplateResponseModel>()
+            .ForMember(d => d.Stages, o => o.MapFrom(s => string.IsNullOrEmpty(s.Stages)
+                ? new List<Atlas.Application.Models.WayfinderStageCreateModel>()
+                : Newtonsoft.Json.JsonConvert.DeserializeObject<List<Atlas.Application.Models.WayfinderStageCreateModel>>(s.Stages)));
         CreateMap<Atlas.Models.assets, Atlas.ResponseModels.AssetResponseModel>();
         CreateMap<Atlas.ResponseModels.ControlParameterUpdateModel, atlas.Models.ControlParameter>(MemberList.Source);
         CreateMap<atlas.Models.AiAuditHistory, Atlas.ResponseModels.AiAuditHistoryResponseModel>();
@@ -44,9 +51,9 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.Cases, atlas.ViewModels.CaseViewModel>();
         CreateMap<atlas.Models.Categorization, Atlas.ResponseModels.CategorizationResponseModel>();
         CreateMap<atlas.Models.CategorizationAnswers, atlas.ViewModels.CategorizationAnswerViewModel>();
-        // InfoType is the display value of InfoTypeId; no record holds the information types.
+        // InfoType is the display value of InfoTypeId: the classification type's title.
         CreateMap<atlas.Models.CategorizationInfo, atlas.ViewModels.CategorizationInfoViewModel>()
-            .ForMember(d => d.InfoType, o => o.Ignore());
+            .ForMember(d => d.InfoType, o => o.MapFrom(s => s.InfoType.Title));
         CreateMap<atlas.Models.CategorizationInstance, atlas.ViewModels.CategorizationInstanceViewModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionListReponseModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionResponseModel>();
