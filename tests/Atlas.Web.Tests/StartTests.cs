@@ -49,16 +49,6 @@ public class StartTests
         using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
         await WaitForHealth(http, server);
 
-        // Creating a facility takes the Administrator role; the seeded admin holds GlobalAdmin
-        // only, so it is granted here as an administrator would (the users endpoints aren't built).
-        using (var connection = new SqliteConnection($"Data Source={database}"))
-        {
-            connection.Open();
-            var grant = connection.CreateCommand();
-            grant.CommandText = "insert into AspNetUserRoles (UserId, RoleId) select u.Id, r.Id from AspNetUsers u, AspNetRoles r where u.UserName = 'admin' and r.Name = 'Administrator'";
-            Assert.Equal(1, grant.ExecuteNonQuery());
-        }
-
         var refused = await SignIn(http, "admin", "Wrong-Password-1!");
         Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
 
@@ -69,6 +59,20 @@ public class StartTests
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await http.GetAsync("/api/facilities/getList")).StatusCode);
 
+        // Creating a facility takes the Administrator role; the seeded admin holds GlobalAdmin only
+        // and grants it to itself, then signs in again for a token that carries it.
+        string roleId;
+        using (var connection = new SqliteConnection($"Data Source={database}"))
+        {
+            connection.Open();
+            var query = connection.CreateCommand();
+            query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
+            roleId = (string)query.ExecuteScalar();
+        }
+        var userId = (string)JObject.Parse(await signedIn.Content.ReadAsStringAsync())["accessToken"]!["id"];
+        http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+        Assert.Equal(HttpStatusCode.OK, (await http.PostAsync("/api/accounts/assignRole", Json(new { userId, roleId }))).StatusCode);
+        token = (string)JObject.Parse(await (await SignIn(http, "admin", AdminPassword)).Content.ReadAsStringAsync())["accessToken"]!["authToken"];
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         var created = await http.PostAsync("/api/facilities", Json(new { name = "Main Site", address = "1 Main St", city = "Springfield", state = "IL", zipCode = "62701", status = "Active" }));
         Assert.Equal(HttpStatusCode.OK, created.StatusCode);
