@@ -23,11 +23,11 @@ namespace atlas.Models
         public string Notes { get; set; }
         public string ExampleScenarios { get; set; }
         public string SourceUrl { get; set; }
-        public int TechniqueId { get; set; }
+        public string TechniqueId { get; set; }
         public string Tactic { get; set; }
-        public int TacticId { get; set; }
+        public string TacticId { get; set; }
         public string TacticDescription { get; set; }
-        public int StixId { get; set; }
+        public string StixId { get; set; }
         public string KillChainPhases { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }

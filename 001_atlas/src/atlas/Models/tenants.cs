@@ -68,7 +68,7 @@ namespace atlas.Models
         public bool mPrograms { get; set; }
         public bool mProjects { get; set; }
         public bool mQuestionnaires { get; set; }
-        public string mRequests { get; set; }
+        public bool mRequests { get; set; }
         public bool mRequirements { get; set; }
         public bool mRisks { get; set; }
         public bool mSecurityPlans { get; set; }
@@ -88,8 +88,8 @@ namespace atlas.Models
         public bool fAirflowAutomation { get; set; }
         public bool feMASS { get; set; }
         public bool fWayfinder { get; set; }
-        public string fFinancialRisk { get; set; }
-        public string fItilChanges { get; set; }
+        public bool fFinancialRisk { get; set; }
+        public bool fItilChanges { get; set; }
         public bool fEvidenceLockerApproval { get; set; }
         public string ReplyEmail { get; set; }
         public bool enableSSL { get; set; }

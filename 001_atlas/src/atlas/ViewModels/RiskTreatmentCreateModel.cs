@@ -24,6 +24,10 @@ namespace atlas.ViewModels
         public int? ControlId { get; set; }
         public int RiskId { get; set; }
         public bool IsPublic { get; set; }
+        public string TreatmentOwnerId { get; set; }
+        public DateTime? PlannedImplementationDate { get; set; }
+        public string StatusUpdate { get; set; }
+        public int PercentMitigation { get; set; }
 
     }
 }

@@ -164,5 +164,19 @@ namespace atlas.ViewModels
         /// that reads and writes it.
         /// </summary>
         public string ModuleData { get; set; }
+        public bool mRequests { get; set; }
+        public bool feMASS { get; set; }
+        public bool fFinancialRisk { get; set; }
+        public bool fTimeTravel { get; set; }
+        public bool fItilChanges { get; set; }
+        public bool fEvidenceLockerApproval { get; set; }
+        public string CurrencyCode { get; set; }
+        public int BlendedLaborRate { get; set; }
+        public int TokenCost { get; set; }
+        public int InactivityTimeout { get; set; }
+        public int RefreshTokenDuration { get; set; }
+        public int ConcurrentSessionLimit { get; set; }
+        public int InactiveAccounts { get; set; }
+        public bool bSyslog { get; set; }
     }
 }

@@ -51,4 +51,13 @@ public class ThreatScenarioCreateModel
     public string? ExampleScenarios { get; set; }
         
     public string? SourceUrl { get; set; }
+    /// <summary>
+    /// The ATT&amp;CK technique and tactic the scenario comes from, by their identifiers.
+    /// </summary>
+    public string? TechniqueId { get; set; }
+    public string? Tactic { get; set; }
+    public string? TacticId { get; set; }
+    public string? TacticDescription { get; set; }
+    public string? StixId { get; set; }
+    public string? KillChainPhases { get; set; }
 }

@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class UcfApiKeySaveModel
     {
-        public DateTime? ExpirationDate { get; set; }
+        public DateTime ExpirationDate { get; set; }
         public bool IsSaved { get; set; }
         public bool IsValid { get; set; }
     }
