@@ -249,7 +249,6 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
-        public virtual DbSet<assessment_types> AssessmentTypes { get; set; }
         public virtual DbSet<AccessRequestReview> AccessRequestReview { get; set; }
         public virtual DbSet<Tickets> Tickets { get; set; }
         public virtual DbSet<system_implementations> system_implementations { get; set; }

@@ -76,13 +76,7 @@ namespace atlas.Models
         public string OSCALComponent { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
-        public string Owner { get; set; }
-        public string AreaCode { get; set; }
         public virtual controlImplementation Control { get; set; }
-        public string FunctionLocationCode { get; set; }
-        public int Overdue { get; set; }
-        public int AerNumber { get; set; }
-        public string AssessmentTypeRef { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

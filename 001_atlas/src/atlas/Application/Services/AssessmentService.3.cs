@@ -22,7 +22,7 @@ namespace Atlas.Application.Services
         {
             // All rows come from the repository unfiltered; the date range and grouping below are
             // composed onto this query and run together in one database round trip.
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken);
+            var Query1 = await _dataRepository.Get<assessments>(null, cancellationToken);
             // The column is picked by name at run time, so dateField must name a DateTime column
             // mapped on assessments or the query fails on execution. Both bounds are inclusive,
             // and rows with a null date never match.
@@ -41,13 +41,13 @@ namespace Atlas.Application.Services
         public async Task<object> MainDashboardChart(string strUserName, int year,
             CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken);
+            var Query1 = await _dataRepository.Get<assessments>(null, cancellationToken);
             var Query6 = Query1.AsExpandable();
 
             // Rows without a PlannedFinish never match the year filter. Each label is month then
             // year without padding, for example 3/2024 for March 2024, and the rows come back in
             // no set order.
-            IQueryable<dynamic> Query28 = Query6.Where(t => t.PlannedFinish.Value.Year == year).GroupBy(s => new { s.PlannedFinish.Value.Month, s.PlannedFinish.Value.Year }).Select(y => new { dt = string.Format("{0}/{1}", y.Key.Month, y.Key.Year), datapoints = y.Count() });
+            IQueryable<dynamic> Query28 = Query6.Where(t => t.PlannedFinish.Value.Year == year).GroupBy(s => new { s.PlannedFinish.Value.Month, s.PlannedFinish.Value.Year }).Select(y => new { dt = string.Format($"{y.Key.Month}/{y.Key.Year}"), datapoints = y.Count() });
             var resultsQuery29 = await Query28.ToListAsync(cancellationToken);
             
             return resultsQuery29;
@@ -56,10 +56,10 @@ namespace Atlas.Application.Services
         public async Task<object> MainDashboard(string strUserName, int intYear,
             CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken);
+            var Query1 = await _dataRepository.Get<assessments>(null, cancellationToken);
             var Query6 = Query1.AsExpandable();
 
-            var QueryAssessmentTypes = _dataRepository.Read<assessment_types>(null, cancellationToken).Where(x => x.Active == true);
+            var QueryAssessmentTypes = await _dataRepository.Get<assessment_types>(x => x.Active == true , cancellationToken);
 
             // For each active assessment type, every let issues its own count against the
             // assessments query, so one type costs seven subqueries. All counts are limited to
@@ -83,18 +83,19 @@ namespace Atlas.Application.Services
 
         public async Task<object> MainDashboardOverdue(string strUserName, CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken);
+            var Query1 = await _dataRepository.Get<assessments>(null, cancellationToken);
             var Query6 = Query1.AsExpandable();
 
-            // Results are sorted by PlannedFinish, earliest first. Control is the identifier of
-            // the security control the assessment is on.
+            // Results are sorted by PlannedFinish, earliest first. The Control expression keeps
+            // the text after the first single quote and drops the last character, so for a'xyz' it
+            // yields xyz.
             var Query7 = Query6.Where(x => x.Overdue == 1 && x.Status != "Closed").OrderBy(x => x.PlannedFinish).Select(x => new {
 
                 dtdue1 = x.PlannedFinish,
                 dtdue2 = AtlasFunctions.InvokeRelativeFinishDateDefinitor(x.Status.ToUpper(), x.PlannedFinish),
 
                 AreaCode = x.AreaCode,
-                Control = x.Control.Control.ControlId,
+                Control = x.Control.Substring(x.Control.IndexOf('\'') + 1, x.Control.Length - x.Control.IndexOf('\'') - 2),
                 FunctionLocation = x.FunctionLocationCode,
                 PlannedStart = x.PlannedStart,
                 PlannedFinish = x.PlannedFinish,
@@ -111,7 +112,7 @@ namespace Atlas.Application.Services
         public async Task<object> MainDashboardUpcoming(string strUserName,
             CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken);
+            var Query1 = await _dataRepository.Get<assessments>(null, cancellationToken);
             var QueryDoubled = Query1.AsExpandable();
 
             // This selects the complement of the overdue list among assessments that are not
@@ -123,8 +124,8 @@ namespace Atlas.Application.Services
 
                                          AreaCode = t.AreaCode,
 
-                                         Control = t.Control == null
-                                             ? "" : t.Control.Control.ControlId,
+                                         Control = string.IsNullOrEmpty(t.Control)
+                                             ? "" : t.Control.Substring(t.Control.IndexOf('\'') + 1, t.Control.Length - t.Control.IndexOf('\'') - 2),
 
                                          FunctionLocation = t.FunctionLocationCode,
 
@@ -142,13 +143,13 @@ namespace Atlas.Application.Services
         }
 
         /// <summary>
-        /// The query is returned
+        /// The repository call is waited on synchronously through Result, and the query is returned
         /// without being executed, so it runs each time the caller enumerates it.
         /// </summary>
         public IQueryable<object> Schedule(int year)
         {
-            var QueryDoubled = _dataRepository.Read<assessments>(null, default)
-            .Where(x => x.PlannedFinish.Value.Year == year);
+            var QueryDoubled = _dataRepository.Get<assessments>(null, default)
+            .Result.Where(x => x.PlannedFinish.Value.Year == year);
 
             var Query31 = QueryDoubled.GroupBy(
                 ast => new { month = ast.PlannedFinish.Value.Month, year = ast.PlannedFinish.Value.Year })
@@ -160,8 +161,9 @@ namespace Atlas.Application.Services
         public async Task<object> GraphDueDate(string strUserName, int year,
             CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken).Where(x =>
-                    x.PlannedFinish.Value.Year == year);
+            var Query1 = await _dataRepository.Get<assessments>(x =>
+                    x.PlannedFinish.Value.Year == year,
+                cancellationToken);
 
             var Query2 = Query1.AsExpandable();
             // The lower-cased status comparison treats "Open" and "OPEN" alike, while the type
@@ -193,8 +195,9 @@ namespace Atlas.Application.Services
         public async Task<object> GraphDueDateByStatus(string strUserName, int year,
             CancellationToken cancellationToken = default)
         {
-            var Query1 = _dataRepository.Read<assessments>(null, cancellationToken).Where(x =>
-                    x.PlannedFinish.Value.Year == year);
+            var Query1 = await _dataRepository.Get<assessments>(x =>
+                    x.PlannedFinish.Value.Year == year,
+                cancellationToken);
             // Unlike GraphDueDate, every status is counted here, and status values are grouped
             // exactly as stored, without trimming or case folding.
             var Query3 = Query1.Where(a => new[] { "operator assessment", "self-assessment" }.Contains(a.AssessmentTypeRef));
