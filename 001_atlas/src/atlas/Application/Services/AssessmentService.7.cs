@@ -140,7 +140,7 @@ public partial class AssessmentService : IAssessmentService
         var resResults = await _dataRepository.Read<assessments>().Where(x => x.Id == intId && x.ParentAssessmentType != AssessmentParentTypes.Assessment).FirstOrDefaultAsync();
 
         // merge results = domain + details merged into single model
-        var result = await Find(intId, cancellationToken);
+        var result = await Find(resResults.Id, cancellationToken);
 
         return result;
 
