@@ -174,6 +174,7 @@ namespace atlas.Models
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
         public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
         public virtual DbSet<RequirementMappings> RequirementMappings { get; set; }
+        public virtual DbSet<safeguards> Safeguards { get; set; }
         public virtual DbSet<Requirement> Requirements { get; set; }
         public virtual DbSet<requirementSets> requirementSets { get; set; }
         public virtual DbSet<RiskColor> RiskColors { get; set; }

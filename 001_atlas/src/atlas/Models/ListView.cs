@@ -6,6 +6,21 @@ namespace atlas.Models
     /// </summary>
     public class ListView<T>
     {
+        public ListView()
+        {
+        }
+
+        /// <summary>
+        /// One page: its size and index, the number of all matching rows, and the page's rows.
+        /// </summary>
+        public ListView(int pageSize, int pageIndex, int totalItems, IEnumerable<T> items)
+        {
+            PageSize = pageSize;
+            CurrentPageIndex = pageIndex;
+            TotalItems = totalItems;
+            Items = items;
+        }
+
         public int TotalItems { get; set; }
         public IEnumerable<T> Items { get; set; }
         public PaginationModel PageInfo { get; set; }

@@ -18,7 +18,7 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public virtual List<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
         public DateTime? DateCreated { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string PolicyType { get; set; }
