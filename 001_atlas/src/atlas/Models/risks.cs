@@ -43,7 +43,7 @@ namespace atlas.Models
         public string Trigger { get; set; }
         public string Mitigation { get; set; }
         public string MitigationEffectiveness { get; set; }
-        public int ResidualConsequence { get; set; }
+        public string ResidualConsequence { get; set; }
         public string ResidualProbability { get; set; }
         public string RiskStrategy { get; set; }
         public DateTime? DateClosed { get; set; }

@@ -53,6 +53,17 @@ namespace atlas.ViewModels
         /// The risk this trend entry belongs to.
         /// </summary>
         public int RiskId { get; set; }
+        /// <summary>
+        /// The quantitative (loss) figures of the assessment, as entered.
+        /// </summary>
+        public string? ThreatEventFrequency { get; set; }
+        public string? RiskExposure { get; set; }
+        public string? LossEventFrequency { get; set; }
+        public string? MinimumLoss { get; set; }
+        public string? MaximumLoss { get; set; }
+        public string? ExpectedLost { get; set; }
+        public string? AnnualLossExpectancy { get; set; }
+        public string? Assumptions { get; set; }
 
 
     }
