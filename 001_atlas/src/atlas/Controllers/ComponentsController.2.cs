@@ -133,26 +133,6 @@ public partial class ComponentsController : Controller
         });
     }
 
-    [ApiExplorerSettings(IgnoreApi = true)]
-    private async Task<ComponentViewModel> Get(int intID)
-    {
-        var db = _rbacService.FindByUser<Models.Components>(User.Identity.Name);
-
-        var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
-
-        // Get returns null when no component with this id exists in the caller's tenant.
-        var m = await db.AsNoTracking().Include(x => x.ComponentOwner).Include(x => x.CreatedBy).Include(x => x.LastUpdatedBy).Where(x => x.Id == intID).Where(x => x.TenantsId == tenantId).OrderBy(x => x.Id).FirstOrDefaultAsync();
-
-        if (m == null)
-        {
-            return null;
-        }
-
-        var r = _mapper.Map<ComponentViewModel>(m);
-
-        return r;
-    }
-
     /// <summary>
     /// Finds by GUID.
     /// </summary>

@@ -8,6 +8,7 @@ using System.Threading.Tasks;
 using System.Linq.Dynamic.Core;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
+using ComponentStatus = Atlas.Exports.Models.OSCAL.ComponentStatus;
 
 namespace atlas.Controllers
 {

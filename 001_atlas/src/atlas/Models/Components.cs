@@ -49,5 +49,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
+        public virtual ICollection<ComponentSourceResults> ComponentSourceResults { get; set; } = new List<ComponentSourceResults>();
     }
 }

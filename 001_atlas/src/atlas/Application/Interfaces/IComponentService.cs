@@ -30,5 +30,13 @@ namespace Atlas.Application.Interfaces
 		/// Lists the components that belong to the given security plan ID.
 		/// </summary>
 		Task<List<atlas.Models.Components>> GetComponentList(int sspId, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// The component dashboard's list: the components the search matches, with their owner and plan.
+		/// </summary>
+		Task<ListView<object>> FilterDashboard(SearchModel search, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// The open issues under a component, as rows of the component's Gantt chart.
+		/// </summary>
+		Task<IEnumerable<object>> GetGanttChart(int intId, CancellationToken cancellationToken = default);
 	}
 }

@@ -168,6 +168,73 @@ namespace Atlas.Application.Services
             return results;
         }
 
+        /// <summary>
+        /// The component dashboard's list: the search runs as in Filter; each row also carries the
+        /// owner's avatar and the security plan the component belongs to.
+        /// </summary>
+        public async Task<ListView<object>> FilterDashboard(SearchModel search, CancellationToken cancellationToken = default)
+        {
+            var query = _dataRepository.Read<Components>()
+                .Include(component => component.ComponentOwner)
+                .BaseQueryWithParent(search)
+                .AsSplitQuery();
+
+            var results = await query.ExecuteParamSearch(search, _dataRepository, "components");
+            var ids = results.Item1;
+
+            var newQuery = _dataRepository.Read<Components>()
+                .Include(component => component.ComponentOwner)
+                .Include(component => component.SecurityPlans)
+                .Where(component => ids.Contains(component.Id));
+
+            var result = new ListView<object>
+            {
+                TotalItems = results.Item2
+            };
+            result.Items = await newQuery.SortAndPageQuery(search)
+                .Select(x => new
+                {
+                    x.Id,
+                    x.Title,
+                    ComponentOwner = x.ComponentOwner.LastName + ", " + x.ComponentOwner.FirstName,
+                    OwnerAvatar = x.ComponentOwner.Avatar,
+                    x.ComponentOwnerId,
+                    x.ComponentType,
+                    x.Status,
+                    x.SecurityPlansId,
+                    SecurityPlan = x.SecurityPlans.Title,
+                    x.DateCreated,
+                    x.DateLastUpdated,
+                }).ToListAsync(cancellationToken);
+
+            return result;
+        }
+
+        /// <summary>
+        /// The component's open issues (not Closed, Cancelled, Backlog or Draft), by due date, as
+        /// Gantt rows.
+        /// </summary>
+        public async Task<IEnumerable<object>> GetGanttChart(int intId, CancellationToken cancellationToken = default)
+        {
+            var issues = _issueService.GetAllIssuesQuery(intId, "components");
+            if (issues == null) return Enumerable.Empty<object>();
+            return await issues.Where(x => x.Status != "Closed" && x.Status != "Cancelled" &&
+                                           x.Status != "Backlog" && x.Status != "Draft")
+                .Select(x => new
+                {
+                    id = x.Id,
+                    title = x.Title,
+                    start = x.DateCreated,
+                    end = x.DueDate,
+                    status = x.Status,
+                    severity = x.SeverityLevel,
+                    owner = x.IssueOwner.LastName + ", " + x.IssueOwner.FirstName,
+                    module = "Issue",
+                    idField = "issues" + x.Id
+                }).OrderBy(x => x.end).Take(1000)
+                .ToListAsync(cancellationToken);
+        }
+
         // This service method returns an instance of the object, along with related data
         // Intended to support the "Mega" API call that will provide a more complete object.
         public async Task<ComponentAggregateResult> MegaApi(int intId, CancellationToken cancellationToken = default)

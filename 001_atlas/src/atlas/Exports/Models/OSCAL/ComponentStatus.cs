@@ -12,6 +12,12 @@ namespace Atlas.Exports.Models.OSCAL
             public const string Other = "Other";
         }
 
+        // The stored statuses under the names ComponentsController filters on.
+        public const string Active = Status.Active;
+        public const string DraftOrPending = Status.DraftPending;
+        public const string InactiveOrRetired = Status.InactiveRetired;
+        public const string Cancelled = Status.Cancelled;
+
         public struct OscalStatus
         {
             public const string Operational = "operational";
