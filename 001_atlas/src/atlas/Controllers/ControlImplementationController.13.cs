@@ -59,7 +59,7 @@ namespace atlas.Controllers
             // partial id such as "AC-2" also finds rows.
             var query = _dataRepository.Read<atlas.Models.controlImplementation>().Where(ctrlImp => ctrlImp.Control.Title.Contains(strFind) || ctrlImp.Control.ControlId.Contains(strFind));
             var data = await query.Join(_dataRepository.Read<atlas.Models.security_controls>(), ctiImp => ctiImp.ControlID, ctl => ctl.Id, 
-                (ctrlimp, ctl) => new Atlas.ResponseModels.ControlFilteredResponseModel { Id = ctrlimp.Id, SCId = ctrlimp.ControlID, securityPlanId = ctrlimp.ParentId ?? 0, controlWeight = ctrlimp.Control.Weight, ControlId = ctrlimp.Control.ControlId, Family = ctrlimp.Control.Family,
+                (ctrlimp, ctl) => new Atlas.ResponseModels.ControlFilteredResponseModel { Id = ctrlimp.Id, SCId = ctrlimp.ControlID, securityPlanId = ctrlimp.ParentId, controlWeight = ctrlimp.Control.Weight, ControlId = ctrlimp.Control.ControlId, Family = ctrlimp.Control.Family,
                 Title = ctl.Title, Owner = ctrlimp.ControlOwner.LastName + ", " + ctrlimp.ControlOwner.FirstName, OwnerId = ctrlimp.ControlOwnerId,
                 Status = ctrlimp.Status }).ToListAsync();
 
@@ -112,7 +112,7 @@ namespace atlas.Controllers
                 controlId = x.Control.ControlId, family = x.Control.Family, title = x.Control.Title,
                 Owner = x.ControlOwner.LastName + ", " + x.ControlOwner.FirstName,
                 OwnerId = x.ControlOwnerId, Status = x.Status,
-                plan = x.ParentControl == null ? "" : x.ParentControl.Parent.Title, planId = x.ParentControl.ParentId })
+                plan = x.ParentControl == null ? "" : x.ParentControl.ParentSystemSecurityPlan.Title, planId = x.ParentControl.ParentId })
                 .ToListAsync();
 
             return Ok(data);

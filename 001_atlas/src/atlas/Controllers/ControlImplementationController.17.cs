@@ -135,8 +135,8 @@ namespace atlas.Controllers
 
                 updatedControlImplementations.Add(controlImplementation);
             }
-            // Every changed row is passed in one call. The cast hands over the list as a sequence.
-            await _dataRepository.AddOrUpdate<controlImplementation>((IEnumerable<controlImplementation>)updatedControlImplementations);
+            // Every changed row is passed in one call, the list handed over as a sequence.
+            await _dataRepository.AddOrUpdate<controlImplementation>(updatedControlImplementations);
 
             return Ok();
         }

@@ -33,7 +33,7 @@ namespace atlas.Models
         public virtual List<issues> Issues { get; set; } = new List<issues>();
         public string UniqueControlIdentifier { get; set; }
         public virtual List<Parameters> Parameters { get; set; } = new List<Parameters>();
-        public int ParentControlId { get; set; }
+        public int? ParentControlId { get; set; }
         public virtual security_plans ParentSystemSecurityPlan { get; set; }
         public int StandardId { get; set; }
         public int AssignmentTypeId { get; set; }
@@ -197,5 +197,6 @@ namespace atlas.Models
         public bool IsDeleted { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
+        public virtual controlImplementation ParentControl { get; set; }
     }
 }
