@@ -6,6 +6,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using Asp.Versioning;
 using atlas.Models;
+using atlas.Services;
 using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;

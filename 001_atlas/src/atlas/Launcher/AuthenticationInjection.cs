@@ -80,6 +80,9 @@ public static class AuthenticationInjection
         _ = serviceCollection.AddAuthorization(options =>
         {
             options.AddPolicy("ApiUser", policy => policy.RequireClaim("rol", "api_access"));
+            // IssuesController's issues-over-time graph names this policy: the roles its other read actions name.
+            options.AddPolicy("Permission.Issues.Read", policy => policy.RequireRole("Administrator", "GeneralUser", "Manager",
+                "SecurityPlanUser", "SupplyChainUser", "PolicyUser", "ProjectUser", "IssueUser", "IssueScreener", "ReadOnly"));
         });
 
         // add identity

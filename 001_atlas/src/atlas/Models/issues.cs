@@ -12,7 +12,7 @@ namespace atlas.Models
         public DateTime? DateLastUpdated { get; set; }
         public DateTime? VendorLastUpdate { get; set; }
         public DateTime? DateFirstDetected { get; set; }
-        public DateTime DateCreated { get; set; }
+        public DateTime? DateCreated { get; set; }
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int TenantsId { get; set; }
@@ -151,5 +151,6 @@ namespace atlas.Models
         public bool isNearMiss { get; set; }
         public bool isExternallyReportable { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -4,7 +4,7 @@ namespace Atlas.ResponseModels
     {
         public decimal Cost { get; set; }
         public DateTime? DateCompleted { get; set; }
-        public DateTime DateCreated { get; set; }
+        public DateTime? DateCreated { get; set; }
         public DateTime DueDate { get; set; }
         public int Id { get; set; }
         public string IssueOwner { get; set; }
