@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using System.Linq.Dynamic.Core;
 using System.Reflection;
 using atlas.ViewModels;
+using atlas.Helpers;
 
 namespace atlas.Controllers;
 
@@ -253,6 +254,29 @@ public partial class RisksController : Controller
     var result = completeSet.OrderBy(x => x.Month).ToList();
     return result;
   }
+
+  /// <summary>
+  /// The month's abbreviation for a month number 1-12 (1 gives "Jan").
+  /// </summary>
+  private static string GetMonthName(int month)
+  {
+    return System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat.GetAbbreviatedMonthName(month);
+  }
+
+  /// <summary>
+  /// A month's status on the open-vs-closed timeline from its counts: "" for a month with no
+  /// risks, Open or Closed when only that kind is counted, Mixed otherwise.
+  /// </summary>
+  private static string M(int? openCount, int? closedCount)
+  {
+    if (openCount == null && closedCount == null)
+      return "";
+    if (openCount > 0 && closedCount == 0)
+      return "Open";
+    if (closedCount > 0 && openCount == 0)
+      return "Closed";
+    return "Mixed";
+  }
   /// <summary>
   /// Retrieves historical trend records for all risks and provides aggregated statistics.
   /// </summary>
@@ -480,7 +504,7 @@ public partial class RisksController : Controller
     // against the loaded objects.
     var r = data.CustomFieldPartialSearch(strFieldName, strValue);
 
-    return r;
+    return _mapper.Map<List<RiskViewModel>>(r.Cast<risks>());
   }
   /// <summary>
   /// Retrieves a filtered and paginated list of risks based on search criteria.

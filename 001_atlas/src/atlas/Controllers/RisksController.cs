@@ -242,7 +242,7 @@ public partial class RisksController : Controller
             await _context.Mitigations.AsNoTracking().Where(x => x.RiskId == riskId && x.TenantsId == tenantId)
                 .CountAsync();
         int numTasks = await _context.Tasks.AsNoTracking()
-            .Where(x => x.parentId == riskId && x.parentModule == RisksModuleName && x.status == "Open" &&
+            .Where(x => x.ParentId == riskId && x.ParentModule == RisksModuleName && x.status == "Open" &&
                        x.TenantsId == tenantId).CountAsync();
 
         RiskChildDataForRcsaResponseModel result = new RiskChildDataForRcsaResponseModel
@@ -415,10 +415,10 @@ public partial class RisksController : Controller
             x.OrgId,
             OrgTitle = x.Org != null ? x.Org.Title : null
         });
-        pagedList.PagedItems = await pagedQuery.ToListAsync();
+        pagedList.Items = await pagedQuery.ToListAsync();
 
         // count the total number of items to get the number of pages for client side pager
-        pagedList.RowCount = baseQuery.Count();
+        pagedList.TotalItems = baseQuery.Count();
 
         return pagedList;
     }

@@ -274,6 +274,10 @@ namespace atlas.Models
             builder.Entity<security_plans>().HasOne(p => p.SecurityPlanImport).WithMany().HasForeignKey(p => p.SecurityPlanImportsId);
             builder.Entity<SecurityPlanImports>().HasOne(i => i.SecurityPlan).WithMany().HasForeignKey(i => i.SecurityPlanId);
 
+            // A risk's trends and helper rows name it by RiskId.
+            builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
+            builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
+
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
                 .HasForeignKey<Atlas.Application.Models.WayfinderSmartActivityConfig>(c => c.ParentActivityId);

@@ -28,8 +28,8 @@ namespace atlas.Models
         public string RiskOwnerId { get; set; }
         public decimal FutureCosts { get; set; }
         public int RequirementId { get; set; }
-        public DateTime DateCreated { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
@@ -43,7 +43,7 @@ namespace atlas.Models
         public string Trigger { get; set; }
         public string Mitigation { get; set; }
         public string MitigationEffectiveness { get; set; }
-        public int ResidualConsequence { get; set; }
+        public string ResidualConsequence { get; set; }
         public string ResidualProbability { get; set; }
         public string RiskStrategy { get; set; }
         public DateTime? DateClosed { get; set; }
@@ -100,5 +100,9 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual List<RiskTreatments> Treatments { get; set; } = new List<RiskTreatments>();
         public bool IsPublic { get; set; }
+        public virtual ThreatScenario Scenario { get; set; }
+        public virtual List<RiskTrends> RiskTrends { get; set; } = new List<RiskTrends>();
+        public virtual List<UpdateRiskHelpers> UpdateRiskHelpers { get; set; } = new List<UpdateRiskHelpers>();
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

@@ -18,5 +18,8 @@ namespace Atlas.ResponseModels
         public decimal TargetRiskScore { get; set; }
         public DateTime? DateLastAssessed { get; set; }
         public DateTime? NextAssessmentDueDate { get; set; }
+        public decimal FutureCosts { get; set; }
+        public int ParentId { get; set; }
+        public string ParentModule { get; set; }
     }
 }

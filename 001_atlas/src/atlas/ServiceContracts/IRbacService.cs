@@ -75,4 +75,10 @@ public interface IRbacService
     /// The records of a module the current user holds a permission on through their active groups.
     /// </summary>
     Task<List<RbacPermissionModel>> GetPermissionsFor<T>(int moduleId, CancellationToken cancellationToken = default) where T : class, IEntity;
+
+    /// <summary>
+    /// The records of a type the user may read (FindByUser), with the current tenant and user id
+    /// the caller narrows them by.
+    /// </summary>
+    Task<(IQueryable<T> Query, int TenantId, string UserId)> GetReadGuardQuery<T>(string strUser, CancellationToken cancellationToken = default) where T : class, IEntity;
 }

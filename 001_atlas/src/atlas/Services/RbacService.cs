@@ -680,5 +680,13 @@ namespace atlas.Services
                 .Select(recordId => new RbacPermissionModel { ChildRecordId = recordId })
                 .ToListAsync(cancellationToken);
         }
+
+        /// <summary>
+        /// The records of a type the user may read, with the current tenant and user id.
+        /// </summary>
+        public Task<(IQueryable<T> Query, int TenantId, string UserId)> GetReadGuardQuery<T>(string strUser, CancellationToken cancellationToken = default) where T : class, IEntity
+        {
+            return Task.FromResult((FindByUser<T>(strUser, cancellationToken), _requestContext.TenantId, _requestContext.UserId));
+        }
     }
 }

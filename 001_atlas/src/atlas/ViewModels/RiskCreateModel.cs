@@ -137,6 +137,10 @@ namespace atlas.ViewModels
         public DateTime? NextAssessmentDueDate { get; set; }
         public string RiskOwnerId { get; set; }
         public bool IsPublic { get; set; }
+        public string RiskDefinition { get; set; }
+        public int? ParentRiskModelId { get; set; }
+        public int AverageRiskScore { get; set; }
+        public int WeightedRiskScore { get; set; }
     }
 
 }
