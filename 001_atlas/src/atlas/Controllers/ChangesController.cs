@@ -140,9 +140,9 @@ public partial class ChangesController : Controller
     [Route("graphDateRangeByStatus/{dvar}/{year}")]
     public async Task<object> GraphDueDateByStatus(string dvar, int year)
     {
-        // This call passes false as its flag, the same value GraphDateRequestedByStatus passes, so
-        // both routes return the same result for the same arguments.
-        var lst = await this.GraphDateRangeByStatus(dvar, year, false, User.Identity.Name, this.context);
+        // GraphDateRequestedByStatus gives the same monthly status counts, so both routes return
+        // the same result for the same arguments.
+        var lst = await this.GetBookedLeaves(year, dvar);
         return lst;
     }
 
@@ -296,7 +296,7 @@ public partial class ChangesController : Controller
     [Route("graphDateRequestedRangeByStatus/{dvar}/{year}")]
     public async Task<object> GraphDateRequestedByStatus(string dvar, int year)
     {
-        var lst = await this.GraphDateRangeByStatus(dvar, year, false, User.Identity.Name, this.context);
+        var lst = await this.GetBookedLeaves(year, dvar);
         return lst;
     }
 
@@ -360,8 +360,7 @@ public partial class ChangesController : Controller
     [Route("/api/changes/queryByCustomField/{strFieldName}/{strValue}")]
     public async Task<IEnumerable<ChangesViewModel>> QueryByCustomField(string strFieldName, string strValue)
     {
-        // The third argument passes null.
-        IEnumerable<ChangesViewModel> lst = await _changeService.GetByCustomField(strFieldName, strValue, null);
+        IEnumerable<ChangesViewModel> lst = await getChangesByCustomFieldNameAndValue(strFieldName, strValue);
         return lst;
     }
 
