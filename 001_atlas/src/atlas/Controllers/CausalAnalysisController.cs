@@ -226,6 +226,28 @@ namespace atlas.Controllers
 		}
 
 		/// <summary>
+		/// Counts the year's causal analyses (by due date) per category and month: one series per
+		/// category, twelve counts, January first, in the order of monthList.
+		/// </summary>
+		private List<object> GetGraphByDateCategory(int year)
+		{
+			var grouped = _rbacService.FindByUser<CausalAnalysis>(User.Identity.Name)
+				.AsNoTracking()
+				.Where(x => x.DateDue != null && x.DateDue.Value.Year == year)
+				.GroupBy(x => new { x.Category, x.DateDue.Value.Month })
+				.Select(g => new { g.Key.Category, g.Key.Month, Count = g.Count() })
+				.ToList();
+
+			return grouped.GroupBy(x => x.Category).OrderBy(g => g.Key)
+				.Select(g => (object)new
+				{
+					name = g.Key,
+					data = Enumerable.Range(1, 12).Select(m => g.Where(x => x.Month == m).Sum(x => x.Count)).ToArray()
+				})
+				.ToList();
+		}
+
+		/// <summary>
 		/// Checks that every dot-separated segment names a public instance property, matched
 		/// case-insensitively, walking from CausalAnalysis through each property's type, so
 		/// "Facility.Name" passes only if Facility has a Name property. Null, empty or whitespace
@@ -284,7 +306,7 @@ namespace atlas.Controllers
 			// than joined into the text. The tenant filter is composed on top of that raw SQL, so
 			// rows from other tenants are dropped even if the stored expression does not filter
 			// them.
-			db = db.FromSqlRaw(customFieldApiActions.SqlExpression, strValue).Where(x => x.TenantsId == tenantId);
+			db = _context.CausalAnalysis.FromSqlRaw(customFieldApiActions.SqlExpression, strValue).Where(x => x.TenantsId == tenantId);
 
 			var cm = await db.ToListAsync();
 

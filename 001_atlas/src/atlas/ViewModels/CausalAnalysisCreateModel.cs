@@ -64,5 +64,7 @@ namespace atlas.ViewModels {
         public int ParentId { get; set; }
 
         public string? ParentModule { get; set; }
+
+        public string? ExplanationOfCause { get; set; }
     }
 }
