@@ -366,6 +366,45 @@ public partial class ChangesController : Controller
     }
 
     /// <summary>
+    /// Counts the tenant's changes of the year per month of the date named by dvar (DateRequested,
+    /// DateChangeApproved, DateWorkStarted, DateWorkCompleted, DateTested, DateAssigned; any other
+    /// name counts by DateRequested): twelve entries, January first, each with the completed changes
+    /// (status "Complete") and the rest in progress. Cancelled changes count only when bCancelled.
+    /// </summary>
+    private async Task<List<object>> GraphDateRangeByStatus(string dvar, int year, bool bCancelled, string strUserName, atlas.Models.ATLASDbContext db)
+    {
+        var tenantId = await userSvc.GetUserTenantByUserName(strUserName);
+        System.Linq.Expressions.Expression<Func<Changes, DateTime?>> date = dvar switch
+        {
+            "DateChangeApproved" => x => x.DateChangeApproved,
+            "DateWorkStarted" => x => x.DateWorkStarted,
+            "DateWorkCompleted" => x => x.DateWorkCompleted,
+            "DateTested" => x => x.DateTested,
+            "DateAssigned" => x => x.DateAssigned,
+            _ => x => x.DateRequested
+        };
+        // Months (of the chosen date, within the year) of the tenant's changes, all or only completed ones.
+        Task<List<int>> MonthsOf(IQueryable<Changes> changes) => changes
+            .Where(x => x.TenantsId == tenantId && (bCancelled || x.Status != "Cancelled"))
+            .Select(date)
+            .Where(d => d != null && d.Value.Year == year)
+            .Select(d => d.Value.Month)
+            .ToListAsync();
+        var all = await MonthsOf(db.Changes.AsNoTracking());
+        var completed = await MonthsOf(db.Changes.AsNoTracking().Where(x => x.Status == "Complete"));
+
+        var months = new List<object>();
+        for (var month = 1; month <= 12; month++)
+        {
+            var dt = string.Format("{0:MMM yyyy}", new DateTime(year, month, 1, 0, 0, 0, 0));
+            var complete = completed.Count(m => m == month);
+            var inprogress = all.Count(m => m == month) - complete;
+            months.Add(new { dt, complete, inprogress });
+        }
+        return months;
+    }
+
+    /// <summary>
     /// Returns the grouping expression if it is a property path of <see cref="Changes"/>.
     /// </summary>
     private static string GroupByProperty(string path)

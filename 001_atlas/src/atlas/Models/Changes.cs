@@ -46,7 +46,7 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public DateTime? DateWorkStarted { get; set; }
-        public DateTime? DateAssigned { get; set; }
+        public DateTime DateAssigned { get; set; }
         public string TestingResults { get; set; }
         public string Artifacts { get; set; }
         public string HowToCheck { get; set; }

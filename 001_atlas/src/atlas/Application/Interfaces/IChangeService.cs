@@ -16,5 +16,10 @@ namespace Atlas.Application.Interfaces
         /// <param name="search"></param>
         /// <returns></returns>
         Task<ListView<object>> Filter(SearchModel search, CancellationToken cancellationToken = default);
+
+        /// <summary>
+        /// Changes the user may see whose custom field holds the value
+        /// </summary>
+        Task<IEnumerable<atlas.ViewModels.ChangesViewModel>> GetByCustomField(string strFieldName, string strValue, string? strUserName, CancellationToken cancellationToken = default);
     }
 }

@@ -7,6 +7,7 @@ using atlas.Helpers;
 using Atlas.RepositoryContracts;
 using Atlas.Application.Interfaces;
 using System.Linq.Expressions;
+using AutoMapper;
 
 #endregion
 
@@ -19,10 +20,12 @@ namespace Atlas.Application.Services;
 public class ChangeService : IChangeService
 {
     private readonly IAtlasDataRepository _dataRepository;
+    private readonly IMapper _mapper;
 
-    public ChangeService(IAtlasDataRepository dataRepository)
+    public ChangeService(IAtlasDataRepository dataRepository, IMapper mapper)
     {
         _dataRepository = dataRepository;
+        _mapper = mapper;
     }
 
     public async Task<ListView<object>> Filter(SearchModel search,
@@ -65,5 +68,17 @@ public class ChangeService : IChangeService
 
 
         return result;
+    }
+
+    public async Task<IEnumerable<atlas.ViewModels.ChangesViewModel>> GetByCustomField(string strFieldName, string strValue,
+        string? strUserName, CancellationToken cancellationToken = default)
+    {
+        var moduleId = ModuleDefinition.GetModuleIdByType(typeof(Changes));
+        var changes = await _dataRepository.Read<Changes>(null, cancellationToken)
+            .Where(x => _dataRepository.Read<customFieldsData>(null, cancellationToken).Any(cfd => cfd.parentId == x.Id && cfd.moduleId == moduleId &&
+                                                                    cfd.fieldName == strFieldName && cfd.fieldValue == strValue))
+            .OrderBy(x => x.Title)
+            .ToListAsync(cancellationToken);
+        return _mapper.Map<List<atlas.ViewModels.ChangesViewModel>>(changes);
     }
 }
