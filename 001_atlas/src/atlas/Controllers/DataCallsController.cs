@@ -129,7 +129,7 @@ public partial class DataCallsController : Controller
             .Include(x => x.Org)
             .Include(x => x.DataCallLead)
             .Where(x => x.TenantsId == tenantId)
-            .Where(x => x.DateRequested.Value.Year == year);
+            .Where(x => x.DateRequested.Year == year);
 
         // One entry per distinct status in the year; statuses with no records are absent rather
         // than zero.

@@ -15,8 +15,8 @@ namespace atlas.Models
         public string DataCallLeadId { get; set; }
         public DateTime DateDue { get; set; }
         public string Status { get; set; }
-        public DateTime DateCreated { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public DateTime DateRequested { get; set; }
         public DateTime? DateCompleted { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
@@ -30,5 +30,6 @@ namespace atlas.Models
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }
