@@ -31,20 +31,6 @@ namespace atlas.Controllers
     public sealed partial class PoliciesController : Controller
     {
 
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, PolicyUser, SecurityPlanUser, SupplyChainUser, ProjectUser, ReadOnly")]
-        [HttpGet, Route("ganttChart/{intId}")]
-        [Obsolete("Use Issues.IssueCountSummary and Issues.FilterAllByParent instead")]
-        public async Task<ActionResult<IEnumerable<object>>> GanttChart(int intId, CancellationToken cancellationToken, [FromServices] IIssueService issueService)
-        {
-            // The key combines the route prefix with the id. For example, id 7 gives
-            // "policies/ganttChart/7".
-            string strKey = "policies/ganttChart/" + intId;
-
-            var res = await issueService.IssueCountSummary(strKey, intId, cancellationToken);
-
-            return res;
-        }
-
         [HttpGet()]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, PolicyUser, SecurityPlanUser, SupplyChainUser, ProjectUser, ReadOnly")]
         [Route("graphByDate/{strGroupBy}/{year}")]
@@ -156,7 +142,7 @@ namespace atlas.Controllers
         public async Task<object> Report(string strReport)
         {
             // since this view is a per individual user view, we can skip the RBAC here
-            var resp = await _policyService.Report(strReport);
+            var resp = await GetForExcelReports(strReport);
             return resp;
         }
 
@@ -165,7 +151,7 @@ namespace atlas.Controllers
         [Route("schedule/{year}/{dvar}")]
         public async Task<object> Schedule(int year, string dvar)
         {
-            var resp = await _policyService.Schedule(year, dvar);
+            var resp = await GetPoliciesByYear(year, dvar);
             return resp;
         }
 
@@ -183,7 +169,7 @@ namespace atlas.Controllers
         [Route("/api/policies/queryByCustomField/{strFieldName}/{strValue}")]
         public async Task<IEnumerable<PolicyViewModel>> QueryByCustomField(string strFieldName, string strValue)
         {
-            var response = await _policyService.QueryByCustomField(strFieldName, strValue);
+            var response = await GetQueryGrid(strFieldName, strValue);
             return response;
            
         }

@@ -332,6 +332,7 @@ namespace atlas.Controllers
         /// returns an all-zero board.
         /// </summary>
         [ApiExplorerSettings(IgnoreApi = true)]
+        [NonAction]
         public StatusBoardCounts GetScoreCounts
             (IEnumerable<object> reqs, IEnumerable<object> risks = null, IEnumerable<object> issues = null)
         {

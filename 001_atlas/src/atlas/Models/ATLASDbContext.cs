@@ -255,6 +255,7 @@ namespace atlas.Models
         public virtual DbSet<SecurityPlanInformationTypes> SecurityPlanInformationTypes { get; set; }
         public virtual DbSet<SecurityPlanControlPartMappings> SecurityPlanControlPartMappings { get; set; }
         public virtual DbSet<controls> Controls { get; set; }
+        public virtual DbSet<safeguards> Safeguards { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {

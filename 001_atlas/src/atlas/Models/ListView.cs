@@ -15,5 +15,20 @@ namespace atlas.Models
         public int TotalEntries { get; set; }
         public int TotalPageCount { get; set; }
         public object Values { get; set; }
+
+        public ListView()
+        {
+        }
+
+        /// <summary>
+        /// One page of rows with the page size, the page's index and the total number of matching rows.
+        /// </summary>
+        public ListView(int pageSize, int pageIndex, int totalItems, IEnumerable<T> items)
+        {
+            PageSize = pageSize;
+            CurrentPageIndex = pageIndex;
+            TotalItems = totalItems;
+            Items = items;
+        }
     }
 }

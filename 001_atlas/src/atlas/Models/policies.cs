@@ -17,8 +17,8 @@ namespace atlas.Models
         public DateTime? ExpirationDate { get; set; }
         public string CreatedById { get; set; }
         public virtual List<PolicyParameters> PolicyParameters { get; set; } = new List<PolicyParameters>();
-        public DateTime DateCreated { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
         public string PolicyType { get; set; }
@@ -40,9 +40,10 @@ namespace atlas.Models
         public virtual atlasUser CreatedBy { get; set; }
         public string Version { get; set; }
         public string Type { get; set; }
-        public DateTime? CreationDate { get; set; }
+        public DateTime CreationDate { get; set; }
         public string TypeofSet { get; set; }
         public string NumberofControls { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }
