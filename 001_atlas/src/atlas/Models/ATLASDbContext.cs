@@ -273,7 +273,8 @@ namespace atlas.Models
             builder.Entity<security_plans>().HasOne(p => p.SecurityPlanImport).WithMany().HasForeignKey(p => p.SecurityPlanImportsId);
             builder.Entity<SecurityPlanImports>().HasOne(i => i.SecurityPlan).WithMany().HasForeignKey(i => i.SecurityPlanId);
 
-            // A risk's trends and helper rows name it by RiskId.
+            // A risk's treatments, trends and helper rows name it by RiskId.
+            builder.Entity<risks>().HasMany(r => r.Treatments).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
 
