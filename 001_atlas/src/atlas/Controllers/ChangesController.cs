@@ -140,9 +140,9 @@ public partial class ChangesController : Controller
     [Route("graphDateRangeByStatus/{dvar}/{year}")]
     public async Task<object> GraphDueDateByStatus(string dvar, int year)
     {
-        // GraphDateRequestedByStatus gives the same monthly status counts, so both routes return
-        // the same result for the same arguments.
-        var lst = await this.GetBookedLeaves(year, dvar);
+        // This call passes false as its flag, the same value GraphDateRequestedByStatus passes, so
+        // both routes return the same result for the same arguments.
+        var lst = await this.GraphDateRangeByStatus(dvar, year, false, User.Identity.Name, this.context);
         return lst;
     }
 
@@ -296,7 +296,7 @@ public partial class ChangesController : Controller
     [Route("graphDateRequestedRangeByStatus/{dvar}/{year}")]
     public async Task<object> GraphDateRequestedByStatus(string dvar, int year)
     {
-        var lst = await this.GetBookedLeaves(year, dvar);
+        var lst = await this.GraphDateRangeByStatus(dvar, year, false, User.Identity.Name, this.context);
         return lst;
     }
 
@@ -360,7 +360,8 @@ public partial class ChangesController : Controller
     [Route("/api/changes/queryByCustomField/{strFieldName}/{strValue}")]
     public async Task<IEnumerable<ChangesViewModel>> QueryByCustomField(string strFieldName, string strValue)
     {
-        IEnumerable<ChangesViewModel> lst = await getChangesByCustomFieldNameAndValue(strFieldName, strValue);
+        // The third argument passes null.
+        IEnumerable<ChangesViewModel> lst = await _changeService.GetByCustomField(strFieldName, strValue, null);
         return lst;
     }
 
