@@ -18,7 +18,7 @@ namespace atlas.Models
         public string LineOfInquiry { get; set; }
         public string Requirement { get; set; }
         public string Citation { get; set; }
-        public string Weight { get; set; }
+        public int Weight { get; set; }
         public string Responsibility { get; set; }
         public string Guidance { get; set; }
         public string Observations { get; set; }
@@ -28,10 +28,10 @@ namespace atlas.Models
         public bool FixedDuringAssessment { get; set; }
         public DateTime? DataDate { get; set; }
         public string DataString { get; set; }
-        public string DataDecimal { get; set; }
-        public string DataBoolean { get; set; }
+        public decimal? DataDecimal { get; set; }
+        public bool? DataBoolean { get; set; }
         public bool IsPublic { get; set; }
-        public string bComplete { get; set; }
+        public bool bComplete { get; set; }
         public string SamplingMethodology { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
     }

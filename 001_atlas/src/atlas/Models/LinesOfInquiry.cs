@@ -12,13 +12,13 @@ namespace atlas.Models
         public string Requirement { get; set; }
         public string Inquiry { get; set; }
         public string Citation { get; set; }
-        public string Weight { get; set; }
+        public int Weight { get; set; }
         public string Responsibility { get; set; }
         public string Guidance { get; set; }
         public string LineType { get; set; }
         public string DataType { get; set; }
         public string ChoiceList { get; set; }
-        public string RequiresScoring { get; set; }
+        public bool RequiresScoring { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

@@ -23,5 +23,19 @@ namespace atlas.ViewModels
         /// Non-nullable, so leaving it out links the result to assessment id 0.
         /// </summary>
         public int ParentAssessmentId { get; set;}
+        public string? Requirement { get; set; }
+        public string? Citation { get; set; }
+        public int Weight { get; set; }
+        public string? Responsibility { get; set; }
+        public string? Guidance { get; set; }
+        /// <summary>
+        /// The collected value of a data collection line, in the field of its data type.
+        /// </summary>
+        public DateTime? DataDate { get; set; }
+        public string? DataString { get; set; }
+        public decimal? DataDecimal { get; set; }
+        public bool? DataBoolean { get; set; }
+        public bool bComplete { get; set; }
+        public string? SamplingMethodology { get; set; }
     }
 }

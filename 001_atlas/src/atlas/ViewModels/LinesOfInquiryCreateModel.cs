@@ -11,5 +11,17 @@ namespace atlas.ViewModels
         public string Inquiry { get; set; }
         public string Requirement { get; set; }
         public int AssessmentPlanId { get; set; }
+        public string Citation { get; set; }
+        public int Weight { get; set; }
+        public string Responsibility { get; set; }
+        public string Guidance { get; set; }
+        /// <summary>
+        /// "Audit Question" or "Data Collection"; a data collection line has a DataType (Text,
+        /// Number, Date, Boolean or Choice, the last with a ChoiceList).
+        /// </summary>
+        public string LineType { get; set; }
+        public string DataType { get; set; }
+        public string ChoiceList { get; set; }
+        public bool RequiresScoring { get; set; }
     }
 }
