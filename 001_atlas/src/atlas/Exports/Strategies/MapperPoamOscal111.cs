@@ -265,9 +265,7 @@ public class MapperPoamOscal111 : IPoamMapper
 	private Collection<OscalAssessmentCommonObservationAssembly> MapObservations(SecurityPlanAggregateResult sspObject)
 	{
 		Collection<OscalAssessmentCommonObservationAssembly> observations = [];
-		// Issues is assumed non-null here, though MapPoamItems checks it; a null list throws
-		// NullReferenceException here.
-		foreach (var issue in sspObject.Issues!)
+		foreach (var issue in sspObject.Issues ?? [])
 		{
 			// Both dates go through the same string round trip so that Collected has the same
 			// format whether it comes from the issue or from now.

@@ -58,7 +58,7 @@ public class MapperSapOscal111 : ISapMapper
 		var controlSelection = new OscalAssessmentCommonReviewedControlsAssemblyControlSelection();
 		var controlObjectiveSelection = new OscalAssessmentCommonReviewedControlsAssemblyControlObjectiveSelection();
 
-		foreach (var control in sspObject.NormalizedControls)
+		foreach (var control in sspObject.NormalizedControls ?? [])
 		{
 			// Controls with no assessments are left out of both the control and objective
 			// selections.

@@ -259,7 +259,7 @@ namespace Atlas.Exports.Strategies
         {
             var findings = new Collection<OscalAssessmentCommonFindingAssembly>();
 
-            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls)
+            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls ?? [])
             {
 
                 if (control.Assessments != null)
@@ -371,7 +371,7 @@ namespace Atlas.Exports.Strategies
         {
             var observations = new Collection<OscalAssessmentCommonObservationAssembly>();
 
-            foreach (atlas.Models.issues issue in sspObject.Issues)
+            foreach (atlas.Models.issues issue in sspObject.Issues ?? [])
             {
                 // Collection time defaults to now when the issue has no first-detected date. The
                 // value goes through the same format-then-parse round trip used for the result
@@ -453,7 +453,7 @@ namespace Atlas.Exports.Strategies
             OscalAssessmentCommonReviewedControlsAssemblyControlSelection selections = new();
             OscalAssessmentCommonReviewedControlsAssemblyControlObjectiveSelection objSelections = new();
 
-            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls)
+            foreach (atlas.ViewModels.NormalizedControls control in sspObject.NormalizedControls ?? [])
             {
                 if (control.Assessments != null)
                 {

@@ -934,7 +934,7 @@ namespace Atlas.Exports.Strategies
             _systemComponent.Uuid = ExportUtilities.CreateVersion4UuidFromString(_sspObject.SecurityPlan.UUID);
             components.Add(_systemComponent);
 
-            foreach (var ils in _sspObject.Components)
+            foreach (var ils in _sspObject.Components ?? [])
             {
                 var component = new Oscal_Implementation_Common_System_Component_ASSEMBLY();
                 // The stored UUID is passed through unchanged. Title and Description must be
@@ -1020,7 +1020,7 @@ namespace Atlas.Exports.Strategies
 
             // Each authorization looks up its owner among _parties, so GenParties must already
             // have run in init.
-            foreach (var ila in _sspObject.Authorizations)
+            foreach (var ila in _sspObject.Authorizations ?? [])
             {
                 var leveragedAuthorization = MapLeveragedAuthorizations(ila);
                 system_implementation.Leveraged_Authorization.Add(leveragedAuthorization);
@@ -1473,7 +1473,7 @@ namespace Atlas.Exports.Strategies
             Dictionary<string, string> tempParamsPairs = new Dictionary<string, string>();
 
             //pull NormalizedControls
-            var controls = _sspObject.NormalizedControls;
+            var controls = _sspObject.NormalizedControls ?? [];
 
             foreach (var control in controls)
             {
@@ -1528,7 +1528,7 @@ namespace Atlas.Exports.Strategies
         protected string GetHtmlInnerText(string htmlString)
         {
             var doc = new HtmlDocument();
-            doc.LoadHtml(htmlString);
+            doc.LoadHtml(htmlString ?? string.Empty);
 
             string plainText = doc.DocumentNode.InnerText;
             return plainText;
@@ -1690,10 +1690,10 @@ namespace Atlas.Exports.Strategies
                 Remarks = network_architecturesRemarks
             };
 
-            // Attachments must be non-null here. Matching requires the exact display name as an
+            // No attachments means no diagram links. Matching requires the exact display name as an
             // element of a back-matter title, and only evidence attachments have back-matter
             // entries.
-            var networkArchitectureAttachments = _sspObject.Attachments.Where(x => x.Tags != null && x.Tags.Contains("network-architecture")).ToList();
+            var networkArchitectureAttachments = (_sspObject.Attachments ?? []).Where(x => x.Tags != null && x.Tags.Contains("network-architecture")).ToList();
 
             if (networkArchitectureAttachments != null && networkArchitectureAttachments.Count() > 0)
             {
@@ -1715,7 +1715,6 @@ namespace Atlas.Exports.Strategies
                 }
             }
 
-            // Description must be non-null before it is passed to HtmlDocument.LoadHtml.
             var text = _sspObject.SecurityPlan.Description;
             text = GetHtmlInnerText(text);
             networkArchitectureDiagram.Description.P.Add(ExportUtilities.CreateTag(text));
@@ -1733,8 +1732,7 @@ namespace Atlas.Exports.Strategies
             string? diagramReferences = null;
 
             authorizationBoundaryDescription = _sspObject.SecurityPlan.AuthorizationBoundary;
-            // AuthorizationBoundary must be non-null before it is passed to HtmlDocument.LoadHtml.
-            // An empty result triggers the default statement below.
+            // An empty (or missing) boundary triggers the default statement below.
             authorizationBoundaryDescription = GetHtmlInnerText(authorizationBoundaryDescription);
 
             if (!string.IsNullOrEmpty(authorizationBoundaryDescription))
@@ -1769,7 +1767,7 @@ namespace Atlas.Exports.Strategies
                 Remarks = authorizationBoundaryRemarks
             };
 
-            var authorizationBoundaryAttachments = _sspObject.Attachments.Where(x => x.Tags != null && x.Tags.Contains("authorization-boundary")).ToList();
+            var authorizationBoundaryAttachments = (_sspObject.Attachments ?? []).Where(x => x.Tags != null && x.Tags.Contains("authorization-boundary")).ToList();
 
             if (authorizationBoundaryAttachments != null && authorizationBoundaryAttachments.Count() > 0)
             {
@@ -1915,9 +1913,9 @@ namespace Atlas.Exports.Strategies
             approvalDate = approvalTime.ToString(odelta);
 
             var version = "1.0.0";
-            if (_sspObject.SecurityPlan.Version != string.Empty)
+            if (!string.IsNullOrEmpty(_sspObject.SecurityPlan.Version))
             {
-                metadata.Version = _sspObject.SecurityPlan.Version;
+                version = _sspObject.SecurityPlan.Version;
             }
 
             var revisions = new Oscal_Metadata_Revision_ASSEMBLY()
