@@ -39,8 +39,11 @@ namespace atlas.Controllers
         private readonly ChannelWriter<BackgroundRequest> _channelWriter;
         private readonly RequestContext _requestContext;
 
-        public DocumentsController(IDocumentEngineService documentEngineService,
-            IExportService exportService,
+        /// <summary>
+        /// The Word document engine is taken last and may be missing: it isn't registered where its
+        /// class (Syncfusion DocIO) isn't built, and only the Word routes use it.
+        /// </summary>
+        public DocumentsController(IExportService exportService,
             ISecurityPlanService securityPlanService,
             IAtlasDataRepository dataRepository,
             IAssessmentService assessmentService,
@@ -48,7 +51,8 @@ namespace atlas.Controllers
             IFileStorageService fileStorageService,
             ILogger<DocumentsController> logger,
             ChannelWriter<BackgroundRequest> channelWriter,
-            RequestContext requestContext)
+            RequestContext requestContext,
+            IDocumentEngineService documentEngineService = null)
         {
             _documentEngineService = documentEngineService;
             _exportService = exportService;
