@@ -13,6 +13,7 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using OSCAL_1_0_0_complete_schema;
@@ -22,7 +23,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// The OSCAL export (atlas/Exports) of a stored profile: ExportService → XmlExportStrategy → DataFetcherService →
-/// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite.
+/// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite;
+/// and of a stored catalog (MapperCatOscal111 over CatalogService and ControlExternalMappingService).
 /// </summary>
 public class OscalExportTests : IDisposable
 {
@@ -60,8 +62,10 @@ public class OscalExportTests : IDisposable
         }
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
-        // The profile job's own services; the mappers of the other jobs are built with the ones they take.
-        var factory = new OscalMapperFactory(context, mapper, null, null, new SecurityProfileService(repository), null, null, null, accessor);
+        // The profile and catalog jobs' own services; the mappers of the other jobs are built with the ones they take.
+        var catalogService = new CatalogService(accessor, repository, mapper, new ConfigurationBuilder().Build(), NullLogger<CatalogService>.Instance);
+        var externalMappings = new ControlExternalMappingService(accessor, repository, mapper, NullLogger<ControlExternalMappingService>.Instance);
+        var factory = new OscalMapperFactory(context, mapper, null, catalogService, new SecurityProfileService(repository), null, null, externalMappings, accessor);
         var provider = new ServiceCollection()
             .AddSingleton<IDataFetcherService>(new DataFetcherService(new MappingService(factory), null))
             .BuildServiceProvider();
@@ -92,5 +96,40 @@ public class OscalExportTests : IDisposable
         Assert.Equal("3f1b5c1e-0000-4000-8000-000000000005", profile.Uuid);
         Assert.Equal("Moderate baseline", Assert.Single(profile.Metadata.Title.Text));
         Assert.Equal(new[] { "AC-2", "ac-3.custom" }, Assert.Single(Assert.Single(profile.Import).Include_Controls).With_Id);
+    }
+
+    [Fact]
+    public async Task A_stored_catalog_exports_as_OSCAL_XML_with_its_controls_parameters_and_objectives()
+    {
+        using var context = NewContext();
+        context.Add(new catalogues { Id = 7, Title = "NIST SP 800-53 Rev 5", UUID = "9a1b2c3d-0000-4000-8000-000000000007", TenantsId = 1,
+            CreatedById = User, DateLastUpdated = new DateTime(2024, 3, 1, 0, 0, 0, DateTimeKind.Utc) });
+        context.SecurityControls.AddRange(
+            new security_controls { Id = 1, CatalogueID = 7, ControlId = "AC-2", Family = "Access Control", Title = "Account Management",
+                Description = "Manage accounts.", TenantsId = 1, CreatedById = User },
+            new security_controls { Id = 2, CatalogueID = 7, ControlId = "AC-3", Family = "Access Control", Title = "Access Enforcement",
+                Description = "Enforce access.", TenantsId = 1, CreatedById = User });
+        context.ControlParameter.Add(new ControlParameter { Id = 1, SecurityControlId = 1, ParameterId = "ac-02_odp.01",
+            Text = "account types", TenantsId = 1, CreatedById = User });
+        context.ControlObjective.Add(new ControlObjective { Id = 1, SecurityControlId = 1, OtherId = "ac-2_smt.a", Name = "a.",
+            Description = "Define and document account types.", TenantsId = 1, CreatedById = User });
+        context.SaveChanges();
+
+        var xml = await NewExportService(context).ExportDataAsync(new ExportService.FileMetaData
+        {
+            Module = "catalogues", Type = "catalog", Format = "xml", Version = "rev5", OscalVersion = "1.1.2", Id = 7
+        });
+
+        var catalog = (Oscal_Catalog_Catalog_ASSEMBLY)new XmlSerializer(typeof(Oscal_Catalog_Catalog_ASSEMBLY))
+            .Deserialize(new StringReader(xml.Trim()));
+        Assert.Equal("9a1b2c3d-0000-4000-8000-000000000007", catalog.Uuid);
+        Assert.Equal("NIST SP 800-53 Rev 5", Assert.Single(catalog.Metadata.Title.Text));
+        var group = Assert.Single(catalog.Group);
+        Assert.Equal("Access Control", Assert.Single(group.Title.Text));
+        Assert.Equal("ac", group.Id);
+        Assert.Equal(new[] { "ac-2", "ac-3" }, group.Control.Select(c => c.Id));
+        var ac2 = group.Control[0];
+        Assert.Equal("account types", Assert.Single(Assert.Single(ac2.Param).Label.Text));
+        Assert.Equal("Define and document account types.", Assert.Single(Assert.Single(Assert.Single(ac2.Part).P).Text));
     }
 }
