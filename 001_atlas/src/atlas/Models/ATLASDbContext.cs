@@ -173,7 +173,8 @@ namespace atlas.Models
         public virtual DbSet<Relationships> Relationships { get; set; }
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
         public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
-        public virtual DbSet<RequirementMapping> RequirementMappings { get; set; }
+        public virtual DbSet<RequirementMappings> RequirementMappings { get; set; }
+        public virtual DbSet<safeguards> Safeguards { get; set; }
         public virtual DbSet<Requirement> Requirements { get; set; }
         public virtual DbSet<requirementSets> requirementSets { get; set; }
         public virtual DbSet<RiskColor> RiskColors { get; set; }
@@ -249,7 +250,6 @@ namespace atlas.Models
         public virtual DbSet<workflowTemplate> WorkflowTemplate { get; set; }
         public virtual DbSet<workflowTemplateSteps> WorkflowTemplateSteps { get; set; }
         public new virtual DbSet<UserLogins> UserLogins { get; set; }
-        public virtual DbSet<assessment_types> AssessmentTypes { get; set; }
         public virtual DbSet<AccessRequestReview> AccessRequestReview { get; set; }
         public virtual DbSet<Tickets> Tickets { get; set; }
         public virtual DbSet<system_implementations> system_implementations { get; set; }
