@@ -826,8 +826,9 @@ public class CatalogService : ICatalogService
     }
 
     /// <summary>
-    /// The authority document as a catalog file against the installed catalog: controls and objectives matched by
-    /// their UCF id keep the installed UUIDs, so the update's differencing sees them as the same records.
+    /// The authority document as a catalog file against the installed catalog: controls matched by control id (the
+    /// citation's reference) and objectives by their UCF id keep the installed UUIDs, so the update's differencing
+    /// sees them as the same records.
     /// </summary>
     public CatalogImportModel UcfUpdateProcessAdToCatalogImportModel(UcfAdDetailsModel model, CatalogExportWrapper existingCatalog, CancellationToken cancellationToken)
     {
