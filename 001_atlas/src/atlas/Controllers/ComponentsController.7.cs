@@ -22,7 +22,7 @@ namespace atlas.Controllers
     public partial class ComponentsController : Controller
     {
         [HttpGet("getPieChartInfo/{intYear}")]
-        public async Task<object> getPieChartInfo(int intYear, IRbacService rbacService)
+        public async Task<object> getPieChartInfo(int intYear, [FromServices] IRbacService rbacService)
         {
             var components = _rbacService.FindByUser<Components>(User.Identity.Name);
             var issueList = rbacService.FindByUser<issues>(User.Identity.Name);
@@ -107,7 +107,7 @@ namespace atlas.Controllers
             
             // Filtering by ID yields at most one component; if the caller cannot see it, the list
             // is empty and every field below is null.
-            var Component = components.Where(x => x.ID == intID )
+            var Component = components.Where(x => x.Id == intID )
                 .Select(x => new {
                     name = x.Name,
                     version = x.Version,

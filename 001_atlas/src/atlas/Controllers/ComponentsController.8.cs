@@ -8,6 +8,7 @@ namespace atlas.Controllers
 {
     public partial class ComponentsController : Controller
     {
+        [HttpGet]
         [Route("components/single/{intID:int}")]
         public async Task<object> Single(int intID)
         {
@@ -33,7 +34,7 @@ namespace atlas.Controllers
 
             // Select policy exceptions in the user tenant only, avoid information disclosure on this
             var policyExceptions = await _context.Links.AsNoTracking()
-                .Where(x => x.ParentID == intID && x.ParentModule == "components" && x.TenantsId == tenantId)
+                .Where(x => x.ParentId == intID && x.ParentModule == "components" && x.TenantsId == tenantId)
                 .Select(x => new { description = x.Title, rlinks = x.URL })
                 .ToListAsync();
 

@@ -15,29 +15,12 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Linq.Dynamic.Core;
 
 namespace atlas.Controllers
 {
     public partial class ControlImplementationController : Controller
     {
-        [HttpGet("/api/controlImplementation/getSCListByPlan/{intSecurityPlan}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetScListByPlan(int intSecurityPlan)
-        {
-            if (!ModelState.IsValid)
-            {
-                return BadRequest(ModelState);
-            }
-            var controlImplementations = new List<ControlType>();
-            var controlImplementation = await _controlImplementationService.GetScListByPlan(intSecurityPlan);
-            controlImplementations = controlImplementation;
-            if (controlImplementations == null || !controlImplementations.Any())
-            {
-                return Ok(null);
-            }
-            return Ok(controlImplementations);
-        }
-
         [HttpGet("/api/controlImplementation/getInheritanceListByPlan/{intSecurityPlan}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
         public async Task<IActionResult> GetInheritanceListByPlan(int intSecurityPlan)
@@ -103,48 +86,6 @@ namespace atlas.Controllers
             return Ok(ls);
         }
 
-        // getListByComponent
-        [HttpGet("/api/controlImplementation/getSCListByComponent/{intComponent}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetScListByComponent(int intComponent)
-        {
-            if (!ModelState.IsValid)
-            {
-                return BadRequest(ModelState);
-            }
-            var controlImplementations = new List<ControlType>();
-            var controlImplementation = await _controlImplementationService.GetScListByComponent(intComponent);
-            controlImplementations = controlImplementation;
-            if (controlImplementations == null || !controlImplementations.Any())
-            {
-                return Ok(null);
-            }
-            return Ok(controlImplementations);
-        }
-
-        //drillDownControlsByComplianceRollupId 
-        [HttpPost("/api/controlImplementation/drillDownControlsByComplianceRollupId/{intId}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        [ResponseCache(Location = ResponseCacheLocation.None, NoStore = true, Duration = 0)]
-        public async Task<ActionResult<ListView<ControlImplementationDrilldownData>>> DrillDownControlsByComplianceRollupId(int intId, [FromBody] SearchModel s)
-        {
-            if (!ModelState.IsValid)
-            {
-                return BadRequest(ModelState);
-            }
-
-            try
-            {
-                var ret = await _controlImplementationService.DrillDownControlsByComplianceRollupId(intId, s);
-                return Ok(ret);
-            }
-            catch (Exception e)
-            {
-                _logger.LogError(e, "Error in ControlImplementationController.DrillDownControlsByComplianceRollupId");
-                return BadRequest(e.Message);
-            }
-        }
-
         [HttpGet("export/{intId}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
         public async Task<IActionResult> Export([FromServices] IRbacService rbacService, int intId)
@@ -168,88 +109,83 @@ namespace atlas.Controllers
 
         }
 
-        //GetDateLastAssessedByParent
-        [HttpGet("/api/controlImplementation/getDateLastAssessedByParent/{intRecord}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetDateLastAssessedByParent(int intRecord)
+        [HttpPost]
+        [Authorize(Roles = $"{nameof(AtlasRoles.Administrator)}, {nameof(AtlasRoles.GeneralUser)}, {nameof(AtlasRoles.Manager)}, {nameof(AtlasRoles.SecurityPlanUser)}, {nameof(AtlasRoles.SupplyChainUser)}, {nameof(AtlasRoles.PolicyUser)}, {nameof(AtlasRoles.ProjectUser)}, {nameof(AtlasRoles.ReadOnly)}")]
+        [Route("filterScorecard")]
+        public async Task<IActionResult> FilterScorecard([FromBody] Atlas.ResponseModels.SearchModel s, [FromServices] IRbacService rbacService)
         {
+            // With no window supplied, the default window is used. The same window drives both
+            // MaximumScore and Score below, so the two numbers stay comparable.
+            var effective = s.Window ?? Atlas.Services.ScorecardWindowNormalizer.GetDefaultWindow();
+            s.Window = effective;
+            // Every implementation row, with its control, owner and approver, is loaded into memory.
+            // The filtering below then runs in process, not in the database.
+            var qryResults = await _dataRepository.Query<atlas.Models.controlImplementation>()
+                .Include(t => t.Control)
+                .Include(t => t.ControlOwner)
+                .Include(t => t.ControlApprover)
+                .ToDynamicArrayAsync<controlImplementation>();
 
-            if (!ModelState.IsValid)
-            {
-                return BadRequest(ModelState);
-            }
-
-            var dbItems = await _dataRepository.Read<controlImplementation>()
-                .Where(t => t.ParentId == intRecord && t.ParentModule == "securityplans").ToListAsync();
-
-            var groupedItems = dbItems
-                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
-                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
-                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
-
-            return Ok(groupedItems);
-
-
+            // Excludes internal audits, rows with status No, and controls fully inherited. A row whose
+            // Control is null is kept, because the null-conditional yields null, which is not equal to
+            // Full.
+            var results = ((System.Collections.IEnumerable)qryResults)
+                .OfType<controlImplementation>()
+                .Where(r => r.InternalAudit == false
+                    && r.Status != Atlas.Application.Entities.controlImplementationStatus.No
+                    && r.Control?.InheritedStatus != Atlas.Application.Entities.securityControlInheritedStatus.Full)
+                .Select(r => new controlImplementation
+                {
+                    Control = r.Control,
+                    ControlAbbr = r.ControlAbbr,
+                    ControlOwner = r.ControlOwner,
+                    ControlApprover = r.ControlApprover,
+                    DateOfLastAssessment = r.DateOfLastAssessment,
+                    MaximumScore = r.Scorecard.GetMaximumScore(effective),
+                    Score = r.Scorecard.GetScore(effective)
+                }).ToList();
+            return Ok(results);
         }
 
-        //GetDateLastAssessedByParentAndModule
-        [HttpGet("/api/controlImplementation/getDateLastAssessedByParentAndModule/{strModule}/{intRecord}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetDateLastAssessedByParentAndModule(int intRecord, string strModule)
+        /// <summary>
+        /// Exact count of distinct scored controls within the scorecard window (or cached count if projections are ready).
+        /// </summary>
+        [HttpPost]
+        [Authorize(Roles = $"{nameof(AtlasRoles.Administrator)}, {nameof(AtlasRoles.GeneralUser)}, {nameof(AtlasRoles.Manager)}, {nameof(AtlasRoles.SecurityPlanUser)}, {nameof(AtlasRoles.SupplyChainUser)}, {nameof(AtlasRoles.PolicyUser)}, {nameof(AtlasRoles.ProjectUser)}, {nameof(AtlasRoles.ReadOnly)}")]
+        [Route("ScorecardCount")]
+        public async Task<ActionResult<int>> ScorecardCount([FromBody] Atlas.ResponseModels.SearchModel s)
         {
+            // The same default as FilterScorecard applies, so the count and the scorecard list
+            // describe the same window when no window is sent.
+            var effective = s.Window ?? Atlas.Services.ScorecardWindowNormalizer.GetDefaultWindow();
 
-            if (!ModelState.IsValid)
+            // If projections are ready, read cached count; otherwise compute exact from scorecard entries.
+            var ready = await _controlImplementationService.AreProjectionsReady();
+            // When projections are ready, the cached count is used instead of scanning scorecard
+            // entries.
+            if (ready)
             {
-                return BadRequest(ModelState);
+                // The projection row must match the window's start and end exactly. No matching row
+                // gives 0. SingleOrDefaultAsync throws if more than one row matches the window.
+                var count = await _dataRepository
+                    .Read<Scorecard_ControlImplementationProjection>()
+                    .Where(cip => cip.WindowStart == effective.start && cip.WindowEnd == effective.end)
+                    .Select(cip => (int?)cip.CachedScoreRecordCount)
+                    .SingleOrDefaultAsync();
+                return Ok(count ?? 0);
             }
 
-            var dbItems = await _dataRepository.Read<controlImplementation>()
-                .Where(t => t.ParentId == intRecord && t.ParentModule == strModule).ToListAsync();
+            // Both window ends are inclusive. Distinct on ControlId means several implementations of
+            // one control count once. For example, three entries for two implementations of the same
+            // control give 1.
+            var exactCount = await _dataRepository
+                .Read<Scorecard_ScorecardEntry>()
+                .Where(s => s.Date >= effective.start && s.Date <= effective.end)
+                .Select(s => s.ControlImplementation.ControlId)
+                .Distinct()
+                .CountAsync();
 
-            var groupedItems = dbItems
-                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
-                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
-                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
-
-            return Ok(groupedItems);
-
-
-        }
-
-
-        //GetDateLastAssessedForAllAssets
-        [HttpGet("/api/controlImplementation/getDateLastAssessedForAllAssets/{intRecord}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetDateLastAssessedForAllAssets(int intRecord)
-        {
-            var   retLst = new List<object>();
-            return Ok(retLst);
-
-
-        }
-
-        //GetDateLastAssessedByControl
-        [HttpGet("/api/controlImplementation/getDateLastAssessedByControl/{intControl}")]
-        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
-        public async Task<IActionResult> GetDateLastAssessedByControl(int intControl)
-        {
-
-            if (!ModelState.IsValid)
-            {
-                return BadRequest(ModelState);
-            }
-
-            var dbItems = await _dataRepository.Read<controlImplementation>()
-                .Where(t => t.ControlID == intControl).ToListAsync();
-
-            var groupedItems = dbItems
-                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
-                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
-                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
-
-            return Ok(groupedItems);
-
-
+            return Ok(exactCount);
         }
     }
 }

@@ -209,85 +209,6 @@ public partial class ControlImplementationController : Controller
         }
     }
 
-    [HttpPost]
-    [Authorize(Roles = $"{nameof(AtlasRoles.Administrator)}, {nameof(AtlasRoles.GeneralUser)}, {nameof(AtlasRoles.Manager)}, {nameof(AtlasRoles.SecurityPlanUser)}, {nameof(AtlasRoles.SupplyChainUser)}, {nameof(AtlasRoles.PolicyUser)}, {nameof(AtlasRoles.ProjectUser)}, {nameof(AtlasRoles.ReadOnly)}")]
-    [Route("filterScorecard")]
-    public async Task<IActionResult> FilterScorecard([FromBody] Atlas.ResponseModels.SearchModel s, [FromServices] IRbacService rbacService)
-    {
-        // With no window supplied, the default window is used. The same window drives both
-        // MaximumScore and Score below, so the two numbers stay comparable.
-        var effective = s.Window ?? Atlas.Services.ScorecardWindowNormalizer.GetDefaultWindow();
-        s.Window = effective;
-        // Every implementation row, with its control, owner and approver, is loaded into memory.
-        // The filtering below then runs in process, not in the database.
-        var qryResults = await _dataRepository.Query<atlas.Models.controlImplementation>()
-            .Include(t => t.Control)
-            .Include(t => t.ControlOwner)
-            .Include(t => t.ControlApprover)
-            .ToDynamicArrayAsync<controlImplementation>();
-
-        // Excludes internal audits, rows with status No, and controls fully inherited. A row whose
-        // Control is null is kept, because the null-conditional yields null, which is not equal to
-        // Full.
-        var results = ((System.Collections.IEnumerable)qryResults)
-            .OfType<controlImplementation>()
-            .Where(r => r.InternalAudit == false
-                && r.Status != Atlas.Application.Entities.controlImplementationStatus.No
-                && r.Control?.InheritedStatus != Atlas.Application.Entities.securityControlInheritedStatus.Full)
-            .Select(r => new controlImplementation
-            {
-                Control = r.Control,
-                ControlAbbr = r.ControlAbbr,
-                ControlOwner = r.ControlOwner,
-                ControlApprover = r.ControlApprover,
-                DateOfLastAssessment = r.DateOfLastAssessment,
-                MaximumScore = r.Scorecard.GetMaximumScore(effective),
-                Score = r.Scorecard.GetScore(effective)
-            }).ToList();
-        return Ok(results);
-    }
-
-    /// <summary>
-    /// Exact count of distinct scored controls within the scorecard window (or cached count if projections are ready).
-    /// </summary>
-    [HttpPost]
-    [Authorize(Roles = $"{nameof(AtlasRoles.Administrator)}, {nameof(AtlasRoles.GeneralUser)}, {nameof(AtlasRoles.Manager)}, {nameof(AtlasRoles.SecurityPlanUser)}, {nameof(AtlasRoles.SupplyChainUser)}, {nameof(AtlasRoles.PolicyUser)}, {nameof(AtlasRoles.ProjectUser)}, {nameof(AtlasRoles.ReadOnly)}")]
-    [Route("ScorecardCount")]
-    public async Task<ActionResult<int>> ScorecardCount([FromBody] Atlas.ResponseModels.SearchModel s)
-    {
-        // The same default as FilterScorecard applies, so the count and the scorecard list
-        // describe the same window when no window is sent.
-        var effective = s.Window ?? Atlas.Services.ScorecardWindowNormalizer.GetDefaultWindow();
-
-        // If projections are ready, read cached count; otherwise compute exact from scorecard entries.
-        var ready = await _controlImplementationService.AreProjectionsReady();
-        // When projections are ready, the cached count is used instead of scanning scorecard
-        // entries.
-        if (ready)
-        {
-            // The projection row must match the window's start and end exactly. No matching row
-            // gives 0. SingleOrDefaultAsync throws if more than one row matches the window.
-            var count = await _dataRepository
-                .Read<Scorecard_ControlImplementationProjection>()
-                .Where(cip => cip.WindowStart == effective.start && cip.WindowEnd == effective.end)
-                .Select(cip => (int?)cip.CachedScoreRecordCount)
-                .SingleOrDefaultAsync();
-            return Ok(count ?? 0);
-        }
-
-        // Both window ends are inclusive. Distinct on ControlId means several implementations of
-        // one control count once. For example, three entries for two implementations of the same
-        // control give 1.
-        var exactCount = await _dataRepository
-            .Read<Scorecard_ScorecardEntry>()
-            .Where(s => s.Date >= effective.start && s.Date <= effective.end)
-            .Select(s => s.ControlImplementation.ControlId)
-            .Distinct()
-            .CountAsync();
-
-        return Ok(exactCount);
-    }
-
     [HttpGet]
     [Authorize(Roles = $"{nameof(AtlasRoles.Administrator)}, {nameof(AtlasRoles.GeneralUser)}, {nameof(AtlasRoles.Manager)}, {nameof(AtlasRoles.SecurityPlanUser)}, {nameof(AtlasRoles.SupplyChainUser)}, {nameof(AtlasRoles.PolicyUser)}, {nameof(AtlasRoles.ProjectUser)}, {nameof(AtlasRoles.ReadOnly)}")]
     [Route("/api/controlImplementation/queryByCustomField/{strFieldName}/{strValue}")]
@@ -307,7 +228,7 @@ public partial class ControlImplementationController : Controller
         }
         try
         {
-            var record = await _controlImplementationService.Create(recordToCreate);
+            var record = await _controlImplementationService.CreateAsync(recordToCreate, default);
             return Ok(record);
         }
         catch (ValidationException e)
@@ -385,7 +306,7 @@ public partial class ControlImplementationController : Controller
             var result = await _controlImplementationService.BatchReassignControls(d);
             return Ok(result);
         }
-        catch (Application.Services.RequestedRecordNotFoundException notFoundEx)
+        catch (Atlas.Application.Services.RequestedRecordNotFoundException notFoundEx)
         {
             return NotFound(new { Title = "Target Control Not Found", ErrorMessage = notFoundEx.Message });
         }

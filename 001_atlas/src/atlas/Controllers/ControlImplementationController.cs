@@ -20,6 +20,7 @@ namespace atlas.Controllers
     using Atlas.Application.Interfaces;
 using atlas.ViewModels;
 using Atlas.ExportModels;
+using ControlType = atlas.Services.ControlImplementationService.ControlType;
 
     [Authorize]
     [Route("/api/controlImplementation")]
@@ -296,6 +297,150 @@ using Atlas.ExportModels;
             {
                 return this.NotFound();
             }
+        }
+
+        [HttpGet("/api/controlImplementation/getSCListByPlan/{intSecurityPlan}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetScListByPlan(int intSecurityPlan)
+        {
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+            var controlImplementations = new List<ControlType>();
+            var controlImplementation = await _controlImplementationService.GetScListByPlan(intSecurityPlan);
+            controlImplementations = controlImplementation;
+            if (controlImplementations == null || !controlImplementations.Any())
+            {
+                return Ok(null);
+            }
+            return Ok(controlImplementations);
+        }
+
+        // getListByComponent
+        [HttpGet("/api/controlImplementation/getSCListByComponent/{intComponent}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetScListByComponent(int intComponent)
+        {
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+            var controlImplementations = new List<ControlType>();
+            var controlImplementation = await _controlImplementationService.GetScListByComponent(intComponent);
+            controlImplementations = controlImplementation;
+            if (controlImplementations == null || !controlImplementations.Any())
+            {
+                return Ok(null);
+            }
+            return Ok(controlImplementations);
+        }
+
+        //drillDownControlsByComplianceRollupId 
+        [HttpPost("/api/controlImplementation/drillDownControlsByComplianceRollupId/{intId}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        [ResponseCache(Location = ResponseCacheLocation.None, NoStore = true, Duration = 0)]
+        public async Task<ActionResult<ListView<ControlImplementationDrilldownData>>> DrillDownControlsByComplianceRollupId(int intId, [FromBody] SearchModel s)
+        {
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+
+            try
+            {
+                var ret = await _controlImplementationService.DrillDownControlsByComplianceRollupId(intId, s);
+                return Ok(ret);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e, "Error in ControlImplementationController.DrillDownControlsByComplianceRollupId");
+                return BadRequest(e.Message);
+            }
+        }
+
+        //GetDateLastAssessedByParent
+        [HttpGet("/api/controlImplementation/getDateLastAssessedByParent/{intRecord}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetDateLastAssessedByParent(int intRecord)
+        {
+
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+
+            var dbItems = await _dataRepository.Read<controlImplementation>()
+                .Where(t => t.ParentId == intRecord && t.ParentModule == "securityplans").ToListAsync();
+
+            var groupedItems = dbItems
+                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
+                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
+                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
+
+            return Ok(groupedItems);
+
+
+        }
+
+        //GetDateLastAssessedByParentAndModule
+        [HttpGet("/api/controlImplementation/getDateLastAssessedByParentAndModule/{strModule}/{intRecord}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetDateLastAssessedByParentAndModule(int intRecord, string strModule)
+        {
+
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+
+            var dbItems = await _dataRepository.Read<controlImplementation>()
+                .Where(t => t.ParentId == intRecord && t.ParentModule == strModule).ToListAsync();
+
+            var groupedItems = dbItems
+                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
+                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
+                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
+
+            return Ok(groupedItems);
+
+
+        }
+
+
+        //GetDateLastAssessedForAllAssets
+        [HttpGet("/api/controlImplementation/getDateLastAssessedForAllAssets/{intRecord}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetDateLastAssessedForAllAssets(int intRecord)
+        {
+            var   retLst = new List<object>();
+            return Ok(retLst);
+
+
+        }
+
+        //GetDateLastAssessedByControl
+        [HttpGet("/api/controlImplementation/getDateLastAssessedByControl/{intControl}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
+        public async Task<IActionResult> GetDateLastAssessedByControl(int intControl)
+        {
+
+            if (!ModelState.IsValid)
+            {
+                return BadRequest(ModelState);
+            }
+
+            var dbItems = await _dataRepository.Read<controlImplementation>()
+                .Where(t => t.ControlID == intControl).ToListAsync();
+
+            var groupedItems = dbItems
+                .GroupBy(a => new { month = Convert.ToDateTime(a.DateLastAssessed).Month, year = Convert.ToDateTime(a.DateLastAssessed).Year })
+                .Select(r => new { Month = r.Key.month, Year = r.Key.year, count = r.Count() })
+                .OrderBy(t => t.Year).ThenBy(t => t.Month).ToList();
+
+            return Ok(groupedItems);
+
+
         }
     }
 }

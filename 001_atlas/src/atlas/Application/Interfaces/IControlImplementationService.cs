@@ -130,6 +130,12 @@ namespace Atlas.Application.Interfaces
 		/// <param name="cancellationToken"></param>
 		/// <returns>Created implementation.</returns>
 		Task<atlas.ViewModels.ControlImplementationViewModel> Create(atlas.ViewModels.ControlImplementationCreateModel createRecord, CancellationToken cancellationToken = default);
+		/// <summary>
+		/// Creates a control implementation under its parent record after validating the form
+		/// (ValidationException on a failed rule), with one implementation objective per non-CCI
+		/// objective of its control.
+		/// </summary>
+		Task<atlas.ViewModels.ControlImplementationViewModel> CreateAsync(atlas.ViewModels.ControlImplementationCreateModel recordToCreate, CancellationToken cancellationToken);
 
 		/// <summary>
 		/// Batch creates new control implementations for the given tenant.
@@ -137,6 +143,28 @@ namespace Atlas.Application.Interfaces
 		/// <param name="d">Array of impls that are created in a batch.</param>
 		/// <returns>Array of impls that were created.</returns>
 		Task<controlImplementation[]> BatchCreate([FromBody] controlImplementation[] d);
+
+		/// <summary> Saves the edited fields of each given control implementation the user may update. </summary>
+		/// <returns>The records as stored.</returns>
+		Task<controlImplementation[]> BatchUpdate(controlImplementation[] d);
+
+		/// <summary> Moves the given control implementations to a new owner. </summary>
+		/// <returns>The number of records reassigned.</returns>
+		Task<int> BatchReassignControls(ControlReassignmentModel d);
+
+		/// <summary> Control implementations matching a custom field's value. </summary>
+		Task<List<atlas.ViewModels.ControlImplementationViewModel>> QueryByCustomField(string strFieldName, string strValue);
+
+		/// <summary> Counts of a parent record's control implementations by process level. </summary>
+		Task<List<dynamic>> GetDynamicByProcessAndParentAsync(int parentId);
+		/// <summary> Counts of a parent record's control implementations by practice level. </summary>
+		Task<List<dynamic>> GetDynamicByPracticeAndParentAsync(int parentId);
+		/// <summary> Counts of a security control's implementations by status. </summary>
+		Task<List<dynamic>> GetDynamicByStatusAndControlAsync(int controlId);
+		/// <summary> Counts of a security control's implementations by practice level. </summary>
+		Task<List<dynamic>> GetDynamicByPracticeAndControlAsync(int controlId);
+		/// <summary> Counts of a security control's implementations by process level. </summary>
+		Task<List<dynamic>> GetDynamicByProcessAndControlAsync(int controlId);
 
 		/// <summary> Creates a new implementation objective model from the given impl. </summary>
 		/// <remarks> The model is not saved to the DB. </remarks>

@@ -7,5 +7,6 @@ namespace Atlas.Application.Models {
         public string? ParentModule { get; set; }
         public string? CurrentOwnerId { get; set; }
         public string? NewOwnerId { get; set; }
+        public List<int>? ImplementationIds { get; set; }
     }
 }

@@ -232,7 +232,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                     ReportingSystem = new
                     {
                         cmmccontrol.SystemRole.ShortName,
-                        cmmccontrol.SystemRole.Id
+                        Id = (int?)cmmccontrol.SystemRole.Id
                     },
                     cmmccontrol.CreatedById,
                     CreatedBy = new
@@ -303,7 +303,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                             ReportingSystem = new
                             {
                                 control.SystemRole.ShortName,
-                                control.SystemRole.Id
+                                Id = (int?)control.SystemRole.Id
                             },
                             control.CreatedById,
                             CreatedBy = new
