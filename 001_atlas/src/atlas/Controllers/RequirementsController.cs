@@ -320,7 +320,7 @@ namespace atlas.Controllers
 
             foreach (var r in query)
             {
-                int? strAssessmentScheduleId = r.AssessmentPlan;
+                int? strAssessmentScheduleId = int.TryParse(r.AssessmentPlan, out var planId) ? planId : null;
                 bool isAdhoc = strAssessmentScheduleId == null || strAssessmentScheduleId == 0;
 
                 DueDateResult result;
@@ -462,8 +462,8 @@ namespace atlas.Controllers
                 // 5. Apply paging + project
                 var data = await query
                     .OrderBy(x => x.Title)
-                    .Skip(s.Length * s.Page - s.Length)
-                    .Take(s.Length)
+                    .Skip(s.PageSize * s.Page - s.PageSize)
+                    .Take(s.PageSize)
                     .Select(x => new
                     {
                         x.Id,
@@ -486,7 +486,7 @@ namespace atlas.Controllers
                 ListView<dynamic> response = new ListView<dynamic>
                 {
                     Items = data,
-                    RecordCount = totalCount
+                    TotalItems = totalCount
                 };
 
                 return response;
@@ -574,7 +574,7 @@ namespace atlas.Controllers
             ListView<dynamic> response = new ListView<dynamic>
             {
                 Items = data,
-                RecordCount = data.Count()
+                TotalItems = data.Count()
             };
 
             return response;

@@ -25,7 +25,7 @@ namespace atlas.Models
         public string Title { get; set; }
         public string Description { get; set; }
         public string Implementation { get; set; }
-        public virtual AssessmentPlan AssessmentPlan { get; set; }
+        public string AssessmentPlan { get; set; }
         public string RequirementOwnerId { get; set; }
         public int? ParentRequirementId { get; set; }
         public DateTime? DateCreated { get; set; }
@@ -35,8 +35,8 @@ namespace atlas.Models
         public string LastUpdatedById { get; set; }
         public string Code { get; set; }
         public virtual List<PolicyRequirement> PolicyRequirement { get; set; } = new List<PolicyRequirement>();
-        public int AssessmentResult { get; set; }
-        public int AssessmentResultTotal { get; set; }
+        public int? AssessmentResult { get; set; }
+        public int? AssessmentResultTotal { get; set; }
         public string Field1 { get; set; }
         public string Field2 { get; set; }
         public string Field3 { get; set; }
@@ -60,6 +60,7 @@ namespace atlas.Models
         public string Notes { get; set; }
         public virtual Requirement ParentRequirement { get; set; }
         public bool IsPublic { get; set; }
+        public int? LastAssessmentResultNumeric { get; set; }
         DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }

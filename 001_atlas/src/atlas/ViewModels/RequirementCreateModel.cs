@@ -7,21 +7,18 @@ namespace atlas.ViewModels
     /// Input for creating a requirement attached to a parent record named by ParentId and
     /// ParentModule.
     /// </summary>
-    public class RequirementCreateModel
+    public class RequirementCreateModel : Atlas.Application.Models.RequirementBaseModel
     {
 
         public int Id { get; set; }
         public string UUID { get; set; }
-        public string Title { get; set; }
 
 
         public string Description { get; set; }
 
 
-        public string? Implementation { get; set; }
 
 
-        public string? Status { get; set; }
         public string? AssessmentPlan { get; set; }
 
 
@@ -33,12 +30,6 @@ namespace atlas.ViewModels
         /// Nullable, so a top-level requirement has no parent requirement.
         /// </summary>
         public int? ParentRequirementId { get; set; }
-        public string? RequirementOwnerId { get; set; }
-        /// <summary>
-        /// Parent record id, read together with ParentModule; distinct from ParentRequirementId.
-        /// </summary>
-        public int ParentId { get; set; }
-        public string ParentModule { get; set; }
         public bool IsPublic { get; set; }
 
 

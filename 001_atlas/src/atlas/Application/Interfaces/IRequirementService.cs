@@ -10,4 +10,9 @@ public interface IRequirementService
     /// Paged search results returned as untyped rows.
     /// </summary>
     Task<ListView<object>> Filter(SearchModel search, CancellationToken cancellationToken = default);
+
+    /// <summary>
+    /// The parent record requirements sit under: its id, module and title.
+    /// </summary>
+    Task<object> GetParentDetailsAsync(int parentId, string parentModule, CancellationToken cancellationToken = default);
 }

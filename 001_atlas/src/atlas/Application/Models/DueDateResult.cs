@@ -2,6 +2,6 @@ namespace Atlas.Application.Models
 {
     public class DueDateResult
     {
-        public DateTime? CalculatedDueDate { get; set; }
+        public DateTime CalculatedDueDate { get; set; }
     }
 }

@@ -57,5 +57,21 @@ namespace Atlas.Application.Services
                 .ToListAsync(cancellationToken);
             return result;
         }
+
+        public async Task<object> GetParentDetailsAsync(int parentId, string parentModule, CancellationToken cancellationToken = default)
+        {
+            // Requirements without a parent (id 0, no module) have no parent record to read.
+            object parent = null;
+            if (parentId > 0 && !string.IsNullOrEmpty(parentModule))
+            {
+                parent = await _dataRepository.RetrieveRecord(parentId, ModuleDefinition.GetEntityTypeFromModuleString(parentModule), cancellationToken);
+            }
+            return new
+            {
+                ParentId = parentId,
+                ParentModule = parentModule,
+                Title = parent?.GetType().GetProperty("Title")?.GetValue(parent) as string
+            };
+        }
     }
 }
