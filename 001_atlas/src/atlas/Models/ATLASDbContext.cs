@@ -173,7 +173,8 @@ namespace atlas.Models
         public virtual DbSet<Relationships> Relationships { get; set; }
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
         public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
-        public virtual DbSet<RequirementMapping> RequirementMappings { get; set; }
+        public virtual DbSet<RequirementMappings> RequirementMappings { get; set; }
+        public virtual DbSet<safeguards> Safeguards { get; set; }
         public virtual DbSet<Requirement> Requirements { get; set; }
         public virtual DbSet<requirementSets> requirementSets { get; set; }
         public virtual DbSet<RiskColor> RiskColors { get; set; }
@@ -255,7 +256,6 @@ namespace atlas.Models
         public virtual DbSet<SecurityPlanInformationTypes> SecurityPlanInformationTypes { get; set; }
         public virtual DbSet<SecurityPlanControlPartMappings> SecurityPlanControlPartMappings { get; set; }
         public virtual DbSet<controls> Controls { get; set; }
-        public virtual DbSet<safeguards> Safeguards { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {
@@ -273,6 +273,10 @@ namespace atlas.Models
             // A plan's import and the import's plan are two relations, not each other's inverse.
             builder.Entity<security_plans>().HasOne(p => p.SecurityPlanImport).WithMany().HasForeignKey(p => p.SecurityPlanImportsId);
             builder.Entity<SecurityPlanImports>().HasOne(i => i.SecurityPlan).WithMany().HasForeignKey(i => i.SecurityPlanId);
+
+            // A risk's trends and helper rows name it by RiskId.
+            builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
+            builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
 
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
