@@ -13,6 +13,7 @@ namespace atlas.Controllers
     {
         //Show Active Issues
         [HttpGet("issues")]
+        [HttpGet("ganttChart/{intId}")]
         public async Task<ActionResult<IEnumerable<object>>> GanttChart([FromServices] IIssueService issueService, int intId, CancellationToken cancellationToken)
         {
             try

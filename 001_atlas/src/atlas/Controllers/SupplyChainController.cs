@@ -135,7 +135,7 @@ namespace atlas.Controllers
                 decimal cv = await db.AsNoTracking().Where(x => 
                     (x.StartDate.Value.CompareTo(startDate)>=0 && x.StartDate.Value.CompareTo(endDate)<=0) ||
                     (x.EndDate.Value.CompareTo(startDate)>= 0 && x.EndDate.Value.CompareTo(endDate)<=0))
-                    .SumAsync(x => x.ContractValue??0
+                    .SumAsync(x => x.ContractValue
                     );
                 data.Add(new { Month = new DateTime(year, m, 1, 0, 0, 0, 0).ToString("MMM yyyy"), ContractAmount = cv });
                 m++;
@@ -191,60 +191,6 @@ namespace atlas.Controllers
             return data;
         }
 
-        [HttpGet]
-        [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SupplyChainUser) + ", " + nameof(atlasRoles.ReadOnly))]
-        [Route("ganttChart/{intId}")]
-        [Obsolete("Use Issues.IssueCountSummary and Issues.FilterAllByParent instead")]
-        public async Task<ActionResult<IEnumerable<object>>> GanttChart(int intId, CancellationToken cancellationToken, [FromServices] IIssueService issueService)
-        {
-            var tenantId = await _userSvc.GetUserTenantByUserName(this.User.Identity.Name);
-            dynamic model = new ExpandoObject();
-            var s = new SearchModel()
-            {
-                PageSize = int.MaxValue,
-                SearchByID = true,
-                Search = intId.ToString(),
-                PageNo = 1,
-                Filters = new List<object>()
-            };
-            var data = await issueService.FilterAllByParent(intId, "supplychain", s, tenantId, cancellationToken);
-
-            model.Issues = data.Data.Cast<IIssue>();
-
-            var ret = new List<object>();
-            var issueArr = new List<string>() { "crm", "OpportunitiesView", "login", "counter", "status", "statusType", "metadata", "payloadArr" };
-            var sc = QueryHelper.CreateExpando(model, issueArr);
-
-            var cntArr = new List<string>() { "Title", "FirstName", "LastName", "Email", "Address", "StockURL", "ContractValue", "FundedAmount", "StartDate", "EndDate", "AccountID", "UUID",
-                "StrategicTier","Type","UEI","DUNS","CageCodes","NAICS","StockSymbol","AribaNetworkId","LinkRecord" };
-
-            if (model.Issues != null)
-            {
-                foreach (var m in model.Issues)
-                {
-                    JObject jsonObj = QueryHelper.CreateExpando(m, cntArr);
-                    ((IDictionary<string, object>)sc).Add("DocNumber", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "Title"));
-
-                    ((IDictionary<string, object>)sc).Add("ContractValue", JSErrorSafeExpressions.setDecimalKeyVar(jsonObj, "ContractValue"));
-                    ((IDictionary<string, object>)sc).Add("FundedAmount", JSErrorSafeExpressions.setDecimalKeyVar(jsonObj, "FundedAmount"));
-                    ((IDictionary<string, object>)sc).Add("StartDate2", JSErrorSafeExpressions.setDateKeyVar(jsonObj, "StartDate"));
-                    ((IDictionary<string, object>)sc).Add("EndDate2", JSErrorSafeExpressions.setDateKeyVar(jsonObj, "EndDate"));
-                   
-                    ((IDictionary<string, object>)sc).Add("Type", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "Type"));
-                    ((IDictionary<string, object>)sc).Add("UEI", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "UEI"));
-                    ((IDictionary<string, object>)sc).Add("DUNS", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "DUNS"));
-                    ((IDictionary<string, object>)sc).Add("NAICS", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "NAICS"));
-
-                    ((IDictionary<string, object>)sc).Add("StockURL", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "StockURL"));
-                    ((IDictionary<string, object>)sc).Add("StockSymbol", JSErrorSafeExpressions.setStrKeyVar(jsonObj, "StockSymbol"));
-                    ((IDictionary<string, object>)sc).Add("Source", "https://www.usaspending.gov/award/" + JSErrorSafeExpressions.setStrKeyVar(jsonObj, "$.LinkRecord"));
-                    
-                    ret.Add(sc);
-                }
-            }
-
-            return ret;
-        }
         [HttpPost]
         [Authorize(Roles = nameof(atlasRoles.Administrator) + ", " + nameof(atlasRoles.GeneralUser) + ", " + nameof(atlasRoles.Manager) + ", " + nameof(atlasRoles.SupplyChainUser) + ", " + nameof(atlasRoles.ReadOnly))]
         [Route("filterSupplyChain")]
@@ -350,7 +296,7 @@ namespace atlas.Controllers
 
             if (totalCount > intPageSize)
             {
-                var paginationFilter = new PaginationFilter
+                var paginationFilter = new PaginationModel
                 {
                     Page = Convert.ToInt32(intPage),
                     PageSize = Convert.ToInt32(intPageSize)
@@ -410,7 +356,7 @@ namespace atlas.Controllers
             var hasMore = totalCount > (intPage - 1) * intPageSize + data.Count;
             ListView<object> result = new()
             {
-                Data = data.Select(h => new
+                Items = data.Select(h => new
                 {
                     Id = h.Id,
                     Title = h.Title,
@@ -427,7 +373,7 @@ namespace atlas.Controllers
                     PrimaryFacilityLocation = h.PrimaryFacilityLocation != null ? new { Id = h.PrimaryFacilityLocation.Id, Title = h.PrimaryFacilityLocation.Title, Address = h.PrimaryFacilityLocation.Address, City = h.PrimaryFacilityLocation.city, State = h.PrimaryFacilityLocation.state, Coordinates = h.PrimaryFacilityLocation.Coordinates } : new { Id = 0, Title = "", Address = "", City = "", State = "", Coordinates = "" },
                     GeoCoordinates = h.GeoCoordinates.Select(x => new { Lat = x.Lat, Long = x.Long }).ToList()
                 }).ToList(),
-                TotalCounts = totalCount,
+                TotalItems = totalCount,
                 HasMore = hasMore
             };
             return result;

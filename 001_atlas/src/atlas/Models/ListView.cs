@@ -30,5 +30,9 @@ namespace atlas.Models
         public int TotalEntries { get; set; }
         public int TotalPageCount { get; set; }
         public object Values { get; set; }
+        /// <summary>
+        /// Whether rows follow this page.
+        /// </summary>
+        public bool HasMore { get; set; }
     }
 }

@@ -37,8 +37,8 @@ namespace atlas.Models
         public decimal FundedAmount { get; set; }
         public decimal ActualCosts { get; set; }
         public virtual List<GeoCoordinates> GeoCoordinates { get; set; } = new List<GeoCoordinates>();
-        public DateTime DateCreated { get; set; }
-        public DateTime DateLastUpdated { get; set; }
+        public DateTime? DateCreated { get; set; }
+        public DateTime? DateLastUpdated { get; set; }
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public string UUID { get; set; }
@@ -58,5 +58,6 @@ namespace atlas.Models
         public virtual Organization Org { get; set; }
         public string AdditionalData { get; set; }
         public bool IsPublic { get; set; }
+        DateTime IEntity.DateCreated { get => DateCreated ?? default; set => DateCreated = value; }
     }
 }
