@@ -59,8 +59,8 @@ public class StartTests
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await http.GetAsync("/api/facilities/getList")).StatusCode);
 
-        // Creating a facility takes the Administrator role; the seeded admin holds GlobalAdmin only
-        // and grants it to itself, then signs in again for a token that carries it.
+        // Creating a facility takes the Administrator role; the seeded admin (GlobalAdmin only)
+        // makes the tenant's administrator, who signs in for a token that carries it.
         string roleId;
         using (var connection = new SqliteConnection($"Data Source={database}"))
         {
@@ -69,10 +69,10 @@ public class StartTests
             query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
             roleId = (string)query.ExecuteScalar();
         }
-        var userId = (string)JObject.Parse(await signedIn.Content.ReadAsStringAsync())["accessToken"]!["id"];
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
-        Assert.Equal(HttpStatusCode.OK, (await http.PostAsync("/api/accounts/assignRole", Json(new { userId, roleId }))).StatusCode);
-        token = (string)JObject.Parse(await (await SignIn(http, "admin", AdminPassword)).Content.ReadAsStringAsync())["accessToken"]!["authToken"];
+        var administrator = new { userName = "tenantadmin", email = "ta@example.com", password = AdminPassword, firstName = "Tenant", lastName = "Admin" };
+        Assert.Equal(HttpStatusCode.OK, (await http.PostAsync($"/api/accounts/createAdmin/1/{roleId}", Json(administrator))).StatusCode);
+        token = (string)JObject.Parse(await (await SignIn(http, "tenantadmin", AdminPassword)).Content.ReadAsStringAsync())["accessToken"]!["authToken"];
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         var created = await http.PostAsync("/api/facilities", Json(new { name = "Main Site", address = "1 Main St", city = "Springfield", state = "IL", zipCode = "62701", status = "Active" }));
         Assert.Equal(HttpStatusCode.OK, created.StatusCode);
