@@ -41,7 +41,7 @@ namespace atlas.Controllers
             var c = await context.Comments.AsNoTracking()
                 .Include(x => x.User)
                 .Where(x => x.TenantsId == _requestContext.TenantId)
-                .Where(t => t.ParentID == intParentID && t.ParentModule == strModule)
+                .Where(t => t.ParentId == intParentID && t.ParentModule == strModule)
                 .OrderBy(s => s.CommentDate)
                 .ToListAsync();
 
@@ -61,7 +61,7 @@ namespace atlas.Controllers
             var c = await context.Comments.AsNoTracking()
                 .Include(x => x.User)
                 .Where(x => x.TenantsId == _requestContext.TenantId)
-                .Where(x => x.ParentID == intParentID && x.ParentModule == strModule
+                .Where(x => x.ParentId == intParentID && x.ParentModule == strModule
                             && x.PartType == strType && x.PartId == strPart)
                 .OrderBy(s => s.CommentDate)
                 .ToListAsync();

@@ -40,7 +40,7 @@ namespace atlas.Controllers
         {
             // The tenant filter comes first so a parent ID from another tenant returns an empty
             // list.
-            var links = await context.Links.AsNoTracking().Where(x => x.TenantsId == _requestContext.TenantId).Where(x => x.ParentID == intParentID && x.ParentModule == strModule).OrderBy(s => s.Title).ToListAsync();
+            var links = await context.Links.AsNoTracking().Where(x => x.TenantsId == _requestContext.TenantId).Where(x => x.ParentId == intParentID && x.ParentModule == strModule).OrderBy(s => s.Title).ToListAsync();
             if (links.Count > 0)
             {
                 var output = _mapper.Map<IEnumerable<LinkViewModel>>(links);
@@ -59,7 +59,7 @@ namespace atlas.Controllers
         {
             // Parent, module, part type and part ID must all match exactly within the caller's
             // tenant.
-            var links = await context.Links.AsNoTracking().Where(x => x.TenantsId == _requestContext.TenantId).Where(x => x.ParentID == intParentID && x.ParentModule == strModule && x.PartType == strType && x.PartId == strPart)
+            var links = await context.Links.AsNoTracking().Where(x => x.TenantsId == _requestContext.TenantId).Where(x => x.ParentId == intParentID && x.ParentModule == strModule && x.PartType == strType && x.PartId == strPart)
                 .OrderBy(s => s.Title)
                 .ToListAsync();
 
@@ -78,7 +78,7 @@ namespace atlas.Controllers
             {
                 var linksObj = await context.Links.AsNoTracking()
                 .Where(x => x.TenantsId == _requestContext.TenantId)
-                .Where(x => x.ParentID == id && x.ParentModule == "controls")
+                .Where(x => x.ParentId == id && x.ParentModule == "controls")
                 .OrderBy(s => s.Title)
                 .ToListAsync();
                 if (linksObj != null)
