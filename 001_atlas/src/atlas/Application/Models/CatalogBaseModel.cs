@@ -212,6 +212,7 @@ namespace Atlas.Application.Models
         public IEnumerable<ControlObjectiveExportModel> Objectives { get; set; }
         public IEnumerable<ControlTestExportModel> Tests { get; set; }
         public int Id { get; set; }
+        public IEnumerable<ControlExternalMappingExportModel> ExternalMappings { get; set; }
     }
     public class SecurityControlImportModel : SecurityControlImportExportBaseModel
     {
@@ -220,6 +221,7 @@ namespace Atlas.Application.Models
         public IEnumerable<CciImportModel> Ccis { get; set; }
         public IEnumerable<ControlObjectiveImportModel> Objectives { get; set; }
         public IEnumerable<ControlTestImportModel> Tests { get; set; }
+        public IEnumerable<ControlExternalMappingImportModel> ExternalMappings { get; set; }
     }
     public class ControlParameterImportExportBaseModel
     {

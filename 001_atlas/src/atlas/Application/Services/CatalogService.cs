@@ -167,7 +167,7 @@ public class CatalogService : ICatalogService
                     context.Add(new controlExternalMappings
                     {
                         ParentControlId = entity.Id, UUID = m.UUID ?? Guid.NewGuid().ToString(), Catalog = m.Catalog,
-                        ControlId = m.ControlId?.ToString(), Title = m.Title, MappingType = m.MappingType, Notes = m.Notes,
+                        ControlId = m.ControlId, Title = m.Title, MappingType = m.MappingType, Notes = m.Notes,
                         TenantsId = _requestContext.TenantId, CreatedById = _requestContext.UserId, LastUpdatedById = _requestContext.UserId,
                         DateCreated = now, DateLastUpdated = now
                     });
@@ -469,7 +469,11 @@ public class CatalogService : ICatalogService
                     {
                         UUID = o.UUID, Name = o.Name, ObjectiveType = o.ObjectiveType, OtherId = o.OtherId, Description = o.Description
                     }).ToList(),
-                    Tests = c.Tests.Select(t => new ControlTestImportModel { UUID = t.UUID, TestId = t.TestId, Test = t.Test }).ToList()
+                    Tests = c.Tests.Select(t => new ControlTestImportModel { UUID = t.UUID, TestId = t.TestId, Test = t.Test }).ToList(),
+                    ExternalMappings = c.ExternalMappings.Select(m => new ControlExternalMappingImportModel
+                    {
+                        UUID = m.UUID, Catalog = m.Catalog, ControlId = m.ControlId, Title = m.Title, MappingType = m.MappingType, Notes = m.Notes
+                    }).ToList()
                 }).ToList()
             }
         };
@@ -489,6 +493,7 @@ public class CatalogService : ICatalogService
             .AsNoTracking().ToListAsync(cancellationToken)).ToLookup(x => x.SecurityControlId);
         var tests = (await _dataRepository.Read<ControlTestPlan>(null, cancellationToken).Where(x => controlIds.Contains(x.SecurityControlId))
             .AsNoTracking().ToListAsync(cancellationToken)).ToLookup(x => x.SecurityControlId);
+        var externalMappings = (await GetSecurityControlExternalMappings(controlIds, cancellationToken)).ToLookup(x => x.ParentControlId);
 
         return new CatalogExportWrapper
         {
@@ -539,7 +544,11 @@ public class CatalogService : ICatalogService
                     {
                         Id = o.Id, UUID = o.UUID, Name = o.Name, ObjectiveType = o.ObjectiveType, OtherId = o.OtherId, Description = o.Description
                     }).ToList(),
-                    Tests = tests[c.Id].Select(t => new ControlTestExportModel { Id = t.Id, UUID = t.UUID, TestId = t.TestId, Test = t.Test }).ToList()
+                    Tests = tests[c.Id].Select(t => new ControlTestExportModel { Id = t.Id, UUID = t.UUID, TestId = t.TestId, Test = t.Test }).ToList(),
+                    ExternalMappings = externalMappings[c.Id].Select(m => new ControlExternalMappingExportModel
+                    {
+                        Id = m.Id, UUID = m.UUID, Catalog = m.Catalog, ControlId = m.ControlId, Title = m.Title, MappingType = m.MappingType, Notes = m.Notes
+                    }).ToList()
                 }).ToList()
             }
         };
@@ -864,6 +873,7 @@ public class CatalogService : ICatalogService
                     Parameters = new List<ControlParameterImportModel>(),
                     Ccis = new List<CciImportModel>(),
                     Tests = new List<ControlTestImportModel>(),
+                    ExternalMappings = new List<ControlExternalMappingImportModel>(),
                     Objectives = c.Objectives.Select(o => new ControlObjectiveImportModel
                     {
                         UUID = matchObjectives.FirstOrDefault(x => x.OtherId == o.OtherId)?.UUID ?? o.UUID,
@@ -1004,12 +1014,16 @@ public class CatalogService : ICatalogService
                 Tests = (c.Tests ?? Enumerable.Empty<ControlTestImportModel>()).Select(t => new ControlTestPlanCreateModel
                 {
                     UUID = t.UUID, TestId = t.TestId, Test = t.Test
+                }).ToList(),
+                ExternalMappings = (c.ExternalMappings ?? Enumerable.Empty<ControlExternalMappingImportModel>()).Select(m => new ControlExternalMappingCreationModel
+                {
+                    UUID = m.UUID, Catalog = m.Catalog, ControlId = m.ControlId, Title = m.Title, MappingType = m.MappingType, Notes = m.Notes
                 }).ToList()
             }).ToList()
         };
 
         var catalog = await Create(creation, cancellationToken);
-        var count = creation.SecurityControls.Sum(c => 1 + c.Parameters.Count + c.Ccis.Count + c.Objectives.Count + c.Tests.Count);
+        var count = creation.SecurityControls.Sum(c => 1 + c.Parameters.Count + c.Ccis.Count + c.Objectives.Count + c.Tests.Count + c.ExternalMappings.Count);
         _logger.LogInformation("Imported catalog {Title} ({Count} records)", catalog.Title, count);
         return new ImportCatalogResult
         {

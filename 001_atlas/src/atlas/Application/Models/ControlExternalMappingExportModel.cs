@@ -1,0 +1,7 @@
+namespace Atlas.Application.Models
+{
+    public class ControlExternalMappingExportModel : ControlExternalMappingImportExportBaseModel
+    {
+        public int Id { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Atlas.Application.Models
+{
+    public class ControlExternalMappingImportModel : ControlExternalMappingImportExportBaseModel
+    {
+    }
+}
