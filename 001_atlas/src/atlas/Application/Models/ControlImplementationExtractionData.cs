@@ -19,6 +19,6 @@ namespace Atlas.Application.Models
         public controlImplementation Implementation { get; set; }
         public List<ParameterDetails> Parameters { get; set; }
         public List<ObjectiveInfo> Objectives { get; set; }
-        public object PartControlImplementations { get; set; }
+        public List<ControlImplementationPartExtractionData> PartControlImplementations { get; set; }
     }
 }

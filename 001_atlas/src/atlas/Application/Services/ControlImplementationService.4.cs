@@ -421,9 +421,9 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                                   {
                                       Objective = ctrl.Objective,
                                       AssessmentObjective = ctrl.AssessmentObjective
-                                  })
-                              })
-                          })
+                                  }).ToList()
+                              }).ToList()
+                          }).ToList()
                       }).ToListAsync();
 
     }
