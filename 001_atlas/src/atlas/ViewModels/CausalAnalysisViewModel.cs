@@ -89,5 +89,7 @@ namespace atlas.ViewModels {
         public string? LastUpdatedById { get; set; }
 
         public DateTime? DateLastUpdated { get; set; }
+
+        public string? ExplanationOfCause { get; set; }
     }
 }
