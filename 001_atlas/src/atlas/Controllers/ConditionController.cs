@@ -39,7 +39,7 @@ public class ConditionController : Controller {
 
         conditions = await context.Conditions.AsNoTracking()
             .Where(x => x.TenantsId == tenantId)
-            .Where(t => t.ParentID == intParentID && t.ParentModule == strModule)
+            .Where(t => t.ParentId == intParentID && t.ParentModule == strModule)
             .OrderBy(s => s.Id)
             .ToListAsync();
 

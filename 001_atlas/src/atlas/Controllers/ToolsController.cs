@@ -41,7 +41,7 @@ namespace atlas.Controllers
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
             // ParentModule is compared exactly here, unlike the case-insensitive match in the time
             // travel list. Ordering by Id keeps the list in a stable creation order.
-            var c = await context.Tools.AsNoTracking().Where(x => x.TenantsId == tenantId).Where(t => t.ParentID == intParentID && t.ParentModule == strModule).OrderBy(s => s.Id).ToListAsync();
+            var c = await context.Tools.AsNoTracking().Where(x => x.TenantsId == tenantId).Where(t => t.ParentId == intParentID && t.ParentModule == strModule).OrderBy(s => s.Id).ToListAsync();
             if (c.Count > 0)
             {
                 List<ToolsViewModel> m = mapper.Map<List<ToolsViewModel>>(c);
