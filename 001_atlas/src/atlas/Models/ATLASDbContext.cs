@@ -107,9 +107,9 @@ namespace atlas.Models
         public virtual DbSet<facilities> Facilities { get; set; }
         public virtual DbSet<files> Files { get; set; }
         public virtual DbSet<files> files { get; set; }
-        public virtual DbSet<FormField> FormFields { get; set; }
-        public virtual DbSet<Atlas.Models.FormFieldValue> FormFieldValues { get; set; }
-        public virtual DbSet<FormTab> FormTabs { get; set; }
+        public virtual DbSet<FormField> FormField { get; set; }
+        public virtual DbSet<Atlas.Models.FormFieldValue> FormFieldValue { get; set; }
+        public virtual DbSet<FormTab> FormTab { get; set; }
         public virtual DbSet<Atlas.Models.FileTags> FileTags { get; set; }
         public virtual DbSet<FunctionalRoleAssignments> FunctionalRoleAssignments { get; set; }
         public virtual DbSet<FunctionalRole> FunctionalRoles { get; set; }
