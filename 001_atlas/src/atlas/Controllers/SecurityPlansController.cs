@@ -60,7 +60,7 @@ namespace atlas.Controllers
                                        IServiceScopeFactory scopeFactory,
                                        IComplianceSettingsService complianceSettingsService, //compliance settings service
                                        ChannelWriter<BackgroundRequest> channelWriter,
-                                       IEmassExportService emassExportService)
+                                       IEmassExportService emassExportService = null)
         {
             _mapper = mapper;
             _securityPlanService = securityPlanService;
@@ -867,7 +867,7 @@ namespace atlas.Controllers
         public async Task<IEnumerable<SecurityPlanViewModel>> QueryByCustomField(string strFieldName, string strValue, CancellationToken cancellationToken)
         {
             var result = await _securityPlanService.QueryByCustomField(strFieldName, strValue, cancellationToken);
-            if (result == null || result.Count == 0)
+            if (result == null || result.Count() == 0)
             {
                 return null;
             }
@@ -918,30 +918,10 @@ namespace atlas.Controllers
         [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, ReadOnly")]
         public async Task<object> Export(int intId)
         {
-            var excel = new ExportService(_mapper, _dataRepository);
+            var excel = _emassExportService;
 
-            var query = from x in _dataRepository.Read<atlas.Models.security_plans>()
-                        where x.Id == intId
-                        select new xc<atlas.Models.security_plans, List<atlas.Models.risks>, List<atlas.Models.controlImplementation>, List<atlas.Models.issues>, List<Atlas.Models.assets>>
-                        {
-                            p1 = x,
-                            p2 = (from y in _dataRepository.Read<atlas.Models.risks>() where y.ParentId == x.Id && y.ModuleId == 5 select y).ToList(),
-                            p3 =
-                                (from y in _dataRepository.Read<atlas.Models.controlImplementation>()
-                                 where y.ParentId == x.Id && y.ModuleId == 5
-                                 orderby y.ControlId
-                                 select y).ToList(),
-                            p4 = (from y in _dataRepository.Read<atlas.Models.issues>() where y.ParentId == intId && y.ModuleId == 5 select y).ToList(),
-                            p5 =
-                                (from y in _dataRepository.Read<Atlas.Models.assets>()
-                                 where y.ParentId == intId && y.ModuleId == 5
-                                 orderby y.ConnectionCategory, y.AssetCategory, y.AssetType, y.BaselineConfiguration, y.HostName
-                                 select y).ToList()
-                        };
-
-
-            xc<atlas.Models.security_plans, List<atlas.Models.risks>, List<atlas.Models.controlImplementation>, List<atlas.Models.issues>, List<Atlas.Models.assets>> data = await query.FirstOrDefaultAsync();
-            return await excel.ExportSapsar(_mapper.Map<SecurityPlanViewModel>(data.p1)!, data.p2!, data.p3!, data.p4!, data.p5!);
+            var data = await _securityPlanService.MegaApi(intId);
+            return await excel.ExportEmassSARSAP(data, new EmassExportService.FileMetaData { FileName = "EditExcel" });
         }
 
         [Route("/api/securityplans/getInheritableListForSecurityPlans/{intParentId}")]

@@ -22,11 +22,6 @@ using atlas.ViewModels;
 /// </summary>
 public partial class EmassExportService : IEmassExportService
 {
-    public struct FileMetaData
-    {
-        public string FileName { get; set; }
-    }
-
     /// <summary>
     /// Consolidates milestone data from multiple issues, bifurcating earliest changes into a singular row
     /// and latest changes into individual rows for display in the bifurcated column range.

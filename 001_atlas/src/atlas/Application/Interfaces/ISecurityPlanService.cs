@@ -85,5 +85,7 @@ namespace Atlas.Application.Interfaces
         Task<IEnumerable<object>> GetAssignedControlProviders(int intParentId, CancellationToken cancellationToken);
         Task<IEnumerable<object>> GetChildControlProviders(CancellationToken cancellationToken);
         Task<IEnumerable<object>> GetChildControlProviders_sscf(CancellationToken cancellationToken);
+        Task<IEnumerable<dynamic>> GetSimpleList(CancellationToken cancellationToken);
+        Task<IEnumerable<dynamic>> GetInheritableListForSecurityPlans(int intParentId, CancellationToken cancellationToken);
     }
 }

@@ -26,6 +26,8 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
     public Task<ListView<dynamic>> StatusBoard(int intID, string strSearch, int intPage, int pageSize, CancellationToken cancellationToken = default) => _planBoardService.StatusBoard(intID, strSearch, intPage, pageSize, cancellationToken);
     public Task<IEnumerable<SecurityPlanViewModel>> QueryByCustomField(string strFieldName, string strValue, CancellationToken cancellationToken) => _planBoardService.GetSecurityPlanAggregateByCustomFieldDataAsync(strFieldName, strValue, cancellationToken);
     public Task<IEnumerable<dynamic>> GetInheritableList(CancellationToken cancellationToken) => GetInheritableSecurityPlansAsync(cancellationToken);
+    public Task<IEnumerable<dynamic>> GetInheritableListForSecurityPlans(int intParentId, CancellationToken cancellationToken) => GetInheritableComponentsByParentIdAsync(intParentId, cancellationToken);
+    public Task<IEnumerable<dynamic>> GetSimpleList(CancellationToken cancellationToken) => _planBoardService.GetRecent(null, cancellationToken);
     public async Task<dynamic> Graph(SearchModel s, CancellationToken cancellationToken) => await _planBoardService.Graph(s, cancellationToken);
     public async Task<dynamic> GraphByDate(string strGroupBy, int year, CancellationToken cancellationToken) => await _planBoardService.GraphByDate(strGroupBy, year, cancellationToken);
     public async Task<dynamic> UserOpenItemsDays(string strUserId, int intDays, CancellationToken cancellationToken = default) => await _planBoardService.UserOpenItemsDays(strUserId, intDays, cancellationToken);
