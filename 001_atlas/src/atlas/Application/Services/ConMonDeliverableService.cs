@@ -32,13 +32,13 @@ namespace Atlas.Application.Services
         #region Read Operations
         public async Task<IEnumerable<ConmonDeliverables>> GetAllByParent(int parentId, string moduleName)
         {
-            var items = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentID == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).ToListAsync();
+            var items = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentId == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).ToListAsync();
             return items;
         }
 
         public async Task<IEnumerable<object>> GetAllByParentWithFileDetails(int parentId, string moduleName)
         {
-            var items = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentID == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).Select(
+            var items = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentId == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).Select(
                 conmonDeliverables => new
                 {
                     conmonDeliverables.Id,

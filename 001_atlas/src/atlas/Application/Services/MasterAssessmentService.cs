@@ -253,7 +253,7 @@ namespace Atlas.Application.Services
 
         public IQueryable<Conditions> GetMasterAssessmentConditionsQuery(int id, CancellationToken cancellationToken)
         {
-            var q = _dataRepository.Read<Conditions>().Where(x => x.ParentID == id && x.ParentModule == "masterassessments");
+            var q = _dataRepository.Read<Conditions>().Where(x => x.ParentId == id && x.ParentModule == "masterassessments");
 
             return q;
         }
@@ -267,7 +267,7 @@ namespace Atlas.Application.Services
 
         public IQueryable<Milestones> GetMasterAssessmentMilestonesQuery(int id, CancellationToken cancellationToken)
         {
-            var q = _dataRepository.Read<Milestones>().Where(x => x.ParentID == id && x.ParentModule == "masterassessments");
+            var q = _dataRepository.Read<Milestones>().Where(x => x.ParentId == id && x.ParentModule == "masterassessments");
 
             return q;
         }

@@ -37,7 +37,7 @@ namespace Atlas.Application.Services
             List<Milestones> data = await _context.Milestones.AsNoTracking()
                 .Include(x => x.ResponsiblePerson)
                 .Where(x=>x.TenantsId == tenantId)
-                .Where(t => t.ParentID == intParentID && t.ParentModule == strModule)
+                .Where(t => t.ParentId == intParentID && t.ParentModule == strModule)
                 .OrderBy(s => s.MilestoneDate)
                 .ToListAsync();
 
