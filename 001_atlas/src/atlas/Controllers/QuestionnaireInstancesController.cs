@@ -582,7 +582,7 @@ public class QuestionnaireInstancesController(
             }
         }
 
-        await _atlasDataRepository.AddOrUpdate(existingProperties);
+        await _atlasDataRepository.AddOrUpdate<Properties>(existingProperties);
 
         return true;
     }

@@ -1053,7 +1053,7 @@ namespace atlas.Controllers
         [HttpDelete("{ID}")]
         public async Task<ActionResult<int>> Delete(int ID)
         {
-            var questionnaire = await _atlasDataRepository.Get<Questionnaires>()
+            var questionnaire = await _atlasDataRepository.Get<Questionnaires>(null)
                 .Where(x => x.Id == ID)
                 .OrderBy(x => x.Id)
                 .FirstOrDefaultAsync();

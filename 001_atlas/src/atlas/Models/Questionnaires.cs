@@ -27,7 +27,7 @@ namespace atlas.Models
         public bool EnableQuestionAssignment { get; set; }
         public virtual atlasUser Owner { get; set; }
         public bool ActiveStatus { get; set; }
-        public int ProfilesId { get; set; }
+        public int? ProfilesId { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
         public virtual List<Question> Questions { get; set; } = new List<Question>();

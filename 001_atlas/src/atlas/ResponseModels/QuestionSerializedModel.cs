@@ -1,5 +1,7 @@
 using atlas.Helpers;
 using atlas.Models;
+using atlas.ViewModels;
+using Newtonsoft.Json;
 namespace Atlas.ResponseModels
 {
     public class QuestionSerializedModel
@@ -32,5 +34,45 @@ namespace Atlas.ResponseModels
         public int? TenantsId { get; set; }
         public string UUID { get; set; }
         public bool UploadEnabled { get; set; }
+        public string Comments { get; set; }
+
+        /// <summary>
+        /// The instance's stored shape of its parsed questions (JsonData): the answer options go back to JSON text.
+        /// </summary>
+        public List<QuestionSerializedModel> MapFrom(List<QuestionParseModel> models)
+        {
+            return models.Select(model => new QuestionSerializedModel
+            {
+                AskQuestion = model.AskQuestion,
+                ControlNumber = model.ControlNumber,
+                Controls = model.Controls,
+                CreatedById = model.CreatedById,
+                DateCreated = model.DateCreated,
+                DateLastUpdated = model.DateLastUpdated,
+                Feedback = model.Feedback,
+                Id = model.Id,
+                InstanceState = model.InstanceState,
+                IsPublic = model.IsPublic,
+                Label = model.Label,
+                LastUpdatedById = model.LastUpdatedById,
+                MaxScore = model.MaxScore,
+                Name = model.Name,
+                ParentQuestionnaireId = model.ParentQuestionnaireId,
+                Prompt = model.Prompt,
+                QUID = model.QUID,
+                QuestionType = model.QuestionType,
+                Required = model.Required,
+                Response = model.Response,
+                ResponseScore = model.ResponseScore,
+                ResponseState = model.ResponseState,
+                Section = model.Section,
+                SectionIndex = model.SectionIndex,
+                StaticAnswerOptions = model.StaticAnswerOptions == null ? null : JsonConvert.SerializeObject(model.StaticAnswerOptions),
+                TenantsId = model.TenantsId,
+                UUID = model.UUID,
+                UploadEnabled = model.UploadEnabled,
+                Comments = model.Comments
+            }).ToList();
+        }
     }
 }

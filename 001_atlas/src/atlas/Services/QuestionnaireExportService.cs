@@ -28,7 +28,7 @@ namespace atlas.Services;
 /// memory and handed back as a FileStreamResult whose stream is positioned at 0. The caller owns
 /// that stream.
 /// </summary>
-public class QuestionnaireExportService : IQuestionnaireExportService
+public partial class QuestionnaireExportService : IQuestionnaireExportService
 {
     private readonly IAtlasDataRepository _dataRepository ;
     private readonly IUserService _userService;
@@ -1196,12 +1196,5 @@ public class QuestionnaireExportService : IQuestionnaireExportService
     
     
     
-    /// <summary>
-    /// This is passed to every export, but none of the shown methods reads it.
-    /// </summary>
-    public struct FileMetaData
-    {
-        public string FileName { get; set; } 
-    }
     
 }

@@ -530,6 +530,7 @@ namespace atlas.Services
                 MaxScore = model.MaxScore,
                 ResponseScore = model.ResponseScore,
                 Controls = model.Controls,
+                Comments = model.Comments,
             };
         }
 

@@ -77,7 +77,7 @@ namespace atlas.ViewModels
         public bool IsPublic { get; set; }
         public DateTime? DueDate { get; set; }
         public DateTime? DateLastUpdated { get; set; }
-        public int? TenantsId { get; set; }
+        public int TenantsId { get; set; }
         public QuestionnaireInstanceAssignmentType AssignmentType { get; set; } //deprecated, not needed. Just keeping it around for now to not mess up the UI
         public string? JsonData { get; set; }
         public string? AssigneeId { get; set; }

@@ -12,5 +12,6 @@ namespace atlas.ViewModels
         public List<QuestionParseModel>? Questions { get; set; } = new List<QuestionParseModel>();
         public int PercentComplete { get; set; }
         public string AccessCode { get; set; } = "";
+        public QuestionnaireInstanceViewModel? PreviousResponse { get; set; }
     }
 }

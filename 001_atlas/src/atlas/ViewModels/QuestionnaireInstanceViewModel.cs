@@ -4,6 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Newtonsoft.Json;
+using Atlas.ResponseModels;
 
 
 namespace atlas.ViewModels
@@ -47,14 +48,18 @@ namespace atlas.ViewModels
         /// </summary>
         public int PercentComplete { get; set; }
         /// <summary>
-        /// Filled in MapFrom by deserializing the entity's Sections string as a JSON array of ints,
-        /// so a value like "[1,3]" becomes a list of 1 and 3.
+        /// Filled in MapFrom by deserializing the entity's Sections string as a JSON array of
+        /// sections, so a value like [{"Id":1,"Name":"1"}] becomes one section.
         /// </summary>
-        public List<int> Sections { get; set; }
+        public List<QuestionnaireSectionResponseModel> Sections { get; set; }
         public bool LoginRequired { get; set; }
         public string AccessCode { get; set; }
         public int Score { get; set; }
         public string Grade { get; set; }
+        public string? AssigneesFlat { get; set; }
+        public List<string> Assignees { get; set; }
+        public bool EnableQuestionAssignment { get; set; }
+        public string? EmailList { get; set; }
 
 
 
@@ -90,7 +95,7 @@ namespace atlas.ViewModels
                 PassingStatus = model.PassingStatus,
                 Recurrence = model.Recurrence,
                 InstanceState = model.InstanceState,
-                Sections = JsonConvert.DeserializeObject<List<int>>(model.Sections),
+                Sections = JsonConvert.DeserializeObject<List<QuestionnaireSectionResponseModel>>(model.Sections),
                 LoginRequired = model.LoginRequired,
                 AccessCode = model.AccessCode,
                 Score = model.Score,

@@ -4,6 +4,6 @@ namespace atlas.ViewModels
     {
         public int QuestionnaireId { get; set; }
         public int Section { get; set; }
-        public List<object> Sections { get; set; }
+        public List<int> Sections { get; set; }
     }
 }

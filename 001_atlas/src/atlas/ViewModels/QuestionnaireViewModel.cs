@@ -3,13 +3,14 @@ using atlas.Helpers;
 using atlas.Models;
 
 using Newtonsoft.Json;
+using Atlas.ResponseModels;
 
 using System.ComponentModel.DataAnnotations;
 
 namespace atlas.ViewModels
 {
     /// <summary>
-    /// Display shape of a questionnaire. Sections is a list of section numbers.
+    /// Display shape of a questionnaire. Sections is a list of sections (Id, Name).
     /// </summary>
     public class QuestionnaireViewModel
     {
@@ -21,13 +22,12 @@ namespace atlas.ViewModels
         {
             if (model.Sections == null)
             {
-                // Default is one section. Newtonsoft reads the quoted "1" as the number 1, giving
-                // the list [1].
-                model.Sections = "[\"1\"]";
+                // Default is one section, as the controllers create it.
+                model.Sections = "[{ \"Id\": 1, \"Name\": \"1\" }]";
             }
-            // Sections must hold a JSON array of numbers. Text in any other shape makes
+            // Sections must hold a JSON array of sections. Text in any other shape makes
             // deserialization throw.
-            var sectionNumbers = JsonConvert.DeserializeObject<List<int>>(model.Sections);
+            var sectionNumbers = JsonConvert.DeserializeObject<List<QuestionnaireSectionResponseModel>>(model.Sections);
 
             return new QuestionnaireViewModel
             {
@@ -47,7 +47,9 @@ namespace atlas.ViewModels
                 Sections = sectionNumbers,
                 LoginRequired = model.LoginRequired,
                 AllowPublicUrl = model.AllowPublicUrl,
-                EnableScoring = model.EnableScoring
+                EnableScoring = model.EnableScoring,
+                ProfilesId = model.ProfilesId,
+                EnableQuestionAssignment = model.EnableQuestionAssignment
             };
         }
 
@@ -65,7 +67,7 @@ namespace atlas.ViewModels
         /// MapFrom does not fill this, so it stays null until questions are loaded.
         /// </summary>
         public List<Question>? Questions { get; set; }
-        public List<int>? Sections { get; set; } = new List<int>();
+        public List<QuestionnaireSectionResponseModel>? Sections { get; set; } = new List<QuestionnaireSectionResponseModel>();
         public bool Active { get; set; }
         public string CreatedBy { get; set; }
         public string? CreatedById { get; set; }
@@ -84,5 +86,7 @@ namespace atlas.ViewModels
         public bool AllowPublicUrl { get; set; }
 
         public bool EnableScoring { get; set; }
+        public int? ProfilesId { get; set; }
+        public bool EnableQuestionAssignment { get; set; }
     }
 }

@@ -3,6 +3,7 @@ using Atlas.Models;
 using atlas.Models;
 using System;
 using System.Collections.Generic;
+using Atlas.ResponseModels;
 
 namespace atlas.ViewModels
 {
@@ -59,6 +60,8 @@ namespace atlas.ViewModels
         public int ResponseScore { get; set; }
         public List<QuestionStaticAnswer> StaticAnswerOptions {get; set;} = new();
         public List<questionControl> Controls { get; set; }
+        public List<QuestionAssigneeResponseModel> Assignees { get; set; }
+        public string Comments { get; set; }
     }
 
     /// <summary>
