@@ -209,7 +209,7 @@ namespace atlas.Controllers
             try
             {
                 // For compliance settings
-                if (d.ComplianceSettingsId == 0)
+                if (d.ComplianceSettingsId is null or 0)
                 {
                     var defaultComplianceSetting = await _complianceSettingsService.GetDefaultSetting();
 

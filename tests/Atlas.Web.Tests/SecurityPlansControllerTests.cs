@@ -1,0 +1,97 @@
+using System.Security.Claims;
+using atlas.Controllers;
+using atlas.Models;
+using atlas.Services;
+using atlas.ViewModels;
+using Atlas.Application.Entities;
+using Atlas.Application.Services;
+using Atlas.Mappings;
+using Atlas.Providers;
+using Atlas.Repositories;
+using AutoMapper;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Newtonsoft.Json.Linq;
+using Xunit;
+using PlanBoardService = atlas.Services.SecurityPlanService;
+using SecurityPlanService = Atlas.Application.Services.SecurityPlanService;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// SecurityPlansController's create on SQLite through the Application and atlas.Services security
+/// plan services: a plan posted without a compliance setting is stored under the default one
+/// ("RenlaRen Default Setting"), and the simple list then shows it.
+/// </summary>
+public class SecurityPlansControllerTests : IDisposable
+{
+    private readonly SqliteConnection _connection = new("DataSource=:memory:;Foreign Keys=False");
+    private readonly RequestContext _request = new() { UserName = "alice", UserId = "u1", TenantId = 1, IsAdmin = true };
+    private readonly IMapper _mapper = new MapperConfiguration(c => c.AddProfile<MappingProfile>()).CreateMapper();
+    private readonly ServiceProvider _services;
+
+    public SecurityPlansControllerTests()
+    {
+        _connection.Open();
+        _services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
+    }
+
+    public void Dispose()
+    {
+        _services.Dispose();
+        _connection.Dispose();
+    }
+
+    [Fact]
+    public async Task A_plan_created_without_a_compliance_setting_gets_the_default_and_is_listed()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1 });
+        context.ComplianceSettings.AddRange(new ComplianceSettings { Id = 4, TenantsId = 1, Title = "Other" },
+            new ComplianceSettings { Id = 7, TenantsId = 1, Title = "RenlaRen Default Setting" });
+        context.SaveChanges();
+
+        var created = await Controller(context).Create(new SecurityPlanCreateModel { SystemName = "Payroll", Status = "Operational", SystemType = "Major Application" });
+
+        var plan = (SecurityPlanViewModel)Assert.IsType<OkObjectResult>(created).Value!;
+        Assert.Equal(7, context.SecurityPlans.AsNoTracking().Single(x => x.Id == plan.Id).ComplianceSettingsId);
+        var list = JArray.FromObject(await Controller(context).GetSimpleList(CancellationToken.None));
+        Assert.Equal("Payroll", (string)Assert.Single(list)["Title"]!);
+    }
+
+    private SecurityPlansController Controller(ATLASDbContext context)
+    {
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(_request);
+        var user = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "alice") }, "test"));
+        var http = new HttpContextAccessor { HttpContext = new DefaultHttpContext { User = user } };
+        var accessor = new RequestContextAccessor(threadContext, _services, http);
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
+                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
+                c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+        var history = new HistoryService(repository, accessor, null!, null!);
+        var users = new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context);
+        var planBoard = new PlanBoardService(context, _mapper, users, NullLogger<PlanBoardService>.Instance, http,
+            new RbacService(repository, accessor, NullLogger<RbacService>.Instance), new ValidatorService(), history);
+        var plans = new SecurityPlanService(repository, _mapper, NullLogger<SecurityPlanService>.Instance, accessor, new ValidatorService(),
+            history, null, null, null, null, planBoard);
+        var compliance = new ComplianceSettingsService(repository, accessor, NullLogger<ComplianceSettingsService>.Instance, history);
+        return new SecurityPlansController(_mapper, plans, repository, null, NullLogger<SecurityPlansController>.Instance, null,
+            _request, null, compliance, null)
+        {
+            ControllerContext = new ControllerContext { HttpContext = http.HttpContext }
+        };
+    }
+}
