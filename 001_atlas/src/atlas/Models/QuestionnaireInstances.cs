@@ -45,7 +45,7 @@ namespace atlas.Models
         public string BindAnswersToInstance { get; set; }
         public virtual Questionnaires Questionnaire { get; set; }
         public string EmailInstructions { get; set; }
-        public int? PreviousResponseId { get; set; }
+        public int PreviousResponseId { get; set; }
         public bool EnableQuestionAssignment { get; set; }
         public virtual atlasUser Assignee { get; set; }
         public virtual List<QuestionAssignee> QuestionAssignees { get; set; } = new List<QuestionAssignee>();

@@ -438,7 +438,7 @@ public partial class QuestionnaireService
             foreach (var id in model.QuestionnaireIds)
             {
                 var questionnaire = await _atlasDbContext.Questionnaires
-                    .Where(x => x.ActiveStatus)
+                    .Where(x => x.Active)
                     .FirstOrDefaultAsync(x=>x.Id == id);
 
                 if (questionnaire == null)

@@ -107,6 +107,6 @@ namespace atlas.ViewModels
 
         public string Grade { get; set; }
         public string EmailInstructions { get; set; }
-        public int? PreviousResponseId { get; set; }
+        public int PreviousResponseId { get; set; }
     }
 }

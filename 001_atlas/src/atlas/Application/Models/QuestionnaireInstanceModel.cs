@@ -21,7 +21,7 @@ namespace Atlas.Application.Models
         public int ParentId { get; set; }
         public string ParentModule { get; set; }
         public int ParentQuestionnaireId { get; set; }
-        public int? PreviousResponseId { get; set; }
+        public int PreviousResponseId { get; set; }
         public List<int> QuestionnaireIds { get; set; }
         public string Recurrence { get; set; }
         public string ReviewerId { get; set; }
