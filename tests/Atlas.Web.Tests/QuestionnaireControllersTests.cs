@@ -1,0 +1,98 @@
+using System.Security.Claims;
+using atlas.Controllers;
+using atlas.Models;
+using atlas.Services;
+using atlas.ViewModels;
+using Atlas.Application.Entities;
+using Atlas.Application.Interfaces;
+using Atlas.Application.Models;
+using Atlas.Application.Services;
+using Atlas.Launcher;
+using Atlas.Mappings;
+using Atlas.Providers;
+using Atlas.Repositories;
+using Atlas.RepositoryContracts;
+using Atlas.ResponseModels;
+using Atlas.ServiceContracts;
+using AutoMapper;
+using Microsoft.AspNetCore.Http;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.Data.Sqlite;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.Extensions.Logging.Abstractions;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// QuestionnairesController and QuestionnaireInstancesController on SQLite, as the editor and a respondent use
+/// them: a questionnaire is created, given a section and a question (bulkUpdate), issued (V2), opened by its link
+/// (no previous response) and answered; the stored instance keeps the answer and its comment.
+/// </summary>
+public class QuestionnaireControllersTests
+{
+    [Fact]
+    public async Task A_questionnaire_is_created_issued_opened_and_answered()
+    {
+        using var connection = new SqliteConnection("DataSource=:memory:");
+        connection.Open();
+        var services = new ServiceCollection()
+            .AddLogging()
+            .AddMemoryCache()
+            .AddHttpContextAccessor()
+            .AddDbContext<ATLASDbContext>(o => o.UseSqlite(connection))
+            .AddSingleton<IConfiguration>(new ConfigurationBuilder().Build())
+            .Configure<CoreSettings>(_ => { })
+            .AddSingleton(new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper())
+            .AddSingleton<ThreadLevelRequestContextProvider>()
+            .AddScoped<RequestContextAccessor>()
+            .AddSingleton<TablePropertyCache>()
+            .AddScoped<IAtlasDataRepository, AtlasDataRepository>()
+            .AddScoped<IUserService, UserService>()
+            .AddScoped<IEmailService, EmailService>()
+            .AddScoped<QuestionnaireService>();
+        services.AddIdentityCore<atlasUser>().AddEntityFrameworkStores<ATLASDbContext>();
+        using var provider = services.BuildServiceProvider();
+        provider.GetRequiredService<ThreadLevelRequestContextProvider>().SetCurrent(new RequestContext { UserName = "alice", UserId = "u1", TenantId = 1, IsAdmin = true });
+        using var scope = provider.CreateScope();
+        var sp = scope.ServiceProvider;
+        var context = sp.GetRequiredService<ATLASDbContext>();
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1, Email = "alice@acme.test" });
+        context.SaveChanges();
+        var cache = sp.GetRequiredService<TablePropertyCache>();
+        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
+        {
+            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(), c => (System.Collections.IEnumerable)set.GetValue(c));
+        }
+        var http = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "alice") }, "test")) } };
+        // each call in its own scope (its own context), as each request of the program
+        QuestionnairesController Questionnaires(IServiceProvider sp) => new(sp.GetRequiredService<IAtlasDataRepository>(), sp.GetRequiredService<IUserService>(),
+            sp.GetRequiredService<QuestionnaireService>(), sp.GetRequiredService<ATLASDbContext>(), NullLogger<QuestionnairesController>.Instance, sp.GetRequiredService<IMapper>()) { ControllerContext = http };
+        QuestionnaireInstancesController Instances(IServiceProvider sp) => new(sp.GetRequiredService<IAtlasDataRepository>(), sp.GetRequiredService<IMapper>(), sp.GetRequiredService<IUserService>(),
+            sp.GetRequiredService<ATLASDbContext>(), sp.GetRequiredService<QuestionnaireService>(), NullLogger<QuestionnaireInstancesController>.Instance) { ControllerContext = http };
+        var questionnaires = () => Questionnaires(provider.CreateScope().ServiceProvider);
+        var instances = () => Instances(provider.CreateScope().ServiceProvider);
+
+        var created = (QuestionnaireViewModel)((OkObjectResult)(await questionnaires().Create(new QuestionnaireViewModel { Title = "Access review", OwnerId = "u1" })).Result!).Value!;
+        Assert.Equal(1, Assert.Single(created.Sections!).Id);
+        await questionnaires().UpdateSectionsAndQuestions(created.Id, new List<QuestionnaireSection> { new() { Id = 1, Name = "Accounts", Questions = { new()
+            { Prompt = "Are inactive accounts disabled?", Section = 1, Required = true, AskQuestion = true, Quid = "q1", StaticAnswerOptions = new() } } } });
+        var issued = await questionnaires().CreateInstancesFromQuestionnairesReturnInstancesV2(new QuestionnaireInstanceModel { QuestionnaireIds = new() { created.Id }, AssigneeId = "u1", Assignees = new() { "u1" }, ReviewerId = "u1" });
+        var uuid = Assert.Single(((QuestionnaireInstanceCreationResponseModel)((OkObjectResult)issued.Result!).Value!).CreatedInstances).UUID;
+
+        var opened = (QuestionnaireInstanceResponseViewModel)((OkObjectResult)(await instances().Link(new QuestionnaireResponseLinkModel { uuid = uuid })).Result!).Value!;
+        Assert.Null(opened.PreviousResponse);
+        Assert.Equal("Accounts", Assert.Single(opened.Instance.Sections).Name);
+        var question = Assert.Single(opened.Questions!);
+        (question.Response, question.Comments) = ("Yes, after 35 days", "checked by the job");
+        Assert.IsType<OkObjectResult>((await instances().UpdateResponses(uuid, opened)).Result);
+
+        var stored = context.QuestionnaireInstances.AsNoTracking().Single().JsonData;
+        Assert.Contains("\"Response\":\"Yes, after 35 days\"", stored);
+        Assert.Contains("\"Comments\":\"checked by the job\"", stored);
+    }
+}
