@@ -36,8 +36,8 @@ public class ControlLookupTests : IDisposable
             seed.Tenants.Add(new tenants { Id = 1, Name = "Tenant" });
             seed.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
             seed.Set<security_controls>().AddRange(
-                new security_controls { Id = 10, CatalogsId = 1, TenantsId = 1, IsPublic = true, ControlId = "AC-1" },
-                new security_controls { Id = 11, CatalogsId = 2, TenantsId = 1, IsPublic = true, ControlId = "AC-2" });
+                new security_controls { Id = 10, CatalogueID = 1, TenantsId = 1, IsPublic = true, ControlId = "AC-1" },
+                new security_controls { Id = 11, CatalogueID = 2, TenantsId = 1, IsPublic = true, ControlId = "AC-2" });
             seed.Set<controlExternalMappings>().AddRange(
                 new controlExternalMappings { TenantsId = 1, IsPublic = true, ParentControlId = 10, Title = "m10" },
                 new controlExternalMappings { TenantsId = 1, IsPublic = true, ParentControlId = 11, Title = "m11" });

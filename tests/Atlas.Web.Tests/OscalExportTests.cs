@@ -99,7 +99,7 @@ public class OscalExportTests : IDisposable
     }
 
     [Fact]
-    public async Task A_stored_catalog_exports_as_OSCAL_XML_with_its_controls_parameters_and_objectives()
+    public async Task A_stored_catalog_exports_as_OSCAL_XML_with_its_controls_parameters_objectives_and_mappings()
     {
         using var context = NewContext();
         context.Add(new catalogues { Id = 7, Title = "NIST SP 800-53 Rev 5", UUID = "9a1b2c3d-0000-4000-8000-000000000007", TenantsId = 1,
@@ -113,6 +113,8 @@ public class OscalExportTests : IDisposable
             Text = "account types", TenantsId = 1, CreatedById = User });
         context.ControlObjective.Add(new ControlObjective { Id = 1, SecurityControlId = 1, OtherId = "ac-2_smt.a", Name = "a.",
             Description = "Define and document account types.", TenantsId = 1, CreatedById = User });
+        context.controlExternalMappings.Add(new controlExternalMappings { Id = 1, ParentControlId = 2, UUID = "5e0c1f7a-0000-4000-8000-000000000001",
+            Catalog = "ISO 27001", ControlId = "A.9.4.1", Title = "Information access restriction", TenantsId = 1, CreatedById = User });
         context.SaveChanges();
 
         var xml = await NewExportService(context).ExportDataAsync(new ExportService.FileMetaData
@@ -131,5 +133,6 @@ public class OscalExportTests : IDisposable
         var ac2 = group.Control[0];
         Assert.Equal("account types", Assert.Single(Assert.Single(ac2.Param).Label.Text));
         Assert.Equal("Define and document account types.", Assert.Single(Assert.Single(Assert.Single(ac2.Part).P).Text));
+        Assert.Contains(group.Control[1].Prop, p => p.Name == "alt-identifier" && p.Value == "ISO 27001 - A.9.4.1");
     }
 }

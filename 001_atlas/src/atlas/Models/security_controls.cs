@@ -49,7 +49,6 @@ namespace atlas.Models
         public string Guidance { get; set; }
         public int TenantId { get; set; }
         public bool Archived { get; set; }
-        public int CatalogsId { get; set; }
         public string catalog { get; set; }
         public string smt_requirements { get; set; }
         public virtual security_controls Control { get; set; }

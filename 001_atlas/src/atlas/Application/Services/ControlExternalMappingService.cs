@@ -59,7 +59,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
     {
         // The mappings of every control in the catalog.
         var controlIds = _dataRepository.Read<security_controls>()
-                    .Where(x => x.CatalogsId == catalogId)
+                    .Where(x => x.CatalogueID == catalogId)
                     .Select(x => (int?)x.Id);
         var result = await _dataRepository.Read<controlExternalMappings>()
                     .Where(x => controlIds.Contains(x.ParentControlId))

@@ -45,7 +45,7 @@ public class ControlObjectiveService : IControlObjectiveService
     {
         var result = await _dataRepository.Read<atlas.Models.ControlObjective>()
             .Include(c => c.Control)
-            .Where(x => x.Control != null && x.Control.CatalogsId == catalogId)
+            .Where(x => x.Control != null && x.Control.CatalogueID == catalogId)
             .OrderBy(s => s.Name)
             .ToListAsync();
 
