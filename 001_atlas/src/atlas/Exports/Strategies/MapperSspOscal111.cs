@@ -1407,12 +1407,12 @@ namespace Atlas.Exports.Strategies
 
         /// <summary>
         /// Categorization is trimmed but matched case-sensitively. Any value other than "High",
-        /// "Moderate" or "Low" selects the rev5 High baseline. Only nistVersion "rev4" selects
+        /// "Moderate" or "Low", or none, selects the rev5 High baseline. Only nistVersion "rev4" selects
         /// rev4. This call also resets _profileControls and _profileParameters.
         /// </summary>
         protected async Task<Oscal_Ssp_Import_Profile_ASSEMBLY> MapProfileData(string nistVersion)
         {
-            var categorization = _sspObject.SecurityPlan.OverallCategorization.Trim();
+            var categorization = _sspObject.SecurityPlan.OverallCategorization?.Trim();
             FedRampProfile profile = FedRampProfile.Rev5High;
 
             switch (categorization)
