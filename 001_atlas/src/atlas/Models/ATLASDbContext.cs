@@ -259,6 +259,7 @@ namespace atlas.Models
         public virtual DbSet<SecurityPlanInformationTypes> SecurityPlanInformationTypes { get; set; }
         public virtual DbSet<SecurityPlanControlPartMappings> SecurityPlanControlPartMappings { get; set; }
         public virtual DbSet<controls> Controls { get; set; }
+        public virtual DbSet<Atlas.Models.QuestionAssignee> QuestionAssignee { get; set; }
 
         protected override void OnModelCreating(ModelBuilder builder)
         {
@@ -281,6 +282,9 @@ namespace atlas.Models
             builder.Entity<risks>().HasMany(r => r.Treatments).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
+
+            // A question's assignments on an instance name the instance by InstanceId (QuestionnaireService.AssignQuestions).
+            builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
 
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
