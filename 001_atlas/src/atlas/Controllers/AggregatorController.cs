@@ -102,7 +102,7 @@ namespace atlas.Controllers
             var intSSP = _atlasDbContext.SecurityPlans.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             // SupplyChain names its parent columns in lower camel case (parentId, parentModule),
             // unlike every other set here. Renaming either side breaks this query at compile time.
-            var intSUP_CHA = _atlasDbContext.SupplyChain.AsNoTracking().Count(x => x.parentId == intParentID && x.parentModule == strModule && x.TenantsId == tenantId);
+            var intSUP_CHA = _atlasDbContext.SupplyChain.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             var intThreat = _atlasDbContext.Threats.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
 
             // The anonymous type's member names become the JSON keys. Renaming or reordering a
@@ -164,7 +164,7 @@ namespace atlas.Controllers
             int intPolicies = _atlasDbContext.Policies.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             int intThreat = _atlasDbContext.Threats.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             int intIncidents = _atlasDbContext.Incidents.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
-            int intSUP_CHA = _atlasDbContext.SupplyChain.AsNoTracking().Count(x => x.parentId == intParentID && x.parentModule == strModule && x.TenantsId == tenantId);
+            int intSUP_CHA = _atlasDbContext.SupplyChain.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             int intCON_IMP = _atlasDbContext.ControlImplementation.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);
             int intSEC_CON = CheckSecurityControls(intParentID, strModule);
             int intRequirements = _atlasDbContext.Requirements.AsNoTracking().Count(x => x.ParentId == intParentID && x.ParentModule == strModule && x.TenantsId == tenantId);

@@ -294,7 +294,7 @@ namespace atlas.Controllers
                         var assessmentControls = await query
                             .Include(x => x.Control)
                             .Include(x => x.Tests)
-                            .ThenInclude(x => x.TestResults)
+                            .ThenInclude(x => x.ControlTestResults)
                             .ThenInclude(x => x.CreatedBy)
                             .Where(x => x.Assessments.Any(y => y.Id == assessment.Id))
                             // Only controls with tests.
@@ -316,7 +316,7 @@ namespace atlas.Controllers
                     controls = await query
                         .Include(x => x.Control)
                         .Include(x => x.Tests)
-                        .ThenInclude(x => x.TestResults)
+                        .ThenInclude(x => x.ControlTestResults)
                         .ThenInclude(x => x.CreatedBy)
                         .Where(x => x.ParentId == intId && x.ParentModule == "securityplans")
                         // Only controls with tests.

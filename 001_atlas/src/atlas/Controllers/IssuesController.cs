@@ -156,10 +156,10 @@ namespace atlas.Controllers
                 // Deviations are counted through their issue, so they share the issue's tenant,
                 // parent and open-status rules. The total adds both counts. For example, one open
                 // SSP issue with two deviations returns 1 + 2 = 3.
-                int intDeviations = await _context.Deviations.Include(x => x.Issue)
-                    .Where(x => x.Issue.TenantsId == tenantId)
-                    .Where(x => x.Issue.ParentId == intSSP && x.Issue.ParentModule == "SSP" &&
-                        x.Issue.Status != "Closed" && x.Issue.Status != "Cancelled" && x.Issue.Status != "Backlog").CountAsync();
+                int intDeviations = await _context.Deviations.Include(x => x.ParentIssue)
+                    .Where(x => x.ParentIssue.TenantsId == tenantId)
+                    .Where(x => x.ParentIssue.ParentId == intSSP && x.ParentIssue.ParentModule == "SSP" &&
+                        x.ParentIssue.Status != "Closed" && x.ParentIssue.Status != "Cancelled" && x.ParentIssue.Status != "Backlog").CountAsync();
 
                 return new
                 {

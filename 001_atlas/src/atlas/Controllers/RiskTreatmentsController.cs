@@ -279,7 +279,7 @@ namespace atlas.Controllers
             // Tasks and issues are tied to a risk by parent id plus the module name "risks"; both
             // must match or items from other modules with the same id leak in.
             var actionsList = await context.Tasks.AsNoTracking()
-                .Where(x => x.parentId == intRisk && x.parentModule == "risks" && x.status == "Open" && x.TenantsId == tenantId)
+                .Where(x => x.ParentId == intRisk && x.ParentModule == "risks" && x.status == "Open" && x.TenantsId == tenantId)
                 .Select(x => new RiskSchedule
                 {
                     Title = x.title,

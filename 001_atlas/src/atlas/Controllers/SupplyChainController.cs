@@ -81,7 +81,7 @@ namespace atlas.Controllers
             List<SupplyChain> list;
             var tenantId = await _userSvc.GetUserTenantByUserName(this.User.Identity.Name);
             list = await db.AsNoTracking().Include(x => x.LastUpdatedBy).Include(x => x.CreatedBy).Include(x => x.ContractOwner)
-                    .Include(x => x.Facility).Include(x => x.Org).Where(t => t.parentId == intParentId && t.parentModule == strModule && t.TenantsId == tenantId).OrderBy(s => s.Title).ToListAsync();
+                    .Include(x => x.Facility).Include(x => x.Org).Where(t => t.ParentId == intParentId && t.ParentModule == strModule && t.TenantsId == tenantId).OrderBy(s => s.Title).ToListAsync();
 
             if (list.Count > 0)
             {

@@ -98,7 +98,7 @@ namespace atlas.Controllers
                 .AsNoTracking()
                 .Include(t => t.assignedTo)
                 .Include(x => x.Org)
-                .Where(t => t.parentId == intParentId && t.parentModule == strModule)
+                .Where(t => t.ParentId == intParentId && t.ParentModule == strModule)
                 .Where(x => x.TenantsId == tenantId)
                 .OrderBy(s => s.dueDate)
                 .ToListAsync();

@@ -48,7 +48,7 @@ namespace atlas.Controllers
             var data = await context.Teams.AsNoTracking()
                 .Include(x => x.Member)
                 .Where(x => x.TenantsId == tenantId)
-                .Where(t => t.parentId == intParentID && t.parentModule == strModule)
+                .Where(t => t.ParentId == intParentID && t.ParentModule == strModule)
                 .OrderBy(s => s.Id)
                 .ToListAsync();
 

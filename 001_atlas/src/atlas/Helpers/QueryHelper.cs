@@ -749,8 +749,8 @@ public static partial class QueryHelper
         }
         
         query = BaseQuery(query, s);
-        if (s.ParentID != 0) query = query.Where(t => t.parentId == s.ParentID);
-        if (!string.IsNullOrEmpty(s.Module)) query = query.Where(t => t.parentModule == s.Module);
+        if (s.ParentID != 0) query = query.Where(t => t.ParentId == s.ParentID);
+        if (!string.IsNullOrEmpty(s.Module)) query = query.Where(t => t.ParentModule == s.Module);
         return query;
     }
     

@@ -142,7 +142,7 @@ namespace atlas.Services
                     // Supply chain records hold their parent directly, so they are filtered on
                     // parentId and parentModule instead of going through GetChildRecords.
                     var supplyChainRecords = await _dataRepository.Read<SupplyChain>(null, default)
-                        .Where(record => record.parentId == id && record.parentModule == moduleName)
+                        .Where(record => record.ParentId == id && record.ParentModule == moduleName)
                         .OrderBy(x => x.Title)
                         .Skip(skip)
                         .Take(pageSize)
@@ -152,7 +152,7 @@ namespace atlas.Services
                     // Tasks also hold their parent directly; their title property is lower case,
                     // so the sort key and the display path both use "title".
                     var taskRecords = await _dataRepository.Read<tasks>(null, default)
-                        .Where(record => record.parentId == id && record.parentModule == moduleName)
+                        .Where(record => record.ParentId == id && record.ParentModule == moduleName)
                         .OrderBy(x => x.title)
                         .Skip(skip)
                         .Take(pageSize)

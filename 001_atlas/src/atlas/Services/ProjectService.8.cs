@@ -66,7 +66,7 @@ namespace atlas.Services
 
             var requirementCounts = await rbacRequirements.AsNoTracking().Where(x => projIdList.Contains(x.ParentId) && x.ParentModule == "projects").Select(x => new { x.ParentId, x.LastAssessmentResult, x.Status }).ToListAsync();
 
-            var milestoneCounts = await _context.Milestones.AsNoTracking().Where(x => projIdList.Contains(x.ParentID) && x.ParentModule == "projects").Select(x => new { x.Id, x.Title, x.MilestoneDate, x.DateCompleted, x.Completed, x.ResponsiblePersonId, x.ParentID }).ToListAsync();
+            var milestoneCounts = await _context.Milestones.AsNoTracking().Where(x => projIdList.Contains(x.ParentId) && x.ParentModule == "projects").Select(x => new { x.Id, x.Title, x.MilestoneDate, x.DateCompleted, x.Completed, x.ResponsiblePersonId, x.ParentID }).ToListAsync();
 
 
             var listProjects = new List<dynamic>();

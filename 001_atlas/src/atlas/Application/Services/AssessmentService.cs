@@ -267,7 +267,7 @@ public partial class AssessmentService : IAssessmentService
                 .Include(x => x.Control)
                 .ThenInclude(c => c.Control)
                 .Include(x => x.Control).ThenInclude(c => c.Tests)
-                .ThenInclude(t => t.TestResults)
+                .ThenInclude(t => t.ControlTestResults)
                 .Where(t => t.MasterId == MasterAssessmentId)
                 .OrderBy(s => s.Control.Control.SortId);
 

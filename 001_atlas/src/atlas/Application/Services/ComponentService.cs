@@ -277,7 +277,7 @@ namespace Atlas.Application.Services
                 // with no comments yield an empty list, and an empty issueIds list makes this
                 // filter match nothing.
                 var comments = await _dataRepository.Read<comments>()
-                    .Where(x => issueIds.Contains((int)x.ParentID!) && x.ParentModule == "tasks")
+                    .Where(x => issueIds.Contains((int)x.ParentId!) && x.ParentModule == "tasks")
                     .ToListAsync(cancellationToken);
 
                 Console.WriteLine("Comments for Issues retrieved, Time Elapsed: {0:hh\\:mm\\:ss}", swOverallTime.Elapsed);
@@ -301,7 +301,7 @@ namespace Atlas.Application.Services
 
                 // Get Tasks where the Issue is the parent
                 var tasks = await _dataRepository.Read<tasks>()
-                    .Where(x => issueIds.Contains(x.parentId) && x.parentModule == "issues")
+                    .Where(x => issueIds.Contains(x.ParentId) && x.ParentModule == "issues")
                     .ToListAsync(cancellationToken);
 
                 // The null check comes only after every related query has run, so a missing

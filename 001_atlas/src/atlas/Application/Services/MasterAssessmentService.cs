@@ -260,7 +260,7 @@ namespace Atlas.Application.Services
 
         public IQueryable<Teams> GetMasterAssessmentTeamsQuery(int id, CancellationToken cancellationToken)
         {
-            var q = _dataRepository.Read<Teams>().Include(t => t.Member).Where(x => x.parentId == id && x.parentModule == "masterassessments");
+            var q = _dataRepository.Read<Teams>().Include(t => t.Member).Where(x => x.ParentId == id && x.ParentModule == "masterassessments");
 
             return q;
         }

@@ -48,7 +48,7 @@ namespace Atlas.Application.Services
             // Comments link to implementations by ParentID only when ParentModule is "controls".
             var comments = await _atlasDataRepository.Read<comments>(null, cancellationToken)
                 .Include(x => x.User)
-                .Where(x => ciIdList.Contains(x.ParentID) && x.ParentModule == "controls").
+                .Where(x => ciIdList.Contains(x.ParentId) && x.ParentModule == "controls").
                 Select(x => new { x.Id, x.ParentID, x.ParentModule, x.CommentDate, x.Comment, User = x.User.LastName + ", " + x.User.FirstName }).ToListAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
             return new { controlIds, comments };
         }

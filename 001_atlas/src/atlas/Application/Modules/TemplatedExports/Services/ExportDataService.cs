@@ -459,7 +459,7 @@ public class ExportDataService : IExportDataService
                 .Include(x => x.Tests)
                 .Include(x => x.SystemRole)
                 .Include(x => x.Control)
-                .ThenInclude(sc => sc.Objectives)
+                .ThenInclude(sc => sc.ControlObjectives)
                 .Include(x => x.Control)
                 .ThenInclude(sc => sc.Tests)
                 .Include(x => x.Control)
