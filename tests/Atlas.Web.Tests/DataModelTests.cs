@@ -59,4 +59,25 @@ public class DataModelTests : IDisposable
             Assert.Equal(2, context.Cases.IgnoreQueryFilters().Count());
         }
     }
+
+    [Fact]
+    public void Every_entity_sorts_by_name_on_each_stored_member_and_its_aliases()
+    {
+        // A sort names a member case-insensitively; where an unmapped alias (ID beside Id) shares
+        // the name, the query must still order by the stored member, or EF can't translate it.
+        using var context = NewContext();
+        var unsortable = new[] { typeof(DateTimeOffset), typeof(decimal), typeof(TimeSpan), typeof(ulong) }; // SQLite orders none of these
+        var sort = typeof(atlas.Helpers.QueryHelper).GetMethod(nameof(atlas.Helpers.QueryHelper.SortAndPageQueryExplicit))!;
+        foreach (var entity in context.Model.GetEntityTypes().Where(e => !e.HasSharedClrType && !e.IsOwned()))
+        {
+            var set = typeof(DbContext).GetMethod(nameof(DbContext.Set), Type.EmptyTypes)!.MakeGenericMethod(entity.ClrType).Invoke(context, null);
+            var stored = entity.GetProperties().Where(p => p.PropertyInfo != null && !unsortable.Contains(Nullable.GetUnderlyingType(p.ClrType) ?? p.ClrType)).Select(p => p.Name).ToList();
+            foreach (var name in entity.ClrType.GetProperties().Select(p => p.Name).Where(n => stored.Contains(n, StringComparer.OrdinalIgnoreCase)))
+            {
+                var query = (IQueryable)sort.MakeGenericMethod(entity.ClrType).Invoke(null, new[] { set, name, "Descending", 10, 1 })!;
+                var sql = EntityFrameworkQueryableExtensions.ToQueryString(query);
+                Assert.Contains("ORDER BY", sql);
+            }
+        }
+    }
 }

@@ -30,8 +30,7 @@ public static partial class QueryHelper
     public static void Apply<T>(this List<string> sort, ref IQueryable<T> query)
     {
         var ordering = string.Join(", ", sort);
-        EnsureSortableMembers<T>(ordering);
-        query = query.OrderBy(ordering);
+        query = query.OrderBy(SortConfig, EnsureSortableMembers<T>(ordering));
     }
 
     /// <summary>

@@ -95,11 +95,11 @@ public static partial class QueryHelper
     {
         // Validation runs before OrderBy so a bad sort fails with a clear message instead of a
         // parse error from the dynamic expression.
-        EnsureSortableMembers<T>(s.Sort);
+        var sort = EnsureSortableMembers<T>(s.Sort);
         if (s.Direction == "Descending")
-            query = query.OrderBy(s.Sort + " DESC");
+            query = query.OrderBy(SortConfig, sort + " DESC");
         else
-            query = query.OrderBy(s.Sort);
+            query = query.OrderBy(SortConfig, sort);
         
         // A negative page size falls back to 25, but zero is kept and yields an empty page. The
         // fallback is written back to the SearchModel, so the caller sees the values actually
@@ -112,11 +112,11 @@ public static partial class QueryHelper
     }
     public static IQueryable<T> SortAndPageQueryExplicit<T>(this IQueryable<T> query,string strSort, string strDirection ,int intPageSize, int intPage)
     {
-        EnsureSortableMembers<T>(strSort);
+        strSort = EnsureSortableMembers<T>(strSort);
         if (strDirection == "Descending")
-            query = query.OrderBy(strSort + " DESC");
+            query = query.OrderBy(SortConfig, strSort + " DESC");
         else
-            query = query.OrderBy(strSort);
+            query = query.OrderBy(SortConfig, strSort);
         
         // Same page rules as SortAndPageQuery, applied to the explicit arguments without touching
         // any model.
@@ -129,11 +129,14 @@ public static partial class QueryHelper
     /// Each comma-separated part must be a property path, optionally followed by one direction
     /// word, because the string is handed straight to Dynamic LINQ OrderBy; anything else throws
     /// ArgumentException before the query is built. An empty or whitespace sort passes unchecked.
+    /// Each path comes back spelled as the member it names (the mapped one before an unmapped alias
+    /// such as ID beside Id), for a case-sensitive OrderBy that EF can translate.
     /// </summary>
-    private static void EnsureSortableMembers<T>(string? sort)
+    private static string? EnsureSortableMembers<T>(string? sort)
     {
-        if (string.IsNullOrWhiteSpace(sort)) return;
+        if (string.IsNullOrWhiteSpace(sort)) return sort;
 
+        var parts = new List<string>();
         foreach (var part in sort.Split(','))
         {
             var tokens = part.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
@@ -142,28 +145,36 @@ public static partial class QueryHelper
             var directionValid = tokens.Length == 1 ||
                                  (tokens.Length == 2 && new[] { "asc", "ascending", "desc", "descending" }
                                      .Contains(tokens[1], StringComparer.OrdinalIgnoreCase));
-            if (tokens.Length == 0 || !directionValid || !IsPropertyPath(typeof(T), tokens[0]))
+            if (tokens.Length == 0 || !directionValid || !IsPropertyPath(typeof(T), ref tokens[0]))
                 throw new ArgumentException($"Invalid sort expression '{sort}'.", nameof(sort));
+            parts.Add(string.Join(' ', tokens));
         }
+        return string.Join(", ", parts);
     }
+
+    private static readonly ParsingConfig SortConfig = new() { IsCaseSensitive = true };
 
     /// <summary>
     /// Walks a dotted path one segment at a time, matching public instance properties
     /// case-insensitively, so "owner.lastName" on a type with Owner.LastName returns true. Any
     /// unknown segment returns false.
     /// </summary>
-    private static bool IsPropertyPath(Type type, string path)
+    private static bool IsPropertyPath(Type type, ref string path)
     {
-        foreach (var name in path.Split('.'))
+        var names = path.Split('.');
+        for (var i = 0; i < names.Length; i++)
         {
             var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
-                .FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+                .OrderBy(p => p.IsDefined(typeof(System.ComponentModel.DataAnnotations.Schema.NotMappedAttribute)))
+                .FirstOrDefault(p => string.Equals(p.Name, names[i], StringComparison.OrdinalIgnoreCase));
             if (prop == null) return false;
+            names[i] = prop.Name;
             // The next segment is looked up on this property's type, so paths through collections
             // only resolve members of the collection type itself.
             type = prop.PropertyType;
         }
 
+        path = string.Join('.', names);
         return true;
     }
 
