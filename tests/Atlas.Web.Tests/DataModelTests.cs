@@ -61,13 +61,14 @@ public class DataModelTests : IDisposable
     }
 
     [Fact]
-    public void Every_entity_sorts_by_name_on_each_stored_member_and_its_aliases()
+    public void Every_entity_sorts_and_filters_by_name_on_each_stored_member_and_its_aliases()
     {
-        // A sort names a member case-insensitively; where an unmapped alias (ID beside Id) shares
+        // A sort or saved-query filter names a member case-insensitively; where an unmapped alias (ID beside Id) shares
         // the name, the query must still order by the stored member, or EF can't translate it.
         using var context = NewContext();
         var unsortable = new[] { typeof(DateTimeOffset), typeof(decimal), typeof(TimeSpan), typeof(ulong) }; // SQLite orders none of these
         var sort = typeof(atlas.Helpers.QueryHelper).GetMethod(nameof(atlas.Helpers.QueryHelper.SortAndPageQueryExplicit))!;
+        var filter = typeof(atlas.Helpers.QueryHelper).GetMethods().Single(m => m.Name == "Apply" && m.GetParameters()[0].ParameterType == typeof(List<QueryParameter>));
         foreach (var entity in context.Model.GetEntityTypes().Where(e => !e.HasSharedClrType && !e.IsOwned()))
         {
             var set = typeof(DbContext).GetMethod(nameof(DbContext.Set), Type.EmptyTypes)!.MakeGenericMethod(entity.ClrType).Invoke(context, null);
@@ -77,6 +78,9 @@ public class DataModelTests : IDisposable
                 var query = (IQueryable)sort.MakeGenericMethod(entity.ClrType).Invoke(null, new[] { set, name, "Descending", 10, 1 })!;
                 var sql = EntityFrameworkQueryableExtensions.ToQueryString(query);
                 Assert.Contains("ORDER BY", sql);
+                var args = new[] { new List<QueryParameter> { new() { Field = name, Operator = "isEmpty" } }, set };
+                filter.MakeGenericMethod(entity.ClrType).Invoke(null, args);
+                Assert.Contains("WHERE", EntityFrameworkQueryableExtensions.ToQueryString((IQueryable)args[1]!));
             }
         }
     }

@@ -40,7 +40,7 @@ public static partial class QueryHelper
     {
         if (string.IsNullOrEmpty(field) || string.IsNullOrEmpty(op)) return query;
 
-        var property = typeof(T).GetProperty(field, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+        var property = IsPropertyPath(typeof(T), ref field) ? typeof(T).GetProperty(field) : null;
         if (property == null) return query;
         var name = property.Name;
         var propertyType = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
@@ -49,20 +49,20 @@ public static partial class QueryHelper
         {
             case "isempty":
                 return propertyType == typeof(string)
-                    ? query.Where($"{name} == null || {name} == \"\"")
-                    : query.Where($"{name} == null");
+                    ? query.Where(ExactMembers, $"{name} == null || {name} == \"\"")
+                    : query.Where(ExactMembers, $"{name} == null");
             case "isnotempty":
                 return propertyType == typeof(string)
-                    ? query.Where($"{name} != null && {name} != \"\"")
-                    : query.Where($"{name} != null");
+                    ? query.Where(ExactMembers, $"{name} != null && {name} != \"\"")
+                    : query.Where(ExactMembers, $"{name} != null");
             case "contains":
-                return query.Where($"{name} != null && {name}.Contains(@0)", value ?? "");
+                return query.Where(ExactMembers, $"{name} != null && {name}.Contains(@0)", value ?? "");
             case "notcontains":
-                return query.Where($"{name} == null || !{name}.Contains(@0)", value ?? "");
+                return query.Where(ExactMembers, $"{name} == null || !{name}.Contains(@0)", value ?? "");
             case "startswith":
-                return query.Where($"{name} != null && {name}.StartsWith(@0)", value ?? "");
+                return query.Where(ExactMembers, $"{name} != null && {name}.StartsWith(@0)", value ?? "");
             case "endswith":
-                return query.Where($"{name} != null && {name}.EndsWith(@0)", value ?? "");
+                return query.Where(ExactMembers, $"{name} != null && {name}.EndsWith(@0)", value ?? "");
         }
 
         var comparison = op.Trim().ToLowerInvariant() switch
@@ -78,7 +78,7 @@ public static partial class QueryHelper
         if (comparison == null) return query;
 
         var typed = ReadValue(type, propertyType, value);
-        return query.Where($"{name} {comparison} @0", typed);
+        return query.Where(ExactMembers, $"{name} {comparison} @0", typed);
     }
 
     private static object ReadValue(string type, Type propertyType, string value)

@@ -30,7 +30,7 @@ public static partial class QueryHelper
     public static void Apply<T>(this List<string> sort, ref IQueryable<T> query)
     {
         var ordering = string.Join(", ", sort);
-        query = query.OrderBy(SortConfig, EnsureSortableMembers<T>(ordering));
+        query = query.OrderBy(ExactMembers, EnsureSortableMembers<T>(ordering));
     }
 
     /// <summary>

@@ -97,9 +97,9 @@ public static partial class QueryHelper
         // parse error from the dynamic expression.
         var sort = EnsureSortableMembers<T>(s.Sort);
         if (s.Direction == "Descending")
-            query = query.OrderBy(SortConfig, sort + " DESC");
+            query = query.OrderBy(ExactMembers, sort + " DESC");
         else
-            query = query.OrderBy(SortConfig, sort);
+            query = query.OrderBy(ExactMembers, sort);
         
         // A negative page size falls back to 25, but zero is kept and yields an empty page. The
         // fallback is written back to the SearchModel, so the caller sees the values actually
@@ -114,9 +114,9 @@ public static partial class QueryHelper
     {
         strSort = EnsureSortableMembers<T>(strSort);
         if (strDirection == "Descending")
-            query = query.OrderBy(SortConfig, strSort + " DESC");
+            query = query.OrderBy(ExactMembers, strSort + " DESC");
         else
-            query = query.OrderBy(SortConfig, strSort);
+            query = query.OrderBy(ExactMembers, strSort);
         
         // Same page rules as SortAndPageQuery, applied to the explicit arguments without touching
         // any model.
@@ -152,7 +152,7 @@ public static partial class QueryHelper
         return string.Join(", ", parts);
     }
 
-    private static readonly ParsingConfig SortConfig = new() { IsCaseSensitive = true };
+    private static readonly ParsingConfig ExactMembers = new() { IsCaseSensitive = true };
 
     /// <summary>
     /// Walks a dotted path one segment at a time, matching public instance properties
