@@ -13,16 +13,22 @@ public class MappingProfile : Profile
         // updated) is no text.
         CreateMap<atlas.Models.atlasUser, string>().ConvertUsing(u => u == null ? null : u.LastName + ", " + u.FirstName);
         CreateMap<Atlas.Application.Models.AccessPermissionLevelsModel, Atlas.ResponseModels.AccessPermissionResponseModel>();
-        CreateMap<Atlas.Application.Models.CciUpdateModel, atlas.Models.CCI>(MemberList.Source);
+        CreateMap<Atlas.Application.Models.CciUpdateModel, atlas.Models.CCI>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
         CreateMap<Atlas.Application.Models.ComplianceRollupModel, Atlas.ResponseModels.ComplianceRollupResponseModel>();
         CreateMap<Atlas.Application.Models.ComplianceSettingsModel, Atlas.ResponseModels.ComplianceSettingsResponseModel>();
         CreateMap<Atlas.Application.Models.ComplianceSettingsListModel, Atlas.ResponseModels.ComplianceSettingsListResponseModel>();
-        CreateMap<Atlas.Application.Models.ControlExternalMappingUpdateModel, atlas.Models.controlExternalMappings>(MemberList.Source);
-        CreateMap<Atlas.Application.Models.ControlObjectiveUpdateModel, atlas.Models.ControlObjective>(MemberList.Source);
+        CreateMap<Atlas.Application.Models.ControlExternalMappingUpdateModel, atlas.Models.controlExternalMappings>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
+        CreateMap<Atlas.Application.Models.ControlObjectiveUpdateModel, atlas.Models.ControlObjective>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
         CreateMap<Atlas.Application.Models.ControlParameterModel, Atlas.ResponseModels.ControlParameterResponseModel>();
         CreateMap<Atlas.Application.Models.NavigationChildren, Atlas.ResponseModels.NavigationResponseModel>();
         CreateMap<Atlas.Application.Models.NavigationCount, Atlas.ResponseModels.NavigationCountsResponseModel>();
-        CreateMap<Atlas.Application.Models.SecurityControlUpdateModel, atlas.Models.security_controls>(MemberList.Source);
+        // The catalog file update (CatalogUpdateService) hands the batch updates models holding only the members
+        // the file carries: a member left unset (null, or an id/weight left at zero) keeps the stored value.
+        CreateMap<Atlas.Application.Models.SecurityControlUpdateModel, atlas.Models.security_controls>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
         CreateMap<Atlas.Models.Capabilities, Atlas.ResponseModels.CapabilityResponseModel>();
         // DrNumber is the "dr_number" property, which DeviationController fills in.
         CreateMap<Atlas.Models.Deviations, Atlas.ResponseModels.DeviationResponseModel>()
@@ -40,7 +46,8 @@ public class MappingProfile : Profile
                 ? new List<Atlas.Application.Models.WayfinderStageCreateModel>()
                 : Newtonsoft.Json.JsonConvert.DeserializeObject<List<Atlas.Application.Models.WayfinderStageCreateModel>>(s.Stages)));
         CreateMap<Atlas.Models.assets, Atlas.ResponseModels.AssetResponseModel>();
-        CreateMap<Atlas.ResponseModels.ControlParameterUpdateModel, atlas.Models.ControlParameter>(MemberList.Source);
+        CreateMap<Atlas.ResponseModels.ControlParameterUpdateModel, atlas.Models.ControlParameter>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
         CreateMap<atlas.Models.AiAuditHistory, Atlas.ResponseModels.AiAuditHistoryResponseModel>();
         CreateMap<atlas.Models.AssessmentPlan, atlas.ViewModels.AssessmentPlanViewModel>();
         CreateMap<atlas.Models.AssessmentResult, atlas.ViewModels.AssessmentResultsViewModel>();
@@ -205,6 +212,7 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.pushNotification, atlas.ViewModels.PushNotificationViewModel>();
         CreateMap<atlas.Models.risks, atlas.ViewModels.RiskViewModel>();
         CreateMap<atlas.Models.security_controls, Atlas.ResponseModels.SecurityControlResponseModel>();
+        CreateMap<atlas.Models.security_controls, Atlas.Application.Models.SecurityControlTimeTravelModel>();
         CreateMap<atlas.Models.security_plans, atlas.ViewModels.SecurityPlanViewModel>();
         CreateMap<atlas.Models.tasks, atlas.ViewModels.TaskViewModel>();
         CreateMap<atlas.Models.tenants, atlas.ViewModels.AppConfigViewModel>();
@@ -215,6 +223,7 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.workflowInstanceSteps, atlas.ViewModels.WorkflowInstanceStepsViewModel>();
         CreateMap<atlas.Models.workflowTemplate, atlas.ViewModels.WorkflowTemplateViewModel>();
         CreateMap<atlas.Models.workflowTemplateSteps, atlas.ViewModels.WorkflowTemplateStepsViewModel>();
-        CreateMap<atlas.ViewModels.ControlTestPlanUpdateModel, atlas.Models.ControlTestPlan>(MemberList.Source);
+        CreateMap<atlas.ViewModels.ControlTestPlanUpdateModel, atlas.Models.ControlTestPlan>(MemberList.Source)
+            .ForAllMembers(o => o.Condition((source, destination, member) => member is not (null or 0 or 0m)));
     }
 }
