@@ -4,7 +4,7 @@ namespace atlas.Models
     {
         public List<int> CreatedIds { get; set; }
         public string ErrorMessage { get; set; }
-        public List<object> FailedUpdates { get; set; }
+        public List<object> FailedUpdates { get; set; } = new();
         public bool Success { get; set; }
     }
 }

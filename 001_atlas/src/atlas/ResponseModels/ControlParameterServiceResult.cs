@@ -4,7 +4,7 @@ namespace Atlas.ResponseModels
     {
         public List<int> CreatedIds { get; set; }
         public string ErrorMessage { get; set; }
-        public List<object> FailedUpdates { get; set; }
+        public List<object> FailedUpdates { get; set; } = new();
         public bool Success { get; set; }
     }
 }
