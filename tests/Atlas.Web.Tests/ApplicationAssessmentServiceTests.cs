@@ -13,6 +13,7 @@ using Xunit;
 using AssessmentService = Atlas.Application.Services.AssessmentService;
 using RequestContextAccessor = Atlas.Application.Services.RequestContextAccessor;
 using ThreadLevelRequestContextProvider = Atlas.Application.Services.ThreadLevelRequestContextProvider;
+using Atlas.Launcher;
 
 namespace Atlas.Web.Tests;
 
@@ -86,12 +87,7 @@ public class ApplicationAssessmentServiceTests : IDisposable
     private AtlasDataRepository Repository(ATLASDbContext context)
     {
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         return new AtlasDataRepository(context, cache, Accessor(), NullLogger<AtlasDataRepository>.Instance);
     }
 }

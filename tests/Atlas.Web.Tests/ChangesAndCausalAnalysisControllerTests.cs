@@ -4,6 +4,7 @@ using atlas.Models;
 using atlas.Services;
 using Atlas.Application.Entities;
 using Atlas.Application.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -55,12 +56,7 @@ public class ChangesAndCausalAnalysisControllerTests : IDisposable
     private AtlasDataRepository Repository(ATLASDbContext context)
     {
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         return new AtlasDataRepository(context, cache, Accessor(), NullLogger<AtlasDataRepository>.Instance);
     }
 

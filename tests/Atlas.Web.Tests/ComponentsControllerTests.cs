@@ -4,6 +4,7 @@ using atlas.Models;
 using atlas.Services;
 using Atlas.Application.Entities;
 using Atlas.Application.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -73,12 +74,7 @@ public class ComponentsControllerTests : IDisposable
         threadContext.SetCurrent(_request);
         var accessor = new RequestContextAccessor(threadContext, _services, new HttpContextAccessor());
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var rbac = new RbacService(repository, accessor, NullLogger<RbacService>.Instance);
         var users = new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context);

@@ -16,6 +16,7 @@ using ControlImplementationService = Atlas.Application.Services.ControlImplement
 using RequestContextAccessor = Atlas.Application.Services.RequestContextAccessor;
 using RequestedRecordNotFoundException = Atlas.Application.Services.RequestedRecordNotFoundException;
 using ThreadLevelRequestContextProvider = Atlas.Application.Services.ThreadLevelRequestContextProvider;
+using Atlas.Launcher;
 
 namespace Atlas.Web.Tests;
 
@@ -92,12 +93,7 @@ public class ControlImplementationBatchTests : IDisposable
         };
         var accessor = new RequestContextAccessor(threadContext, _services, http);
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var history = new HistoryService(repository, accessor, null!, null!);
         return new ControlImplementationService(repository, _request, null, null, null, null, null, history,

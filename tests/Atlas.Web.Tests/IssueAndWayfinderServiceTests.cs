@@ -5,6 +5,7 @@ using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Application.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Models.Contracts;
 using Atlas.Providers;
@@ -66,12 +67,7 @@ public class IssueAndWayfinderServiceTests : IDisposable
     private AtlasDataRepository Repository(ATLASDbContext context)
     {
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         return new AtlasDataRepository(context, cache, Accessor(), NullLogger<AtlasDataRepository>.Instance);
     }
 

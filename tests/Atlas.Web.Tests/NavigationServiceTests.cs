@@ -11,6 +11,7 @@ using Microsoft.Extensions.Caching.Memory;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
+using Atlas.Launcher;
 
 namespace Atlas.Web.Tests;
 
@@ -73,12 +74,7 @@ public class NavigationServiceTests : IDisposable
     private AtlasDataRepository NewRepository(ATLASDbContext context)
     {
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         return new AtlasDataRepository(context, cache, NewAccessor(), NullLogger<AtlasDataRepository>.Instance);
     }
 }

@@ -5,6 +5,7 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -54,12 +55,7 @@ public class OscalExportTests : IDisposable
         threadContext.SetCurrent(_request);
         var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
         // The profile and catalog jobs' own services; the mappers of the other jobs are built with the ones they take.

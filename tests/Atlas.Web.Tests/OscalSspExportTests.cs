@@ -7,6 +7,7 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -59,12 +60,7 @@ public class OscalSspExportTests : IDisposable
         };
         var accessor = new RequestContextAccessor(threadContext, services, http);
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
         var users = new UserService(new MemoryCache(new MemoryCacheOptions()), mapper, NullLogger<UserService>.Instance, context);

@@ -63,11 +63,7 @@ public class QuestionnaireControllersTests
         context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
         context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1, Email = "alice@acme.test" });
         context.SaveChanges();
-        var cache = sp.GetRequiredService<TablePropertyCache>();
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType && p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(), c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        sp.GetRequiredService<TablePropertyCache>().BuildDelegates<ATLASDbContext>();
         var http = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "alice") }, "test")) } };
         // each call in its own scope (its own context), as each request of the program
         QuestionnairesController Questionnaires(IServiceProvider sp) => new(sp.GetRequiredService<IAtlasDataRepository>(), sp.GetRequiredService<IUserService>(),

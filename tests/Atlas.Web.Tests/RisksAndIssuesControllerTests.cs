@@ -4,6 +4,7 @@ using atlas.Models;
 using atlas.Services;
 using Atlas.Application.Entities;
 using Atlas.Application.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -58,12 +59,7 @@ public class RisksAndIssuesControllerTests : IDisposable
         threadContext.SetCurrent(_request);
         var accessor = new RequestContextAccessor(threadContext, _services, new HttpContextAccessor());
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         return new RbacService(repository, accessor, NullLogger<RbacService>.Instance);
     }

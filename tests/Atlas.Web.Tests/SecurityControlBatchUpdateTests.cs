@@ -3,6 +3,7 @@ using atlas.Models;
 using atlas.Services;
 using Atlas.Application.Entities;
 using Atlas.Application.Models;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -67,12 +68,7 @@ public class SecurityControlBatchUpdateTests : IDisposable
         };
         var accessor = new RequestContextAccessor(threadContext, new ServiceCollection().AddSingleton(_request).BuildServiceProvider(), http);
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var mapper = new MapperConfiguration(c => c.AddProfile<MappingProfile>()).CreateMapper();
         return new SecurityControlService(new HistoryService(repository, accessor, null!, null!), repository, accessor, mapper,

@@ -14,6 +14,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 using SecurityPlanService = atlas.Services.SecurityPlanService;
+using Atlas.Launcher;
 
 namespace Atlas.Web.Tests;
 
@@ -62,12 +63,7 @@ public class SecurityPlanServiceTests : IDisposable
         };
         var accessor = new RequestContextAccessor(threadContext, _services, http);
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var users = new UserService(new MemoryCache(new MemoryCacheOptions()), new MapperConfiguration(_ => { }).CreateMapper(),
             NullLogger<UserService>.Instance, context);

@@ -5,6 +5,7 @@ using atlas.Services;
 using atlas.ViewModels;
 using Atlas.Application.Entities;
 using Atlas.Application.Services;
+using Atlas.Launcher;
 using Atlas.Mappings;
 using Atlas.Providers;
 using Atlas.Repositories;
@@ -74,12 +75,7 @@ public class SecurityPlansControllerTests : IDisposable
         var http = new HttpContextAccessor { HttpContext = new DefaultHttpContext { User = user } };
         var accessor = new RequestContextAccessor(threadContext, _services, http);
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        foreach (var set in typeof(ATLASDbContext).GetProperties().Where(p => p.PropertyType.IsGenericType &&
-                     p.PropertyType.GetGenericTypeDefinition() == typeof(DbSet<>)))
-        {
-            cache.CacheAndGet<ATLASDbContext>(set.PropertyType.GetGenericArguments()[0].ToString(),
-                c => (System.Collections.IEnumerable)set.GetValue(c));
-        }
+        cache.BuildDelegates<ATLASDbContext>();
         var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
         var history = new HistoryService(repository, accessor, null!, null!);
         var users = new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context);

@@ -118,7 +118,7 @@ public static class InfrastructureInjection
         return serviceCollection;
     }
 
-    private static void BuildDelegates<T>(this TablePropertyCache tablePropertyCache)
+    internal static void BuildDelegates<T>(this TablePropertyCache tablePropertyCache)
         where T : DbContext
     {
         var dbContextType = typeof(ATLASDbContext);
