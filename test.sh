@@ -12,12 +12,12 @@ for p in projects/*/*.csproj; do
   dotnet build "$p" --nologo -v:q -clp:ErrorsOnly || status=1
 done
 
-runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe 2>/dev/null | head -n 1)
 for t in tests/*/*.csproj; do
   name=$(basename "$t" .csproj)
   if grep -q '<TargetFramework>net48<' "$t"; then
     echo "== test $t (Mono)"
     dotnet build "$t" --nologo -v:q -clp:ErrorsOnly || { status=1; failed=$((failed+1)); continue; }
+    runner=$(ls -d ~/.nuget/packages/xunit.runner.console/2.9.3/tools/net4*/xunit.console.exe 2>/dev/null | head -n 1)
     out=$(xvfb-run -a mono "$runner" "$(dirname "$t")/bin/Debug/net48/$name.dll" -noshadow 2>&1); rc=$?
     echo "$out"
     line=$(echo "$out" | grep -E 'Total: [0-9]+, Errors: [0-9]+, Failed: [0-9]+' | tail -n 1)
