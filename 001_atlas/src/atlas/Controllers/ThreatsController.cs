@@ -286,7 +286,7 @@ namespace atlas.Controllers
                         ThreatTypeEnvironmental = d.ThreatTypeEnvironmental,
                         ThreatTypeInsider = d.ThreatTypeInsider,
                         ThreatImpactConfidentiality = d.ThreatImpactConfidentiality,
-                        ThreatImpactIntegrity = d.ThreatImpactAvailability,
+                        ThreatImpactIntegrity = d.ThreatImpactIntegrity,
                         ThreatImpactAvailability = d.ThreatImpactAvailability
                     };
 
@@ -370,7 +370,7 @@ namespace atlas.Controllers
                         t.ThreatTypeEnvironmental = d.ThreatTypeEnvironmental;
                         t.ThreatTypeInsider = d.ThreatTypeInsider;
                         t.ThreatImpactConfidentiality = d.ThreatImpactConfidentiality;
-                        t.ThreatImpactIntegrity = d.ThreatImpactAvailability;
+                        t.ThreatImpactIntegrity = d.ThreatImpactIntegrity;
                         t.ThreatImpactAvailability = d.ThreatImpactAvailability;
 
                         _context.Threats.Update(t);
