@@ -243,10 +243,10 @@ namespace atlas.Controllers
                     );
 
 
-                // GenerateSpecificJwt returns a JSON string. Only its auth_token field is kept,
+                // GenerateSpecificJwt returns a JSON string. Only its authToken field is kept,
                 // with the "Bearer " prefix so the stored value can be sent as an Authorization
                 // header as is.
-                serviceAccount.Token = "Bearer " + Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(accessToken).auth_token;
+                serviceAccount.Token = "Bearer " + Newtonsoft.Json.JsonConvert.DeserializeObject<dynamic>(accessToken).authToken;
 
                 serviceAccount.ExpirationDate = DateTime.UtcNow.AddDays(d.Duration);
                 context.ServiceAccounts.Add(serviceAccount);
