@@ -117,10 +117,13 @@ namespace Atlas.Application.Services
             if (tagMappingEntity is null)
                 return null;
 
-            // The stored entity is replaced by a fresh object built from the model, so TenantsId,
-            // CreatedById and DateCreated are not copied from the loaded record; the read above
-            // only proves the ID exists.
-            tagMappingEntity = BuildUpdatedTagMapping(tagMapping);
+            // The loaded (tracked) record takes the fields an update may change, so TenantsId,
+            // CreatedById and DateCreated stay as stored.
+            tagMappingEntity.ParentModule = tagMapping.ParentModule;
+            tagMappingEntity.ParentId = tagMapping.ParentId;
+            tagMappingEntity.TagId = tagMapping.TagId;
+            tagMappingEntity.LastUpdatedById = _requestContext.UserId;
+            tagMappingEntity.DateLastUpdated = DateTime.UtcNow;
 
             await _dataRepository.AddOrUpdate(tagMappingEntity, cancellationToken);
 
