@@ -198,6 +198,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         {
             return new ListView<object>
             {
+            TotalItems = results.TotalItems,
             Items = await query.Select(cmmccontrol => new
                 {
                     cmmccontrol.Id,
@@ -270,6 +271,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         } else {
         return new ListView<object>
             {
+                TotalItems = results.TotalItems,
                 Items = await query.Select(control =>
                         new
                         {
