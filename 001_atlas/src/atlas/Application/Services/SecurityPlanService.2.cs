@@ -345,7 +345,7 @@ namespace Atlas.Application.Services
 
         public async Task<object> Evidence(int recordId)
         {
-            return await Task.FromResult<object>(null);
+            return await _planBoardService.Evidence(recordId);
         }
 
         /// <summary>
