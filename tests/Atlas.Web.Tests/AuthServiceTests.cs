@@ -1,10 +1,14 @@
 using System.IdentityModel.Tokens.Jwt;
+using System.Security.Claims;
 using System.Text;
+using atlas.Controllers;
 using Atlas.Application.Services;
 using atlas.Models;
 using atlas.Services;
 using AutoMapper;
+using Microsoft.AspNetCore.Http;
 using Microsoft.AspNetCore.Identity;
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.DependencyInjection;
@@ -18,7 +22,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// AuthService issues the access token of a stored user: the user's roles and tenant go into its
-/// claims, and it lives as long as the tenant's session length.
+/// claims, and it lives as long as the tenant's session length. A service account created with
+/// roles keeps the bearer token issued for the tenant's service user with those roles.
 /// </summary>
 public class AuthServiceTests : IDisposable
 {
@@ -62,17 +67,7 @@ public class AuthServiceTests : IDisposable
         Assert.True((await userManager.CreateAsync(user)).Succeeded);
         await userManager.AddToRoleAsync(user, "Manager");
 
-        var key = new SymmetricSecurityKey(Encoding.UTF8.GetBytes("a signing key of at least thirty-two bytes"));
-        var jwtOptions = new JWTIssuerOptions
-        {
-            Issuer = "atlas",
-            Audience = "atlas",
-            SigningCredentials = new SigningCredentials(key, SecurityAlgorithms.HmacSha256)
-        };
-        var userService = new UserService(provider.GetRequiredService<Microsoft.Extensions.Caching.Memory.IMemoryCache>(),
-            new MapperConfiguration(_ => { }).CreateMapper(), NullLogger<UserService>.Instance, context);
-        var authService = new AuthService(context, NullLogger<AuthService>.Instance, userService, Options.Create(jwtOptions),
-            null, null, userManager, roleManager);
+        var authService = Auth(provider);
 
         var before = DateTime.UtcNow;
         var accessToken = await authService.GenerateNewAccessTokenFor(user.Id, "ann");
@@ -84,5 +79,56 @@ public class AuthServiceTests : IDisposable
         Assert.Contains(jwt.Claims, c => c.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/primarygroupsid" && c.Value == tenant.Id.ToString());
         Assert.Equal("atlas", jwt.Issuer);
         Assert.InRange(jwt.ValidTo, before.AddMinutes(45).AddSeconds(-5), DateTime.UtcNow.AddMinutes(45).AddSeconds(5));
+    }
+
+    [Fact]
+    public async Task A_service_account_created_with_roles_stores_its_bearer_token()
+    {
+        using var scope = _services.CreateScope();
+        var provider = scope.ServiceProvider;
+        var context = provider.GetRequiredService<ATLASDbContext>();
+        var tenant = new tenants { Name = "Acme" };
+        context.Tenants.Add(tenant);
+        await context.SaveChangesAsync();
+        context.Users.AddRange(new atlasUser { UserName = "ann", TenantId = tenant.Id },
+            new atlasUser { UserName = "service-account-" + tenant.Id, TenantId = tenant.Id });
+        await context.SaveChangesAsync();
+        var mapper = new MapperConfiguration(c => c.AddProfile<Atlas.Mappings.MappingProfile>()).CreateMapper();
+        var controller = new ServiceAccountsController(context, mapper, UserService(provider, context),
+            Options.Create(JwtOptions), Auth(provider))
+        {
+            ControllerContext = new ControllerContext
+            {
+                HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "ann") }, "test")) }
+            }
+        };
+
+        var result = await controller.CreateWithRoles(new ServiceAccountCreateModel { Purpose = "CI", Duration = 30, Roles = new[] { "ReadOnly" } });
+
+        Assert.IsType<OkObjectResult>(result);
+        var token = context.ServiceAccounts.Single().Token;
+        Assert.StartsWith("Bearer ", token);
+        var jwt = new JwtSecurityTokenHandler().ReadJwtToken(token["Bearer ".Length..]);
+        Assert.Contains(jwt.Claims, c => c.Type == "http://schemas.microsoft.com/ws/2008/06/identity/claims/role" && c.Value == "ReadOnly");
+        Assert.Contains(jwt.Claims, c => c.Type == "sub" && c.Value == "service-account-" + tenant.Id);
+    }
+
+    private static readonly JWTIssuerOptions JwtOptions = new()
+    {
+        Issuer = "atlas",
+        Audience = "atlas",
+        SigningCredentials = new SigningCredentials(new SymmetricSecurityKey(Encoding.UTF8.GetBytes("a signing key of at least thirty-two bytes")),
+            SecurityAlgorithms.HmacSha256)
+    };
+
+    private static UserService UserService(IServiceProvider provider, ATLASDbContext context) =>
+        new(provider.GetRequiredService<Microsoft.Extensions.Caching.Memory.IMemoryCache>(),
+            new MapperConfiguration(_ => { }).CreateMapper(), NullLogger<UserService>.Instance, context);
+
+    private static AuthService Auth(IServiceProvider provider)
+    {
+        var context = provider.GetRequiredService<ATLASDbContext>();
+        return new AuthService(context, NullLogger<AuthService>.Instance, UserService(provider, context), Options.Create(JwtOptions),
+            null, null, provider.GetRequiredService<UserManager<atlasUser>>(), provider.GetRequiredService<RoleManager<IdentityRole>>());
     }
 }

@@ -20,7 +20,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// Application ControlImplementationService's control details: the implementation's status rows
 /// are counted per status name and coloured (IMPLEMENTED green, PLANNED yellow, anything else red);
-/// an implementation the user can't read gives nothing.
+/// an implementation the user can't read gives nothing. The grid's filter counts all of a parent's
+/// implementations, not just the page.
 /// </summary>
 public class ControlImplementationServiceTests : IDisposable
 {
@@ -69,6 +70,31 @@ public class ControlImplementationServiceTests : IDisposable
         Assert.Equal(new[] { ("IMPLEMENTED", "Green", 2), ("NOT IMPLEMENTED", "Red", 1), ("PLANNED", "Yellow", 1) }, status);
         Assert.Equal(3, details.Providers.Count);
         Assert.Null(otherTenants);
+    }
+
+    [Fact]
+    public async Task Filter_pages_a_parents_implementations_and_counts_them_all()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
+        context.SecurityControls.AddRange(new security_controls { Id = 1, ControlId = "AC-1", Title = "Policy" },
+            new security_controls { Id = 2, ControlId = "AC-2", Title = "Account management" },
+            new security_controls { Id = 3, ControlId = "AC-3", Title = "Access enforcement" });
+        context.ControlImplementation.AddRange(
+            new controlImplementation { TenantsId = 1, CreatedById = "u1", ControlID = 1, ParentId = 9, ParentModule = "securityplans", IsPublic = true },
+            new controlImplementation { TenantsId = 1, CreatedById = "u1", ControlID = 2, ParentId = 9, ParentModule = "securityplans", IsPublic = true },
+            new controlImplementation { TenantsId = 1, CreatedById = "u1", ControlID = 3, ParentId = 9, ParentModule = "securityplans", IsPublic = true },
+            new controlImplementation { TenantsId = 1, CreatedById = "u1", ControlID = 1, ParentId = 8, ParentModule = "securityplans", IsPublic = true });
+        context.SaveChanges();
+        var service = new ControlImplementationService(Repository(context), _request, null, null, null, null, null, null,
+            NullLogger<ControlImplementationService>.Instance, null, context, null, null, null);
+
+        var page = await service.Filter(new Atlas.ResponseModels.SearchModel { Id = 9, Page = 1, PageSize = 2, Sort = "controlId", Direction = "Ascending" });
+
+        Assert.Equal(3, page.TotalItems);
+        Assert.Equal(2, page.Items.Count());
     }
 
     private RequestContextAccessor Accessor()

@@ -27,7 +27,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// SecurityPlansController's create on SQLite through the Application and atlas.Services security
 /// plan services: a plan posted without a compliance setting is stored under the default one
-/// ("RenlaRen Default Setting"), and the simple list then shows it.
+/// ("RenlaRen Default Setting"), and the simple list then shows it. A plan's evidence lists the
+/// evidence records related to that plan.
 /// </summary>
 public class SecurityPlansControllerTests : IDisposable
 {
@@ -65,6 +66,28 @@ public class SecurityPlansControllerTests : IDisposable
         Assert.Equal(7, context.SecurityPlans.AsNoTracking().Single(x => x.Id == plan.Id).ComplianceSettingsId);
         var list = JArray.FromObject(await Controller(context).GetSimpleList(CancellationToken.None));
         Assert.Equal("Payroll", (string)Assert.Single(list)["Title"]!);
+    }
+
+    [Fact]
+    public async Task A_plans_evidence_lists_the_evidence_related_to_that_plan()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1 });
+        context.Evidences.AddRange(
+            new Evidence { Id = 1, TenantsId = 1, Title = "Access review", Guidance = "IAM team", Comments = "All reviewed", OriginalFileName = "review.pdf", ObjectId = 12, Type = "Supporting" },
+            new Evidence { Id = 2, TenantsId = 1, Title = "Other plan's scan" });
+        context.EvidenceRelationships.AddRange(
+            new EvidenceRelationships { RelatedToActionItemModule = "SecurityPlans", RelatedToActionItemId = 3, RelatedEvidenceId = 1 },
+            new EvidenceRelationships { RelatedToActionItemModule = "SecurityPlans", RelatedToActionItemId = 4, RelatedEvidenceId = 2 });
+        context.SaveChanges();
+
+        var evidence = JArray.FromObject(Assert.IsType<OkObjectResult>(await Controller(context).Evidence(3)).Value!);
+
+        var item = Assert.Single(evidence);
+        Assert.Equal(("Access review", "IAM team", "review.pdf", 12, "Supporting"),
+            ((string)item["EvidenceName"], (string)item["Source"], (string)item["FileName"], (int)item["EvidenceFileId"], (string)item["Relationship"]));
     }
 
     private SecurityPlansController Controller(ATLASDbContext context)

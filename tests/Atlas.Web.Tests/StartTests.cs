@@ -11,7 +11,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// The web API started the way its users start it (atlas.Program.Main with the Standalone settings
 /// in the environment, SQLite in a temporary folder): the database is seeded, the seeded admin
-/// signs in, the token opens the facilities endpoints, and a wrong password is refused.
+/// signs in, the token opens the facilities endpoints, and a wrong password is refused; the home
+/// and error pages render.
 /// </summary>
 [Collection(nameof(StartTests))]
 public class StartTests
@@ -79,6 +80,10 @@ public class StartTests
 
         var list = JArray.Parse(await http.GetStringAsync("/api/facilities/getList"));
         Assert.Contains(list, f => (string)f["name"] == "Main Site" && (string)f["city"] == "Springfield");
+
+        // The home and error pages render their views (conventional route api/v1/{controller}/{action}).
+        Assert.Contains("<h1>Atlas</h1>", await http.GetStringAsync("/api/v1/home"));
+        Assert.Contains("<h1>Error</h1>", await http.GetStringAsync("/api/v1/home/error"));
     }
 
     private static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
