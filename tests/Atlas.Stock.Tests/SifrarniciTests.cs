@@ -79,6 +79,28 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void PartnerKeepsItsPlace()
+        {
+            // A place's key is its name, and the partner holds it.
+            Execute("INSERT INTO dMesta VALUES ('Скопје', '1000', 'Македонија', 'False'); INSERT INTO dMesta VALUES ('Битола', '7000', 'Македонија', 'False')");
+            Ui(() => Glavna.MGSifrarnikDelovniParneri.PerformClick());
+            Execute("INSERT INTO dDelovniPartneri VALUES (1, 'Купувач', 'Kupuvac', 0, 'Битола', 'Улица 1', 'Марко', '', '', 0, '', '', 'False', 0, 'False', ' ', 'False')");
+            Ui(() =>
+            {
+                // The user finds the partner and picks it: its place shows; a change of the contact keeps it.
+                var f = My.MyProject.Forms.frmDelPartneri;
+                f.txtBaraj.Text = "Ку";
+                f.gridBaza.CurrentCell = f.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[0];
+                Assert.Equal("Битола", f.cmbMesto.SelectedValue);
+                f.txtKontaktLice.Text = "Петар";
+                f.btnPromeni.PerformClick();
+                Assert.Empty(Boxes);
+                Assert.Equal("Битола", Scalar("SELECT dpMesto FROM dDelovniPartneri WHERE dpKluc = 1"));
+                Assert.Equal("Петар", Scalar("SELECT dpKontaktLice FROM dDelovniPartneri WHERE dpKluc = 1"));
+            });
+        }
+
+        [Fact]
         public void Place()
         {
             CreateChangeDelete(Glavna.MGSifrarnikMesta, () => My.MyProject.Forms.frmMesta, "dMesta", "mesKluc", "mesDrzava",

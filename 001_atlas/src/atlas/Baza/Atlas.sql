@@ -11,12 +11,13 @@ CREATE TABLE dArtikli (artKluc NVARCHAR(20) PRIMARY KEY, artIme NVARCHAR(100), a
   artEdm NVARCHAR(10), artPasiven BIT COLLATE NOCASE DEFAULT 'False');
 CREATE TABLE dVidDelovniPartneri (vdpKluc INT PRIMARY KEY, vdpOpis NVARCHAR(100), vdpBoja NVARCHAR(20),
   vdpPasiven BIT COLLATE NOCASE DEFAULT 'False');
-CREATE TABLE dMesta (mesKluc INT PRIMARY KEY, mesPtt NVARCHAR(10), mesDrzava NVARCHAR(100), mesPasiven BIT COLLATE NOCASE DEFAULT 'False');
+-- A place's key is its name (frmMesta's "Место"); partners hold it in dpMesto, bound and compared as text.
+CREATE TABLE dMesta (mesKluc NVARCHAR(50) PRIMARY KEY, mesPtt NVARCHAR(10), mesDrzava NVARCHAR(100), mesPasiven BIT COLLATE NOCASE DEFAULT 'False');
 CREATE TABLE dOpstini (opsKluc INT PRIMARY KEY, opsIme NVARCHAR(100), opsPasiven BIT COLLATE NOCASE DEFAULT 'False');
 CREATE TABLE dBanki (banKluc INT PRIMARY KEY, banIme NVARCHAR(100), banPasiven BIT COLLATE NOCASE DEFAULT 'False');
 CREATE TABLE dMagacini (magKluc INT PRIMARY KEY, magIme NVARCHAR(100), magPasiven BIT COLLATE NOCASE DEFAULT 'False');
 CREATE TABLE dDDVTarifi (ddvKluc INT PRIMARY KEY, ddvTarifa NUMERIC(5,2), ddvOpis NVARCHAR(100), ddvPasiven BIT COLLATE NOCASE DEFAULT 'False');
-CREATE TABLE dDelovniPartneri (dpKluc INT PRIMARY KEY, dpIme NVARCHAR(100), dpImeLatin NVARCHAR(100), dpVid INT, dpMesto INT,
+CREATE TABLE dDelovniPartneri (dpKluc INT PRIMARY KEY, dpIme NVARCHAR(100), dpImeLatin NVARCHAR(100), dpVid INT, dpMesto NVARCHAR(50),
   dpAdresa NVARCHAR(100), dpKontaktLice NVARCHAR(100), dpKontaktTel NVARCHAR(50), dpEmail NVARCHAR(100), dpBanka INT,
   dpZiro NVARCHAR(50), dpDanocen NVARCHAR(50), dpPovlastenaCena BIT COLLATE NOCASE DEFAULT 'False', dpRabat NUMERIC(18,2),
   dpOdlozeno BIT COLLATE NOCASE DEFAULT 'False', dpKonto NVARCHAR(20), dpPasiven BIT COLLATE NOCASE DEFAULT 'False');
