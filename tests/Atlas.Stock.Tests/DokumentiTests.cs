@@ -85,6 +85,29 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void ReopenedDocumentKeepsItsWarehouse()
+        {
+            foreach (var (menu, form, vidDok) in new (ToolStripMenuItem, Func<Form>, int)[]
+                { (Glavna.MGVnesRoba, () => My.MyProject.Forms.frmPriem, 1), (Glavna.MGIzlezRoba, () => My.MyProject.Forms.frmIzlezi, 2) })
+                Ui(() =>
+                {
+                    var f = TwoLines(menu, form);
+                    // Cancel the document, close the window, open it again and type the number.
+                    C<Button>(f, "btnIzlez").PerformClick();
+                    C<Button>(f, "btnIzlez").PerformClick();
+                    menu.PerformClick();
+                    f = form();
+                    C<TextBox>(f, "txtBrojNaracka").Text = "00001/" + Godina;
+                    f.GetType().GetMethod("txtBrojNaracka_LostFocus", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(f, new object[] { f, EventArgs.Empty });
+                    Assert.Equal(1, Convert.ToInt32(C<ComboBox>(f, "cmbMagacin").SelectedValue));
+                    C<ComboBox>(f, "cmbArtikli").SelectedValue = "1";
+                    C<TextBox>(f, "txtKolicina").Text = "3";
+                    C<Button>(f, "btnVnesi").PerformClick();
+                    Assert.Equal(1, Scalar("SELECT matMagacin FROM dMater WHERE matVidDok = " + vidDok + " AND matStavka = 3"));
+                });
+        }
+
+        [Fact]
         public void F2LookupPicksThePartner()
         {
             Ui(() =>

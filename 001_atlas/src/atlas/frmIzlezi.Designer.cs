@@ -1394,7 +1394,7 @@ namespace Atlas
 
             SqlDataReader Podatoci;
 
-            string SQLstring = "SELECT matKluc, matDelovenPartner, matData FROM dMater WHERE matKluc=@kluc AND matVidDok = @vidDok";
+            string SQLstring = "SELECT matKluc, matDelovenPartner, matData, matMagacin FROM dMater WHERE matKluc=@kluc AND matVidDok = @vidDok";
 
             Komanda.CommandText = SQLstring;
             Komanda.Connection = Konekcija;
@@ -1415,6 +1415,7 @@ namespace Atlas
 	txtDataOd.Enabled = false;
 	                gbVnes.Enabled = true;
 	                cmbDelPartner.SelectedValue=Conversions.ToInteger(Podatoci.GetValue(1));
+	                cmbMagacin.SelectedValue=Conversions.ToInteger(Podatoci.GetValue(3));
 	                txtDataOd.Value=Conversions.ToDate(Podatoci.GetValue(2));
                 PopolniGrid();
                 MaksBrojce();

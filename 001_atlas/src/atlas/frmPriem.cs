@@ -416,7 +416,7 @@ namespace Atlas
             var cmd = new SqlCommand();
             Konekcija.ConnectionString = modKonekcija.KonekcijaGlavna;
             SqlDataReader myReader;
-            string strSQLNaracka = "SELECT matKluc, matDelovenPartner, matData FROM dMater WHERE matKluc=@kluc AND matVidDok = '" + Convert.ToString(VidDok) + "'";
+            string strSQLNaracka = "SELECT matKluc, matDelovenPartner, matData, matMagacin FROM dMater WHERE matKluc=@kluc AND matVidDok = '" + Convert.ToString(VidDok) + "'";
             cmd.CommandText = strSQLNaracka;
             cmd.Connection = Konekcija;
             Konekcija.Open();
@@ -438,6 +438,7 @@ namespace Atlas
                     gbVnes.Enabled = true;
 
                     cmbDelPartner.SelectedValue = Convert.ToInt32(myReader.GetValue(1));
+                    cmbMagacin.SelectedValue = Convert.ToInt32(myReader.GetValue(3));
                     txtDataOd.Value = Convert.ToDateTime(myReader.GetValue(2));
 
                     PopolniGrid();
