@@ -206,6 +206,7 @@ namespace Atlas
 		}
 		private void btnPecati_Click(object sender, EventArgs e)
 		{
+			Pecati();
 		}
 		private void btnIzlezi_Click(object sender, EventArgs e)
 		{
