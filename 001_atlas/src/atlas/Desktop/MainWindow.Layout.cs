@@ -3,6 +3,7 @@ using Microsoft.UI.Xaml;
 using Microsoft.UI.Xaml.Controls;
 using Microsoft.UI.Xaml.Data;
 using Microsoft.UI.Xaml.Markup;
+using Microsoft.UI.Xaml.Media;
 
 namespace Atlas.Desktop;
 
@@ -11,7 +12,8 @@ namespace Atlas.Desktop;
 /// Linux): the sidebar of conversations; the conversation (header, transcript, composer), or the welcome,
 /// first-run, settings and usage pages in its place; and the side panel with its five tabs. Each element
 /// the code uses carries the name "c" + its connection id in <see cref="Connect"/>, which names it and
-/// wires its handlers; the transcript rows do the same when a row is first shown.
+/// wires its handlers; the transcript rows do the same when a row is first shown, the subtask rows when first
+/// laid out.
 /// </summary>
 public sealed partial class MainWindow
 {
@@ -42,6 +44,7 @@ public sealed partial class MainWindow
         MoreButton.Flyout = more;
 
         Root.Resources["SubtaskTemplate"] = CreateSubtaskRowTemplate();
+        WireSubtaskRows(SubtaskList);
         var rows = new ChatTemplateSelector
         {
             User = Template(UserRow),
@@ -68,8 +71,12 @@ public sealed partial class MainWindow
         if (args.InRecycleQueue || args.ItemContainer.ContentTemplateRoot is not FrameworkElement row || !_wiredRows.Add(row)) return;
         for (var id = 12; id <= 66; id++)
             if (row.FindName("c" + id) is { } part) Connect(id, part);
-        // A tool card's last part is its preview button.
-        if (args.Item is ToolItem && row is StackPanel { Children: [.., Button preview] }) Connect(23, preview);
+        // A tool card lists its subtasks with the subtask row template.
+        if (args.Item is ToolItem && row is StackPanel { Children: [ItemsControl subtasks, ..] } card)
+        {
+            subtasks.ItemTemplate = (DataTemplate)Root.Resources["SubtaskTemplate"];
+            WireSubtaskRows(card);
+        }
         if (row.FindName("UserActions") is StackPanel actions)
             BindUserMessage(actions, (Border)row.FindName("UserBubble"), (ItemsControl)row.FindName("UserFiles"), (TextBlock)row.FindName("UserText"));
         if (row.FindName("ReplyBody") is Grid body)
@@ -79,6 +86,22 @@ public sealed partial class MainWindow
             body.Children.Add(markdown);
         }
     }
+
+    /// <summary>Subtask rows stand in plain ItemsControls (the side panel's list, a tool card's subtasks), which
+    /// tell of no row they make: after each layout pass, each row laid out since is connected once (open and
+    /// stop), and its Tag marks it.</summary>
+    private void WireSubtaskRows(Panel host) => host.LayoutUpdated += (_, _) =>
+    {
+        foreach (var list in host.Children.OfType<ItemsControl>())
+            for (var i = 0; i < list.Items.Count; i++)
+                if (list.ContainerFromIndex(i) is DependencyObject box && VisualTreeHelper.GetChildrenCount(box) > 0
+                    && VisualTreeHelper.GetChild(box, 0) is FrameworkElement { Tag: null } row)
+                {
+                    row.Tag = nameof(SubtaskRow);
+                    for (var id = 35; id <= 36; id++)
+                        if (row.FindName("c" + id) is { } part) Connect(id, part);
+                }
+    };
 
     private const string UserRow = """
         <StackPanel x:Name="c57" HorizontalAlignment="Right" Spacing="4" Padding="0,8,0,4">
