@@ -65,6 +65,25 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void ItemsPrintTheirList()
+        {
+            Execute("INSERT INTO dArtikli VALUES ('7', 'Сол', 'Sol', 0, 'кг', 'False'); INSERT INTO dArtikli VALUES ('8', 'Ориз', 'Oriz', 0, 'кг', 'False'); INSERT INTO dArtikli VALUES ('9', 'Стар', 'Star', 0, 'кг', 'True')");
+            Ui(() =>
+            {
+                // The list shows the active items; Печати hands the report those rows.
+                Glavna.MGSifrarnikArtikli.PerformClick();
+                var f = My.MyProject.Forms.frmArtikli;
+                f.btnPecati.PerformClick();
+                Assert.True(My.MyProject.Forms.frmPecati.Visible);
+                var report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)My.MyProject.Forms.frmPecati.CrystalReportViewer1.ReportSource;
+                Assert.EndsWith("crArtikli.rpt", report.FileName);
+                var rows = ((System.Data.DataSet)report.DataSource).Tables["dArtikli"].Rows.Cast<System.Data.DataRow>().Select(r => r["artIme"]);
+                Assert.Equal(new object[] { "Сол", "Ориз" }, rows);
+                Assert.Equal(rows, f.gridBaza.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            });
+        }
+
+        [Fact]
         public void ItemGroup()
         {
             CreateChangeDelete(Glavna.MGSifrarnikVidGrupiArtikli, () => My.MyProject.Forms.frmGrupiArtikli, "dGrupiArtikli", "grpKluc", "grpOpis",

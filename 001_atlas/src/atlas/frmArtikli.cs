@@ -27,6 +27,7 @@ namespace Atlas
 		double MinZaliha;
 		double OptimZaliha;
 		double MaxZaliha;
+		string PrintSQL;
 
 		public frmArtikli()
 		{
@@ -84,6 +85,7 @@ namespace Atlas
 			// selected, and the column setup below relies on exactly these two columns being at
 			// index 0 and 1.
 			string SqlUpit = "SELECT artKluc, artIme FROM dArtikli WHERE ArtKluc > '0'" + TipStatus + "";
+			PrintSQL = SqlUpit;
 			bnGrid.BindingSource = bindingSource1;
 			//Определува од каде се извлекуваат податоците и на кој bindingsource се извлекуваат!!!!!
 			var sqlCmd = new SqlDataAdapter(SqlUpit, connection);
@@ -406,6 +408,20 @@ namespace Atlas
 
 		private void Pecati()
 		{
+			// The report's data is the list's rows, read again with PopolniTabela's query.
+			DataSet Dset = new DataSet();
+			new SqlDataAdapter(PrintSQL, new SqlConnection(modKonekcija.KonekcijaGlavna)).Fill(Dset, "dArtikli");
+			CrystalDecisions.CrystalReports.Engine.ReportDocument cr = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+			cr.Load(My.MySettingsProperty.Settings.PatekaProgram + "\\crArtikli.rpt");
+			cr.SetDataSource(Dset);
+			My.MyProject.Forms.frmPecati.Text = "Прегледи";
+			My.MyProject.Forms.frmPecati.StartPosition = FormStartPosition.CenterScreen;
+			My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowRefreshButton = false;
+			My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowCloseButton = false;
+			My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowGroupTreeButton = false;
+			My.MyProject.Forms.frmPecati.CrystalReportViewer1.ReportSource = cr;
+			My.MyProject.Forms.frmPecati.MdiParent = My.MyProject.Forms.frmGlavna;
+			My.MyProject.Forms.frmPecati.Show();
 		}
 		private void txtNabavnaCena_LostFocus(object sender, EventArgs e)
 		{

@@ -26,6 +26,7 @@ namespace Atlas
         private double MinZaliha;
         private double OptimZaliha;
         private double MaxZaliha;
+        private string PrintSQL;
 
         private void frmDelPartneri_Load(object sender, EventArgs e)
         {
@@ -141,6 +142,7 @@ namespace Atlas
                 gridBaza.Columns[1].Width = 185;
                 gridBaza.Columns[1].HeaderText = "Деловен партнер";
             }
+            PrintSQL = strSQl;
         }
 
         private void cmbBaraj_SelectedIndexChanged(object sender, EventArgs e)
@@ -632,6 +634,20 @@ namespace Atlas
 
         private void Pecati()
         {
+            // The report's data is the list's rows, read again with PopolniTabela's query.
+            DataSet Dset = new DataSet();
+            new System.Data.SqlClient.SqlDataAdapter(PrintSQL, new System.Data.SqlClient.SqlConnection(modKonekcija.KonekcijaGlavna)).Fill(Dset, "dDelovniPartneri");
+            CrystalDecisions.CrystalReports.Engine.ReportDocument cr = new CrystalDecisions.CrystalReports.Engine.ReportDocument();
+            cr.Load(My.MySettingsProperty.Settings.PatekaProgram + "\\crDelPartneri.rpt");
+            cr.SetDataSource(Dset);
+            My.MyProject.Forms.frmPecati.Text = "Прегледи";
+            My.MyProject.Forms.frmPecati.StartPosition = FormStartPosition.CenterScreen;
+            My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowRefreshButton = false;
+            My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowCloseButton = false;
+            My.MyProject.Forms.frmPecati.CrystalReportViewer1.ShowGroupTreeButton = false;
+            My.MyProject.Forms.frmPecati.CrystalReportViewer1.ReportSource = cr;
+            My.MyProject.Forms.frmPecati.MdiParent = My.MyProject.Forms.frmGlavna;
+            My.MyProject.Forms.frmPecati.Show();
         }
 
         private void txtNabavnaCena_LostFocus(object sender, EventArgs e)
