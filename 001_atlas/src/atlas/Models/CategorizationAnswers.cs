@@ -1,4 +1,3 @@
-using Atlas.Models;
 using Atlas.Models.Contracts;
 
 namespace atlas.Models
@@ -10,7 +9,7 @@ namespace atlas.Models
         public int InstanceId { get; set; }
         public int? QuestionId { get; set; }
         public bool Applicable { get; set; }
-        public virtual Question Question { get; set; }
+        public virtual CategorizationQuestions Question { get; set; }
         public DateTime DateCreated { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }

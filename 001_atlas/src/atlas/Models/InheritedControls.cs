@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class InheritedControls : IEntity, IAccessPermissions
     {
         public int Id { get; set; }
-        public virtual InheritedControls InheritedControl { get; set; }
+        public virtual controlImplementation InheritedControl { get; set; }
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
         public int? BaseControlId { get; set; }
@@ -18,12 +18,6 @@ namespace atlas.Models
         public string CreatedById { get; set; }
         public string LastUpdatedById { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public string Implementation { get; set; }
         public virtual atlasUser CreatedBy { get; set; }
-        public virtual security_controls Control { get; set; }
-        public string Responsibility { get; set; }
-        public string CloudImplementation { get; set; }
-        public string CustomerImplementation { get; set; }
-        public string Policy { get; set; }
     }
 }

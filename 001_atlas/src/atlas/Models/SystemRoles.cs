@@ -6,7 +6,7 @@ namespace atlas.Models
     {
         public int Id { get; set; }
         public int SecurityPlanId { get; set; }
-        public string AssignedUser { get; set; }
+        public virtual atlasUser AssignedUser { get; set; }
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public string RoleName { get; set; }

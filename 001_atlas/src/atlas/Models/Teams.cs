@@ -52,7 +52,7 @@ namespace atlas.Models
         [Newtonsoft.Json.JsonIgnore]
         [System.Text.Json.Serialization.JsonIgnore]
         public string parentModule { get => ParentModule; set => ParentModule = value; }
-        public string CreatedBy { get; set; }
+        public virtual atlasUser CreatedBy { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }

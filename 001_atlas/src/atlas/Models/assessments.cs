@@ -72,8 +72,8 @@ namespace atlas.Models
         public decimal ActualCost { get; set; }
         public decimal Budget { get; set; }
         public string Semester { get; set; }
-        public string OSCALSSP { get; set; }
-        public string OSCALComponent { get; set; }
+        public virtual security_plans OSCALSSP { get; set; }
+        public virtual Components OSCALComponent { get; set; }
         public DateTimeOffset? DeletedAt { get; set; }
         public string DeletedById { get; set; }
         public virtual controlImplementation Control { get; set; }

@@ -57,11 +57,13 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.CapabilityMappings, atlas.ViewModels.CapabilityMappingResponseModel>();
         CreateMap<atlas.Models.Cases, atlas.ViewModels.CaseViewModel>();
         CreateMap<atlas.Models.Categorization, Atlas.ResponseModels.CategorizationResponseModel>();
-        CreateMap<atlas.Models.CategorizationAnswers, atlas.ViewModels.CategorizationAnswerViewModel>();
+        CreateMap<atlas.Models.CategorizationAnswers, atlas.ViewModels.CategorizationAnswerViewModel>()
+            .ForMember(d => d.Question, o => o.MapFrom(s => s.Question.Question));
         // InfoType is the display value of InfoTypeId: the classification type's title.
         CreateMap<atlas.Models.CategorizationInfo, atlas.ViewModels.CategorizationInfoViewModel>()
             .ForMember(d => d.InfoType, o => o.MapFrom(s => s.InfoType.Title));
-        CreateMap<atlas.Models.CategorizationInstance, atlas.ViewModels.CategorizationInstanceViewModel>();
+        CreateMap<atlas.Models.CategorizationInstance, atlas.ViewModels.CategorizationInstanceViewModel>()
+            .ForMember(d => d.Categorization, o => o.MapFrom(s => s.Categorization.Name));
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionListReponseModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionResponseModel>();
         CreateMap<atlas.Models.CategorizationQuestions, Atlas.ResponseModels.CategorizationQuestionResponseSubModel>();
@@ -86,7 +88,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.CostSavings, atlas.ViewModels.CostSavingsViewModel>();
         CreateMap<atlas.Models.Cryptography, atlas.ViewModels.CryptographyViewModel>();
         CreateMap<atlas.Models.Data, atlas.ViewModels.DataViewModel>();
-        CreateMap<atlas.Models.DataCenters, atlas.ViewModels.DataCenterViewModel>();
+        CreateMap<atlas.Models.DataCenters, atlas.ViewModels.DataCenterViewModel>()
+            .ForMember(d => d.Facility, o => o.MapFrom(s => s.Facility.Name));
         CreateMap<atlas.Models.DateExtensions, atlas.ViewModels.DateExtensionViewModel>();
         CreateMap<atlas.Models.Delegates, atlas.ViewModels.DelegateViewModel>();
         CreateMap<atlas.Models.Email, Atlas.Application.Models.EmailCreateModel>();
@@ -97,7 +100,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.FunctionalRoleAssignments, atlas.ViewModels.FunctionalRoleAssignmentViewModel>();
         CreateMap<atlas.Models.ImplementationObjectives, atlas.ViewModels.ImplementationObjectiveViewModel>();
         CreateMap<atlas.Models.ImplementationOption, Atlas.ResponseModels.ImplementationOptionResponseModel>();
-        CreateMap<atlas.Models.ImplementingRoles, atlas.ViewModels.ImplementingRoleViewModel>();
+        CreateMap<atlas.Models.ImplementingRoles, atlas.ViewModels.ImplementingRoleViewModel>()
+            .ForMember(d => d.Role, o => o.MapFrom(s => s.Role.RoleName));
         CreateMap<atlas.Models.Inheritance, atlas.ViewModels.InheritanceViewModel>();
         CreateMap<atlas.Models.InheritedControls, atlas.ViewModels.InheritedControlViewModel>();
         CreateMap<atlas.Models.LeveragedAuthorizations, atlas.ViewModels.LeveragedAuthorizationViewModel>();
@@ -149,7 +153,9 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.TimeTravel, atlas.ViewModels.TimeTravelViewModel>();
         CreateMap<atlas.Models.Tools, atlas.ViewModels.ToolsViewModel>();
         CreateMap<atlas.Models.WebHooks, atlas.ViewModels.WebhooksViewModel>();
-        CreateMap<atlas.Models.assessments, atlas.ViewModels.AssessmentViewModel>();
+        CreateMap<atlas.Models.assessments, atlas.ViewModels.AssessmentViewModel>()
+            .ForMember(d => d.OSCALSSP, o => o.MapFrom(s => s.OSCALSSP.SystemName))
+            .ForMember(d => d.OSCALComponent, o => o.MapFrom(s => s.OSCALComponent.Title));
         CreateMap<atlas.Models.atlasUser, atlas.ViewModels.UserViewModel>()
             .ForMember(d => d.Name, o => o.Ignore())
             .ForMember(d => d.EditMode, o => o.Ignore())
@@ -218,7 +224,8 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.tenants, atlas.ViewModels.AppConfigViewModel>();
         CreateMap<atlas.Models.tenants, atlas.ViewModels.TenantViewModel>();
         CreateMap<atlas.Models.threats, atlas.ViewModels.ThreatViewModel>();
-        CreateMap<atlas.Models.userGroups, atlas.ViewModels.UserGroupsViewModel>();
+        CreateMap<atlas.Models.userGroups, atlas.ViewModels.UserGroupsViewModel>()
+            .ForMember(d => d.Groups, o => o.MapFrom(s => s.Groups.Name));
         CreateMap<atlas.Models.workflowInstance, atlas.ViewModels.WorkflowInstanceViewModel>();
         CreateMap<atlas.Models.workflowInstanceSteps, atlas.ViewModels.WorkflowInstanceStepsViewModel>();
         CreateMap<atlas.Models.workflowTemplate, atlas.ViewModels.WorkflowTemplateViewModel>();
