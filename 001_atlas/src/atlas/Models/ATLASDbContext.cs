@@ -138,6 +138,7 @@ namespace atlas.Models
         public virtual DbSet<NIST800_53R5_MAPPING> NIST800_53R5_MAPPING { get; set; }
         public virtual DbSet<ImplementationObjectives> Objectives { get; set; }
         public virtual DbSet<Organization> Organizations { get; set; }
+        public virtual DbSet<Parameters> Parameters { get; set; }
         public virtual DbSet<oscalNamespaceMapping> OscalNamespaceMapping { get; set; }
         public virtual DbSet<oscalNamespaces> OscalNamespaces { get; set; }
         public virtual DbSet<pages> pages { get; set; }
@@ -145,6 +146,7 @@ namespace atlas.Models
         public virtual DbSet<Penalties> Penalties { get; set; }
         public virtual DbSet<policies> Policies { get; set; }
         public virtual DbSet<policies> policies { get; set; }
+        public virtual DbSet<PolicyParameters> PolicyParameters { get; set; }
         public virtual DbSet<portsProtocols> PortsProtocols { get; set; }
         public virtual DbSet<Posts> Posts { get; set; }
         public virtual DbSet<Privacy> Privacy { get; set; }
@@ -285,10 +287,15 @@ namespace atlas.Models
 
             // A question's assignments on an instance name the instance by InstanceId (QuestionnaireService.AssignQuestions).
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
+            // An instance's assignees go with it (QuestionnaireInstancesController.Delete removes the instance alone).
+            builder.Entity<QuestionnaireInstances>().HasMany(i => i.Assignees).WithOne(a => a.Instance).OnDelete(DeleteBehavior.Cascade);
 
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
                 .HasForeignKey<Atlas.Application.Models.WayfinderSmartActivityConfig>(c => c.ParentActivityId);
+            // A wayfinder's instances go with it (WayfinderService.DeleteWayfinder removes the wayfinder and what it loaded).
+            builder.Entity<Atlas.Models.WayfinderHeaderInstance>().HasOne(i => i.ParentHeader).WithMany()
+                .HasForeignKey(i => i.ParentHeaderId).OnDelete(DeleteBehavior.Cascade);
 
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.

@@ -25,7 +25,11 @@ namespace atlas.Models
         public string UUID { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
-        public bool showInList { get; set; }
+        /// <summary>
+        /// A component is on the main list (ComponentsController.GetList) unless its row says otherwise;
+        /// no code sets the flag.
+        /// </summary>
+        public bool showInList { get; set; } = true;
         public string LastUpdatedById { get; set; }
         public string ExternalId { get; set; }
         public string Purpose { get; set; }

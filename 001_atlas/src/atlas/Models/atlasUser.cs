@@ -1,5 +1,6 @@
 using Microsoft.AspNetCore.Identity;
 using System;
+using System.ComponentModel.DataAnnotations.Schema;
 
 namespace atlas.Models
 {
@@ -36,13 +37,22 @@ namespace atlas.Models
         public DateTime? LastPasswordChange { get; set; }
         public DateTime? PasswordExpirationDate { get; set; }
         public int? TenantsId { get; set; }
-        public string Last_name { get; set; }
+        /// <summary>
+        /// LastName and FirstName under the names the policy lists read (PoliciesController).
+        /// </summary>
+        [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
+        public string Last_name { get => LastName; set => LastName = value; }
         public string DisplayName { get; set; }
         public string ShortName { get; set; }
         public string HomePageUrl { get; set; }
         public int? FavoriteDashboardId { get; set; }
         public string UserId { get; set; }
-        public string First_name { get; set; }
+        [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
+        public string First_name { get => FirstName; set => FirstName = value; }
         public virtual List<atlasUserRole> UserRoles { get; set; } = new List<atlasUserRole>();
         public bool IsDeleted { get; set; }
         public bool is_superuser { get; set; }

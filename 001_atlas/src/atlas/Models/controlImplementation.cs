@@ -125,7 +125,13 @@ namespace atlas.Models
         public int MaximumScore { get; set; }
         public int Score { get; set; }
         public virtual atlasUser LastUpdatedBy { get; set; }
-        public bool Disabled { get; set; }
+        /// <summary>
+        /// The soft-delete flag under the name the delete (ControlImplementationService.DeleteRecords) sets.
+        /// </summary>
+        [NotMapped]
+        [Newtonsoft.Json.JsonIgnore]
+        [System.Text.Json.Serialization.JsonIgnore]
+        public bool Disabled { get => IsDeleted; set => IsDeleted = value; }
         public string Description { get; set; }
         public string Narrative { get; set; }
         public virtual security_controls SecurityControl { get; set; }
