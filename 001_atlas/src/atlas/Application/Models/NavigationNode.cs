@@ -4,8 +4,7 @@ namespace Atlas.Application.Models
 {
     /// <summary>
     /// One node of a record's navigation tree (NavigationService.BuildNavigationTree): the record's
-    /// title, link and module, the record it hangs under, and its modules with children (items). The
-    /// lookups written against module records fill Id, Name, ParentId and IsBranch instead.
+    /// title, link and module, the record it hangs under, and its modules with children (items).
     /// </summary>
     public class NavigationNode
     {
@@ -17,10 +16,5 @@ namespace Atlas.Application.Models
         public int parentId { get; set; }
         public string parentModule { get; set; }
         public List<ExplorerDataItem> items { get; set; } = [];
-
-        public int? Id { get; set; }
-        public string Name { get; set; }
-        public string ParentId { get; set; }
-        public bool IsBranch { get; set; }
     }
 }
