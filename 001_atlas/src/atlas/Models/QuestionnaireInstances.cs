@@ -23,11 +23,16 @@ namespace atlas.Models
         public int TenantsId { get; set; }
         public string AssigneeId { get; set; }
         public string ReviewerId { get; set; }
-        public bool ActiveStatus { get; set; }
+        /// <summary>
+        /// An instance is active, and has the one section a new questionnaire starts with, unless its
+        /// creator sets otherwise (the lists of a questionnaire's instances take only active ones and
+        /// read the sections; the create routes set neither).
+        /// </summary>
+        public bool ActiveStatus { get; set; } = true;
         public QuestionnairePassingStatuses PassingStatus { get; set; }
         public string Recurrence { get; set; }
         public QuestionnaireInstanceState InstanceState { get; set; }
-        public string Sections { get; set; }
+        public string Sections { get; set; } = "[{ \"Id\": 1, \"Name\": \"1\" }]";
         public bool LoginRequired { get; set; }
         public string AccessCode { get; set; }
         public int Score { get; set; }

@@ -22,6 +22,13 @@ namespace Atlas.ResponseModels
         public string WhatIsItSummary { get; set; }
         public string LastUpdatedById { get; set; }
         public string FormTabSortType { get; set; }
+        // What ModuleService loads with a module: its statuses, reports, child modules, help text and
+        // form tabs with their fields and choices.
+        public List<Atlas.Models.ModuleStatus> Status { get; set; }
+        public List<Atlas.Models.ModuleReport> Reports { get; set; }
+        public List<Atlas.Models.ModuleChildren> Children { get; set; }
+        public List<Atlas.Models.ModuleHelpTextBullets> HelpTextBullets { get; set; }
+        public List<atlas.Models.FormTab> FormTabs { get; set; }
         public string CreatedById { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -2,6 +2,7 @@ namespace atlas.ViewModels
 {
     public class WorkflowInstanceViewModel
     {
+        public int Id { get; set; }
         public string Name { get; set; }
         public string CreatedById { get; set; }
         public DateTime DateCreated { get; set; }
@@ -10,13 +11,13 @@ namespace atlas.ViewModels
         public string Status { get; set; }
         public DateTime? StartDate { get; set; }
         public string OwnerId { get; set; }
-        public string CurrentStep { get; set; }
+        public int CurrentStep { get; set; }
         public string AtlasModule { get; set; }
         public int? ParentId { get; set; }
         public int TenantsId { get; set; }
         public int? WorkflowTemplateId { get; set; }
         public DateTime? EndDate { get; set; }
-        public string Duration { get; set; }
+        public decimal Duration { get; set; }
         public string Comments { get; set; }
         public bool IsPublic { get; set; }
     }

@@ -119,6 +119,19 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.ProfileLinks, atlas.ViewModels.ProfileLinkViewModel>();
         CreateMap<atlas.Models.Properties, atlas.ViewModels.PropertyViewModel>();
         CreateMap<atlas.Models.QuestionnaireInstances, Atlas.ResponseModels.QuestionnaireInstanceResponseModel>();
+        // As QuestionnaireInstanceViewModel.MapFrom and the instance list fill it; names, link and
+        // completion are the list's own display values.
+        CreateMap<atlas.Models.QuestionnaireInstances, atlas.ViewModels.QuestionnaireInstanceViewModel>()
+            .ForMember(d => d.Sections, o => o.MapFrom(s => s.Sections == null ? null
+                : Newtonsoft.Json.JsonConvert.DeserializeObject<List<Atlas.ResponseModels.QuestionnaireSectionResponseModel>>(s.Sections)))
+            .ForMember(d => d.Assignees, o => o.MapFrom(s => s.Assignees.Select(a => a.AssigneeId)))
+            .ForMember(d => d.Email, o => o.MapFrom(s => s.EmailList))
+            .ForMember(d => d.AssigneeName, o => o.Ignore())
+            .ForMember(d => d.ReviewerName, o => o.Ignore())
+            .ForMember(d => d.AssigneesFlat, o => o.Ignore())
+            .ForMember(d => d.Link, o => o.Ignore())
+            .ForMember(d => d.PercentComplete, o => o.Ignore());
+        CreateMap<atlas.Models.Query, atlas.ViewModels.QueryViewModel>();
         CreateMap<atlas.Models.References, atlas.ViewModels.ReferenceViewModel>();
         CreateMap<atlas.Models.Relationships, atlas.ViewModels.RelationshipViewModel>();
         CreateMap<atlas.Models.Requirement, atlas.ViewModels.RequirementViewModel>();
