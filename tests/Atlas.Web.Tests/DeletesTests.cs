@@ -1,0 +1,62 @@
+using atlas.Controllers;
+using atlas.Models;
+using atlas.ViewModels;
+using Atlas.Application.Models;
+using Atlas.Models;
+using Microsoft.EntityFrameworkCore;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Deletes through the program's controllers on SQLite (foreign keys on): a deleted control
+/// implementation leaves its plan's list, and a wayfinder or questionnaire instance goes with what
+/// belongs to it.
+/// </summary>
+public class DeletesTests : IDisposable
+{
+    private readonly ProgramServices _program = new();
+
+    public void Dispose() => _program.Dispose();
+
+    private void Seed(params object[] records)
+    {
+        using var context = _program.Get<ATLASDbContext>();
+        context.AddRange(records);
+        context.SaveChanges();
+    }
+
+    [Fact]
+    public async Task A_deleted_control_implementation_leaves_its_plans_list()
+    {
+        Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" },
+            new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy" },
+            new security_controls { Id = 2, CatalogueID = 1, ControlId = "AC-2", Title = "Accounts" },
+            new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", IsPublic = true },
+            new controlImplementation { Id = 2, TenantsId = 1, ControlID = 2, ParentId = 1, ParentModule = "securityplans", IsPublic = true });
+
+        Assert.Equal(1, ProgramServices.Value<int>(await _program.Controller<ControlImplementationController>().Delete(1)));
+
+        var listed = ProgramServices.Value<List<ControlImplementationViewModel>>(
+            await _program.Controller<ControlImplementationController>().GetAllByParent(1, "securityplans"));
+        Assert.Equal(2, Assert.Single(listed).Id);
+    }
+
+    [Fact]
+    public async Task A_wayfinder_and_a_questionnaire_instance_go_with_what_belongs_to_them()
+    {
+        Seed(new WayfinderHeader { Id = 1, TenantsId = 1, CreatedById = ProgramServices.UserId, ParentId = 1, ParentModule = "securityplans" },
+            new WayfinderHeaderInstance { TenantsId = 1, ParentHeaderId = 1, ParentId = 1, ParentModule = "securityplans", ActivityData = "[]" },
+            new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId });
+        var instance = ProgramServices.Value<QuestionnaireInstanceViewModel>(await _program.Controller<QuestionnaireInstancesController>().CreateV2(
+            new QuestionnaireInstanceModel { Title = "Vendor A", ParentQuestionnaireId = 1, Assignees = new() { ProgramServices.UserId } }));
+
+        Assert.Equal(1, ProgramServices.Value<int>(await _program.Controller<WayfinderController>().Delete(1, default)));
+        Assert.Equal(instance.Id, ProgramServices.Value<int>(await _program.Controller<QuestionnaireInstancesController>().Delete(instance.Id)));
+
+        using var context = _program.Get<ATLASDbContext>();
+        Assert.Empty(context.WayfinderHeaderInstance);
+        Assert.Empty(context.QuestionnaireInstances.Include(x => x.Assignees));
+        Assert.Empty(context.Set<QuestionnaireInstanceAssignee>());
+    }
+}

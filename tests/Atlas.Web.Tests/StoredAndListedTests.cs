@@ -1,0 +1,139 @@
+using atlas.Controllers;
+using atlas.Helpers;
+using atlas.Models;
+using atlas.ViewModels;
+using Atlas.Application.Models;
+using Atlas.Controllers;
+using Atlas.Models;
+using Atlas.ResponseModels;
+using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// Records created through the program's controllers on SQLite come back in their lists and answers
+/// with what was sent or what the program computes from it.
+/// </summary>
+public class StoredAndListedTests : IDisposable
+{
+    private readonly ProgramServices _program = new();
+
+    public void Dispose() => _program.Dispose();
+
+    private void Seed(params object[] records)
+    {
+        using var context = _program.Get<ATLASDbContext>();
+        context.AddRange(records);
+        context.SaveChanges();
+    }
+
+    [Fact]
+    public async Task Parameters_of_an_implementation_and_of_a_policy_are_stored_listed_and_deleted()
+    {
+        Seed(new policies { Id = 1, TenantsId = 1, Title = "Access policy", CreatedById = ProgramServices.UserId },
+            new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1" },
+            new controlImplementation { Id = 3, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans" });
+
+        await _program.Controller<ParametersController>().Create(new ParameterCreateModel { Name = "ac-1_prm_1", Value = "annually", ControlImplementationId = 3 });
+        await _program.Controller<PolicyParameterController>().Create(new PolicyParameterCreateModel { Name = "review", Value = "90 days", PolicyId = 1 });
+        var parameter = ProgramServices.Value<List<ParameterViewModel>>(await _program.Controller<ParametersController>().GetAllByParent(3)).Single();
+        var policyParameter = ProgramServices.Value<List<PolicyParametersViewModel>>(await _program.Controller<PolicyParameterController>().GetByPolicy(1)).Single();
+        await _program.Controller<PolicyParameterController>().Delete(policyParameter.Id);
+
+        Assert.Equal(("ac-1_prm_1", "annually"), (parameter.Name, parameter.Value));
+        Assert.Equal(("review", "90 days"), (policyParameter.Name, policyParameter.Value));
+        Assert.Empty(ProgramServices.Value<List<PolicyParametersViewModel>>(await _program.Controller<PolicyParameterController>().GetByPolicy(1)));
+    }
+
+    [Fact]
+    public async Task New_components_and_questionnaire_instances_are_listed_and_policies_name_their_owner()
+    {
+        Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId },
+            new policies { Id = 1, TenantsId = 1, Title = "Access policy", PolicyOwnerId = ProgramServices.UserId, CreatedById = ProgramServices.UserId, IsPublic = true });
+        await _program.Controller<ComponentsController>().Create(new ComponentCreateModel
+            { Title = "Web tier", ComponentType = "software", Status = "Active", ComponentOwnerId = ProgramServices.UserId });
+        await _program.Controller<QuestionnaireInstancesController>().CreateV2(new QuestionnaireInstanceModel
+            { Title = "Vendor A", ParentQuestionnaireId = 1, Assignees = new() { ProgramServices.UserId } });
+
+        var components = ProgramServices.Value<List<Components>>(await _program.Controller<ComponentsController>().GetList());
+        var instances = ProgramServices.Value<List<QuestionnaireInstanceViewModel>>(await _program.Controller<QuestionnaireInstancesController>().GetAllByParent(1));
+        var policy = JObject.FromObject((await _program.Controller<PoliciesController>().GetList()).Single());
+
+        Assert.Equal("Web tier", Assert.Single(components).Title);
+        Assert.Equal("Vendor A", Assert.Single(instances).Title);
+        Assert.Equal("Admin, Tina", (string)policy["policyOwner"]);
+    }
+
+    [Fact]
+    public async Task Created_records_answer_with_their_id_and_fields()
+    {
+        Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
+            new workflowTemplate { Id = 1, TenantsId = 1, Name = "Plan approval", Status = "Inactive" });
+
+        var tag = ProgramServices.Value<TagResponseModel>(await _program.Controller<TagController>().Create(new TagCreateModel
+            { Title = "PII", TagType = "file", TagColor = "#f00", TagTextColor = "#fff" }, default));
+        var request = ProgramServices.Value<RequestsViewModel>(await _program.Controller<RequestsController>().Create(new RequestsCreateModel
+            { Title = "New laptop", Status = "Open", RequestType = "Hardware", Priority = "High", RequestorId = ProgramServices.UserId, DateRequested = new DateTime(2026, 3, 1) }, default));
+        var found = ProgramServices.Value<RequestsViewModel>(await _program.Controller<RequestsController>().Find(request.Id, default));
+        var step = ProgramServices.Value<WorkflowTemplateStepsViewModel>(await _program.Controller<WorkflowTemplateStepsController>().Create(new WorkflowTemplateStepsCreateModel
+            { Name = "Review", ActionType = "Approval", ExecutionType = "Serial", StepType = "Group", GroupsId = 1, WorkflowTemplateId = 1 }));
+        var workflow = ProgramServices.Value<WorkflowInstanceViewModel>(await _program.Controller<WorkflowInstancesController>().Create(new WorkflowInstanceCreateModel
+            { Name = "Approve Payroll", Status = "Pending", WorkflowTemplateId = 1, CurrentStep = 1 }));
+
+        Assert.Equal((1, "PII", "#f00"), (tag.Id, tag.Title, tag.TagColor));
+        Assert.Equal(("New laptop", "High", "Admin, Tina"), (found.Title, found.Priority, found.Requestor));
+        Assert.Equal((1, "Review", 1, "Auditors"), (step.Id, step.Name, step.Order,
+            ProgramServices.Value<WorkflowTemplateStepsViewModel>(await _program.Controller<WorkflowTemplateStepsController>().Find(step.Id)).Groups.Name));
+        Assert.Equal((1, 1), (workflow.Id, ProgramServices.Value<WorkflowInstanceViewModel>(await _program.Controller<WorkflowInstancesController>().Find(workflow.Id)).CurrentStep));
+    }
+
+    [Fact]
+    public async Task Reads_answer_with_what_the_program_loads()
+    {
+        Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", DisplayName = "Policy", FormTabs = { new FormTab { TenantsId = 1, RenlaRenName = "General",
+                FormFields = { new FormField { TenantsId = 1, RenlaRenId = "status", RenlaRenName = "status" } } } } },
+            new Query { TenantsId = 1, ViewName = "Open risks", Module = "risks", Scope = "Public", CreatedById = ProgramServices.UserId },
+            new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId, IsPublic = true });
+
+        var module = ProgramServices.Value<ModuleResponseModel>(await _program.Controller<ModuleController>().GetModule(1));
+        var views = await _program.Controller<QueriesController>().GetReportsByUser();
+        var levels = ProgramServices.Value<List<AccessPermissionResponseModel>>(await _program.Controller<RbacController>().GetAccessLevels(
+            new List<AccessPermissionModel> { new() { Type = "security_plans", Id = 1 } }, default));
+        // as the program writes its answers (AddNewtonsoftJson's settings)
+        var tree = JsonConvert.SerializeObject(await _program.Controller<AggregatorController>().GetNavigationTree(1, "securityplans"),
+            Microsoft.AspNetCore.Mvc.NewtonsoftJson.JsonSerializerSettingsProvider.CreateSerializerSettings());
+
+        Assert.Equal("status", module.FormTabs.Single().FormFields.Single().RenlaRenId);
+        Assert.Equal(("Open risks", "Admin, Tina"), views.Select(v => (v.ViewName, v.CreatedBy)).Single());
+        Assert.Equal(("security_plans", 1), (levels.Single().Type, levels.Single().Id));
+        Assert.NotEmpty(levels.Single().AccessLevels);
+        Assert.Equal("Payroll (ID: 1)", (string)JArray.Parse(tree).Single()["text"]);
+    }
+
+    [Fact]
+    public async Task A_smart_activity_is_computed_from_its_rule()
+    {
+        Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
+                new FormField { Id = 1, TenantsId = 1, RenlaRenId = "status", FieldType = "FieldTypes.TextInput" },
+                new FormField { Id = 2, TenantsId = 1, RenlaRenId = "version", FieldType = "FieldTypes.TextInput" } } } } },
+            new policies { Id = 1, TenantsId = 1, Title = "Access policy", Status = "Draft", CreatedById = ProgramServices.UserId, IsPublic = true });
+        WayfinderActivityCreateModel Rule(string title, int field) => new()
+        {
+            DisplayTitle = title, ActivityType = WayfinderActivityType.SmartActivity, SmartActivityConfig = new WayfinderSmartActivityConfigCreateModel
+                { ModuleName = "policies", FilterFields = { new WayfinderSmartActivityConfigFilterModel { Id = 1, Field = "Id", Value = "0" } }, SelectedFields = { field } }
+        };
+        var template = ProgramServices.Value<WayfinderTemplateResponseModel>(await _program.Controller<WayfinderTemplateController>().Create(new WayfinderTemplateCreateModel
+        {
+            DisplayTitle = "Publish", Module = "policies", Status = "Active", OwnerId = ProgramServices.UserId,
+            Stages = new() { new WayfinderStageCreateModel { DisplayTitle = "Draft", Activities = new() { Rule("Status set", 1), Rule("Version set", 2) } } }
+        }));
+
+        var wayfinder = ProgramServices.Value<WayfinderHeaderResponseModel>(await _program.Controller<WayfinderController>().CreateFromTemplate(1, "policies", template));
+
+        var complete = wayfinder.Stages.Single().Activities.Select(a => (a.DisplayTitle, a.ActivityData.IsComplete));
+        Assert.Equal(new[] { ("Status set", true), ("Version set", false) }, complete);
+    }
+}
