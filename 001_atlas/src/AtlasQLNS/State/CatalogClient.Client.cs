@@ -197,14 +197,14 @@ namespace AtlasQLNS.State
 
     [global::System.CodeDom.Compiler.GeneratedCode("StrawberryShake", "13.0.5.0")]
     public class GetSystemRolesResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetSystemRolesResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetSystemRolesResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.SystemRolesEntity, global::AtlasQLNS.State.GetSystemRoles_GetSystemRoles_Items_SystemRoles> _getSystemRoles_GetSystemRoles_Items_SystemRolesFromSystemRolesEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.SystemRolesEntity, global::AtlasQLNS.GetSystemRoles_GetSystemRoles_Items_SystemRoles> _getSystemRoles_GetSystemRoles_Items_SystemRolesFromSystemRolesEntityMapper;
 
         public GetSystemRolesResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.SystemRolesEntity, global::AtlasQLNS.State.GetSystemRoles_GetSystemRoles_Items_SystemRoles> getSystemRoles_GetSystemRoles_Items_SystemRolesFromSystemRolesEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.SystemRolesEntity, global::AtlasQLNS.GetSystemRoles_GetSystemRoles_Items_SystemRoles> getSystemRoles_GetSystemRoles_Items_SystemRolesFromSystemRolesEntityMapper)
         {
 
             _entityStore = entityStore ??
@@ -215,9 +215,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetSystemRolesResult);
+            => typeof(global::AtlasQLNS.IGetSystemRolesResult);
 
-        public global::AtlasQLNS.State.GetSystemRolesResult Create(
+        public global::AtlasQLNS.GetSystemRolesResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
@@ -237,14 +237,14 @@ namespace AtlasQLNS.State
                 $"{nameof(global::AtlasQLNS.State.GetSystemRolesResultInfo)} expected.");
         }
 
-        private global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles? MapIGetSystemRoles_GetSystemRoles(global::AtlasQLNS.State.SystemRolesCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSystemRoles_GetSystemRoles? MapIGetSystemRoles_GetSystemRoles(global::AtlasQLNS.State.SystemRolesCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
             {
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles result;
+            global::AtlasQLNS.IGetSystemRoles_GetSystemRoles result;
 
             if (data?.__typename.Equals("SystemRolesCollectionSegment", global::System.StringComparison.Ordinal) == true)
             {
@@ -261,14 +261,14 @@ namespace AtlasQLNS.State
             return result;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_Items?>? MapIGetSystemRoles_GetSystemRoles_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_Items?>? MapIGetSystemRoles_GetSystemRoles_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (list is null)
             {
                 return null;
             }
 
-            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_Items?>();
+            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_Items?>();
 
             foreach (var entityId in list)
             {
@@ -278,7 +278,7 @@ namespace AtlasQLNS.State
             return child;
         }
 
-        private global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_Items? MapIGetSystemRoles_GetSystemRoles_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_Items? MapIGetSystemRoles_GetSystemRoles_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (entityId is null)
             {
@@ -294,14 +294,14 @@ namespace AtlasQLNS.State
             throw new global::System.NotSupportedException();
         }
 
-        private global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_Items_AssignedUser? MapIGetSystemRoles_GetSystemRoles_Items_AssignedUser(global::AtlasQLNS.State.atlasUserData? data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_Items_AssignedUser? MapIGetSystemRoles_GetSystemRoles_Items_AssignedUser(global::AtlasQLNS.State.atlasUserData? data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
             {
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_Items_AssignedUser result;
+            global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_Items_AssignedUser result;
 
             if (data?.__typename.Equals("atlasUser", global::System.StringComparison.Ordinal) == true)
             {
@@ -323,9 +323,9 @@ namespace AtlasQLNS.State
             return result;
         }
 
-        private global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_PageInfo MapNonNullableIGetSystemRoles_GetSystemRoles_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_PageInfo MapNonNullableIGetSystemRoles_GetSystemRoles_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetSystemRoles_GetSystemRoles_PageInfo result;
+            global::AtlasQLNS.IGetSystemRoles_GetSystemRoles_PageInfo result;
 
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
             {
@@ -378,14 +378,14 @@ namespace AtlasQLNS.State
 
     [global::System.CodeDom.Compiler.GeneratedCode("StrawberryShake", "13.0.5.0")]
     public class GetSSPStandardsAndGuidanceResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetSSPStandardsAndGuidanceResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetSSPStandardsAndGuidanceResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_References> _getSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_ReferencesFromReferencesEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_References> _getSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_ReferencesFromReferencesEntityMapper;
 
         public GetSSPStandardsAndGuidanceResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_References> getSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_ReferencesFromReferencesEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_References> getSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items_ReferencesFromReferencesEntityMapper)
         {
 
             _entityStore = entityStore ??
@@ -396,9 +396,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetSSPStandardsAndGuidanceResult);
+            => typeof(global::AtlasQLNS.IGetSSPStandardsAndGuidanceResult);
 
-        public global::AtlasQLNS.State.GetSSPStandardsAndGuidanceResult Create(
+        public global::AtlasQLNS.GetSSPStandardsAndGuidanceResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
@@ -418,14 +418,14 @@ namespace AtlasQLNS.State
                 $"{nameof(global::AtlasQLNS.State.GetSSPStandardsAndGuidanceResultInfo)} expected.");
         }
 
-        private global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance(global::AtlasQLNS.State.ReferencesCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance(global::AtlasQLNS.State.ReferencesCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
             {
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance result;
+            global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance result;
 
             if (data?.__typename.Equals("ReferencesCollectionSegment", global::System.StringComparison.Ordinal) == true)
             {
@@ -442,14 +442,14 @@ namespace AtlasQLNS.State
             return result;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items?>? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items?>? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (list is null)
             {
                 return null;
             }
 
-            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items?>();
+            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items?>();
 
             foreach (var entityId in list)
             {
@@ -459,7 +459,7 @@ namespace AtlasQLNS.State
             return child;
         }
 
-        private global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items? MapIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (entityId is null)
             {
@@ -475,9 +475,9 @@ namespace AtlasQLNS.State
             throw new global::System.NotSupportedException();
         }
 
-        private global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo MapNonNullableIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo MapNonNullableIGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo result;
+            global::AtlasQLNS.IGetSSPStandardsAndGuidance_GetSSPStandardsAndGuidance_PageInfo result;
 
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
             {
@@ -530,14 +530,14 @@ namespace AtlasQLNS.State
 
     [global::System.CodeDom.Compiler.GeneratedCode("StrawberryShake", "13.0.5.0")]
     public class GetPortsResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetPortsResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetPortsResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.portsProtocolsEntity, global::AtlasQLNS.State.GetPorts_GetPorts_Items_portsProtocols> _getPorts_GetPorts_Items_PortsProtocolsFromportsProtocolsEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.portsProtocolsEntity, global::AtlasQLNS.GetPorts_GetPorts_Items_portsProtocols> _getPorts_GetPorts_Items_PortsProtocolsFromportsProtocolsEntityMapper;
 
         public GetPortsResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.portsProtocolsEntity, global::AtlasQLNS.State.GetPorts_GetPorts_Items_portsProtocols> getPorts_GetPorts_Items_PortsProtocolsFromportsProtocolsEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.portsProtocolsEntity, global::AtlasQLNS.GetPorts_GetPorts_Items_portsProtocols> getPorts_GetPorts_Items_PortsProtocolsFromportsProtocolsEntityMapper)
         {
 
             _entityStore = entityStore ??
@@ -548,9 +548,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetPortsResult);
+            => typeof(global::AtlasQLNS.IGetPortsResult);
 
-        public global::AtlasQLNS.State.GetPortsResult Create(
+        public global::AtlasQLNS.GetPortsResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
@@ -570,14 +570,14 @@ namespace AtlasQLNS.State
                 $"{nameof(global::AtlasQLNS.State.GetPortsResultInfo)} expected.");
         }
 
-        private global::AtlasQLNS.State.IGetPorts_GetPorts? MapIGetPorts_GetPorts(global::AtlasQLNS.State.PortProtocolsCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetPorts_GetPorts? MapIGetPorts_GetPorts(global::AtlasQLNS.State.PortProtocolsCollectionSegmentData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
             {
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetPorts_GetPorts result;
+            global::AtlasQLNS.IGetPorts_GetPorts result;
 
             if (data?.__typename.Equals("PortProtocolsCollectionSegment", global::System.StringComparison.Ordinal) == true)
             {
@@ -594,14 +594,14 @@ namespace AtlasQLNS.State
             return result;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetPorts_GetPorts_Items?>? MapIGetPorts_GetPorts_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetPorts_GetPorts_Items?>? MapIGetPorts_GetPorts_ItemsArray(global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (list is null)
             {
                 return null;
             }
 
-            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetPorts_GetPorts_Items?>();
+            var child = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetPorts_GetPorts_Items?>();
 
             foreach (var entityId in list)
             {
@@ -611,7 +611,7 @@ namespace AtlasQLNS.State
             return child;
         }
 
-        private global::AtlasQLNS.State.IGetPorts_GetPorts_Items? MapIGetPorts_GetPorts_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetPorts_GetPorts_Items? MapIGetPorts_GetPorts_Items(global::StrawberryShake.EntityId? entityId, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (entityId is null)
             {
@@ -627,9 +627,9 @@ namespace AtlasQLNS.State
             throw new global::System.NotSupportedException();
         }
 
-        private global::AtlasQLNS.State.IGetPorts_GetPorts_PageInfo MapNonNullableIGetPorts_GetPorts_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
+        private global::AtlasQLNS.IGetPorts_GetPorts_PageInfo MapNonNullableIGetPorts_GetPorts_PageInfo(global::AtlasQLNS.State.CollectionSegmentInfoData data, global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetPorts_GetPorts_PageInfo result;
+            global::AtlasQLNS.IGetPorts_GetPorts_PageInfo result;
 
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
             {

@@ -8,25 +8,25 @@ namespace AtlasQLNS.State
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public partial class GetControlsResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetControlsResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetControlsResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.controlImplementationEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_controlImplementation>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.controlImplementationEntity, global::AtlasQLNS.GetControls_GetControls_Items_controlImplementation>
             _getControls_GetControls_Items_ControlImplementationFromcontrolImplementationEntityMapper;
 
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assessmentsEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_Assessments_assessments>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assessmentsEntity, global::AtlasQLNS.GetControls_GetControls_Items_Assessments_assessments>
             _getControls_GetControls_Items_Assessments_AssessmentsFromassessmentsEntityMapper;
 
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_Assessments_Facility_facilities>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetControls_GetControls_Items_Assessments_Facility_facilities>
             _getControls_GetControls_Items_Assessments_Facility_FacilitiesFromfacilitiesEntityMapper;
 
         public GetControlsResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.controlImplementationEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_controlImplementation>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.controlImplementationEntity, global::AtlasQLNS.GetControls_GetControls_Items_controlImplementation>
                 getControls_GetControls_Items_ControlImplementationFromcontrolImplementationEntityMapper,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assessmentsEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_Assessments_assessments>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assessmentsEntity, global::AtlasQLNS.GetControls_GetControls_Items_Assessments_assessments>
                 getControls_GetControls_Items_Assessments_AssessmentsFromassessmentsEntityMapper,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetControls_GetControls_Items_Assessments_Facility_facilities>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetControls_GetControls_Items_Assessments_Facility_facilities>
                 getControls_GetControls_Items_Assessments_Facility_FacilitiesFromfacilitiesEntityMapper)
         {
             _entityStore = entityStore ?? throw new System.ArgumentNullException(nameof(entityStore));
@@ -37,7 +37,7 @@ namespace AtlasQLNS.State
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(IGetControlsResult);
 
-        public global::AtlasQLNS.State.GetControlsResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetControlsResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -46,7 +46,7 @@ namespace AtlasQLNS.State
 
             if (dataInfo is global::AtlasQLNS.State.GetControlsResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetControlsResult(
+                return new global::AtlasQLNS.GetControlsResult(
                     MapIGetControls_GetControls(resultInfo.GetControls, snapshot));
             }
             else
@@ -55,7 +55,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetControls_GetControls MapIGetControls_GetControls(
+        private global::AtlasQLNS.IGetControls_GetControls MapIGetControls_GetControls(
             global::AtlasQLNS.State.ControlImplementationsCollectionSegmentData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -64,11 +64,11 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetControls_GetControls entity_ = null;
+            global::AtlasQLNS.IGetControls_GetControls entity_ = null;
 
             if (data?.__typename.Equals("ControlImplementationsCollectionSegment", global::System.StringComparison.Ordinal) ?? false)
             {
-                entity_ = new global::AtlasQLNS.State.GetControls_GetControls_ControlImplementationsCollectionSegment(
+                entity_ = new global::AtlasQLNS.GetControls_GetControls_ControlImplementationsCollectionSegment(
                     MapIGetControls_GetControls_ItemsArray(data.Items, snapshot));
             }
             else
@@ -79,7 +79,7 @@ namespace AtlasQLNS.State
             return entity_;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetControls_GetControls_Items> MapIGetControls_GetControls_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetControls_GetControls_Items> MapIGetControls_GetControls_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -88,7 +88,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetControls_GetControls_Items>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetControls_GetControls_Items>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -98,7 +98,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetControls_GetControls_Items MapIGetControls_GetControls_Items(
+        private global::AtlasQLNS.IGetControls_GetControls_Items MapIGetControls_GetControls_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -119,7 +119,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetControls_GetControls_Items_Assessments> MapIGetControls_GetControls_Items_AssessmentsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetControls_GetControls_Items_Assessments> MapIGetControls_GetControls_Items_AssessmentsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -128,7 +128,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetControls_GetControls_Items_Assessments>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetControls_GetControls_Items_Assessments>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -138,7 +138,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetControls_GetControls_Items_Assessments MapIGetControls_GetControls_Items_Assessments(
+        private global::AtlasQLNS.IGetControls_GetControls_Items_Assessments MapIGetControls_GetControls_Items_Assessments(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -159,7 +159,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetControls_GetControls_Items_Assessments_Facility MapIGetControls_GetControls_Items_Assessments_Facility(
+        private global::AtlasQLNS.IGetControls_GetControls_Items_Assessments_Facility MapIGetControls_GetControls_Items_Assessments_Facility(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -228,15 +228,15 @@ namespace AtlasQLNS.State
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public partial class GetRisksByStatusResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetRisksByStatusResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetRisksByStatusResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.State.GetRisksByStatus_Risks_Items_risks>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.GetRisksByStatus_Risks_Items_risks>
             _getRisksByStatus_Risks_Items_RisksFromrisksEntityMapper;
 
         public GetRisksByStatusResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.State.GetRisksByStatus_Risks_Items_risks>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.GetRisksByStatus_Risks_Items_risks>
                 getRisksByStatus_Risks_Items_RisksFromrisksEntityMapper)
         {
             _entityStore = entityStore ?? throw new System.ArgumentNullException(nameof(entityStore));
@@ -245,7 +245,7 @@ namespace AtlasQLNS.State
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(IGetRisksByStatusResult);
 
-        public global::AtlasQLNS.State.GetRisksByStatusResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetRisksByStatusResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -254,7 +254,7 @@ namespace AtlasQLNS.State
 
             if (dataInfo is global::AtlasQLNS.State.GetRisksByStatusResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetRisksByStatusResult(
+                return new global::AtlasQLNS.GetRisksByStatusResult(
                     MapIGetRisksByStatus_Risks(resultInfo.Risks, snapshot));
             }
             else
@@ -263,7 +263,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetRisksByStatus_Risks MapIGetRisksByStatus_Risks(
+        private global::AtlasQLNS.IGetRisksByStatus_Risks MapIGetRisksByStatus_Risks(
             global::AtlasQLNS.State.RisksCollectionSegmentData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -272,11 +272,11 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetRisksByStatus_Risks entity_ = null;
+            global::AtlasQLNS.IGetRisksByStatus_Risks entity_ = null;
 
             if (data?.__typename.Equals("RisksCollectionSegment", global::System.StringComparison.Ordinal) ?? false)
             {
-                entity_ = new global::AtlasQLNS.State.GetRisksByStatus_Risks_RisksCollectionSegment(
+                entity_ = new global::AtlasQLNS.GetRisksByStatus_Risks_RisksCollectionSegment(
                     MapIGetRisksByStatus_Risks_ItemsArray(data.Items, snapshot));
             }
             else
@@ -287,7 +287,7 @@ namespace AtlasQLNS.State
             return entity_;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetRisksByStatus_Risks_Items> MapIGetRisksByStatus_Risks_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetRisksByStatus_Risks_Items> MapIGetRisksByStatus_Risks_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -296,7 +296,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetRisksByStatus_Risks_Items>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetRisksByStatus_Risks_Items>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -306,7 +306,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetRisksByStatus_Risks_Items MapIGetRisksByStatus_Risks_Items(
+        private global::AtlasQLNS.IGetRisksByStatus_Risks_Items MapIGetRisksByStatus_Risks_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -375,15 +375,15 @@ namespace AtlasQLNS.State
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public partial class GetRisksWithMitigationResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetRisksWithMitigationResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetRisksWithMitigationResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.State.GetRisksWithMitigation_Risks_Items_risks>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.GetRisksWithMitigation_Risks_Items_risks>
             _getRisksWithMitigation_Risks_Items_RisksFromrisksEntityMapper;
 
         public GetRisksWithMitigationResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.State.GetRisksWithMitigation_Risks_Items_risks>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.risksEntity, global::AtlasQLNS.GetRisksWithMitigation_Risks_Items_risks>
                 getRisksWithMitigation_Risks_Items_RisksFromrisksEntityMapper)
         {
             _entityStore = entityStore ?? throw new System.ArgumentNullException(nameof(entityStore));
@@ -392,7 +392,7 @@ namespace AtlasQLNS.State
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(IGetRisksWithMitigationResult);
 
-        public global::AtlasQLNS.State.GetRisksWithMitigationResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetRisksWithMitigationResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -401,7 +401,7 @@ namespace AtlasQLNS.State
 
             if (dataInfo is global::AtlasQLNS.State.GetRisksWithMitigationResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetRisksWithMitigationResult(
+                return new global::AtlasQLNS.GetRisksWithMitigationResult(
                     MapIGetRisksWithMitigation_Risks(resultInfo.Risks, snapshot));
             }
             else
@@ -410,7 +410,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetRisksWithMitigation_Risks MapIGetRisksWithMitigation_Risks(
+        private global::AtlasQLNS.IGetRisksWithMitigation_Risks MapIGetRisksWithMitigation_Risks(
             global::AtlasQLNS.State.RisksCollectionSegmentData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -419,12 +419,12 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetRisksWithMitigation_Risks entity_ = null;
+            global::AtlasQLNS.IGetRisksWithMitigation_Risks entity_ = null;
 
             if (data?.__typename.Equals("RisksCollectionSegment", global::System.StringComparison.Ordinal) ?? false)
             {
                 entity_ =
-                    new global::AtlasQLNS.State.GetRisksWithMitigation_Risks_RisksCollectionSegment(
+                    new global::AtlasQLNS.GetRisksWithMitigation_Risks_RisksCollectionSegment(
                         MapIGetRisksWithMitigation_Risks_ItemsArray(data.Items, snapshot));
             }
             else
@@ -435,7 +435,7 @@ namespace AtlasQLNS.State
             return entity_;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetRisksWithMitigation_Risks_Items> MapIGetRisksWithMitigation_Risks_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetRisksWithMitigation_Risks_Items> MapIGetRisksWithMitigation_Risks_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -444,7 +444,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetRisksWithMitigation_Risks_Items>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetRisksWithMitigation_Risks_Items>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -454,7 +454,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetRisksWithMitigation_Risks_Items MapIGetRisksWithMitigation_Risks_Items(
+        private global::AtlasQLNS.IGetRisksWithMitigation_Risks_Items MapIGetRisksWithMitigation_Risks_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -522,15 +522,15 @@ namespace AtlasQLNS.State
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public partial class GetLawsAndRegulationsResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetLawsAndRegulationsResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetLawsAndRegulationsResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetLawsAndRegulations_References_Items_References>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetLawsAndRegulations_References_Items_References>
             _getLawsAndRegulations_References_Items_ReferencesFromReferencesEntityMapper;
 
         public GetLawsAndRegulationsResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetLawsAndRegulations_References_Items_References>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetLawsAndRegulations_References_Items_References>
                 getLawsAndRegulations_References_Items_ReferencesFromReferencesEntityMapper)
         {
             _entityStore = entityStore ?? throw new System.ArgumentNullException(nameof(entityStore));
@@ -539,7 +539,7 @@ namespace AtlasQLNS.State
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(IGetLawsAndRegulationsResult);
 
-        public global::AtlasQLNS.State.GetLawsAndRegulationsResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetLawsAndRegulationsResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -548,7 +548,7 @@ namespace AtlasQLNS.State
 
             if (dataInfo is global::AtlasQLNS.State.GetLawsAndRegulationsResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetLawsAndRegulationsResult(
+                return new global::AtlasQLNS.GetLawsAndRegulationsResult(
                     MapIGetLawsAndRegulations_References(resultInfo.References, snapshot));
             }
             else
@@ -557,7 +557,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetLawsAndRegulations_References MapIGetLawsAndRegulations_References(
+        private global::AtlasQLNS.IGetLawsAndRegulations_References MapIGetLawsAndRegulations_References(
             global::AtlasQLNS.State.ReferencesCollectionSegmentData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -566,12 +566,12 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetLawsAndRegulations_References entity_ = null;
+            global::AtlasQLNS.IGetLawsAndRegulations_References entity_ = null;
 
             if (data?.__typename.Equals("ReferencesCollectionSegment", global::System.StringComparison.Ordinal) ?? false)
             {
                 entity_ =
-                    new global::AtlasQLNS.State.GetLawsAndRegulations_References_ReferencesCollectionSegment(
+                    new global::AtlasQLNS.GetLawsAndRegulations_References_ReferencesCollectionSegment(
                         MapIGetLawsAndRegulations_References_ItemsArray(data.Items, snapshot));
             }
             else
@@ -582,7 +582,7 @@ namespace AtlasQLNS.State
             return entity_;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetLawsAndRegulations_References_Items> MapIGetLawsAndRegulations_References_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetLawsAndRegulations_References_Items> MapIGetLawsAndRegulations_References_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -591,7 +591,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetLawsAndRegulations_References_Items>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetLawsAndRegulations_References_Items>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -601,7 +601,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetLawsAndRegulations_References_Items MapIGetLawsAndRegulations_References_Items(
+        private global::AtlasQLNS.IGetLawsAndRegulations_References_Items MapIGetLawsAndRegulations_References_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -670,15 +670,15 @@ namespace AtlasQLNS.State
 {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public partial class GetStandardsAndGuidanceResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetStandardsAndGuidanceResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetStandardsAndGuidanceResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetStandardsAndGuidance_References_Items_References>
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetStandardsAndGuidance_References_Items_References>
             _getStandardsAndGuidance_References_Items_ReferencesFromReferencesEntityMapper;
 
         public GetStandardsAndGuidanceResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.State.GetStandardsAndGuidance_References_Items_References>
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ReferencesEntity, global::AtlasQLNS.GetStandardsAndGuidance_References_Items_References>
                 getStandardsAndGuidance_References_Items_ReferencesFromReferencesEntityMapper)
         {
             _entityStore = entityStore ?? throw new System.ArgumentNullException(nameof(entityStore));
@@ -687,7 +687,7 @@ namespace AtlasQLNS.State
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType => typeof(IGetStandardsAndGuidanceResult);
 
-        public global::AtlasQLNS.State.GetStandardsAndGuidanceResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetStandardsAndGuidanceResult Create(global::StrawberryShake.IOperationResultDataInfo dataInfo, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -696,7 +696,7 @@ namespace AtlasQLNS.State
 
             if (dataInfo is global::AtlasQLNS.State.GetStandardsAndGuidanceResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetStandardsAndGuidanceResult(
+                return new global::AtlasQLNS.GetStandardsAndGuidanceResult(
                     MapIGetStandardsAndGuidance_References(resultInfo.References, snapshot));
             }
             else
@@ -705,7 +705,7 @@ namespace AtlasQLNS.State
             }
         }
 
-        private global::AtlasQLNS.State.IGetStandardsAndGuidance_References MapIGetStandardsAndGuidance_References(
+        private global::AtlasQLNS.IGetStandardsAndGuidance_References MapIGetStandardsAndGuidance_References(
             global::AtlasQLNS.State.ReferencesCollectionSegmentData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -714,12 +714,12 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            global::AtlasQLNS.State.IGetStandardsAndGuidance_References entity_ = null;
+            global::AtlasQLNS.IGetStandardsAndGuidance_References entity_ = null;
 
             if (data?.__typename.Equals("ReferencesCollectionSegment", global::System.StringComparison.Ordinal) ?? false)
             {
                 entity_ =
-                    new global::AtlasQLNS.State.GetStandardsAndGuidance_References_ReferencesCollectionSegment(
+                    new global::AtlasQLNS.GetStandardsAndGuidance_References_ReferencesCollectionSegment(
                         MapIGetStandardsAndGuidance_References_ItemsArray(data.Items, snapshot));
             }
             else
@@ -730,7 +730,7 @@ namespace AtlasQLNS.State
             return entity_;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetStandardsAndGuidance_References_Items> MapIGetStandardsAndGuidance_References_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetStandardsAndGuidance_References_Items> MapIGetStandardsAndGuidance_References_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?> list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -739,7 +739,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetStandardsAndGuidance_References_Items>();
+            var entityIdList = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetStandardsAndGuidance_References_Items>();
 
             foreach (global::StrawberryShake.EntityId? entityId in list)
             {
@@ -749,7 +749,7 @@ namespace AtlasQLNS.State
             return entityIdList;
         }
 
-        private global::AtlasQLNS.State.IGetStandardsAndGuidance_References_Items MapIGetStandardsAndGuidance_References_Items(
+        private global::AtlasQLNS.IGetStandardsAndGuidance_References_Items MapIGetStandardsAndGuidance_References_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {

@@ -17,17 +17,17 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetAssets_GetAssets_Items_AssetMappingsFromAssetMappingsEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.AssetMappingsEntity, global::AtlasQLNS.State.GetAssets_GetAssets_Items_AssetMappings>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.AssetMappingsEntity, global::AtlasQLNS.GetAssets_GetAssets_Items_AssetMappings>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         /// <summary>
         /// Nested mapper for the asset reference; required at construction.
         /// </summary>
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.State.GetAssets_GetAssets_Items_Asset_assets> _getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.GetAssets_GetAssets_Items_Asset_assets> _getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper;
 
         public GetAssets_GetAssets_Items_AssetMappingsFromAssetMappingsEntityMapper(
             global::StrawberryShake.IEntityStore entityStore, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.State.GetAssets_GetAssets_Items_Asset_assets> getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.GetAssets_GetAssets_Items_Asset_assets> getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper)
         {
             _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
             _getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper = getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper ?? throw new global::System.ArgumentNullException(nameof(getAssets_GetAssets_Items_Asset_AssetsFromassetsEntityMapper));
@@ -37,14 +37,14 @@ namespace AtlasQLNS.State
         /// The asset is resolved first, as the model constructor takes it as the first argument
         /// before the scalar fields.
         /// </summary>
-        public global::AtlasQLNS.State.GetAssets_GetAssets_Items_AssetMappings Map(global::AtlasQLNS.State.AssetMappingsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetAssets_GetAssets_Items_AssetMappings Map(global::AtlasQLNS.State.AssetMappingsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
                 snapshot = _entityStore.CurrentSnapshot;
             }
 
-            return new global::AtlasQLNS.State.GetAssets_GetAssets_Items_AssetMappings(
+            return new global::AtlasQLNS.GetAssets_GetAssets_Items_AssetMappings(
                 MapIGetAssets_GetAssets_Items_Asset(entity.Asset, (global::StrawberryShake.IEntityStoreSnapshot) snapshot), 
                 entity.Id, 
                 entity.DateCreated, 

@@ -17,7 +17,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetAssets_GetAssets_Items_Asset_assetsFromassetsEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.State.GetAssets_GetAssets_Items_Asset_assets>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.assetsEntity, global::AtlasQLNS.GetAssets_GetAssets_Items_Asset_assets>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -30,7 +30,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// The snapshot is filled in for the interface contract but never read here.
         /// </summary>
-        public global::AtlasQLNS.State.GetAssets_GetAssets_Items_Asset_assets Map(global::AtlasQLNS.State.assetsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetAssets_GetAssets_Items_Asset_assets Map(global::AtlasQLNS.State.assetsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -40,7 +40,7 @@ namespace AtlasQLNS.State
             // Over forty positional arguments, many of the same type; the order must track the
             // model's constructor exactly or values land in the wrong fields without a compile
             // error.
-            return new global::AtlasQLNS.State.GetAssets_GetAssets_Items_Asset_assets(
+            return new global::AtlasQLNS.GetAssets_GetAssets_Items_Asset_assets(
                 entity.Name, 
                 entity.AssetType, 
                 entity.BVirtual, 

@@ -18,7 +18,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetComponents_GetComponents_Items_ComponentsFromComponentsEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.State.GetComponents_GetComponents_Items_Components>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.GetComponents_GetComponents_Items_Components>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -31,7 +31,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// The snapshot is defaulted but unused, since no field is a reference.
         /// </summary>
-        public global::AtlasQLNS.State.GetComponents_GetComponents_Items_Components Map(global::AtlasQLNS.State.ComponentsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetComponents_GetComponents_Items_Components Map(global::AtlasQLNS.State.ComponentsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -40,7 +40,7 @@ namespace AtlasQLNS.State
 
             // Positional arguments in constructor order; adjacent id fields of the same type would
             // swap silently if reordered.
-            return new global::AtlasQLNS.State.GetComponents_GetComponents_Items_Components(
+            return new global::AtlasQLNS.GetComponents_GetComponents_Items_Components(
                 entity.Uuid, 
                 entity.Title, 
                 entity.Description, 

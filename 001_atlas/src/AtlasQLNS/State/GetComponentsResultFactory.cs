@@ -6,15 +6,15 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetComponentsResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetComponentsResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetComponentsResult>
         , global::StrawberryShake.IOperationResultDataFactory
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.State.GetComponents_GetComponents_Items_Components> _getComponents_GetComponents_Items_ComponentsFromComponentsEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.GetComponents_GetComponents_Items_Components> _getComponents_GetComponents_Items_ComponentsFromComponentsEntityMapper;
 
         public GetComponentsResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.State.GetComponents_GetComponents_Items_Components> getComponents_GetComponents_Items_ComponentsFromComponentsEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ComponentsEntity, global::AtlasQLNS.GetComponents_GetComponents_Items_Components> getComponents_GetComponents_Items_ComponentsFromComponentsEntityMapper)
         {
             _entityStore =
                 entityStore ??
@@ -25,9 +25,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetComponentsResult);
+            => typeof(global::AtlasQLNS.IGetComponentsResult);
 
-        public global::AtlasQLNS.State.GetComponentsResult Create(
+        public global::AtlasQLNS.GetComponentsResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = null)
         {
@@ -39,20 +39,20 @@ namespace AtlasQLNS.State
             // segment.
             if (dataInfo is global::AtlasQLNS.State.GetComponentsResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetComponentsResult(MapIGetComponents_GetComponents(resultInfo.GetComponents,
+                return new global::AtlasQLNS.GetComponentsResult(MapIGetComponents_GetComponents(resultInfo.GetComponents,
                     snapshot));
             }
 
             throw new global::System.ArgumentException("GetComponentsResultInfo expected.");
         }
 
-        private global::AtlasQLNS.State.IGetComponents_GetComponents? MapIGetComponents_GetComponents(
+        private global::AtlasQLNS.IGetComponents_GetComponents? MapIGetComponents_GetComponents(
             global::AtlasQLNS.State.ComponentsCollectionSegmentData? data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null) return null;
 
-            global::AtlasQLNS.State.IGetComponents_GetComponents? entityTypeInfo = null;
+            global::AtlasQLNS.IGetComponents_GetComponents? entityTypeInfo = null;
             // The type name is compared ordinally, so a differently cased or renamed segment type
             // falls to NotSupportedException instead of being mapped loosely.
             if (data?.__typename.Equals("ComponentsCollectionSegment", global::System.StringComparison.Ordinal) ==
@@ -60,11 +60,11 @@ namespace AtlasQLNS.State
             {
                 // Items may be null and pass through as null; only page info and total count are
                 // required.
-                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetComponents_GetComponents_Items>?
+                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetComponents_GetComponents_Items>?
                     mapped_items = MapIGetComponents_GetComponents_ItemsArray(data.Items, snapshot);
                 // Page info is mapped before the count check, so a response missing both fails on
                 // page info first.
-                global::AtlasQLNS.State.IGetComponents_GetComponents_PageInfo
+                global::AtlasQLNS.IGetComponents_GetComponents_PageInfo
                     mapped_pageInfo =
                         MapNonNullableIGetComponents_GetComponents_PageInfo(
                             data.PageInfo ?? throw new global::System.ArgumentNullException(), snapshot);
@@ -75,7 +75,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetComponents_GetComponents_ComponentsCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetComponents_GetComponents_ComponentsCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
             }
             else
             {
@@ -85,7 +85,7 @@ namespace AtlasQLNS.State
             return entityTypeInfo;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetComponents_GetComponents_Items>? MapIGetComponents_GetComponents_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetComponents_GetComponents_Items>? MapIGetComponents_GetComponents_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -96,7 +96,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetComponents_GetComponents_Items>();
+            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetComponents_GetComponents_Items>();
             // Order and length follow the incoming list; null ids are kept as null entries, not
             // dropped.
             foreach (var item in list)
@@ -110,7 +110,7 @@ namespace AtlasQLNS.State
             return items;
         }
 
-        private global::AtlasQLNS.State.IGetComponents_GetComponents_Items? MapIGetComponents_GetComponents_Items(
+        private global::AtlasQLNS.IGetComponents_GetComponents_Items? MapIGetComponents_GetComponents_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -133,11 +133,11 @@ namespace AtlasQLNS.State
             throw new global::System.NotSupportedException();
         }
 
-        private global::AtlasQLNS.State.IGetComponents_GetComponents_PageInfo MapNonNullableIGetComponents_GetComponents_PageInfo(
+        private global::AtlasQLNS.IGetComponents_GetComponents_PageInfo MapNonNullableIGetComponents_GetComponents_PageInfo(
             global::AtlasQLNS.State.CollectionSegmentInfoData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetComponents_GetComponents_PageInfo entityTypeInfo = null!;
+            global::AtlasQLNS.IGetComponents_GetComponents_PageInfo entityTypeInfo = null!;
             // Both paging flags must be present; either one null throws ArgumentNullException.
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
             {
@@ -151,7 +151,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetComponents_GetComponents_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetComponents_GetComponents_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
             }
             else
             {

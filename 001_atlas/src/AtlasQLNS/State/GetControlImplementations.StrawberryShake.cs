@@ -19,21 +19,21 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetControlImplementations_GetControlImplementations_Items_controlImplementationFromcontrolImplementationEntityMapper
-        : global::StrawberryShake.IEntityMapper<controlImplementationEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_controlImplementation>
+        : global::StrawberryShake.IEntityMapper<controlImplementationEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_controlImplementation>
     {
         /// <summary>
         /// Read only to supply a snapshot when the caller passes none.
         /// </summary>
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_security_controls> _getControlImplementations_GetControlImplementations_Items_Control_Security_ControlsFromsecurity_ControlsEntityMapper;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> _getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> _getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_security_controls> _getControlImplementations_GetControlImplementations_Items_Control_Security_ControlsFromsecurity_ControlsEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> _getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> _getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper;
 
         public GetControlImplementations_GetControlImplementations_Items_controlImplementationFromcontrolImplementationEntityMapper(
             global::StrawberryShake.IEntityStore entityStore, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_security_controls> getControlImplementations_GetControlImplementations_Items_Control_Security_ControlsFromsecurity_ControlsEntityMapper, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_security_controls> getControlImplementations_GetControlImplementations_Items_Control_Security_ControlsFromsecurity_ControlsEntityMapper, 
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper, 
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper)
         {
             // Every dependency is required, so a missing registration fails at construction rather
             // than during the first mapping.
@@ -47,7 +47,7 @@ namespace AtlasQLNS.State
         /// Scalar fields are copied in constructor order; only the Control reference is resolved
         /// through the snapshot.
         /// </summary>
-        public global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_controlImplementation Map(global::AtlasQLNS.State.controlImplementationEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_controlImplementation Map(global::AtlasQLNS.State.controlImplementationEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             // Callers that pass no snapshot read from whatever the store holds at this moment.
             if (snapshot is null)
@@ -55,7 +55,7 @@ namespace AtlasQLNS.State
                 snapshot = _entityStore.CurrentSnapshot;
             }
 
-            return new global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_controlImplementation(
+            return new global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_controlImplementation(
                 entity.Id, 
                 entity.Uuid, 
                 entity.ControlID, 

@@ -17,7 +17,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -31,7 +31,7 @@ namespace AtlasQLNS.State
         /// The snapshot is resolved for interface conformity but unused, since the model holds only
         /// scalars.
         /// </summary>
-        public global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective Map(global::AtlasQLNS.State.ControlObjectiveEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective Map(global::AtlasQLNS.State.ControlObjectiveEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -40,7 +40,7 @@ namespace AtlasQLNS.State
 
             // Argument order must match the model's constructor, since both values come from the
             // same entity.
-            return new global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective(
+            return new global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective(
                 entity.Name, 
                 entity.Description);
         }

@@ -17,7 +17,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -30,7 +30,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// The snapshot default is filled in but not read, as no references are resolved.
         /// </summary>
-        public global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter Map(global::AtlasQLNS.State.ControlParameterEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter Map(global::AtlasQLNS.State.ControlParameterEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -39,7 +39,7 @@ namespace AtlasQLNS.State
 
             // Positional arguments: reordering entity fields would silently swap values of the
             // same type.
-            return new global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter(
+            return new global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter(
                 entity.Id, 
                 entity.Uuid, 
                 entity.DataType, 

@@ -19,19 +19,19 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetControlImplementations_GetControlImplementations_Items_Control_security_controlsFromsecurity_controlsEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_security_controls>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_controlsEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_security_controls>
     {
         /// <summary>
         /// Used only to fill in a snapshot when none is given.
         /// </summary>
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> _getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> _getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> _getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> _getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper;
 
         public GetControlImplementations_GetControlImplementations_Items_Control_security_controlsFromsecurity_controlsEntityMapper(
             global::StrawberryShake.IEntityStore entityStore, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlObjectiveEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjective> getControlImplementations_GetControlImplementations_Items_Control_ControlObjectives_ControlObjectiveFromControlObjectiveEntityMapper, 
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.ControlParameterEntity, global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameter> getControlImplementations_GetControlImplementations_Items_Control_Parameters_ControlParameterFromControlParameterEntityMapper)
         {
             // All three dependencies are required and checked here, at construction.
             _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
@@ -43,7 +43,7 @@ namespace AtlasQLNS.State
         /// Both lists are resolved against the same snapshot, so they reflect one store state even
         /// if the store changes during mapping.
         /// </summary>
-        public global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_security_controls Map(global::AtlasQLNS.State.security_controlsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_security_controls Map(global::AtlasQLNS.State.security_controlsEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -51,7 +51,7 @@ namespace AtlasQLNS.State
             }
 
             // The control id is copied as is; the two lists are resolved from entity references.
-            return new global::AtlasQLNS.State.GetControlImplementations_GetControlImplementations_Items_Control_security_controls(
+            return new global::AtlasQLNS.GetControlImplementations_GetControlImplementations_Items_Control_security_controls(
                 entity.ControlId, 
                 MapIGetControlImplementations_GetControlImplementations_Items_Control_ControlObjectivesArray(entity.ControlObjectives, (global::StrawberryShake.IEntityStoreSnapshot) snapshot), 
                 MapIGetControlImplementations_GetControlImplementations_Items_Control_ParametersArray(entity.Parameters, (global::StrawberryShake.IEntityStoreSnapshot) snapshot));

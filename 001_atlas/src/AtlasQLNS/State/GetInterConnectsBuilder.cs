@@ -8,7 +8,7 @@ using StrawberryShake.Serialization;
 namespace AtlasQLNS.State
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
-    public class GetInterConnectsBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.State.IGetInterConnectsResult>
+    public class GetInterConnectsBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.IGetInterConnectsResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -20,7 +20,7 @@ namespace AtlasQLNS.State
         public GetInterConnectsBuilder(
             global::StrawberryShake.IEntityStore entityStore,
             global::StrawberryShake.IEntityIdSerializer idSerializer,
-            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetInterConnectsResult> resultDataFactory,
+            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetInterConnectsResult> resultDataFactory,
             global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
         {
             // A null serializerResolver is not checked and surfaces as a NullReferenceException on
@@ -37,7 +37,7 @@ namespace AtlasQLNS.State
             _dateTimeParser = serializerResolver.GetLeafValueParser<string, DateTimeOffset>("DateTime") ?? throw new ArgumentException("No serializer for type `DateTime` found.");
         }
 
-        protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetInterConnectsResult> ResultDataFactory
+        protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetInterConnectsResult> ResultDataFactory
         {
             get;
         }

@@ -12,7 +12,7 @@ namespace AtlasQLNS.State
     [GeneratedCode("StrawberryShake", "13.0.5.0")]
     public class GetMasterAssessmentByIdBuilder
         : global::StrawberryShake.OperationResultBuilder<
-            global::AtlasQLNS.State.IGetMasterAssessmentByIdResult>
+            global::AtlasQLNS.IGetMasterAssessmentByIdResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -25,7 +25,7 @@ namespace AtlasQLNS.State
         public GetMasterAssessmentByIdBuilder(
             global::StrawberryShake.IEntityStore entityStore,
             global::StrawberryShake.IEntityIdSerializer idSerializer,
-            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetMasterAssessmentByIdResult> resultDataFactory,
+            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetMasterAssessmentByIdResult> resultDataFactory,
             global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
         {
 #pragma warning disable CA1062
@@ -57,7 +57,7 @@ namespace AtlasQLNS.State
 #pragma warning restore CA1062
         }
 
-        protected override IOperationResultDataFactory<global::AtlasQLNS.State.IGetMasterAssessmentByIdResult> ResultDataFactory { get; }
+        protected override IOperationResultDataFactory<global::AtlasQLNS.IGetMasterAssessmentByIdResult> ResultDataFactory { get; }
 
         protected override IOperationResultDataInfo BuildData(JsonElement obj)
         {

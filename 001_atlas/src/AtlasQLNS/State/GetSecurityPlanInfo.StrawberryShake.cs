@@ -18,18 +18,18 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plansFromsecurity_plansEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         /// <summary>
         /// Only the facility is an entity reference; owner and officer are embedded data and need
         /// no mapper.
         /// </summary>
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper;
 
         public GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plansFromsecurity_plansEntityMapper(
             global::StrawberryShake.IEntityStore entityStore, 
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper)
         {
             _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
             _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper = getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper ?? throw new global::System.ArgumentNullException(nameof(getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper));
@@ -38,7 +38,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// All three nested values use the same snapshot, so they reflect one store state.
         /// </summary>
-        public global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans Map(global::AtlasQLNS.State.security_plansEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans Map(global::AtlasQLNS.State.security_plansEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -47,7 +47,7 @@ namespace AtlasQLNS.State
 
             // Argument order must match the model's constructor; many date and string fields share
             // types.
-            return new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans(
+            return new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans(
                 entity.Id, 
                 entity.Uuid, 
                 entity.SystemName, 
@@ -105,7 +105,7 @@ namespace AtlasQLNS.State
         /// Owner data is embedded, so it is built from the data object and the snapshot is unused.
         /// </summary>
         private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner(
-            global::AtlasQLNS.atlasUserData data,
+            global::AtlasQLNS.State.atlasUserData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
@@ -118,7 +118,7 @@ namespace AtlasQLNS.State
             // The __typename check is the type dispatch; only atlasUser is supported.
             if (data?.__typename.Equals("atlasUser", global::System.StringComparison.Ordinal) == true)
             {
-                model = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner_atlasUser(
+                model = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner_atlasUser(
                     data.FirstName, 
                     data.LastName, 
                     data.Email, 
@@ -138,7 +138,7 @@ namespace AtlasQLNS.State
         /// Same rules as the system owner: null data gives null, and only atlasUser is accepted.
         /// </summary>
         private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer(
-            global::AtlasQLNS.atlasUserData data,
+            global::AtlasQLNS.State.atlasUserData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null)
@@ -151,7 +151,7 @@ namespace AtlasQLNS.State
             // Ordinal comparison, so the typename must match exactly, including case.
             if (data?.__typename.Equals("atlasUser", global::System.StringComparison.Ordinal) == true)
             {
-                model = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer_atlasUser(
+                model = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer_atlasUser(
                     data.FirstName, 
                     data.LastName, 
                     data.Email, 

@@ -12,7 +12,7 @@ namespace AtlasQLNS.State
 {
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetSecurityPlanInfoBuilder
-        : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.State.IGetSecurityPlanInfoResult>
+        : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.IGetSecurityPlanInfoResult>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
         private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -29,7 +29,7 @@ namespace AtlasQLNS.State
         public GetSecurityPlanInfoBuilder(
             global::StrawberryShake.IEntityStore entityStore,
             global::StrawberryShake.IEntityIdSerializer idSerializer,
-            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetSecurityPlanInfoResult> resultDataFactory,
+            global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetSecurityPlanInfoResult> resultDataFactory,
             global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
         {
             _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
@@ -47,7 +47,7 @@ namespace AtlasQLNS.State
                 throw new global::System.ArgumentException("No serializer for type `Boolean` found.");
         }
 
-        protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetSecurityPlanInfoResult> ResultDataFactory { get; }
+        protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetSecurityPlanInfoResult> ResultDataFactory { get; }
 
         protected override global::StrawberryShake.IOperationResultDataInfo BuildData(global::System.Text.Json.JsonElement obj)
         {

@@ -6,20 +6,20 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetSecurityPlanInfoResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetSecurityPlanInfoResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetSecurityPlanInfoResult>
         , global::StrawberryShake.IOperationResultDataFactory
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Security_PlansFromsecurity_PlansEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Security_PlansFromsecurity_PlansEntityMapper;
         /// <summary>
         /// This mapper serves the facility reference of a plan item.
         /// </summary>
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> _getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper;
 
         public GetSecurityPlanInfoResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Security_PlansFromsecurity_PlansEntityMapper,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.security_plansEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_security_plans> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Security_PlansFromsecurity_PlansEntityMapper,
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities> getSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_FacilitiesFromfacilitiesEntityMapper)
         {
             _entityStore =
                 entityStore ??
@@ -33,9 +33,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetSecurityPlanInfoResult);
+            => typeof(global::AtlasQLNS.IGetSecurityPlanInfoResult);
 
-        public global::AtlasQLNS.State.GetSecurityPlanInfoResult Create(
+        public global::AtlasQLNS.GetSecurityPlanInfoResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = null)
         {
@@ -45,28 +45,28 @@ namespace AtlasQLNS.State
             // Only security plan result info is accepted; anything else throws ArgumentException.
             if (dataInfo is global::AtlasQLNS.State.GetSecurityPlanInfoResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetSecurityPlanInfoResult(MapIGetSecurityPlanInfo_GetSecurityPlanInfo(resultInfo.GetSecurityPlanInfo,
+                return new global::AtlasQLNS.GetSecurityPlanInfoResult(MapIGetSecurityPlanInfo_GetSecurityPlanInfo(resultInfo.GetSecurityPlanInfo,
                     snapshot));
             }
 
             throw new global::System.ArgumentException("GetSecurityPlanInfoResultInfo expected.");
         }
 
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo? MapIGetSecurityPlanInfo_GetSecurityPlanInfo(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo? MapIGetSecurityPlanInfo_GetSecurityPlanInfo(
             global::AtlasQLNS.State.SecurityPlansCollectionSegmentData? data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null) return null;
 
-            global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo? entityTypeInfo = null;
+            global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo? entityTypeInfo = null;
             // Ordinal match on the segment type name; any other name throws NotSupportedException.
             if (data?.__typename.Equals("SecurityPlansCollectionSegment", global::System.StringComparison.Ordinal) ==
                 true)
             {
                 // Items may be null and pass through; page info and total count are required.
-                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>?
+                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>?
                     mapped_items = MapIGetSecurityPlanInfo_GetSecurityPlanInfo_ItemsArray(data.Items, snapshot);
-                global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo
+                global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo
                     mapped_pageInfo =
                         MapNonNullableIGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo(
                             data.PageInfo ?? throw new global::System.ArgumentNullException(), snapshot);
@@ -76,7 +76,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_SecurityPlansCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_SecurityPlansCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
             }
             else
             {
@@ -86,7 +86,7 @@ namespace AtlasQLNS.State
             return entityTypeInfo;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -96,7 +96,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>();
+            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items>();
             // Null ids become null entries, keeping the list's order and length.
             foreach (var item in list)
             {
@@ -109,7 +109,7 @@ namespace AtlasQLNS.State
             return items;
         }
 
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -134,7 +134,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// Resolves a facility by id from the snapshot; a null id gives a null facility.
         /// </summary>
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -158,19 +158,19 @@ namespace AtlasQLNS.State
         /// Owner contact is built straight from the user data, not looked up in the store; null
         /// data gives a null owner.
         /// </summary>
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner(
             global::AtlasQLNS.State.atlasUserData? data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null) return null;
 
-            global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner? entityTypeInfo = null;
+            global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner? entityTypeInfo = null;
             if (data?.__typename.Equals("atlasUser", global::System.StringComparison.Ordinal) ==
                 true)
             {
                 // Name, email and phone are copied as given, with no presence check on any of
                 // them.
-                entityTypeInfo = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner_atlasUser(data.FirstName, data.LastName, data.Email, data.PhoneNumber);
+                entityTypeInfo = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_SystemOwner_atlasUser(data.FirstName, data.LastName, data.Email, data.PhoneNumber);
             }
             else
             {
@@ -183,18 +183,18 @@ namespace AtlasQLNS.State
         /// <summary>
         /// Same mapping as the owner, producing the security officer's contact type.
         /// </summary>
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer? MapIGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer(
             global::AtlasQLNS.State.atlasUserData? data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null) return null;
 
-            global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer? entityTypeInfo = null;
+            global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer? entityTypeInfo = null;
             // Only the "atlasUser" type name is accepted; any other throws NotSupportedException.
             if (data?.__typename.Equals("atlasUser", global::System.StringComparison.Ordinal) ==
                 true)
             {
-                entityTypeInfo = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer_atlasUser(data.FirstName, data.LastName, data.Email, data.PhoneNumber);
+                entityTypeInfo = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_PlanInformationSystemSecurityOfficer_atlasUser(data.FirstName, data.LastName, data.Email, data.PhoneNumber);
             }
             else
             {
@@ -204,11 +204,11 @@ namespace AtlasQLNS.State
             return entityTypeInfo;
         }
 
-        private global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo MapNonNullableIGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo(
+        private global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo MapNonNullableIGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo(
             global::AtlasQLNS.State.CollectionSegmentInfoData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo entityTypeInfo = null!;
+            global::AtlasQLNS.IGetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo entityTypeInfo = null!;
             // Both paging flags are required; a null in either throws ArgumentNullException.
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
             {
@@ -222,7 +222,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
             }
             else
             {

@@ -17,7 +17,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilitiesFromfacilitiesEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.facilitiesEntity, global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -30,14 +30,14 @@ namespace AtlasQLNS.State
         /// <summary>
         /// The snapshot is defaulted for the interface but never read.
         /// </summary>
-        public global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities Map(global::AtlasQLNS.State.facilitiesEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities Map(global::AtlasQLNS.State.facilitiesEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
                 snapshot = _entityStore.CurrentSnapshot;
             }
 
-            return new global::AtlasQLNS.State.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities(
+            return new global::AtlasQLNS.GetSecurityPlanInfo_GetSecurityPlanInfo_Items_Facility_facilities(
                 entity.Id, 
                 entity.Name, 
                 entity.Address);

@@ -17,7 +17,7 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetStakeHolders_GetStakeHolders_Items_StakeholdersFromStakeholdersEntityMapper
-        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_Items_Stakeholders>
+        : global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.GetStakeHolders_GetStakeHolders_Items_Stakeholders>
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
 
@@ -30,7 +30,7 @@ namespace AtlasQLNS.State
         /// <summary>
         /// No references to resolve, so the snapshot defaulting has no effect on the result.
         /// </summary>
-        public global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_Items_Stakeholders Map(global::AtlasQLNS.State.StakeholdersEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
+        public global::AtlasQLNS.GetStakeHolders_GetStakeHolders_Items_Stakeholders Map(global::AtlasQLNS.State.StakeholdersEntity entity, global::StrawberryShake.IEntityStoreSnapshot snapshot = null)
         {
             if (snapshot is null)
             {
@@ -39,7 +39,7 @@ namespace AtlasQLNS.State
 
             // The string fields are positional and interchangeable by type, so their order must
             // match the constructor.
-            return new global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_Items_Stakeholders(
+            return new global::AtlasQLNS.GetStakeHolders_GetStakeHolders_Items_Stakeholders(
                 entity.Id, 
                 entity.Name, 
                 entity.Title, 

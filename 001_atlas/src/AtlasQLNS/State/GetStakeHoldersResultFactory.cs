@@ -6,15 +6,15 @@ namespace AtlasQLNS.State
     /// </summary>
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("StrawberryShake", "13.0.5.0")]
     public class GetStakeHoldersResultFactory
-        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.GetStakeHoldersResult>
+        : global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.GetStakeHoldersResult>
         , global::StrawberryShake.IOperationResultDataFactory
     {
         private readonly global::StrawberryShake.IEntityStore _entityStore;
-        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_Items_Stakeholders> _getStakeHolders_GetStakeHolders_Items_StakeholdersFromStakeholdersEntityMapper;
+        private readonly global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.GetStakeHolders_GetStakeHolders_Items_Stakeholders> _getStakeHolders_GetStakeHolders_Items_StakeholdersFromStakeholdersEntityMapper;
 
         public GetStakeHoldersResultFactory(
             global::StrawberryShake.IEntityStore entityStore,
-            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_Items_Stakeholders> getStakeHolders_GetStakeHolders_Items_StakeholdersFromStakeholdersEntityMapper)
+            global::StrawberryShake.IEntityMapper<global::AtlasQLNS.State.StakeholdersEntity, global::AtlasQLNS.GetStakeHolders_GetStakeHolders_Items_Stakeholders> getStakeHolders_GetStakeHolders_Items_StakeholdersFromStakeholdersEntityMapper)
         {
             _entityStore =
                 entityStore ??
@@ -25,9 +25,9 @@ namespace AtlasQLNS.State
         }
 
         global::System.Type global::StrawberryShake.IOperationResultDataFactory.ResultType
-            => typeof(global::AtlasQLNS.State.IGetStakeHoldersResult);
+            => typeof(global::AtlasQLNS.IGetStakeHoldersResult);
 
-        public global::AtlasQLNS.State.GetStakeHoldersResult Create(
+        public global::AtlasQLNS.GetStakeHoldersResult Create(
             global::StrawberryShake.IOperationResultDataInfo dataInfo,
             global::StrawberryShake.IEntityStoreSnapshot? snapshot = null)
         {
@@ -37,29 +37,29 @@ namespace AtlasQLNS.State
             // Only stakeholders result info is accepted; anything else throws ArgumentException.
             if (dataInfo is global::AtlasQLNS.State.GetStakeHoldersResultInfo resultInfo)
             {
-                return new global::AtlasQLNS.State.GetStakeHoldersResult(MapIGetStakeHolders_GetStakeHolders(resultInfo.GetStakeHolders,
+                return new global::AtlasQLNS.GetStakeHoldersResult(MapIGetStakeHolders_GetStakeHolders(resultInfo.GetStakeHolders,
                     snapshot));
             }
 
             throw new global::System.ArgumentException("GetStakeHoldersResultInfo expected.");
         }
 
-        private global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders? MapIGetStakeHolders_GetStakeHolders(
+        private global::AtlasQLNS.IGetStakeHolders_GetStakeHolders? MapIGetStakeHolders_GetStakeHolders(
             global::AtlasQLNS.State.StakeholdersCollectionSegmentData? data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
             if (data is null) return null;
 
-            global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders? entityTypeInfo = null;
+            global::AtlasQLNS.IGetStakeHolders_GetStakeHolders? entityTypeInfo = null;
             // Ordinal match on the segment type name; any other name throws NotSupportedException.
             if (data?.__typename.Equals("StakeholdersCollectionSegment", global::System.StringComparison.Ordinal) ==
                 true)
             {
                 // Items may be null and are passed on as null; page info and total count are
                 // required.
-                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_Items>?
+                global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_Items>?
                     mapped_items = MapIGetStakeHolders_GetStakeHolders_ItemsArray(data.Items, snapshot);
-                global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_PageInfo
+                global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_PageInfo
                     mapped_pageInfo =
                         MapNonNullableIGetStakeHolders_GetStakeHolders_PageInfo(
                             data.PageInfo ?? throw new global::System.ArgumentNullException(), snapshot);
@@ -69,7 +69,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_StakeholdersCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetStakeHolders_GetStakeHolders_StakeholdersCollectionSegment(mapped_items, mapped_pageInfo, mapped_totalCount.Value);
             }
             else
             {
@@ -79,7 +79,7 @@ namespace AtlasQLNS.State
             return entityTypeInfo;
         }
 
-        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_Items>? MapIGetStakeHolders_GetStakeHolders_ItemsArray(
+        private global::System.Collections.Generic.IReadOnlyList<global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_Items>? MapIGetStakeHolders_GetStakeHolders_ItemsArray(
             global::System.Collections.Generic.IReadOnlyList<global::StrawberryShake.EntityId?>? list,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -89,7 +89,7 @@ namespace AtlasQLNS.State
                 return null;
             }
 
-            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_Items>();
+            var items = new global::System.Collections.Generic.List<global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_Items>();
             // Null ids become null entries so the output keeps the server's order and length.
             foreach (var item in list)
             {
@@ -102,7 +102,7 @@ namespace AtlasQLNS.State
             return items;
         }
 
-        private global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_Items? MapIGetStakeHolders_GetStakeHolders_Items(
+        private global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_Items? MapIGetStakeHolders_GetStakeHolders_Items(
             global::StrawberryShake.EntityId? entityId,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
@@ -123,11 +123,11 @@ namespace AtlasQLNS.State
             throw new global::System.NotSupportedException();
         }
 
-        private global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_PageInfo MapNonNullableIGetStakeHolders_GetStakeHolders_PageInfo(
+        private global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_PageInfo MapNonNullableIGetStakeHolders_GetStakeHolders_PageInfo(
             global::AtlasQLNS.State.CollectionSegmentInfoData data,
             global::StrawberryShake.IEntityStoreSnapshot snapshot)
         {
-            global::AtlasQLNS.State.IGetStakeHolders_GetStakeHolders_PageInfo entityTypeInfo = null!;
+            global::AtlasQLNS.IGetStakeHolders_GetStakeHolders_PageInfo entityTypeInfo = null!;
             // Both paging flags are required; a null in either throws before the page info object
             // is built.
             if (data.__typename.Equals("CollectionSegmentInfo", global::System.StringComparison.Ordinal))
@@ -142,7 +142,7 @@ namespace AtlasQLNS.State
                 {
                     throw new global::System.ArgumentNullException();
                 }
-                entityTypeInfo = new global::AtlasQLNS.State.GetStakeHolders_GetStakeHolders_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
+                entityTypeInfo = new global::AtlasQLNS.GetStakeHolders_GetStakeHolders_PageInfo_CollectionSegmentInfo(mapped_hasNextPage.Value, mapped_hasPreviousPage.Value);
             }
             else
             {

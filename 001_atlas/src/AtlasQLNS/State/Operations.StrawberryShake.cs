@@ -15,7 +15,7 @@ using AtlasQLNS.State;
 // ReSharper disable RedundantNameQualifier
 // ReSharper disable InconsistentNaming
 
-public class GetRisksWithMitigationBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.State.IGetRisksWithMitigationResult>
+public class GetRisksWithMitigationBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.IGetRisksWithMitigationResult>
 {
     private readonly global::StrawberryShake.IEntityStore _entityStore;
     private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -27,7 +27,7 @@ public class GetRisksWithMitigationBuilder : global::StrawberryShake.OperationRe
     /// The leaf parsers are resolved once, here. A missing scalar serializer fails at construction
     /// with ArgumentException rather than on the first response.
     /// </summary>
-    public GetRisksWithMitigationBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetRisksWithMitigationResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
+    public GetRisksWithMitigationBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetRisksWithMitigationResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
     {
         _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
         _idSerializer = idSerializer ?? throw new global::System.ArgumentNullException(nameof(idSerializer));
@@ -37,7 +37,7 @@ public class GetRisksWithMitigationBuilder : global::StrawberryShake.OperationRe
         _DateTime_Parser = serializerResolver.GetLeafValueParser<string, global::System.DateTimeOffset>("DateTime") ?? throw new global::System.ArgumentException("No serializer for type `DateTime` found.");
     }
 
-    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetRisksWithMitigationResult> ResultDataFactory { get; }
+    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetRisksWithMitigationResult> ResultDataFactory { get; }
 
     /// <summary>
     /// All entity writes happen inside one store update session, so a response either lands in the
@@ -230,7 +230,7 @@ public class GetRisksWithMitigationBuilder : global::StrawberryShake.OperationRe
 // ReSharper disable RedundantNameQualifier
 // ReSharper disable InconsistentNaming
 
-public class GetLawsAndRegulationsBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.State.IGetLawsAndRegulationsResult>
+public class GetLawsAndRegulationsBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.IGetLawsAndRegulationsResult>
 {
     private readonly global::StrawberryShake.IEntityStore _entityStore;
     private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -238,7 +238,7 @@ public class GetLawsAndRegulationsBuilder : global::StrawberryShake.OperationRes
     private readonly global::StrawberryShake.Serialization.ILeafValueParser<string, string> _String_Parser;
     private readonly global::StrawberryShake.Serialization.ILeafValueParser<string, global::System.DateTimeOffset> _DateTime_Parser;
 
-    public GetLawsAndRegulationsBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetLawsAndRegulationsResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
+    public GetLawsAndRegulationsBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetLawsAndRegulationsResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
     {
         _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
         _idSerializer = idSerializer ?? throw new global::System.ArgumentNullException(nameof(idSerializer));
@@ -248,7 +248,7 @@ public class GetLawsAndRegulationsBuilder : global::StrawberryShake.OperationRes
         _DateTime_Parser = serializerResolver.GetLeafValueParser<string, global::System.DateTimeOffset>("DateTime") ?? throw new global::System.ArgumentException("No serializer for type `DateTime` found.");
     }
 
-    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetLawsAndRegulationsResult> ResultDataFactory { get; }
+    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetLawsAndRegulationsResult> ResultDataFactory { get; }
 
     /// <summary>
     /// Same flow as the risks builder: one update session, and a snapshot version captured after
@@ -404,7 +404,7 @@ public class GetLawsAndRegulationsBuilder : global::StrawberryShake.OperationRes
 // ReSharper disable RedundantNameQualifier
 // ReSharper disable InconsistentNaming
 
-public class GetStandardsAndGuidanceBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.State.IGetStandardsAndGuidanceResult>
+public class GetStandardsAndGuidanceBuilder : global::StrawberryShake.OperationResultBuilder<global::AtlasQLNS.IGetStandardsAndGuidanceResult>
 {
     private readonly global::StrawberryShake.IEntityStore _entityStore;
     private readonly global::StrawberryShake.IEntityIdSerializer _idSerializer;
@@ -412,7 +412,7 @@ public class GetStandardsAndGuidanceBuilder : global::StrawberryShake.OperationR
     private readonly global::StrawberryShake.Serialization.ILeafValueParser<string, string> _String_Parser;
     private readonly global::StrawberryShake.Serialization.ILeafValueParser<string, global::System.DateTimeOffset> _DateTime_Parser;
 
-    public GetStandardsAndGuidanceBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetStandardsAndGuidanceResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
+    public GetStandardsAndGuidanceBuilder(global::StrawberryShake.IEntityStore entityStore,global::StrawberryShake.IEntityIdSerializer idSerializer,global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetStandardsAndGuidanceResult> resultDataFactory,global::StrawberryShake.Serialization.ISerializerResolver serializerResolver)
     {
         _entityStore = entityStore ?? throw new global::System.ArgumentNullException(nameof(entityStore));
         _idSerializer = idSerializer ?? throw new global::System.ArgumentNullException(nameof(idSerializer));
@@ -422,7 +422,7 @@ public class GetStandardsAndGuidanceBuilder : global::StrawberryShake.OperationR
         _DateTime_Parser = serializerResolver.GetLeafValueParser<string, global::System.DateTimeOffset>("DateTime") ?? throw new global::System.ArgumentException("No serializer for type `DateTime` found.");
     }
 
-    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.State.IGetStandardsAndGuidanceResult> ResultDataFactory { get; }
+    protected override global::StrawberryShake.IOperationResultDataFactory<global::AtlasQLNS.IGetStandardsAndGuidanceResult> ResultDataFactory { get; }
 
     /// <summary>
     /// This builder writes the same ReferencesEntity type as the laws builder. Both operations
