@@ -1,7 +1,7 @@
 // Stand-in for [UseOffsetPaging] of HotChocolate.Types.OffsetPagination: that package is served only as
 // 14.0.0-rc.1, an older line than the HotChocolate 15 the web API runs on. It does what the GraphQL types
 // (atlas/Graphql) and the program's own AtlasQL client ask of it: `skip`/`take` arguments on a field that
-// returns IQueryable<T>, answered with a {T}CollectionSegment { items, pageInfo { hasNextPage
+// returns IQueryable<T>, answered with a {Field}CollectionSegment { items, pageInfo { hasNextPage
 // hasPreviousPage }, totalCount }. As in HotChocolate, a missing `take` gives 10 rows and more than 50 is
 // refused.
 using System.Collections.Concurrent;
@@ -26,7 +26,11 @@ public sealed class UseOffsetPagingAttribute : ObjectFieldDescriptorAttribute
         var itemType = QueryableFieldType.ItemType(member);
         descriptor.Argument("skip", a => a.Type<IntType>());
         descriptor.Argument("take", a => a.Type<IntType>());
-        descriptor.Type(typeof(CollectionSegmentType<>).MakeGenericType(itemType));
+        // Named after the field, as HotChocolate 13 (the first commit's) names a segment: field
+        // `securityPlans` answers a SecurityPlansCollectionSegment, the __typename the AtlasQL client checks.
+        var fieldName = context.Naming.GetMemberName(member, MemberKind.ObjectField);
+        var segmentName = char.ToUpperInvariant(fieldName[0]) + fieldName.Substring(1) + "CollectionSegment";
+        descriptor.Type((IOutputType)Activator.CreateInstance(typeof(CollectionSegmentType<>).MakeGenericType(itemType), segmentName)!);
         var page = Pager.For(itemType);
         descriptor.Use(next => async ctx =>
         {
@@ -109,9 +113,16 @@ public sealed class CollectionSegmentInfo
 
 public sealed class CollectionSegmentType<T> : ObjectType<CollectionSegment<T>>
 {
+    private readonly string _name;
+
+    public CollectionSegmentType(string name)
+    {
+        _name = name;
+    }
+
     protected override void Configure(IObjectTypeDescriptor<CollectionSegment<T>> descriptor)
     {
-        descriptor.Name(descriptor.Extend().Context.Naming.GetTypeName(typeof(T)) + "CollectionSegment");
+        descriptor.Name(_name);
         descriptor.BindFieldsExplicitly();
         descriptor.Field(x => x.Items);
         descriptor.Field(x => x.PageInfo).Type<NonNullType<CollectionSegmentInfoType>>();

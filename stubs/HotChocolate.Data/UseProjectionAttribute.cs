@@ -57,7 +57,10 @@ public sealed class UseProjectionAttribute : ObjectFieldDescriptorAttribute
             var bound = new HashSet<PropertyInfo>();
             foreach (var child in ctx.GetSelections(objectType, selection, true))
             {
-                if (child.Field.Member is not PropertyInfo property || !property.CanWrite
+                if (child.Field.Member is not PropertyInfo selected)
+                    continue;
+                var property = Stored(type, selected);
+                if (!property.CanWrite
                     || !property.DeclaringType!.IsAssignableFrom(type)
                     || property.GetCustomAttribute<NotMappedAttribute>() != null || !bound.Add(property))
                     continue;
@@ -68,6 +71,20 @@ public sealed class UseProjectionAttribute : ObjectFieldDescriptorAttribute
             }
             return Expression.MemberInit(Expression.New(type), bindings);
         }
+
+        /// <summary>
+        /// An alias of the key (`ID { get => Id; set => Id = value; }`, the field `id` of several models)
+        /// holds no column of its own: its auto-property twin is read and set instead, else every row's
+        /// id read 0.
+        /// </summary>
+        private static PropertyInfo Stored(Type type, PropertyInfo property) =>
+            IsAuto(property)
+                ? property
+                : type.GetProperties().FirstOrDefault(p => p != property && IsAuto(p)
+                      && string.Equals(p.Name, property.Name, StringComparison.OrdinalIgnoreCase)) ?? property;
+
+        private static bool IsAuto(PropertyInfo property) =>
+            property.DeclaringType!.GetField($"<{property.Name}>k__BackingField", BindingFlags.Instance | BindingFlags.NonPublic) != null;
 
         private static Expression Nested(IResolverContext ctx, ISelection selection, MemberExpression member)
         {

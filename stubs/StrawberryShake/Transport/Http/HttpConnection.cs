@@ -4,7 +4,7 @@
 // body that isn't JSON comes back as the response's exception.
 #nullable enable
 using System.Net.Http;
-using System.Net.Http.Json;
+using System.Net.Http.Headers;
 using System.Text;
 using System.Text.Json;
 
@@ -34,7 +34,10 @@ namespace StrawberryShake.Transport.Http
                 using var client = _createClient();
                 using var message = new HttpRequestMessage(HttpMethod.Post, client.BaseAddress)
                 {
-                    Content = JsonContent.Create(body)
+                    Content = new ByteArrayContent(JsonSerializer.SerializeToUtf8Bytes(body))
+                    {
+                        Headers = { ContentType = new MediaTypeHeaderValue("application/json") { CharSet = "utf-8" } }
+                    }
                 };
                 message.Headers.Accept.ParseAdd("application/graphql-response+json");
                 message.Headers.Accept.ParseAdd("application/json");

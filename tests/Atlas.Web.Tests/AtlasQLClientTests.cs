@@ -1,0 +1,154 @@
+using System.Net;
+using System.Net.Http.Headers;
+using System.Net.Sockets;
+using System.Text;
+using Atlas.Exports.Services;
+using AtlasQLNS;
+using Microsoft.Data.Sqlite;
+using Microsoft.Extensions.DependencyInjection;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// The generated AtlasQL client (AddAtlasQL, with the HTTP client configured as ServicesInjection does)
+/// against the running program's /graphql: a tenant administrator's plan and components come back as
+/// the queries' typed results, one per record, through GraphQlQueryService's paging as the OSCAL
+/// export's prefetch runs it.
+/// </summary>
+[Collection(nameof(StartTests))]
+public class AtlasQLClientTests
+{
+    private const string Password = "Client-Test-Pw-42!";
+
+    [Fact]
+    public async Task QueriesReturnThePlanAndItsComponentsAsTypedResults()
+    {
+        var folder = Directory.CreateTempSubdirectory("atlas-ql-").FullName;
+        var database = Path.Combine(folder, "atlas.db");
+        var port = FreePort();
+        foreach (var (key, value) in new Dictionary<string, string>
+        {
+            ["SQLConn"] = $"Data Source={database}",
+            ["CoreSettings__DatabaseEngine"] = "Sqlite",
+            ["EncryptionKey"] = "0123456789abcdef0123456789abcdef",
+            ["StoredFilesPath"] = Path.Combine(folder, "files"),
+            ["JWTSecretKey"] = "fedcba9876543210fedcba9876543210",
+            ["FileSizeLimit"] = "104857600",
+            ["DefaultAdminPassword"] = Password,
+            ["JWTIssuerOptions__Issuer"] = "atlas",
+            ["JWTIssuerOptions__Audience"] = "atlas",
+            ["IndexMaintenanceJobDisable"] = "true",
+            ["ASPNETCORE_URLS"] = $"http://127.0.0.1:{port}",
+            ["ASPNETCORE_APPLICATIONNAME"] = "atlas",
+        })
+        {
+            Environment.SetEnvironmentVariable(key, value);
+        }
+
+        var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
+        using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
+        await WaitForHealth(http, server);
+
+        // The seeded admin makes the tenant's administrator, whose token the queries carry.
+        http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", await SignIn(http, "admin"));
+        string roleId;
+        using (var connection = new SqliteConnection($"Data Source={database}"))
+        {
+            connection.Open();
+            var query = connection.CreateCommand();
+            query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
+            roleId = (string)query.ExecuteScalar();
+        }
+        var created = await http.PostAsync($"/api/accounts/createAdmin/1/{roleId}",
+            Json(new { userName = "planner", email = "planner@example.com", password = Password, firstName = "Pat", lastName = "Planner" }));
+        var userId = (string)JObject.Parse(await created.Content.ReadAsStringAsync())["id"];
+        var token = await SignIn(http, "planner");
+        http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
+
+        var plan = await http.PostAsync("/api/securityplans", Json(new
+        {
+            systemName = "Harbor Ledger", description = "Port cargo ledger", status = "Operational", systemType = "Major Application",
+            confidentiality = "Moderate", integrity = "Moderate", availability = "Low", overallCategorization = "Moderate",
+        }));
+        Assert.Equal(HttpStatusCode.OK, plan.StatusCode);
+        var planId = (int)JObject.Parse(await plan.Content.ReadAsStringAsync())["id"];
+        foreach (var title in new[] { "Ledger API", "Cargo DB" })
+        {
+            var component = await http.PostAsync("/api/components", Json(new
+            {
+                title, componentType = "Software", componentOwnerId = userId, securityPlansId = planId, status = "Operational", purpose = "Cargo",
+            }));
+            Assert.Equal(HttpStatusCode.OK, component.StatusCode);
+        }
+
+        var services = new ServiceCollection();
+        services.AddAtlasQL().ConfigureHttpClient((_, client) =>
+        {
+            client.BaseAddress = new Uri($"http://127.0.0.1:{port}/graphql");
+            client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
+        });
+        await using var provider = services.BuildServiceProvider();
+        var atlasQl = provider.GetRequiredService<AtlasQL>();
+
+        var info = await atlasQl.GetSecurityPlanInfo.ExecuteAsync(planId, 10, 0);
+        var planItem = Assert.Single(info.Data!.GetSecurityPlanInfo.Items);
+        Assert.Equal((planId, "Harbor Ledger", "Low"), (planItem.Id, planItem.SystemName, planItem.Availability));
+
+        var page = await atlasQl.GetComponents.ExecuteAsync(planId, 1, 0);
+        Assert.Equal(2, page.Data!.GetComponents.TotalCount);
+        Assert.True(page.Data.GetComponents.PageInfo.HasNextPage);
+
+        var components = (await new GraphQlQueryService(atlasQl).ExecuteGraphQlQueryAsync(GraphQlQueryService.QueryGetControls, planId))!
+            .Cast<IGetComponents_GetComponents_Items>().ToList();
+        Assert.Equal(new[] { "Ledger API", "Cargo DB" }, components.Select(c => c.Title));
+        Assert.Equal(2, components.Select(c => c.Id).Distinct().Count());
+        Assert.All(components, c => Assert.Equal(planId, c.SecurityPlansId));
+    }
+
+    private static async Task<string> SignIn(HttpClient http, string username)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Post, "/api/authentication/login") { Content = Json(new { username, password = Password }) };
+        request.Headers.Add("x-api-version", "2.0");
+        var answer = await http.SendAsync(request);
+        Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
+        return (string)JObject.Parse(await answer.Content.ReadAsStringAsync())["accessToken"]!["authToken"];
+    }
+
+    private static StringContent Json(object body) =>
+        new(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+
+    private static async Task WaitForHealth(HttpClient http, Task server)
+    {
+        var deadline = DateTime.UtcNow.AddMinutes(3);
+        while (DateTime.UtcNow < deadline)
+        {
+            if (server.IsFaulted)
+            {
+                throw server.Exception!;
+            }
+            try
+            {
+                if ((await http.GetAsync("/health")).IsSuccessStatusCode)
+                {
+                    return;
+                }
+            }
+            catch (HttpRequestException)
+            {
+            }
+            await Task.Delay(500);
+        }
+        throw new TimeoutException("The web API did not answer /health.");
+    }
+
+    private static int FreePort()
+    {
+        var listener = new TcpListener(IPAddress.Loopback, 0);
+        listener.Start();
+        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+        listener.Stop();
+        return port;
+    }
+}
