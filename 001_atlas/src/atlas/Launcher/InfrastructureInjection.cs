@@ -85,6 +85,8 @@ public static class InfrastructureInjection
              if (core.DatabaseEngine == CoreSettings.SqliteEngine)
              {
                  options.UseSqlite(core.SQLConn, sqliteOptions => sqliteOptions.CommandTimeout(600));
+                 // The raw SQL's SqlParameter objects are bound as SQLite parameters.
+                 options.AddInterceptors(new SqliteSqlParameterInterceptor());
              }
              else
              {
