@@ -49,6 +49,21 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task A_grant_on_a_record_is_listed_and_deleted()
+    {
+        Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
+            new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId });
+        var plans = ModuleDefinition.GetModuleIdByType(typeof(security_plans));
+
+        await _program.Controller<RbacController>().CreateRbacRecord(plans, 1, 1, 2);
+        var grant = ProgramServices.Value<List<RbacResponseModel>>(await _program.Controller<RbacController>().GetRbacRecords(plans, 1, default)).Single();
+        await _program.Controller<RbacController>().DeleteRbacRecord(plans, 1, grant.RbacId);
+
+        Assert.Equal(("Auditors", 1, plans, 1, 2), (grant.GroupName, grant.GroupsId, grant.ModuleId, grant.ParentId, grant.PermissionsType));
+        Assert.Empty(ProgramServices.Value<List<RbacResponseModel>>(await _program.Controller<RbacController>().GetRbacRecords(plans, 1, default)));
+    }
+
+    [Fact]
     public async Task New_components_and_questionnaire_instances_are_listed_and_policies_name_their_owner()
     {
         Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId },
