@@ -134,21 +134,25 @@ public class StoredAndListedTests : IDisposable
         Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
                 new FormField { Id = 1, TenantsId = 1, RenlaRenId = "status", FieldType = "FieldTypes.TextInput" },
                 new FormField { Id = 2, TenantsId = 1, RenlaRenId = "version", FieldType = "FieldTypes.TextInput" } } } } },
-            new policies { Id = 1, TenantsId = 1, Title = "Access policy", Status = "Draft", CreatedById = ProgramServices.UserId, IsPublic = true });
-        WayfinderActivityCreateModel Rule(string title, int field) => new()
+            new Module { Id = 2, TenantsId = 1, RenlaRenInformalName = "components", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
+                new FormField { Id = 3, TenantsId = 1, RenlaRenId = "title", FieldType = "FieldTypes.TextInput" } } } } },
+            new policies { Id = 1, TenantsId = 1, Title = "Access policy", Status = "Draft", CreatedById = ProgramServices.UserId, IsPublic = true },
+            // a component holds an unmapped ID beside its Id: the rule's Id filter names the stored one
+            new Components { Id = 1, TenantsId = 1, Title = "Web tier", CreatedById = ProgramServices.UserId, IsPublic = true });
+        WayfinderActivityCreateModel Rule(string title, int field, string module = "policies") => new()
         {
             DisplayTitle = title, ActivityType = WayfinderActivityType.SmartActivity, SmartActivityConfig = new WayfinderSmartActivityConfigCreateModel
-                { ModuleName = "policies", FilterFields = { new WayfinderSmartActivityConfigFilterModel { Id = 1, Field = "Id", Value = "0" } }, SelectedFields = { field } }
+                { ModuleName = module, FilterFields = { new WayfinderSmartActivityConfigFilterModel { Id = 1, Field = "Id", Value = "0" } }, SelectedFields = { field } }
         };
         var template = ProgramServices.Value<WayfinderTemplateResponseModel>(await _program.Controller<WayfinderTemplateController>().Create(new WayfinderTemplateCreateModel
         {
             DisplayTitle = "Publish", Module = "policies", Status = "Active", OwnerId = ProgramServices.UserId,
-            Stages = new() { new WayfinderStageCreateModel { DisplayTitle = "Draft", Activities = new() { Rule("Status set", 1), Rule("Version set", 2) } } }
+            Stages = new() { new WayfinderStageCreateModel { DisplayTitle = "Draft", Activities = new() { Rule("Status set", 1), Rule("Version set", 2), Rule("Component titled", 3, "components") } } }
         }));
 
         var wayfinder = ProgramServices.Value<WayfinderHeaderResponseModel>(await _program.Controller<WayfinderController>().CreateFromTemplate(1, "policies", template));
 
         var complete = wayfinder.Stages.Single().Activities.Select(a => (a.DisplayTitle, a.ActivityData.IsComplete));
-        Assert.Equal(new[] { ("Status set", true), ("Version set", false) }, complete);
+        Assert.Equal(new[] { ("Status set", true), ("Version set", false), ("Component titled", true) }, complete);
     }
 }

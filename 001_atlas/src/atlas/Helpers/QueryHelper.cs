@@ -159,7 +159,7 @@ public static partial class QueryHelper
     /// case-insensitively, so "owner.lastName" on a type with Owner.LastName returns true. Any
     /// unknown segment returns false.
     /// </summary>
-    private static bool IsPropertyPath(Type type, ref string path)
+    internal static bool IsPropertyPath(Type type, ref string path)
     {
         var names = path.Split('.');
         for (var i = 0; i < names.Length; i++)
