@@ -297,6 +297,13 @@ namespace atlas.Models
             builder.Entity<Atlas.Models.WayfinderHeaderInstance>().HasOne(i => i.ParentHeader).WithMany()
                 .HasForeignKey(i => i.ParentHeaderId).OnDelete(DeleteBehavior.Cascade);
 
+            // Tables named as the given raw SQL names them (the control, external mapping, issue and
+            // posture rollups): two sets each leave controls and plans under their type's name, and the
+            // checklist's set names its table in the plural.
+            builder.Entity<security_controls>().ToTable("SecurityControls");
+            builder.Entity<security_plans>().ToTable("SecurityPlans");
+            builder.Entity<SecurityChecklist>().ToTable("SecurityChecklist");
+
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.
             builder.Entity<controlImplementation>().HasQueryFilter(x => !x.IsDeleted);

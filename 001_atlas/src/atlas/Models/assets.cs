@@ -17,6 +17,7 @@ namespace Atlas.Models
         public string Name { get; set; }
         public string AssetOwnerId { get; set; }
         public string Status { get; set; }
+        public bool IsDeleted { get; set; }
         public string AssetType { get; set; }
         public string AssetCategory { get; set; }
         public string OtherTrackingNumber { get; set; }
