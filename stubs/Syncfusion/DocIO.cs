@@ -1,10 +1,12 @@
-// Stand-in for the Word-to-PDF part of Syncfusion DocIO (Syncfusion.DocIO, .DocIO.DLS, .DocIORenderer,
-// .OfficeChart; paid licence, not served): a WordDocument reads the paragraphs' text out of the .docx
-// package, and DocIORenderer turns them into a plain PDF (see Syncfusion.Pdf.PdfDocument). A renderer
-// can't be had here; the settings are kept and have no effect on the plain output. Called members only.
-using System.IO.Compression;
-using System.Xml.Linq;
-using Syncfusion.DocIO;
+// Stand-in for Syncfusion DocIO (Syncfusion.DocIO, .DocIO.DLS, .DocIORenderer, .OfficeChart; paid licence,
+// not served): the Word object model the web API's document jobs call (documents, sections, paragraphs,
+// text ranges, tables, pictures, content controls, find/replace, import, mail merge, table of contents),
+// written from those callers and handing the real work on to DocumentFormat.OpenXml: each entity wraps
+// the Open XML element it stands for. HTML in and out goes through HtmlAgilityPack (DocIO.Html.cs).
+// This file: the enumerations, and the Word-to-PDF renderer FileStorageService calls (the paragraphs'
+// text as a plain PDF, see Syncfusion.Pdf.PdfDocument; the settings have no effect on that output).
+// Called members only.
+using Syncfusion.DocIO.DLS;
 using Syncfusion.OfficeChart;
 using Syncfusion.Pdf;
 
@@ -12,7 +14,10 @@ namespace Syncfusion.DocIO
 {
     public enum FormatType
     {
-        Docx
+        Automatic,
+        Docx,
+        Word2019,
+        Html
     }
 }
 
@@ -27,26 +32,133 @@ namespace Syncfusion.OfficeChart
 
 namespace Syncfusion.DocIO.DLS
 {
-    public class WordDocument : IDisposable
+    public enum EntityType
     {
-        private static readonly XNamespace W = "http://schemas.openxmlformats.org/wordprocessingml/2006/main";
-
-        public WordDocument(Stream stream, FormatType formatType)
-        {
-            using var package = new ZipArchive(stream, ZipArchiveMode.Read, leaveOpen: true);
-            var body = package.GetEntry("word/document.xml") ?? throw new InvalidDataException("Not a Word document.");
-            using var reader = body.Open();
-            Paragraphs = XDocument.Load(reader).Descendants(W + "p")
-                .Select(p => string.Concat(p.Descendants(W + "t").Select(t => t.Value)))
-                .ToList();
-        }
-
-        internal List<string> Paragraphs { get; }
-
-        public void Dispose()
-        {
-        }
+        Undefined,
+        Section,
+        TextBody,
+        HeaderFooter,
+        Paragraph,
+        Table,
+        TableRow,
+        TableCell,
+        BlockContentControl,
+        TextRange,
+        Picture,
+        Field,
+        FieldMark,
+        InlineContentControl,
+        Break,
+        TextBox,
+        Shape
     }
+
+    public enum XHTMLValidationType
+    {
+        None,
+        Transitional,
+        Strict
+    }
+
+    public enum BuiltinStyle
+    {
+        Normal,
+        Heading1,
+        Heading2,
+        Heading3
+    }
+
+    public enum BuiltinTableStyle
+    {
+        TableGrid
+    }
+
+    public enum HorizontalAlignment
+    {
+        Left,
+        Center,
+        Right,
+        Justify
+    }
+
+    public enum VerticalAlignment
+    {
+        Top,
+        Middle,
+        Bottom
+    }
+
+    public enum CellMerge
+    {
+        None,
+        Start,
+        Continue
+    }
+
+    public enum ContentControlType
+    {
+        RichText,
+        Text,
+        CheckBox
+    }
+
+    public enum TextWrappingStyle
+    {
+        Inline
+    }
+
+    public enum BorderStyle
+    {
+        None,
+        Single,
+        Cleared
+    }
+
+    public enum BreakType
+    {
+        LineBreak,
+        PageBreak
+    }
+
+    public enum ImportOptions
+    {
+        UseDestinationStyles,
+        KeepSourceFormatting,
+        KeepTextOnly
+    }
+
+    public enum HyperlinkType
+    {
+        WebLink
+    }
+
+    public enum FieldType
+    {
+        FieldUnknown,
+        FieldTOC,
+        FieldHyperlink,
+        FieldMergeField
+    }
+
+    public enum ListType
+    {
+        NoList,
+        Bulleted,
+        Numbered
+    }
+}
+
+// Namespaces some callers import without using a type from them.
+namespace Syncfusion.DocIO.ReportEngine
+{
+}
+
+namespace Syncfusion.Compression.Zip
+{
+}
+
+namespace Syncfusion.Presentation
+{
 }
 
 namespace Syncfusion.DocIORenderer
@@ -55,7 +167,7 @@ namespace Syncfusion.DocIORenderer
     {
         public DocIORendererSettings Settings { get; } = new();
 
-        public PdfDocument ConvertToPDF(Syncfusion.DocIO.DLS.WordDocument document) => new(document.Paragraphs);
+        public PdfDocument ConvertToPDF(WordDocument document) => new(document.ParagraphTexts());
 
         public void Dispose()
         {

@@ -71,9 +71,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IPortsProtocolsService, PortsProtocolsService>();
     serviceCollection.AddTransient<IRbacService, RbacService>();
     serviceCollection.AddTransient<ICryptoStrategy, AesCryptoStrategy>();
-#if SYNCFUSION
     serviceCollection.AddTransient<ISspDocBuilder, SspDocBuilder>();
-#endif
     serviceCollection.AddTransient<Atlas.ServiceContracts.IControlImplementationService, atlas.Services.ControlImplementationService>();
 #if SYNCFUSION
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
@@ -99,9 +97,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ICciService, CciService>();
 
     serviceCollection.AddTransient<IDataFetcherService, DataFetcherService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportOrchestrationService, ExportOrchestrationService>();
-#endif
     serviceCollection.AddTransient<IMappingService, MappingService>();
     serviceCollection.AddTransient<IOscalValidatorService, OscalValidatorService>();
     serviceCollection.AddTransient<IProcessLogService, ProcessLogService>();
@@ -189,13 +185,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ISecurityProfileService, SecurityProfileService>();
     serviceCollection.AddTransient<IPushNotificationService, PushNotificationService>();
     serviceCollection.AddTransient<IReportSubscriptionService, ReportSubscriptionService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderService, ExportBuilderService>();
-#endif
     serviceCollection.AddTransient<IExportDataService, ExportDataService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderCustomDataObjectService, ExportBuilderCustomDataObjectService>();
-#endif
     serviceCollection.AddTransient<IAiAuditHistoryService, AiAuditHistoryService>();
 
     // Channel for queueing background requests

@@ -104,6 +104,7 @@ namespace atlas.Models
         public virtual DbSet<exceptions> Exceptions { get; set; }
         public virtual DbSet<ExportBuilderConfigs> ExportBuilderConfigs { get; set; }
         public virtual DbSet<ExportGroups> ExportGroups { get; set; }
+        public virtual DbSet<Exports> Exports { get; set; }
         public virtual DbSet<facilities> Facilities { get; set; }
         public virtual DbSet<files> Files { get; set; }
         public virtual DbSet<files> files { get; set; }

@@ -6,7 +6,7 @@ namespace atlas.Models
     public partial class ExportBuilderConfigs : IEntity
     {
         public int Id { get; set; }
-        public int RenlaRenId { get; set; }
+        public int? RenlaRenId { get; set; }
         public int TenantsId { get; set; }
         public bool IsPublic { get; set; }
         public DateTime DateCreated { get; set; }

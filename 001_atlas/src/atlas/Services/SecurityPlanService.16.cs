@@ -25,7 +25,7 @@ namespace atlas.Services
     {
         /// <summary>
         /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility
-        /// yields an empty result exactly like a missing id. Only SecurityPlan is set on the result.
+        /// yields an empty result exactly like a missing id; a plan found comes with its records.
         /// </summary>
         public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
         {
@@ -72,7 +72,9 @@ namespace atlas.Services
             /// END: Contracts query capability.
             ///****
 
-            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult { SecurityPlan = objSecurityPlan };
+            // The plan's records the plan documents print (SspDocBuilder stages each of these).
+            var records = await GetPlanRecordsAsync(objSecurityPlan.Id, cancellationToken);
+            SecurityPlanAggregateResult aggregateResult = records with { SecurityPlan = objSecurityPlan };
 
             List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
             
@@ -156,6 +158,108 @@ namespace atlas.Services
             } else {
                 return objSecurityPlan;
             }
+        }
+        /// <summary>
+        /// The records of a plan, as the plan aggregate holds them: team, references, attachments,
+        /// assets (with the software on each hardware asset), information types, cryptography, roles,
+        /// leveraged authorizations, control implementations, ports (the plan's, and with its assets'),
+        /// interconnections with their ports, and the deviations of its issues.
+        /// </summary>
+        private async Task<SecurityPlanAggregateResult> GetPlanRecordsAsync(int planId, CancellationToken cancellationToken)
+        {
+            const string module = "securityplans";
+            var teams = await _context.Teams.AsNoTracking().Include(t => t.Member)
+                .Where(t => t.ParentId == planId && t.ParentModule == module).ToListAsync(cancellationToken);
+            var references = _mapper.Map<List<ReferenceViewModel>>(await _context.References.AsNoTracking()
+                .Where(r => r.ParentID == planId && r.ParentModule == module).ToListAsync(cancellationToken));
+            var attachments = await _context.Files.AsNoTracking()
+                .Where(f => f.ParentId == planId && f.ParentModule == module).ToListAsync(cancellationToken);
+
+            var assetRecords = await _context.Assets.AsNoTracking()
+                .Where(a => a.ParentId == planId && a.ParentModule == module).ToListAsync(cancellationToken);
+            var assetIds = assetRecords.Select(a => a.Id).ToList();
+            var software = _mapper.Map<List<SoftwareInventoryViewModel>>(await _context.SoftwareInventory.AsNoTracking()
+                .Where(s => assetIds.Contains(s.ParentHardwareAssetId)).ToListAsync(cancellationToken));
+            var assets = assetRecords.Select(a => new NormalizedAssetViewModel(_mapper.Map<Atlas.ResponseModels.AssetResponseModel>(a))
+            {
+                SoftwareInventoryList = software.Where(s => s.ParentHardwareAssetId == a.Id).ToList()
+            }).ToList();
+
+            var classifications = await _context.ClassifiedRecords.AsNoTracking()
+                .Where(c => c.ParentRecordId == planId && c.ParentModule == module)
+                .Join(_context.ClassificationTypes.AsNoTracking(), c => c.ClassificationTypeId, t => t.Id, (c, t) => new { c, t })
+                .ToListAsync(cancellationToken);
+            var cryptography = _mapper.Map<List<CryptographyViewModel>>(await _context.Cryptography.AsNoTracking()
+                .Where(c => c.ParentId == planId && c.ParentModule == module).ToListAsync(cancellationToken));
+            var systemRoles = await _context.SystemRoles.AsNoTracking().Where(r => r.SecurityPlanId == planId).ToListAsync(cancellationToken);
+            var authorizations = await _context.LeveragedAuthorizations.AsNoTracking().Where(a => a.SecurityPlanId == planId).ToListAsync(cancellationToken);
+
+            var controls = await _context.ControlImplementations.AsNoTracking().Include(c => c.Control)
+                .Where(c => c.ParentId == planId && c.ParentModule == module).ToListAsync(cancellationToken);
+
+            static NormalizedPortsAndProtocols Port(portsProtocols p) => new()
+            {
+                ParentId = p.ParentId, Protocol = p.Protocol, Purpose = p.Purpose, Name = p.Service, Uuid = p.UUID,
+                StartPort = p.StartPort, EndPort = p.EndPort, UsedBy = p.UsedBy
+            };
+            var ports = (await _context.PortsProtocols.AsNoTracking()
+                .Where(p => p.ParentId == planId && p.ParentModule == module).ToListAsync(cancellationToken)).Select(Port).ToList();
+            var assetPorts = (await _context.PortsProtocols.AsNoTracking()
+                .Where(p => assetIds.Contains(p.ParentId) && p.ParentModule == "assets").ToListAsync(cancellationToken)).Select(Port).ToList();
+
+            var interconnectRecords = await _context.Interconnections.AsNoTracking()
+                .Where(i => i.ParentId == planId && i.ParentModule == module).ToListAsync(cancellationToken);
+            var interconnectIds = interconnectRecords.Select(i => i.Id).ToList();
+            var interconnectPorts = (await _context.PortsProtocols.AsNoTracking()
+                .Where(p => interconnectIds.Contains(p.ParentId) && p.ParentModule == "interconnects").ToListAsync(cancellationToken)).Select(Port).ToList();
+
+            var deviations = await _context.Deviations.AsNoTracking()
+                .Where(d => d.ParentIssue.ParentId == planId && d.ParentIssue.ParentModule == module).ToListAsync(cancellationToken);
+
+            return new SecurityPlanAggregateResult
+            {
+                Teams = teams,
+                References = references,
+                Attachments = attachments,
+                Assets = assets,
+                Classification = classifications.Select(x => new NormalizedClassifications
+                {
+                    Title = x.t.Title,
+                    Identifier = x.t.Identifier,
+                    Confidentiality = x.t.Confidentiality,
+                    Integrity = x.t.Integrity,
+                    Availability = x.t.Availability,
+                    AdjustedConfidentiality = x.c.AdjustedConfidentiality,
+                    AdjustedIntegrity = x.c.AdjustedIntegrity,
+                    AdjustedAvailability = x.c.AdjustedAvailability,
+                    StatementJustification = string.Join(" ", new[] { x.c.ConfidentialityJustification, x.c.IntegrityJustification, x.c.AvailabilityJustification }
+                        .Where(j => !string.IsNullOrEmpty(j)))
+                }).ToList(),
+                Cryptography = cryptography,
+                SystemRoles = systemRoles,
+                Authorizations = authorizations,
+                NormalizedControls = controls.Where(c => c.Control != null).Select(c => new NormalizedControls
+                {
+                    Control = (0, c, c.Control),
+                    InheritedControls = new List<InheritedControls>(),
+                    ImplementingRoles = new List<ImplementingRoles>(),
+                    Attachments = new List<files>(),
+                    Evidence = new List<files>(),
+                    Links = new List<links>(),
+                    Comments = new List<comments>(),
+                    Objectives = new List<NormalizedObjectives>(),
+                    Parameters = new List<NormalizedParameter>(),
+                    Assessments = new List<assessments>()
+                }).ToList(),
+                Ports = ports,
+                AllPorts = ports.Concat(assetPorts).ToList(),
+                Interconnects = interconnectRecords.Select(i => (object)new
+                {
+                    Interconnect = i,
+                    PortsProtocols = interconnectPorts.Where(p => p.ParentId == i.Id).ToList()
+                }).ToList(),
+                Deviations = deviations
+            };
         }
     }
 }

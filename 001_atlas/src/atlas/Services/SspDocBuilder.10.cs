@@ -8,7 +8,6 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Text.RegularExpressions;
-using ServiceFramework;
 using atlas.ViewModels;
 
 namespace atlas.Services

@@ -6,7 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Dynamic;
 using System.Linq;
-using static Atlas.ResponseModels.TeamRoleDefinitionAttribute;
+using static atlas.ViewModels.TeamRoleDefinitionAttribute;
 using atlas.ViewModels;
 
 namespace atlas.Services

@@ -5,25 +5,20 @@ using Atlas.Utilities;
 using atlas.ViewModels;
 using HotChocolate.Types;
 using Microsoft.EntityFrameworkCore;
-using Atlas.Domain;
 using Syncfusion.DocIO.DLS;
-using Afs = Atlas.ModelLayer.AtlasFormSupport;
-using AtlasApi.Constants;
 using Microsoft.IdentityModel.Tokens;
-using TeamMemberModel = Atlas.ResponseModels.TeamMemberModel;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Microsoft.Extensions.Options;
 using YamlDotNet.RepresentationModel;
 using Color = Syncfusion.Drawing.Color;
-using SortDirection = Atlas.Constants.SortDirection;
 using HtmlAgilityPack;
 using Syncfusion.DocIO;
 using Atlas.ServiceContracts;
-using static Atlas.Constants.GlobalConstants.FedrampDocConstants;
 using System.Text.Json;
 using System.Text.RegularExpressions;
 using Atlas.Models.Contracts;
+using IEntity = Syncfusion.DocIO.DLS.IEntity;
 
 
 namespace atlas.Services;

@@ -678,7 +678,7 @@ namespace atlas.Services
                 StringComparer comparer = StringComparer.OrdinalIgnoreCase;
                 // Control ids are looked up case-insensitively. For example, "ac-2" and "AC-2" hit
                 // the same entry.
-                _controls = new Dictionary<string, Atlas.ValueTypes.NormalizedControls>(comparer);
+                _controls = new Dictionary<string, NormalizedControls>(comparer);
 
                 // DistinctBy removes duplicates by the Control value. TryAdd then keeps the first
                 // entry for each ControlId, so a later entry with the same id is ignored rather
@@ -729,9 +729,9 @@ namespace atlas.Services
                     // document author to fill in.
                     all.Add(new
                     {
-                        control = port,
-                        REF = referenceId,
-                        PPItem = strPortNumber
+                        port = port,
+                        refNo = referenceId,
+                        sspportList = strPortNumber
                     });
                 }
                 Console.WriteLine("All SSP Ports and Protocols processed");
@@ -766,8 +766,8 @@ namespace atlas.Services
 
                     lWorkFlowNormalizedControls.Add(new
                     {
-                        control = port,
-                        PPItem = strPortNumber
+                        portProtocolItem = port,
+                        portList = strPortNumber
                     });
                 }
 
@@ -830,8 +830,8 @@ namespace atlas.Services
                         lWorkFlowNormalizedControls.Add(
                             new
                             {
-                                control = PP,
-                                PPItem = strInterconnectPortProtocol
+                                portProtocolItem = PP,
+                                portList = strInterconnectPortProtocol
                             }
                         );
 
@@ -846,8 +846,8 @@ namespace atlas.Services
                     // ports are added.
                     items.Add(new
                     {
-                        Interconnect = Interconnect,
-                        PortProtocolList = strInterconnectPortNumber
+                        interconnectItem = Interconnect,
+                        interconnectPortList = strInterconnectPortNumber
                     });
 
                     dynamic item = new ExpandoObject();

@@ -78,7 +78,7 @@ namespace atlas.Services
                             {
                                 // If the first inherited entry has no id, the fallback of 0 is
                                 // passed. Only the first inherited control is ever used here.
-                                var paramResults = await _controlImplementationService.GetParameterDetailsByControlImplementation((inheritedControls.First()?.InheritedControlId ?? 0));
+                                var paramResults = await _controlImplementationService.GetParameterDetailsByControlImplementation((inheritedControls.First()?.InheritedControlId ?? 0), CancellationToken.None);
                                 if (paramResults != null)
                                 {
                                     foreach (ParameterDetails parameter in paramResults)

@@ -1,6 +1,7 @@
 using System.Text.RegularExpressions;
 using atlas.Models;
 using atlas.Helpers;
+using LinkGenerator = atlas.Helpers.LinkGenerator;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Syncfusion.Drawing;

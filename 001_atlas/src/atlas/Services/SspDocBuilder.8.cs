@@ -8,7 +8,6 @@ using atlas.ViewModels;
 
 namespace atlas.Services
 {
-    using FontFamily = atlas.Domain.FontFamily;
     public partial class SspDocBuilder : ISspDocBuilder
     {
         private static void HandleSspControlData(KeyValuePair<string, NormalizedControls> control, IWSection section)

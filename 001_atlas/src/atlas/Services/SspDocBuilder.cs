@@ -22,7 +22,6 @@ using Microsoft.AspNetCore.Identity;
 using Atlas.Utilities;
 using LinqKit;
 using System.Dynamic;
-using Milestones.Models;
 using Atlas.Application.Models;
 
 namespace atlas.Services
@@ -116,7 +115,7 @@ namespace atlas.Services
         private readonly IAtlasDataRepository _dataRepository;
         private readonly ITagMappingService _tagMappingService;
         private readonly IFileStorageService _fileStorageService;
-        private readonly IControlImplementationService _controlImplementationService;
+        private readonly Atlas.Application.Interfaces.IControlImplementationService _controlImplementationService;
         private string _baseUrl;
         /// <summary>
         /// Normalized controls keyed by string. Lookups by a missing key throw, so check with
@@ -139,7 +138,7 @@ namespace atlas.Services
 
         #region Public Methods
 
-        public SspDocBuilder(ITagService tagService, IMapper mapper, IAtlasDataRepository dataRepository, RequestContext requestContext, ITagMappingService tagMappingService, IFileStorageService fileStorageService, IControlImplementationService controlImplementationService)
+        public SspDocBuilder(ITagService tagService, IMapper mapper, IAtlasDataRepository dataRepository, RequestContext requestContext, ITagMappingService tagMappingService, IFileStorageService fileStorageService, Atlas.Application.Interfaces.IControlImplementationService controlImplementationService)
         {
             _mapper = mapper;
             _dataRepository = dataRepository;

@@ -58,6 +58,7 @@ namespace atlas.ViewModels
         public IEnumerable<ImplementingRoles> ImplementingRoles { get; set; }
         public IEnumerable<InheritedControls> InheritedControls { get; set; }
         public IEnumerable<files> Attachments { get; set; }
+        public IEnumerable<files> Evidence { get; set; }
         public IEnumerable<links> Links { get; set; }
         public IEnumerable<comments> Comments { get; set; }
         public IEnumerable<NormalizedObjectives> Objectives { get; set; }
@@ -183,11 +184,10 @@ namespace atlas.ViewModels
         /// </summary>
         public IQueryable<Tuple<int, string, string>> Profiles { get; init; }
         public IEnumerable<NormalizedPortsAndProtocols> Ports { get; init; }
-        /// <summary>
-        /// Seven unnamed fields, read by position as Item1 to Item7. Reordering them where the
-        /// tuple is built silently changes what each reader gets.
-        /// </summary>
-        public IEnumerable<Tuple<int, string, string, string, string, string, string>> Classification { get; init; }
+        /// <summary>The ports of the plan and of its assets.</summary>
+        public IEnumerable<NormalizedPortsAndProtocols> AllPorts { get; init; }
+        public IEnumerable<Atlas.Models.Deviations> Deviations { get; init; }
+        public IEnumerable<NormalizedClassifications> Classification { get; init; }
         public IEnumerable<NormalizedAssetViewModel> Assets { get; init; }
         public IEnumerable<Teams> Teams { get; init; }
         public IEnumerable<ReferenceViewModel> References { get; init; }

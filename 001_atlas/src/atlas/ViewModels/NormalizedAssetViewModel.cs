@@ -40,7 +40,16 @@ namespace atlas.ViewModels
             PatchLevel = asset.PatchLevel;
             ParentId = asset.ParentId;
             ParentModule = asset.ParentModule;
+            AssetCategory = asset.AssetCategory;
+            ManagementType = asset.ManagementType;
+            Status = asset.Status;
         }
+
+        public string AssetCategory { get; set; }
+        public string ManagementType { get; set; }
+        public string Status { get; set; }
+        /// <summary>The software installed on a hardware asset.</summary>
+        public List<SoftwareInventoryViewModel> SoftwareInventoryList { get; set; }
 
         public string AssetOwner { get; set; }
         public string AssetTagNumber { get; set; }

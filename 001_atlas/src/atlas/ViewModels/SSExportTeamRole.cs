@@ -16,7 +16,9 @@ namespace atlas.ViewModels
             [System.ComponentModel.Description("Cyber Role")]
             Cyber,
             [System.ComponentModel.Description("RACI Matrix")]
-            Raci
+            Raci,
+            [System.ComponentModel.Description("Assessor Validator")]
+            Assessor_Validator
 
         }
         public string RoleDisplayName { get; set; }
@@ -32,15 +34,16 @@ namespace atlas.ViewModels
         /// <summary>
         /// Every argument is optional because attribute constructors are often called with only a
         /// few named values; the defaults give a functional role with an empty name and no special
-        /// flags.
+        /// flags. The flags are named as SSPExportTeams passes them: Required marks the assessor
+        /// roles, None the ISSM, Assigned the AO.
         /// </summary>
-        public TeamRoleDefinitionAttribute(EnumTeamRoleType roleType = EnumTeamRoleType.Functional, string roleDisplayName = "", bool isAssessorRole = false, bool isISSMRole = false, bool isAORole = false)
+        public TeamRoleDefinitionAttribute(EnumTeamRoleType roleType = EnumTeamRoleType.Functional, string roleDisplayName = "", bool Required = false, bool None = false, bool Assigned = false)
         {
             RoleType = roleType;
             RoleDisplayName = roleDisplayName;
-            IsAssessorRole = isAssessorRole;
-            IsISSMRole = isISSMRole;
-            IsAORole = isAORole;
+            IsAssessorRole = Required;
+            IsISSMRole = None;
+            IsAORole = Assigned;
         }
 
         /// <summary>

@@ -1,7 +1,7 @@
 using atlas.Models;
 namespace Atlas.ExportModels
 {
-    public class AssessmentExportModel
+    public class AssessmentExportModel : Atlas.ResponseModels.Interfaces.IExportResponseModel
     {
         public controlImplementation ControlImplementation { get; set; }
         public int Id { get; set; }

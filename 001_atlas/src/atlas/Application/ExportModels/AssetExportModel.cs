@@ -1,7 +1,7 @@
 using atlas.Models;
 namespace Atlas.ExportModels
 {
-    public class AssetExportModel
+    public class AssetExportModel : Atlas.ResponseModels.Interfaces.IExportResponseModel
     {
         public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
         public int Id { get; set; }

@@ -11,6 +11,7 @@ namespace Atlas.ExportModels
         public bool IsPublic { get; set; }
         public string UUID { get; set; }
         public int? RoleId { get; set; }
+        public atlas.Models.SystemRoles Role { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

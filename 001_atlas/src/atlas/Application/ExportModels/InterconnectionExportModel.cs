@@ -1,7 +1,7 @@
 using atlas.Models;
 namespace Atlas.ExportModels
 {
-    public class InterconnectionExportModel
+    public class InterconnectionExportModel : Atlas.ResponseModels.Interfaces.IExportResponseModel
     {
         public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
         public int Id { get; set; }

@@ -1,7 +1,7 @@
 using atlas.Models;
 namespace Atlas.ExportModels
 {
-    public class SecurityPlanExportModel
+    public class SecurityPlanExportModel : Atlas.ResponseModels.Interfaces.IExportResponseModel
     {
         public List<AssetExportModel> Assets { get; set; }
         public List<ClassificationExportModel> Classifications { get; set; }

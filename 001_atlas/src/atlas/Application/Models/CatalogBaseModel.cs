@@ -205,7 +205,7 @@ namespace Atlas.Application.Models
         public string Family { get; set; }
         public string Enhancements { get; set; }
     }
-    public class SecurityControlExportModel : SecurityControlImportExportBaseModel
+    public class SecurityControlExportModel : SecurityControlImportExportBaseModel, Atlas.ResponseModels.Interfaces.IExportResponseModel
     {
         public IEnumerable<ControlParameterExportModel> Parameters { get; set; }
         public IEnumerable<CciExportModel> Ccis { get; set; }

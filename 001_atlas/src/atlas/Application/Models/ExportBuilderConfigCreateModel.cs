@@ -10,5 +10,18 @@ namespace Atlas.Application.Models
         public string TemplateFileId { get; set; }
         public string TemplateMappings { get; set; }
         public string Title { get; set; }
+
+        /// <summary>The configuration the model describes (not saved).</summary>
+        public atlas.Models.ExportBuilderConfigs MapFromCreateModel(ExportBuilderConfigCreateModel model) => new()
+        {
+            Title = model.Title,
+            Description = model.Description,
+            ModuleId = model.ModuleId,
+            Status = model.Status.ToString(),
+            ExportType = model.ExportType,
+            ExportGroupId = model.ExportGroupId,
+            TemplateFileId = model.TemplateFileId,
+            TemplateMappings = model.TemplateMappings
+        };
     }
 }

@@ -7,10 +7,25 @@ namespace Atlas.Application.Models
         public string ExportType { get; set; }
         public int Id { get; set; }
         public int? ModuleId { get; set; }
-        public int RenlaRenId { get; set; }
+        public int? RenlaRenId { get; set; }
         public bool Status { get; set; }
         public string TemplateFileId { get; set; }
         public string TemplateMappings { get; set; }
         public string Title { get; set; }
+
+        /// <summary>The configuration the model describes (not saved).</summary>
+        public atlas.Models.ExportBuilderConfigs MapFromUpdateModel(ExportBuilderConfigUpdateModel model) => new()
+        {
+            Id = model.Id,
+            RenlaRenId = model.RenlaRenId,
+            Title = model.Title,
+            Description = model.Description,
+            ModuleId = model.ModuleId,
+            Status = model.Status.ToString(),
+            ExportType = model.ExportType,
+            ExportGroupId = model.ExportGroupId,
+            TemplateFileId = model.TemplateFileId,
+            TemplateMappings = model.TemplateMappings
+        };
     }
 }

@@ -8,7 +8,6 @@ using HtmlAgilityPack;
 using Microsoft.IO;
 using Newtonsoft.Json.Linq;
 
-using StrawberryShake;
 
 using Syncfusion.Compression.Zip;
 using Syncfusion.DocIO;
@@ -141,6 +140,6 @@ public partial class ExportBuilderService : IExportBuilderService
         // The file tags are fully awaited before the data-object tags start, so the two passes
         // never overlap on the same document.
         await ProcessFileTags(document, templateMappings);
-        await ProcessDataObjectTags(document, templateMappings, data);
+        await ProcessTagsAsync(document, data, templateMappings);
     }
 }

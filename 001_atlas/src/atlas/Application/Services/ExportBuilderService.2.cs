@@ -445,7 +445,7 @@ public partial class ExportBuilderService : IExportBuilderService
         var export = new ExportBuilderConfigs
         {
             Title = model.Title,
-            Status = model.Status,
+            Status = model.Status.ToString(),
             ModuleId = model.ModuleId,
             ExportGroupId = model.ExportGroupId,
             ExportType = model.ExportType,
@@ -486,7 +486,7 @@ public partial class ExportBuilderService : IExportBuilderService
         }
 
         exportToUpdate.Title = model.Title;
-        exportToUpdate.Status = model.Status;
+        exportToUpdate.Status = model.Status.ToString();
         exportToUpdate.Description = model.Description;
         // If RenlaRenId has a value we don't pass in the tag builder (Which has disabled them) and it will
         // set them all to 0, We just don't want to save anything if its a default

@@ -104,7 +104,7 @@ public partial class ExportBuilderService : IExportBuilderService
             duplicatedConfig.Id,
             exportBuilderConfig.Module.RenlaRenInformalName,
             formFile,
-            skipInsert: true
+            true
         );
         
         // Save the file to the database
@@ -253,21 +253,13 @@ public partial class ExportBuilderService : IExportBuilderService
         // Use the existing GenerateDocument method to generate the document
         result = exportBuilderConfig.ExportType.ToLowerInvariant() switch
         {
-            var type when type.StartsWith("word") => await GenerateDocument(
-            DocumentFormat.Word, recordId, exportBuilderConfig.Title, processedMappings, exportBuilderConfig.TemplateFile),
+            var type when type.StartsWith("word") => await GenerateDocumentAsync(exportBuilderConfig, recordId),
 
-            var type when type.StartsWith("excel") => await GenerateDocument(
-            DocumentFormat.Excel, recordId, exportBuilderConfig.Title, processedMappings, exportBuilderConfig.TemplateFile),
+            var type when type.StartsWith("excel") => await GenerateDocumentAsync(exportBuilderConfig, recordId),
 
-            var type when type.StartsWith("powerpoint") => await GenerateDocument(
-            DocumentFormat.PowerPoint, recordId, exportBuilderConfig.Title, processedMappings, exportBuilderConfig.TemplateFile),
+            var type when type.StartsWith("powerpoint") => await GenerateDocumentAsync(exportBuilderConfig, recordId),
             
-            _ => await GenerateDocument(
-            DocumentFormat.Excel,
-            recordId,
-            exportBuilderConfig.Title,
-            processedMappings,
-            exportBuilderConfig.TemplateFile)
+            _ => await GenerateDocumentAsync(exportBuilderConfig, recordId)
         };
         
         return result;

@@ -3,6 +3,7 @@ using Atlas.Models.Contracts;
 using System.Net;
 using Atlas.Application.Interfaces;
 using Syncfusion.DocIO.DLS;
+using IEntity = Syncfusion.DocIO.DLS.IEntity;
 
 namespace Atlas.Application.Services;
 

@@ -12,7 +12,7 @@ public partial class ExportBuilderService : IExportBuilderService
 {
     private async Task ProcessFileTags(WordDocument document, List<TemplateMappingsModel> templateMappings)
         {
-            var tagList = await _tagService.GetList();
+            var tagList = await _tagService.GetList(CancellationToken.None);
             // First group by tag type/value to ensure we handle occurrences correctly
             var tags = templateMappings
                 .Where(x => x.MappedFieldName != null && x.MappedFieldName.StartsWith("Tags."))

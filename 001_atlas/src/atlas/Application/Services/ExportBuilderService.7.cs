@@ -72,7 +72,7 @@ namespace Atlas.Application.Services
         {
             //get the export configs by module
             var exports = await _dataRepository.Read<ExportBuilderConfigs>()
-                .Where(config => config.ModuleId == moduleId && config.Status)
+                .Where(config => config.ModuleId == moduleId && config.Status == bool.TrueString)
                 .Include(x => x.ExportGroup)
                 .Include(x => x.TemplateFile)
                 .ToListAsync();

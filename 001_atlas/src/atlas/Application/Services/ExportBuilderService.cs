@@ -23,6 +23,7 @@ using Newtonsoft.Json;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Module = Atlas.Models.Module;
+using IEntity = Syncfusion.DocIO.DLS.IEntity;
 
 namespace Atlas.Application.Services
 {
@@ -380,7 +381,7 @@ namespace Atlas.Application.Services
                     Items = new List<TemplateTagTreeItem>()
                 };
 
-                AddNestedProperties(exportAttr, propertyTreeItem, visitedTypes);
+                AddNestedProperties(exportAttr, propertyTreeItem, visitedTypes, 0);
                 
                 treeItems.Add(propertyTreeItem);
             }

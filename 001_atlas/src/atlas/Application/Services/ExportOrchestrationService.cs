@@ -16,6 +16,9 @@ using System.Text.RegularExpressions;
 
 namespace Atlas.Application.Services;
 
+// Atlas.Exports (the OSCAL export namespace) would otherwise hide the model of that name here.
+using Exports = atlas.Models.Exports;
+
 
 public class ExportOrchestrationService : IExportOrchestrationService
 {

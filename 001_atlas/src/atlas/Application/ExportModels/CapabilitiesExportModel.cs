@@ -1,0 +1,10 @@
+using atlas.Models;
+using Atlas.ResponseModels.Interfaces;
+namespace Atlas.ExportModels
+{
+    public class CapabilitiesExportModel : IExportResponseModel
+    {
+        public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
+        public int Id { get; set; }
+    }
+}
