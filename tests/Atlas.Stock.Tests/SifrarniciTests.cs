@@ -65,6 +65,25 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void ItemsPrintTheirList()
+        {
+            Execute("INSERT INTO dArtikli VALUES ('7', 'Сол', 'Sol', 0, 'кг', 'False'); INSERT INTO dArtikli VALUES ('8', 'Ориз', 'Oriz', 0, 'кг', 'False'); INSERT INTO dArtikli VALUES ('9', 'Стар', 'Star', 0, 'кг', 'True')");
+            Ui(() =>
+            {
+                // The list shows the active items; Печати hands the report those rows.
+                Glavna.MGSifrarnikArtikli.PerformClick();
+                var f = My.MyProject.Forms.frmArtikli;
+                f.btnPecati.PerformClick();
+                Assert.True(My.MyProject.Forms.frmPecati.Visible);
+                var report = (CrystalDecisions.CrystalReports.Engine.ReportDocument)My.MyProject.Forms.frmPecati.CrystalReportViewer1.ReportSource;
+                Assert.EndsWith("crArtikli.rpt", report.FileName);
+                var rows = ((System.Data.DataSet)report.DataSource).Tables["dArtikli"].Rows.Cast<System.Data.DataRow>().Select(r => r["artIme"]);
+                Assert.Equal(new object[] { "Сол", "Ориз" }, rows);
+                Assert.Equal(rows, f.gridBaza.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+            });
+        }
+
+        [Fact]
         public void ItemGroup()
         {
             CreateChangeDelete(Glavna.MGSifrarnikVidGrupiArtikli, () => My.MyProject.Forms.frmGrupiArtikli, "dGrupiArtikli", "grpKluc", "grpOpis",
@@ -76,6 +95,28 @@ namespace Atlas.Stock.Tests
         {
             CreateChangeDelete(Glavna.MGSifrarnikDelovniParneri, () => My.MyProject.Forms.frmDelPartneri, "dDelovniPartneri", "dpKluc", "dpIme",
                 f => ((frmDelPartneri)f).txtAdresa.Text = "Улица 1");
+        }
+
+        [Fact]
+        public void PartnerKeepsItsPlace()
+        {
+            // A place's key is its name, and the partner holds it.
+            Execute("INSERT INTO dMesta VALUES ('Скопје', '1000', 'Македонија', 'False'); INSERT INTO dMesta VALUES ('Битола', '7000', 'Македонија', 'False')");
+            Ui(() => Glavna.MGSifrarnikDelovniParneri.PerformClick());
+            Execute("INSERT INTO dDelovniPartneri VALUES (1, 'Купувач', 'Kupuvac', 0, 'Битола', 'Улица 1', 'Марко', '', '', 0, '', '', 'False', 0, 'False', ' ', 'False')");
+            Ui(() =>
+            {
+                // The user finds the partner and picks it: its place shows; a change of the contact keeps it.
+                var f = My.MyProject.Forms.frmDelPartneri;
+                f.txtBaraj.Text = "Ку";
+                f.gridBaza.CurrentCell = f.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[0];
+                Assert.Equal("Битола", f.cmbMesto.SelectedValue);
+                f.txtKontaktLice.Text = "Петар";
+                f.btnPromeni.PerformClick();
+                Assert.Empty(Boxes);
+                Assert.Equal("Битола", Scalar("SELECT dpMesto FROM dDelovniPartneri WHERE dpKluc = 1"));
+                Assert.Equal("Петар", Scalar("SELECT dpKontaktLice FROM dDelovniPartneri WHERE dpKluc = 1"));
+            });
         }
 
         [Fact]
