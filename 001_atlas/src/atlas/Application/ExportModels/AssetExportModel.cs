@@ -5,6 +5,6 @@ namespace Atlas.ExportModels
     {
         public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
         public int Id { get; set; }
-        public List<object> SoftwareInventory { get; set; }
+        public List<object> SoftwareInventory { get; set; } = new();
     }
 }

@@ -10,7 +10,7 @@ namespace Atlas.Application.Models
         public int? RenlaRenId { get; set; }
         public bool Status { get; set; }
         public string TemplateFileId { get; set; }
-        public string TemplateMappings { get; set; }
+        public List<TemplateMappingsModel> TemplateMappings { get; set; }
         public string Title { get; set; }
 
         /// <summary>The configuration the model describes (not saved).</summary>
@@ -25,7 +25,7 @@ namespace Atlas.Application.Models
             ExportType = model.ExportType,
             ExportGroupId = model.ExportGroupId,
             TemplateFileId = model.TemplateFileId,
-            TemplateMappings = model.TemplateMappings
+            TemplateMappings = Newtonsoft.Json.JsonConvert.SerializeObject(model.TemplateMappings)
         };
     }
 }
