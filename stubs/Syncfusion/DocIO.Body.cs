@@ -405,7 +405,10 @@ namespace Syncfusion.DocIO.DLS
             var run = new W.Run();
             TextEngine.SetRunText(run, text ?? string.Empty);
             Paragraph.AppendChild(run);
-            return (WTextRange)Document.Wrap(run);
+            // Text that is only a line break is still a text range.
+            var range = new WTextRange(Document, run);
+            Document.Register(range);
+            return range;
         }
 
         /// <summary>

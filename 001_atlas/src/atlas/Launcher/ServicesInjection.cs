@@ -58,11 +58,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEmailService, EmailService>();
     serviceCollection.AddTransient<IValidatorService, ValidatorService>();
     serviceCollection.AddTransient<ITimeTravelService, TimeTravelService>();
-    // The Word/Excel services (Syncfusion DocIO/XlsIO, which isn't served) aren't built: see the
-    // project's not-built list. Define SYNCFUSION once they are.
-#if SYNCFUSION
+    // The Excel services under SYNCFUSION (Syncfusion XlsIO, which isn't served) aren't built: see
+    // the project's not-built list. Define SYNCFUSION once they are.
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
-#endif
     serviceCollection.AddTransient<IFileStorageService, FileStorageService>();
 
     // The Application service hands on to the atlas.Services one the members only that one has.
@@ -73,9 +71,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ICryptoStrategy, AesCryptoStrategy>();
     serviceCollection.AddTransient<ISspDocBuilder, SspDocBuilder>();
     serviceCollection.AddTransient<Atlas.ServiceContracts.IControlImplementationService, atlas.Services.ControlImplementationService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
-#endif
     serviceCollection.AddTransient<IAuthorizationService, AuthorizationService>();
 #if SYNCFUSION
     serviceCollection.AddTransient<IEmassExportService, EmassExportService>();

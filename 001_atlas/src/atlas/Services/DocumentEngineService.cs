@@ -25,7 +25,7 @@ namespace atlas.Services
     public sealed class DocumentEngineService : IDocumentEngineService
     {
         private readonly IAtlasDataRepository _dataRepository;
-        private readonly IControlImplementationService _controlImplementationService;
+        private readonly Atlas.ServiceContracts.IControlImplementationService _controlImplementationService;
         private readonly IDocumentProcessor _documentProcessor;
         private readonly IFileStorageService _fileStorageService;
         private readonly ISecurityPlanService _securityPlanService;
@@ -36,7 +36,7 @@ namespace atlas.Services
         private const string DEFAULT_VERSION = "rev4";
         private string FileNameToSaveAs { get; set; }
 
-        public DocumentEngineService(ISecurityPlanService securityPlanService, ISspDocBuilder sspDocBuilder, IDocumentProcessor documentProcessor, IFileStorageService fileStorageService, IAtlasDataRepository dataRepository, IControlImplementationService controlImplementationService, AtlasQLNS.IAtlasQL client, RequestContextAccessor requestContextAccessor)
+        public DocumentEngineService(ISecurityPlanService securityPlanService, ISspDocBuilder sspDocBuilder, IDocumentProcessor documentProcessor, IFileStorageService fileStorageService, IAtlasDataRepository dataRepository, Atlas.ServiceContracts.IControlImplementationService controlImplementationService, AtlasQLNS.IAtlasQL client, RequestContextAccessor requestContextAccessor)
         {
             _securityPlanService = securityPlanService;
             _sspDocBuilder = sspDocBuilder;
