@@ -16,17 +16,22 @@ using Microsoft.AspNetCore.Http;
 using Microsoft.Data.Sqlite;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Caching.Memory;
+using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Syncfusion.DocIO;
 using Syncfusion.DocIO.DLS;
 using Xunit;
+using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Atlas.Web.Tests;
 
 /// <summary>
 /// The Word documents of the web API through the program's own services on SQLite, read back with
-/// DocumentFormat.OpenXml: the SSP document (SspDocBuilder over the plan aggregate, MegaApi).
+/// DocumentFormat.OpenXml: the SSP document (SspDocBuilder over the plan aggregate, MegaApi), the policy
+/// template round trip (DocumentEngineService), the export builder's document (ExportBuilderService over
+/// ExportDataService) and a report template's tokens (ExportOrchestrationService), templates stored through
+/// FileStorageService in a folder of files.
 /// </summary>
 public class WordDocumentTests : IDisposable
 {
@@ -36,13 +41,57 @@ public class WordDocumentTests : IDisposable
 
     public WordDocumentTests() => _connection.Open();
 
-    public void Dispose() => _connection.Dispose();
+    private readonly string _files = Directory.CreateTempSubdirectory("h20-files").FullName;
+
+    public void Dispose()
+    {
+        _connection.Dispose();
+        Directory.Delete(_files, true);
+    }
+
+    /// <summary>A Word file written straight with DocumentFormat.OpenXml: its paragraphs, and a table of rows.</summary>
+    private static MemoryStream Docx(string[] paragraphs, string[][] rows = null)
+    {
+        var stream = new MemoryStream();
+        using (var document = WordprocessingDocument.Create(stream, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+        {
+            var body = new W.Body(paragraphs.Select(t => new W.Paragraph(new W.Run(new W.Text(t) { Space = DocumentFormat.OpenXml.SpaceProcessingModeValues.Preserve }))));
+            if (rows != null)
+            {
+                var table = body.AppendChild(new W.Table(new W.TableProperties(), new W.TableGrid(rows[0].Select(_ => new W.GridColumn { Width = "2000" }))));
+                table.Append(rows.Select(r => new W.TableRow(r.Select(c => new W.TableCell(new W.Paragraph(new W.Run(new W.Text(c))))))));
+            }
+
+            document.AddMainDocumentPart().Document = new W.Document(body);
+        }
+
+        stream.Position = 0;
+        return stream;
+    }
+
+    private FileStorageService Storage(ATLASDbContext context, IMapper mapper, RequestContextAccessor accessor)
+    {
+        var configuration = new Microsoft.Extensions.Configuration.ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+        {
+            ["CoreSettings:StoredFilesPath"] = _files, ["CoreSettings:FileSizeLimit"] = "104857600", ["CoreSettings:EncryptionKey"] = new string('k', 32)
+        }).Build();
+        return new FileStorageService(context, new Atlas.Infrastructure.PhysicalFileStore(configuration), NullLogger<FileStorageService>.Instance, configuration,
+            mapper, new TenantService(context, accessor, null, null, null, null), accessor, null);
+    }
+
+    private static async Task<files> Store(FileStorageService storage, ATLASDbContext context, int parentId, string module, string name, Stream content)
+    {
+        var form = new FormFile(content, 0, content.Length, name, name);
+        var upload = await storage.UploadFile(parentId, module, form);
+        await storage.SaveFileToStorage(upload, parentId, module, form.Length, "application/vnd.openxmlformats-officedocument.wordprocessingml.document");
+        return context.Files.Single(f => f.TrustedStorageName == upload.TrustedStorageName);
+    }
 
     private (ATLASDbContext Context, AtlasDataRepository Repository, IMapper Mapper, RequestContextAccessor Accessor, HttpContextAccessor Http) Setup()
     {
         var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
         context.Database.EnsureCreated();
-        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme", fiPermittedFileExtensions = ".docx" });
         context.Users.Add(new atlasUser { Id = User, UserName = "user1", NormalizedUserName = "USER1", TenantId = 1, FirstName = "Ann", LastName = "Lee", FullName = "Ann Lee", Email = "ann@acme.test" });
         context.SaveChanges();
         var threadContext = new ThreadLevelRequestContextProvider();
@@ -107,5 +156,81 @@ public class WordDocumentTests : IDisposable
         Assert.Contains("Bank Gateway", text);
         Assert.Contains("payroll-db-01", text);
         Assert.DoesNotContain("{{", text);
+    }
+
+    [Fact]
+    public async Task A_policy_template_goes_to_HTML_and_back_and_exports_with_its_parameters_filled()
+    {
+        var engine = new DocumentEngineService(null, null, null, null, null, null, null, Setup().Accessor);
+        var html = await engine.GetHTMLFromDocumentStream(Docx(new[] { "Owned by {Owner Name}.", "Reviewed every {Review Period}.", "Escalate to {Escalation Contact}." }));
+        Assert.Contains("Owned by {Owner Name}.", html);
+
+        var edited = engine.CreatePolicyTemplateFileFromHTMLString(new files { TrustedDisplayName = "policy.docx" },
+            html.Replace("Escalate to", "<b>Always</b> escalate to"));
+        var policy = new policies { PolicyParameters = new List<PolicyParameters>
+        {
+            new() { Name = "Owner Name", Value = "Dana Ruiz" },
+            new() { Name = "Review Period", Value = "", Default = "12 months" }
+        } };
+        var exported = await engine.SetPolicyTemplateParameters(edited.OpenReadStream(), policy, CancellationToken.None);
+
+        var text = TextOf(exported);
+        Assert.Contains("Owned by Dana Ruiz.", text);
+        Assert.Contains("Reviewed every 12 months.", text);
+        Assert.Contains("Always escalate to {Escalation Contact}.", text);
+        Assert.Throws<ArgumentException>(() => engine.CreatePolicyTemplateFileFromHTMLString(new files { TrustedDisplayName = "policy.docx" }, ""));
+    }
+
+    [Fact]
+    public async Task The_export_builder_fills_a_stored_template_with_the_plans_values_and_stores_the_document_under_the_plan()
+    {
+        var (context, repository, _, accessor, _) = Setup();
+        context.SecurityPlans.Add(new security_plans { Id = 3, TenantsId = 1, CreatedById = User, SystemName = "Payroll Cloud", UUID = "p-3" });
+        await context.SaveChangesAsync();
+        var mapper = new MapperConfiguration(cfg =>
+        {
+            cfg.AddProfile<MappingProfile>();
+            cfg.AddProfile<Atlas.ModelLayer.For.ExportModels.ExportModelMappingProfile>();
+        }).CreateMapper();
+        var storage = Storage(context, mapper, accessor);
+        var template = await Store(storage, context, 3, "securityplans", "Summary.docx", Docx(new[] { "Plan number {{PlanId}}", "Left as is: {{Unmapped}}" }));
+        var service = new Atlas.Application.Services.ExportBuilderService(NullLogger<Atlas.Application.Services.ExportBuilderService>.Instance, storage, repository,
+            accessor, new Atlas.Application.Modules.TemplatedExports.Services.ExportDataService(repository, mapper), null, null, null);
+
+        var result = await service.GenerateDocumentAsync(new ExportBuilderConfigs
+        {
+            Module = new Atlas.Models.Module { RenlaRenInformalName = "securityplans" },
+            TemplateFile = template,
+            TemplateMappings = "[{\"TagValue\":\"{{PlanId}}\",\"MappedFieldName\":\"Id\"}]"
+        }, 3);
+
+        var stored = context.Files.Single(f => f.TrustedDisplayName.StartsWith("Summary.docx_"));
+        var text = TextOf(await storage.DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash));
+        Assert.Contains("Plan number 3", text);
+        Assert.Contains("Left as is: {{Unmapped}}", text);
+        Assert.Equal("securityplans", result.ModuleName);
+        await Assert.ThrowsAsync<InvalidOperationException>(() => service.GenerateDocumentAsync(new ExportBuilderConfigs
+        {
+            Module = new Atlas.Models.Module { RenlaRenInformalName = "risks" }, TemplateFile = template
+        }, 3));
+    }
+
+    [Fact]
+    public async Task A_report_templates_tokens_and_table_tokens_are_listed_from_its_stored_Word_file()
+    {
+        var (context, repository, mapper, accessor, _) = Setup();
+        var storage = Storage(context, mapper, accessor);
+        var template = await Store(storage, context, 1, "exports", "Report.docx",
+            Docx(new[] { "Report for <SystemName>, owner <Owner>" }, new[] { new[] { "Port", "Protocol" }, new[] { "<Port>", "<Protocol>" } }));
+        context.Exports.Add(new atlas.Models.Exports { UUID = "e-1", Name = "Report", FilesId = template.Id, TenantsId = 1, Active = true });
+        await context.SaveChangesAsync();
+        var service = new Atlas.Application.Services.ExportOrchestrationService(NullLogger<Atlas.Application.Services.ExportOrchestrationService>.Instance,
+            repository, storage, accessor);
+
+        var tokens = await service.GetDocTokensAsync("e-1");
+        var tables = await service.GetWordTableTagList("e-1", CancellationToken.None);
+
+        Assert.Equal(new[] { "<SystemName>", "<Owner>", "<Port>", "<Protocol>" }, tokens.Select(t => t.TokenValue));
+        Assert.Equal(new[] { "<Port>", "<Protocol>" }, Assert.Single(tables).TableTags);
     }
 }

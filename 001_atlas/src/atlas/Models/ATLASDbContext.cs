@@ -285,6 +285,8 @@ namespace atlas.Models
             builder.Entity<risks>().HasMany(r => r.Treatments).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
+            // A policy's parameters name it by PolicyId (PolicyParameterService writes it; the policy template export reads them).
+            builder.Entity<policies>().HasMany(p => p.PolicyParameters).WithOne().HasForeignKey(p => p.PolicyId);
 
             // A question's assignments on an instance name the instance by InstanceId (QuestionnaireService.AssignQuestions).
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
