@@ -58,11 +58,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEmailService, EmailService>();
     serviceCollection.AddTransient<IValidatorService, ValidatorService>();
     serviceCollection.AddTransient<ITimeTravelService, TimeTravelService>();
-    // The Word/Excel services (Syncfusion DocIO/XlsIO, which isn't served) aren't built: see the
-    // project's not-built list. Define SYNCFUSION once they are.
-#if SYNCFUSION
+    // The Excel services under SYNCFUSION (Syncfusion XlsIO, which isn't served) aren't built: see
+    // the project's not-built list. Define SYNCFUSION once they are.
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
-#endif
     serviceCollection.AddTransient<IFileStorageService, FileStorageService>();
 
     // The Application service hands on to the atlas.Services one the members only that one has.
@@ -71,13 +69,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IPortsProtocolsService, PortsProtocolsService>();
     serviceCollection.AddTransient<IRbacService, RbacService>();
     serviceCollection.AddTransient<ICryptoStrategy, AesCryptoStrategy>();
-#if SYNCFUSION
     serviceCollection.AddTransient<ISspDocBuilder, SspDocBuilder>();
-#endif
     serviceCollection.AddTransient<Atlas.ServiceContracts.IControlImplementationService, atlas.Services.ControlImplementationService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
-#endif
     serviceCollection.AddTransient<IAuthorizationService, AuthorizationService>();
 #if SYNCFUSION
     serviceCollection.AddTransient<IEmassExportService, EmassExportService>();
@@ -95,9 +89,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ICciService, CciService>();
 
     serviceCollection.AddTransient<IDataFetcherService, DataFetcherService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportOrchestrationService, ExportOrchestrationService>();
-#endif
     serviceCollection.AddTransient<IMappingService, MappingService>();
     serviceCollection.AddTransient<IOscalValidatorService, OscalValidatorService>();
     serviceCollection.AddTransient<IProcessLogService, ProcessLogService>();
@@ -185,13 +177,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<ISecurityProfileService, SecurityProfileService>();
     serviceCollection.AddTransient<IPushNotificationService, PushNotificationService>();
     serviceCollection.AddTransient<IReportSubscriptionService, ReportSubscriptionService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderService, ExportBuilderService>();
-#endif
     serviceCollection.AddTransient<IExportDataService, ExportDataService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportBuilderCustomDataObjectService, ExportBuilderCustomDataObjectService>();
-#endif
     serviceCollection.AddTransient<IAiAuditHistoryService, AiAuditHistoryService>();
 
     // Channel for queueing background requests

@@ -104,6 +104,7 @@ namespace atlas.Models
         public virtual DbSet<exceptions> Exceptions { get; set; }
         public virtual DbSet<ExportBuilderConfigs> ExportBuilderConfigs { get; set; }
         public virtual DbSet<ExportGroups> ExportGroups { get; set; }
+        public virtual DbSet<Exports> Exports { get; set; }
         public virtual DbSet<facilities> Facilities { get; set; }
         public virtual DbSet<files> Files { get; set; }
         public virtual DbSet<files> files { get; set; }
@@ -284,6 +285,8 @@ namespace atlas.Models
             builder.Entity<risks>().HasMany(r => r.Treatments).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.RiskTrends).WithOne().HasForeignKey(t => t.RiskId);
             builder.Entity<risks>().HasMany(r => r.UpdateRiskHelpers).WithOne().HasForeignKey(h => h.RiskId);
+            // A policy's parameters name it by PolicyId (PolicyParameterService writes it; the policy template export reads them).
+            builder.Entity<policies>().HasMany(p => p.PolicyParameters).WithOne().HasForeignKey(p => p.PolicyId);
 
             // A question's assignments on an instance name the instance by InstanceId (QuestionnaireService.AssignQuestions).
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
