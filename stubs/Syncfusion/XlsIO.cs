@@ -1,16 +1,20 @@
-// Stand-in for the Excel-to-PDF part of Syncfusion XlsIO (Syncfusion.XlsIO, .XlsIORenderer; paid licence,
-// not served): a workbook opened from an .xlsx package holds each sheet's rows as text (shared strings
-// resolved), and XlsIORenderer turns a sheet into a plain PDF, one row a line, cells separated by tabs
-// (see Syncfusion.Pdf.PdfDocument). Called members only.
-using System.IO.Compression;
-using System.Xml.Linq;
-using Syncfusion.Pdf;
+// Stand-in for Syncfusion XlsIO (Syncfusion.XlsIO; paid licence, not served): the members the eMASS, FedRAMP,
+// questionnaire and report builder exports and FileStorageService's Excel-to-PDF conversion call, handing the
+// work on to ClosedXML. A workbook is opened from a template stream (.xlsx or .xlsm) or created with a number
+// of sheets, and saved as the package it was opened as or, with a separator, as the active sheet's text
+// (CSV). Addresses are Excel's (A1, 1:1, 1-based rows and columns). SaveAs writes the whole workbook over what
+// the stream held, so a second save to the same stream leaves the later workbook. Called members only; the
+// sheets, ranges and styles are in XlsIO.Worksheet.cs, XlsIO.Range.cs and XlsIO.Style.cs.
+using System.Collections;
+using System.Text;
+using ClosedXML.Excel;
 
 namespace Syncfusion.XlsIO
 {
     public enum ExcelVersion
     {
-        Xlsx
+        Xlsx,
+        Excel2016
     }
 
     public class ExcelEngine : IDisposable
@@ -31,81 +35,116 @@ namespace Syncfusion.XlsIO
     public interface IWorkbooks
     {
         IWorkbook Open(Stream stream);
+        IWorkbook Create(int sheetCount);
     }
 
     public interface IWorkbook
     {
         IWorksheets Worksheets { get; }
+        IStyles Styles { get; }
+        void SaveAs(Stream stream);
+        void SaveAs(Stream stream, string separator);
+        IWorkbook Clone();
+        void Close();
     }
 
-    public interface IWorksheets
+    public interface IWorksheets : IEnumerable<IWorksheet>
     {
         IWorksheet this[int index] { get; }
-    }
-
-    public interface IWorksheet
-    {
-        IReadOnlyList<string> Rows { get; }
+        int Count { get; }
     }
 
     internal class ExcelApplication : IApplication, IWorkbooks
     {
-        private static readonly XNamespace S = "http://schemas.openxmlformats.org/spreadsheetml/2006/main";
-        private static readonly XNamespace R = "http://schemas.openxmlformats.org/officeDocument/2006/relationships";
-        private static readonly XNamespace Rel = "http://schemas.openxmlformats.org/package/2006/relationships";
-
         public ExcelVersion DefaultVersion { get; set; }
 
         public IWorkbooks Workbooks => this;
 
-        public IWorkbook Open(Stream stream)
-        {
-            using var package = new ZipArchive(stream, ZipArchiveMode.Read, leaveOpen: true);
-            XDocument Load(string path)
-            {
-                var entry = package.GetEntry(path);
-                if (entry == null) return null;
-                using var reader = entry.Open();
-                return XDocument.Load(reader);
-            }
+        public IWorkbook Open(Stream stream) => new Workbook(new XLWorkbook(stream));
 
-            var shared = Load("xl/sharedStrings.xml")?.Descendants(S + "si")
-                .Select(si => string.Concat(si.Descendants(S + "t").Select(t => t.Value))).ToList() ?? new List<string>();
-            var workbook = Load("xl/workbook.xml") ?? throw new InvalidDataException("Not an Excel workbook.");
-            var targets = Load("xl/_rels/workbook.xml.rels")?.Descendants(Rel + "Relationship")
-                .ToDictionary(r => (string)r.Attribute("Id"), r => (string)r.Attribute("Target")) ?? new Dictionary<string, string>();
-            var sheets = workbook.Descendants(S + "sheet").Select(sheet =>
+        public IWorkbook Create(int sheetCount)
+        {
+            var workbook = new XLWorkbook();
+            for (var i = 1; i <= sheetCount; i++)
             {
-                var target = targets.GetValueOrDefault((string)sheet.Attribute(R + "id") ?? string.Empty) ?? string.Empty;
-                var rows = Load("xl/" + target.TrimStart('/').Replace("xl/", string.Empty))?.Descendants(S + "row")
-                    .Select(row => string.Join("\t", row.Elements(S + "c").Select(c =>
-                    {
-                        var value = (string)c.Element(S + "v") ?? string.Concat(c.Descendants(S + "t").Select(t => t.Value));
-                        return (string)c.Attribute("t") == "s" && int.TryParse(value, out var index) && index < shared.Count ? shared[index] : value;
-                    }))).ToList() ?? new List<string>();
-                return (IWorksheet)new Worksheet(rows);
-            }).ToList();
-            return new Workbook(sheets);
+                workbook.AddWorksheet("Sheet" + i);
+            }
+            return new Workbook(workbook);
         }
     }
 
-    internal class Workbook(List<IWorksheet> sheets) : IWorkbook, IWorksheets
+    internal class Workbook(XLWorkbook workbook) : IWorkbook, IWorksheets, IStyles
     {
         public IWorksheets Worksheets => this;
 
-        public IWorksheet this[int index] => sheets[index];
-    }
+        public IStyles Styles => this;
 
-    internal class Worksheet(List<string> rows) : IWorksheet
-    {
-        public IReadOnlyList<string> Rows => rows;
+        public IWorksheet this[int index] => new Worksheet(workbook.Worksheet(index + 1));
+
+        public int Count => workbook.Worksheets.Count;
+
+        public IEnumerator<IWorksheet> GetEnumerator() =>
+            workbook.Worksheets.Select(sheet => (IWorksheet)new Worksheet(sheet)).GetEnumerator();
+
+        IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
+
+        // A named style is kept as the style of a cell of its own (ClosedXML has no named cell styles);
+        // assigning it to a range copies it there.
+        public IStyle Add(string name) => new Style(new XLWorkbook().AddWorksheet(name).Cell(1, 1).Style);
+
+        public void SaveAs(Stream stream)
+        {
+            if (stream.CanSeek)
+            {
+                stream.SetLength(0);
+            }
+            workbook.SaveAs(stream);
+        }
+
+        public void SaveAs(Stream stream, string separator)
+        {
+            var sheet = workbook.Worksheets.FirstOrDefault(s => s.TabActive) ?? workbook.Worksheet(1);
+            var used = sheet.RangeUsed();
+            using var writer = new StreamWriter(stream, new UTF8Encoding(false), 4096, leaveOpen: true);
+            if (used != null)
+            {
+                foreach (var row in used.Rows())
+                {
+                    writer.Write(string.Join(separator, row.Cells(false).Select(cell =>
+                    {
+                        var text = cell.GetFormattedString();
+                        return text.Contains(separator) || text.Contains('"') || text.Contains('\n') || text.Contains('\r')
+                            ? "\"" + text.Replace("\"", "\"\"") + "\""
+                            : text;
+                    })));
+                    writer.Write("\r\n");
+                }
+            }
+        }
+
+        public IWorkbook Clone()
+        {
+            using var copy = new MemoryStream();
+            workbook.SaveAs(copy);
+            copy.Position = 0;
+            return new Workbook(new XLWorkbook(copy));
+        }
+
+        public void Close() => workbook.Dispose();
     }
 }
 
 namespace Syncfusion.XlsIORenderer
 {
+    using Syncfusion.Pdf;
+    using Syncfusion.XlsIO;
+
     public class XlsIORenderer
     {
-        public PdfDocument ConvertToPDF(Syncfusion.XlsIO.IWorksheet worksheet) => new(worksheet.Rows);
+        // The sheet's used rows, one a line, cells separated by tabs (see Syncfusion.Pdf.PdfDocument).
+        public PdfDocument ConvertToPDF(IWorksheet worksheet) =>
+            new(((Worksheet)worksheet).Sheet.RangeUsed()?.Rows()
+                .Select(row => string.Join("\t", row.Cells(false).Select(cell => cell.GetFormattedString())))
+                ?? Enumerable.Empty<string>());
     }
 }

@@ -79,11 +79,9 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IDocumentProcessor, DocumentProcessor>();
 #endif
     serviceCollection.AddTransient<IAuthorizationService, AuthorizationService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IEmassExportService, EmassExportService>();
     serviceCollection.AddTransient<IFedrampExportService, FedrampExportService>();
     serviceCollection.AddTransient<IQuestionnaireExportService, QuestionnaireExportService>();
-#endif
     serviceCollection.AddTransient<IPolicyParameterService, PolicyParameterService>();
     serviceCollection.AddTransient<IMultiFactorAuthenticationService, MultiFactorAuthenticationService>();
     serviceCollection.AddTransient<INavigationService, NavigationService>();
@@ -114,9 +112,7 @@ public static class ServicesInjection
     // QuestionnaireExportService. Resolving the class gives one instance per scope, while
     // resolving IQuestionnaireExportService gives a new transient instance each time.
     serviceCollection.AddScoped<QuestionnaireService>();
-#if SYNCFUSION
     serviceCollection.AddScoped<QuestionnaireExportService>();
-#endif
 
     serviceCollection.AddTransient<IEventPublishingService, EventPublishingService>();
     serviceCollection.AddTransient<IEventSubscriberService, EventSubscriberService>();
@@ -177,9 +173,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IExportConfigService, ExportConfigService>();
 #endif
     serviceCollection.AddTransient<IControlExternalMappingService, ControlExternalMappingService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IReportBuilderService, ReportBuilderService>();
-#endif
     serviceCollection.AddTransient<IParametersService, ParametersService>();
     serviceCollection.AddTransient<IImplementationObjectiveService, ImplementationObjectiveService>();
     serviceCollection.AddTransient<Atlas.Application.Interfaces.IModuleService, ModuleService>();

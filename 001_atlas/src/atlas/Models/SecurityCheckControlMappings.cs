@@ -7,7 +7,7 @@ namespace Atlas.Models
         public int Id { get; set; }
         public string SecurityCheckId { get; set; }
         public int SecurityPlanId { get; set; }
-        public string JsonList { get; set; }
+        public List<string> JsonList { get; set; }
         public DateTime DateCreated { get; set; }
         public int TenantsId { get; set; }
         public string CreatedById { get; set; }

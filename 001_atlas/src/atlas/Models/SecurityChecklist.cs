@@ -20,6 +20,7 @@ namespace atlas.Models
         public string Comments { get; set; }
         public string Status { get; set; }
         public int AssetId { get; set; }
+        public virtual Atlas.Models.assets Asset { get; set; }
         public DateTime DateCreated { get; set; }
         public DateTime DateLastUpdated { get; set; }
         public string CreatedById { get; set; }

@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,8 @@ using System.Threading.Tasks;
 using atlas.Models;
 using Atlas.ResponseModels;
 using Atlas.ServiceContracts;
+using Atlas.Utilities;
+using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
 using Newtonsoft.Json;
 using Syncfusion.XlsIO;
@@ -16,6 +19,202 @@ namespace atlas.Services
 {
     public partial class EmassExportService : IEmassExportService
     {
+        /// <summary>
+        /// The security plan POA&amp;M export as IEmassExportService names it; the file name is the export's own.
+        /// </summary>
+        public Task<FileStreamResult> ExportEmassSspPoams(SecurityPlanAggregateResult data, string strUserName, FileMetaData fileMetaData, CancellationToken cancellationToken = default) =>
+            ExportPoam(data, cancellationToken, strUserName);
+
+        public async Task<FileStreamResult> ExportPoam(SecurityPlanAggregateResult data, CancellationToken cancellationToken,
+                [ParameterDescription("Identifies the User receiving the export")] string strUserName)
+        {
+            var stopwatch = new Stopwatch();
+            stopwatch.Start();
+
+            ExcelEngine excelEngine = new ExcelEngine();
+            ExcelEngine secondExcelengine = new ExcelEngine();
+            try
+            {
+                // Use the template file as our main workbook
+                var directory = _fileStorageService.RemoveIllegalCharacters(data.SecurityPlan.SystemName, cancellationToken);
+
+                // The file name is built from the categorization, the sanitized system name and the
+                // current UTC date in yyyyMMdd form, and it always ends in .xlsm to match the
+                // macro-enabled template.
+                var eMassExportFileName = $"eMASS_{data.SecurityPlan.OverallCategorization}_-_{directory}_POAM_Export_{DateTime.UtcNow:yyyyMMdd}.xlsm";
+                var fileLocation = "temp/" + eMassExportFileName;
+                // "temp" is resolved against the process working directory, and the export file is
+                // written there before it is streamed back.
+                if (!Directory.Exists("temp"))
+                {
+                    Directory.CreateDirectory("temp");
+                }
+
+                //Read Template file
+                IApplication application = excelEngine.Excel;
+                application.DefaultVersion = ExcelVersion.Xlsx;
+
+                IWorkbook templateWorkbook;
+                await using (var inputStream = new FileStream("Resources/eMASS/ExcelTemplates/EMASS_POAM_Template.xlsm",
+                    FileMode.Open, FileAccess.Read))
+                {
+                    templateWorkbook = application.Workbooks.Open(inputStream);
+                }
+
+                application = secondExcelengine.Excel;
+                application.DefaultVersion = ExcelVersion.Xlsx;
+                // The clone belongs to the workbook set used for output. The template can then be
+                // closed straight away while the clone is still edited and saved.
+                var newWorkbook = templateWorkbook.Clone();
+                var worksheet = newWorkbook.Worksheets[0];
+
+                // The output file is created and the untouched clone is saved once here, so the file
+                // on disk holds a valid workbook before any rows are written. The same stream is saved
+                // again at the end, and FileStreamResult takes ownership of it, so it is not disposed
+                // in this method.
+                var outputStream = new FileStream(fileLocation, FileMode.Create, FileAccess.ReadWrite);
+                newWorkbook.SaveAs(outputStream);
+
+
+                templateWorkbook.Close();
+
+                var strUser = await _userService.GetUserByUserName(strUserName, cancellationToken);
+
+                // Get Risks and Issues.
+                var poamErin = await _issueService.GetAllIssuesQuery(data.SecurityPlan.Id, "securityplans").Where(x => x.IsPoam).ToListAsync(cancellationToken);
+                // Item1 maps organization id to organization and Item2 maps user name to user. MapPoam
+                // reads them under those keys.
+                var orgErinSet = await GetIssueOrgsAndOwners(poamErin, strUser.TenantId.Value, cancellationToken);
+                var childResults = await GroupChildDataAsync(poamErin, cancellationToken);
+
+
+                // Create ExportViewModel
+                var exportViewModel = new EmassPoamsExportViewModel
+                {
+                    Assets = data.Assets?.Select(asset => asset.AssetViewable),
+                    Comments = data.Comments,
+                    Issues = poamErin,
+                    SecurityPlan = data.SecurityPlan,
+                    Owner = data.SecurityPlan.SystemOwner,
+                    Exporter = strUser,
+                    Risks = childResults.GroupedRisks,
+                    RiskMappings = childResults.GroupedRiskMappings,
+                    Milestones = childResults.GroupedMilestones
+                };
+
+                // Initialize row tracking
+                var rowNumber = 8;
+                // Data rows start at row 8, below the header area filled by PopulatePoamHeaderData.
+                // rowNumber grows by one for every row written, across all groups.
+                var consolidatedRowId = 0;
+                var extraRowsAdded = 0;
+
+                PopulatePoamHeaderData(worksheet, exportViewModel, "securityplans");
+
+                //Populate POAM Rows
+                var issueGroups = GroupIssuesByUniqueIdentifier(poamErin);
+
+                foreach (var group in issueGroups)
+                {
+                    // Get the first issue from the group for common data
+                    var issue = group.First();
+                    // The device list is de-duplicated after trimming, so " host1" and "host1" count
+                    // once. Blank identifiers are dropped, and the comparison is case-sensitive.
+                    var allDevices = group
+                        .Where(i => !string.IsNullOrWhiteSpace(i.AssetIdentifier))
+                        .Select(i => i.AssetIdentifier.Trim())
+                        .Where(device => !string.IsNullOrWhiteSpace(device))
+                        .Distinct()
+                        .ToList();
+
+                    var consolidatedMilestones = ConsolidateAllMilestones(group, exportViewModel);
+
+                    for (var i = 0; i < consolidatedMilestones.Count; i++)
+                    {
+                        var consolidatedData = consolidatedMilestones[i];
+
+                        // Only the first consolidated milestone of a group gets the full set of
+                        // columns. Each later milestone gets a row of its own that fills only the
+                        // milestone id and milestone text in I, J and K.
+                        if (i == 0)
+                        {
+                            // MapPoam may return more than one entry for the same column. When risk
+                            // mappings exist, for example, MitigationDescription, SecurityCheck and
+                            // others are added a second time. Entries are written in list order, so
+                            // the later value overwrites the earlier one in the cell.
+                            var formattedValues = await ExecuteExcelMapping(issue, worksheet, exportViewModel, allDevices, rowNumber, issueOwnersDict: orgErinSet.Item2, issueOrgsDict: orgErinSet.Item1, consolidatedData);
+                            foreach (var mappedPoamData in formattedValues)
+                            {
+                                newWorkbook.Worksheets[0].Range[$"{mappedPoamData.Column}{rowNumber}"].Text = mappedPoamData.Value;
+                                if (mappedPoamData.AddComment)
+                                {
+                                    // A cell note and highlight are added only where MapPoam asked for
+                                    // one. At present that is the Comments column of a cancelled issue
+                                    // that has a non-blank status change reason.
+                                    AddCommentAndHighlightToCell(newWorkbook.Worksheets[0], $"{mappedPoamData.Column}{rowNumber}", mappedPoamData.Comment);
+                                }
+                                extraRowsAdded++;
+                            }
+                        }
+                        else
+                        {
+                            newWorkbook.Worksheets[0].Range[$"I{rowNumber}"].Text = consolidatedData.OriginalMilestoneId?.ToString() ?? "";
+                            newWorkbook.Worksheets[0].Range[$"J{rowNumber}"].Text = consolidatedData.PrimaryMilestone;
+                            newWorkbook.Worksheets[0].Range[$"K{rowNumber}"].Text = consolidatedData.PrimaryMilestone;
+                            extraRowsAdded += 3; // Skip over rows that would be blank otherwise.
+                        }
+                        consolidatedRowId++;
+                        rowNumber++;
+
+                        // Handle additional milestone rows
+                        if (consolidatedData != null && consolidatedData.AdditionalMilestoneRows.Any())
+                        {
+                            foreach (var additionalRow in consolidatedData.AdditionalMilestoneRows)
+                            {
+                                newWorkbook.Worksheets[0].Range[$"K{rowNumber}"].Text = additionalRow.MilestoneChanges;
+                                extraRowsAdded++;
+                                rowNumber++;
+                            }
+                        }
+                        consolidatedData = null;
+                    }
+                    _ = consolidatedRowId % 1000;
+                    // Clear the group memory after processing.
+                    issue = null;
+                    allDevices = null;
+                    consolidatedMilestones = null;
+                }
+                // The first sheet is made active so the saved workbook opens on the exported data.
+                worksheet.Activate();
+                newWorkbook.SaveAs(outputStream);
+                // The final SaveAs leaves the stream positioned at its end. Rewinding to zero lets the
+                // download start from the first byte instead of returning an empty body.
+                outputStream.Position = 0;
+
+                // Return the FileStreamResult
+                var resultRvt = new FileStreamResult(outputStream, "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet")
+                {
+                    FileDownloadName = eMassExportFileName
+                };
+                return resultRvt;
+            }
+            finally
+            {
+                stopwatch.Stop();
+                // A failure while disposing the engines is only written to the console. This keeps it
+                // from replacing the result being returned or an exception already in flight.
+                try
+                {
+                    excelEngine.Dispose();
+                    secondExcelengine.Dispose();
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex);
+                }
+            }
+        }
+
         public async Task<List<CellColumnAndValue>> ExecuteExcelMapping(atlas.Models.issues issue, IWorksheet worksheet, EmassPoamsExportViewModel emassData, List<string> allDevices, int rowNumber, Dictionary<string, atlas.Models.atlasUser> issueOwnersDict, Dictionary<int, atlas.Models.Organization> issueOrgsDict, ConsolidatedMilestoneData consolidatedMilestones = null)
         {
             // Control numbers come from the first non-empty source: the asset security checks,

@@ -6,7 +6,6 @@ using AutoMapper;
 using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Logging;
 using Syncfusion.XlsIO;
-using Event = atlas.Models.Event;
 using IWorksheet = Syncfusion.XlsIO.IWorksheet;
 using Microsoft.AspNetCore.Mvc.ViewFeatures;
 

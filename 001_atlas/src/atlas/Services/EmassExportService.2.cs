@@ -80,7 +80,7 @@ namespace atlas.Services
                         // owner.
                         worksheet.Range["C3"].Text = $"{currentuser.FirstName} {currentuser.LastName}";//Set prepared by
                         worksheet.Range["C5"].Text = ssp.SystemName;//Set the system name
-                        worksheet.Range["C6"].Text = ssp.EmassId; //eMASS ID
+                        worksheet.Range["C6"].Text = ssp.EmassId.ToString(); //eMASS ID
                         worksheet.Range["C7"].Text = ssp.DitprId;//DITPR ID
                         worksheet.Range["F7"].Text = ssp.Version;//Version
                         // The last-updated-by name comes from a second user lookup by id. Its
@@ -435,11 +435,11 @@ namespace atlas.Services
             hardwareSheet.Range[$"J{index}"].Text = asset.bVirtual.ToString() == "True" ? "Yes" : "No";
 
 
-            // The same row index and sheet are passed by ref to the required-field helper for
+            // The same row index and sheet are passed to the required-field helper for
             // Manufacturer, Model and Serial Number.
-            SetRequiredHardwareField("K", asset.Manufacturer, "Manufacturer", ref index, ref hardwareSheet);
-            SetRequiredHardwareField("L", asset.Model, "Model", ref index, ref hardwareSheet);
-            SetRequiredHardwareField("M", asset.SerialNumber, "Serial Number", ref index, ref hardwareSheet);
+            SetHardwareCell("K", asset.Manufacturer, "Manufacturer", hardwareSheet, index, asset);
+            SetHardwareCell("L", asset.Model, "Model", hardwareSheet, index, asset);
+            SetHardwareCell("M", asset.SerialNumber, "Serial Number", hardwareSheet, index, asset);
 
             // OSVersion is used only when FirmwareVersion is null. An empty FirmwareVersion stays
             // empty and gets flagged below.

@@ -8,7 +8,6 @@ using MediatR;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.FeatureManagement;
 using Syncfusion.XlsIO;
-using static Atlas.ResponseModels.SystemSecurityPlanViewModel;
 namespace atlas.Services;
 
 public partial class EmassExportService : IEmassExportService
@@ -95,7 +94,7 @@ public partial class EmassExportService : IEmassExportService
             var workbook = excel.Workbooks.Open(templateStream);
             var worksheet = workbook.Worksheets[0];
 
-            worksheet.Range["F1"].Text = ssp.TrackingId;
+            worksheet.Range["F1"].Text = ssp.TrackingId.ToString();
             // Each of the sixteen boundary labels maps to its own template column from R to AG.
             // Incoming boundary strings must match these keys exactly, including number prefix and
             // case.
@@ -263,7 +262,7 @@ public partial class EmassExportService : IEmassExportService
         worksheet.Range["C4"].CellStyle = normalStyle;
         worksheet.Range["G4"].Text = data.SecurityPlan.OtherIdentifier;
         worksheet.Range["G4"].CellStyle = normalStyle;
-        worksheet.Range["I4"].Text = data.SecurityPlan.EmassId;
+        worksheet.Range["I4"].Text = data.SecurityPlan.EmassId.ToString();
         worksheet.Range["I4"].CellStyle = normalStyle;
         if (string.IsNullOrEmpty(worksheet.Range["I4"].Text))
         {

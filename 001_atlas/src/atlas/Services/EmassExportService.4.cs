@@ -12,7 +12,7 @@ namespace atlas.Services
         /// <summary>
         /// Populates assessment methods in a SAP document.
         /// </summary>
-        public void SapAssessmentMethods(IWorksheet worksheet, Atlas.ValueTypes.SecurityPlanAggregateResult data, IStyle? testBatteryStyle)
+        public void SapAssessmentMethods(IWorksheet worksheet, atlas.ViewModels.SecurityPlanAggregateResult data, IStyle? testBatteryStyle)
         {
             // Row 6 is the fixed NIST assessment procedure row. Inserted component rows copy its
             // styles.
@@ -181,7 +181,7 @@ namespace atlas.Services
         /// <summary>
         /// Fills the Validator Info section of the SAP agenda.
         /// </summary>
-        public static void SapAssessmentPersonnel(IWorksheet worksheet, Atlas.ValueTypes.SecurityPlanAggregateResult data, atlas.Models.atlasUser validator, IStyle normalStyle, IStyle boldNormalStyle)
+        public static void SapAssessmentPersonnel(IWorksheet worksheet, atlas.ViewModels.SecurityPlanAggregateResult data, atlas.Models.atlasUser validator, IStyle normalStyle, IStyle boldNormalStyle)
         {
             BlankCells(worksheet, 7, 12, ["D", "G", "I"]);
             // The validator user fills row 8 by default, before the stakeholder loop runs.
@@ -292,7 +292,7 @@ namespace atlas.Services
         /// <summary>
         /// Fills in the Test Limitations and Exceptions table of the SAR report.
         /// </summary>
-        public static void SarExceptions(IWorksheet worksheet, Atlas.ValueTypes.SecurityPlanAggregateResult data, Dictionary<string, string>? rmfExceptions, string fileName)
+        public static void SarExceptions(IWorksheet worksheet, atlas.ViewModels.SecurityPlanAggregateResult data, Dictionary<string, string>? rmfExceptions, string fileName)
         {
             // The C and D columns of rows 5 to 7 are all overwritten below. Only D is cleared
             // first.
@@ -338,7 +338,7 @@ namespace atlas.Services
         /// <summary>
         /// Fills in the Security Testing Report section of the SAR report.
         /// </summary>
-        public void SarSecurityTestReport(IWorksheet worksheet, Atlas.ValueTypes.SecurityPlanAggregateResult data, IStyle normalStyle)
+        public void SarSecurityTestReport(IWorksheet worksheet, atlas.ViewModels.SecurityPlanAggregateResult data, IStyle normalStyle)
         {
             BlankCells(worksheet, 8, 13, ["B", "C", "D", "E", "F"]);
             BlankCells(worksheet, 17, 22, ["B", "C", "D", "E"]);
@@ -532,7 +532,7 @@ namespace atlas.Services
         /// <summary>
         /// Fills in the Executive Summary of the SAR report.
         /// </summary>
-        void SarExecutiveSummary(IWorksheet worksheet, Atlas.ValueTypes.SecurityPlanAggregateResult data, Dictionary<string, string>? questionnaireData, string filename)
+        void SarExecutiveSummary(IWorksheet worksheet, atlas.ViewModels.SecurityPlanAggregateResult data, Dictionary<string, string>? questionnaireData, string filename)
         {
             BlankCells(worksheet, 8, 16, ["B", "C", "D"]);
             // Only the D explanation column is cleared here. The C answers are always overwritten
@@ -811,7 +811,7 @@ namespace atlas.Services
         /// <summary>
         /// Helper method to set cells empty.
         /// </summary>
-        private static void BlankCells(IWorksheet worksheet, int startRow, int endRow, string[] cols)
+        private static void BlankCells(IWorksheet worksheet, int startRow, int endRow, params string[] cols)
         {
             // Both row bounds are inclusive. A startRow greater than endRow blanks nothing.
             for (int i = startRow; i <= endRow; i++)

@@ -172,7 +172,7 @@ public partial class EmassExportService : IEmassExportService
         worksheet["B2"].Text = data.SecurityPlan.SystemName;
         worksheet["B3"].Text = data.SecurityPlan.OtherIdentifier;
         worksheet["B4"].Text = data.SecurityPlan.Version;
-        worksheet["B5"].Text = data.SecurityPlan.EmassId;
+        worksheet["B5"].Text = data.SecurityPlan.EmassId.ToString();
         worksheet["B6"].Text = data.SecurityPlan.DitprId;
     }
 
@@ -504,7 +504,7 @@ public partial class EmassExportService : IEmassExportService
             IWorksheet worksheet = workbook.Worksheets[0];
 
             worksheet["B2"].Text = data.SecurityPlan.SystemName;
-            worksheet["B5"].Text = data.SecurityPlan.EmassId;
+            worksheet["B5"].Text = data.SecurityPlan.EmassId.ToString();
             worksheet["F2"].Text = data.SecurityPlan.OtherIdentifier;
 
             List<Data> dataFile = _dataRepository.Read<Data>().Where(x => x.ParentId == data.SecurityPlan.Id && x.ParentModule == "securityplans").ToList();

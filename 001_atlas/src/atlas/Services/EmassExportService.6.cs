@@ -291,6 +291,20 @@ public partial class EmassExportService : IEmassExportService
         };
     }
 
+    /// <summary>
+    /// The comments on the control implementation (kept under "controls"), oldest first, as plain
+    /// text one a line; empty when it has none. The plan id the caller passes isn't needed.
+    /// </summary>
+    private async Task<string> SlcmComments(int id, int parentId)
+    {
+        var controlComments = await _dataRepository.Read<comments>()
+            .Where(x => x.ParentId == id && x.ParentModule == "controls")
+            .OrderBy(x => x.CommentDate)
+            .Select(x => x.Comment)
+            .ToListAsync();
+        return string.Join("\n", controlComments.Select(StripHtml));
+    }
+
     private async Task<string> SlcmTestPlan(int id, int parentId)
     {
         var controlTestPlans = await _dataRepository.Read<ControlTestPlan>()

@@ -23,7 +23,7 @@ namespace atlas.Services
         /// that matches no branch still adds control roles, so it returns "" only when the control
         /// has no roles.
         /// </summary>
-        private async Task<string> SlcmResponsibilities(Atlas.ValueTypes.NormalizedControls data, string ccp, string scd, int? orgId)
+        private async Task<string> SlcmResponsibilities(atlas.ViewModels.NormalizedControls data, string ccp, string scd, int? orgId)
         {
             string responsibility = "";
             bool get_leveraged = false;
@@ -326,11 +326,11 @@ namespace atlas.Services
         /// implementation objective otherwise. Column V is always cleared. If no record matches,
         /// the cells are left as they were.
         /// </summary>
-        private async Task SlcmRiskMitigation(IWorksheet worksheet, Atlas.ValueTypes.NormalizedControls data, int rowNumber, int securityPlanId)
+        private async Task SlcmRiskMitigation(IWorksheet worksheet, atlas.ViewModels.NormalizedControls data, int rowNumber, int securityPlanId)
         {
             if (data.Control.Item1 != null)
             {
-                int chngId = data.Control.Item1.Id;
+                int chngId = data.Control.Item1;
                 List<atlas.Models.Changes> changeData = await _dataRepository.Read<atlas.Models.Changes>()
                                                                   .Where(x => x.Id == chngId)
                                                                   .ToListAsync();
@@ -368,17 +368,17 @@ namespace atlas.Services
         {
             // This runs a synchronous ToList inside an async method, so it blocks the calling
             // thread for the query.
-            var CustomFields = _dataRepository.Read<atlas.Models.CustomFields>()
+            var CustomFields = _dataRepository.Read<atlas.Models.customFieldsData>()
                                 .Where(c => true
-                                && c.Show == true
-                                && (c.ParentId == parentId)
-                                ).OrderBy(c => c.ShowOrder)
+                                && c.field.disabled == false
+                                && (c.parentId == parentId)
+                                ).OrderBy(c => c.field.order)
                                                                 .Select(stuff =>
                                 new
                                 {
-                                    name = stuff.Name,
-                                    value = stuff.Value,
-                                    type = stuff.Type
+                                    name = stuff.fieldName,
+                                    value = stuff.fieldValue,
+                                    type = stuff.field.Type
                                 }).ToList();
             foreach (var cd in CustomFields)
             {
@@ -639,7 +639,7 @@ namespace atlas.Services
         /// there are no milestones, or none without a predecessor, it returns a single empty row so
         /// the caller always gets at least one row.
         /// </summary>
-        private static List<ConsolidatedMilestoneData> ConsolidateAllMilestones(List<issues> issueGroup, Atlas.ResponseModels.EmassPoamsExportViewModel emassData)
+        private static List<ConsolidatedMilestoneData> ConsolidateAllMilestones(List<issues> issueGroup, atlas.ViewModels.EmassPoamsExportViewModel emassData)
         {
             // Collect all milestones from all issues in the group
             var allMilestones = new List<Milestones>();

@@ -22,6 +22,11 @@ using atlas.ViewModels;
 /// </summary>
 public partial class EmassExportService : IEmassExportService
 {
+    public struct FileMetaData
+    {
+        public string FileName { get; set; }
+    }
+
     /// <summary>
     /// Consolidates milestone data from multiple issues, bifurcating earliest changes into a singular row
     /// and latest changes into individual rows for display in the bifurcated column range.
@@ -278,7 +283,7 @@ public partial class EmassExportService : IEmassExportService
             {
                 // Physical assets with no value are annotated and highlighted so the gap can be
                 // found and filled at the source.
-                AddCommentAndHighlightToCell(worksheet: hardwareSheet, cellAddress: cellAddress, $"Asset #{asset.Id} is missing data in the {fieldName} field within the Lifecycle tab in RegScale.");
+                AddCommentAndHighlightToCell(worksheet: hardwareSheet, cellRange: cellAddress, $"Asset #{asset.Id} is missing data in the {fieldName} field within the Lifecycle tab in RegScale.");
             }
         }
     }
@@ -287,7 +292,7 @@ public partial class EmassExportService : IEmassExportService
     /// Holds one issue group's merged milestone output; string fields default to empty so cells can
     /// be written without null checks.
     /// </summary>
-    private class ConsolidatedMilestoneData
+    public class ConsolidatedMilestoneData
     {
         public DateTime? DateDiscovered { get; set; }
         public DateTime? DateClosed { get; set; }
@@ -299,7 +304,7 @@ public partial class EmassExportService : IEmassExportService
         public List<MilestoneRowData> AdditionalMilestoneRows { get; set; } = new List<MilestoneRowData>();
     }
 
-    private class MilestoneRowData
+    public class MilestoneRowData
     {
         public int? MilestoneId { get; set; }
         public string MilestoneText { get; set; } = "";

@@ -6,7 +6,6 @@ using Atlas.ServiceContracts;
 using Atlas.Utilities;
 using atlas.ViewModels;
 using AutoMapper;
-using Extensions;
 using MediatR;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Http;
@@ -32,11 +31,17 @@ namespace atlas.Services
     {
 
         /// <summary>
+        /// The component POA&amp;M export as IEmassExportService names it; the file name is the export's own.
+        /// </summary>
+        public Task<FileStreamResult> ExportEmassComponentPoams(ComponentAggregateResult data, string strUserName, FileMetaData fileMetaData, CancellationToken cancellationToken = default) =>
+            EmassPoamExportHelper(data, cancellationToken, strUserName);
+
+        /// <summary>
         /// Builds the export workbook from a system's findings and returns it as a download stream.
         /// Findings with identical content share one row; every milestone after the first gets its
         /// own row below. The caller owns the returned stream, which stays open on the temp file.
         /// </summary>
-        public async Task<FileStreamResult> EmassPoamExportHelper(Atlas.ValueTypes.ComponentAggregateResult data, CancellationToken cancellationToken, string strUserName)
+        public async Task<FileStreamResult> EmassPoamExportHelper(atlas.ViewModels.ComponentAggregateResult data, CancellationToken cancellationToken, string strUserName)
         {
             var stopwatch = Stopwatch.StartNew();
 
@@ -153,7 +158,7 @@ namespace atlas.Services
                         if (i == 0) // First milestone goes on the main row (existing column-based logic)
                         {
                             // Map issue to POAM columns using existing logic for primary milestone
-                            var mappings = await MapPoam(emassPoamsExportViewModel, issueObj, worksheet1, csvRow, issueOwners, issueOwnerOrgs, assetTypesList, milestoneData);
+                            var mappings = await ExecuteExcelMapping(issueObj, worksheet1, emassPoamsExportViewModel, assetTypesList, csvRow, issueOwners, issueOwnerOrgs, milestoneData);
 
                             // Write to all the relevant columns in this row
                             foreach (var mapping in mappings)

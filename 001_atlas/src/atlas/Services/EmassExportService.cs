@@ -16,7 +16,6 @@ using Microsoft.EntityFrameworkCore.Query;
 using Microsoft.Extensions.Logging;
 using Syncfusion.Drawing;
 using Syncfusion.XlsIO;
-using static Atlas.Constants.GeneratedCode.FieldNames;
 using atlas.ViewModels;
 
 namespace atlas.Services
@@ -244,7 +243,7 @@ namespace atlas.Services
         /// no risks or milestones get no entry in the dictionaries, so lookups need TryGetValue or
         /// a containment check.
         /// </summary>
-        private async Task<(Dictionary<int, List<risks>>, Dictionary<int?, List<RiskIssueMappings>>, Dictionary<int, List<Milestones>>)> GroupChildDataAsync(List<issues> issues, CancellationToken cancellationToken = default)
+        private async Task<(Dictionary<int, List<risks>> GroupedRisks, Dictionary<int?, List<RiskIssueMappings>> GroupedRiskMappings, Dictionary<int, List<Milestones>> GroupedMilestones)> GroupChildDataAsync(List<issues> issues, CancellationToken cancellationToken = default)
         {
             var issueIds = issues.Select(issue => issue.Id).ToList();
 

@@ -3406,5 +3406,17 @@ namespace atlas.Services
 				throw new Exception("Error in ExportAndUploadFedRampRev5Inventory: " + e.Message, e);
 			}
 		}
+
+		/// <summary>
+		/// The risk figures of one test result (the test case procedures' latest and previous columns); a
+		/// test case with one result keeps the default, all null, for the previous one.
+		/// </summary>
+		public struct TestCaseRisk
+		{
+			public string Consequence { get; set; }
+			public string Mitigation { get; set; }
+			public string Probability { get; set; }
+			public string IdentifiedRisk { get; set; }
+		}
 	}
 }

@@ -18,7 +18,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using atlas.Helpers;
 using Microsoft.AspNetCore.Cors.Infrastructure;
-using QuestionAnswerOption = Atlas.ResponseModels.QuestionAnswerOption;
 using atlas.ViewModels;
 
 namespace atlas.Services;
@@ -28,7 +27,7 @@ namespace atlas.Services;
 /// memory and handed back as a FileStreamResult whose stream is positioned at 0. The caller owns
 /// that stream.
 /// </summary>
-public partial class QuestionnaireExportService : IQuestionnaireExportService
+public class QuestionnaireExportService : IQuestionnaireExportService
 {
     private readonly IAtlasDataRepository _dataRepository ;
     private readonly IUserService _userService;
@@ -1196,5 +1195,12 @@ public partial class QuestionnaireExportService : IQuestionnaireExportService
     
     
     
+    /// <summary>
+    /// This is passed to every export, but none of the shown methods reads it.
+    /// </summary>
+    public struct FileMetaData
+    {
+        public string FileName { get; set; } 
+    }
     
 }

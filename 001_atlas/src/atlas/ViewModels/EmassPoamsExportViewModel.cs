@@ -21,5 +21,12 @@ namespace atlas.ViewModels
         /// </summary>
         public atlasUser Exporter { get; set; }
         public atlasUser Owner { get; set; }
+        /// <summary>
+        /// The issues' risks (by issue id), risk mappings (by risk id) and milestones (by issue id), read
+        /// by the POA&amp;M row mapping.
+        /// </summary>
+        public Dictionary<int, List<risks>> Risks { get; init; }
+        public Dictionary<int?, List<RiskIssueMappings>> RiskMappings { get; init; }
+        public Dictionary<int, List<Milestones>> Milestones { get; init; }
     }
 }

@@ -40,13 +40,19 @@ namespace atlas.ViewModels
             PatchLevel = asset.PatchLevel;
             ParentId = asset.ParentId;
             ParentModule = asset.ParentModule;
+            AssetCategory = asset.AssetCategory;
+            FacilityId = asset.FacilityId;
+            WizId = asset.WizId;
+            SoftwareVendor = asset.SoftwareVendor;
         }
 
+        public string AssetCategory { get; set; }
         public string AssetOwner { get; set; }
         public string AssetTagNumber { get; set; }
         public string AssetType { get; set; }
         public AssetResponseModel AssetViewable { get; set; }
         public string Description { get; set; }
+        public int? FacilityId { get; set; }
         public string FQDN { get; set; }
         public List<SoftwareInventoryViewModel> HardwareInventory { get; set; }
         public bool HasCrypto { get; set; }
@@ -75,10 +81,12 @@ namespace atlas.ViewModels
         public string SoftwareFunction { get; set; }
         public string SoftwareList { get; set; }
         public string SoftwareName { get; set; }
+        public string SoftwareVendor { get; set; }
         public string SoftwareVersion { get; set; }
         public string URI { get; set; }
         public string UUID { get; set; }
         public string VLANId { get; set; }
+        public string WizId { get; set; }
         public string bAuthenticatedScan { get; set; }
         public string bLatestScan { get; set; }
         public string bVirtual { get; set; }

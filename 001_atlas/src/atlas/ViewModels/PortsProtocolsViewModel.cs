@@ -31,6 +31,27 @@ namespace atlas.ViewModels
         public string? Purpose { get; set; }
         public string? UsedBy { get; set; }
         public string UUID { get; set; }
+        /// <summary>
+        /// The connection's addresses, names and kind as the eMASS PPSM workbooks list them.
+        /// </summary>
+        public string? IpAddress { get; set; }
+        public string? PerimeterIp { get; set; }
+        public string? IpProtocol { get; set; }
+        public string? PortService { get; set; }
+        public string? Application { get; set; }
+        public string? ConnectionType { get; set; }
+        public bool VPN { get; set; }
+        public string? VPNType { get; set; }
+        public string? SourceName { get; set; }
+        public string? SourceLocation { get; set; }
+        public string? SourceIpAddress { get; set; }
+        public string? SourceFQDN { get; set; }
+        public string? ConnectionLogicalSource { get; set; }
+        public string? DestinationName { get; set; }
+        public string? DestinationLocation { get; set; }
+        public string? DestinationIpAddress { get; set; }
+        public string? DestinationFQDN { get; set; }
+        public string? ConnectionLogicalDestination { get; set; }
         public string? CreatedBy { get; set; }
         public string? CreatedById { get; set; }
         public DateTime? DateCreated { get; set; }

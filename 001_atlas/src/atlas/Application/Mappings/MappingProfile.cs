@@ -199,7 +199,9 @@ public class MappingProfile : Profile
         CreateMap<atlas.Models.oscalNamespaces, atlas.ViewModels.OscalNamespacesViewModel>();
         CreateMap<atlas.Models.oscalNamespaces, Atlas.Application.Models.OscalNamespacesCreateModel>();
         CreateMap<atlas.Models.policies, atlas.ViewModels.PolicyViewModel>();
-        CreateMap<atlas.Models.portsProtocols, atlas.ViewModels.PortsProtocolsViewModel>();
+        // The record keeps the VPN answer as entered ("Yes"/"true"); the PPSM workbook asks whether it is one.
+        CreateMap<atlas.Models.portsProtocols, atlas.ViewModels.PortsProtocolsViewModel>()
+            .ForMember(d => d.VPN, o => o.MapFrom(s => string.Equals(s.VPN, "yes", StringComparison.OrdinalIgnoreCase) || string.Equals(s.VPN, "true", StringComparison.OrdinalIgnoreCase)));
         // The control's columns, as ProfileMappingController projects them.
         CreateMap<atlas.Models.profileMapping, atlas.ViewModels.ProfileMappingViewModel>()
             .ForMember(d => d.ControlId, o => o.MapFrom(s => s.Control.ControlId))

@@ -1,6 +1,8 @@
+using Atlas.ResponseModels.Interfaces;
+
 namespace Atlas.Application.Models
 {
-    public class AssessmentPlanReportModel
+    public class AssessmentPlanReportModel : IReportResponseModel
     {
 
     }

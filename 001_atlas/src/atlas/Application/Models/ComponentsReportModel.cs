@@ -1,6 +1,8 @@
+using Atlas.ResponseModels.Interfaces;
+
 namespace Atlas.Application.Models
 {
-    public class ComponentsReportModel
+    public class ComponentsReportModel : IReportResponseModel
     {
 
     }

@@ -1,6 +1,8 @@
+using Atlas.ResponseModels.Interfaces;
+
 namespace Atlas.Application.Models
 {
-    public class ControlImplementationReportModel
+    public class ControlImplementationReportModel : IReportResponseModel
     {
 
     }

@@ -1,6 +1,8 @@
+using Atlas.ResponseModels.Interfaces;
+
 namespace Atlas.Application.Models
 {
-    public class PolicyReportModel
+    public class PolicyReportModel : IReportResponseModel
     {
 
     }

@@ -10,7 +10,7 @@ namespace Atlas.Application.Models
         public int PageNumber { get; set; }
         public int PageSize { get; set; }
         public List<string> SelectedFields { get; set; }
-        public string SortBy { get; set; }
+        public ReportSortModel SortBy { get; set; }
         public List<ReportSortModel> SortingFields { get; set; }
         public string Title { get; set; }
     }

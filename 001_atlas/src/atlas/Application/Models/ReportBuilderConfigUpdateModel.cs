@@ -3,13 +3,13 @@ namespace Atlas.Application.Models
     public class ReportBuilderConfigUpdateModel
     {
         public string ChartType { get; set; }
-        public string FilterFields { get; set; }
+        public List<ReportFilterModel> FilterFields { get; set; }
         public string FilterLogic { get; set; }
-        public string GroupingFields { get; set; }
+        public List<ReportGroupingTypeModel> GroupingFields { get; set; }
         public int Id { get; set; }
         public string ModuleName { get; set; }
-        public string SelectedFields { get; set; }
-        public string SortingFields { get; set; }
+        public List<string> SelectedFields { get; set; }
+        public List<ReportSortModel> SortingFields { get; set; }
         public string Title { get; set; }
     }
 }

@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ReportShareWithGroupModel
     {
-        public int? GroupId { get; set; }
-        public int? ReportId { get; set; }
+        public string GroupId { get; set; }
+        public string ReportId { get; set; }
     }
 }

@@ -2,7 +2,7 @@ namespace Atlas.Application.Models
 {
     public class ReportShareWithUserModel
     {
-        public int? ReportId { get; set; }
+        public string ReportId { get; set; }
         public string UserId { get; set; }
     }
 }

@@ -1,6 +1,8 @@
+using Atlas.ResponseModels.Interfaces;
+
 namespace Atlas.Application.Models
 {
-    public class TaskReportModel
+    public class TaskReportModel : IReportResponseModel
     {
 
     }
