@@ -60,7 +60,15 @@ namespace Syncfusion.XlsIO
 
         public IWorkbooks Workbooks => this;
 
-        public IWorkbook Open(Stream stream) => new Workbook(new XLWorkbook(stream));
+        // ClosedXML reads the opened package again when it saves, so it gets a copy of its own (the caller
+        // may close the template's stream as soon as the workbook is open).
+        public IWorkbook Open(Stream stream)
+        {
+            var copy = new MemoryStream();
+            stream.CopyTo(copy);
+            copy.Position = 0;
+            return new Workbook(new XLWorkbook(copy), copy);
+        }
 
         public IWorkbook Create(int sheetCount)
         {
@@ -73,7 +81,7 @@ namespace Syncfusion.XlsIO
         }
     }
 
-    internal class Workbook(XLWorkbook workbook) : IWorkbook, IWorksheets, IStyles
+    internal class Workbook(XLWorkbook workbook, Stream package = null) : IWorkbook, IWorksheets, IStyles
     {
         public IWorksheets Worksheets => this;
 
@@ -92,13 +100,23 @@ namespace Syncfusion.XlsIO
         // assigning it to a range copies it there.
         public IStyle Add(string name) => new Style(new XLWorkbook().AddWorksheet(name).Cell(1, 1).Style);
 
+        // ClosedXML builds each save from the package it last read or wrote, so that one stays here (the
+        // caller's stream may be closed or written again meanwhile).
         public void SaveAs(Stream stream)
         {
+            if (package != null)
+            {
+                package.Position = 0;
+            }
+            var saved = new MemoryStream();
+            workbook.SaveAs(saved);
+            package = saved;
             if (stream.CanSeek)
             {
                 stream.SetLength(0);
             }
-            workbook.SaveAs(stream);
+            saved.Position = 0;
+            saved.CopyTo(stream);
         }
 
         public void SaveAs(Stream stream, string separator)
@@ -124,10 +142,10 @@ namespace Syncfusion.XlsIO
 
         public IWorkbook Clone()
         {
-            using var copy = new MemoryStream();
-            workbook.SaveAs(copy);
+            var copy = new MemoryStream();
+            SaveAs(copy);
             copy.Position = 0;
-            return new Workbook(new XLWorkbook(copy));
+            return new Workbook(new XLWorkbook(copy), copy);
         }
 
         public void Close() => workbook.Dispose();

@@ -79,7 +79,7 @@ namespace atlas.Controllers
             var comments = _context.Comments
                                           .AsNoTracking()
                                           .Where(x => x.TenantsId == tenantId &&
-                                              issueIds.Contains(x.ParentID) &&
+                                              issueIds.Contains(x.ParentId) &&
                                               x.ParentModule == "tasks")
                                           .ToList();
             //Load the RiskMappings

@@ -385,7 +385,7 @@ namespace atlas.Services
                 }
 
                 // get the comments
-                var comments = allComments.Where(x => x.ParentID == issue.Id && x.ParentModule == "issues").ToList();
+                var comments = allComments.Where(x => x.ParentId == issue.Id && x.ParentModule == "issues").ToList();
                 string commentsString = "";
                 if (comments.Count() > 0)
                 {
@@ -476,7 +476,7 @@ namespace atlas.Services
 
                 //merge the cells and kick out comments as needed
                 worksheet.Range["E" + searchResultsReportRow.ToString() + ":F" + searchResultsReportRow.ToString()].Merge();
-                var comments = allComments.Where(x => x.ParentID == issue.Id && x.ParentModule == "issues").ToList();
+                var comments = allComments.Where(x => x.ParentId == issue.Id && x.ParentModule == "issues").ToList();
                 string commentsString = "";
                 if (comments.Count() > 0)
                 {

@@ -257,7 +257,7 @@ namespace atlas.Services
                 .ToListAsync(cancellationToken);
 
             var associatedMilestones = await _dataRepository.Read<Milestones>(null, cancellationToken)
-                .Where(milestone => issueIds.Contains(milestone.ParentID) && milestone.ParentModule == "issues")
+                .Where(milestone => issueIds.Contains(milestone.ParentId) && milestone.ParentModule == "issues")
                 .ToListAsync(cancellationToken);
 
             var risksByIssue = associatedRisks

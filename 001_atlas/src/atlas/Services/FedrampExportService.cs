@@ -465,9 +465,10 @@ namespace atlas.Services
 					foreach (var entity in entities)
 					{
 						// Entity names from the JSON map resolve to types in this class's
-						// namespace. A name that does not resolve is logged and contributes no
+						// namespace (Deviations, joined into the entity's, in Atlas.Models). A name that does not resolve is logged and contributes no
 						// array, which later makes a referenced object name fail in PopulateRow.
-						var type = Type.GetType(typeof(FedrampExportService).Namespace + "." + entity);
+						var type = Type.GetType(typeof(FedrampExportService).Namespace + "." + entity) ??
+							Type.GetType(typeof(Deviations).Namespace + "." + entity);
 						if (type != null)
 						{
 							if (type == typeof(SecurityPlans))
@@ -863,7 +864,7 @@ namespace atlas.Services
 				var issueIds = issues.Select(issue => issue.Id).ToList();
 
 				var linksRepo = _dataRepository.Read<links>(null, cancellationToken)
-					.Where(link => issueIds.Contains(link.ParentID) && link.ParentModule == "issues");
+					.Where(link => issueIds.Contains(link.ParentId) && link.ParentModule == "issues");
 				var linksList = await linksRepo.ToListAsync(cancellationToken);
 
 				var filesRepo = _dataRepository.Read<files>(null, cancellationToken)
@@ -871,7 +872,7 @@ namespace atlas.Services
 				var filesList = await filesRepo.ToListAsync(cancellationToken);
 
 				var milestonesRepo = _dataRepository.Read<Milestones>(null, cancellationToken)
-					.Where(milestone => issueIds.Contains(milestone.ParentID) && milestone.ParentModule == "issues");
+					.Where(milestone => issueIds.Contains(milestone.ParentId) && milestone.ParentModule == "issues");
 				var milestonesList = await milestonesRepo.ToListAsync(cancellationToken);
 
 				var propertiesRepo = _dataRepository.Read<Properties>(null, cancellationToken)

@@ -25,7 +25,9 @@ namespace atlas.Services
     {
         /// <summary>
         /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility
-        /// yields an empty result exactly like a missing id. Only SecurityPlan is set on the result.
+        /// yields an empty result exactly like a missing id. The result carries the plan (with its
+        /// owner) and the records of it the eMASS workbooks read: comments, assets, issues, roles,
+        /// stakeholders, its assets' security checklists (by checklist), components and controls.
         /// </summary>
         public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
         {
@@ -34,7 +36,7 @@ namespace atlas.Services
             ///****************************************
             /// Get Security Plan information
             ///****************************************
-            security_plans objSecurityPlan = await query.SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
+            security_plans objSecurityPlan = await query.Include(t => t.SystemOwner).SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
             // An empty result (SecurityPlan null) means either no such plan or no access; callers cannot tell these apart.
             if (objSecurityPlan == null)
             {
@@ -72,7 +74,25 @@ namespace atlas.Services
             /// END: Contracts query capability.
             ///****
 
-            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult { SecurityPlan = objSecurityPlan };
+            var assets = await GetAssetsForSecurityPlan(intId, cancellationToken);
+            var assetIds = assets.Select(a => a.Id).ToList();
+            var checklists = await _context.SecurityChecklists.AsNoTracking().Include(c => c.Asset).Where(c => assetIds.Contains(c.AssetId)).ToListAsync(cancellationToken);
+            var componentIds = _context.ComponentMappings.Where(m => m.SecurityPlanId == intId).Select(m => m.ComponentId);
+            var components = await _context.Components.AsNoTracking().Include(c => c.ComponentOwner).Where(c => componentIds.Contains(c.Id)).ToListAsync(cancellationToken);
+            var controls = await _context.ControlImplementations.AsNoTracking().Include(c => c.Control).Where(c => c.ParentId == intId && c.ParentModule == "securityplans").ToListAsync(cancellationToken);
+            SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult
+            {
+                SecurityPlan = objSecurityPlan,
+                Comments = await _context.Comments.AsNoTracking().Where(c => c.ParentId == intId && c.ParentModule == "securityplans").ToListAsync(cancellationToken),
+                Assets = assets,
+                Issues = await _context.Issues.AsNoTracking().Where(i => i.ParentId == intId && i.ParentModule == "securityplans").ToListAsync(cancellationToken),
+                SystemRoles = await _context.SystemRoles.AsNoTracking().Where(r => r.SecurityPlanId == intId).ToListAsync(cancellationToken),
+                Stakeholders = _mapper.Map<List<StakeholderViewModel>>(await _context.Stakeholders.AsNoTracking().Where(s => s.ParentId == intId && s.ParentModule == "securityplans").ToListAsync(cancellationToken)),
+                SecurityChecklists = checklists.GroupBy(c => c.Baseline).Select(g => new SecurityChecklistGroup { Key = g.Key, SecurityChecklists = g.ToList() }).ToList(),
+                Components = components.Select(c => new NormalizedComponent { Id = c.Id, Uuid = c.UUID, Title = c.Title, Description = c.Description, Purpose = c.Purpose, Status = c.Status, Type = c.ComponentType, Owner = c.ComponentOwner }).ToList(),
+                // Each control as the SLCM sheet reads it: the implementation's id, the implementation and its control.
+                NormalizedControls = controls.Select(c => new NormalizedControls { Control = (c.Id, c, c.Control) }).ToList()
+            };
 
             List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
             
