@@ -38,7 +38,7 @@ namespace atlas.Controllers
         [Obsolete("Use the aggregate endpoint for better performance.")]
         [HttpGet]
         [Route("component/{intId}", Name = "Get Component Editor")]
-        public async Task<object> GetComponent(int intID, IEmassExportService excelService, IIssueService issueService, CancellationToken cancellationToken)
+        public async Task<object> GetComponent(int intID, [FromServices] IEmassExportService excelService, [FromServices] IIssueService issueService, CancellationToken cancellationToken)
         {
             // Every query below filters on this tenant, so a user only ever reads components,
             // plans, comments, risks and assets belonging to their own tenant.
@@ -116,7 +116,7 @@ namespace atlas.Controllers
             var result = await excelService.ExportEmassComponentPoams(export, username, new atlas.Services.EmassExportService.FileMetaData { FileName = "EditExcel" }, cancellationToken);
             // The deprecation notice is added only after the export succeeds. Requests that fail
             // earlier, such as the 400 above or an unknown id, do not carry it.
-            HttpContext.Response.Headers["Deprecation Warning"] = "299 - \"Deprecated: This endpoint is obsolete and will be removed in future versions.\"";
+            HttpContext.Response.Headers["Warning"] = "299 - \"Deprecated: This endpoint is obsolete and will be removed in future versions.\"";
             // Whatever the export service produces is returned as is, so the response content and
             // type are decided by that service.
             return result;

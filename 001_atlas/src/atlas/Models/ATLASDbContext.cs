@@ -71,6 +71,7 @@ namespace atlas.Models
         public virtual DbSet<controlObjectives> ControlObjectives { get; set; }
         public virtual DbSet<ControlOptionComments> ControlOptionComments { get; set; }
         public virtual DbSet<ControlParameter> ControlParameter { get; set; }
+        public virtual DbSet<Parameters> Parameters { get; set; }
         public virtual DbSet<ControlPart> ControlPart { get; set; }
         public virtual DbSet<controlServiceControlCategoryMap> controlServiceControlCategoryMap { get; set; }
         public virtual DbSet<ControlTestPlan> ControlTestPlan { get; set; }

@@ -74,12 +74,15 @@ namespace atlas.Services
             /// END: Contracts query capability.
             ///****
 
-            var assets = await GetAssetsForSecurityPlan(intId, cancellationToken);
+            // The asset list carries each asset as it is viewed; the workbooks read its fields.
+            var assets = (await GetAssetsForSecurityPlan(intId, cancellationToken)).Select(a => new NormalizedAssetViewModel(a.AssetViewable)).ToList();
             var assetIds = assets.Select(a => a.Id).ToList();
             var checklists = await _context.SecurityChecklists.AsNoTracking().Include(c => c.Asset).Where(c => assetIds.Contains(c.AssetId)).ToListAsync(cancellationToken);
             var componentIds = _context.ComponentMappings.Where(m => m.SecurityPlanId == intId).Select(m => m.ComponentId);
             var components = await _context.Components.AsNoTracking().Include(c => c.ComponentOwner).Where(c => componentIds.Contains(c.Id)).ToListAsync(cancellationToken);
             var controls = await _context.ControlImplementations.AsNoTracking().Include(c => c.Control).Where(c => c.ParentId == intId && c.ParentModule == "securityplans").ToListAsync(cancellationToken);
+            var controlIds = controls.Select(c => c.Id).ToList();
+            var controlAssessments = await _context.Assessments.AsNoTracking().Where(a => controlIds.Contains(a.ParentId) && a.ParentModule == "controls").ToListAsync(cancellationToken);
             SecurityPlanAggregateResult aggregateResult = new SecurityPlanAggregateResult
             {
                 SecurityPlan = objSecurityPlan,
@@ -90,8 +93,9 @@ namespace atlas.Services
                 Stakeholders = _mapper.Map<List<StakeholderViewModel>>(await _context.Stakeholders.AsNoTracking().Where(s => s.ParentId == intId && s.ParentModule == "securityplans").ToListAsync(cancellationToken)),
                 SecurityChecklists = checklists.GroupBy(c => c.Baseline).Select(g => new SecurityChecklistGroup { Key = g.Key, SecurityChecklists = g.ToList() }).ToList(),
                 Components = components.Select(c => new NormalizedComponent { Id = c.Id, Uuid = c.UUID, Title = c.Title, Description = c.Description, Purpose = c.Purpose, Status = c.Status, Type = c.ComponentType, Owner = c.ComponentOwner }).ToList(),
-                // Each control as the SLCM sheet reads it: the implementation's id, the implementation and its control.
-                NormalizedControls = controls.Select(c => new NormalizedControls { Control = (c.Id, c, c.Control) }).ToList()
+                // Each control as the SLCM sheet reads it: the implementation's id, the implementation and its
+                // control, and the implementation's assessments.
+                NormalizedControls = controls.Select(c => new NormalizedControls { Control = (c.Id, c, c.Control), Assessments = controlAssessments.Where(a => a.ParentId == c.Id).ToList() }).ToList()
             };
 
             List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
