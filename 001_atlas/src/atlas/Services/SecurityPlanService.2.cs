@@ -121,8 +121,9 @@ namespace atlas.Services
         {
             // The record number alone is not enough; the plan must also belong to the user's
             // tenant and permitted set.
-            var db = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
+            var userName = _httpContextAccessor.HttpContext?.User.Identity.Name ?? _requestContextAccessor?.RequestContext?.UserName;
+            var db = _rbacService.FindByUser<security_plans>(userName, cancellationToken);
+            var tenantId = await _userSvc.GetUserTenantByUserName(userName, cancellationToken);
 
             // A plan outside the user's permitted records or tenant gives the same null as a
             // missing id, so callers cannot tell the two apart.

@@ -20,8 +20,11 @@ namespace atlas.Services
         private readonly Atlas.ServiceContracts.IRbacService _rbacService;
         private readonly Atlas.ServiceContracts.IValidatorService _validatorService;
         private readonly Atlas.ServiceContracts.IHistoryService _historyService;
-        public SecurityPlanService(ATLASDbContext context, AutoMapper.IMapper mapper, Atlas.ServiceContracts.IUserService userSvc, Microsoft.Extensions.Logging.ILogger<SecurityPlanService> logger, Microsoft.AspNetCore.Http.IHttpContextAccessor httpContextAccessor, Atlas.ServiceContracts.IRbacService rbacService, Atlas.ServiceContracts.IValidatorService validatorService, Atlas.ServiceContracts.IHistoryService historyService)
+        // A queued job has no HTTP request; its user is the request context's.
+        private readonly Atlas.Application.Services.RequestContextAccessor _requestContextAccessor;
+        public SecurityPlanService(ATLASDbContext context, AutoMapper.IMapper mapper, Atlas.ServiceContracts.IUserService userSvc, Microsoft.Extensions.Logging.ILogger<SecurityPlanService> logger, Microsoft.AspNetCore.Http.IHttpContextAccessor httpContextAccessor, Atlas.ServiceContracts.IRbacService rbacService, Atlas.ServiceContracts.IValidatorService validatorService, Atlas.ServiceContracts.IHistoryService historyService, Atlas.Application.Services.RequestContextAccessor requestContextAccessor = null)
         {
+            _requestContextAccessor = requestContextAccessor;
             _context = context;
             _mapper = mapper;
             _userSvc = userSvc;
