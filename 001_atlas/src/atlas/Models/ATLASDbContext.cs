@@ -175,6 +175,7 @@ namespace atlas.Models
         public virtual DbSet<References> References { get; set; }
         public virtual DbSet<RefreshTokenObject> RefreshTokens { get; set; }
         public virtual DbSet<Relationships> Relationships { get; set; }
+        public virtual DbSet<ReportBuilderConfigs> ReportBuilderConfigs { get; set; }
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
         public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
         public virtual DbSet<RequirementMappings> RequirementMappings { get; set; }
@@ -286,6 +287,9 @@ namespace atlas.Models
 
             // A question's assignments on an instance name the instance by InstanceId (QuestionnaireService.AssignQuestions).
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
+            // A control implementation's tests are those whose ParentControlId names it (ControlTestsController
+            // writes it, the test case procedures export reads the tests by it).
+            builder.Entity<controlImplementation>().HasMany(c => c.Tests).WithOne().HasForeignKey(t => t.ParentControlId);
 
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()
