@@ -1,0 +1,175 @@
+using atlas.Models;
+using atlas.Services;
+using atlas.ViewModels;
+using Atlas.Application.Entities;
+using Atlas.Application.Interfaces;
+using Atlas.Application.Models;
+using Atlas.Application.Services;
+using Atlas.Launcher;
+using Atlas.Mappings;
+using Atlas.Models;
+using Atlas.ServiceContracts;
+using ClosedXML.Excel;
+using Microsoft.AspNetCore.Identity;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
+using Microsoft.Extensions.Configuration;
+using Microsoft.Extensions.DependencyInjection;
+using Microsoft.FeatureManagement;
+using Xunit;
+
+namespace Atlas.Web.Tests;
+
+/// <summary>
+/// The Excel workbooks through the program's own services and registrations (AddServices, AddInfrastructure,
+/// AddFileStore) on SQLite: an eMASS PPSM workbook filled from its template with a plan's ports, a FedRAMP POA&amp;M
+/// workbook with its open items, a questionnaire's responses and a report builder export, each read back.
+/// </summary>
+public class ExcelWorkbookTests : IDisposable
+{
+    private readonly string _folder = Directory.CreateTempSubdirectory("atlas-xl-").FullName;
+    private readonly ServiceProvider _provider;
+
+    public ExcelWorkbookTests()
+    {
+        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
+        {
+            ["CoreSettings:DatabaseEngine"] = CoreSettings.SqliteEngine,
+            ["CoreSettings:SQLConn"] = $"Data Source={Path.Combine(_folder, "atlas.db")}",
+            ["CoreSettings:StoredFilesPath"] = _folder,
+            ["LaunchMode"] = "Standalone",
+        }).Build();
+        var services = new ServiceCollection()
+            .AddLogging()
+            .AddMemoryCache()
+            .AddHttpContextAccessor()
+            .AddSingleton<IConfiguration>(configuration)
+            .Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier))
+            .AddServices()
+            .AddInfrastructure(configuration)
+            .AddFileStore(configuration)
+            .AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
+        services.AddFeatureManagement();
+        services.AddIdentityCore<atlasUser>().AddRoles<IdentityRole>().AddEntityFrameworkStores<ATLASDbContext>();
+        var request = new RequestContext { UserName = "alice", UserId = "u1", TenantId = 1, IsAdmin = true };
+        services.AddScoped(_ => request);
+        _provider = services.BuildServiceProvider();
+        _provider.GetRequiredService<ThreadLevelRequestContextProvider>().SetCurrent(request);
+
+        using var scope = _provider.CreateScope();
+        var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme", feMASS = true });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", NormalizedUserName = "ALICE", FirstName = "Alice", LastName = "Ames", FullName = "Alice Ames", Email = "alice@acme.test", TenantId = 1 });
+        context.SecurityPlans.Add(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor Ledger", OverallCategorization = "Moderate", SystemOwnerId = "u1", LastUpdatedById = "u1", CspOrgName = "Acme Cloud" });
+        context.SaveChanges();
+    }
+
+    public void Dispose()
+    {
+        _provider.Dispose();
+        Directory.Delete(_folder, true);
+    }
+
+    private static XLWorkbook Read(Stream file)
+    {
+        var copy = new MemoryStream();
+        using (file)
+        {
+            file.CopyTo(copy);
+        }
+        return new XLWorkbook(copy);
+    }
+
+    [Fact]
+    public async Task The_eMASS_PPSM_workbook_lists_the_plan_owner_and_each_port_from_row_9()
+    {
+        using var scope = _provider.CreateScope();
+        var plan = await scope.ServiceProvider.GetRequiredService<ATLASDbContext>().SecurityPlans.SingleAsync();
+        var ports = new[]
+        {
+            new PortsProtocolsViewModel { UUID = "p-1", StartPort = 443, EndPort = 443, Protocol = "TCP", Service = "HTTPS", Boundaries = ["1. Ext to DoD GW (In)", "12. Enclave to Enclave GW (Out)"], SourceName = "Clerk LAN", VPN = true, Purpose = "Ledger web UI" },
+            new PortsProtocolsViewModel { UUID = "p-2", StartPort = 5432, EndPort = 5433, Protocol = "TCP", Service = "PostgreSQL", Boundaries = [] },
+        };
+
+        var file = await scope.ServiceProvider.GetRequiredService<IEmassExportService>().EmassPPSMExport(plan, ports, default);
+
+        using var sheet = Read(file.FileStream);
+        var ws = sheet.Worksheet(1);
+        Assert.Equal("Harbor Ledger", ws.Cell("C5").GetString());
+        Assert.Equal("Alice Ames", ws.Cell("F4").GetString());
+        Assert.Equal(("p-1", "443", "1. Ext to DoD GW (In);\n12. Enclave to Enclave GW (Out)", "Clerk LAN", "Yes"),
+            (ws.Cell("A9").GetString(), ws.Cell("F9").GetString(), ws.Cell("G9").GetString(), ws.Cell("H9").GetString(), ws.Cell("R9").GetString()));
+        // a port with no boundary is flagged on its cell
+        Assert.Equal(("5432 - 5433", "No boundaries selected for PostgreSQL."), (ws.Cell("F10").GetString(), ws.Cell("G10").GetComment().Text));
+    }
+
+    [Fact]
+    public async Task The_FedRAMP_POAM_workbook_puts_open_items_on_the_first_sheet_and_closed_ones_on_the_second()
+    {
+        using var scope = _provider.CreateScope();
+        var plan = await scope.ServiceProvider.GetRequiredService<ATLASDbContext>().SecurityPlans.SingleAsync();
+        var issues = new List<issues>
+        {
+            new() { Id = 7, Title = "Outdated TLS", Description = "<p>TLS 1.0 enabled</p>", Status = "Open", SeverityLevel = "High", AssetIdentifier = "app-02", DueDate = new DateTime(2027, 3, 1) },
+            new() { Id = 8, Title = "Stale account", Description = "Removed", Status = "Closed", SeverityLevel = "Low", AssetIdentifier = "db-01", DueDate = new DateTime(2026, 1, 1), DateCompleted = new DateTime(2026, 2, 1) },
+        };
+
+        var file = await scope.ServiceProvider.GetRequiredService<IFedrampExportService>().ExportFedRampSecurityPlanPoams(plan, issues,
+            Atlas.Application.Enums.ExportEnums.FedRAMPVersion.rev5, default);
+
+        using var workbook = Read(file);
+        var (open, closed) = (workbook.Worksheet(1), workbook.Worksheet(2));
+        Assert.Equal(("Acme Cloud", "Harbor Ledger"), (open.Cell("A3").GetString(), open.Cell("B3").GetString()));
+        Assert.Equal(("Outdated TLS", "TLS 1.0 enabled", "app-02"), (open.Cell("C6").GetString(), open.Cell("D6").GetString(), open.Cell("G6").GetString()));
+        Assert.Equal("Stale account", closed.Cell("C6").GetString());
+        Assert.True(open.Cell("C7").IsEmpty());
+    }
+
+    [Fact]
+    public async Task A_questionnaires_responses_workbook_has_a_row_per_response_with_each_answer_under_its_question()
+    {
+        using (var scope = _provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Questionnaires.Add(new Questionnaires { Id = 3, Title = "Access review", TenantsId = 1 });
+            context.QuestionnaireInstances.Add(new QuestionnaireInstances
+            {
+                Id = 5, ParentQuestionnaireId = 3, TenantsId = 1, AssigneeId = "u1", Title = "Access review",
+                JsonData = """[{"QUID":"q1","Prompt":"Are inactive accounts disabled?","Response":"Yes, after 35 days","QuestionType":1,"Section":1}]"""
+            });
+            context.SaveChanges();
+        }
+
+        using var requestScope = _provider.CreateScope();
+        var file = await requestScope.ServiceProvider.GetRequiredService<IQuestionnaireExportService>().ExportAllResponses(3, default);
+
+        using var workbook = Read(file.FileStream);
+        var ws = workbook.Worksheet(1);
+        Assert.Equal(("Questionnaire Id", "Q1"), (ws.Cell("A1").GetString(), ws.Cell("H1").GetString()));
+        Assert.Equal(("3", "5", "Alice Ames: alice@acme.test", "Yes, after 35 days"),
+            (ws.Cell("A3").GetString(), ws.Cell("B3").GetString(), ws.Cell("C3").GetString(), ws.Cell("H3").GetString()));
+    }
+
+    [Fact]
+    public async Task A_report_export_writes_the_selected_fields_of_the_filtered_records_as_CSV()
+    {
+        using (var scope = _provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Issues.AddRange(
+                new issues { Id = 1, TenantsId = 1, Title = "Outdated TLS, web tier", Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1" },
+                new issues { Id = 2, TenantsId = 1, Title = "Stale account", Status = "Closed", SeverityLevel = "Low", IssueOwnerId = "u1", CreatedById = "u1" });
+            context.SaveChanges();
+        }
+
+        using var requestScope = _provider.CreateScope();
+        var csv = await requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>().ExportAllReportData(new ReportBuilderConfigQueryModel
+        {
+            ModuleName = "issues", SelectedFields = ["Title", "SeverityLevel", "IssueOwner"], FilterLogic = "1", SortingFields = [], GroupingFields = [],
+            FilterFields = [new ReportFilterModel { Id = 1, Field = "Status", Operator = "Equals", Value = "Open" }]
+        });
+
+        Assert.Equal("Title,Severity,Issue Owner\r\n\"Outdated TLS, web tier\",High,Alice Ames\r\n", System.Text.Encoding.UTF8.GetString(csv));
+    }
+}
