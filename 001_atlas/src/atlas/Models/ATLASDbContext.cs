@@ -177,6 +177,7 @@ namespace atlas.Models
         public virtual DbSet<References> References { get; set; }
         public virtual DbSet<RefreshTokenObject> RefreshTokens { get; set; }
         public virtual DbSet<Relationships> Relationships { get; set; }
+        public virtual DbSet<ReportBuilderConfigs> ReportBuilderConfigs { get; set; }
         public virtual DbSet<ReportSubscription> ReportSubscriptions { get; set; }
         public virtual DbSet<Atlas.Models.Requests> Requests { get; set; }
         public virtual DbSet<RequirementMappings> RequirementMappings { get; set; }
@@ -292,6 +293,9 @@ namespace atlas.Models
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.QuestionAssignees).WithOne().HasForeignKey(a => a.InstanceId);
             // An instance's assignees go with it (QuestionnaireInstancesController.Delete removes the instance alone).
             builder.Entity<QuestionnaireInstances>().HasMany(i => i.Assignees).WithOne(a => a.Instance).OnDelete(DeleteBehavior.Cascade);
+            // A control implementation's tests are those whose ParentControlId names it (ControlTestsController
+            // writes it, the test case procedures export reads the tests by it).
+            builder.Entity<controlImplementation>().HasMany(c => c.Tests).WithOne().HasForeignKey(t => t.ParentControlId);
 
             // A smart activity's rule is stored beside it, keyed by the activity it belongs to.
             builder.Entity<Atlas.Models.WayfinderActivity>().HasOne(a => a.SmartActivityConfig).WithOne()

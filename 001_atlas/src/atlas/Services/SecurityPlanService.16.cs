@@ -25,7 +25,9 @@ namespace atlas.Services
     {
         /// <summary>
         /// Loads one plan through the user-scoped query, so a plan outside the caller's visibility
-        /// yields an empty result exactly like a missing id; a plan found comes with its records.
+        /// yields an empty result exactly like a missing id. A plan found comes with its records: those
+        /// the plan documents print, and those the eMASS workbooks read (owner, comments, issues,
+        /// stakeholders, its assets' security checklists by checklist, components, control assessments).
         /// </summary>
         public async Task<SecurityPlanAggregateResult> GetSecurityPlanAggregateAsync(int intId, CancellationToken cancellationToken)
         {
@@ -34,7 +36,7 @@ namespace atlas.Services
             ///****************************************
             /// Get Security Plan information
             ///****************************************
-            security_plans objSecurityPlan = await query.SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
+            security_plans objSecurityPlan = await query.Include(t => t.SystemOwner).SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
             // An empty result (SecurityPlan null) means either no such plan or no access; callers cannot tell these apart.
             if (objSecurityPlan == null)
             {
@@ -72,9 +74,22 @@ namespace atlas.Services
             /// END: Contracts query capability.
             ///****
 
-            // The plan's records the plan documents print (SspDocBuilder stages each of these).
+            // The plan's records the plan documents print (SspDocBuilder stages each of these), with those
+            // the eMASS workbooks read beside them.
             var records = await GetPlanRecordsAsync(objSecurityPlan.Id, cancellationToken);
-            SecurityPlanAggregateResult aggregateResult = records with { SecurityPlan = objSecurityPlan };
+            var assetIds = records.Assets.Select(a => a.Id).ToList();
+            var checklists = await _context.SecurityChecklists.AsNoTracking().Include(c => c.Asset).Where(c => assetIds.Contains(c.AssetId)).ToListAsync(cancellationToken);
+            var componentIds = _context.ComponentMappings.Where(m => m.SecurityPlanId == intId).Select(m => m.ComponentId);
+            var components = await _context.Components.AsNoTracking().Include(c => c.ComponentOwner).Where(c => componentIds.Contains(c.Id)).ToListAsync(cancellationToken);
+            SecurityPlanAggregateResult aggregateResult = records with
+            {
+                SecurityPlan = objSecurityPlan,
+                Comments = await _context.Comments.AsNoTracking().Where(c => c.ParentId == intId && c.ParentModule == "securityplans").ToListAsync(cancellationToken),
+                Issues = await _context.Issues.AsNoTracking().Where(i => i.ParentId == intId && i.ParentModule == "securityplans").ToListAsync(cancellationToken),
+                Stakeholders = _mapper.Map<List<StakeholderViewModel>>(await _context.Stakeholders.AsNoTracking().Where(s => s.ParentId == intId && s.ParentModule == "securityplans").ToListAsync(cancellationToken)),
+                SecurityChecklists = checklists.GroupBy(c => c.Baseline).Select(g => new SecurityChecklistGroup { Key = g.Key, SecurityChecklists = g.ToList() }).ToList(),
+                Components = components.Select(c => new NormalizedComponent { Id = c.Id, Uuid = c.UUID, Title = c.Title, Description = c.Description, Purpose = c.Purpose, Status = c.Status, Type = c.ComponentType, Owner = c.ComponentOwner }).ToList()
+            };
 
             List<ImplementingRoles> objImplementingRoles = new List<ImplementingRoles>();
             
@@ -175,7 +190,7 @@ namespace atlas.Services
             var attachments = await _context.Files.AsNoTracking()
                 .Where(f => f.ParentId == planId && f.ParentModule == module).ToListAsync(cancellationToken);
 
-            var assetRecords = await _context.Assets.AsNoTracking()
+            var assetRecords = await _context.Assets.AsNoTracking().Include(a => a.Facility).Include(a => a.AssetOwner)
                 .Where(a => a.ParentId == planId && a.ParentModule == module).ToListAsync(cancellationToken);
             var assetIds = assetRecords.Select(a => a.Id).ToList();
             var software = _mapper.Map<List<SoftwareInventoryViewModel>>(await _context.SoftwareInventory.AsNoTracking()
@@ -196,6 +211,9 @@ namespace atlas.Services
 
             var controls = await _context.ControlImplementations.AsNoTracking().Include(c => c.Control)
                 .Where(c => c.ParentId == planId && c.ParentModule == module).ToListAsync(cancellationToken);
+            var controlIds = controls.Select(c => c.Id).ToList();
+            var controlAssessments = await _context.Assessments.AsNoTracking()
+                .Where(a => controlIds.Contains(a.ParentId) && a.ParentModule == "controls").ToListAsync(cancellationToken);
 
             static NormalizedPortsAndProtocols Port(portsProtocols p) => new()
             {
@@ -240,7 +258,9 @@ namespace atlas.Services
                 Authorizations = authorizations,
                 NormalizedControls = controls.Where(c => c.Control != null).Select(c => new NormalizedControls
                 {
-                    Control = (0, c, c.Control),
+                    // The implementation's id (the documents link the control by it, the SLCM sheet reads its
+                    // parameters and tests by it), the implementation and its control.
+                    Control = (c.Id, c, c.Control),
                     InheritedControls = new List<InheritedControls>(),
                     ImplementingRoles = new List<ImplementingRoles>(),
                     Attachments = new List<files>(),
@@ -249,7 +269,7 @@ namespace atlas.Services
                     Comments = new List<comments>(),
                     Objectives = new List<NormalizedObjectives>(),
                     Parameters = new List<NormalizedParameter>(),
-                    Assessments = new List<assessments>()
+                    Assessments = controlAssessments.Where(a => a.ParentId == c.Id).ToList()
                 }).ToList(),
                 Ports = ports,
                 AllPorts = ports.Concat(assetPorts).ToList(),

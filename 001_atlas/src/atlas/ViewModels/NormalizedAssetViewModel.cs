@@ -43,6 +43,9 @@ namespace atlas.ViewModels
             AssetCategory = asset.AssetCategory;
             ManagementType = asset.ManagementType;
             Status = asset.Status;
+            FacilityId = asset.FacilityId;
+            WizId = asset.WizId;
+            SoftwareVendor = asset.SoftwareVendor;
         }
 
         public string AssetCategory { get; set; }
@@ -56,6 +59,7 @@ namespace atlas.ViewModels
         public string AssetType { get; set; }
         public AssetResponseModel AssetViewable { get; set; }
         public string Description { get; set; }
+        public int? FacilityId { get; set; }
         public string FQDN { get; set; }
         public List<SoftwareInventoryViewModel> HardwareInventory { get; set; }
         public bool HasCrypto { get; set; }
@@ -84,10 +88,12 @@ namespace atlas.ViewModels
         public string SoftwareFunction { get; set; }
         public string SoftwareList { get; set; }
         public string SoftwareName { get; set; }
+        public string SoftwareVendor { get; set; }
         public string SoftwareVersion { get; set; }
         public string URI { get; set; }
         public string UUID { get; set; }
         public string VLANId { get; set; }
+        public string WizId { get; set; }
         public string bAuthenticatedScan { get; set; }
         public string bLatestScan { get; set; }
         public string bVirtual { get; set; }
