@@ -11,5 +11,8 @@ namespace Atlas.Application.Models
         public string Name { get; set; }
 
         public static FacilitiesReportModel MapFrom(facilities facility) => new() { Id = facility.Id, Name = facility.Name };
+
+        /// <summary>The name, as an export's cell shows the facility.</summary>
+        public override string ToString() => Name;
     }
 }

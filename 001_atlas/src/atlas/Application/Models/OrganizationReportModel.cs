@@ -11,5 +11,8 @@ namespace Atlas.Application.Models
         public string Name { get; set; }
 
         public static OrganizationReportModel MapFrom(Organization organization) => new() { Id = organization.Id, Name = organization.Name };
+
+        /// <summary>The name, as an export's cell shows the organization.</summary>
+        public override string ToString() => Name;
     }
 }
