@@ -172,4 +172,66 @@ public class ExcelWorkbookTests : IDisposable
 
         Assert.Equal("Title,Severity,Issue Owner\r\n\"Outdated TLS, web tier\",High,Alice Ames\r\n", System.Text.Encoding.UTF8.GetString(csv));
     }
+
+    [Fact]
+    public async Task A_risk_report_lists_the_risk_fields_and_exports_the_filtered_sorted_risks_with_owner_facility_and_organization()
+    {
+        using (var scope = _provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Facilities.Add(new facilities { Id = 4, TenantsId = 1, Name = "North Plant" });
+            context.Organizations.Add(new Organization { Id = 6, TenantsId = 1, Name = "Finance Division" });
+            context.Risks.AddRange(
+                new risks { Id = 1, TenantsId = 1, Title = "Badge cloning", Status = "Open", InherentRiskScore = 6, RiskOwnerId = "u1", FacilityId = 4 },
+                new risks { Id = 2, TenantsId = 1, Title = "Vendor lock-in", Status = "Open", InherentRiskScore = 16, RiskOwnerId = "u1", FacilityId = 4, OrgId = 6 },
+                new risks { Id = 3, TenantsId = 1, Title = "Backup gaps", Status = "Draft", InherentRiskScore = 20, RiskOwnerId = "u1" });
+            context.SaveChanges();
+        }
+
+        using var requestScope = _provider.CreateScope();
+        var service = requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>();
+        var fields = service.GetFieldsForModule("Risk");
+        Assert.Contains(fields, f => (f.FieldName, f.DisplayName, f.FieldType) == ("RiskOwner", "Risk Owner", "PersonReportModel"));
+        Assert.Contains(fields, f => (f.FieldName, f.DisplayName, f.FieldType) == ("InherentRiskScore", "Inherent Risk Score", "Decimal"));
+
+        var csv = await service.ExportAllReportData(new ReportBuilderConfigQueryModel
+        {
+            ModuleName = "Risk", SelectedFields = ["Title", "InherentRiskScore", "RiskOwner", "Facility", "Org"], FilterLogic = "1", GroupingFields = [],
+            FilterFields = [new ReportFilterModel { Id = 1, Field = "Status", Operator = "Equals", Value = "Open" }],
+            SortingFields = [new ReportSortModel { Id = 1, FieldName = "Title", Direction = "Descending" }]
+        });
+
+        Assert.Equal("Title,Inherent Risk Score,Risk Owner,Facility,Organization\r\n" +
+                     "Vendor lock-in,16.0,Alice Ames,North Plant,Finance Division\r\nBadge cloning,6.0,Alice Ames,North Plant,\r\n",
+            System.Text.Encoding.UTF8.GetString(csv));
+    }
+
+    [Fact]
+    public async Task A_report_reads_the_member_it_names_beside_a_differently_cased_alias_and_a_threat_model_report_lists_threat_models()
+    {
+        using (var scope = _provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Components.AddRange(new Components { Id = 1, TenantsId = 1, Title = "Payments API" }, new Components { Id = 2, TenantsId = 1, Title = "Ledger DB" });
+            context.ThreatModels.Add(new ThreatModel { Id = 1, TenantsId = 1, Title = "STRIDE for payments", OwnerId = "u1" });
+            context.SaveChanges();
+        }
+
+        using var requestScope = _provider.CreateScope();
+        var service = requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>();
+        var components = await service.AggregateReport(new ReportBuilderConfigQueryModel
+        {
+            ModuleName = "Component", SelectedFields = ["Id", "Title"], GroupingFields = [],
+            FilterFields = [new ReportFilterModel { Id = 1, Field = "Id", Operator = "Greater Than", Value = "0" }],
+            SortingFields = [new ReportSortModel { Id = 1, FieldName = "Id", Direction = "Descending" }]
+        });
+        Assert.Equal(["Ledger DB", "Payments API"], components.Select(row => row["Title"]));
+
+        var threatModels = await service.AggregateReport(new ReportBuilderConfigQueryModel
+        {
+            ModuleName = "Threat Model", SelectedFields = ["Title", "Owner"], FilterFields = [], SortingFields = [], GroupingFields = []
+        });
+        Assert.Equal("STRIDE for payments", Assert.Single(threatModels)["Title"]);
+        Assert.Equal("Alice Ames", ((PersonReportModel)threatModels[0]["Owner"]).Name);
+    }
 }

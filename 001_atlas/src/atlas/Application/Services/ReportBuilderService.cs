@@ -1244,7 +1244,7 @@ public class ReportBuilderService : IReportBuilderService
             }
 
             var parameter = Expression.Parameter(entityType, "e");
-            var propertyAccess = Expression.Property(parameter, property.Name);
+            var propertyAccess = Expression.Property(parameter, property);
             var lambda = Expression.Lambda(propertyAccess, parameter);
 
             var includeMethod = typeof(EntityFrameworkQueryableExtensions)
@@ -1401,7 +1401,7 @@ public class ReportBuilderService : IReportBuilderService
                 throw new NotSupportedException($"Property '{sortField.FieldName}' not found on type '{entityType.Name}'");
             }
 
-            var propertyAccess = Expression.Property(parameter, sortField.FieldName);
+            var propertyAccess = Expression.Property(parameter, property);
             var lambda = Expression.Lambda(typeof(Func<,>).MakeGenericType(entityType, propertyAccess.Type), propertyAccess, parameter);
 
             // Determine the method to use based on sorting direction and order
@@ -1502,7 +1502,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private Expression BuildFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
 
         // Get the type of the field
         Type fieldType;
@@ -1648,7 +1648,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildTextFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
         var valueConstant = Expression.Constant(filter.Value, typeof(string));
 
         if (string.IsNullOrWhiteSpace(filter.Operator))
@@ -1704,7 +1704,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildListFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
         var valuesList = filter.Value.Split(',').ToList();
         var elementType = typeof(string);
         var genericListType = typeof(List<>).MakeGenericType(elementType);
@@ -1808,7 +1808,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildDateFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
         var isNullable = memberExpression.Type == typeof(DateTime?);
 
         Expression filterExpression;
@@ -1940,7 +1940,7 @@ public class ReportBuilderService : IReportBuilderService
         ReportFilterModel filter,
         Type fieldType)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
 
         if (string.IsNullOrWhiteSpace(filter.Value))
         {
@@ -2097,7 +2097,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildBooleanFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field);
+        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
         // Convert the string value to a boolean (assuming filter.Value is "True" or "False")
         var boolValue = bool.Parse(filter.Value);
         var valueConstant = Expression.Constant(boolValue, typeof(bool));
@@ -2283,8 +2283,8 @@ public class ReportBuilderService : IReportBuilderService
             Requirement or "requirements" => "requirements",
             "profiles" or "securityprofiles" or "securityprofile" or "profile" => "profiles",
             "supplychain" => "supplychain",
-            "threatmodels" => "threats",
-            Threat or "threats" or "threatmodel" => "threats",
+            "threatmodel" or "threatmodels" => "threatmodel",
+            Threat or "threats" => "threats",
             _ => throw new NotSupportedException("Module " + moduleName + " is not supported."),
         };
     }
