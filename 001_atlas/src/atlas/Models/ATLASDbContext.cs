@@ -318,6 +318,17 @@ namespace atlas.Models
             builder.Entity<ClassificationTypes>().HasQueryFilter(x => !x.IsDeleted);
             builder.Entity<Cases>().HasQueryFilter(x => !x.IsDeleted);
             builder.Entity<assessments>().HasQueryFilter(x => !x.IsDeleted);
+
+            // A user's full name is "First Last", which the database computes from the two names (the
+            // code reads FullName, in queries too; accounts are written with FirstName and LastName).
+            var sqlite = Database.IsSqlite();
+            builder.Entity<atlasUser>().Property(u => u.FullName).HasComputedColumnSql(sqlite
+                ? "trim(coalesce(\"FirstName\", '') || ' ' || coalesce(\"LastName\", ''))"
+                : "LTRIM(RTRIM(CONCAT([FirstName], ' ', [LastName])))");
+            // Text compares, sorts and groups without regard to case, as on SQL Server's default collation.
+            if (sqlite)
+                foreach (var property in builder.Model.GetEntityTypes().SelectMany(t => t.GetProperties()).Where(p => p.ClrType == typeof(string)))
+                    property.SetCollation("NOCASE");
         }
     }
 }
