@@ -127,6 +127,45 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task The_components_eMASS_export_writes_only_its_POAM_items_and_an_unknown_component_is_not_found()
+    {
+        using (var scope = _provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Components.AddRange(
+                new Components { Id = 1, TenantsId = 1, SecurityPlansId = 1, Title = "Ledger API", Status = "Active", ComponentType = "software", ComponentOwnerId = "u1", CreatedById = "u1", IsPublic = true },
+                new Components { Id = 2, TenantsId = 1, SecurityPlansId = 1, Title = "Berth Scheduler", Status = "Active", ComponentType = "software", ComponentOwnerId = "u1", CreatedById = "u1", IsPublic = true });
+            context.Issues.AddRange(
+                new issues { Id = 1, TenantsId = 1, Title = "Outdated TLS", Description = "TLS 1.0 enabled", IsPoam = true, ParentId = 1, ParentModule = "components", ComponentId = 1, Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1", DueDate = new DateTime(2027, 3, 1) },
+                new issues { Id = 2, TenantsId = 1, Title = "Banner typo", Description = "Not a POA&M item", ParentId = 1, ParentModule = "components", ComponentId = 1, Status = "Open", SeverityLevel = "Low", IssueOwnerId = "u1", CreatedById = "u1" },
+                new issues { Id = 3, TenantsId = 1, Title = "Berth overlap", Description = "Another component's", IsPoam = true, ParentId = 2, ParentModule = "components", ComponentId = 2, Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1" });
+            context.SaveChanges();
+        }
+
+        using var requestScope = _provider.CreateScope();
+        var services = requestScope.ServiceProvider;
+        var controller = ActivatorUtilities.CreateInstance<atlas.Controllers.ComponentsController>(services);
+        controller.ControllerContext = new ControllerContext
+        {
+            HttpContext = new Microsoft.AspNetCore.Http.DefaultHttpContext
+            {
+                User = new System.Security.Claims.ClaimsPrincipal(new System.Security.Claims.ClaimsIdentity([new System.Security.Claims.Claim(System.Security.Claims.ClaimTypes.Name, "alice")], "test"))
+            }
+        };
+        var (issueService, exporter) = (services.GetRequiredService<IIssueService>(), services.GetRequiredService<IEmassExportService>());
+
+#pragma warning disable CS0618 // the route is marked obsolete
+        var file = Assert.IsType<FileStreamResult>(await controller.EmassExport(issueService, exporter, 1));
+        Assert.IsType<NotFoundResult>(await controller.EmassExport(issueService, exporter, 99));
+#pragma warning restore CS0618
+
+        using var workbook = Read(file.FileStream);
+        var ws = workbook.Worksheet(1);
+        Assert.Equal(("Harbor Ledger", "TLS 1.0 enabled"), (ws.Cell("D5").GetString(), ws.Cell("C8").GetString()));
+        Assert.True(ws.Row(9).IsEmpty());
+    }
+
+    [Fact]
     public async Task A_questionnaires_responses_workbook_has_a_row_per_response_with_each_answer_under_its_question()
     {
         using (var scope = _provider.CreateScope())

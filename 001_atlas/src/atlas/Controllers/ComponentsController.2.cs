@@ -513,39 +513,6 @@ public partial class ComponentsController : Controller
     }
 
     /// <summary>
-    /// Exports the eMASS Plan of Action and Milestones (POAM) xlsx file based on selected components.
-    /// </summary>
-    /// <param name="intID">The int identifier.</param>
-    /// <returns>Excel file.</returns>
-    /// <exception cref="System.Exception"></exception>
-    [HttpGet("emassExport/{intID}")]
-    [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, ReadOnly")]
-    [Obsolete("This endpoint is deprecated and will be removed in future versions.")]
-    public async Task<object> EmassExport([FromServices] IIssueService issueService,
-        [FromServices] IEmassExportService excelService, int intID, CancellationToken cancellationToken = default)
-    {
-        var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
-
-        var issues = await issueService.GetIssues(tenantId, cancellationToken);
-
-        // Filtering comes before mapping, so only filtered issues become POAM rows.
-        issues = excelService.ApplyFilter(issues);
-
-        var components = await excelService.GetComponents(tenantId, intID, cancellationToken);
-
-        var poam = await issueService.MapPoamData(issues, tenantId, cancellationToken);
-
-        // Component names are filled into the already-mapped POAM rows. The workbook must be built
-        // after this step to include them.
-        await excelService.PopulateComponentNamesForIssues(poam, components, cancellationToken);
-
-        // The engine is disposed when this method returns.
-        using var excelEngine = new ExcelEngine();
-        var application = excelEngine.Excel;
-        return excelService.CreateWorkbook(application, poam);
-    }
-
-    /// <summary>
     /// Gets the settings the val mega API.
     /// </summary>
     /// <param name="intId">The int identifier.</param>

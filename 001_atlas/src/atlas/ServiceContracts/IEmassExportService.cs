@@ -13,6 +13,7 @@ using Microsoft.FeatureManagement;
 using Atlas.Application.Services;
 using Atlas.Services;
 using atlas.ViewModels;
+using Syncfusion.XlsIO;
 
 namespace Atlas.ServiceContracts;
 /// <summary>
@@ -25,6 +26,14 @@ public interface IEmassExportService
     /// </summary>
     Task<FileStreamResult> ExportEmassSspPoams(SecurityPlanAggregateResult data, string strUserName, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
     Task<FileStreamResult> ExportEmassComponentPoams(ComponentAggregateResult data, string strUserName, atlas.Services.EmassExportService.FileMetaData fileMetaData, CancellationToken cancellationToken = default);
+    /// <summary>
+    /// The component POA&amp;M export in steps: the POA&amp;M items among the issues, the selected component,
+    /// the items of the selected components given their component, and the workbook of the current user.
+    /// </summary>
+    List<issues> ApplyFilter(List<issues> issues);
+    Task<List<Components>> GetComponents(int tenantId, int componentId, CancellationToken cancellationToken = default);
+    Task PopulateComponentNamesForIssues(EmassPoamsExportViewModel poam, List<Components> components, CancellationToken cancellationToken = default);
+    IActionResult CreateWorkbook(IApplication application, EmassPoamsExportViewModel poam);
     /// <summary>
     /// The PPSM and USN PPSM exports use the same inputs: a security plan and its ports and
     /// protocols.

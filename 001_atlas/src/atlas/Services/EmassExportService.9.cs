@@ -37,6 +37,66 @@ namespace atlas.Services
             EmassPoamExportHelper(data, cancellationToken, strUserName);
 
         /// <summary>
+        /// The POA&amp;M items among the issues.
+        /// </summary>
+        public List<issues> ApplyFilter(List<issues> issues) => issues.Where(x => x.IsPoam).ToList();
+
+        /// <summary>
+        /// The tenant's component of this id (none if there is no such component), with its owner and its plan's owner.
+        /// </summary>
+        public async Task<List<Components>> GetComponents(int tenantId, int componentId, CancellationToken cancellationToken = default) =>
+            await _dataRepository.Read<Components>()
+                .Include(x => x.ComponentOwner)
+                .Include(x => x.SecurityPlans).ThenInclude(x => x.SystemOwner)
+                .Where(x => x.TenantsId == tenantId && x.Id == componentId)
+                .ToListAsync(cancellationToken);
+
+        /// <summary>
+        /// Keeps the items under the components (their parent, or their component further down) and their comments,
+        /// each item given its component; the first component and its plan head the workbook.
+        /// </summary>
+        public Task PopulateComponentNamesForIssues(EmassPoamsExportViewModel poam, List<Components> components, CancellationToken cancellationToken = default)
+        {
+            var items = new List<issues>();
+            foreach (var issue in poam.Issues)
+            {
+                issue.Component = components.FirstOrDefault(c => (issue.ParentModule == "components" && issue.ParentId == c.Id) || issue.ComponentId == c.Id);
+                if (issue.Component != null)
+                {
+                    items.Add(issue);
+                }
+            }
+
+            var itemIds = items.Select(x => x.Id).ToHashSet();
+            poam.Issues = items;
+            poam.Comments = poam.Comments.Where(x => itemIds.Contains(x.ParentId)).ToList();
+            poam.Component = components.FirstOrDefault();
+            poam.SecurityPlan = poam.Component?.SecurityPlans;
+            return Task.CompletedTask;
+        }
+
+        /// <summary>
+        /// The component's POA&amp;M workbook for the current user; the export opens the template on its own engines.
+        /// No component: not found.
+        /// </summary>
+        public IActionResult CreateWorkbook(IApplication application, EmassPoamsExportViewModel poam)
+        {
+            if (poam.Component == null)
+            {
+                return new NotFoundResult();
+            }
+
+            var data = new ComponentAggregateResult
+            {
+                Issues = poam.Issues.ToList(),
+                Comments = poam.Comments.ToList(),
+                Component = poam.Component,
+                SecurityPlan = poam.SecurityPlan
+            };
+            return EmassPoamExportHelper(data, CancellationToken.None, _requestContext.UserName).GetAwaiter().GetResult();
+        }
+
+        /// <summary>
         /// Builds the export workbook from a system's findings and returns it as a download stream.
         /// Findings with identical content share one row; every milestone after the first gets its
         /// own row below. The caller owns the returned stream, which stays open on the temp file.

@@ -9,12 +9,12 @@ namespace atlas.ViewModels
     {
         public security_plans SecurityPlan { get; set; }
         /// <summary>
-        /// Init-only collections are fixed once the export model is built; SecurityPlan and users
-        /// stay settable.
+        /// Init-only collections are fixed once the export model is built; SecurityPlan, users, and the
+        /// issues, their comments and component (which the component export narrows to its items) stay settable.
         /// </summary>
-        public IEnumerable<comments> Comments { get; init; }
-        public IEnumerable<issues> Issues { get; init; }
-        public Models.Components Component { get; init; }
+        public IEnumerable<comments> Comments { get; set; }
+        public IEnumerable<issues> Issues { get; set; }
+        public Models.Components Component { get; set; }
         public IEnumerable<AssetResponseModel> Assets { get; init; }
         /// <summary>
         /// Exporter and Owner can differ; both are carried for the exported sheet.

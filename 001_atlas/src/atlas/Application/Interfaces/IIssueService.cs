@@ -55,6 +55,14 @@ public interface IIssueService
     /// </summary>
     Task<List<issues>> GetAllPOAMsByGrandparent(int intId, string strModule, CancellationToken cancellationToken = default);
     /// <summary>
+    /// The tenant's issues, with their owner and control implementations.
+    /// </summary>
+    Task<List<issues>> GetIssues(int tenantId, CancellationToken cancellationToken = default);
+    /// <summary>
+    /// The eMASS POA&amp;M export data of these issues: the issues and the tenant's comments on them.
+    /// </summary>
+    Task<atlas.ViewModels.EmassPoamsExportViewModel> MapPoamData(List<issues> issues, int tenantId, CancellationToken cancellationToken = default);
+    /// <summary>
     /// Matches on both the integration finding id and a status string.
     /// </summary>
     Task<List<issues>> FindByIntegrationFindingId(string id, string status);

@@ -460,6 +460,30 @@ public partial class IssueService : IIssueService
     }
 
     /// <inheritdoc />
+    public async Task<List<issues>> GetIssues(int tenantId, CancellationToken cancellationToken = default)
+    {
+        return await _dataRepository.Read<issues>()
+            .Where(x => x.TenantsId == tenantId)
+            .Include(x => x.IssueOwner)
+            .Include(x => x.ControlImplementations)
+            .ThenInclude(x => x.Control)
+            .ToListAsync(cancellationToken);
+    }
+
+    /// <inheritdoc />
+    public async Task<atlas.ViewModels.EmassPoamsExportViewModel> MapPoamData(List<issues> issues, int tenantId, CancellationToken cancellationToken = default)
+    {
+        var issueIds = issues.Select(x => x.Id).ToList();
+
+        // Issue comments are kept under the "tasks" parent module.
+        var comments = await _dataRepository.Read<comments>()
+            .Where(x => x.TenantsId == tenantId && issueIds.Contains(x.ParentId) && x.ParentModule == "tasks")
+            .ToListAsync(cancellationToken);
+
+        return new atlas.ViewModels.EmassPoamsExportViewModel { Issues = issues, Comments = comments };
+    }
+
+    /// <inheritdoc />
         public IQueryable<issues>? GetAllIssuesByAssessmentQuery(int parentId, string parentModule, int assessmentId,
         bool isFixedDuringAssessment)
     {
