@@ -1,7 +1,5 @@
 using System.Net;
 using System.Net.Http.Headers;
-using System.Net.Sockets;
-using System.Text;
 using Atlas.Exports.Services;
 using AtlasQLNS;
 using Microsoft.Data.Sqlite;
@@ -27,7 +25,7 @@ public class AtlasQLClientTests
     {
         var folder = Directory.CreateTempSubdirectory("atlas-ql-").FullName;
         var database = Path.Combine(folder, "atlas.db");
-        var port = FreePort();
+        var port = StartTests.FreePort();
         foreach (var (key, value) in new Dictionary<string, string>
         {
             ["SQLConn"] = $"Data Source={database}",
@@ -49,7 +47,7 @@ public class AtlasQLClientTests
 
         var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
         using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
-        await WaitForHealth(http, server);
+        await StartTests.WaitForHealth(http, server);
 
         // The seeded admin makes the tenant's administrator, whose token the queries carry.
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", await SignIn(http, "admin"));
@@ -62,12 +60,12 @@ public class AtlasQLClientTests
             roleId = (string)query.ExecuteScalar();
         }
         var created = await http.PostAsync($"/api/accounts/createAdmin/1/{roleId}",
-            Json(new { userName = "planner", email = "planner@example.com", password = Password, firstName = "Pat", lastName = "Planner" }));
+            StartTests.Json(new { userName = "planner", email = "planner@example.com", password = Password, firstName = "Pat", lastName = "Planner" }));
         var userId = (string)JObject.Parse(await created.Content.ReadAsStringAsync())["id"];
         var token = await SignIn(http, "planner");
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
 
-        var plan = await http.PostAsync("/api/securityplans", Json(new
+        var plan = await http.PostAsync("/api/securityplans", StartTests.Json(new
         {
             systemName = "Harbor Ledger", description = "Port cargo ledger", status = "Operational", systemType = "Major Application",
             confidentiality = "Moderate", integrity = "Moderate", availability = "Low", overallCategorization = "Moderate",
@@ -76,7 +74,7 @@ public class AtlasQLClientTests
         var planId = (int)JObject.Parse(await plan.Content.ReadAsStringAsync())["id"];
         foreach (var title in new[] { "Ledger API", "Cargo DB" })
         {
-            var component = await http.PostAsync("/api/components", Json(new
+            var component = await http.PostAsync("/api/components", StartTests.Json(new
             {
                 title, componentType = "Software", componentOwnerId = userId, securityPlansId = planId, status = "Operational", purpose = "Cargo",
             }));
@@ -109,46 +107,8 @@ public class AtlasQLClientTests
 
     private static async Task<string> SignIn(HttpClient http, string username)
     {
-        var request = new HttpRequestMessage(HttpMethod.Post, "/api/authentication/login") { Content = Json(new { username, password = Password }) };
-        request.Headers.Add("x-api-version", "2.0");
-        var answer = await http.SendAsync(request);
+        var answer = await StartTests.SignIn(http, username, Password);
         Assert.Equal(HttpStatusCode.OK, answer.StatusCode);
         return (string)JObject.Parse(await answer.Content.ReadAsStringAsync())["accessToken"]!["authToken"];
-    }
-
-    private static StringContent Json(object body) =>
-        new(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-
-    private static async Task WaitForHealth(HttpClient http, Task server)
-    {
-        var deadline = DateTime.UtcNow.AddMinutes(3);
-        while (DateTime.UtcNow < deadline)
-        {
-            if (server.IsFaulted)
-            {
-                throw server.Exception!;
-            }
-            try
-            {
-                if ((await http.GetAsync("/health")).IsSuccessStatusCode)
-                {
-                    return;
-                }
-            }
-            catch (HttpRequestException)
-            {
-            }
-            await Task.Delay(500);
-        }
-        throw new TimeoutException("The web API did not answer /health.");
-    }
-
-    private static int FreePort()
-    {
-        var listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        var port = ((IPEndPoint)listener.LocalEndpoint).Port;
-        listener.Stop();
-        return port;
     }
 }

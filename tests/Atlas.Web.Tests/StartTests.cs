@@ -86,7 +86,7 @@ public class StartTests
         Assert.Contains("<h1>Error</h1>", await http.GetStringAsync("/api/v1/home/error"));
     }
 
-    private static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
+    internal static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
     {
         var request = new HttpRequestMessage(HttpMethod.Post, "/api/authentication/login")
         {
@@ -96,10 +96,10 @@ public class StartTests
         return http.SendAsync(request);
     }
 
-    private static StringContent Json(object body) =>
+    internal static StringContent Json(object body) =>
         new(Newtonsoft.Json.JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
 
-    private static async Task WaitForHealth(HttpClient http, Task server)
+    internal static async Task WaitForHealth(HttpClient http, Task server)
     {
         var deadline = DateTime.UtcNow.AddMinutes(3);
         while (DateTime.UtcNow < deadline)
@@ -123,7 +123,7 @@ public class StartTests
         throw new TimeoutException("The web API did not answer /health.");
     }
 
-    private static int FreePort()
+    internal static int FreePort()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
