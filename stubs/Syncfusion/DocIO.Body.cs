@@ -81,7 +81,9 @@ namespace Syncfusion.DocIO.DLS
     {
         public abstract int Count { get; }
 
-        public abstract System.Collections.IEnumerator GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => Enumerate();
+
+        internal abstract System.Collections.IEnumerator Enumerate();
     }
 
     public interface IEntityCollectionBase : IEnumerable<Entity>
@@ -149,9 +151,10 @@ namespace Syncfusion.DocIO.DLS
             return entity.Element;
         }
 
-        IEnumerator<Entity> IEnumerable<Entity>.GetEnumerator() => Items().Select(_document.Wrap).ToList().GetEnumerator();
+        // Typed, so an entity read in a foreach is an Entity (its EntityType, Owner …).
+        public IEnumerator<Entity> GetEnumerator() => Items().Select(_document.Wrap).ToList().GetEnumerator();
 
-        public override System.Collections.IEnumerator GetEnumerator() => Items().Select(_document.Wrap).ToList().GetEnumerator();
+        internal override System.Collections.IEnumerator Enumerate() => GetEnumerator();
     }
 
     public class BodyItemCollection : EntityCollection

@@ -151,7 +151,8 @@ namespace Syncfusion.DocIO.DLS
 
         public void Insert(int index, WTableRow row)
         {
-            row.Element.Remove();
+            // A row of the table moves; a cloned one (no parent yet) is placed as it is.
+            row.Element.Parent?.RemoveChild(row.Element);
             TableLayout.InsertRow(_table, index, (W.TableRow)row.Element);
         }
 

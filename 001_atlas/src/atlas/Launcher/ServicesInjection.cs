@@ -5,9 +5,7 @@ using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
 using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
-#if SYNCFUSION
 using Atlas.TemplatedExports;
-#endif
 using atlas.Services;
 using Atlas.ServiceContracts;
 using Atlas.Logging;
@@ -58,8 +56,6 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IEmailService, EmailService>();
     serviceCollection.AddTransient<IValidatorService, ValidatorService>();
     serviceCollection.AddTransient<ITimeTravelService, TimeTravelService>();
-    // The Excel services under SYNCFUSION (Syncfusion XlsIO, which isn't served) aren't built: see
-    // the project's not-built list. Define SYNCFUSION once they are.
     serviceCollection.AddTransient<IDocumentEngineService, DocumentEngineService>();
     serviceCollection.AddTransient<IFileStorageService, FileStorageService>();
 
@@ -157,9 +153,7 @@ public static class ServicesInjection
     serviceCollection.AddTransient<IBusinessImpactAssessmentService, BusinessImpactAssessmentService>();
     serviceCollection.AddTransient<IControlTestsService, ControlTestsService>();
     serviceCollection.AddTransient<Atlas.Application.Interfaces.IControlImplementationService, Atlas.Application.Services.ControlImplementationService>();
-#if SYNCFUSION
     serviceCollection.AddTransient<IExportConfigService, ExportConfigService>();
-#endif
     serviceCollection.AddTransient<IControlExternalMappingService, ControlExternalMappingService>();
     serviceCollection.AddTransient<IReportBuilderService, ReportBuilderService>();
     serviceCollection.AddTransient<IParametersService, ParametersService>();

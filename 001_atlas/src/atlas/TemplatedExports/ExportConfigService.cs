@@ -328,7 +328,7 @@ public class ExportConfigService : IExportConfigService
     /// <summary>
     /// Fills a Word template. Image tokens are replaced first, then each sequence's tokens by its
     /// Iterate mode, then the table of contents is updated and the {DOCUMENTTITLE} tag is filled.
-    /// The caller receives a MemoryStream that has not been rewound.
+    /// The caller receives the saved document as a MemoryStream rewound to its start.
     /// </summary>
     private async Task<Stream> GenerateExportDocx(ExportConfig exportConfig, Stream decryptedTemplateFileStream)
     {
@@ -704,6 +704,7 @@ public class ExportConfigService : IExportConfigService
         document.Close();
 
         _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] Finished saving export file.");
+        ms.Position = 0;
         return ms;
     }
     #endregion
@@ -780,7 +781,7 @@ public class ExportConfigService : IExportConfigService
                         if (testMasterId != BadParameter) { sourceQuery = _assetAssessmentService.GetAllByMasterWithControlsQuery(testMasterId, CancellationToken.None).Cast<object>(); }
                         // This mapping runs even when sourceQuery is still null because
                         // MasterAssessmentId was invalid.
-                        dataObjectData = _mapper.Map<List<Atlas.ResponseModels.AssessmentExportModel>>(sourceQuery).ToArray();
+                        dataObjectData = _mapper.Map<List<Atlas.ExportModels.AssessmentExportModel>>(sourceQuery).ToArray();
                         break;
                     case "GetMasterAssessment":
                     case "GetMasterAssessmentQuery({sspId})":
@@ -930,7 +931,10 @@ public class ExportConfigService : IExportConfigService
                             FilterFields = filterFields,
                             FilterLogic = filterLogic,
                             SortingFields = sortingFields,
-                            GroupingFields = groupingFields
+                            GroupingFields = groupingFields,
+                            // BuildReportQuery pages the query (Skip/Take): one page holding every record.
+                            PageNumber = 1,
+                            PageSize = int.MaxValue
                         };
 
                         try
@@ -938,16 +942,16 @@ public class ExportConfigService : IExportConfigService
                             _exportLogService.AddEntry(_exportLog.Uuid, $"[DEBUG] Trying _reportBuilderService.BuildReportQuery");
                             var responseModel = await _reportBuilderService.BuildReportQuery(queryModel);
                             _exportLogService.AddEntry(_exportLog.Uuid, $"[DEBUG] Report query returned responseModel: {responseModel}");
-                            _exportLogService.AddEntry(_exportLog.Uuid, $"[DEBUG] Report query returned responseModel.EntityList.Count(): {responseModel.count}");
-                            if (responseModel.queryObject == null)
+                            _exportLogService.AddEntry(_exportLog.Uuid, $"[DEBUG] Report query returned responseModel.EntityList.Count(): {responseModel.totalCount}");
+                            if (responseModel.query == null)
                             {
                                 _exportLogService.AddEntry(_exportLog.Uuid, "[ERROR] Error generating report");
                             }
 
-                            // If queryObject is null, this is logged above but still passed on
+                            // If query is null, this is logged above but still passed on
                             // here. Any exception lands in the catch below, which leaves the
                             // result list empty.
-                            var entityList = await _reportBuilderService.ApplySelectionToEntityList(responseModel.queryObject, queryModel.SelectedFields, queryModel.ModuleName);
+                            var entityList = await _reportBuilderService.ApplySelectionToEntityList(responseModel.query, queryModel.SelectedFields, queryModel.ModuleName);
 
                             _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] ReportBuilder generated successfully.");
                             reportBuilderDataObjectArray = entityList;
@@ -1038,9 +1042,10 @@ public class ExportConfigService : IExportConfigService
 
             /* The namespace of the data object type is not fixed,
              * so several namespaces are searched for the Type and the first match is used.
+             * The model layer (Atlas.ModelLayer) is built into this program's own assembly.
              */
             Type dataObjectType = modelNameSpaces.Select(ns => string.Format(ns, dataObject.Name))
-                                                 .Select(name => Type.GetType(name))
+                                                 .Select(name => Type.GetType(name, assembly => assembly.Name == "Atlas.ModelLayer" ? typeof(ExportConfigService).Assembly : Assembly.Load(assembly), null))
                                                  .FirstOrDefault(type => type != null);
 
             if (dataObjectType != null)
@@ -3000,7 +3005,7 @@ public class ExportConfigService : IExportConfigService
                 var testList = _mapper.Map<List<ControlTestPlanResponseModel>>(callTbl1.Result);
 
                 var callAss = _assetAssessmentService.GetMostRecentByControl(item.Id);
-                var assessments = _mapper.Map<List<AssessmentViewModel>>(callAss.Result);
+                var assessments = _mapper.Map<List<atlas.ViewModels.AssessmentViewModel>>(callAss.Result);
                 List<ControlTestResult> assessmentResults = new List<ControlTestResult>();
                 if (assessments.Count > 0)
                 {

@@ -13,6 +13,9 @@ public class ExportModelMappingProfile : Profile
         CreateMap<Atlas.Models.assets, Atlas.ExportModels.AssetExportModel>()
             .ForMember(d => d.CustomFields, o => o.Ignore())
             .ForMember(d => d.SoftwareInventory, o => o.Ignore());
+        // The assessment's control implementation is its Control (the templated export's assessment rows).
+        CreateMap<atlas.Models.assessments, Atlas.ExportModels.AssessmentExportModel>()
+            .ForMember(d => d.ControlImplementation, o => o.MapFrom(s => s.Control));
         CreateMap<atlas.Models.Cryptography, Atlas.ExportModels.CryptographyExportModel>();
         CreateMap<atlas.Models.ImplementingRoles, Atlas.ExportModels.ImplementingRoleExportModel>();
         CreateMap<atlas.Models.Interconnections, Atlas.ExportModels.InterconnectionExportModel>()
