@@ -13,7 +13,8 @@ namespace Atlas.Web.Tests;
 /// The generated AtlasQL client (AddAtlasQL, with the HTTP client configured as ServicesInjection does)
 /// against the running program's /graphql: a tenant administrator's plan and components come back as
 /// the queries' typed results, one per record, through GraphQlQueryService's paging as the OSCAL
-/// export's prefetch runs it.
+/// export's prefetch runs it; a SAR document of a master assessment of the plan reads it through
+/// GetMasterAssessmentById and fills the template's {{QL-…}} tags through the client.
 /// </summary>
 [Collection(nameof(StartTests))]
 public class AtlasQLClientTests
@@ -21,7 +22,7 @@ public class AtlasQLClientTests
     private const string Password = "Client-Test-Pw-42!";
 
     [Fact]
-    public async Task QueriesReturnThePlanAndItsComponentsAsTypedResults()
+    public async Task QueriesReturnThePlanAndItsComponentsAsTypedResultsAndFillASar()
     {
         var folder = Directory.CreateTempSubdirectory("atlas-ql-").FullName;
         var database = Path.Combine(folder, "atlas.db");
@@ -103,6 +104,33 @@ public class AtlasQLClientTests
         Assert.Equal(new[] { "Ledger API", "Cargo DB" }, components.Select(c => c.Title));
         Assert.Equal(2, components.Select(c => c.Id).Distinct().Count());
         Assert.All(components, c => Assert.Equal(planId, c.SecurityPlansId));
+
+        // The SAR: the assessment's title by {{QL-GetMasterAssessmentById|id:|…}}, its summary by {{MA|…}}
+        // from the typed item, the plan's open risks by {{QL-GetRisksByStatus|…|status:Open|…}} (not the draft).
+        var assessment = await http.PostAsync("/api/masterassessments", StartTests.Json(new
+        {
+            leadAssessorId = userId, title = "Annual Assessment 2025", plannedStart = "2025-03-03", plannedFinish = "2025-04-18",
+            status = "In Progress", summaryOfResults = "Two moderate findings", parentId = planId, parentModule = "securityplans",
+        }));
+        var assessmentId = (int)JObject.Parse(await assessment.Content.ReadAsStringAsync())["id"];
+        foreach (var (title, status) in new[] { ("Stale staging site", "Open"), ("Unreviewed idea", "Draft") })
+        {
+            var risk = await http.PostAsync("/api/risks", StartTests.Json(new
+            {
+                title, riskStatement = title, status, parentRiskModelId = 1, parentId = planId, parentModule = "securityplans", riskOwnerId = userId,
+            }));
+            Assert.Equal(HttpStatusCode.OK, risk.StatusCode);
+        }
+        Assert.Equal("true", await http.GetStringAsync($"/api/documents/sapSarExport/masterassessments/{assessmentId}/securityplans/{planId}/SAR"));
+        var file = (JObject)Assert.Single(JArray.Parse(await http.GetStringAsync($"/api/files/{assessmentId}/masterassessments")));
+        var stored = await http.GetByteArrayAsync($"/api/files/downloadFile/{assessmentId}/masterassessments/{file["trustedStorageName"]}/{file["fileHash"]}");
+        using var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(new MemoryStream(stored), false);
+        var text = word.MainDocumentPart!.Document.Body!.InnerText;
+        Assert.Contains("Assessment: Annual Assessment 2025", text);
+        Assert.Contains("Summary of results: Two moderate findings", text);
+        Assert.Contains("Stale staging site", text);
+        Assert.DoesNotContain("Unreviewed idea", text);
+        Assert.DoesNotContain("{{", text);
     }
 
     private static async Task<string> SignIn(HttpClient http, string username)
