@@ -179,6 +179,16 @@ public static partial class QueryHelper
     }
 
     /// <summary>
+    /// A member access on the property a field names, resolved as IsPropertyPath does (the mapped
+    /// member before an unmapped alias such as ID beside Id): Expression.Property by name matches
+    /// case-insensitively and finds both.
+    /// </summary>
+    internal static System.Linq.Expressions.MemberExpression StoredMember(System.Linq.Expressions.ParameterExpression parameter, string field) =>
+        IsPropertyPath(parameter.Type, ref field) && parameter.Type.GetProperty(field) is { } stored
+            ? System.Linq.Expressions.Expression.Property(parameter, stored)
+            : System.Linq.Expressions.Expression.Property(parameter, field);
+
+    /// <summary>
     /// Paging without ordering; the caller must order the query first or page contents are not
     /// stable between calls.
     /// </summary>

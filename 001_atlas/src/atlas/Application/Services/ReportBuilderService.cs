@@ -1502,7 +1502,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private Expression BuildFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
 
         // Get the type of the field
         Type fieldType;
@@ -1648,7 +1648,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildTextFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
         var valueConstant = Expression.Constant(filter.Value, typeof(string));
 
         if (string.IsNullOrWhiteSpace(filter.Operator))
@@ -1704,7 +1704,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildListFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
         var valuesList = filter.Value.Split(',').ToList();
         var elementType = typeof(string);
         var genericListType = typeof(List<>).MakeGenericType(elementType);
@@ -1808,7 +1808,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildDateFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
         var isNullable = memberExpression.Type == typeof(DateTime?);
 
         Expression filterExpression;
@@ -1940,7 +1940,7 @@ public class ReportBuilderService : IReportBuilderService
         ReportFilterModel filter,
         Type fieldType)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
 
         if (string.IsNullOrWhiteSpace(filter.Value))
         {
@@ -2097,7 +2097,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildBooleanFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, parameter.Type.GetProperty(filter.Field));
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field);
         // Convert the string value to a boolean (assuming filter.Value is "True" or "False")
         var boolValue = bool.Parse(filter.Value);
         var valueConstant = Expression.Constant(boolValue, typeof(bool));
@@ -2131,7 +2131,7 @@ public class ReportBuilderService : IReportBuilderService
     /// </exception>
     private static Expression BuildUserFilterExpression(ParameterExpression parameter, ReportFilterModel filter)
     {
-        var memberExpression = Expression.Property(parameter, filter.Field + "Id");
+        var memberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field + "Id");
 
         var valueConstant = Expression.Constant(filter.Value, typeof(string));
 
@@ -2170,7 +2170,7 @@ public class ReportBuilderService : IReportBuilderService
             };
         }
         
-        var memberExpression2 = Expression.Property(parameter, filter.Field + "Id");
+        var memberExpression2 = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field + "Id");
 
         if (!int.TryParse(filter.Value, out var idValue))
         {

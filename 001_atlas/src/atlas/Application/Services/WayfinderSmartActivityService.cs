@@ -657,7 +657,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
     private Expression BuildFilterExpression(ParameterExpression parameter,
         WayfinderSmartActivityConfigFilterModel filter)
     {
-        var property = StoredMember(parameter, filter.Field);
+        var property = QueryHelper.StoredMember(parameter, filter.Field);
         // For a Nullable<T> property the underlying type decides the comparison. Types other than
         // string, int and atlasUser throw NotSupportedException, which the caller turns into an
         // incomplete step.
@@ -682,7 +682,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
     private static Expression BuildEqualsFilterExpression(ParameterExpression parameter,
         WayfinderSmartActivityConfigFilterModel filter, Type fieldType)
     {
-        var property = StoredMember(parameter, filter.Field);
+        var property = QueryHelper.StoredMember(parameter, filter.Field);
 
         if (fieldType == typeof(int) || fieldType == typeof(int?))
         {
@@ -706,18 +706,11 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
         // A user navigation is compared through its foreign key property, named "<Field>Id", as a
         // string.
         var userIdProperty = filter.Field +"Id";
-        var property = StoredMember(parameter, userIdProperty);
+        var property = QueryHelper.StoredMember(parameter, userIdProperty);
         var constant = Expression.Constant(filter.Value, typeof(string));
         return Expression.Equal(property, constant);
     }
 
-
-    // The rule's field as the stored member it names (Id before an unmapped alias such as ID), resolved
-    // as QueryHelper does; Expression.Property by name matches case-insensitively and finds both.
-    private static MemberExpression StoredMember(ParameterExpression parameter, string field) =>
-        QueryHelper.IsPropertyPath(parameter.Type, ref field) && parameter.Type.GetProperty(field) is { } stored
-            ? Expression.Property(parameter, stored)
-            : Expression.Property(parameter, field);
 
     private static Expression? CombineFilterExpressions(Dictionary<int, Expression>? filterExpressions,
         string filterLogic)
