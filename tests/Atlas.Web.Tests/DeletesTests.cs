@@ -19,17 +19,10 @@ public class DeletesTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    private void Seed(params object[] records)
-    {
-        using var context = _program.Get<ATLASDbContext>();
-        context.AddRange(records);
-        context.SaveChanges();
-    }
-
     [Fact]
     public async Task A_deleted_control_implementation_leaves_its_plans_list()
     {
-        Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" },
+        _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" },
             new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy" },
             new security_controls { Id = 2, CatalogueID = 1, ControlId = "AC-2", Title = "Accounts" },
             new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", IsPublic = true },
@@ -45,7 +38,7 @@ public class DeletesTests : IDisposable
     [Fact]
     public async Task A_wayfinder_and_a_questionnaire_instance_go_with_what_belongs_to_them()
     {
-        Seed(new WayfinderHeader { Id = 1, TenantsId = 1, CreatedById = ProgramServices.UserId, ParentId = 1, ParentModule = "securityplans" },
+        _program.Seed(new WayfinderHeader { Id = 1, TenantsId = 1, CreatedById = ProgramServices.UserId, ParentId = 1, ParentModule = "securityplans" },
             new WayfinderHeaderInstance { TenantsId = 1, ParentHeaderId = 1, ParentId = 1, ParentModule = "securityplans", ActivityData = "[]" },
             new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId });
         var instance = ProgramServices.Value<QuestionnaireInstanceViewModel>(await _program.Controller<QuestionnaireInstancesController>().CreateV2(

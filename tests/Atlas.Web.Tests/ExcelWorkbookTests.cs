@@ -1,21 +1,15 @@
 using atlas.Models;
 using atlas.Services;
 using atlas.ViewModels;
-using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.Application.Services;
-using Atlas.Launcher;
-using Atlas.Mappings;
 using Atlas.Models;
 using Atlas.ServiceContracts;
 using ClosedXML.Excel;
-using Microsoft.AspNetCore.Identity;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.FeatureManagement;
 using Xunit;
 
 namespace Atlas.Web.Tests;
@@ -27,49 +21,17 @@ namespace Atlas.Web.Tests;
 /// </summary>
 public class ExcelWorkbookTests : IDisposable
 {
-    private readonly string _folder = Directory.CreateTempSubdirectory("atlas-xl-").FullName;
-    private readonly ServiceProvider _provider;
+    private readonly ProgramServices _program = new("alice", "Alice", "Ames");
 
     public ExcelWorkbookTests()
     {
-        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-        {
-            ["CoreSettings:DatabaseEngine"] = CoreSettings.SqliteEngine,
-            ["CoreSettings:SQLConn"] = $"Data Source={Path.Combine(_folder, "atlas.db")}",
-            ["CoreSettings:StoredFilesPath"] = _folder,
-            ["LaunchMode"] = "Standalone",
-        }).Build();
-        var services = new ServiceCollection()
-            .AddLogging()
-            .AddMemoryCache()
-            .AddHttpContextAccessor()
-            .AddSingleton<IConfiguration>(configuration)
-            .Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier))
-            .AddServices()
-            .AddInfrastructure(configuration)
-            .AddFileStore(configuration)
-            .AddAutoMapper(cfg => cfg.AddProfile<MappingProfile>());
-        services.AddFeatureManagement();
-        services.AddIdentityCore<atlasUser>().AddRoles<IdentityRole>().AddEntityFrameworkStores<ATLASDbContext>();
-        var request = new RequestContext { UserName = "alice", UserId = "u1", TenantId = 1, IsAdmin = true };
-        services.AddScoped(_ => request);
-        _provider = services.BuildServiceProvider();
-        _provider.GetRequiredService<ThreadLevelRequestContextProvider>().SetCurrent(request);
-
-        using var scope = _provider.CreateScope();
-        var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
-        context.Database.EnsureCreated();
-        context.Tenants.Add(new tenants { Id = 1, Name = "Acme", feMASS = true });
-        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", NormalizedUserName = "ALICE", FirstName = "Alice", LastName = "Ames", FullName = "Alice Ames", Email = "alice@acme.test", TenantId = 1 });
+        using var context = _program.Get<ATLASDbContext>();
+        context.Tenants.Single().feMASS = true;
         context.SecurityPlans.Add(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor Ledger", OverallCategorization = "Moderate", SystemOwnerId = "u1", LastUpdatedById = "u1", CspOrgName = "Acme Cloud" });
         context.SaveChanges();
     }
 
-    public void Dispose()
-    {
-        _provider.Dispose();
-        Directory.Delete(_folder, true);
-    }
+    public void Dispose() => _program.Dispose();
 
     private static XLWorkbook Read(Stream file)
     {
@@ -84,7 +46,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task The_eMASS_PPSM_workbook_lists_the_plan_owner_and_each_port_from_row_9()
     {
-        using var scope = _provider.CreateScope();
+        using var scope = _program.Scope();
         var plan = await scope.ServiceProvider.GetRequiredService<ATLASDbContext>().SecurityPlans.SingleAsync();
         var ports = new[]
         {
@@ -107,7 +69,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task The_FedRAMP_POAM_workbook_puts_open_items_on_the_first_sheet_and_closed_ones_on_the_second()
     {
-        using var scope = _provider.CreateScope();
+        using var scope = _program.Scope();
         var plan = await scope.ServiceProvider.GetRequiredService<ATLASDbContext>().SecurityPlans.SingleAsync();
         var issues = new List<issues>
         {
@@ -129,7 +91,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task The_components_eMASS_export_writes_only_its_POAM_items_and_an_unknown_component_is_not_found()
     {
-        using (var scope = _provider.CreateScope())
+        using (var scope = _program.Scope())
         {
             var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
             context.Components.AddRange(
@@ -142,7 +104,7 @@ public class ExcelWorkbookTests : IDisposable
             context.SaveChanges();
         }
 
-        using var requestScope = _provider.CreateScope();
+        using var requestScope = _program.Scope();
         var services = requestScope.ServiceProvider;
         var controller = ActivatorUtilities.CreateInstance<atlas.Controllers.ComponentsController>(services);
         controller.ControllerContext = new ControllerContext
@@ -168,7 +130,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task A_questionnaires_responses_workbook_has_a_row_per_response_with_each_answer_under_its_question()
     {
-        using (var scope = _provider.CreateScope())
+        using (var scope = _program.Scope())
         {
             var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
             context.Questionnaires.Add(new Questionnaires { Id = 3, Title = "Access review", TenantsId = 1 });
@@ -180,7 +142,7 @@ public class ExcelWorkbookTests : IDisposable
             context.SaveChanges();
         }
 
-        using var requestScope = _provider.CreateScope();
+        using var requestScope = _program.Scope();
         var file = await requestScope.ServiceProvider.GetRequiredService<IQuestionnaireExportService>().ExportAllResponses(3, default);
 
         using var workbook = Read(file.FileStream);
@@ -193,7 +155,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task A_report_export_writes_the_selected_fields_of_the_filtered_records_as_CSV()
     {
-        using (var scope = _provider.CreateScope())
+        using (var scope = _program.Scope())
         {
             var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
             context.Issues.AddRange(
@@ -202,7 +164,7 @@ public class ExcelWorkbookTests : IDisposable
             context.SaveChanges();
         }
 
-        using var requestScope = _provider.CreateScope();
+        using var requestScope = _program.Scope();
         var csv = await requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>().ExportAllReportData(new ReportBuilderConfigQueryModel
         {
             ModuleName = "issues", SelectedFields = ["Title", "SeverityLevel", "IssueOwner"], FilterLogic = "1", SortingFields = [], GroupingFields = [],
@@ -215,7 +177,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task A_risk_report_lists_the_risk_fields_and_exports_the_filtered_sorted_risks_with_owner_facility_and_organization()
     {
-        using (var scope = _provider.CreateScope())
+        using (var scope = _program.Scope())
         {
             var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
             context.Facilities.Add(new facilities { Id = 4, TenantsId = 1, Name = "North Plant" });
@@ -227,7 +189,7 @@ public class ExcelWorkbookTests : IDisposable
             context.SaveChanges();
         }
 
-        using var requestScope = _provider.CreateScope();
+        using var requestScope = _program.Scope();
         var service = requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>();
         var fields = service.GetFieldsForModule("Risk");
         Assert.Contains(fields, f => (f.FieldName, f.DisplayName, f.FieldType) == ("RiskOwner", "Risk Owner", "PersonReportModel"));
@@ -248,7 +210,7 @@ public class ExcelWorkbookTests : IDisposable
     [Fact]
     public async Task A_report_reads_the_member_it_names_beside_a_differently_cased_alias_and_a_threat_model_report_lists_threat_models()
     {
-        using (var scope = _provider.CreateScope())
+        using (var scope = _program.Scope())
         {
             var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
             context.Components.AddRange(new Components { Id = 1, TenantsId = 1, Title = "Payments API" }, new Components { Id = 2, TenantsId = 1, Title = "Ledger DB" });
@@ -256,7 +218,7 @@ public class ExcelWorkbookTests : IDisposable
             context.SaveChanges();
         }
 
-        using var requestScope = _provider.CreateScope();
+        using var requestScope = _program.Scope();
         var service = requestScope.ServiceProvider.GetRequiredService<IReportBuilderService>();
         var components = await service.AggregateReport(new ReportBuilderConfigQueryModel
         {

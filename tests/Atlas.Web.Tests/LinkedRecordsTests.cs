@@ -18,13 +18,6 @@ public class LinkedRecordsTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    private void Seed(params object[] records)
-    {
-        using var context = _program.Get<ATLASDbContext>();
-        context.AddRange(records);
-        context.SaveChanges();
-    }
-
     [Fact]
     public async Task Teams_and_system_roles_are_read_with_the_users_they_name()
     {
@@ -48,7 +41,7 @@ public class LinkedRecordsTests : IDisposable
     [Fact]
     public async Task An_assessment_is_stored_and_read_with_the_plan_and_component_it_names()
     {
-        Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
+        _program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
             new Components { Id = 2, TenantsId = 1, Title = "Web tier", CreatedById = ProgramServices.UserId });
         var assessments = _program.Get<IAssessmentService>();
 
@@ -65,7 +58,7 @@ public class LinkedRecordsTests : IDisposable
     [Fact]
     public async Task An_answer_and_an_inherited_control_are_stored_against_the_records_they_name()
     {
-        Seed(new CategorizationQuestions { Id = 4, TenantsId = 1, Question = "Does it hold PII?" },
+        _program.Seed(new CategorizationQuestions { Id = 4, TenantsId = 1, Question = "Does it hold PII?" },
             new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy" },
             new controlImplementation { Id = 5, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Implementation = "shared" });
 
@@ -81,7 +74,7 @@ public class LinkedRecordsTests : IDisposable
     [Fact]
     public async Task Lists_show_a_linked_record_by_its_name()
     {
-        Seed(new facilities { Id = 1, TenantsId = 1, Name = "Plant A" }, new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
+        _program.Seed(new facilities { Id = 1, TenantsId = 1, Name = "Plant A" }, new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
             new Categorization { Id = 1, TenantsId = 1, Name = "FIPS 199" });
         await _program.Controller<SystemRolesController>().Create(new SystemRoleCreateModel
         {

@@ -24,29 +24,39 @@ public sealed class ProgramServices : IDisposable
     public const string UserId = "u1";
     private readonly string _folder = Directory.CreateTempSubdirectory("atlas-services-").FullName;
     private readonly ServiceProvider _provider;
-    private readonly ClaimsPrincipal _user = new(new ClaimsIdentity(new[]
-    {
-        new Claim(ClaimTypes.Name, "tina"), new Claim(ClaimTypes.Role, "Administrator")
-    }, "test"));
+    private readonly ClaimsPrincipal _user;
 
-    public ProgramServices()
+    public ProgramServices(string userName = "tina", string firstName = "Tina", string lastName = "Admin")
     {
+        _user = new(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, userName), new Claim(ClaimTypes.Role, "Administrator") }, "test"));
         var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
         {
             ["CoreSettings:DatabaseEngine"] = CoreSettings.SqliteEngine,
             ["CoreSettings:SQLConn"] = $"Data Source={Path.Combine(_folder, "atlas.db")}",
+            ["CoreSettings:StoredFilesPath"] = _folder,
+            ["CoreSettings:FileSizeLimit"] = "104857600",
+            ["CoreSettings:EncryptionKey"] = new string('k', 32),
+            ["LaunchMode"] = "Standalone",
         }).Build();
-        var request = new RequestContext { UserName = "tina", UserId = UserId, TenantId = 1, IsAdmin = true, Roles = new() { "Administrator" } };
+        var request = new RequestContext { UserName = userName, UserId = UserId, TenantId = 1, IsAdmin = true, Roles = new() { "Administrator" } };
         var services = new ServiceCollection()
             .AddLogging()
             .AddMemoryCache()
             .AddHttpContextAccessor()
             .AddSingleton<IConfiguration>(configuration)
+            .Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier))
             .AddScoped(_ => request);
         services.AddFeatureManagement();
         services.AddServices()
-            .AddInfrastructure(configuration);
-        services.AddAutoMapper(c => c.AddProfile<MappingProfile>());
+            .AddInfrastructure(configuration)
+            .AddFileStore(configuration);
+        // The profiles AtlasBuilder adds.
+        services.AddAutoMapper(c =>
+        {
+            c.AddProfile<MappingProfile>();
+            c.AddProfile<Atlas.ModelLayer.Mappings.ReportBuilderMappingProfile>();
+            c.AddProfile<Atlas.ModelLayer.For.ExportModels.ExportModelMappingProfile>();
+        });
         services.AddMediatR(c => c.RegisterServicesFromAssembly(typeof(atlas.Program).Assembly));
         services.AddIdentityCore<atlasUser>().AddRoles<IdentityRole>().AddEntityFrameworkStores<ATLASDbContext>();
         _provider = services.BuildServiceProvider();
@@ -56,7 +66,22 @@ public sealed class ProgramServices : IDisposable
         var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
         context.Database.EnsureCreated();
         context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
-        context.Users.Add(new atlasUser { Id = UserId, UserName = "tina", TenantId = 1, FirstName = "Tina", LastName = "Admin", Email = "tina@acme.test" });
+        context.Users.Add(new atlasUser
+        {
+            Id = UserId, UserName = userName, NormalizedUserName = userName.ToUpperInvariant(), TenantId = 1,
+            FirstName = firstName, LastName = lastName, Email = $"{userName}@acme.test"
+        });
+        context.SaveChanges();
+    }
+
+    /// <summary>A scope of the program's services, as a request gets one.</summary>
+    public IServiceScope Scope() => _provider.CreateScope();
+
+    /// <summary>Stores made-up records straight through the program's context.</summary>
+    public void Seed(params object[] records)
+    {
+        using var context = Get<ATLASDbContext>();
+        context.AddRange(records);
         context.SaveChanges();
     }
 

@@ -19,15 +19,8 @@ public class RollupsTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    private void Seed(params object[] records)
-    {
-        using var context = _program.Get<ATLASDbContext>();
-        context.AddRange(records);
-        context.SaveChanges();
-    }
-
     // A catalog with two families (AC-1 and AC-2 in Access Control, AU-2 in Audit) and a control of another catalog.
-    private void SeedCatalog() => Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Made-up" }, new catalogues { Id = 2, TenantsId = 1, Title = "Other" },
+    private void SeedCatalog() => _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Made-up" }, new catalogues { Id = 2, TenantsId = 1, Title = "Other" },
         new security_controls { Id = 1, TenantsId = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy", Family = "Access Control" },
         new security_controls { Id = 2, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2", Title = "Accounts", Family = "Access Control" },
         new security_controls { Id = 3, TenantsId = 1, CatalogueID = 1, ControlId = "AU-2", Title = "Event logging", Family = "Audit" },
@@ -40,7 +33,7 @@ public class RollupsTests : IDisposable
     public async Task A_catalogs_implementations_are_counted_by_family_and_control_per_status_and_assessment_result()
     {
         SeedCatalog();
-        Seed(Implementation(1, 1, "Fully Implemented", "Pass"), Implementation(2, 2, "Partially Implemented", "Fail"),
+        _program.Seed(Implementation(1, 1, "Fully Implemented", "Pass"), Implementation(2, 2, "Partially Implemented", "Fail"),
             Implementation(3, 1, "Not Implemented", "Partial Pass", plan: 2), Implementation(4, 3, "Planned"), Implementation(5, 2, "Risk Accepted", ""),
             Implementation(6, 2, "Fully Implemented", "Pass", deleted: true), Implementation(7, 4, "Fully Implemented", "Pass"));
         var controls = _program.Controller<SecurityControlsController>();
@@ -65,7 +58,7 @@ public class RollupsTests : IDisposable
     public async Task A_plans_external_mappings_are_counted_per_catalog_and_its_open_mapped_implementations_listed()
     {
         SeedCatalog();
-        Seed(Implementation(1, 1, "Fully Implemented"), Implementation(2, 2, "Partially Implemented"), Implementation(3, 3, "Planned"),
+        _program.Seed(Implementation(1, 1, "Fully Implemented"), Implementation(2, 2, "Partially Implemented"), Implementation(3, 3, "Planned"),
             Implementation(4, 1, "Not Implemented", plan: 2),
             new controlExternalMappings { Id = 1, TenantsId = 1, ParentControlId = 1, Catalog = "ISO 27001", ControlId = "A.5.1" },
             new controlExternalMappings { Id = 2, TenantsId = 1, ParentControlId = 1, Catalog = "CSF", ControlId = "PR.AC-1" },
@@ -88,7 +81,7 @@ public class RollupsTests : IDisposable
         issues Issue(int id, string severity, string status = "Open", int? plan = 1, int? component = null, bool deleted = false, int tenant = 1) => new()
             { Id = id, TenantsId = tenant, Title = $"Issue {id}", SeverityLevel = severity, Status = status, SecurityPlanId = plan, ComponentId = component, IsDeleted = deleted, CreatedById = ProgramServices.UserId };
         const string high = "I - High - Significant Deficiency", moderate = "II - Moderate - Reportable Condition", low = "III - Low - Other Weakness", none = "IV - Not Assigned";
-        Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
+        _program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
             new security_plans { Id = 2, TenantsId = 1, SystemName = "Billing", CreatedById = ProgramServices.UserId },
             new Components { Id = 1, TenantsId = 1, Title = "Web tier", CreatedById = ProgramServices.UserId },
             Issue(1, high), Issue(2, high), Issue(3, low), Issue(4, none), Issue(5, moderate, "Closed"), Issue(6, high, "Cancelled"), Issue(7, high, deleted: true),
@@ -109,10 +102,10 @@ public class RollupsTests : IDisposable
         assets Asset(int id, int plan, string module = "securityplans", bool deleted = false) => new()
             { Id = id, TenantsId = 1, Name = $"asset {id}", ParentId = plan, ParentModule = module, IsDeleted = deleted, CreatedById = ProgramServices.UserId };
         SecurityChecklist Check(int asset, string status) => new() { TenantsId = 1, AssetId = asset, Status = status, CreatedById = ProgramServices.UserId };
-        Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
+        _program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
             new security_plans { Id = 2, TenantsId = 1, SystemName = "Billing", CreatedById = ProgramServices.UserId },
             Asset(1, 1), Asset(2, 1), Asset(3, 2), Asset(4, 2, deleted: true), Asset(5, 2, "components"));
-        Seed(Check(1, "Pass"), Check(1, "Pass"), Check(1, "Fail"), Check(1, "Not Reviewed"), Check(2, "Pass"), Check(2, "Not Applicable"),
+        _program.Seed(Check(1, "Pass"), Check(1, "Pass"), Check(1, "Fail"), Check(1, "Not Reviewed"), Check(2, "Pass"), Check(2, "Not Applicable"),
             Check(3, "Pass"), Check(3, "Pass"), Check(4, "Fail"), Check(5, "Fail"));
 
         var rollup = ProgramServices.Value<List<PostureRollupResponseModel>>(
@@ -126,7 +119,7 @@ public class RollupsTests : IDisposable
     [Fact]
     public async Task A_records_children_are_paged_with_their_ids_and_titles()
     {
-        Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
+        _program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
             new assets { Id = 1, TenantsId = 1, Name = "web01", ParentId = 1, ParentModule = "securityplans", CreatedById = ProgramServices.UserId },
             new assets { Id = 2, TenantsId = 1, Name = "db01", ParentId = 1, ParentModule = "securityplans", CreatedById = ProgramServices.UserId },
             new assets { Id = 3, TenantsId = 1, Name = "app01", ParentId = 1, ParentModule = "securityplans", CreatedById = ProgramServices.UserId });

@@ -23,17 +23,10 @@ public class StoredAndListedTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    private void Seed(params object[] records)
-    {
-        using var context = _program.Get<ATLASDbContext>();
-        context.AddRange(records);
-        context.SaveChanges();
-    }
-
     [Fact]
     public async Task Parameters_of_an_implementation_and_of_a_policy_are_stored_listed_and_deleted()
     {
-        Seed(new policies { Id = 1, TenantsId = 1, Title = "Access policy", CreatedById = ProgramServices.UserId },
+        _program.Seed(new policies { Id = 1, TenantsId = 1, Title = "Access policy", CreatedById = ProgramServices.UserId },
             new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1" },
             new controlImplementation { Id = 3, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans" });
 
@@ -51,7 +44,7 @@ public class StoredAndListedTests : IDisposable
     [Fact]
     public async Task A_grant_on_a_record_is_listed_and_deleted()
     {
-        Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
+        _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
             new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId });
         var plans = ModuleDefinition.GetModuleIdByType(typeof(security_plans));
 
@@ -66,7 +59,7 @@ public class StoredAndListedTests : IDisposable
     [Fact]
     public async Task New_components_and_questionnaire_instances_are_listed_and_policies_name_their_owner()
     {
-        Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId },
+        _program.Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Vendor survey", CreatedById = ProgramServices.UserId },
             new policies { Id = 1, TenantsId = 1, Title = "Access policy", PolicyOwnerId = ProgramServices.UserId, CreatedById = ProgramServices.UserId, IsPublic = true });
         await _program.Controller<ComponentsController>().Create(new ComponentCreateModel
             { Title = "Web tier", ComponentType = "software", Status = "Active", ComponentOwnerId = ProgramServices.UserId });
@@ -85,7 +78,7 @@ public class StoredAndListedTests : IDisposable
     [Fact]
     public async Task Created_records_answer_with_their_id_and_fields()
     {
-        Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
+        _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
             new workflowTemplate { Id = 1, TenantsId = 1, Name = "Plan approval", Status = "Inactive" });
 
         var tag = ProgramServices.Value<TagResponseModel>(await _program.Controller<TagController>().Create(new TagCreateModel
@@ -108,7 +101,7 @@ public class StoredAndListedTests : IDisposable
     [Fact]
     public async Task Reads_answer_with_what_the_program_loads()
     {
-        Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", DisplayName = "Policy", FormTabs = { new FormTab { TenantsId = 1, RenlaRenName = "General",
+        _program.Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", DisplayName = "Policy", FormTabs = { new FormTab { TenantsId = 1, RenlaRenName = "General",
                 FormFields = { new FormField { TenantsId = 1, RenlaRenId = "status", RenlaRenName = "status" } } } } },
             new Query { TenantsId = 1, ViewName = "Open risks", Module = "risks", Scope = "Public", CreatedById = ProgramServices.UserId },
             new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId, IsPublic = true });
@@ -131,7 +124,7 @@ public class StoredAndListedTests : IDisposable
     [Fact]
     public async Task A_smart_activity_is_computed_from_its_rule()
     {
-        Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
+        _program.Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
                 new FormField { Id = 1, TenantsId = 1, RenlaRenId = "status", FieldType = "FieldTypes.TextInput" },
                 new FormField { Id = 2, TenantsId = 1, RenlaRenId = "version", FieldType = "FieldTypes.TextInput" } } } } },
             new Module { Id = 2, TenantsId = 1, RenlaRenInformalName = "components", FormTabs = { new FormTab { TenantsId = 1, FormFields = {

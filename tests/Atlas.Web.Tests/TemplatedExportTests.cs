@@ -1,18 +1,12 @@
 using atlas.Models;
-using Atlas.Application.Entities;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Services;
 using Atlas.Application.Modules.TemplatedExports.ServicesContracts;
-using Atlas.Launcher;
-using Atlas.Mappings;
 using Atlas.Models;
 using ClosedXML.Excel;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.AspNetCore.Http;
-using Microsoft.AspNetCore.Identity;
-using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
-using Microsoft.FeatureManagement;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
@@ -26,46 +20,12 @@ namespace Atlas.Web.Tests;
 public class TemplatedExportTests : IDisposable
 {
     private const string Docx = "application/vnd.openxmlformats-officedocument.wordprocessingml.document";
-    private readonly string _folder = Directory.CreateTempSubdirectory("atlas-te-").FullName;
-    private readonly ServiceProvider _provider;
+    private readonly ProgramServices _program = new("alice", "Alice", "Ames");
 
     public TemplatedExportTests()
     {
-        var configuration = new ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-        {
-            ["CoreSettings:DatabaseEngine"] = CoreSettings.SqliteEngine,
-            ["CoreSettings:SQLConn"] = $"Data Source={Path.Combine(_folder, "atlas.db")}",
-            ["CoreSettings:StoredFilesPath"] = _folder,
-            ["CoreSettings:FileSizeLimit"] = "104857600",
-            ["CoreSettings:EncryptionKey"] = new string('k', 32),
-            ["LaunchMode"] = "Standalone",
-        }).Build();
-        var services = new ServiceCollection()
-            .AddLogging()
-            .AddMemoryCache()
-            .AddHttpContextAccessor()
-            .AddSingleton<IConfiguration>(configuration)
-            .Configure<CoreSettings>(configuration.GetSection(CoreSettings.CoreSettingsIdentifier))
-            .AddServices()
-            .AddInfrastructure(configuration)
-            .AddFileStore(configuration)
-            .AddAutoMapper(cfg =>
-            {
-                cfg.AddProfile<MappingProfile>();
-                cfg.AddProfile<Atlas.ModelLayer.For.ExportModels.ExportModelMappingProfile>();
-            });
-        services.AddFeatureManagement();
-        services.AddIdentityCore<atlasUser>().AddRoles<IdentityRole>().AddEntityFrameworkStores<ATLASDbContext>();
-        var request = new RequestContext { UserName = "alice", UserId = "u1", TenantId = 1, IsAdmin = true };
-        services.AddScoped(_ => request);
-        _provider = services.BuildServiceProvider();
-        _provider.GetRequiredService<ThreadLevelRequestContextProvider>().SetCurrent(request);
-
-        using var scope = _provider.CreateScope();
-        var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
-        context.Database.EnsureCreated();
-        context.Tenants.Add(new tenants { Id = 1, Name = "Acme", fiPermittedFileExtensions = ".docx,.xlsx,.txt" });
-        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", NormalizedUserName = "ALICE", FirstName = "Alice", LastName = "Ames", Email = "alice@acme.test", TenantId = 1 });
+        using var context = _program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx,.xlsx,.txt";
         context.SecurityPlans.Add(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor Ledger", Version = "2.1", CreatedById = "u1" });
         context.Assets.AddRange(
             new assets { Id = 1, TenantsId = 1, ParentId = 1, ParentModule = "securityplans", Name = "ledger-db-01", IPAddress = "10.0.4.11", CreatedById = "u1" },
@@ -73,16 +33,12 @@ public class TemplatedExportTests : IDisposable
         context.SaveChanges();
     }
 
-    public void Dispose()
-    {
-        _provider.Dispose();
-        Directory.Delete(_folder, true);
-    }
+    public void Dispose() => _program.Dispose();
 
     /// <summary>The template stored as an export's file, and the export record with its configuration.</summary>
     private async Task<int> Export(string name, string contentType, Stream template, string config)
     {
-        using var scope = _provider.CreateScope();
+        using var scope = _program.Scope();
         var storage = scope.ServiceProvider.GetRequiredService<IFileStorageService>();
         var form = new FormFile(template, 0, template.Length, name, name);
         var upload = await storage.UploadFile(1, "exports", form);
@@ -126,7 +82,7 @@ public class TemplatedExportTests : IDisposable
                               {"Label":"{{Version}}","Function":"GetPropertyValue","Parameters":["SecurityPlanExportModel","Version",0]}]},
             """ + AssetRows.Replace("ROW", "1") + "]}");
 
-        var result = await _provider.CreateScope().ServiceProvider.GetRequiredService<IExportConfigService>().GenerateExport(exportId, 1, new Dictionary<string, string>());
+        var result = await _program.Scope().ServiceProvider.GetRequiredService<IExportConfigService>().GenerateExport(exportId, 1, new Dictionary<string, string>());
 
         var file = new MemoryStream();
         await result.FileStream.CopyToAsync(file); // as ExportController stores it
@@ -151,7 +107,7 @@ public class TemplatedExportTests : IDisposable
         var config = """{"ExportConfigName":"Assets","Sequences":[""" + AssetRows.Replace("ROW", "2") + "]}";
         var exportId = await Export("Assets.xlsx", "application/vnd.openxmlformats-officedocument.spreadsheetml.sheet", template, config);
         var notes = await Export("Notes.txt", "text/plain", new MemoryStream("{{AssetName}}"u8.ToArray()), config);
-        var service = _provider.CreateScope().ServiceProvider.GetRequiredService<IExportConfigService>();
+        var service = _program.Scope().ServiceProvider.GetRequiredService<IExportConfigService>();
 
         var result = await service.GenerateExport(exportId, 1, new Dictionary<string, string>());
 
