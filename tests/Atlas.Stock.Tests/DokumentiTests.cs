@@ -129,6 +129,28 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void F2LookupPicksTheWarehouse()
+        {
+            Execute("INSERT INTO dMagacini VALUES (2, 'Втор магацин', 'False');" +
+                    "INSERT INTO dDelovniPartneri (dpKluc, dpIme, dpVid, dpMesto, dpAdresa, dpBanka, dpPasiven) VALUES (2, 'Друг', 0, 1, 'Улица 2', 0, 'False');");
+            foreach (var (menu, form) in new (ToolStripMenuItem, Func<Form>)[]
+                { (Glavna.MGVnesRoba, () => My.MyProject.Forms.frmPriem), (Glavna.MGIzlezRoba, () => My.MyProject.Forms.frmIzlezi) })
+                Ui(() =>
+                {
+                    menu.PerformClick();
+                    var f = form();
+                    C<ComboBox>(f, "cmbDelPartner").SelectedValue = 1;
+                    f.GetType().GetMethod("cmbmagacin_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(f, new object[] { C<ComboBox>(f, "cmbMagacin"), new KeyEventArgs(Keys.F2) });
+                    var lookup = My.MyProject.Forms.frmPrikazSifrarnik;
+                    lookup.gridBaza.CurrentCell = lookup.gridBaza.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[0].Value) == 2).Cells[1];
+                    lookup.btnOdberi.PerformClick();
+                    Assert.Equal(2, Convert.ToInt32(C<ComboBox>(f, "cmbMagacin").SelectedValue));
+                    Assert.Equal(1, Convert.ToInt32(C<ComboBox>(f, "cmbDelPartner").SelectedValue));
+                });
+        }
+
+        [Fact]
         public void GoodsOut()
         {
             Ui(() =>

@@ -1081,7 +1081,7 @@ namespace Atlas
 
 		private void cmbmagacin_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			modProgram.ComboBoxPrenos = cmbDelPartner;
+			modProgram.ComboBoxPrenos = cmbMagacin;
 			
 			if (e.KeyCode == Keys.F2) {
 				My.MyProject.Forms.frmPrikazSifrarnik.Close();

@@ -62,14 +62,10 @@ namespace Atlas
 			cmbMagacin.ValueMember = "magKluc";
 		}
 
-		/// <summary>
-		/// The shared transfer target is set to the partner combo even for the warehouse combo, so
-		/// a choice made in the lookup window lands in the partner box.
-		/// </summary>
 		private void cmbmagacin_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
 
-			modProgram.ComboBoxPrenos = cmbDelPartner;
+			modProgram.ComboBoxPrenos = cmbMagacin;
 
             if (e.KeyCode == Keys.F2) {
                 My.MyProject.Forms.frmPrikazSifrarnik.Close();
