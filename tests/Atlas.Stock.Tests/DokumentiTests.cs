@@ -143,6 +143,7 @@ namespace Atlas.Stock.Tests
                     f.GetType().GetMethod("cmbmagacin_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(f, new object[] { C<ComboBox>(f, "cmbMagacin"), new KeyEventArgs(Keys.F2) });
                     var lookup = My.MyProject.Forms.frmPrikazSifrarnik;
+                    lookup.txtPrebaraj.Text = "Втор";
                     lookup.gridBaza.CurrentCell = lookup.gridBaza.Rows.Cast<DataGridViewRow>().Single(r => Convert.ToInt32(r.Cells[0].Value) == 2).Cells[1];
                     lookup.btnOdberi.PerformClick();
                     Assert.Equal(2, Convert.ToInt32(C<ComboBox>(f, "cmbMagacin").SelectedValue));

@@ -72,7 +72,7 @@ namespace Atlas
                 My.MyProject.Forms.frmPrikazSifrarnik.MdiParent = My.MyProject.Forms.frmGlavna;
                 My.MyProject.Forms.frmPrikazSifrarnik.Show();
                 modSifrarniciMater.PopolniGridMagacini();
-                modProgram.Prebaraj = 4;
+                modProgram.Prebaraj = 10;
             }
 		}
 
