@@ -1081,14 +1081,14 @@ namespace Atlas
 
 		private void cmbmagacin_KeyDown(System.Object sender, System.Windows.Forms.KeyEventArgs e)
 		{
-			modProgram.ComboBoxPrenos = cmbDelPartner;
+			modProgram.ComboBoxPrenos = cmbMagacin;
 			
 			if (e.KeyCode == Keys.F2) {
 				My.MyProject.Forms.frmPrikazSifrarnik.Close();
 				My.MyProject.Forms.frmPrikazSifrarnik.MdiParent = My.MyProject.Forms.frmGlavna;
 				My.MyProject.Forms.frmPrikazSifrarnik.Show();
 				modSifrarniciMater.PopolniGridMagacini();
-				modProgram.Prebaraj = 4;
+				modProgram.Prebaraj = 10;
 			}
 		}
 
