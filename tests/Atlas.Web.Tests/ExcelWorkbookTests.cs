@@ -17,7 +17,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// The Excel workbooks through the program's own services and registrations (AddServices, AddInfrastructure,
 /// AddFileStore) on SQLite: an eMASS PPSM workbook filled from its template with a plan's ports, a FedRAMP POA&amp;M
-/// workbook with its open items, a questionnaire's responses and a report builder export, each read back.
+/// workbook with its open items, the FedRAMP test case procedures workbooks (rev4, rev5) the documents route
+/// stores, a questionnaire's responses and a report builder export, each read back.
 /// </summary>
 public class ExcelWorkbookTests : IDisposable
 {
@@ -86,6 +87,43 @@ public class ExcelWorkbookTests : IDisposable
         Assert.Equal(("Outdated TLS", "TLS 1.0 enabled", "app-02"), (open.Cell("C6").GetString(), open.Cell("D6").GetString(), open.Cell("G6").GetString()));
         Assert.Equal("Stale account", closed.Cell("C6").GetString());
         Assert.True(open.Cell("C7").IsEmpty());
+    }
+
+    [Fact]
+    public async Task The_FedRAMP_test_case_procedures_workbooks_label_each_column_the_export_writes_with_what_it_holds()
+    {
+        _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "ac-2", Title = "Account Management" },
+            new controlImplementation
+            {
+                Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented", IsPublic = true,
+                Tests = [new ControlTest { TenantsId = 1, TestCriteria = "AC.2.1 Examine", CreatedById = "u1", ControlTestResults = [new ControlTestResult
+                {
+                    TenantsId = 1, ParentAssessmentId = 1, CreatedById = "u1", Result = "Fail", Observations = "Dormant accounts", Evidence = "User list",
+                    Gaps = "No review", IdentifiedRisk = "Account takeover", Likelihood = "3 High", Impact = "2 Moderate", RecommendationForMitigation = "Disable after 35 days"
+                }] }]
+            });
+        using (var context = _program.Get<ATLASDbContext>())
+        {
+            context.Tenants.Single().fiPermittedFileExtensions = ".xlsx";
+            context.SaveChanges();
+        }
+
+        foreach (var (version, labels) in new[]
+        {
+            ("rev4", "H Observations|I Implementation Status|J Assessment Result|K Identified Risk|L Likelihood|M Impact|O Identified Risk|P Mitigation|Q Gaps|R Assessor"),
+            ("rev5", "H Observations|I Evidence|J Assessment Result|K Identified Risk|L Likelihood|M Impact|O Mitigation|P Gaps"),
+        })
+        {
+            var upload = ProgramServices.Value<UploadCompletionResult>(await _program.Controller<atlas.Controllers.DocumentsController>()
+                .ExportFedrampTestCaseProcedures(_program.Get<IFedrampExportService>(), "securityplans", 1, version));
+            using var workbook = Read(await _program.Get<IFileStorageService>().DownloadFile(1, "securityplans", upload.TrustedStorageName, upload.FileHash));
+            var ac = workbook.Worksheet("AC");
+            // the label over each column the export fills on AC-2's row (4) names what it put there
+            foreach (var (column, label) in labels.Split('|').Select(l => (l[..1], l[2..])))
+            {
+                Assert.Equal((version, column, label, false), (version, column, ac.Cell(column + "2").GetString(), ac.Cell(column + "4").IsEmpty()));
+            }
+        }
     }
 
     [Fact]
