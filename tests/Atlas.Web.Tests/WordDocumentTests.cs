@@ -159,6 +159,34 @@ public class WordDocumentTests : IDisposable
     }
 
     [Fact]
+    public async Task The_component_document_holds_the_components_control_implementation_when_run_as_the_queued_job()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3" },
+            new Components { Id = 7, TenantsId = 1, SecurityPlansId = 3, Title = "Payroll API", CreatedById = ProgramServices.UserId, UUID = "k-7" },
+            new catalogues { Id = 1, TenantsId = 1, Title = "NIST SP 800-171" },
+            new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "3.1.1", Title = "3.1.1 - Limit system access", Family = "Access Control", UUID = "c-10" },
+            new controlImplementation { Id = 20, TenantsId = 1, ParentId = 7, ParentModule = "components", ControlID = 10, Status = "Fully Implemented", UUID = "ci-20" });
+        using (var context = program.Get<ATLASDbContext>())
+        {
+            context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+            context.SaveChanges();
+        }
+
+        // The queued job runs with the request context of the request that queued it, and no HttpContext.
+        program.Get<IHttpContextAccessor>().HttpContext = null;
+        Assert.True(await program.Get<Atlas.ServiceContracts.IDocumentEngineService>().ExportSspAsDocument(
+            new ExportFileMetaData { Module = "components", Id = 7, RelatedId = 3, Type = "CMMC-COMPONENT" }, CancellationToken.None));
+
+        var stored = program.Get<ATLASDbContext>().Files.Single(f => f.ParentModule == "components" && f.ParentId == 7);
+        var text = TextOf(await program.Get<Atlas.Application.Interfaces.IFileStorageService>().DownloadFile(7, "components", stored.TrustedStorageName, stored.FileHash));
+        Assert.Contains("Access Control", text);
+        Assert.Contains("3.1.1", text);
+        Assert.Contains("Limit system access", text);
+        Assert.DoesNotContain("{{", text);
+    }
+
+    [Fact]
     public async Task A_policy_template_goes_to_HTML_and_back_and_exports_with_its_parameters_filled()
     {
         var engine = new DocumentEngineService(null, null, null, null, null, null, null, Setup().Accessor);

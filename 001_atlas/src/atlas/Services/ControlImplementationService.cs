@@ -1,4 +1,6 @@
 using atlas.Models;
+using Atlas.Application.Entities;
+using Atlas.Application.Services;
 using Atlas.ServiceContracts;
 using Microsoft.AspNetCore.Http;
 using Microsoft.EntityFrameworkCore;
@@ -14,15 +16,18 @@ namespace atlas.Services
         private readonly IHttpContextAccessor _httpContextAccessor;
         private readonly IRbacService _rbacService;
         private readonly IUserService _userService;
+        private readonly RequestContext _requestContext;
         public ControlImplementationService(
                         IRbacService rbacService,
                         IUserService userService,
-                        IHttpContextAccessor httpContextAccessor
+                        IHttpContextAccessor httpContextAccessor,
+                        RequestContextAccessor requestContextAccessor
                     )
         {
             _rbacService = rbacService;
             _userService = userService;
             _httpContextAccessor = httpContextAccessor;
+            _requestContext = requestContextAccessor.RequestContext;
         }
         public async Task<List<controlImplementation>> GetAllByParent(string username, int parentId, string parentModule)
         {
@@ -79,11 +84,11 @@ namespace atlas.Services
 
         public async Task<List<ControlType>> GetScListByPlan(int securityPlanId)
         {
-            // The user comes from the current request, not from a parameter. Results are limited
-            // both by the RBAC scope and by that user's tenant.
+            // The user and tenant come from the current request (a queued job's request context),
+            // not from a parameter. Results are limited both by the RBAC scope and by that tenant.
             IQueryable<controlImplementation> db = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
 
-            int tenantId = await _userService.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity?.Name);
+            int tenantId = _requestContext.TenantId;
             var rslt = await db
                 .AsNoTracking()
                 .Where(x => x.ParentId == securityPlanId && x.ParentModule == "securityplans" && x.TenantsId == tenantId)
@@ -110,7 +115,7 @@ namespace atlas.Services
         {
             IQueryable<controlImplementation> db = _rbacService.FindByUser<controlImplementation>(_httpContextAccessor.HttpContext?.User.Identity?.Name);
 
-            int tenantId = await _userService.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity?.Name);
+            int tenantId = _requestContext.TenantId;
             var rslt = await db
                 .AsNoTracking()
                 .Where(x => x.ParentId == componentId && x.ParentModule == "components" && x.TenantsId == tenantId)
