@@ -212,34 +212,44 @@ public class WordDocumentTests : IDisposable
     [Fact]
     public async Task The_export_builder_fills_a_stored_template_with_the_plans_values_and_stores_the_document_under_the_plan()
     {
-        var (context, repository, _, accessor, _) = Setup();
-        context.SecurityPlans.Add(new security_plans { Id = 3, TenantsId = 1, CreatedById = User, SystemName = "Payroll Cloud", UUID = "p-3" });
-        await context.SaveChangesAsync();
-        var mapper = new MapperConfiguration(cfg =>
-        {
-            cfg.AddProfile<MappingProfile>();
-            cfg.AddProfile<Atlas.ModelLayer.For.ExportModels.ExportModelMappingProfile>();
-        }).CreateMapper();
-        var storage = Storage(context, mapper, accessor);
-        var template = await Store(storage, context, 3, "securityplans", "Summary.docx", Docx(new[] { "Plan number {{PlanId}}", "Left as is: {{Unmapped}}" }));
-        var service = new Atlas.Application.Services.ExportBuilderService(NullLogger<Atlas.Application.Services.ExportBuilderService>.Instance, storage, repository,
-            accessor, new Atlas.Application.Modules.TemplatedExports.Services.ExportDataService(repository, mapper), null, null, null);
+        using var program = new ProgramServices();
+        program.Seed(new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", Version = "1.2", Description = "Pays the staff", UUID = "p-3" },
+            new assets { Id = 50, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Name = "payroll-db-01", IPAddress = "10.0.4.11", CreatedById = ProgramServices.UserId },
+            new assets { Id = 51, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Name = "payroll-web-02", IPAddress = "10.0.4.12", CreatedById = ProgramServices.UserId });
+        var context = program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+        context.SaveChanges();
+        var storage = (FileStorageService)program.Get<Atlas.Application.Interfaces.IFileStorageService>();
+        var template = await Store(storage, context, 3, "securityplans", "Summary.docx", Docx(
+            new[] { "Plan number {{PlanId}}", "System {{PlanName}} version {{PlanVersion}}: {{PlanDescription}}", "Left as is: {{Unmapped}}" },
+            new[] { new[] { "Asset", "IP address" }, new[] { "{{AssetName}}", "{{AssetIp}}" } }));
+        var service = program.Get<Atlas.Application.Interfaces.IExportBuilderService>();
 
-        var result = await service.GenerateDocumentAsync(new ExportBuilderConfigs
+        // The queued job of GenerateExport.
+        var result = await service.GenerateExportFromBuilder(new ExportBuilderConfigs
         {
             Module = new Atlas.Models.Module { RenlaRenInformalName = "securityplans" },
             TemplateFile = template,
-            TemplateMappings = "[{\"TagValue\":\"{{PlanId}}\",\"MappedFieldName\":\"Id\"}]"
+            ExportType = "Word",
+            TemplateMappings = """
+                [{"TagValue":"{{PlanId}}","MappedFieldName":"Id"},{"TagValue":"{{PlanName}}","MappedFieldName":"SystemName"},
+                 {"TagValue":"{{PlanVersion}}","MappedFieldName":"Version"},{"TagValue":"{{PlanDescription}}","MappedFieldName":"Description"},
+                 {"TagValue":"{{AssetName}}","MappedFieldName":"Assets[*].Name","IsInTable":true},
+                 {"TagValue":"{{AssetIp}}","MappedFieldName":"Assets[*].IPAddress","IsInTable":true}]
+                """
         }, 3);
 
         var stored = context.Files.Single(f => f.TrustedDisplayName.StartsWith("Summary.docx_"));
         var text = TextOf(await storage.DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash));
         Assert.Contains("Plan number 3", text);
+        Assert.Contains("System Payroll Cloud version 1.2: Pays the staff", text);
         Assert.Contains("Left as is: {{Unmapped}}", text);
+        // The table's row repeats per asset of the plan.
+        Assert.Contains("Asset\nIP address\npayroll-db-01\n10.0.4.11\npayroll-web-02\n10.0.4.12", text);
         Assert.Equal("securityplans", result.ModuleName);
-        await Assert.ThrowsAsync<InvalidOperationException>(() => service.GenerateDocumentAsync(new ExportBuilderConfigs
+        await Assert.ThrowsAsync<InvalidOperationException>(() => service.GenerateExportFromBuilder(new ExportBuilderConfigs
         {
-            Module = new Atlas.Models.Module { RenlaRenInformalName = "risks" }, TemplateFile = template
+            Module = new Atlas.Models.Module { RenlaRenInformalName = "risks" }, TemplateFile = template, ExportType = "Word", TemplateMappings = "[]"
         }, 3));
     }
 

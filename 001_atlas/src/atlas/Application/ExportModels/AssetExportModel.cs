@@ -5,6 +5,8 @@ namespace Atlas.ExportModels
     {
         public List<ExportBuilderCustomFieldModel> CustomFields { get; set; }
         public int Id { get; set; }
+        public string IPAddress { get; set; }
+        public string Name { get; set; }
         public List<object> SoftwareInventory { get; set; } = new();
     }
 }

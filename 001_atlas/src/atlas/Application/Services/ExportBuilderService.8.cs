@@ -45,7 +45,7 @@ public partial class ExportBuilderService : IExportBuilderService
         var templateMappings =
             JsonConvert.DeserializeObject<List<TemplateMappingsModel>>(exportBuilderConfig.TemplateMappings);
 
-        await ProcessTemplateTagsInDocument(document, templateMappings, data);
+        await ProcessDocument(document, templateMappings, data);
 
         // Update table of contents before saving
         try
