@@ -1,9 +1,9 @@
 // Stand-in for Syncfusion DocIO's mail merge (see DocIO.cs): nested group merge over MERGEFIELD fields.
 // A group's region runs from a «TableStart:Name» (or «BeginGroup:Name») merge field to the matching
-// «TableEnd:Name» («EndGroup:Name»): the table rows between them when both stand in rows of one table,
-// else the body items between them. The region is repeated for each record of the group's data (a child
-// group's records filtered by its command "field = %Parent.Field%"), and each «Field» in it takes the
-// record's value (a property or dictionary entry of that name).
+// «TableEnd:Name» («EndGroup:Name»): the table rows between them when both stand in rows of one table
+// and not in one cell, else the body items between them. The region is repeated for each record of the
+// group's data (a child group's records filtered by its command "field = %Parent.Field%"), and each
+// «Field» in it takes the record's value (a property or dictionary entry of that name).
 using System.Collections;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -146,7 +146,8 @@ namespace Syncfusion.DocIO.DLS
             var end = fields.Skip(fields.IndexOf(start)).FirstOrDefault(f => IsMarker(FieldName(f), group, false)) ?? start;
             var startRow = start.Ancestors<W.TableRow>().FirstOrDefault();
             var endRow = end.Ancestors<W.TableRow>().FirstOrDefault();
-            if (startRow != null && endRow != null && startRow.Parent == endRow.Parent)
+            if (startRow != null && endRow != null && startRow.Parent == endRow.Parent
+                && start.Ancestors<W.TableCell>().First() != end.Ancestors<W.TableCell>().First())
             {
                 return (startRow.Parent.Elements<W.TableRow>().SkipWhile(r => r != startRow).TakeUntil(r => r == endRow).Cast<OpenXmlElement>().ToList(), start);
             }

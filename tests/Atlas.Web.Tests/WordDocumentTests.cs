@@ -156,6 +156,14 @@ public class WordDocumentTests : IDisposable
         Assert.Contains("Bank Gateway", text);
         Assert.Contains("payroll-db-01", text);
         Assert.DoesNotContain("{{", text);
+
+        // The "Team member | Roles" table: one row for the member, its roles listed in the second cell.
+        saved.Position = 0;
+        using var word = WordprocessingDocument.Open(saved, false);
+        var team = word.MainDocumentPart.Document.Body.Descendants<W.Table>().Single(t => t.InnerText.StartsWith("Team memberRoles"));
+        var member = Assert.Single(team.Elements<W.TableRow>().Skip(1));
+        Assert.Equal("Ann Lee", member.Elements<W.TableCell>().First().InnerText);
+        Assert.Contains("Information System Security Officer (ISSO)", member.Elements<W.TableCell>().Last().InnerText);
     }
 
     [Fact]
