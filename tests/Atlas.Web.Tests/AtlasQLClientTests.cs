@@ -131,6 +131,23 @@ public class AtlasQLClientTests
         Assert.Contains("Stale staging site", text);
         Assert.DoesNotContain("Unreviewed idea", text);
         Assert.DoesNotContain("{{", text);
+
+        // A plan's own SAR (a second plan's) holds no assessment: its {{MA|…}} and assessment {{QL-…}} tags come out empty.
+        var other = await http.PostAsync("/api/securityplans", StartTests.Json(new
+        {
+            systemName = "Dock Scheduler", description = "Berth bookings", status = "Operational", systemType = "Major Application",
+            confidentiality = "Low", integrity = "Low", availability = "Low", overallCategorization = "Low",
+        }));
+        var otherId = (int)JObject.Parse(await other.Content.ReadAsStringAsync())["id"];
+        Assert.Equal("true", await http.GetStringAsync($"/api/documents/sapSarExport/securityplans/{otherId}/securityplans/{otherId}/SAR"));
+        var planFile = (JObject)Assert.Single(JArray.Parse(await http.GetStringAsync($"/api/files/{otherId}/securityplans")));
+        var planSar = await http.GetByteArrayAsync($"/api/files/downloadFile/{otherId}/securityplans/{planFile["trustedStorageName"]}/{planFile["fileHash"]}");
+        using var planWord = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(new MemoryStream(planSar), false);
+        var planText = planWord.MainDocumentPart!.Document.Body!.InnerText;
+        Assert.Contains("System name: Dock Scheduler", planText);
+        Assert.Contains("Assessment: Lead assessor: Planned start: ", planText);
+        Assert.DoesNotContain("Annual Assessment 2025", planText);
+        Assert.DoesNotContain("{{", planText);
     }
 
     private static async Task<string> SignIn(HttpClient http, string username)

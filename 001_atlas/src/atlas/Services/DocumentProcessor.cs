@@ -91,6 +91,12 @@ namespace atlas.Services
                 // previous value when there are no parameters.
                 int lastParameterStartPosition = match.Value.LastIndexOf('|') + 1;
                 string queryName = match.Groups[1].Value.ToUpper(); // Extracting the query name
+                // Only a master assessment's document has an assessment to read; elsewhere its tags are emptied.
+                if (queryName == "GETMASTERASSESSMENTBYID" && _module != "masterassessments")
+                {
+                    ReplaceTagsOutsideTables(document, tag, string.Empty);
+                    continue;
+                }
                 var parametersDictionary = new Dictionary<string, string>();
 
                 // Handle parameters if they exist

@@ -599,6 +599,7 @@ namespace atlas.Services
             if (_passedMasterAssessmentData == null)
             {
                 Console.WriteLine("Master Assessment Data is not initialized.");
+                _passedDoc.Replace(toReplace, "", false, true);
                 return;
             }
 
