@@ -178,7 +178,7 @@ namespace atlas.Services
         /// The records of a plan, as the plan aggregate holds them: team, references, attachments,
         /// assets (with the software on each hardware asset), information types, cryptography, roles,
         /// leveraged authorizations, control implementations, ports (the plan's, and with its assets'),
-        /// interconnections with their ports, and the deviations of its issues.
+        /// interconnections with their ports, the deviations of its issues, and its risks.
         /// </summary>
         private async Task<SecurityPlanAggregateResult> GetPlanRecordsAsync(int planId, CancellationToken cancellationToken)
         {
@@ -233,6 +233,8 @@ namespace atlas.Services
 
             var deviations = await _context.Deviations.AsNoTracking()
                 .Where(d => d.ParentIssue.ParentId == planId && d.ParentIssue.ParentModule == module).ToListAsync(cancellationToken);
+            var risks = await _context.Risks.AsNoTracking()
+                .Where(r => r.ParentId == planId && r.ParentModule == module).ToListAsync(cancellationToken);
 
             return new SecurityPlanAggregateResult
             {
@@ -278,7 +280,8 @@ namespace atlas.Services
                     Interconnect = i,
                     PortsProtocols = interconnectPorts.Where(p => p.ParentId == i.Id).ToList()
                 }).ToList(),
-                Deviations = deviations
+                Deviations = deviations,
+                Risks = risks.Select(r => new NormalizedRisk { Risk = r }).ToList()
             };
         }
     }

@@ -578,9 +578,7 @@ namespace Atlas.Exports.Strategies
                             origin = "sp-system";
                         }
 
-                        // Responsibility must be non-null here, because it is split even when it
-                        // was found empty above.
-                        var attribute = control.Control.Item2.Responsibility.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+                        var attribute = (control.Control.Item2.Responsibility ?? "").Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
                         var tmp2 = new List<string>();
                         foreach (var attrib in attribute)
                         {
@@ -973,8 +971,8 @@ namespace Atlas.Exports.Strategies
                     };
 
                     crypto_component.Title.Text = new[] { e.SourceModule.Trim() };
-                    // Notes and SourceModule must be non-null for the Trim calls.
-                    crypto_component.Description.P.Add(ExportUtilities.CreateTag(e.Notes.Trim()));
+                    // SourceModule must be non-null for the Trim call (the cryptography form requires it).
+                    crypto_component.Description.P.Add(ExportUtilities.CreateTag((e.Notes ?? "").Trim()));
                     crypto_component.Status.State = "Operational".ToLower();
                     crypto_component.Prop.Add(new Oscal_Metadata_Property_ASSEMBLY()
                     {
