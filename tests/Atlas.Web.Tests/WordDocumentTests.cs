@@ -159,6 +159,27 @@ public class WordDocumentTests : IDisposable
     }
 
     [Fact]
+    public async Task The_LABS_SSP_document_stored_by_the_export_job_names_the_plans_ISSO()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new atlasUser { Id = "u2", UserName = "omar", TenantId = 1, FirstName = "Omar", LastName = "Ortiz", Email = "omar@acme.test" },
+            new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3", PlanInformationSystemSecurityOfficerId = "u2" });
+        using (var context = program.Get<ATLASDbContext>())
+        {
+            context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+            context.SaveChanges();
+        }
+
+        Assert.True(await program.Get<Atlas.ServiceContracts.IDocumentEngineService>().ExportSspAsDocument(
+            new ExportFileMetaData { Id = 3, Module = "securityplans", Type = "LABS", FileName = "LABS3", Version = "" }, CancellationToken.None));
+
+        var stored = program.Get<ATLASDbContext>().Files.Single(f => f.ParentId == 3 && f.TrustedDisplayName.StartsWith("Labs-SSP-Export-3_"));
+        var text = TextOf(await program.Get<Atlas.Application.Interfaces.IFileStorageService>().DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash));
+        Assert.Contains("Omar Ortiz", text);
+        Assert.Contains("omar@acme.test", text);
+    }
+
+    [Fact]
     public async Task A_policy_template_goes_to_HTML_and_back_and_exports_with_its_parameters_filled()
     {
         var engine = new DocumentEngineService(null, null, null, null, null, null, null, Setup().Accessor);
