@@ -122,10 +122,7 @@ public class AtlasQLClientTests
             Assert.Equal(HttpStatusCode.OK, risk.StatusCode);
         }
         Assert.Equal("true", await http.GetStringAsync($"/api/documents/sapSarExport/masterassessments/{assessmentId}/securityplans/{planId}/SAR"));
-        var file = (JObject)Assert.Single(JArray.Parse(await http.GetStringAsync($"/api/files/{assessmentId}/masterassessments")));
-        var stored = await http.GetByteArrayAsync($"/api/files/downloadFile/{assessmentId}/masterassessments/{file["trustedStorageName"]}/{file["fileHash"]}");
-        using var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(new MemoryStream(stored), false);
-        var text = word.MainDocumentPart!.Document.Body!.InnerText;
+        var text = await StoredDocumentText(http, assessmentId, "masterassessments");
         Assert.Contains("Assessment: Annual Assessment 2025", text);
         Assert.Contains("Summary of results: Two moderate findings", text);
         Assert.Contains("Stale staging site", text);
@@ -140,14 +137,20 @@ public class AtlasQLClientTests
         }));
         var otherId = (int)JObject.Parse(await other.Content.ReadAsStringAsync())["id"];
         Assert.Equal("true", await http.GetStringAsync($"/api/documents/sapSarExport/securityplans/{otherId}/securityplans/{otherId}/SAR"));
-        var planFile = (JObject)Assert.Single(JArray.Parse(await http.GetStringAsync($"/api/files/{otherId}/securityplans")));
-        var planSar = await http.GetByteArrayAsync($"/api/files/downloadFile/{otherId}/securityplans/{planFile["trustedStorageName"]}/{planFile["fileHash"]}");
-        using var planWord = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(new MemoryStream(planSar), false);
-        var planText = planWord.MainDocumentPart!.Document.Body!.InnerText;
+        var planText = await StoredDocumentText(http, otherId, "securityplans");
         Assert.Contains("System name: Dock Scheduler", planText);
         Assert.Contains("Assessment: Lead assessor: Planned start: ", planText);
         Assert.DoesNotContain("Annual Assessment 2025", planText);
         Assert.DoesNotContain("{{", planText);
+    }
+
+    /// <summary>The text of the one Word document stored as a file of the record.</summary>
+    private static async Task<string> StoredDocumentText(HttpClient http, int id, string module)
+    {
+        var file = (JObject)Assert.Single(JArray.Parse(await http.GetStringAsync($"/api/files/{id}/{module}")));
+        var stored = await http.GetByteArrayAsync($"/api/files/downloadFile/{id}/{module}/{file["trustedStorageName"]}/{file["fileHash"]}");
+        using var word = DocumentFormat.OpenXml.Packaging.WordprocessingDocument.Open(new MemoryStream(stored), false);
+        return word.MainDocumentPart!.Document.Body!.InnerText;
     }
 
     private static async Task<string> SignIn(HttpClient http, string username)
