@@ -1,22 +1,7 @@
 using System.Xml.Serialization;
 using atlas.Models;
-using Atlas.Application.Entities;
-using Atlas.Application.Services;
 using Atlas.Exports.Contracts;
-using Atlas.Exports.Factories;
 using Atlas.Exports.Services;
-using Atlas.Launcher;
-using Atlas.Mappings;
-using Atlas.Providers;
-using Atlas.Repositories;
-using AutoMapper;
-using Microsoft.AspNetCore.Http;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Caching.Memory;
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging.Abstractions;
 using OSCAL_1_0_0_complete_schema;
 using Xunit;
 
@@ -24,57 +9,29 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// The OSCAL export (atlas/Exports) of a stored profile: ExportService → XmlExportStrategy → DataFetcherService →
-/// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite;
-/// and of a stored catalog (MapperCatOscal111 over CatalogService and ControlExternalMappingService).
+/// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite,
+/// as the program registers them; and of a stored catalog (MapperCatOscal111 over CatalogService and ControlExternalMappingService).
 /// </summary>
 public class OscalExportTests : IDisposable
 {
-    private const string User = "user-1";
-    private readonly SqliteConnection _connection = new("DataSource=:memory:;Foreign Keys=False");
-    private readonly RequestContext _request = new() { UserName = "user1", UserId = User, TenantId = 1, IsAdmin = false };
+    private const string User = ProgramServices.UserId;
+    private readonly ProgramServices _program = new();
 
-    public OscalExportTests()
+    public void Dispose() => _program.Dispose();
+
+    private Task<string> Export(string module, string type, int id) => _program.Get<IExportService>().ExportDataAsync(new ExportService.FileMetaData
     {
-        _connection.Open();
-        using var context = NewContext();
-        context.Database.EnsureCreated();
-        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
-        context.Users.Add(new atlasUser { Id = User, UserName = "user1" });
-        context.SaveChanges();
-    }
-
-    public void Dispose() => _connection.Dispose();
-
-    private ATLASDbContext NewContext() =>
-        new(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
-
-    private ExportService NewExportService(ATLASDbContext context)
-    {
-        var services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
-        var threadContext = new ThreadLevelRequestContextProvider();
-        threadContext.SetCurrent(_request);
-        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
-        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        cache.BuildDelegates<ATLASDbContext>();
-        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
-        var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
-        // The profile and catalog jobs' own services; the mappers of the other jobs are built with the ones they take.
-        var catalogService = new CatalogService(accessor, repository, mapper, new ConfigurationBuilder().Build(), NullLogger<CatalogService>.Instance);
-        var externalMappings = new ControlExternalMappingService(accessor, repository, mapper, NullLogger<ControlExternalMappingService>.Instance);
-        var factory = new OscalMapperFactory(context, mapper, null, catalogService, new SecurityProfileService(repository), null, null, externalMappings, accessor);
-        var provider = new ServiceCollection()
-            .AddSingleton<IDataFetcherService>(new DataFetcherService(new MappingService(factory), null))
-            .BuildServiceProvider();
-        return new ExportService(new ExportStrategyFactory(provider), null, null);
-    }
+        Module = module, Type = type, Format = "xml", Version = "rev5", OscalVersion = "1.1.2", Id = id
+    });
 
     [Fact]
     public async Task A_stored_profile_exports_as_OSCAL_XML_naming_its_controls()
     {
-        using var context = NewContext();
+        using var context = _program.Get<ATLASDbContext>();
+        context.Add(new catalogues { Id = 1, Title = "NIST SP 800-53", TenantsId = 1, CreatedById = User });
         context.SecurityControls.AddRange(
-            new security_controls { Id = 1, ControlId = "AC-2", Title = "Account Management", TenantsId = 1, CreatedById = User },
-            new security_controls { Id = 2, ControlId = "AC-3", OtherId = "ac-3.custom", Title = "Access Enforcement", TenantsId = 1, CreatedById = User });
+            new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-2", Title = "Account Management", TenantsId = 1, CreatedById = User },
+            new security_controls { Id = 2, CatalogueID = 1, ControlId = "AC-3", OtherId = "ac-3.custom", Title = "Access Enforcement", TenantsId = 1, CreatedById = User });
         context.Profiles.Add(new profiles { Id = 5, Name = "Moderate baseline", UUID = "3f1b5c1e-0000-4000-8000-000000000005",
             TenantsId = 1, CreatedById = User, DateLastUpdated = new DateTime(2024, 1, 31, 0, 0, 0, DateTimeKind.Utc) });
         context.ProfileMapping.AddRange(
@@ -82,10 +39,7 @@ public class OscalExportTests : IDisposable
             new profileMapping { Id = 2, ProfileID = 5, ControlID = 2, TenantsId = 1, CreatedById = User });
         context.SaveChanges();
 
-        var xml = await NewExportService(context).ExportDataAsync(new ExportService.FileMetaData
-        {
-            Module = "profiles", Type = "profile", Format = "xml", Version = "rev5", OscalVersion = "1.1.2", Id = 5
-        });
+        var xml = await Export("profiles", "profile", 5);
 
         var profile = (Oscal_Profile_Profile_ASSEMBLY)new XmlSerializer(typeof(Oscal_Profile_Profile_ASSEMBLY))
             .Deserialize(new StringReader(xml.Trim()));
@@ -97,7 +51,7 @@ public class OscalExportTests : IDisposable
     [Fact]
     public async Task A_stored_catalog_exports_as_OSCAL_XML_with_its_controls_parameters_objectives_and_mappings()
     {
-        using var context = NewContext();
+        using var context = _program.Get<ATLASDbContext>();
         context.Add(new catalogues { Id = 7, Title = "NIST SP 800-53 Rev 5", UUID = "9a1b2c3d-0000-4000-8000-000000000007", TenantsId = 1,
             CreatedById = User, DateLastUpdated = new DateTime(2024, 3, 1, 0, 0, 0, DateTimeKind.Utc) });
         context.SecurityControls.AddRange(
@@ -113,10 +67,7 @@ public class OscalExportTests : IDisposable
             Catalog = "ISO 27001", ControlId = "A.9.4.1", Title = "Information access restriction", TenantsId = 1, CreatedById = User });
         context.SaveChanges();
 
-        var xml = await NewExportService(context).ExportDataAsync(new ExportService.FileMetaData
-        {
-            Module = "catalogues", Type = "catalog", Format = "xml", Version = "rev5", OscalVersion = "1.1.2", Id = 7
-        });
+        var xml = await Export("catalogues", "catalog", 7);
 
         var catalog = (Oscal_Catalog_Catalog_ASSEMBLY)new XmlSerializer(typeof(Oscal_Catalog_Catalog_ASSEMBLY))
             .Deserialize(new StringReader(xml.Trim()));
