@@ -1,53 +1,24 @@
-using System.Security.Claims;
 using atlas.Models;
-using atlas.Services;
-using atlas.ViewModels;
-using Atlas.Application.Entities;
 using Atlas.Application.Models;
 using Atlas.Application.Services;
-using Atlas.Launcher;
-using Atlas.Mappings;
 using Atlas.Models;
-using Atlas.Providers;
-using Atlas.Repositories;
-using AutoMapper;
 using DocumentFormat.OpenXml.Packaging;
 using Microsoft.AspNetCore.Http;
-using Microsoft.Data.Sqlite;
-using Microsoft.EntityFrameworkCore;
-using Microsoft.Extensions.Caching.Memory;
-using Microsoft.Extensions.Configuration;
-using Microsoft.Extensions.DependencyInjection;
-using Microsoft.Extensions.Logging.Abstractions;
-using Syncfusion.DocIO;
-using Syncfusion.DocIO.DLS;
 using Xunit;
 using W = DocumentFormat.OpenXml.Wordprocessing;
 
 namespace Atlas.Web.Tests;
 
 /// <summary>
-/// The Word documents of the web API through the program's own services on SQLite, read back with
-/// DocumentFormat.OpenXml: the SSP document (SspDocBuilder over the plan aggregate, MegaApi), the policy
+/// The Word documents of the web API through the program's own services (ProgramServices) on SQLite, read back
+/// with DocumentFormat.OpenXml: the SSP documents the export job stores (SspDocBuilder over the plan aggregate), the policy
 /// template round trip (DocumentEngineService), the export builder's document (ExportBuilderService over
 /// ExportDataService) and a report template's tokens (ExportOrchestrationService), templates stored through
 /// FileStorageService in a folder of files.
 /// </summary>
-public class WordDocumentTests : IDisposable
+public class WordDocumentTests
 {
-    private const string User = "user-1";
-    private readonly SqliteConnection _connection = new("DataSource=:memory:;Foreign Keys=False");
-    private readonly RequestContext _request = new() { UserName = "user1", UserId = User, TenantId = 1, IsAdmin = true };
-
-    public WordDocumentTests() => _connection.Open();
-
-    private readonly string _files = Directory.CreateTempSubdirectory("h20-files").FullName;
-
-    public void Dispose()
-    {
-        _connection.Dispose();
-        Directory.Delete(_files, true);
-    }
+    private const string User = ProgramServices.UserId;
 
     /// <summary>A Word file written straight with DocumentFormat.OpenXml: its paragraphs, and a table of rows.</summary>
     private static MemoryStream Docx(string[] paragraphs, string[][] rows = null)
@@ -69,44 +40,12 @@ public class WordDocumentTests : IDisposable
         return stream;
     }
 
-    private FileStorageService Storage(ATLASDbContext context, IMapper mapper, RequestContextAccessor accessor)
-    {
-        var configuration = new Microsoft.Extensions.Configuration.ConfigurationBuilder().AddInMemoryCollection(new Dictionary<string, string>
-        {
-            ["CoreSettings:StoredFilesPath"] = _files, ["CoreSettings:FileSizeLimit"] = "104857600", ["CoreSettings:EncryptionKey"] = new string('k', 32)
-        }).Build();
-        return new FileStorageService(context, new Atlas.Infrastructure.PhysicalFileStore(configuration), NullLogger<FileStorageService>.Instance, configuration,
-            mapper, new TenantService(context, accessor, null, null, null, null), accessor, null);
-    }
-
     private static async Task<files> Store(FileStorageService storage, ATLASDbContext context, int parentId, string module, string name, Stream content)
     {
         var form = new FormFile(content, 0, content.Length, name, name);
         var upload = await storage.UploadFile(parentId, module, form);
         await storage.SaveFileToStorage(upload, parentId, module, form.Length, "application/vnd.openxmlformats-officedocument.wordprocessingml.document");
         return context.Files.Single(f => f.TrustedStorageName == upload.TrustedStorageName);
-    }
-
-    private (ATLASDbContext Context, AtlasDataRepository Repository, IMapper Mapper, RequestContextAccessor Accessor, HttpContextAccessor Http) Setup()
-    {
-        var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
-        context.Database.EnsureCreated();
-        context.Tenants.Add(new tenants { Id = 1, Name = "Acme", fiPermittedFileExtensions = ".docx" });
-        context.Users.Add(new atlasUser { Id = User, UserName = "user1", NormalizedUserName = "USER1", TenantId = 1, FirstName = "Ann", LastName = "Lee", FullName = "Ann Lee", Email = "ann@acme.test" });
-        context.SaveChanges();
-        var threadContext = new ThreadLevelRequestContextProvider();
-        threadContext.SetCurrent(_request);
-        var services = new ServiceCollection().AddSingleton(_request).BuildServiceProvider();
-        var http = new HttpContextAccessor
-        {
-            HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "user1") }, "test")) }
-        };
-        var accessor = new RequestContextAccessor(threadContext, services, http);
-        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        cache.BuildDelegates<ATLASDbContext>();
-        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
-        var mapper = new MapperConfiguration(cfg => cfg.AddProfile<MappingProfile>()).CreateMapper();
-        return (context, repository, mapper, accessor, http);
     }
 
     private static string TextOf(Stream docx)
@@ -120,12 +59,15 @@ public class WordDocumentTests : IDisposable
     [Fact]
     public async Task The_FedRAMP_SSP_document_holds_the_plans_roles_team_controls_ports_interconnections_and_assets()
     {
-        var (context, repository, mapper, accessor, http) = Setup();
+        using var program = new ProgramServices("user1", "Ann", "Lee");
+        using var context = program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx";
         context.SecurityPlans.Add(new security_plans { Id = 3, TenantsId = 1, CreatedById = User, SystemOwnerId = User, SystemName = "Payroll Cloud",
             Version = "1.2", UUID = "p-3", Description = "Pays the staff", Status = "Operational", OverallCategorization = "Moderate", bModelSaaS = true });
         context.SystemRoles.Add(new SystemRoles { Id = 1, SecurityPlanId = 3, RoleName = "Payroll Administrator", PrivilegeDescription = "Full access", Functions = "Runs payroll", UUID = "r-1" });
         context.Teams.Add(new Teams { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", MemberId = User, MemberType = "Internal", bISSO = true, bSecurity = true, UUID = "t-1" });
-        context.SecurityControls.Add(new security_controls { Id = 10, TenantsId = 1, ControlId = "ac-2", SortId = "ac-02", Title = "AC-2 Account Management", Family = "Access Control", Description = "<p>Manage accounts.</p>", UUID = "c-10" });
+        context.Add(new catalogues { Id = 1, TenantsId = 1, Title = "NIST SP 800-53" });
+        context.SecurityControls.Add(new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "ac-2", SortId = "ac-02", Title = "AC-2 Account Management", Family = "Access Control", Description = "<p>Manage accounts.</p>", UUID = "c-10" });
         context.ControlImplementations.Add(new controlImplementation { Id = 20, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", ControlID = 10, Status = "Fully Implemented",
             Responsibility = "Provider", Implementation = "<p>Accounts are reviewed <b>monthly</b>.</p>", UUID = "ci-20" });
         context.PortsProtocols.Add(new portsProtocols { Id = 30, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", StartPort = 443, EndPort = 443, Protocol = "TCP", Service = "HTTPS", Purpose = "Web traffic", UsedBy = "Payroll portal", UUID = "pp-30" });
@@ -133,19 +75,10 @@ public class WordDocumentTests : IDisposable
         context.Assets.Add(new assets { Id = 50, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Name = "payroll-db-01", AssetCategory = "Hardware", AssetType = "Server", Status = "Active", CreatedById = User });
         await context.SaveChangesAsync();
 
-        var users = new UserService(new MemoryCache(new MemoryCacheOptions()), mapper, NullLogger<UserService>.Instance, context);
-        var planBoard = new atlas.Services.SecurityPlanService(context, mapper, users, NullLogger<atlas.Services.SecurityPlanService>.Instance,
-            http, new RbacService(repository, accessor, NullLogger<RbacService>.Instance), null, null);
-        var plans = new Atlas.Application.Services.SecurityPlanService(repository, mapper, NullLogger<Atlas.Application.Services.SecurityPlanService>.Instance,
-            accessor, null, null, null, null, null, null, planBoard);
-        var builder = new SspDocBuilder(null, mapper, repository, _request, null, null, null);
-
-        var aggregate = await plans.MegaApi(3);
-        using var template = File.OpenRead("Exports/Resources/FedRAMP/rev4/RenlaRen-FedRAMP-SSP-Moderate-Baseline-Template.docx");
-        using var document = new WordDocument(template, FormatType.Automatic);
-        await builder.BuildForm(document, aggregate, new ExportFileMetaData { Id = 3, Module = "securityplans", Type = "FEDRAMP", Version = "rev4" }, "http://localhost");
-        var saved = new MemoryStream();
-        document.Save(saved, FormatType.Docx);
+        Assert.True(await program.Get<Atlas.ServiceContracts.IDocumentEngineService>().ExportSspAsDocument(
+            new ExportFileMetaData { Id = 3, Module = "securityplans", Type = "FEDRAMP", Version = "rev4" }, CancellationToken.None));
+        var stored = context.Files.Single(f => f.ParentId == 3 && f.ParentModule == "securityplans");
+        var saved = await program.Get<Atlas.Application.Interfaces.IFileStorageService>().DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash);
 
         var text = TextOf(saved);
         Assert.Contains("Payroll Cloud", text);
@@ -218,8 +151,9 @@ public class WordDocumentTests : IDisposable
     [Fact]
     public async Task A_policy_template_goes_to_HTML_and_back_and_exports_with_its_parameters_filled()
     {
-        var engine = new DocumentEngineService(null, null, null, null, null, null, null, Setup().Accessor);
-        var html = await engine.GetHTMLFromDocumentStream(Docx(new[] { "Owned by {Owner Name}.", "Reviewed every {Review Period}.", "Escalate to {Escalation Contact}." }));
+        using var program = new ProgramServices();
+        var engine = program.Get<Atlas.ServiceContracts.IDocumentEngineService>();
+        var html = await engine.GetHTMLFromDocumentStream(Docx(new[] { "Owned by {Owner Name}.", "Reviewed every {Review Period}.", "Escalate to {Escalation Contact}." }), CancellationToken.None);
         Assert.Contains("Owned by {Owner Name}.", html);
 
         var edited = engine.CreatePolicyTemplateFileFromHTMLString(new files { TrustedDisplayName = "policy.docx" },
@@ -285,14 +219,16 @@ public class WordDocumentTests : IDisposable
     [Fact]
     public async Task A_report_templates_tokens_and_table_tokens_are_listed_from_its_stored_Word_file()
     {
-        var (context, repository, mapper, accessor, _) = Setup();
-        var storage = Storage(context, mapper, accessor);
+        using var program = new ProgramServices();
+        var context = program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+        await context.SaveChangesAsync();
+        var storage = (FileStorageService)program.Get<Atlas.Application.Interfaces.IFileStorageService>();
         var template = await Store(storage, context, 1, "exports", "Report.docx",
             Docx(new[] { "Report for <SystemName>, owner <Owner>" }, new[] { new[] { "Port", "Protocol" }, new[] { "<Port>", "<Protocol>" } }));
         context.Exports.Add(new atlas.Models.Exports { UUID = "e-1", Name = "Report", FilesId = template.Id, TenantsId = 1, Active = true });
         await context.SaveChangesAsync();
-        var service = new Atlas.Application.Services.ExportOrchestrationService(NullLogger<Atlas.Application.Services.ExportOrchestrationService>.Instance,
-            repository, storage, accessor);
+        var service = program.Get<Atlas.Application.Interfaces.IExportOrchestrationService>();
 
         var tokens = await service.GetDocTokensAsync("e-1");
         var tables = await service.GetWordTableTagList("e-1", CancellationToken.None);
