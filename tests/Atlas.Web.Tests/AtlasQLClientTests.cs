@@ -2,7 +2,6 @@ using System.Net;
 using System.Net.Http.Headers;
 using Atlas.Exports.Services;
 using AtlasQLNS;
-using Microsoft.Data.Sqlite;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -24,43 +23,12 @@ public class AtlasQLClientTests
     [Fact]
     public async Task QueriesReturnThePlanAndItsComponentsAsTypedResultsAndFillASar()
     {
-        var folder = Directory.CreateTempSubdirectory("atlas-ql-").FullName;
-        var database = Path.Combine(folder, "atlas.db");
-        var port = StartTests.FreePort();
-        foreach (var (key, value) in new Dictionary<string, string>
-        {
-            ["SQLConn"] = $"Data Source={database}",
-            ["CoreSettings__DatabaseEngine"] = "Sqlite",
-            ["EncryptionKey"] = "0123456789abcdef0123456789abcdef",
-            ["StoredFilesPath"] = Path.Combine(folder, "files"),
-            ["JWTSecretKey"] = "fedcba9876543210fedcba9876543210",
-            ["FileSizeLimit"] = "104857600",
-            ["DefaultAdminPassword"] = Password,
-            ["JWTIssuerOptions__Issuer"] = "atlas",
-            ["JWTIssuerOptions__Audience"] = "atlas",
-            ["IndexMaintenanceJobDisable"] = "true",
-            ["ASPNETCORE_URLS"] = $"http://127.0.0.1:{port}",
-            ["ASPNETCORE_APPLICATIONNAME"] = "atlas",
-        })
-        {
-            Environment.SetEnvironmentVariable(key, value);
-        }
-
-        var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
-        using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
-        await StartTests.WaitForHealth(http, server);
+        var (http, database) = await StartTests.Start("atlas-ql-", Password);
+        using var _ = http;
 
         // The seeded admin makes the tenant's administrator, whose token the queries carry.
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", await SignIn(http, "admin"));
-        string roleId;
-        using (var connection = new SqliteConnection($"Data Source={database}"))
-        {
-            connection.Open();
-            var query = connection.CreateCommand();
-            query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
-            roleId = (string)query.ExecuteScalar();
-        }
-        var created = await http.PostAsync($"/api/accounts/createAdmin/1/{roleId}",
+        var created = await http.PostAsync($"/api/accounts/createAdmin/1/{StartTests.AdministratorRoleId(database)}",
             StartTests.Json(new { userName = "planner", email = "planner@example.com", password = Password, firstName = "Pat", lastName = "Planner" }));
         var userId = (string)JObject.Parse(await created.Content.ReadAsStringAsync())["id"];
         var token = await SignIn(http, "planner");
@@ -85,7 +53,7 @@ public class AtlasQLClientTests
         var services = new ServiceCollection();
         services.AddAtlasQL().ConfigureHttpClient((_, client) =>
         {
-            client.BaseAddress = new Uri($"http://127.0.0.1:{port}/graphql");
+            client.BaseAddress = new Uri(http.BaseAddress, "/graphql");
             client.DefaultRequestHeaders.Add("Authorization", "Bearer " + token);
         });
         await using var provider = services.BuildServiceProvider();

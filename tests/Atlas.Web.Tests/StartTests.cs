@@ -22,33 +22,8 @@ public class StartTests
     [Fact]
     public async Task SeededAdminSignsInCreatesAndListsAFacility()
     {
-        var folder = Directory.CreateTempSubdirectory("atlas-web-").FullName;
-        var database = Path.Combine(folder, "atlas.db");
-        var port = FreePort();
-        var settings = new Dictionary<string, string>
-        {
-            ["SQLConn"] = $"Data Source={database}",
-            ["CoreSettings__DatabaseEngine"] = "Sqlite",
-            ["EncryptionKey"] = "0123456789abcdef0123456789abcdef",
-            ["StoredFilesPath"] = Path.Combine(folder, "files"),
-            ["JWTSecretKey"] = "fedcba9876543210fedcba9876543210",
-            ["FileSizeLimit"] = "104857600",
-            ["DefaultAdminPassword"] = AdminPassword,
-            ["JWTIssuerOptions__Issuer"] = "atlas",
-            ["JWTIssuerOptions__Audience"] = "atlas",
-            ["IndexMaintenanceJobDisable"] = "true",
-            ["ASPNETCORE_URLS"] = $"http://127.0.0.1:{port}",
-            // The controllers are found in the application's assembly, which in a test host isn't the entry one.
-            ["ASPNETCORE_APPLICATIONNAME"] = "atlas",
-        };
-        foreach (var (key, value) in settings)
-        {
-            Environment.SetEnvironmentVariable(key, value);
-        }
-
-        var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
-        using var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
-        await WaitForHealth(http, server);
+        var (http, database) = await Start("atlas-web-", AdminPassword);
+        using var _ = http;
 
         var refused = await SignIn(http, "admin", "Wrong-Password-1!");
         Assert.Equal(HttpStatusCode.Unauthorized, refused.StatusCode);
@@ -62,14 +37,7 @@ public class StartTests
 
         // Creating a facility takes the Administrator role; the seeded admin (GlobalAdmin only)
         // makes the tenant's administrator, who signs in for a token that carries it.
-        string roleId;
-        using (var connection = new SqliteConnection($"Data Source={database}"))
-        {
-            connection.Open();
-            var query = connection.CreateCommand();
-            query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
-            roleId = (string)query.ExecuteScalar();
-        }
+        var roleId = AdministratorRoleId(database);
         http.DefaultRequestHeaders.Authorization = new AuthenticationHeaderValue("Bearer", token);
         var administrator = new { userName = "tenantadmin", email = "ta@example.com", password = AdminPassword, firstName = "Tenant", lastName = "Admin" };
         Assert.Equal(HttpStatusCode.OK, (await http.PostAsync($"/api/accounts/createAdmin/1/{roleId}", Json(administrator))).StatusCode);
@@ -84,6 +52,52 @@ public class StartTests
         // The home and error pages render their views (conventional route api/v1/{controller}/{action}).
         Assert.Contains("<h1>Atlas</h1>", await http.GetStringAsync("/api/v1/home"));
         Assert.Contains("<h1>Error</h1>", await http.GetStringAsync("/api/v1/home/error"));
+    }
+
+    /// <summary>
+    /// Starts the program as its users do (Standalone settings in the environment, SQLite in a new temporary
+    /// folder whose seeded admin has the given password) and waits for /health; the client points at it.
+    /// </summary>
+    internal static async Task<(HttpClient Http, string Database)> Start(string folderPrefix, string adminPassword)
+    {
+        var folder = Directory.CreateTempSubdirectory(folderPrefix).FullName;
+        var database = Path.Combine(folder, "atlas.db");
+        var port = FreePort();
+        var settings = new Dictionary<string, string>
+        {
+            ["SQLConn"] = $"Data Source={database}",
+            ["CoreSettings__DatabaseEngine"] = "Sqlite",
+            ["EncryptionKey"] = "0123456789abcdef0123456789abcdef",
+            ["StoredFilesPath"] = Path.Combine(folder, "files"),
+            ["JWTSecretKey"] = "fedcba9876543210fedcba9876543210",
+            ["FileSizeLimit"] = "104857600",
+            ["DefaultAdminPassword"] = adminPassword,
+            ["JWTIssuerOptions__Issuer"] = "atlas",
+            ["JWTIssuerOptions__Audience"] = "atlas",
+            ["IndexMaintenanceJobDisable"] = "true",
+            ["ASPNETCORE_URLS"] = $"http://127.0.0.1:{port}",
+            // The controllers are found in the application's assembly, which in a test host isn't the entry one.
+            ["ASPNETCORE_APPLICATIONNAME"] = "atlas",
+        };
+        foreach (var (key, value) in settings)
+        {
+            Environment.SetEnvironmentVariable(key, value);
+        }
+
+        var server = Task.Run(() => atlas.Program.Main(Array.Empty<string>()));
+        var http = new HttpClient { BaseAddress = new Uri($"http://127.0.0.1:{port}") };
+        await WaitForHealth(http, server);
+        return (http, database);
+    }
+
+    /// <summary>The id of the Administrator row of AspNetRoles, which createAdmin takes.</summary>
+    internal static string AdministratorRoleId(string database)
+    {
+        using var connection = new SqliteConnection($"Data Source={database}");
+        connection.Open();
+        var query = connection.CreateCommand();
+        query.CommandText = "select Id from AspNetRoles where Name = 'Administrator'";
+        return (string)query.ExecuteScalar();
     }
 
     internal static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
