@@ -36,9 +36,11 @@ public class OscalSspExportTests : IDisposable
     [Fact]
     public async Task A_stored_security_plan_exports_as_an_OSCAL_SSP_carrying_its_values()
     {
-        // A control added from a profile (ProfilesController gives it no Responsibility) and a FIPS module saved without notes.
+        // A control added from a profile (ProfilesController gives it no Responsibility), an objective made through
+        // POST /api/controlObjectives (no OtherId) and a FIPS module saved without notes.
         _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "NIST SP 800-53" },
             new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2", Title = "Account Management" },
+            new ControlObjective { Id = 1, TenantsId = 1, SecurityControlId = 10, Name = "AC-2b", Description = "managers assigned", ObjectiveType = "objective" },
             new controlImplementation { Id = 20, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", ControlID = 10, Status = "Not Implemented", UUID = "ci-20" },
             new Cryptography { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", bSourceFIPS = true, SourceModule = "OpenSSL FIPS Provider 3.0" });
 

@@ -868,8 +868,8 @@ namespace Atlas.Exports.Strategies
         }
 
         /// <summary>
-        /// OtherId must be non-null for every objective. An OtherId containing "smt" wins over
-        /// Name.
+        /// An OtherId containing "smt" wins over Name; an objective without an OtherId takes
+        /// its Name.
         /// </summary>
         private Collection<JObject> GetStatements(List<ControlObjective> objectives)
         {
@@ -879,7 +879,7 @@ namespace Atlas.Exports.Strategies
             {
                 var name = string.Empty;
                 //fedramp only uses one official control check - last one wins
-                if (o.OtherId.Contains("smt"))
+                if (o.OtherId?.Contains("smt") == true)
                 {
                     name = o.OtherId;
                 }
