@@ -28,7 +28,7 @@ namespace Atlas.Web.Tests;
 /// SecurityPlansController's create on SQLite through the Application and atlas.Services security
 /// plan services: a plan posted without a compliance setting is stored under the default one
 /// ("RenlaRen Default Setting"), and the simple list then shows it. A plan's evidence lists the
-/// evidence records related to that plan.
+/// evidence mapped to that plan through the evidence mapping route, and not what is mapped elsewhere.
 /// </summary>
 public class SecurityPlansControllerTests : IDisposable
 {
@@ -69,7 +69,7 @@ public class SecurityPlansControllerTests : IDisposable
     }
 
     [Fact]
-    public async Task A_plans_evidence_lists_the_evidence_related_to_that_plan()
+    public async Task A_plans_evidence_lists_the_evidence_mapped_to_that_plan()
     {
         using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
         context.Database.EnsureCreated();
@@ -77,11 +77,17 @@ public class SecurityPlansControllerTests : IDisposable
         context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1 });
         context.Evidences.AddRange(
             new Evidence { Id = 1, TenantsId = 1, Title = "Access review", Guidance = "IAM team", Comments = "All reviewed", OriginalFileName = "review.pdf", ObjectId = 12, Type = "Supporting" },
-            new Evidence { Id = 2, TenantsId = 1, Title = "Other plan's scan" });
-        context.EvidenceRelationships.AddRange(
-            new EvidenceRelationships { RelatedToActionItemModule = "SecurityPlans", RelatedToActionItemId = 3, RelatedEvidenceId = 1 },
-            new EvidenceRelationships { RelatedToActionItemModule = "SecurityPlans", RelatedToActionItemId = 4, RelatedEvidenceId = 2 });
+            new Evidence { Id = 2, TenantsId = 1, Title = "Other plan's scan" },
+            new Evidence { Id = 3, TenantsId = 1, Title = "Control's log" });
         context.SaveChanges();
+        var mappings = new EvidenceMappingController(context, _mapper,
+            new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context),
+            NullLogger<EvidenceMappingController>.Instance, null, null)
+        {
+            ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext { User = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "alice") }, "test")) } }
+        };
+        foreach (var (evidenceId, mappedId, type) in new[] { (1, 3, "securityplans"), (2, 4, "securityplans"), (3, 3, "controls") })
+            Assert.IsType<OkObjectResult>(await mappings.Create(new EvidenceMappingCreateModel { EvidenceID = evidenceId, MappedID = mappedId, MappingType = type }));
 
         var evidence = JArray.FromObject(Assert.IsType<OkObjectResult>(await Controller(context).Evidence(3)).Value!);
 

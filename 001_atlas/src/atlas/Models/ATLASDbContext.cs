@@ -310,6 +310,15 @@ namespace atlas.Models
             builder.Entity<security_controls>().ToTable("SecurityControls");
             builder.Entity<security_plans>().ToTable("SecurityPlans");
             builder.Entity<SecurityChecklist>().ToTable("SecurityChecklist");
+            // A plan's evidence links (SecurityPlanService.Evidence) are the evidence mappings that
+            // the mapping route writes: read from that table, with no table of their own.
+            builder.Entity<EvidenceRelationships>(r =>
+            {
+                r.ToView("EvidenceMapping");
+                r.Property(x => x.RelatedToActionItemModule).HasColumnName("MappingType");
+                r.Property(x => x.RelatedToActionItemId).HasColumnName("MappedID");
+                r.Property(x => x.RelatedEvidenceId).HasColumnName("EvidenceID");
+            });
 
             // Soft-deleted rows (Repositories/SoftDeleteInterceptor) stay in their tables and out of
             // every query unless a caller asks with IgnoreQueryFilters.
