@@ -497,7 +497,7 @@ namespace AtlasQLNS
                 && (OsVersion == null && other.OsVersion == null || OsVersion != null && OsVersion.Equals(other.OsVersion))
                 && (Purpose == null && other.Purpose == null || Purpose != null && Purpose.Equals(other.Purpose))
                 && Ram == other.Ram
-                && Status.Equals(other.Status)
+                && (Status == null && other.Status == null || Status != null && Status.Equals(other.Status))
                 && (SoftwareVendor == null && other.SoftwareVendor == null || SoftwareVendor != null && SoftwareVendor.Equals(other.SoftwareVendor))
                 && (SoftwareName == null && other.SoftwareName == null || SoftwareName != null && SoftwareName.Equals(other.SoftwareName))
                 && (SoftwareVersion == null && other.SoftwareVersion == null || SoftwareVersion != null && SoftwareVersion.Equals(other.SoftwareVersion))
@@ -637,7 +637,10 @@ namespace AtlasQLNS
                     __hashCode ^= 397 * Purpose.GetHashCode();
                 }
                 __hashCode ^= 397 * Ram.GetHashCode();
-                __hashCode ^= 397 * Status.GetHashCode();
+                if (Status is not null)
+                {
+                    __hashCode ^= 397 * Status.GetHashCode();
+                }
                 if (SoftwareVendor is not null)
                 {
                     __hashCode ^= 397 * SoftwareVendor.GetHashCode();
