@@ -112,7 +112,7 @@ namespace AtlasQLNS.State
             if (entityId.Value.Name.Equals("controlImplementation", global::System.StringComparison.Ordinal))
             {
                 // A missing entity in the snapshot throws GraphQLClientException.
-                return _getControlImplementations_GetControlImplementations_Items_ControlImplementationFromcontrolImplementationEntityMapper.Map(snapshot.GetEntity<controlImplementationEntity>(entityId.Value) ?? throw new global::StrawberryShake.GraphQLClientException(), null);
+                return _getControlImplementations_GetControlImplementations_Items_ControlImplementationFromcontrolImplementationEntityMapper.Map(snapshot.GetEntity<controlImplementationEntity>(entityId.Value) ?? throw new global::StrawberryShake.GraphQLClientException(), snapshot);
             }
 
             throw new System.NotSupportedException();
