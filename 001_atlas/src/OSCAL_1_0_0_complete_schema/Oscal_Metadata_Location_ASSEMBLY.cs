@@ -68,7 +68,7 @@ namespace OSCAL_1_0_0_complete_schema
         {
             get
             {
-                return this.Email_Address.Count != 0;
+                return this.Email_Address != null && this.Email_Address.Count != 0;
             }
         }
 
