@@ -199,7 +199,14 @@ namespace atlas
 						// The dividend is pre-shifted by 3 so the quotient keeps 3 fraction bits;
 						// e.g. 6.0 q 2.0 is (48<<3)/16 = 24 = 3.0.
 						result <<= 3;
-						result /= op2;
+						if (op2 == 0)
+						{
+							if (novalueyet == false)
+								throw new ABL_CompileTimeError("Division by zero in address.", parentline, parameters.CurrentLibrary.Id);
+							result = 0;
+						}
+						else
+							result /= op2;
 						if((result & 8388608) != 0)
 							result += 7; // Round up.
 						// The mask 16777208 clears the low 3 bits, so a quotient is always a whole
@@ -370,6 +377,8 @@ namespace atlas
 					// its operators do not disturb this token's position.
 					ABL_SourceToken tokenizedexpression = new ABL_SourceToken(expression, parameters, parentline);
 					result = tokenizedexpression.decode_address();
+					if (tokenizedexpression.novalueyet)
+						novalueyet = true;
 					nextcharindex = firstcharindex = closingbracketindex + 1;
 				
 					break;
@@ -585,6 +594,7 @@ namespace atlas
 									// You win!
 									novalueyet = false;
 									returnvalue.Location = new HalfWord(outvalue);
+									returnvalue.labtype = ABL_LabelType.KNOWN;
 									return returnvalue;
 								}
 								
