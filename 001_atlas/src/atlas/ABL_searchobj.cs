@@ -22,7 +22,7 @@ namespace atlas
 
 		public override bool Equals(Object a)
 		{
-			return true;
+			return base.Equals(a);
 		}
 
 		public override int GetHashCode()
