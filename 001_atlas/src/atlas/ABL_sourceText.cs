@@ -77,7 +77,7 @@ namespace atlas
 		}
 		
 		private string without_comment(string text, int opening_ptr, char closing_char) {
-			string result=(opening_ptr == 0) ? "" : text.Substring(0,opening_ptr-1);
+			string result=(opening_ptr == 0) ? "" : text.Substring(0,opening_ptr);
 			if (opening_ptr != 0) text = text.Substring(opening_ptr); // remove the code before the comment.
 			int closing_ptr = text.IndexOf(closing_char);
 			if (closing_ptr < 0) { 
