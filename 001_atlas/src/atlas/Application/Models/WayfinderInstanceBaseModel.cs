@@ -33,7 +33,7 @@ namespace Atlas.Application.Models
     {
       return new WayfinderInstanceResponseModel
       {
-        ParentTemplateId = model.Id,
+        ParentTemplateId = model.ParentHeaderId ?? 0,
         ParentTemplate = model.ParentTemplate,
         Id = model.Id,
         ActivityData = Newtonsoft.Json.JsonConvert.DeserializeObject<List<ActivityData>>(model.ActivityData)
