@@ -311,7 +311,8 @@ public class ExportDataService : IExportDataService
         var interconnectionExport = _mapper.Map<List<InterconnectionExportModel>>(interconnections);
         foreach (InterconnectionExportModel interconnection in interconnectionExport)
         {
-            interconnection.CustomFields = MapCustomFields(interconnectionCustomFields, interconnection.Id);
+            interconnection.CustomFields = MapCustomFields(interconnectionCustomFields.Where(x => x.FormFieldValues
+                .Any(v => v.ParentId == interconnection.Id)).ToList(), interconnection.Id);
         }
         
         return interconnectionExport;
