@@ -31,11 +31,11 @@ public partial class AssessmentService : IAssessmentService
 
             return new
             {
-                MonthlyComplete = recordTotals.Count(x => x.Status == AssessmentStatus.Complete),
-                MonthlyDue = recordTotals.Count(x => x.PlannedFinish < DateTime.Today && x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled),
-                MonthlyAssessments = recordTotals.Count,
-                YearlyComplete = monthlyRecordTotals.Count(x => x.Status == AssessmentStatus.Complete),
-                YearlyAssessments = monthlyRecordTotals.Count(x => x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled)
+                MonthlyComplete = monthlyRecordTotals.Count(x => x.Status == AssessmentStatus.Complete),
+                MonthlyDue = monthlyRecordTotals.Count(x => x.PlannedFinish < DateTime.Today && x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled),
+                MonthlyAssessments = monthlyRecordTotals.Count,
+                YearlyComplete = recordTotals.Count(x => x.Status == AssessmentStatus.Complete),
+                YearlyAssessments = recordTotals.Count(x => x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled)
             };
         }
         else
@@ -53,11 +53,11 @@ public partial class AssessmentService : IAssessmentService
 
             return new
             {
-                MonthlyComplete = recordTotals.Count(x => x.Status == AssessmentStatus.Complete),
-                MonthlyDue = recordTotals.Count(x => x.PlannedFinish < DateTime.Today && x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled),
-                MonthlyAssessments = recordTotals.Count,
-                YearlyComplete = monthlyRecordTotals.Count(x => x.Status == AssessmentStatus.Complete),
-                YearlyAssessments = monthlyRecordTotals.Count(x => x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled)
+                MonthlyComplete = monthlyRecordTotals.Count(x => x.Status == AssessmentStatus.Complete),
+                MonthlyDue = monthlyRecordTotals.Count(x => x.PlannedFinish < DateTime.Today && x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled),
+                MonthlyAssessments = monthlyRecordTotals.Count,
+                YearlyComplete = recordTotals.Count(x => x.Status == AssessmentStatus.Complete),
+                YearlyAssessments = recordTotals.Count(x => x.Status != AssessmentStatus.Complete && x.Status != AssessmentStatus.Cancelled)
             };
         }
     }
