@@ -220,7 +220,8 @@ namespace atlas.Services
                             // strFrequency is a count of days. Below 15 each copy moves by that
                             // many days; from 15 to 364 it moves by whole months; 365 moves one
                             // year; any larger value ends the series for this assessor after the
-                            // first copy.
+                            // first copy, and so does one that doesn't move the start forward.
+                            DateTime previousStartDate = startDate;
                             if (strFrequency < 15)
                             {
                                 startDate = startDate.AddDays(strFrequency);
@@ -242,6 +243,11 @@ namespace atlas.Services
                                 endDate = endDate.AddYears(1);
                             }
                             else
+                            {
+                                break;
+                            }
+
+                            if (startDate <= previousStartDate)
                             {
                                 break;
                             }

@@ -51,8 +51,9 @@ namespace Atlas.Application.Services
                         {
                             // Frequency is a day count: below 15 steps by days, 15 to 364 by whole
                             // months, exactly 365 by one year. A value above 365 stops this user's
-                            // series after the first copy. Zero never advances the dates and
-                            // repeats until cancelled.
+                            // series after the first copy, and so does one that doesn't move the
+                            // start forward, as in the preview.
+                            DateTime previousStartDate = startDate;
                             if (strFrequency < 15)
                             {
                                 // add days
@@ -64,8 +65,7 @@ namespace Atlas.Application.Services
                                 // add months
                                 var adds = strFrequency / 30;
                                 // Integer division turns the day count into months: 30 gives 1, 90
-                                // gives 3, 180 gives 6. Values 15 to 29 give 0 months, so the
-                                // dates never move.
+                                // gives 3, 180 gives 6. Values 15 to 29 give 0 months.
                                 startDate = startDate.AddMonths(adds);
                                 endDate = endDate.AddMonths(adds);
                             }
@@ -76,6 +76,11 @@ namespace Atlas.Application.Services
                                 endDate = endDate.AddYears(1);
                             }
                             else
+                            {
+                                break;
+                            }
+
+                            if (startDate <= previousStartDate)
                             {
                                 break;
                             }
