@@ -317,7 +317,10 @@ namespace atlas.Services
                     t.LastAssessmentResult = strLastAssessmentResult;
                     // The next due date counts from the assessment date, not from today. For
                     // example, assessed 1 March with AssessmentFrequency 90 gives 30 May.
-                    t.NextAssessmentDueDate = dtAssessed.Value.AddDays(t.AssessmentFrequency);
+                    if (dtAssessed.HasValue)
+                    {
+                        t.NextAssessmentDueDate = dtAssessed.Value.AddDays(t.AssessmentFrequency);
+                    }
 
                     _atlasDbContext.ControlImplementation.Update(t);
                     await _atlasDbContext.SaveChangesAsync(cancellationToken);

@@ -35,9 +35,9 @@ namespace Atlas.Application.Services
                     .Include(x => x.CreatedBy)
                     .Include(x => x.LastUpdatedBy)
                     .Include(x => x.LeadAssessor)
-                    .FirstOrDefaultAsync(d => d.OtherIdentifier == otherIdentifier);
+                    .Where(d => d.OtherIdentifier == otherIdentifier).ToListAsync();
             // A missing identifier yields null rather than an empty list.
-            if (assessment == null)
+            if (assessment == null || assessment.Count == 0)
             {
                 return null;
             }
@@ -364,7 +364,10 @@ namespace Atlas.Application.Services
                         // The next due date counts AssessmentFrequency days from the actual
                         // finish. For example, a frequency of 90 makes the next assessment due 90
                         // days after this one finished.
-                        controlImplementationRecord.NextAssessmentDueDate = dtAssessed.Value.AddDays(controlImplementationRecord.AssessmentFrequency);
+                        if (dtAssessed.HasValue)
+                        {
+                            controlImplementationRecord.NextAssessmentDueDate = dtAssessed.Value.AddDays(controlImplementationRecord.AssessmentFrequency);
+                        }
                         _atlasDbContext.ControlImplementation.Update(controlImplementationRecord);
                         await _atlasDbContext.SaveChangesAsync(cancellationToken);
                         // The audit entry is written only after SaveChangesAsync succeeds, so it
