@@ -115,11 +115,10 @@ namespace atlas.Services
                                 .Include(x => x.LeadAssessor)
                                 .Include(x => x.LastUpdatedBy)
                                 .Include(x => x.CreatedBy)
-                                .Where(x => x.TenantsId == tenantId)
-                                .Where(t => t.ParentId == intParentId && t.ParentModule == strModule);
+                                .Where(x => x.TenantsId == tenantId);
 
-            // Beyond the ParentId match, the parent id must also sit in the foreign key column for
-            // the module. A module outside this list returns null before any query runs.
+            // The parent id must sit in the foreign key column for the module. A module outside
+            // this list returns null before any query runs.
             switch (strModule)
             {
                 case "components":

@@ -184,14 +184,13 @@ public partial class AssessmentService : IAssessmentService
     public async Task<IEnumerable<AssessmentViewModel>?> GetAllByGrandParent(string strUserName, int intParentId, string strModule,
         CancellationToken cancellationToken = default(CancellationToken))
     {
-        // The base filter already requires ParentId to equal intParentId. The module switch below
-        // adds a second match on the module's own foreign key, so rows must match both.
+        // The module switch below matches rows on the module's own foreign key, so assessments
+        // attached anywhere under the grandparent record are returned.
         IQueryable<atlas.Models.assessments> query = _dataRepository
                 .Read<atlas.Models.assessments>(null, cancellationToken)
                 .Include(x => x.LeadAssessor)
                 .Include(x => x.LastUpdatedBy)
-                .Include(x => x.CreatedBy)
-                .Where(t => t.ParentId == intParentId && t.ParentModule == strModule);
+                .Include(x => x.CreatedBy);
 
         // modify the where clause based on the specific grandparent module
         switch (strModule)
