@@ -304,7 +304,7 @@ namespace Atlas.Application.Services
                 // The search returns only ids and the total count. The page is then re-read by id
                 // from the base set, so the caller gets a composable query and the count reflects
                 // the whole match.
-                items = _dataRepository.Read<Atlas.Models.assets>().Where(x => ids.Contains(x.Id));
+                items = GetAssetsForUser()!.Where(x => ids.Contains(x.Id));
                 return (items, totalCount);
             }
 
@@ -597,6 +597,9 @@ namespace Atlas.Application.Services
             {
                 foreach (var asset in assets)
                 {
+                    var validateAssetResult = ValidateAsset(asset);
+                    if (validateAssetResult != string.Empty)
+                        throw new ValidationException(message: validateAssetResult);
                     var newAssetObj = CreateAssetFromModel(asset);
                     returnedAssets.Add(newAssetObj);
                 }
