@@ -243,11 +243,18 @@ namespace Atlas.Application.Services
                 {
                     // A new scope is used because the try block's scope has already been disposed
                     // by the time this catch runs.
-                    using var scope = _serviceProvider.CreateScope();
-                    var backgroundProcessService = scope.ServiceProvider.GetRequiredService<IBackgroundProcessService>();
-                    // Only the exception message is stored; the full exception goes only to the
-                    // log.
-                    await backgroundProcessService.FailProcessAsync(request.RequestId.ToString(), ex.Message);
+                    try
+                    {
+                        using var scope = _serviceProvider.CreateScope();
+                        var backgroundProcessService = scope.ServiceProvider.GetRequiredService<IBackgroundProcessService>();
+                        // Only the exception message is stored; the full exception goes only to the
+                        // log.
+                        await backgroundProcessService.FailProcessAsync(request.RequestId.ToString(), ex.Message);
+                    }
+                    catch (Exception failEx)
+                    {
+                        _logger.LogError(failEx, "BackgroundProcess: Failed to record failure for RequestId: {RequestId}", request.RequestId);
+                    }
                     _logger.LogError(ex, "BackgroundProcess: Failed to start process for RequestId: {RequestId}: {ServiceType}.{MethodName}", 
                         request.RequestId, request.ServiceType, request.MethodName);
                 }
