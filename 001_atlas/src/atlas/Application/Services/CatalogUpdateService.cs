@@ -996,9 +996,9 @@ namespace Atlas.Application.Services
             // stops the prefix being added again on recursion.
             if (!string.IsNullOrEmpty(basePath) && !basePath.StartsWith("Catalog[")) basePath = "Catalog[" + basePath + "]";
 
-            // Leaves are stored under their full path. Primitives, strings and dates are stored as
-            // they are, and every other type is walked further.
-            if (type.IsPrimitive || type == typeof(string) || type == typeof(DateTime) || type == typeof(DateTimeOffset))
+            // Leaves are stored under their full path. Primitives, enums, strings, decimals, Guids
+            // and dates are stored as they are, and every other type is walked further.
+            if (type.IsPrimitive || type.IsEnum || type == typeof(string) || type == typeof(decimal) || type == typeof(Guid) || type == typeof(DateTime) || type == typeof(DateTimeOffset))
             {
                 if(basePath != null) 
                     flatMap[basePath] = obj;
@@ -1939,7 +1939,7 @@ namespace Atlas.Application.Services
                         {
                             // This returns instead of continuing, so the first entry that does not
                             // fit ends processing of the whole record. An exception in any entry
-                            // does the same.
+                            // is logged and rethrown.
                             return;
                         }
 
@@ -1989,7 +1989,7 @@ namespace Atlas.Application.Services
                     catch (Exception ex)
                     {
                         Console.WriteLine($"Error: {ex}");
-                        return;
+                        throw;
                     }
                 }
             }
@@ -2147,6 +2147,7 @@ namespace Atlas.Application.Services
                     catch (Exception ex)
                     {
                         Console.WriteLine($"Error: {ex}");
+                        throw;
                     }
                 }
             }
