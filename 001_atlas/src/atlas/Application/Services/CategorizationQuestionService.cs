@@ -237,10 +237,9 @@ namespace Atlas.Application.Services
         protected string Validate(CategorizationQuestionBaseModel ct)
         {
             StringBuilder sb = new StringBuilder();
-            // Question must be non-null, because Trim runs before the emptiness check;
-            // whitespace-only text counts as missing. All failures are collected, so one call can
-            // report several messages, each ending in a newline.
-            if (string.IsNullOrEmpty(ct.Question.Trim()))
+            // A null, empty or whitespace-only Question counts as missing. All failures are
+            // collected, so one call can report several messages, each ending in a newline.
+            if (string.IsNullOrWhiteSpace(ct.Question))
                 sb.Append("Question is required.\n");
             // Ids of zero or below are rejected as links. Only the sign is checked here, not that
             // the Profile or Categorization actually exists.
