@@ -470,12 +470,14 @@ public class ClassificationTypeService : IClassificationTypeService
     {
         existing.Title = incoming.Title;
         existing.Description = incoming.Description;
-        // Ratings are copied exactly as submitted, with no NA fallback here.
-        existing.Confidentiality = incoming.Confidentiality;
-        existing.Integrity = incoming.Integrity;
+        // As on create and update, an empty rating falls back to the NA description.
+        var unselectedOpt = EnumDescriptionHelper<ClassificationTypesEnums.Levels>
+            .GetEnumDescription(ClassificationTypesEnums.Levels.NA);
+        existing.Confidentiality = string.IsNullOrEmpty(incoming.Confidentiality) ? unselectedOpt : incoming.Confidentiality;
+        existing.Integrity = string.IsNullOrEmpty(incoming.Integrity) ? unselectedOpt : incoming.Integrity;
         existing.Family = incoming.Family;
         existing.Identifier = incoming.Identifier;
-        existing.Availability = incoming.Availability;
+        existing.Availability = string.IsNullOrEmpty(incoming.Availability) ? unselectedOpt : incoming.Availability;
         // A UUID supplied by the input replaces the stored one. If the input has none, the record
         // gets a new GUID rather than keeping its old UUID.
         existing.UUID = string.IsNullOrEmpty(incoming.UUID) ? Guid.NewGuid().ToString() : incoming.UUID;
