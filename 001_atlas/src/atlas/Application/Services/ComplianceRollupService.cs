@@ -173,8 +173,8 @@ public class ComplianceRollupService : IComplianceRollupService
           newMapping.DateLastUpdated = DateTime.UtcNow;
           newMapping.LastUpdatedById = _requestContext.UserId;
           newMapping.ComplianceRollupId = updatedComplianceRollup.Id;
+          mappingsToUpdate.Add(newMapping);
         }
-        mappingsToUpdate.Add(newMapping!);
       }
     }
     // Process remaining existing mappings (those not found in the incoming list)
