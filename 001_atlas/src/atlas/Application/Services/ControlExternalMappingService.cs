@@ -186,10 +186,12 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
                 var controlMapping = await _dataRepository.Read<controlExternalMappings>(null, cancellationToken)
                     .FirstOrDefaultAsync(x => x.Id == model.Id, cancellationToken);
 
-                if (controlMapping != null)
+                if (controlMapping != null && Validate(model) == string.Empty)
                 {
                     // Update existing control mapping
                     _mapper.Map(model, controlMapping);
+                    controlMapping.DateLastUpdated = DateTime.UtcNow;
+                    controlMapping.LastUpdatedById = _requestContext.UserId;
                     createdControlMappings.Add(controlMapping);
                 }
                 else
