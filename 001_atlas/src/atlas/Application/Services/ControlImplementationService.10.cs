@@ -451,7 +451,7 @@ namespace Atlas.Application.Services
                     response = response with { objectives = new { deleted = true } };
                     _applicationDB.Remove(existingObj);
                 }
-                else
+                else if (item.Current)
                 {
                     if (existingObj == null)
                     {
@@ -476,12 +476,12 @@ namespace Atlas.Application.Services
             // 2. Inheritances
             foreach (var item in request.Inheritances.Where(i => i.Updated))
             {
-                // A single non-current inheritance item removes every inheritance of this
-                // implementation, not just the one for item.ControlId.
+                // A single non-current inheritance item removes the inheritance of this
+                // implementation for item.ControlId.
                 if (!item.Current)
                 {
                     var existingInheritances = await _dataRepository.Read<ControlInheritance>(
-                        x => x.ControlImplementationId == request.Id)
+                        x => x.ControlImplementationId == request.Id && x.ParentControlId == item.ControlId)
                         .ToListAsync();
 
                     foreach (var inheritance in existingInheritances)
@@ -516,7 +516,7 @@ namespace Atlas.Application.Services
                     response = response with { parameters = new { deleted = true } };
                     _applicationDB.Remove(existingParam);
                 }
-                else
+                else if (item.Current)
                 {
                     if (existingParam == null)
                     {
@@ -548,7 +548,7 @@ namespace Atlas.Application.Services
                     response = response with { mappings = new { deleted = true } };
                     _applicationDB.Remove(existingMap);
                 }
-                else
+                else if (item.Current)
                 {
                     if (existingMap == null)
                     {
@@ -582,18 +582,19 @@ namespace Atlas.Application.Services
             // 5. Roles
             foreach (var item in request.Roles.Where(r => r.Updated))
             {
-                // The stubs carry only the key, so EF deletes the visibilityMap and
-                // visibilityMapSystemRoles rows with Id equal to request.Id without loading them
-                // first.
-                _applicationDB.Remove(new visibilityMap()
+                // The visibilityMap and visibilityMapSystemRoles rows with Id equal to request.Id
+                // are loaded first and deleted only when they exist.
+                var visibilityRow = await _applicationDB.FindAsync<visibilityMap>(request.Id);
+                if (visibilityRow != null)
                 {
-                    Id = request.Id,
-                });
+                    _applicationDB.Remove(visibilityRow);
+                }
 
-                _applicationDB.Remove(new visibilityMapSystemRoles()
+                var systemRoleRow = await _applicationDB.FindAsync<visibilityMapSystemRoles>(request.Id);
+                if (systemRoleRow != null)
                 {
-                    Id = request.Id,
-                });
+                    _applicationDB.Remove(systemRoleRow);
+                }
 
                 response = response with { roles = new { deleted = true } };
                 await _applicationDB.SaveChangesAsync();
@@ -686,11 +687,11 @@ namespace Atlas.Application.Services
                 // matches it.
                 if (implementationObjective is null)
                 {
-                    // The new objective's StandardMapping is set to stdId, not to the resolved
-                    // mappingId.
+                    // The new objective's StandardMapping is set to the resolved mappingId,
+                    // falling back to stdId when none is known.
                     var newObjective = new ImplementationObjectives
                     {
-                        StandardMapping = stdId,
+                        StandardMapping = mappingId ?? stdId,
                         ObjectiveStatement = objectiveData.Name,
                         RequirementType = objectiveData.Objective_Type,
                         Title = objective.ExtraColumn4,
@@ -750,15 +751,17 @@ namespace Atlas.Application.Services
             var implementationObjectives = _applicationDB.ImplementationObjectives.Where(io =>
                     io.ExtraColumn1 != null &&
                     controlObjectives.Select(co => co.MappingImplementedBy).Contains(io.ExtraColumn1))
-                .ToDictionary(io => io.ExtraColumn1);
+                .AsEnumerable()
+                .GroupBy(io => io.ExtraColumn1)
+                .ToDictionary(g => g.Key, g => g.First());
 
             // Update objectives if found
             foreach (var objective in controlObjectives)
             {
                 // Each objective takes the Title of the implementation objective whose
                 // ExtraColumn1 equals its MappingImplementedBy. The dictionary is keyed on
-                // ExtraColumn1, and building it throws if two implementation objectives share a
-                // value.
+                // ExtraColumn1, and the first implementation objective is kept when several share
+                // a value.
                 if (implementationObjectives.TryGetValue(objective.MappingImplementedBy, out var io))
                 {
                     objective.ImplementedBy = io.Title;
