@@ -333,8 +333,8 @@ public sealed partial class ControlImplementationService : IControlImplementatio
                                 LastTestCompleted = result.ControlTestResults.Max(x => (DateTime?)x.DateTested),
                                 LastTestPassed = result.ControlTestResults.OrderByDescending(x => x.DateTested).Select(x => x.Result).FirstOrDefault()
                             }),
-                            MaxRiskWeighting = control.Risks.Select(r => r.RiskWeightingId).FirstOrDefault(),
-                            DisplayRisk = (control.Risks.Select(r => r.RiskWeightingId).FirstOrDefault() > 0) ? true : false
+                            MaxRiskWeighting = control.Risks.OrderByDescending(r => r.RiskWeightingId).Select(r => r.RiskWeightingId).FirstOrDefault(),
+                            DisplayRisk = (control.Risks.OrderByDescending(r => r.RiskWeightingId).Select(r => r.RiskWeightingId).FirstOrDefault() > 0) ? true : false
                         }).ToListAsync()
             };
         }
@@ -467,11 +467,10 @@ public sealed partial class ControlImplementationService : IControlImplementatio
 
         var implementationIds = implementationObjectives.Select(io => (int)io.ImplementationId).Distinct().ToList();
 
-        // Only implementations that already hold at least one objective record are loaded. An
-        // implementation with no objective records at all is therefore never matched below and
-        // receives nothing.
+        // Every implementation of this security plan is loaded, whether or not it already holds
+        // objective records.
         var controlImplementations = await _dataRepository.Read<controlImplementation>()
-            .Where(ci => implementationIds.Contains(ci.Id))
+            .Where(ci => ci.ParentId == intSecurityPlanId && ci.ParentModule == "securityplans")
             .ToListAsync();
 
         // The defaults for new records are the plan's compliance setting's default list items.
@@ -502,14 +501,14 @@ public sealed partial class ControlImplementationService : IControlImplementatio
         var returnedimplementationobjectives = new List<ImplementationObjectives>();
         var changedControlImplementationObjectives = new HashSet<controlImplementation>();
 
-        // An objective counts as present if any existing record carries its id, whichever
-        // implementation that record belongs to. When several implementations share a control,
+        // An objective counts as present if an existing record for one of the given
+        // implementations carries its id. When several implementations share a control,
         // only the first one found receives the new record.
         foreach (var securityControlObjective in securityControlObjectives)
         {
             // Check if the ImplementationObjective exists
             var implementationObjective = existingImplementationObjectives
-                .FirstOrDefault(x => x.ObjectiveId == securityControlObjective.Id);
+                .FirstOrDefault(x => x.ObjectiveId == securityControlObjective.Id && controlImplementations.Any(ci => ci.Id == x.ImplementationId));
 
             // Check if the Implementation exists
             var implementation = controlImplementations.FirstOrDefault(x => x.ControlID == securityControlObjective.SecurityControlId);
