@@ -105,18 +105,20 @@ namespace Atlas.Application.Services
             // pointing at a deleted implementation; the implementation row goes last.
             await _assessmentService.DeleteByControlImplementation(recordToDelete.ID, cancellationToken);
             await _issueService.DeleteByControlImplementation(recordToDelete.ID, cancellationToken);
-            // Only the first risk whose ControlId matches is deleted here, while the batch path
-            // deletes every matching risk.
-            atlas.Models.risks? query = (await _dataRepository.ReadAllRecordsForUpdate<risks>(x =>
+            // Every risk whose ControlId matches is deleted here, as in the batch path.
+            List<atlas.Models.risks>? query = (await _dataRepository.ReadAllRecordsForUpdate<risks>(x =>
                     x.ControlId.HasValue &&
-                    x.ControlId.Value == recordToDelete.ID, cancellationToken))
-                    .FirstOrDefault();
+                    x.ControlId.Value == recordToDelete.ID, cancellationToken));
             if (query != null)
             {
                 await _dataRepository.Delete(query, cancellationToken);
             }
             await _controlTestsService.DeleteByControlImplementation(recordToDelete.ID, cancellationToken);
-            await _dataRepository.Delete((await _dataRepository.ReadAllRecordsForUpdate<Mitigations>(x => x.ImplementationId == recordToDelete.ID, cancellationToken)).FirstOrDefault(), cancellationToken);
+            List<Mitigations>? mitigationQuery = (await _dataRepository.ReadAllRecordsForUpdate<Mitigations>(x => x.ImplementationId == recordToDelete.ID, cancellationToken));
+            if (mitigationQuery != null)
+            {
+                await _dataRepository.Delete(mitigationQuery, cancellationToken);
+            }
             await _parametersService.DeleteByControlImplementation(recordToDelete.ID, cancellationToken);
             await _implementationObjectiveService.DeleteByControlImplementation(recordToDelete.ID, cancellationToken);
             var query_approvals = new atlas.Models.controlImplementation { ID = recordToDelete.ID };
