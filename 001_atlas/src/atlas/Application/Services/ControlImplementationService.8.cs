@@ -48,7 +48,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
             var (defaultStatus, defaultResponsibility) = _complianceSettingsService.GetDefaultComplianceSettingListItemValues(complianceSetting);
 
             // Extract control IDs from related controls
-            var controlIds = relatedControls.Select(c => c.Id).ToList();
+            var controlIds = relatedControls.Select(c => c.ControlID).ToList();
 
             // Fetch control objectives for the extracted control IDs
             var controlObjectives = await _dataRepository.Read<ControlObjective>()
