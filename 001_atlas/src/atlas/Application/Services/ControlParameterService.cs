@@ -251,13 +251,15 @@ Parameter IDs are enclosed within double curly braces like this {{insert: param,
     */
     public string ResolveInterpolatedParameters(List<ControlParameter> controlParameters, string interpolatedString)
     {
-        // ToDictionary throws if two parameters share a ParameterId, including ids that differ
-        // only by case, because keys compare ignoring case. Placeholder lookups below also ignore
-        // case.
-        var parameterDictionary = controlParameters.ToDictionary(
-            param => param.ParameterId,
-            param => param.Text,
-            StringComparer.OrdinalIgnoreCase);
+        // When two parameters share a ParameterId, including ids that differ only by case, the
+        // first one is used, because keys compare ignoring case. Placeholder lookups below also
+        // ignore case.
+        var parameterDictionary = controlParameters
+            .GroupBy(param => param.ParameterId, StringComparer.OrdinalIgnoreCase)
+            .ToDictionary(
+                group => group.Key,
+                group => group.First().Text,
+                StringComparer.OrdinalIgnoreCase);
 
         // Captures everything up to the first closing brace as the id, so "{{ insert: param,
         // ac-1_prm_1 }}" yields "ac-1_prm_1 " before trimming. The four-second timeout makes a
