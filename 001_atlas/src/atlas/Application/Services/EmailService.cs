@@ -69,9 +69,19 @@ namespace Atlas.Application.Services
             // Hosted mode applies only when LaunchMode is "SaaS" and a platform EmailConfig
             // exists; otherwise the tenant's own SMTP fields are copied into a fresh config.
             if (UseRenlarenEmailService()){
-                // This assigns the shared CoreSettings instance, so the writes below change the
-                // options object itself, not a per-call copy.
-                _emailConfig = _coreSettings.Value.EmailConfig;
+                // This copies the shared CoreSettings config, so the writes below change only a
+                // per-call copy, not the options object itself.
+                var hostedConfig = _coreSettings.Value.EmailConfig;
+                _emailConfig = new(){
+                    AuthenticationMethod = hostedConfig.AuthenticationMethod,
+                    SmtpServer = hostedConfig.SmtpServer,
+                    EmailAddress = hostedConfig.EmailAddress,
+                    EmailPassword = hostedConfig.EmailPassword,
+                    ReplyEmail = hostedConfig.ReplyEmail,
+                    EmailPort = hostedConfig.EmailPort,
+                    EmailTemplate = hostedConfig.EmailTemplate,
+                    EnableSsl = hostedConfig.EnableSsl
+                };
                 // Hosted mail always signs in with a password over SSL, whatever the tenant has
                 // configured.
                 _emailConfig.AuthenticationMethod = "Basic";
