@@ -113,7 +113,8 @@ public sealed class EvidenceService : IEvidenceService
             .AsNoTracking()
             .OrderBy(x => x.UniqueControlIdentifier)
             .Where(x => x.TenantsId == tenantId && x.DateDeleted == null && x.ParentSystemSecurityPlan != null
-            && x.ParentSystemSecurityPlan.SecurityPlanImportsId != null)
+            && x.ParentSystemSecurityPlan.SecurityPlanImportsId != null
+            && _context.EvidenceMapping.Any(m => m.EvidenceID == intEvidenceId && m.MappingType == "controls" && m.MappedID == x.Id))
             .Select(x => new
             {
                 controlId = x.Id,
@@ -188,7 +189,8 @@ public sealed class EvidenceService : IEvidenceService
             .AsNoTracking()
             .Where(x =>
                 x.MappedID != null &&
-                x.MappingType == "controls" && x.MappedID == intControl)
+                x.MappingType == "controls" && x.MappedID == intControl &&
+                x.Evidence.TenantsId == tenantId)
             .Select(x => new
             {
                 x.EvidenceID,
@@ -225,7 +227,8 @@ public sealed class EvidenceService : IEvidenceService
             .Where(x =>
                 x.MappedID != null
                 && x.MappingType == "tests"
-                && ids.Contains(x.MappedID))
+                && ids.Contains(x.MappedID)
+                && x.Evidence.TenantsId == tenantId)
             .Select(x => new
             {
                 x.EvidenceID,
@@ -253,7 +256,7 @@ public sealed class EvidenceService : IEvidenceService
 
         var ids = await _context.controlImplementation
             .AsNoTracking()
-            .Where(x => x.ParentControlId == intControl && x.ParentSystemSecurityPlan != null && x.ParentSystemSecurityPlan.SecurityPlanImportsId != null)
+            .Where(x => x.TenantsId == tenantId && x.ParentControlId == intControl && x.ParentSystemSecurityPlan != null && x.ParentSystemSecurityPlan.SecurityPlanImportsId != null)
             .Select(x => x.Id)
             .Distinct()
             .ToListAsync();
@@ -273,7 +276,7 @@ public sealed class EvidenceService : IEvidenceService
 
         var ids = await _context.controlTests
             .AsNoTracking()
-            .Where(x => x.ParentControlId == intRequirement && x.SecurityPlanId == 1)
+            .Where(x => x.TenantsId == tenantId && x.ParentControlId == intRequirement && x.SecurityPlanId == 1)
             .Select(x => x.Id)
             .Distinct()
             .ToListAsync();
@@ -293,7 +296,7 @@ public sealed class EvidenceService : IEvidenceService
 
         var ids = await _context.controlImplementation
             .AsNoTracking()
-            .Where(x => x.ParentSystemSecurityPlan != null && x.ParentSystemSecurityPlan.SecurityPlanImportsId == intID)
+            .Where(x => x.TenantsId == tenantId && x.ParentSystemSecurityPlan != null && x.ParentSystemSecurityPlan.SecurityPlanImportsId == intID)
             .Select(x => x.Id)
             .Distinct()
             .ToListAsync();
@@ -564,7 +567,7 @@ public sealed class EvidenceService : IEvidenceService
     {
         ArgumentNullException.ThrowIfNull(record);
 
-        var recordFromDb = await _dataRepository.ReadRecordForUpdate<Evidence>(record.Id, null, null, cancellationToken);
+        var recordFromDb = await _dataRepository.ReadRecordForUpdate<Evidence>(id, null, null, cancellationToken);
         if (recordFromDb == null || recordFromDb.TenantsId != _requestContext.TenantId)
         {
             _logger.LogWarning("EvidenceService.Update: Evidence #{id} not found", id);
@@ -606,7 +609,7 @@ public sealed class EvidenceService : IEvidenceService
         await _historyService.CreateAuditLog("evidence", recordFromDb.Id, "Update", cancellationToken);
 
         // Reload the record with navigation properties to prevent serialization errors
-        recordFromDb = await Find(record.Id);
+        recordFromDb = await Find(id);
 
         // last, let's create a link to this so it shows in time travel
         var link = new atlas.Services.TimeTravelService(_context, null);
@@ -721,7 +724,7 @@ public sealed class EvidenceService : IEvidenceService
             });
 
             //after removing subsystems, delete the record
-            _context.Remove(delRecord);
+            _context.Entry(delRecord).State = EntityState.Deleted;
             await _context.SaveChangesAsync(cancellationToken);
 
             bReturn = true;
@@ -754,6 +757,12 @@ public sealed class EvidenceService : IEvidenceService
             .FirstOrDefaultAsync(cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
         Console.WriteLine("Evidence retrieved, Time Elapsed: {0:hh\\:mm\\:ss}",
             timer.Elapsed);
+
+        if (evidence == null)
+        {
+            _logger.LogWarning("EvidenceService.MegaApi: Evidence #{id} not found", intId);
+            throw new InvalidOperationException($"Evidence #{intId} not found");
+        }
 
         var evidenceMappings = _context.EvidenceMapping
             .AsNoTracking()
