@@ -124,10 +124,10 @@ namespace Atlas.Application.Services
                         // Only the first component title seen for each objective id is kept, so
                         // objectives shared by several components are all labelled with that one
                         // name.
-                        if (!componentNames.Keys.Contains(obj.ObjectiveId.Value))
+                        if (obj.ObjectiveId.HasValue && !componentNames.Keys.Contains(obj.ObjectiveId.Value))
                         {
-                            // ObjectiveId is nullable and .Value throws for a component objective
-                            // without one.
+                            // ObjectiveId is nullable; a component objective without one is not
+                            // named.
                             componentNames.Add(obj.ObjectiveId.Value, component.Title);
                         }
                     }
@@ -450,29 +450,29 @@ namespace Atlas.Application.Services
                         templateDoc.Close();
                         File.Delete(TempMergeDocx);
                     }
-                    else
+                }
+                // Save word doc so editing can continue at doc level
+                if (replaceDoc.Count > 0 && family != familyTags.Last())
+                {
+                    using (FileStream tempStream = new FileStream(SummaryMergeDocx, FileMode.Create, FileAccess.Write))
                     {
-                        // Save word doc so editing can continue at doc level
-                        if (replaceDoc.Count > 0)
-                        {
-                            using (FileStream tempStream = new FileStream(SummaryMergeDocx, FileMode.Create, FileAccess.Write))
-                            {
-                                replaceDoc.Save(tempStream, FormatType.Docx);
-                            }
-                            // The merged document is closed here and not recreated, so content for
-                            // later families is appended to a closed document.
-                            replaceDoc.Close();
-
-                            FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read);
-                            WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
-
-                            document.Replace(family, wordDocument, false, false);
-                            File.Delete(SummaryMergeDocx);
-                        }
+                        replaceDoc.Save(tempStream, FormatType.Docx);
                     }
+                    // The merged document is closed here and a fresh one is opened for the next
+                    // family.
+                    replaceDoc.Close();
+                    replaceDoc = new WordDocument(new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read), FormatType.Docx);
+
+                    using (FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
+                    {
+                        WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
+
+                        document.Replace(family, wordDocument, false, false);
+                    }
+                    File.Delete(SummaryMergeDocx);
                 }
             }
-            // The last family never reaches the else branch inside the loop, so its accumulated
+            // The last family is not written inside the loop, so its accumulated
             // sections are written here against currentFamily's placeholder.
             if (replaceDoc.Count > 0)
             {
@@ -482,11 +482,13 @@ namespace Atlas.Application.Services
                 }
                 replaceDoc.Close();
 
-                FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read);
-                WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
+                using (FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
+                {
+                    WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
 
-                string replace = "{{" + currentFamily + "}}";
-                document.Replace(replace, wordDocument, false, false);
+                    string replace = "{{" + currentFamily + "}}";
+                    document.Replace(replace, wordDocument, false, false);
+                }
                 File.Delete(SummaryMergeDocx);
             }
         }
@@ -988,10 +990,12 @@ namespace Atlas.Application.Services
             {
                 templateDoc.Save(tempFile, FormatType.Docx);
             }
-            FileStream fileStreamMerge = new FileStream(TempSectionMergeDox, FileMode.Open, FileAccess.Read);
-            WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
-            // replace in main doc with new document
-            mainDoc.Replace(regStr, wordDocument, false, false);
+            using (FileStream fileStreamMerge = new FileStream(TempSectionMergeDox, FileMode.Open, FileAccess.Read))
+            {
+                WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
+                // replace in main doc with new document
+                mainDoc.Replace(regStr, wordDocument, false, false);
+            }
 
             templateDoc.Close();
             File.Delete(TempSectionMergeDox);
@@ -1318,7 +1322,7 @@ namespace Atlas.Application.Services
             IWSection section1 = tempDoc.AddSection();
             IWParagraph paragraph = section1.AddParagraph();
             var doc = new HtmlDocument();
-            doc.LoadHtml(html);
+            doc.LoadHtml(html ?? string.Empty);
             // Fragments that are still not valid XHTML after sanitising fall back to plain text
             // with line breaks kept.
             try
