@@ -308,13 +308,13 @@ public partial class ExportBuilderService : IExportBuilderService
                                 if (string.IsNullOrEmpty(originalText)) continue;
                                 
                                 // Check if this text contains any checkbox tags
-                                if (!checkboxMappings.Any(m => originalText.Contains(m.TagValue))) continue;
+                                if (!checkboxMappings.Any(m => !string.IsNullOrEmpty(m.MappedFieldName) && originalText.Contains(m.TagValue))) continue;
                                 
                                 // Split the text into segments for checkbox insertion
                                 var segments = new List<(string Text, bool IsCheckbox, bool? CheckboxValue, string LabelText, string Label)>();
                                 
                                 var lastIndex = 0;
-                                foreach (var mapping in checkboxMappings)
+                                foreach (var mapping in checkboxMappings.OrderBy(m => originalText.IndexOf(m.TagValue, StringComparison.Ordinal)))
                                 {
                                     // Skip if tag doesn't exist in this textRange
                                     if (!originalText.Contains(mapping.TagValue)) continue;
@@ -397,9 +397,6 @@ public partial class ExportBuilderService : IExportBuilderService
                                     segments.Add((originalText[lastIndex..], false, null, null, null));
                                 }
                                 
-                                // Track that this text should be replaced - since we rebuild segments
-                                textChanges.Add((paragraph, originalText, ""));
-
                                 // Rebuild the paragraph with segments
                                 RebuildParagraphWithCheckboxes(paragraph, segments);
                                 processingNeeded = true;
