@@ -58,7 +58,7 @@ namespace Atlas.Application.Services
             { "PCIRequirements11", "11" },
             { "PCIRequirements12", "12" },
             { "AppendixARequirementsA1", "A1" },
-            { "AppendixARequirementsA2", "A3" }
+            { "AppendixARequirementsA2", "A2" }
         };
 
         public ExportBuilderService
