@@ -163,10 +163,9 @@ public class ExportConfigService : IExportConfigService
 
         #region Change the _allDataTokenRegex for dataToken to correctly identify values in documents
         // Rebuilds the token regex from the export's own delimiters, replacing the one built in
-        // the constructor. The delimiters are joined in unescaped, so they are read as regex
-        // syntax. Delimiters such as "{{" and "}}" then match literally only because a brace that
-        // does not form a valid quantifier is taken as a plain character.
-        var startStr = exportConfig.StartDelimiter + ".*?" + exportConfig?.EndDelimiter;
+        // the constructor. The delimiters are escaped, so one such as "[" or "((" is matched as
+        // plain text, as the token scan in ExportOrchestrationService matches it.
+        var startStr = Regex.Escape(exportConfig.StartDelimiter ?? "") + ".*?" + Regex.Escape(exportConfig.EndDelimiter ?? "");
         _allDataTokenRegex = new Regex(startStr, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5));
         _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] Data token regex '_allDataTokenRegex' set to '{_allDataTokenRegex}'.");
         #endregion

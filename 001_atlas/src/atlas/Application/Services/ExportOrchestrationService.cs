@@ -77,18 +77,17 @@ public class ExportOrchestrationService : IExportOrchestrationService
             ExportConfig exportConfigObj = JsonConvert.DeserializeObject<ExportConfig>(exportRecordFromDb.ExportConfig);
             if (!string.IsNullOrEmpty(exportConfigObj.StartDelimiter))
             {
-                // The configured delimiter is inserted into the pattern as raw regex text, not
-                // escaped, so a delimiter such as "{{" or "[" changes the pattern's meaning; the
-                // default "<" and ">" only work because "\<" and "\>" are literal in .NET regex.
-                // Replace swaps every "<" in the pattern, so a start delimiter is applied before
+                // The configured delimiter is escaped before it replaces "\<" in the pattern, so a
+                // delimiter such as "{{" or "[" is matched as plain text.
+                // Replace swaps every "\<" in the pattern, so a start delimiter is applied before
                 // the end one.
-                regexSearchStr = regexSearchStr.Replace(StartTokenDefault, exportConfigObj.StartDelimiter);
+                regexSearchStr = regexSearchStr.Replace(@"\" + StartTokenDefault, Regex.Escape(exportConfigObj.StartDelimiter));
             }
             if (!string.IsNullOrEmpty(exportConfigObj.EndDelimiter))
             {
-                // Replacing ">" runs after the start delimiter is in place, so a start delimiter
-                // that itself contains ">" is also rewritten here.
-                regexSearchStr = regexSearchStr.Replace(EndTokenDefault, exportConfigObj.EndDelimiter);
+                // Replacing "\>" runs after the start delimiter is in place; an escaped start
+                // delimiter containing ">" has no "\>", so it is left as it is.
+                regexSearchStr = regexSearchStr.Replace(@"\" + EndTokenDefault, Regex.Escape(exportConfigObj.EndDelimiter));
             }
         }
 
@@ -197,9 +196,9 @@ public class ExportOrchestrationService : IExportOrchestrationService
         // An unknown UUID returns null rather than throwing, unlike UpdateExportConfig.
         if (entity == null) return null;
         Exports exportRecordFromDb = await _dataRepository.ReadRecordForUpdate<Exports>(entity.Id, cancellationToken: cancellationToken);
-        // Deserialised before the empty check; a null or empty ExportConfig yields a null object,
-        // which skips validation below and is stored as an empty string.
-        ExportConfig? exportConfigObj = JsonConvert.DeserializeObject<ExportConfig>(exportRecord.ExportConfig);
+        // A null or empty ExportConfig is not deserialised; the null object skips validation below
+        // and is stored as an empty string.
+        ExportConfig? exportConfigObj = string.IsNullOrEmpty(exportRecord.ExportConfig) ? null : JsonConvert.DeserializeObject<ExportConfig>(exportRecord.ExportConfig);
 
         // validate inbound config object
         if (!string.IsNullOrEmpty(exportRecord.ExportConfig))
@@ -434,11 +433,11 @@ public class ExportOrchestrationService : IExportOrchestrationService
             ExportConfig exportConfigObj = JsonConvert.DeserializeObject<ExportConfig>(exportRecordFromDb.ExportConfig);
             if (!string.IsNullOrEmpty(exportConfigObj.StartDelimiter))
             {                
-                regexSearchStr = regexSearchStr.Replace(StartTokenDefault, exportConfigObj.StartDelimiter);
+                regexSearchStr = regexSearchStr.Replace(@"\" + StartTokenDefault, Regex.Escape(exportConfigObj.StartDelimiter));
             }
             if (!string.IsNullOrEmpty(exportConfigObj.EndDelimiter))
             {
-                regexSearchStr = regexSearchStr.Replace(EndTokenDefault, exportConfigObj.EndDelimiter);
+                regexSearchStr = regexSearchStr.Replace(@"\" + EndTokenDefault, Regex.Escape(exportConfigObj.EndDelimiter));
             }
         }
 
