@@ -94,6 +94,8 @@ public class FormFieldValueService : IFormFieldValueService
             }
 
             var currentData = await _dataRepository.ReadRecordForUpdate<FormFieldValue>(formFieldValue.Id.Value, cancellationToken: cancellationToken) ?? throw new Exception("FormFieldValue not found for provided value");
+            if (currentData.ParentId != recordId || !string.Equals(currentData.ParentModule, moduleName, StringComparison.OrdinalIgnoreCase) || currentData.FormFieldId != formFieldValue.FormFieldId)
+                throw new Exception("FormFieldValue does not belong to the provided record and field");
             currentData.Data = formFieldValue.Data;
             currentData.DateLastUpdated = DateTime.UtcNow;
             currentData.LastUpdatedById = _requestContext.UserId;
@@ -214,9 +216,9 @@ public class FormFieldValueService : IFormFieldValueService
             // text was stored.
             if (formField.FieldType == "FieldTypes.DateTime" || formField.FieldType == "FieldTypes.DateTimeHour")
             {
-                // A new DateTimeFormatInfo is culture-invariant, so parsing does not change with
-                // the server culture.
-                var formatProvider = new System.Globalization.DateTimeFormatInfo();
+                // Parses with the current culture, the same as the TryParse check in IsValid that
+                // accepted the stored text.
+                var formatProvider = System.Globalization.CultureInfo.CurrentCulture;
                 var dateTimeResult = DateTime.Parse(result, formatProvider);
                 return dateTimeResult.ToString("s");
             }
