@@ -34,7 +34,7 @@ namespace Atlas.Application.Services
 
             // The matching ids and the total are taken before paging, so the total counts every
             // match, not just this page.
-            var (idSet, totalItems) = await items.ExecuteParamSearch(search, _dataRepository, "exceptions");
+            var (idSet, totalItems) = await items.ExecuteParamSearch(search, _dataRepository, "incidents");
 
             // The query is rebuilt from the ids alone, so sorting and paging apply to exactly the
             // matched set.
