@@ -507,7 +507,7 @@ public partial class IssueService : IIssueService
         // If status is anything besides "All", narrow the query based on status
         if (!string.Equals(status, AllStatuses, StringComparison.OrdinalIgnoreCase))
             listAllMatchingFindings =
-                listAllMatchingFindings.Where(x => x.Status.Equals(status, StringComparison.CurrentCultureIgnoreCase));
+                listAllMatchingFindings.Where(x => x.Status.ToLower() == status.ToLower());
 
         var results = await listAllMatchingFindings.ToListAsync();
 
@@ -908,7 +908,7 @@ public partial class IssueService : IIssueService
         // Get all control implementation mappings for found Issues
         var controlImplementationLinks = (await _dataRepository.Read<controlImplementation>()
             .Where(ci => ci.Issues.Any(i => issueIds.Contains(i.Id)))
-            .Select(ci => new { ci.Id, IssueId = ci.Issues.Select(i => i.Id).FirstOrDefault() }).ToListAsync())
+            .SelectMany(ci => ci.Issues, (ci, i) => new { ci.Id, IssueId = i.Id }).Where(x => issueIds.Contains(x.IssueId)).ToListAsync())
             .GroupBy(ci => ci.IssueId)
             .ToDictionary(g => g.Key, g => g.Select(ci => ci.Id).ToList());
 
