@@ -93,6 +93,7 @@ public class LoggingService : ILoggingService
                             LogEvents
                         WHERE 
                             TimeStamp >= DATEADD(YEAR, -1, GETDATE()) 
+                            AND Level IN ('Error', 'Fatal')
                         GROUP BY 
                             MONTH(TimeStamp),
                             YEAR(TimeStamp)
@@ -113,7 +114,7 @@ public class LoggingService : ILoggingService
                             SELECT 
                                 t.name AS TableName,
                                 i.name as IndexName,
-                                CAST(sum(p.rows) AS INT) as RowCounts,
+                                CAST(sum(CASE WHEN a.type = 1 THEN p.rows ELSE 0 END) AS INT) as RowCounts,
                                 CAST((sum(a.total_pages) * 8) / 1024 AS INT) as TotalSpaceMB
                             FROM 
                                 sys.tables t
