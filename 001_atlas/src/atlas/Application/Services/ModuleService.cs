@@ -51,10 +51,13 @@ public class ModuleService : IModuleService
     {
         var moduleEntity = await UpdateModuleFromModel(module);
 
+        FormTab? defaultFormEntity = null;
+
         // Loop through the form tabs 
         foreach (var form in module.FormTabs)
         {
             var formEntity = await UpdateFormTabFromModel(form);
+            if (form.IsDefault) defaultFormEntity ??= formEntity;
 
             // Loop through the fields 
             foreach (var field in form.FormFields)
@@ -94,19 +97,15 @@ public class ModuleService : IModuleService
 
         await _dataRepository.AddOrUpdate(moduleEntity);
 
-        // The default tab is looked up in the incoming model rather than the entity, because every
-        // tab passed through UpdateFormTabFromModel has just had IsDefault cleared. If no tab in
-        // the model is marked default, defaultForm is null and the call below fails.
-        var defaultForm = module.FormTabs.FirstOrDefault(formTab => formTab.IsDefault);
-        // Called a second time for the same tab. If the default tab has no Id, a second new
-        // FormTab is built and saved apart from the one already added to the module.
-        var defaultFormEntity = await UpdateFormTabFromModel(defaultForm!);
+        // The default tab is the entity built in the loop above for the first tab the request
+        // marks default, because every tab passed through UpdateFormTabFromModel has just had
+        // IsDefault cleared. If no tab in the model is marked default, none is flagged.
 
         // Applied in a second save, after all tabs were written with IsDefault = false. This makes
         // the request's default tab the only one flagged from this call.
-        defaultFormEntity.IsDefault = true;
+        if (defaultFormEntity != null) defaultFormEntity.IsDefault = true;
         
-        await _dataRepository.AddOrUpdate(defaultFormEntity);
+        if (defaultFormEntity != null) await _dataRepository.AddOrUpdate(defaultFormEntity);
 
         var updatedModule = await GetModuleById(moduleEntity.Id);
         return updatedModule;
