@@ -246,7 +246,9 @@ public class RegmlService : IRegmlService
 				switch (status)
 				{
 					case 402:
-						break;
+					default:
+						throw new RegmlProviderConnectionException("RegML provider rejected the request." +
+						                                           $" Provider response is: {httpResponse.StatusCode}");
 					case 400:
 						throw new InputException("RegML provider cannot process the request. Please check the request " +
 						                         "contents.");
@@ -389,7 +391,7 @@ public class RegmlAuthorizationException : Exception
 }
 
 /// <summary>
-/// Thrown for timeouts, network failures, status 404, status 429 and status codes of 500 and above.
+/// Thrown for timeouts, network failures, and non-success status codes other than 400, 401 and 403.
 /// </summary>
 public class RegmlProviderConnectionException : Exception
 {
