@@ -121,6 +121,7 @@ namespace Atlas.Application.Services
             foreach (var m in cTypes)
             {
                 RiskMatrix matrix = new();
+                matrix.IsPublic = m.IsPublic;
                 matrix.Title = m.Title;
                 matrix.OverrideTitle = m.OverrideTitle;
                 matrix.MatrixType = m.MatrixType;
