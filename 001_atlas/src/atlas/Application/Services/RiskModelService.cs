@@ -104,6 +104,11 @@ namespace Atlas.Application.Services
                 throw new ValidationException("Invalid ID provided for updating the record.");
             }
 
+            if (strError == string.Empty && await _dataRepository.Read<RiskModels>().AnyAsync(x => x.Title == d.Title && x.Id != ID))
+            {
+                strError += "Title already exists.  Risk model titles must be unique.\n";
+            }
+
 
             if (strError == string.Empty)
             {
