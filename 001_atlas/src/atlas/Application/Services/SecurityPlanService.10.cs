@@ -102,11 +102,15 @@ namespace Atlas.Application.Services
         {
             var items = await _atlasDataRepository.Read<controlImplementation>(cancellationToken: cancellationToken)
                             .Where(i => i.AssetPlanId == securtiyPlanId)
-                            .Select(i => new { fullImplementedPercent = i.fullImplementedCount / (i.fullImplementedCount + i.partialImplementedCount + i.notImplementedCount + i.alternativeImplementedCount + i.plannedImplementedCount) * 100 })
+                            .Select(i => new { fullImplementedPercent = i.fullImplementedCount * 100m / (i.fullImplementedCount + i.partialImplementedCount + i.notImplementedCount + i.alternativeImplementedCount + i.plannedImplementedCount) })
                             .ToListAsync().WaitAsync(TimeSpan.FromSeconds(30), cancellationToken);
 
             // Averages the per-implementation percentages with equal weight, so a row with 2 of 4
             // controls done (50) and one with 9 of 10 (90) average to 70 whatever their sizes.
+            if (items == null || items.Count == 0)
+            {
+                return 0;
+            }
             return ((decimal)(items?.Sum(i => i.fullImplementedPercent) / items?.Count()));
         }
     }
