@@ -134,7 +134,7 @@ namespace Atlas.Application.Services
             // Only components whose ParentId equals the requested plan Id are selected.
             var implementedComponents = await (from sp in _atlasDataRepository.Read<security_plans>()
                                                 from comp in _atlasDataRepository.Read<Components>()
-                                               where sp.Id == intParentId && comp.ParentId == intParentId where sp.Id != intParentId 
+                                               where sp.Id == intParentId && comp.ParentId == intParentId
                                                select new
                                                {
                                                    Id = comp.Id,
