@@ -15,6 +15,11 @@ public sealed partial class SecurityPlanService : ISecurityPlanService
             .Select(x => new { x.ComplianceSettingsId })
             .FirstOrDefaultAsync(cancellationToken);
 
+        if (parentSecurityPlan == null)
+        {
+            return Array.Empty<object>();
+        }
+
         // Inner join on the control's ParentId, so a plan with no inheritable controls is left
         // out. The ParentModule filter keeps only controls whose ParentId refers to a security
         // plan. Grouping by plan Id gives one row per plan, with Count as its number of
