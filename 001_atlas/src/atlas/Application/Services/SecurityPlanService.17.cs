@@ -48,9 +48,13 @@ namespace Atlas.Application.Services
                     .Select(s => s.id)
                     .CountAsync(cancellationToken);
 
-            // pageNumber and pageSize are never applied, so every matching plan is loaded and
-            // reported here.
-            List<security_plans>? securityPlans = await query.ToListAsync(cancellationToken);
+            // Only the requested page of matching plans, ordered by id, is loaded and reported
+            // here.
+            List<security_plans>? securityPlans = await query
+                .OrderBy(p => p.id)
+                .Skip((pageNumber - 1) * pageSize)
+                .Take(pageSize)
+                .ToListAsync(cancellationToken);
 
             // These ids scope every related query below, so only rows tied to loaded plans are
             // read.
