@@ -127,11 +127,11 @@ namespace Atlas.Application.Services
               await _genericRepository.GetQueryable<security_plans>().FirstOrDefaultAsync(x => x.Id == intId, cancellationToken);
 
             // The settings filter depends on the plan loaded above. If the plan is not found,
-            // securityPlan is null and this line throws when it runs.
+            // the settings query is not run and no JSON is exported.
             crmQuery = crmQuery.Where(x => x.ComplianceSettingsFieldGroups.ComplianceSettingsId == securityPlan.ComplianceSettingsId);
 
             var jsonObject =
-                await crmQuery.FirstOrDefaultAsync(cancellationToken);
+                securityPlan == null ? null : await crmQuery.FirstOrDefaultAsync(cancellationToken);
 
             var controlData = string.Empty;
 
@@ -151,7 +151,7 @@ namespace Atlas.Application.Services
             // FedRAMP overlays skip the billet processing and export an empty billet list. Any
             // other overlay, CMMC included, runs ProcessDisaData.
             List<DisaBilletModel> disaBilletData =
-                !controlOverlayAbbreviation.Equals(ControlLibraryConstants.FedRamp)
+                !string.Equals(controlOverlayAbbreviation, ControlLibraryConstants.FedRamp)
                     ? await ProcessDisaData(intId, controlOverlayAbbreviation, cancellationToken)
                     : new List<DisaBilletModel>();
 
@@ -162,7 +162,7 @@ namespace Atlas.Application.Services
             return new FedRampCisCrmExportViewModel()
             {
                 FileName =
-                    controlOverlayAbbreviation.Equals(ControlLibraryConstants.CMMC)
+                    string.Equals(controlOverlayAbbreviation, ControlLibraryConstants.CMMC)
                         ? $"{ControlLibraryConstants.CMMC}_{intId}_CRM_{now:yyyyMMddHHmmss}.csv"
                         : $"FedRAMP_Auth_{intId}_{controlOverlayAbbreviation}_CMEXP_{now:yyyyMMddHHmmss}.csv",
                 JsonData = controlData ?? "",
