@@ -197,8 +197,12 @@ namespace Atlas.Application.Services
             if (currentSSPHeader != null)
             {
                 // Once a header matches APP_VERSION, only instances tied to other headers remain,
-                // and the ssp_id filter below is not applied on this path.
+                // limited to the requested plan unless ssp_id is -1.
                 instancePredicate.And(t => t.WayfinderHeaderId != currentSSPHeader.Id);
+                if (search.ssp_id != -1)
+                {
+                    instancePredicate.And(t => t.ParentId == search.ssp_id);
+                }
 
                 // for some reason, when ReadStoredProcedure is called, it will loop forever
                 // and keep querying the DB - this only happens with this call; the only resolution
@@ -210,10 +214,10 @@ namespace Atlas.Application.Services
                 // headers in the answer.
                 if (!string.IsNullOrEmpty(jsonOfFilteredWayfinders))
                 {
-                    // The stored procedure's JSON is matched as plain text, so an instance is
-                    // dropped when its ParentId digits appear anywhere in that string; ParentId 12
-                    // is excluded if the text holds 112 or 120.
-                    instancePredicate.And(t => !jsonOfFilteredWayfinders.Contains(t.ParentId.ToString()));
+                    // The whole numbers in the stored procedure's JSON are collected, and an
+                    // instance is dropped when its ParentId equals one of them.
+                    var filteredIds = System.Text.RegularExpressions.Regex.Matches(jsonOfFilteredWayfinders, @"\d+").Select(m => m.Value).ToList();
+                    instancePredicate.And(t => !filteredIds.Contains(t.ParentId.ToString()));
                 }
 
                 instances = await _atlasDataRepository.Read(instancePredicate)
