@@ -138,14 +138,15 @@ namespace Atlas.Application.Services
                     // The final block takes only the remaining characters, so Substring never
                     // reads past the end of the input.
                     block = input.Substring(i * length, Math.Min(length, input.Length - (i * length)));
-                    // Escaping and the size check run on the text built so far, before each block
-                    // after the first is appended.
+                    // Escaping runs on the text built so far and the size check on its last entry,
+                    // before each block after the first is appended.
                     if (i > 0)
                     {
                         result = result.Replace("'", "\'");
                         result = result.Replace("{", "\\{");
                         result = result.Replace("}", "\\}");
-                        if (result.Length > 32766)
+                        int entryStart = result.LastIndexOf("|'");
+                        if (result.Length - 1 - (entryStart < 0 ? 0 : entryStart + 2) > 32766)
                             throw new InvalidOperationException("Resulting csv string exceeds delimiter limit for entries. Some data will be truncated.");
                         else
                             result += "|'";
