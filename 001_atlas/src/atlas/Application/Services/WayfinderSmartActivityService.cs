@@ -670,7 +670,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
             case var t when t == typeof(string):
                 return BuildEqualsFilterExpression(parameter, filter, typeof(string));
             case var t when t == typeof(int) || t == typeof(int?):
-                return BuildEqualsFilterExpression(parameter, filter, propertyType);
+                return BuildEqualsFilterExpression(parameter, filter, property.Type);
             
             case var t when t == typeof(atlasUser):
                 return BuildUserEqualsFilterExpression(parameter, filter);
