@@ -60,7 +60,7 @@ namespace atlas
 
         public int DrumLimit { get { return Math.Min(drum_store_size, 1024); } }
 
-        public int StoreBlocksLimit { get { return Math.Min(drum_store_size, 2048); } }
+        public int StoreBlocksLimit { get { return Math.Min(core_store_size + drum_store_size, 2048); } }
 
         /// <summary>
         /// Returns the parsed value, or -1 when the text is not a number (including empty text) or
@@ -81,6 +81,7 @@ namespace atlas
                 }
             }
             catch (FormatException f) { errorMessage.Text = f.Message; }
+            catch (OverflowException f) { errorMessage.Text = f.Message; }
             hostControl.ForeColor = Color.Red;
             OKButton.Visible = false;
             return -1;
