@@ -147,7 +147,6 @@ namespace atlas.Controllers
             catch (Exception ex)
             {
                 _logger.LogError("Error sending new user email: " + ex.Message);
-                return BadRequest();
             }
             await _userService.RefreshUserCache("Users-Tenant-" + u!.TenantId, Convert.ToInt32(u.TenantId), cancellationToken);
             await _userService.RefreshUserTenantCache("User-Tenants", cancellationToken);
@@ -271,7 +270,8 @@ namespace atlas.Controllers
                 return BadRequest(messages);
             }
 
-            await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
+            var callerTenantId = await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
+            tenantId = callerTenantId;
             foreach (var model in models)
             {
                 var strError = "";
@@ -308,10 +308,10 @@ namespace atlas.Controllers
                         LastLogin = null,
                         ReadOnly = model.ReadOnly,
                         ThemeMode = model.ThemeMode,
-                        TenantId = model.TenantId == 0 ? tenantId : model.TenantId,
+                        TenantId = model.TenantId == 0 ? callerTenantId : model.TenantId,
                     };
 
-                    tenantId = Convert.ToInt32(model.TenantId);
+                    tenantId = Convert.ToInt32(user.TenantId);
                     user.Activated = true;
                     model.Password = _userService.GeneratePassword(32);
                     Console.WriteLine(DateTime.UtcNow.ToShortDateString() + " - " + DateTime.UtcNow.ToLongTimeString() + " - User created in bulk (typically by AD/LDAP): " + user.UserName + " by " + User.Identity?.Name);
@@ -356,7 +356,7 @@ namespace atlas.Controllers
                 return BadRequest(messages);
             }
 
-            await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
+            tenantId = await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
             var strUserId = "";
             var u = await _atlasDbContext.Users.AsNoTracking().Where(x => x.UserName == model.UserName).FirstOrDefaultAsync(cancellationToken);
             if (u == null)
@@ -384,7 +384,7 @@ namespace atlas.Controllers
                     TenantId = model.TenantId == 0 ? tenantId : model.TenantId,
                 };
 
-                tenantId = Convert.ToInt32(model.TenantId);
+                tenantId = Convert.ToInt32(user.TenantId);
                 user.Activated = true;
                 model.Password = _userService.GeneratePassword(32);
                 try
@@ -488,7 +488,8 @@ namespace atlas.Controllers
             }
             else
             {
-                var u = await _atlasDbContext.Users.Where(r => r.UserName == rs.UserName).FirstOrDefaultAsync(cancellationToken);
+                var callerTenantId = await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
+                var u = await _atlasDbContext.Users.Where(r => r.UserName == rs.UserName && r.TenantId == callerTenantId).FirstOrDefaultAsync(cancellationToken);
                 if (u == null)
                 {
                     _logger.LogCritical("Could not reset access token for user: " + rs.UserName);
@@ -582,7 +583,7 @@ namespace atlas.Controllers
             catch (Exception ex)
             {
                 _logger.LogError(ex, "Error in AccountsController.AssignRole");
-                return BadRequest(ex);
+                return BadRequest("An error occurred while assigning the role.");
             }
 
         }
@@ -659,7 +660,8 @@ namespace atlas.Controllers
                 Console.WriteLine(DateTime.UtcNow.ToShortDateString() + " - " + DateTime.UtcNow.ToLongTimeString() + " - SECURITY: Attempted to alter " + model.UserName + " user profile without privileges: " + User.Identity?.Name);
                 return StatusCode(StatusCodes.Status403Forbidden, "Unauthorized: You are attempting to alter another user's profile without Administrator privileges.");
             }
-            var user = await _atlasDbContext.Users.Where(r => r.UserName == model.UserName).FirstOrDefaultAsync();
+            var tenantId = await _userService.GetUserTenantByUserName(User.Identity!.Name, cancellationToken);
+            var user = await _atlasDbContext.Users.Where(r => r.UserName == model.UserName && r.TenantId == tenantId).FirstOrDefaultAsync();
             if (user == null)
                 return NotFound();
             user.FirstName = model.FirstName;
@@ -671,12 +673,10 @@ namespace atlas.Controllers
             user.Company = model.Company;
             user.PictureURL = model.PictureURL;
             user.JobTitle = model.JobTitle;
-            user.OrgId = model.OrgId;
+            user.OrgId = _userService.IsUserInRole(User.Identity, "Administrator") ? model.OrgId : user.OrgId;
             user.EmailNotifications = model.EmailNotifications;
             user.ExternalId = model.ExternalId;
-            user.DateCreated = DateTime.UtcNow;
-            user.LastLogin = null;
-            user.ReadOnly = model.ReadOnly;
+            user.ReadOnly = _userService.IsUserInRole(User.Identity, "Administrator") ? model.ReadOnly : user.ReadOnly;
             user.ThemeMode = model.ThemeMode;
             user.HomePageUrl = model.HomePageUrl;
             user.FavoriteDashboardId = model.FavoriteDashboardId;
@@ -767,6 +767,8 @@ namespace atlas.Controllers
         [HttpGet("{intTenantId}/{bEmailFlag}")]
         public async Task<IEnumerable<UserViewModel>> GetAllTenantsUsersEmail(int intTenantId, bool bEmailFlag, CancellationToken cancellationToken)
         {
+            if (!_userService.IsUserInRole(User.Identity, "GlobalAdmin"))
+                intTenantId = await _userService.GetUserTenantByUserName(User.Identity?.Name, cancellationToken);
 
             var users = await _userService.GetNonSpecificUsers(intTenantId, null, true).Where(e => (e.EmailNotifications == bEmailFlag)).OrderBy(x => x.LastName).ThenBy(x => x.FirstName).ToListAsync(cancellationToken);
             var higherUserViewModel = _mapper.Map<List<UserViewModel>>(users);
@@ -952,7 +954,8 @@ namespace atlas.Controllers
         [Route("filterUserRole/{strRole}/{strSortBy}/{strDirection}/{intPage}/{intPageSize}")]
         public async Task<ListView<UserViewModel>> FilterRole(string strRole, string? strSortBy, string? strDirection, int intPage, int intPageSize)
         {
-            var query = _atlasDbContext.Users.AsNoTracking().Where(d => d.Id != User.Identity!.Name)
+            var tenantId = await _userService.GetUserTenantByUserName(User.Identity!.Name, CancellationToken.None);
+            var query = _atlasDbContext.Users.AsNoTracking().Where(d => d.UserName != User.Identity!.Name && d.TenantId == tenantId)
                   .Join(_atlasDbContext.UserRoles, lftKey => lftKey.Id, rgtKey => rgtKey.UserId, (p, t) => new { p, t })
                   .Where(p => p.t.RoleId == strRole)
                   .Select(userAccount => userAccount.p);
