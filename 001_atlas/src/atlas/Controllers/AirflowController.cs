@@ -366,7 +366,7 @@ namespace atlas.Controllers
         [ApiExplorerSettings(IgnoreApi = true)]
         [Authorize(Roles = "Administrator")]
 
-        public async Task<IActionResult> GetAirflowVariable([FromForm] string key, CancellationToken cancellationToken = default)
+        public async Task<IActionResult> GetAirflowVariable(string key, CancellationToken cancellationToken = default)
         {
             // Verify the input model and environment
             var validationResult = ValidateRequestAndEnvironment();
@@ -428,7 +428,7 @@ namespace atlas.Controllers
         [ApiExplorerSettings(IgnoreApi = true)]
         [Authorize(Roles = "Administrator")]
 
-        public async Task<IActionResult> DeleteAirflowVariable([FromForm] string key, CancellationToken cancellationToken = default)
+        public async Task<IActionResult> DeleteAirflowVariable(string key, CancellationToken cancellationToken = default)
         {
             // Verify the input model and environment
             var validationResult = ValidateRequestAndEnvironment();
