@@ -79,8 +79,8 @@ public class AssetMappingController : Controller
         if (intPageSize <= 0) intPageSize = 25;
         if (intPage <= 0) intPage = 1;
 
-        // No OrderBy is applied, so the database decides which rows land on each page.
-        var projects = await query.Skip((intPage - 1) * intPageSize)
+        // Rows are ordered by id so that each page holds a stable set of rows.
+        var projects = await query.OrderBy(t => t.Id).Skip((intPage - 1) * intPageSize)
             .Take(intPageSize)
             .ToListAsync();
 
