@@ -841,12 +841,15 @@ namespace atlas.Controllers
             catch (DbUpdateException e)
             {
                 var message = e.Message;
-                // Only this exact message text gives 400. Any other DbUpdateException is reported
-                // as a missing asset with 404, and these database errors are not logged.
+                // Only these exact message texts give a plain 400 or 404. Any other DbUpdateException
+                // is logged and reported as a 400 problem carrying its message.
                 if (message == "Asset Id not valid for update")
                     return BadRequest("Invalid ID provided for deleting the record.");
+                if (message == "Asset not found in database")
+                    return NotFound("Asset not found");
 
-                return NotFound("Asset not found");
+                _logger.LogError(e, "Error in AssetsController.Delete");
+                return Problem(e.Message, "", 400, "", "");
             }
             catch (Exception ex)
             {
