@@ -54,7 +54,7 @@ namespace Atlas.Controllers
                 int tenantId = int.Parse(requestPayload["tenantId"].ToString());
 
                 Saml2Configuration samlConfig = await _authService.SamlConfigFor(tenantId);
-                await _authService.AddToSamlCache("samlTenant", tenantId.ToString());
+                await _authService.AddToSamlCache("samlTenant" + requestPayload["samlState"].ToString(), tenantId.ToString());
 
                 var binding = new Saml2RedirectBinding();
                 var requestState = new Dictionary<string, string> { { "samlState", requestPayload["samlState"].ToString() } };
@@ -76,7 +76,9 @@ namespace Atlas.Controllers
         public async Task<IActionResult> AssertionConsumerService()
         {
             
-            var tenantId = await _authService.RetrieveSamlCache("samlTenant");
+            var stateBinding = new Saml2PostBinding { RelayState = Request.Form["RelayState"] };
+            stateBinding.GetRelayStateQuery().TryGetValue("samlState", out var pendingState);
+            var tenantId = await _authService.RetrieveSamlCache("samlTenant" + pendingState);
 
             if(tenantId == null)
             {
@@ -136,7 +138,7 @@ namespace Atlas.Controllers
                 userModel.UserName = saml2AuthnResponse.NameId.Value;
                 userModel.FirstName = claimsPrincipal.Claims.First(c => c.Type == "FirstName").Value;
                 userModel.LastName = claimsPrincipal.Claims.First(c => c.Type == "LastName").Value;
-                userModel.TenantId = Int32.Parse(relayState["tenantId"]);
+                userModel.TenantId = Int32.Parse(tenantId);
                 userModel.Email = claimsPrincipal.Claims.First(c => c.Type == "Email").Value;
             }
             catch(Exception e)
