@@ -551,7 +551,7 @@ namespace atlas.Controllers
 
             // LDAP and SSO users cannot change their password within RenlaRen
             string sanitizedUserName = _accountsService.SanitizeUsername(c.Username);
-            if (user == null)
+            if (user == null || user.UserName != User.Identity?.Name)
             {
                 _logger.LogError("Attempted to change password for an invalid user");
                 return BadRequest("Invalid request");
@@ -645,7 +645,7 @@ namespace atlas.Controllers
 
             // LDAP and SSO users cannot change their password within RenlaRen
             string sanitizedUserName = SanitizeUserName(c.Username);
-            if (user == null)
+            if (user == null || user.UserName != User.Identity?.Name)
             {
                 return NotFound();
             }
