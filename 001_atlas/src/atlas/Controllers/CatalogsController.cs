@@ -722,7 +722,7 @@ namespace Atlas.Controllers
         /// </summary>
         /// <param name="file">The file.</param>
         [ApiExplorerSettings(IgnoreApi = true)]
-        [Authorize(Roles = $"{AtlasRoles.Administrator}, {AtlasRoles.GeneralUser}, {AtlasRoles.SecurityPlanUser}, {AtlasRoles.Maintainer}, {AtlasRoles.ReadOnly}")]
+        [Authorize(Roles = $"{AtlasRoles.Administrator}, {AtlasRoles.GeneralUser}, {AtlasRoles.SecurityPlanUser}, {AtlasRoles.Maintainer}")]
         [HttpPost("importByArchivingExistingCatalog")]
         public async Task<ActionResult<ImportCatalogResult>> ImportByArchivingExistingCatalog(IFormFile file, CancellationToken cancellationToken)
         {
@@ -1111,14 +1111,16 @@ namespace Atlas.Controllers
             if (!file.FileName.EndsWith(".json"))
                 return BadRequest("The catalog file must be a JSON file.");
 
-            using var client = new HttpClient();
+            var client = new HttpClient();
             var origin = GetOwnBaseUrl();
                     
             var uri = origin + "api/catalogues/updateRenlaRenCatalog";
                     
-            using var content = new MultipartFormDataContent();
+            var content = new MultipartFormDataContent();
             var fileStream = file.OpenReadStream();
-            var fileContent = new StreamContent(fileStream);
+            var fileBytes = new MemoryStream();
+            fileStream.CopyTo(fileBytes);
+            var fileContent = new ByteArrayContent(fileBytes.ToArray());
             fileContent.Headers.ContentType = new System.Net.Http.Headers.MediaTypeHeaderValue("application/json");
             content.Add(fileContent, "file", file.FileName);
             
@@ -1132,7 +1134,7 @@ namespace Atlas.Controllers
                     new System.Net.Http.Headers.AuthenticationHeaderValue("Bearer", token.ToString().Split(' ').Last());
             }
 
-            client.SendAsync(request);
+            client.SendAsync(request).ContinueWith(_ => { content.Dispose(); client.Dispose(); });
             
             return Accepted();
         }
