@@ -185,7 +185,8 @@ namespace atlas.Controllers
             }
             catch (Exception e)
             {
-                return StatusCode(500, e.ToString());
+                Console.WriteLine(e);
+                return StatusCode(500, "An error occurred while saving the record.");
             }
         }
 

@@ -108,7 +108,7 @@ namespace atlas.Controllers
                 catch (Exception ex)
                 {
                     _logger.LogError(ex.ToString());
-                    return StatusCode(500, ex.ToString());
+                    return StatusCode(500, "An error occurred while saving the record.");
                 }
             }
             return BadRequest(strError);

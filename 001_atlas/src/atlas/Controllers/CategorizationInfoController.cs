@@ -131,10 +131,9 @@ namespace atlas.Controllers
                 }
                 catch (Exception ex)
                 {
-                    // Failures while saving are logged and returned as a 500 carrying the
-                    // exception text.
+                    // Failures while saving are logged; the 500 body carries a general message.
                     _logger.LogError(ex.ToString());
-                    return StatusCode(500, ex.ToString());
+                    return StatusCode(500, "An error occurred while saving the record.");
                 }
             }
             else

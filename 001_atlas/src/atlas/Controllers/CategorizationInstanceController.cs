@@ -116,9 +116,9 @@ namespace atlas.Controllers
                 }
                 catch (Exception eUpsert)
                 {
-                    // The full exception text is both logged and returned in the 500 body.
+                    // The full exception text is logged; the 500 body carries a general message.
                     _logger.LogError(eUpsert.ToString());
-                    return StatusCode(500, eUpsert.ToString());
+                    return StatusCode(500, "An error occurred while saving the record.");
                 }
             }
             else { return BadRequest(strValidation); }

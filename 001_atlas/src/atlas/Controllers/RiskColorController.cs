@@ -132,8 +132,8 @@ namespace atlas.Controllers
             }
             catch (Exception ex)
             {
-
-                return StatusCode(500, ex.ToString());
+                Console.WriteLine(ex);
+                return StatusCode(500, "An error occurred while saving the record.");
             }
         }
 
