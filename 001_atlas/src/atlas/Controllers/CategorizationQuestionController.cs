@@ -238,9 +238,13 @@ namespace atlas.Controllers
 		[Route("/api/categorizationQuestion/findByName/{questionName}/{id}")]
 		public async Task<bool> FindByName(string questionName, int id)
 		{
-			// Both overloads ignore any id, so a question's own current text still counts as in
+			// The given id is excluded, so a question's own current text does not count as in
 			// use when checking during an edit.
-			return await _catQuestionService.IsNameInUse(questionName);
+			if (await _catQuestionService.IsNameInUse(questionName) == false)
+			{
+				return false;
+			}
+			return await _catQuestionService.GetCategorizationQuestions().AnyAsync(x => x.Id != id && x.Question == questionName);
 		}
 
 		// GET api/categorizationQuestion/findByName/X
