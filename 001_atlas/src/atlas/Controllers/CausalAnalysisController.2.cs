@@ -72,7 +72,7 @@ namespace atlas.Controllers
             // check, so a bad Id is reported first.
             strMessage = Validate(d);
             // This checks the Id inside the body, not the route id that selected the record. The
-            // two are not compared, and d.Id is used again to rebuild the output below.
+            // two are not compared; the output below is rebuilt from the selected record.
             if (d.Id <= 0)
             {
                 return BadRequest("Invalid ID provided for updating the record.");
@@ -112,11 +112,11 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("causalanalysis", u.Id, "Update");
                 // The snapshot goes through the role-filtered query after saving, so it reflects
                 // the stored state. It can be null if that query does not return the record.
-                var output = await Get(d.Id);
+                var output = await Get(u.Id);
                 var ttService = new TimeTravelService(_context, null);
                 // A snapshot of the record after the update is stored, keyed by user, record and
                 // tenant.
-                await ttService.CreateLinkAsync(strUser, d.Id, "causalanalysis", JsonConvert.SerializeObject(output), tenantId);
+                await ttService.CreateLinkAsync(strUser, u.Id, "causalanalysis", JsonConvert.SerializeObject(output), tenantId);
                 // The response is mapped from the tracked entity, not from the snapshot fetched
                 // above.
                 return Ok(_mapper.Map<CausalAnalysisViewModel>(u));
@@ -339,8 +339,7 @@ namespace atlas.Controllers
                 .ToListAsync();
 
             // This loads every record for the tenant into memory. The month filter below runs on
-            // the client and compares only the month number, so completions in the same month of
-            // any year are counted.
+            // the client and compares the month and year of the completion date.
             var completedInMonth = await _context.CausalAnalysis
                 .Where(x => x.TenantsId == tenantId)
                 .ToListAsync();
@@ -351,7 +350,7 @@ namespace atlas.Controllers
                 PastDueAnalyses = pastDueAnalyses,
                 DueNext30DaysAnalyses = dueNext30DaysAnalyses,
                 CompletedInCurrentMonth = completedInMonth
-                    .Where(x => x.DateCompleted.HasValue && x.DateCompleted.Value.Month == DateTime.UtcNow.Month)
+                    .Where(x => x.DateCompleted.HasValue && x.DateCompleted.Value.Month == DateTime.UtcNow.Month && x.DateCompleted.Value.Year == DateTime.UtcNow.Year)
                     .Select(x => new { x.DateCompleted })
                     .ToList()
             };
