@@ -164,11 +164,11 @@ namespace atlas.Controllers
         }
 
         /// <summary>
-        /// Manager is absent from this role list, so a Manager can list CCIs by control but gets
-        /// 403 when looking one up by id.
+        /// This role list matches GetByControl, so anyone who can list CCIs by control can also
+        /// look one up by id.
         /// </summary>
         [HttpGet("{id:int}")]
-        [Authorize(Roles = "Administrator, GeneralUser, SecurityPlanUser, Maintainer, ReadOnly")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, Maintainer, ReadOnly")]
         public async Task<ActionResult<Atlas.ResponseModels.CciResponseModel>> Find(int id, CancellationToken cancellationToken)
         {
             try
