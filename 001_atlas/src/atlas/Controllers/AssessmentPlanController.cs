@@ -261,8 +261,8 @@ namespace atlas.Controllers
                 }
             }
             string msg = Validate(d);
-            // The route id selects the record, but the history snapshot below reads d.Id, so a
-            // body id of zero or less is refused before anything is saved.
+            // The route id selects the record and the history snapshot below reads it; a body id
+            // of zero or less is refused before anything is saved.
             if (d.Id <= 0)
             {
                 return BadRequest("Invalid ID provided for updating the record.");
@@ -285,12 +285,12 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("assessmentplans", record.Id, "Update");
 
                 //Time Travel - link records
-                var actionResultData = await Get(d.Id);
+                var actionResultData = await Get(record.Id);
                 string strJSON = JsonConvert.SerializeObject(actionResultData);
 
 
                 TimeTravelService tts = new TimeTravelService(_context, null);
-                await tts.CreateLinkAsync(strUser, d.Id, "assessmentplans", strJSON, tenantId);
+                await tts.CreateLinkAsync(strUser, record.Id, "assessmentplans", strJSON, tenantId);
 
                 return Ok(_mapper.Map<AssessmentPlanViewModel>(record));
 

@@ -843,8 +843,8 @@ namespace atlas.Controllers
             }
 
             var strValidateMessage = Validate(d);
-            // The route ID picks the record, but d.Id is used afterwards for the snapshot. It is
-            // checked only to be positive and is not compared with ID.
+            // The route ID picks the record and the snapshot is taken from it. d.Id is checked
+            // only to be positive and is not compared with ID.
             if (d.Id <= 0)
             {
                 return BadRequest("Invalid ID provided for updating the record.");
@@ -870,12 +870,12 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("cases", x.Id, "Update");
 
                 // The snapshot is taken after saving, so it shows the updated state.
-                var html = await Get(d.Id);
+                var html = await Get(x.Id);
 
                 var tts = new TimeTravelService(context, null);
                 await tts.CreateLinkAsync(
                     strUser,
-                    d.Id,
+                    x.Id,
                     "cases",
                     JsonConvert.SerializeObject(html),
                     tenantId

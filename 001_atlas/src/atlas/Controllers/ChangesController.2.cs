@@ -140,9 +140,8 @@ namespace atlas.Controllers
 
                 //Validate all required fields are present
                 string strValidate = Validate(d);
-                // The route ID selects the record; d.Id is only required to be positive and is
-                // then used for the snapshot read, so a body Id that differs from the route ID
-                // snapshots a different record.
+                // The route ID selects the record and the snapshot is taken from it; d.Id is only
+                // required to be positive.
                 if (d.Id > 0)
                 {
                     if (strValidate == String.Empty)
@@ -184,10 +183,10 @@ namespace atlas.Controllers
                         await _historyService.CreateAuditLog("changes", c.Id, "Update", CancellationToken.None);
 
                         //Write change to time machine
-                        ChangesViewModel f = await Get(d.Id);
+                        ChangesViewModel f = await Get(c.Id);
 
                         var t = new TimeTravelService(context, null);
-                        await t.CreateLinkAsync(strUser, d.Id, "changes", JsonConvert.SerializeObject(f), tenantId, CancellationToken.None);
+                        await t.CreateLinkAsync(strUser, c.Id, "changes", JsonConvert.SerializeObject(f), tenantId, CancellationToken.None);
                         return Ok(mapper.Map<ChangesViewModel>(c));
                     }
                     else

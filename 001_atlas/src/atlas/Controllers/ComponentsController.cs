@@ -369,9 +369,9 @@ namespace atlas.Controllers
                     await _historyService.CreateAuditLog("components", cp.Id, "Update");
 
                     //TimeTravel
-                    var l = await Get(d.Id);
+                    var l = await Get(cp.Id);
                     var au = new TimeTravelService(_context, null);
-                    await au.CreateLinkAsync(strUser, d.Id, "components", JsonConvert.SerializeObject(l), tenantId);
+                    await au.CreateLinkAsync(strUser, cp.Id, "components", JsonConvert.SerializeObject(l), tenantId);
 
                     return Ok(l);
                 }

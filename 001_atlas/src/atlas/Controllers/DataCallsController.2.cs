@@ -77,9 +77,9 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("datacalls", rec.Id, "Update");
                 // Get applies the caller's own visibility filter and may return null, in which
                 // case the serialized snapshot is the JSON null.
-                var currentJsonObj = await Get(d.Id);
+                var currentJsonObj = await Get(rec.Id);
                 var timeTravelService = new TimeTravelService(_context, null);
-                await timeTravelService.CreateLinkAsync(strUser, d.Id, "datacalls", JsonConvert.SerializeObject(currentJsonObj), tenantId);
+                await timeTravelService.CreateLinkAsync(strUser, rec.Id, "datacalls", JsonConvert.SerializeObject(currentJsonObj), tenantId);
                 return Ok(_mapper.Map<DataCallViewModel>(rec));
             }
 

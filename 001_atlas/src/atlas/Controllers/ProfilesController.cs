@@ -445,14 +445,14 @@ namespace atlas.Controllers
                 ///log history
                 await _historyService.CreateAuditLog("profiles", t.Id, "Update");
 
-                var result = await Get(d.Id);
+                var result = await Get(t.Id);
 
                 var newRecord = result;
 
                 //UTILITY SERVICE CALL - no HttpContext and therefore cannot pull the identity or tenantid the normal way
                 //will create a new timetravel record
                 var timeTravelService = new TimeTravelService(context, null);
-                await timeTravelService.CreateLinkAsync(strUser, d.Id, "profiles", JsonConvert.SerializeObject(newRecord), tenantId);
+                await timeTravelService.CreateLinkAsync(strUser, t.Id, "profiles", JsonConvert.SerializeObject(newRecord), tenantId);
 
                 return Ok(mapper.Map<ProfileViewModel>(t));
             }

@@ -63,8 +63,8 @@ namespace atlas.Controllers
             // Validation runs before the body id check, but its result is used only after that
             // check passes.
             var strValidateResults = Validate(d);
-            // The body id only has to be positive; the record changed is the one from the route
-            // id, while the snapshot below is read with the body id.
+            // The body id only has to be positive; the record changed and the snapshot below are
+            // the one from the route id.
             if (d.Id <= 0)
             {
                 return BadRequest($"Invalid ID provided for updating the record.");
@@ -94,10 +94,10 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("requirements", t.Id, "Update");
 
                 // Time Travel Implementation
-                var req = await Get(d.Id);
+                var req = await Get(t.Id);
                 var dataPoints = req;
                 var tts = new TimeTravelService(_context);
-                await tts.CreateLinkAsync(strUser, d.Id, "requirements", JsonConvert.SerializeObject(dataPoints), tenantId);
+                await tts.CreateLinkAsync(strUser, t.Id, "requirements", JsonConvert.SerializeObject(dataPoints), tenantId);
 
                 return Ok(_mapper.Map<RequirementViewModel>(t));
             }

@@ -797,8 +797,8 @@ public partial class RisksController : Controller
     // the lower bound of 0.
     if (d.TargetRiskScore < 0 || d.TargetRiskScore > 25)
       strErrors += "Target Risk Score must be between 0 and 25.\n";
-    // The body Id must be positive because the snapshot re-read and the time-travel link below use
-    // d.Id, while the lookup above used the route id.
+    // The body Id must be positive; the snapshot re-read and the time-travel link below use the
+    // record the route id looked up.
     if (d.Id <= 0)
       return BadRequest("Invalid ID provided for updating the record.");
 
@@ -870,13 +870,13 @@ public partial class RisksController : Controller
 
     TimeTravelService _linkManager;
 
-    RiskViewModel payload = await Get(d.Id);
+    RiskViewModel payload = await Get(r.Id);
     riskViewModel = payload;
 
     _linkManager = new TimeTravelService(_context, null);
 
     // Time Travel - track the link to the risks table.
-    await _linkManager.CreateLinkAsync(strUser, d.Id, RisksModuleName, JsonConvert.SerializeObject(riskViewModel), tenantId);
+    await _linkManager.CreateLinkAsync(strUser, r.Id, RisksModuleName, JsonConvert.SerializeObject(riskViewModel), tenantId);
 
     return Ok(_mapper.Map<RiskViewModel>(r));
   }

@@ -115,12 +115,12 @@ namespace atlas.Controllers
                 // The snapshot is read back after SaveChangesAsync so it holds the saved values.
                 // It goes through the same user-filtered, tenant-filtered query as Find and is not
                 // tracked, so it does not reuse the tracked entity being edited.
-                var model = await Get(d.Id);
+                var model = await Get(fromDb.Id);
                 TimeTravelService timeTravel = new TimeTravelService(_context, null);
                 // The serialized view model is stored against the record id and tenant as a
                 // point-in-time copy. It comes after the audit log entry, so both exist only when
                 // the save succeeded.
-                await timeTravel.CreateLinkAsync(strUser, d.Id, "supplychain", JsonConvert.SerializeObject(model), tenantId);
+                await timeTravel.CreateLinkAsync(strUser, fromDb.Id, "supplychain", JsonConvert.SerializeObject(model), tenantId);
 
                 return Ok(_mapper.Map<SupplyChainViewModel>(fromDb));
             }

@@ -362,7 +362,7 @@ public class ThreatModelController : Controller
         var errors = Validate(d);
 
         // The Id in the body is checked separately from the route Id, and the snapshot below is
-        // taken using the body Id.
+        // taken using the loaded record's Id.
         if (d.Id <= 0)
         {
             return BadRequest("Invalid ID provided for updating the record.");
@@ -392,9 +392,9 @@ public class ThreatModelController : Controller
 
             //TIME TRAVEL CODE
 
-            var newComp = await Get(d.Id);
+            var newComp = await Get(otmThreatModel.Id);
             var timeTravelService = new TimeTravelService(_context, null);
-            await timeTravelService.CreateLinkAsync(strUser, d.Id, "threat-models", JsonConvert.SerializeObject(newComp), tenantId);
+            await timeTravelService.CreateLinkAsync(strUser, otmThreatModel.Id, "threat-models", JsonConvert.SerializeObject(newComp), tenantId);
             
 
             return Ok(_mapper.Map<ThreatModelViewModel>(otmThreatModel));

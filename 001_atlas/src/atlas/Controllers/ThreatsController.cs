@@ -378,9 +378,9 @@ namespace atlas.Controllers
                         await _historyService.CreateAuditLog("threats", t.Id, "Update");
 
                         //Entity to JSON string
-                        ThreatViewModel vm = await Get(d.Id);
+                        ThreatViewModel vm = await Get(t.Id);
                         TimeTravelService tt = new TimeTravelService(_context, null);
-                        await tt.CreateLinkAsync(strUser, d.Id, "threats", JsonConvert.SerializeObject(vm), (int)tenantId);
+                        await tt.CreateLinkAsync(strUser, t.Id, "threats", JsonConvert.SerializeObject(vm), (int)tenantId);
 
                         return Ok(_mapper.Map<ThreatViewModel>(t));
                     }

@@ -89,12 +89,12 @@ namespace atlas.Services
 
             // Get reloads through the RBAC-filtered query, so it returns null when the caller
             // cannot see the project. That null is what gets serialised into the snapshot.
-            var x = await Get(d.Id, cancellationToken);
+            var x = await Get(p.Id, cancellationToken);
 
             // The snapshot is stored as JSON of the view model, keyed by user, project id and
             // tenant.
             var MyTimeTravelService = new TimeTravelService(_context, null);
-            await MyTimeTravelService.CreateLinkAsync(strUser, d.Id, "projects", JsonConvert.SerializeObject(x), tenantId);
+            await MyTimeTravelService.CreateLinkAsync(strUser, p.Id, "projects", JsonConvert.SerializeObject(x), tenantId);
             
             return _mapper.Map<ProjectViewModel>(p);
         }

@@ -371,10 +371,10 @@ namespace atlas.Services
 
             await _historyService.CreateAuditLog("securityplans", r.Id, "Update");
 
-            var objectAfter = await Get(d.Id, cancellationToken);
+            var objectAfter = await Get(r.Id, cancellationToken);
 
             var tt = new TimeTravelService(_context);
-            await tt.CreateLinkAsync(strUser, d.Id, "securityplans", Newtonsoft.Json.JsonConvert.SerializeObject(objectAfter), tenantId, cancellationToken);
+            await tt.CreateLinkAsync(strUser, r.Id, "securityplans", Newtonsoft.Json.JsonConvert.SerializeObject(objectAfter), tenantId, cancellationToken);
 
 
 
