@@ -80,7 +80,7 @@ namespace atlas.Controllers
             }
             var newComment = new comments
             {
-                UserId = comment.UserId,
+                UserId = _requestContext.UserId!,
                 Comment = comment.Comment,
                 CommentDate = DateTime.UtcNow,
                 PartId = comment.PartId,
@@ -107,13 +107,14 @@ namespace atlas.Controllers
             var comment = await _atlasDataRepository.Read<comments>()
                 .Where(x => x.TenantsId == _requestContext.TenantId)
                 .Where(x => x.Id == c.Id)
+                .Where(x => x.UserId == _requestContext.UserId)
                 .OrderBy(x => x.Id).FirstOrDefaultAsync();
             if (comment == null)
             {
                 return NotFound();
             }
 
-            comment.UserId = c.UserId;
+            comment.UserId = _requestContext.UserId!;
             comment.Comment = c.Comment;
             comment.CommentDate = DateTime.UtcNow;
             comment.PartId = c.PartId;
@@ -154,7 +155,7 @@ namespace atlas.Controllers
             {
                 var newComment = new comments
                 {
-                    UserId = comment.UserId,
+                    UserId = _requestContext.UserId!,
                     Comment = comment.Comment,
                     CommentDate = DateTime.UtcNow,
                     PartId = comment.PartId,
