@@ -790,7 +790,7 @@ namespace atlas.Controllers
         [Route("filterUsers/{intTenant}/{strSearch}/{bActive}/{strSortBy}/{strDirection}/{intPage}/{intPageSize}")]
         public async Task<ListView<UserViewModel>> Filter(int intTenant, string? strSearch, bool bActive, string? strSortBy, string? strDirection, int intPage, int intPageSize, CancellationToken cancellationToken)
         {
-            strSearch = WebUtility.UrlDecode(strSearch);
+            strSearch = WebUtility.UrlDecode(strSearch)?.ToLower();
             strSortBy = WebUtility.UrlDecode(strSortBy);
             strDirection = WebUtility.UrlDecode(strDirection);
             if (User.Identity?.Name != "admin")

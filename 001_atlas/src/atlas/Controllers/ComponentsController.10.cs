@@ -36,9 +36,9 @@ namespace atlas.Controllers
             // default.
             if (strSearch != "undefined")
                 _tasks = _tasks.Where(t =>
-                    t.Title.ToLower().Contains(strSearch) == true ||
+                    t.Title.ToLower().Contains(strSearch.ToLower()) == true ||
                     t.Id.ToString().Contains(strSearch) == true ||
-                    t.ComponentType.ToLower().Contains(strSearch) == true
+                    t.ComponentType.ToLower().Contains(strSearch.ToLower()) == true
                 );
 
             // This count is taken before paging, so it is the total number of matches across all

@@ -24,7 +24,7 @@ namespace atlas.Controllers
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity!.Name!);
 
             // Fix url encoding
-            strSearch = System.Net.WebUtility.UrlDecode(strSearch);
+            strSearch = System.Net.WebUtility.UrlDecode(strSearch).ToLower();
             // Owner is not decoded, unlike the other text filters.
             strStatus = System.Net.WebUtility.UrlDecode(strStatus);
             strType = System.Net.WebUtility.UrlDecode(strType);
@@ -36,7 +36,7 @@ namespace atlas.Controllers
             // including an empty string, is applied.
             if (strSearch != "undefined")
             {
-                // Only the column is lowercased, so a search term with capitals will not match.
+                // The column and the search term are both lowercased.
                 query = query.Where(t => t.Title.ToLower().Contains(strSearch) ||
                                         t.Scope.ToLower().Contains(strSearch) ||
                                         t.ContractNumber.ToLower().Contains(strSearch) ||

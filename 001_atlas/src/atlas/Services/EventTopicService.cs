@@ -62,13 +62,13 @@ namespace atlas.Services
         {
             // Inputs arrive URL-encoded, so they are decoded before comparison, e.g. "topic%20a"
             // becomes "topic a".
-            strSearch = System.Net.WebUtility.UrlDecode(strSearch);
+            strSearch = System.Net.WebUtility.UrlDecode(strSearch).ToLower();
             strSortBy = System.Net.WebUtility.UrlDecode(strSortBy);
             strDirection = System.Net.WebUtility.UrlDecode(strDirection);
 
             IEnumerable<EventTopics> otherWebhookTopics = _eventTopics;
-            // The literal "undefined" means no search filter. Fields are lowercased before
-            // matching but the search text is not, so an uppercase search term matches nothing.
+            // The literal "undefined" means no search filter. Fields and the search text are
+            // lowercased before matching.
             if (strSearch != "undefined")
             {
                 otherWebhookTopics = otherWebhookTopics.Where(t => (t.TopicDescription != null &&

@@ -18,13 +18,12 @@ namespace atlas.Services
 
             // Decoded here so the search text matches stored values rather than its URL-encoded
             // form.
-            strSearch = System.Net.WebUtility.UrlDecode(strSearch);
+            strSearch = System.Net.WebUtility.UrlDecode(strSearch).ToLower();
 
             projects = projects.AsNoTracking().Where(x => x.TenantsId == tenantId).AsQueryable();
             if (strSearch != "undefined")
             {
-                // Only the title and OtherID are lowercased, so a search with uppercase letters
-                // matches neither of them.
+                // The title, OtherID and the search term are lowercased, so case does not matter.
                 projects = projects.Where(t => t.Title.ToLower().Contains(strSearch) || t.Id.ToString().Contains(strSearch) || t.OtherID.ToLower().Contains(strSearch));
             }
             if (strOwner != "undefined")

@@ -22,14 +22,13 @@ namespace atlas.Services {
             var rawCfs = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
 
             var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-            strSearch = WebUtility.UrlDecode(strSearch);
+            strSearch = WebUtility.UrlDecode(strSearch).ToLower();
             IQueryable<security_plans> instanceContext = rawCfs.AsNoTracking().Where(x => x.TenantsId == tenantId).AsQueryable();
             if (intId != 0) {
                 instanceContext = instanceContext.Where(t => t.Id == intId);
             }
-            // The literal "undefined" means no search was given. The term is matched as it arrives
-            // against lower-cased names and identifiers, so a term with capitals matches no name
-            // or identifier text.
+            // The literal "undefined" means no search was given. The term is lower-cased, like the
+            // names and identifiers it is matched against.
             if (strSearch != "undefined") {
                 instanceContext = instanceContext.Where(t => t.SystemName.ToLower().Contains(strSearch) == true || t.Id.ToString().Contains(strSearch) == true || t.OtherIdentifier.ToLower().Contains(strSearch) == true);
             }

@@ -303,7 +303,7 @@ namespace Atlas.Application.Services
 
         public async Task<FilteredFilesResult> Filter(int intParentId, string strModule, string strSearch, string strSortBy, string strDirection, int intPage, int intPageSize)
         {
-            strSearch = WebUtility.UrlDecode(strSearch);
+            strSearch = WebUtility.UrlDecode(strSearch).ToLower();
             strModule = WebUtility.UrlDecode(strModule);
             strSortBy = WebUtility.UrlDecode(strSortBy);
             strDirection = WebUtility.UrlDecode(strDirection);
