@@ -74,6 +74,10 @@ public partial class ComponentsController : Controller
         var allEvidenceList = await _componentService.GetAssociatedEvidence(ciList, "componentId", tenantId);
 
         var comp = await db.AsNoTracking().Where(x => x.Id == intID).ToListAsync();
+        if (comp.FirstOrDefault() == null)
+        {
+            return NotFound();
+        }
         // Collects the titles of every visible component whose title begins with this component's
         // ComponentType. The titles are returned as one comma-separated string.
         var lstName = await db.AsNoTracking().Where(x => x.Title.StartsWith(comp.FirstOrDefault().ComponentType)).Select(x => x.Title).ToListAsync();
@@ -382,7 +386,7 @@ public partial class ComponentsController : Controller
             var lstAssignment = lstGroup.Select(o => new
             {
                 o.Title,
-                o.Status,
+                Status = o.ComponentStatus,
                 o.Reference
             }).GroupBy(x => x.Status).Select(x => new { Status = x.Key, Count = x.Count() })
                 .ToList();
@@ -393,37 +397,39 @@ public partial class ComponentsController : Controller
 
             var lstDecommissionStatus = lstAssignment.Where(x => x.Status == "Closed").ToList();
 
+            var lstLabels = lstIMP.Select(x => x.dt).Distinct().ToList();
+
             objComponents = new
             {
                 datasets = new
                 {
                     passDatasets = new
                     {
-                        data = lstPass.Select(x => new object[]
+                        data = lstLabels.Select(l => new object[]
                         {
-                            x.cnt
+                            lstPass.Where(x => x.dt == l).Sum(x => x.cnt)
                         }).ToList(),
                         backgroundColor = "#4e73df", label = "Passed", label1 = "Pass", label2 = "Pass"
                     },
                     partialPassDatasets = new
                     {
-                        data = lstPartialPass.Select(x => new object[]
+                        data = lstLabels.Select(l => new object[]
                         {
-                            x.cnt
+                            lstPartialPass.Where(x => x.dt == l).Sum(x => x.cnt)
                         }).ToList(),
                         backgroundColor = "orange", label = "Partial Pass", label1 = "Partial Pass",
                         label2 = "Partial Pass"
                     },
                     failDatasets = new
                     {
-                        data = lstFail.Select(x => new object[]
+                        data = lstLabels.Select(l => new object[]
                         {
-                            x.cnt
+                            lstFail.Where(x => x.dt == l).Sum(x => x.cnt)
                         }).ToList(),
                         backgroundColor = "#e74a3b", label = "Failed", label1 = "Fail", label2 = "Fail"
                     }
                 },
-                labels = lstPass.Select(x => x.dt).ToList(),
+                labels = lstLabels,
                 yearDropdown = lstYear,
                 selectedYear = intYear,
                 systemStatusDatasets = lstSystemStatus,
