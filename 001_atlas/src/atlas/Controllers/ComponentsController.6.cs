@@ -35,9 +35,13 @@ public partial class ComponentsController : Controller
         // sequence.
         var remediationTasks = new List<object>();
         //get remediation taks
+        var issueIds = await _rbacService.FindByUser<issues>(User.Identity.Name, cancellationToken)
+            .AsNoTracking()
+            .Where(x => x.ComponentId == intId && x.Status != "Closed" && x.Status != "Cancelled")
+            .Select(x => x.Id).ToListAsync(cancellationToken: cancellationToken);
         var tasks = await _rbacService.FindByUser<tasks>(User.Identity.Name, cancellationToken)
             .AsNoTracking()
-            .Where(x => x.parentId == intId &&
+            .Where(x => issueIds.Contains((int)x.parentId) &&
                         x.parentModule == "issues").ToListAsync(cancellationToken: cancellationToken);
         foreach (var task in tasks)
         {
