@@ -21,6 +21,11 @@ namespace atlas.Controllers
                 .OrderBy(x => x.Id)
                 .FirstOrDefaultAsync();
 
+            if (component == null)
+            {
+                return NotFound();
+            }
+
             // Select stakeholders in the user tenant only, avoid information disclosure on this
             var stakeholders = await _context.Stakeholders.AsNoTracking()
                 .Where(t => t.ParentId == intID && t.ParentModule == "components" && t.TenantsId == tenantId)
