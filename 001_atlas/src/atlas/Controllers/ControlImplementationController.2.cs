@@ -39,17 +39,17 @@ namespace atlas.Controllers
                     .Query(s => s.Include(ci => ci.ControlImplementations))
                     .Where(s => s.ControlId == spc.ControlId).SelectMany(b => b.ControlImplementations)
                         .Where(t => t.ParentModule == "securityplans" && t.Archived == false)
-                    .SelectMany(b => b.ControlImplementationPolicies);
+                    .SelectMany(b => b.ControlImplementationPolicies, (ci, cip) => new { ci, cip });
 
-                foreach (ControlImplementationPolicy cip in controlimplementationpolicies1)
+                foreach (var p in controlimplementationpolicies1)
                 {
                     ls.Inheritance.Add(new Inheritance()
                     {
                         InstitutionID = intSecurityPlan,  //a hack to use an empty, named property for the security plan Id
-                        ID = cip.ControlImplementationId,
-                        ImplementationStatusColor = spc.Control.ControlImplementations.FirstOrDefault().Status,
-                        Phone = spc.Control.ControlImplementations.FirstOrDefault().CoImplementedById,
-                        Email = spc.Control.ControlImplementations.FirstOrDefault().CoSecurityControlProvider,
+                        ID = p.cip.ControlImplementationId,
+                        ImplementationStatusColor = p.ci.Status,
+                        Phone = p.ci.CoImplementedById,
+                        Email = p.ci.CoSecurityControlProvider,
                         ControlID = spc.ControlId,
                         ControlTitle = spc.Control.Title,
                         CreationDateTime = spc.Control.DateCreated,
@@ -68,7 +68,7 @@ namespace atlas.Controllers
                     .Where(t => t.DateLastAssessed > DateTime.Now.AddDays(-60) || t.Archived == true)
                     .ToListAsync();
 
-                if (controlImplementations.Count <= 0)
+                if (spc.ParentControl != null && controlImplementations.Count <= 0)
                     ls.Inheritance.Add(new Inheritance()
                     {
                         InstitutionID = intSecurityPlan,  //a hack to use an empty, named property for the security plan Id
