@@ -291,8 +291,8 @@ namespace atlas.Controllers
         }
 
         /// <summary>
-        /// strField and strValue are bound from the route but not used. The result is the same as
-        /// GetAllAssetControlsByComponent.
+        /// Returns the asset controls of the component whose strField value, as text, equals
+        /// strValue.
         /// </summary>
         [HttpGet("/api/controlImplementation/drilldownAssetControlsByComponent/{componentId}/{strField}/{strValue}")]
         [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, ReadOnly")]
@@ -307,6 +307,8 @@ namespace atlas.Controllers
                 .Include(x => x.ControlOwner).Include(x => x.Control).Include(x => x.Parameters).Include(x => x.CreatedBy)
                     .Include(x => x.LastUpdatedBy)
                 .Where(x => x.ParentModule == "componentAssets" && x.ParentId == componentId).ToListAsync();
+
+            lstAssetControl = lstAssetControl.Where(x => GetMemberPathValue(x, strField) == strValue).ToList();
 
             List<ControlImplementationViewModel> lstResult = _mapper.Map<List<ControlImplementationViewModel>>(lstAssetControl);
 
@@ -415,6 +417,20 @@ namespace atlas.Controllers
             }
 
             return true;
+        }
+
+        private static string? GetMemberPathValue(object? obj, string path)
+        {
+            foreach (string part in path.Split('.'))
+            {
+                if (obj == null)
+                {
+                    return null;
+                }
+                obj = obj.GetType().GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(obj);
+            }
+
+            return obj?.ToString();
         }
 
         [ApiExplorerSettings(IgnoreApi = true)]
