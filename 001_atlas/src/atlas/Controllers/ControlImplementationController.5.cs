@@ -250,8 +250,9 @@ namespace atlas.Controllers
                 {
                     dataArr[intCount] = new object[]
                     {
-                        families.Select(x => x.ObjectiveReference as string).
-                            Where(x => x.Contains(str)).ToList().Count()
+                        families.Where(x => (x.ObjectiveReference as string).Split("-")[0] == str && x.Status == "Fully Implemented").Count(),
+                        families.Where(x => (x.ObjectiveReference as string).Split("-")[0] == str && x.Status == "Partially Implemented").Count(),
+                        families.Where(x => (x.ObjectiveReference as string).Split("-")[0] == str && x.Status == "Not Implemented").Count()
                     };
                     intCount++;
                 }
@@ -356,17 +357,17 @@ namespace atlas.Controllers
                     {
                         new object[] {
                             assessments
-                            .Select(x => x.Responsibility as string)
+                            .Select(x => x.Status as string)
                                 .ToList().Where(x => x == "Fully Implemented")
                                 .Select(x => (object?)x)
                                 .ToArray().Length,
                             assessments
-                                .Select(x => x.Responsibility as string)
+                                .Select(x => x.Status as string)
                                 .ToList().Where(x => x == "Partially Implemented")
                                 .Select(x => (object?)x)
                                 .ToArray().Length,
                             assessments
-                                .Select(x => x.Responsibility as string)
+                                .Select(x => x.Status as string)
                                 .ToList().Where(x => x == "Not Implemented")
                                 .Select(x => (object?)x)
                                 .ToArray().Length
@@ -486,7 +487,7 @@ namespace atlas.Controllers
             // Open the Word and Excel files to be merged and handed
             // off to the DataMerge method as a Stream object.
             using var wordStream = System.IO.File.Open(strExecutingAssemblyFolder
-                + @"/docs/sspUsing.docx", System.IO.FileMode.Open);
+                + @"/docs/sspUsing.docx", System.IO.FileMode.Open, System.IO.FileAccess.Read, System.IO.FileShare.Read);
 
             // Create a dynamically expandable
             // object to hold your data field/value pairs.
