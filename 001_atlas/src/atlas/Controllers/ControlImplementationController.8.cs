@@ -65,6 +65,11 @@ namespace atlas.Controllers
 				.Select(h => h.foo)
 				.FirstOrDefaultAsync();
 
+			if (foo == null)
+			{
+				return NotFound();
+			}
+
 			// Map primary and include properties to response objects (structures used to return query results to the caller)
 			var data = _mapper.Map<ControlImplementationViewModel>(implementation);
 			var riskList = _mapper.Map<List<RiskViewModel>>(foo.Risks);
