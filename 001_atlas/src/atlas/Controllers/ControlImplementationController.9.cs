@@ -264,6 +264,12 @@ namespace atlas.Controllers
                 // The count is taken after all filters but before paging, so totalElements covers
                 // every matching row, not just the page returned.
                 var total = await query.CountAsync();
+
+                // A pageSize of 0 means "everything in one page". It has to be set before paging
+                // and before the totalPages division below, which both use it.
+                if(s.pageSize == 0) s.pageSize = total;
+
+                query = query.Page(s.currentPage, s.pageSize);
                 var projectedQuery = query.Select(s => new
                 {
                     s.Id,
@@ -294,11 +300,6 @@ namespace atlas.Controllers
                     itemIndicator = ""
                 });
 
-                // A pageSize of 0 means "everything in one page". It has to be set before paging
-                // and before the totalPages division below, which both use it.
-                if(s.pageSize == 0) s.pageSize = total;
-
-                query = query.Page(s.currentPage, s.pageSize);
                 // Page 1 measures against the current time. Later pages measure against the
                 // AssessmentStartDate of the first row of this page, after the rows are reordered
                 // by the status rule below. Null dates on those rows are replaced with now.
@@ -320,6 +321,11 @@ namespace atlas.Controllers
                     // "Complete" searches and AssessmentStartDate otherwise. If the item is 2.5
                     // days after dateDef, startsIn is 2.5. If it is 1.5 days before, startsIn is
                     // -1.5.
+                    if(s.status == "Complete" ? r.AssessmentDate == null : r.AssessmentStartDate == null)
+                    {
+                        data.Add(r);
+                        continue;
+                    }
                     if(s.status == "Complete") s.startsIn = (r.AssessmentDate! - s.dateDef).Value.TotalDays;
                                         else s.startsIn = (r.AssessmentStartDate! - s.dateDef).Value.TotalDays;
 
