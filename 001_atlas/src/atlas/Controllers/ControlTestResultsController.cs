@@ -87,7 +87,8 @@ public class ControlTestResultsController : Controller
             .Include(t => t.LastUpdatedBy)
             .Include(t => t.AssessedBy)
             .Where(x => x.TenantsId == tenantId && x.ParentTestId == intID)
-            .SingleOrDefault();
+            .OrderByDescending(x => x.Id)
+            .FirstOrDefault();
 
         if (createdControlTestResult == null)
             return NotFound();
@@ -197,7 +198,7 @@ public class ControlTestResultsController : Controller
     {
         if (!ModelState.IsValid) return BadRequest(ModelState);
 
-        if (d.Id <= 0) 
+        if (ID <= 0) 
         { 
             return BadRequest("Invalid ID provided for updating the record.");
         }
