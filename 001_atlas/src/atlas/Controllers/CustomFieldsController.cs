@@ -79,7 +79,7 @@ namespace atlas.Controllers
         {
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
             var customField = await customFieldsService.GetCustomField(customFieldId);
-            if (customField == null)
+            if (customField == null || customField.TenantsId != tenantId)
             {
                 return NotFound();
             }
