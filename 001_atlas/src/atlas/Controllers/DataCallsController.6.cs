@@ -62,9 +62,9 @@ namespace atlas.Controllers
             IQueryable<datacalls> query = _rbacService.FindByUser<datacalls>(User.Identity.Name);
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             // Includes everything due up to the current UTC time, oldest due first, and leaves out
-            // Closed and Cancelled.
+            // Completed, Closed and Cancelled.
             return query.AsNoTracking()
-                .Where(x => x.TenantsId == tenantId && x.DateDue <= DateTime.UtcNow && x.Status != "Closed" && x.Status != "Cancelled")
+                .Where(x => x.TenantsId == tenantId && x.DateDue <= DateTime.UtcNow && x.Status != "Completed" && x.Status != "Closed" && x.Status != "Cancelled")
                 .Select(x => new
                 {
                     Title = x.Title,
@@ -88,7 +88,7 @@ namespace atlas.Controllers
             // The window starts after midnight today and ends at midnight 30 days on. For example,
             // if today is 1 June, it runs through 1 July 00:00.
             return query.AsNoTracking()
-                .Where(x => x.TenantsId == tenantId && x.DateDue > DateTime.Today && x.DateDue <= DateTime.Today.AddDays(30) && x.Status != "Closed" && x.Status != "Cancelled")
+                .Where(x => x.TenantsId == tenantId && x.DateDue > DateTime.Today && x.DateDue <= DateTime.Today.AddDays(30) && x.Status != "Completed" && x.Status != "Closed" && x.Status != "Cancelled")
                 .Select(x => new
                 {
                     Title = x.Title,
