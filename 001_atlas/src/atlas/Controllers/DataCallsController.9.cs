@@ -33,7 +33,7 @@ namespace atlas.Controllers
 
             // Cancelled and Completed requests are excluded. A null DateDue fails the <=
             // comparison, so undated requests never appear. Results are sorted soonest due first.
-            return await query.Include(x => x.DataCallLead).AsNoTracking().Where(x => x.TenantsId == intTenant && x.CreatedById == strUserId).Where(x => x.Status != "Cancelled" && x.Status != "Completed").Where(d => d.DateDue <= DateTime.Today.AddDays(intDays)).Select(x => new pk<string, int, string, string, DateTime?, string, DateTime?, string>(x.UUID, x.Id, x.Title, x.DataCallLead.FirstName + " " + x.DataCallLead.LastName, x.DateDue, x.CreatedBy.FirstName + " " + x.CreatedBy.LastName, x.DateCreated, x.Status)).OrderBy(x => x.DateDue).ToListAsync();
+            return await query.Include(x => x.DataCallLead).AsNoTracking().Where(x => x.TenantsId == intTenant && x.CreatedById == strUserId).Where(x => x.Status != "Cancelled" && x.Status != "Completed").Where(d => d.DateDue <= DateTime.Today.AddDays(intDays)).OrderBy(x => x.DateDue).Select(x => new pk<string, int, string, string, DateTime?, string, DateTime?, string>(x.UUID, x.Id, x.Title, x.DataCallLead.FirstName + " " + x.DataCallLead.LastName, x.DateDue, x.CreatedBy.FirstName + " " + x.CreatedBy.LastName, x.DateCreated, x.Status)).ToListAsync();
         }
 
     }
