@@ -55,9 +55,10 @@ public partial class DataCallsController : Controller
     [Authorize(Roles = "Administrator, GeneralUser, Manager, DataCallUser, ReadOnly")]
     public async Task<object> UserOpenItemsDays(string strUserId, int intDays)
     {
-        // The count is evaluated per user row but does not depend on u, so every user gets the
-        // same count, for lead strUserId, within the caller's visible set.
+        // Only the requested user is selected, with the count for lead strUserId within the
+        // caller's visible set.
         var outterQuery = from u in _context.Users
+                          where u.Id == strUserId
                           select new
                           {
                               //if there is a date between the current day and the previously specified number of days,
@@ -177,12 +178,12 @@ public partial class DataCallsController : Controller
 
         int tenantId = await _userSvc.GetUserTenantByUserName(base.User.Identity.Name);
 
-        // The upcoming window's start is the last of days 0..6 from now, so six days ahead,
-        // keeping the current time of day.
-        var nextWeekBegin = (from x in Enumerable.Range(0, 7) select System.DateTime.Now.AddDays(x)).Last().ToString();
-        // Range(7, 14) yields fourteen values 7..20, so the window's end is twenty days ahead, not
-        // fourteen; both bounds round-trip through strings and are parsed back inside the query.
-        var nextWeekEnd = (from x in Enumerable.Range(7, 14) select System.DateTime.Now.AddDays(x)).Last().ToString();
+        // The upcoming window's start is the first of days 0..6 from now, so the current time
+        // of day today.
+        var nextWeekBegin = (from x in Enumerable.Range(0, 7) select System.DateTime.Now.AddDays(x)).First().ToString();
+        // The window's end is the first of Range(7, 14), so seven days ahead; both bounds
+        // round-trip through strings and are parsed back inside the query.
+        var nextWeekEnd = (from x in Enumerable.Range(7, 14) select System.DateTime.Now.AddDays(x)).First().ToString();
 
         var query = db.AsNoTracking()
             .Include(x => x.Facility)
