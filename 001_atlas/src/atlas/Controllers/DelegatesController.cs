@@ -36,6 +36,14 @@ namespace atlas.Controllers
             var strName = User.Identity.Name;
             var tenantId = await userSvc.GetUserTenantByUserName(strName);
 
+            var isAdmin = userSvc.IsUserInRole(User.Identity, "Administrator");
+            var strCurrentUser = await userSvc.GetUserIdByUserName(strName);
+
+            if (!isAdmin && strUser != strCurrentUser)
+            {
+                return Enumerable.Empty<DelegateViewModel>();
+            }
+
             // Rows are filtered by the caller's tenant and by strUser, which comes straight from
             // the route.
             var l = await context.Delegates.AsNoTracking()
