@@ -24,7 +24,7 @@ using IAssessmentService = Atlas.Application.Interfaces.IAssessmentService;
 
 namespace atlas.Controllers
 {
-    [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser")]
+    [Authorize]
     [Route("/api/documents")]
     public class DocumentsController : Controller
     {
@@ -67,6 +67,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet("sspExport/{module}/{intId}/{type}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser")]
         public async Task<ActionResult<bool>> ExportSsp(string module, int intId, string type, [FromQuery] string options, [FromQuery] string version, CancellationToken cancellationToken)
         {
             if (!ModelState.IsValid)
@@ -125,6 +126,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet("oscalExport/{module}/{intId}/{format}/{type}/{exportOptions?}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser")]
         public async Task<ActionResult<bool>> OscalExport(string module, int intId, string format, string type, CancellationToken cancellationToken, string exportOptions = null)
         {
             try
@@ -173,6 +175,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet("componentExport/{module}/{intId}/{relatedId}/{type}/{exportOptions?}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser")]
         public async Task<ActionResult<bool>> ExportComponent(string module, int intId, string type, int relatedId, CancellationToken cancellationToken, string exportOptions = null)
         {
             try
@@ -201,6 +204,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet("sapSarExport/{module}/{intId}/{relatedModule}/{relatedId}/{type}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser")]
         public async Task<ActionResult<bool>> ExportSapSar(string module, int intId, int relatedId, string relatedModule, string type, CancellationToken cancellationToken, string exportOptions = null, string version = null)
         {
             // Only allow export types of sar and fedrampsap
