@@ -363,15 +363,20 @@ namespace atlas.Controllers
             }
             catch (DbUpdateException ex)
             {
-                // The 400 response depends on an exact match with the service's message text.
-                // Rewording that message in the service turns the response into a 404 without any
-                // compile error.
+                // The 400 and 404 responses depend on an exact match with the service's message
+                // text. Rewording that message in the service turns the response into a generic
+                // problem response without any compile error.
                 string strException = ex.Message;
                 if (strException == "Evidence Id not valid for update")
                 {
                     return BadRequest("Invalid ID provided for deleting the record.");
                 }
-                return NotFound("Evidence not found");
+                if (strException == "Evidence not found in database")
+                {
+                    return NotFound("Evidence not found");
+                }
+                _logger.LogError(ex, "Error in EvidenceController.Delete");
+                return Problem(ex.Message, "", 400, "", "");
             }
             catch (Exception ex)
             {
