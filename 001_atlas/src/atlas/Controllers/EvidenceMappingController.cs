@@ -193,7 +193,8 @@ namespace atlas.Controllers
             }
 
             // uniqueness check
-            EvidenceMapping item = _context.EvidenceMapping.Where(x => x.MappedID == ex.MappedID && x.EvidenceID == ex.EvidenceID).FirstOrDefault();
+            int tenantId = _userSvc.GetUserTenantByUserName(User.Identity.Name).GetAwaiter().GetResult();
+            EvidenceMapping item = _context.EvidenceMapping.Where(x => x.TenantsId == tenantId && x.MappingType == ex.MappingType && x.MappedID == ex.MappedID && x.EvidenceID == ex.EvidenceID).FirstOrDefault();
             if (item != null)
             {
                 errors += "Duplicate record exists.\n";
