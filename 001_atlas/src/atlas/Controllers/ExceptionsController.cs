@@ -388,8 +388,8 @@ namespace atlas.Controllers
             var strMessage = Validate(d);
 
             // The body id must be positive, but it is not compared with the route id; the record
-            // changed is the one loaded by the route id, while the snapshot and history link below
-            // use d.Id.
+            // changed is the one loaded by the route id, and the snapshot and history link below
+            // use that record's id.
             if (d.Id <= 0)
             {
                 return BadRequest("Invalid ID provided for updating the record.");
@@ -413,8 +413,9 @@ namespace atlas.Controllers
                 item.Status = d.Status;
                 item.DateApproved = d.DateApproved;
                 item.ExpirationDate = d.ExpirationDate;
-                // Unlike Create, a facility id of 0 is stored as given here.
+                // As in Create, a facility id of 0 is stored as null.
                 item.FacilityId = d.FacilityId;
+                if (item.FacilityId == 0) { item.FacilityId = null; }
                 item.OrgId = d.OrgId;
 
 
@@ -424,9 +425,9 @@ namespace atlas.Controllers
                 await _historyService.CreateAuditLog("exceptions", item.Id, "Update");
 
                 //Time Travel
-                var newData = await Get(d.Id);
+                var newData = await Get(item.Id);
                 var tt = new TimeTravelService(_context);
-                await tt.CreateLinkAsync(strUser, d.Id, "exceptions", JsonConvert.SerializeObject(newData), tenantId);
+                await tt.CreateLinkAsync(strUser, item.Id, "exceptions", JsonConvert.SerializeObject(newData), tenantId);
 
                 return Ok(_mapper.Map<ExceptionViewModel>(item));
             }
@@ -749,7 +750,6 @@ namespace atlas.Controllers
             var query = records
                              .AsNoTracking()
                              .Where(ex => (ex.DateApproved.Value.Year == intYear || ex.DateSubmitted.Value.Year == intYear || ex.ExpirationDate.Value.Year == intYear)
-                                && ex.ExpirationDate != null
                                 && ex.TenantsId == tenantId)
                              .Select(x => new
                              {
@@ -761,7 +761,7 @@ namespace atlas.Controllers
 
             //Get Exception Expirations Graph Data
             var expirationData = query
-                        .Where(ex => ex.ExpirationDate.Value.Year == intYear)
+                        .Where(ex => ex.ExpirationDate != null && ex.ExpirationDate.Value.Year == intYear)
                         .GroupBy(d => new { Month = d.ExpirationDate.Value.Month, Year = d.ExpirationDate.Value.Year })
                         .Select(d => new
                         {
@@ -772,7 +772,7 @@ namespace atlas.Controllers
 
             //Get Exception Approvals Graph Data
             var approvalData = query
-                        .Where(ex => ex.ApprovalDate.Value.Year == intYear)
+                        .Where(ex => ex.ApprovalDate != null && ex.ApprovalDate.Value.Year == intYear)
                         .GroupBy(d => new { Month = d.ApprovalDate.Value.Month, Year = d.ApprovalDate.Value.Year })
                         .Select(d => new
                         {
