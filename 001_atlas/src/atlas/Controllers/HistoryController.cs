@@ -338,7 +338,7 @@ namespace atlas.Controllers
         {
             var tenantId = _requestContext.TenantId;
             var query = await _context.History.AsNoTracking().Where(t => t.eventDate >= DateTime.Today.AddYears(-1) && t.recordID == intRecord && t.module == strModule).Where(x => x.TenantsId == tenantId).ToListAsync();
-            var config = query.GroupBy(a => new { hour = Convert.ToDateTime(a.eventDate).Hour, year = Convert.ToDateTime(a.eventDate).Year }).Select(r => new { Hour = r.Key.hour, count = r.Count() }).OrderBy(t => t.Hour).ToList();
+            var config = query.GroupBy(a => new { hour = Convert.ToDateTime(a.eventDate).Hour }).Select(r => new { Hour = r.Key.hour, count = r.Count() }).OrderBy(t => t.Hour).ToList();
             return config;
         }
 
