@@ -187,6 +187,7 @@ namespace atlas.Controllers
                 CreatedById = strUser,
                 LastUpdatedById = strUser,
                 Inherited = d.Inherited,
+                ParentObjectiveId = d.ParentObjectiveId,
                 UUID = string.IsNullOrEmpty(d.UUID) ? Guid.NewGuid().ToString() : d.UUID
             };
             context.ImplementationObjectives.Add(s);
