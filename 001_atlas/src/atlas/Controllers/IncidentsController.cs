@@ -484,7 +484,7 @@ namespace atlas.Controllers
 
             string strError = Validate(d);
             // The body Id must be positive, but the record changed is the one found by the route
-            // id. The history snapshot uses d.Id.
+            // id, and the history snapshot uses that record's id.
             if (d.Id > 0)
             {
                 if (strError == string.Empty)
@@ -521,9 +521,9 @@ namespace atlas.Controllers
                     await _context.SaveChangesAsync();
                     //Audit
                     await _historyService.CreateAuditLog("incidents", i.Id, "Update");
-                    var c = await Get(d.Id);
+                    var c = await Get(i.Id);
                     atlas.Services.TimeTravelService t = new atlas.Services.TimeTravelService(_context);
-                    await t.CreateLinkAsync(strUser, d.Id, "incidents", Newtonsoft.Json.JsonConvert.SerializeObject(c), tenantId);
+                    await t.CreateLinkAsync(strUser, i.Id, "incidents", Newtonsoft.Json.JsonConvert.SerializeObject(c), tenantId);
                     return Ok(_mapper.Map<atlas.ViewModels.IncidentViewModel>(i));
                 }
                 else
@@ -655,7 +655,7 @@ namespace atlas.Controllers
             {
                 Maintenance m = new Maintenance(_context);
                 // Related subsystem records are cleaned up before the incident row is removed.
-                int subDelete = m.CleanupSubsystems(id, "exceptions");
+                int subDelete = m.CleanupSubsystems(id, "incidents");
                 _context.Remove(i);
                 await _context.SaveChangesAsync();
                 return Ok(id);
