@@ -139,8 +139,8 @@ namespace atlas.Controllers
                     planIDs.Add((int)i.PlanId);
             }
 
-            var plans = await context.SecurityPlans.AsNoTracking().Where(x => planIDs.Contains(x.Id)).ToListAsync();
-            var policies = await context.Policies.AsNoTracking().Where(x => policyIDs.Contains(x.Id)).ToListAsync();
+            var plans = await context.SecurityPlans.AsNoTracking().Where(x => x.TenantsId == tenantId && planIDs.Contains(x.Id)).ToListAsync();
+            var policies = await context.Policies.AsNoTracking().Where(x => x.TenantsId == tenantId && policyIDs.Contains(x.Id)).ToListAsync();
 
 
             List<object> joined = new List<object>();
