@@ -53,7 +53,7 @@ namespace atlas.Controllers
             }
 
             var intNumOfAllCreatedIssues = dt2.Count;
-            var intNumIssues_Opened = dt2.Count(x => x.Status == "Closed");
+            var intNumIssues_Opened = dt2.Count(x => x.Status != "Closed" && x.Status != "Cancelled");
 
             // Overdue is judged against DateTime.Today, which is local time, while the month and
             // year above use UTC. Near midnight the two can fall on different days.
