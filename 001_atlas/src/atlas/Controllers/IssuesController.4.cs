@@ -286,7 +286,7 @@ namespace atlas.Controllers
 
         [HttpPut]
         [Authorize(Roles = "Administrator")]
-        [Route("updateParentRecord/recordId/assetId")]
+        [Route("updateParentRecord/{recordId}/{assetId}")]
         public async Task<ActionResult<bool>> UpdateRecordParent(int recordId, int assetId, CancellationToken cancellationToken)
         {
             if (!ModelState.IsValid)
