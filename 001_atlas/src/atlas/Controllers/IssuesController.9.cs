@@ -25,7 +25,7 @@ namespace atlas.Controllers
             // The query is read-only and projected, so change tracking is turned off.
             var result = await queryable
                 .AsNoTracking()
-                .Where(t => t.TenantsId == tenantId && t.DueDate.Month == DateTime.Parse(strMonth).Month && t.DueDate.Year == DateTime.Parse(strMonth).Year)
+                .Where(t => t.TenantsId == tenantId && (temporal != "EQUALS" || (t.DueDate.Month == DateTime.Parse(strMonth).Month && t.DueDate.Year == DateTime.Parse(strMonth).Year)))
                 .Select(x => new
                 {
                     x.Title,
