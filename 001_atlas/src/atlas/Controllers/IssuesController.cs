@@ -484,7 +484,7 @@ namespace atlas.Controllers
                         statusList = x.GroupBy(x => x.Status)
                             .Select(p => new
                             {
-                                fullName = p.Select(q => q.IssueOwner.FullName).First(),
+                                fullName = p.Select(q => q.IssueOwner?.FullName).First(),
                                 IssueCount = p.Count(),
                                 status = p.Key
                             })
