@@ -157,6 +157,7 @@ namespace atlas.Controllers
         /// <summary>
         /// Get LDAP members
         /// </summary>
+        [Authorize]
         [HttpGet("getLdapMembers/{tenantId}")]
         public async Task<IActionResult> GetGroupMembers(int tenantId)
         {
@@ -192,6 +193,7 @@ namespace atlas.Controllers
         /// <summary>
         /// Sync LDAP members
         /// </summary>
+        [Authorize]
         [HttpGet("syncLdapMembers/{tenantId}")]
         public async Task<IActionResult> SyncGroupMembers(int tenantId)
         {
