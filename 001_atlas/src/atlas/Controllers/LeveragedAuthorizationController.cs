@@ -204,7 +204,7 @@ namespace atlas.Controllers
 
 		/// <summary>
 		/// Public, but hidden from API docs. Controller is its base class and the method has no
-		/// HTTP attribute, so the hiding applies only to the documentation.
+		/// HTTP attribute, so NonAction keeps it from being routed as an action.
 		/// </summary>
 		[ApiExplorerSettings(IgnoreApi = true)]
 		[NonAction]
