@@ -91,7 +91,7 @@ namespace atlas.Controllers
             // The count is zero only when no IDs are given, because every ID adds a list.
             if (links.Count() == 0)
             {
-                return null;
+                return Ok(links);
             }
 
 
