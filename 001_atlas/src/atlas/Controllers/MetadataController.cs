@@ -206,7 +206,7 @@ namespace atlas.Controllers
         }
 
         // Get Method
-        [Authorize]
+        [Authorize(Roles = "Administrator")]
         [HttpGet]
         [Route("reseed/{strModule}")]
         public async Task<ActionResult<string>> Reseed(string strModule)
@@ -214,6 +214,7 @@ namespace atlas.Controllers
             var intExists = 0;
             var intNew = 0;
             int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
+            string strUser = await _userSvc.GetUserIdByUserName(User.Identity.Name);
 
             string moduleMetadataAsString;
             try
@@ -260,6 +261,11 @@ namespace atlas.Controllers
                     }
                     else
                     {
+                        metadata.TenantsId = tenantId;
+                        metadata.CreatedById = strUser;
+                        metadata.DateCreated = DateTime.UtcNow;
+                        metadata.LastUpdatedById = strUser;
+                        metadata.DateLastUpdated = DateTime.UtcNow;
                         _context.Metadata.Add(metadata);
                         intNew++;
                     }
