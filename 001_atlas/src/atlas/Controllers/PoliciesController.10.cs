@@ -32,7 +32,7 @@ namespace atlas.Controllers
                .Where(x => x.TenantsId == this._requestContext.TenantId);
 
             // The search text arrives URL-encoded and is decoded before matching.
-            strSearch = @WebUtility.UrlDecode(strSearch);
+            strSearch = @WebUtility.UrlDecode(strSearch).ToLower();
             // The literal "undefined" is treated as no search, so every visible policy is listed.
             if (strSearch != "undefined")
             {
@@ -107,7 +107,7 @@ namespace atlas.Controllers
                 returnList.Add(new
                 {
                     pol,
-                    assessmentCount = exceptionList.Count(x => x.PolicyId == pol.Id),
+                    assessmentCount = riskList.Count(x => x.ParentId == pol.Id),
                     policyExceptionCount = exceptionList.Count(x => x.PolicyId == pol.Id),
                     issueCount = issueList.Count(x => x.PolicyId == pol.Id),
                     taskStatusCounts
