@@ -291,7 +291,7 @@ namespace atlas.Controllers
 
             s = Validate(d);
             // The body's Id must be positive even though the record was loaded by the route id.
-            // The body's Id is also the key used for the history snapshot below.
+            // The history snapshot below uses the loaded record's Id.
             if (d.Id <= 0)
             {
                 return BadRequest("Invalid ID provided for updating the record.");
@@ -328,10 +328,10 @@ namespace atlas.Controllers
 
                 // ----------------------------------------------------------------------------------------------------------
                 // record the change to the time travel table so we can reconstruct historical records
-                var ttd = await Get(d.Id);
+                var ttd = await Get(pt.Id);
                 var tt = new TimeTravelService(_context, null);
                 await tt.CreateLinkAsync(strUser,
-                        d.Id,
+                        pt.Id,
                         "policies",
                         JsonConvert.SerializeObject(ttd),
                         tenantId);
