@@ -212,10 +212,22 @@ namespace atlas.Controllers
                 .OrderBy(x => x.Id)
                 .FirstOrDefaultAsync();
 
+            if (policy == null)
+            {
+                Response.StatusCode = StatusCodes.Status404NotFound;
+                return null;
+            }
+
             Stream result;
-            if (policy.PolicyTemplateId != "")
+            if (!string.IsNullOrEmpty(policy.PolicyTemplateId))
             {
                 var policyTemplateFile = await fileStorageService.GetFile(policy.PolicyTemplateId);
+
+                if (policyTemplateFile == null)
+                {
+                    Response.StatusCode = StatusCodes.Status404NotFound;
+                    return null;
+                }
 
                 using (var policyTemplateStreamResult = await fileStorageService.DownloadFile(policyTemplateFile.ParentId, policyTemplateFile.ParentModule, policyTemplateFile.TrustedStorageName, policyTemplateFile.FileHash))
                 {
