@@ -58,8 +58,8 @@ namespace atlas.Controllers
         catch (Exception ex)
         {
             _logger.LogError(ex, "Error in PoliciesController.CheckPolicyTemplateFileExists");
-            // The whole exception object is returned to the caller as the 400 body.
-            return BadRequest(ex); // 400
+            // Only a general message is returned to the caller as the 400 body.
+            return BadRequest("An error occurred while checking the policy template file."); // 400
         }
     }
 
