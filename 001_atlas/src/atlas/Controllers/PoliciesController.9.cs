@@ -40,6 +40,7 @@ namespace atlas.Controllers
         {
             // Matching lowercases both sides, so search ignores case. The null checks let policies
             // with no client area or management system still match on code or title.
+            strSearch ??= string.Empty;
             var policies =  model.ManageInformationService.QueryPolicies().OrderByDescending(x => x.DateCreated).Where(x =>
                 x.Code!.ToLower().Contains(strSearch.ToLower())
                 || x.Title!.ToLower().Contains(strSearch.ToLower())
