@@ -254,8 +254,8 @@ namespace atlas.Controllers
             [FromServices] IRbacService rbacService,
             string strSearch, int intPage, int intPageSize, CancellationToken cancellationToken)
         {
-            // Used only when no RBAC service is present; neither branch filters by tenant here,
-            // unlike the other endpoints.
+            // Used only when no RBAC service is present; either branch is filtered by tenant below,
+            // like the other endpoints.
             var db = _context.policies.Include(p => p.PolicyOwner).Include(p => p.Facility);
 
             IQueryable<policies> data;
@@ -264,13 +264,14 @@ namespace atlas.Controllers
             else
                 data = db.AsQueryable();
 
-            IQueryable<policies> query = data;
+            int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
+            IQueryable<policies> query = data.Where(x => x.TenantsId == tenantId);
 
             // A search on owner name goes through PolicyOwner.FullName, so policies without an
             // owner cannot match a non-empty search.
             if (!string.IsNullOrEmpty(strSearch))
             {
-                query = data.Where(q => q.Title.Contains(strSearch) || q.PolicyOwner.FullName.Contains(strSearch));
+                query = query.Where(q => q.Title.Contains(strSearch) || q.PolicyOwner.FullName.Contains(strSearch));
             }
 
             // The total is counted before paging so the list view can report all matches, not just
@@ -295,7 +296,7 @@ namespace atlas.Controllers
                             {
                                 "owner", new
                                 {
-                                    firstName = record.PolicyOwner.FirstName.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault(),
+                                    firstName = record.PolicyOwner == null || record.PolicyOwner.FirstName == null ? null : record.PolicyOwner.FirstName.Split(new[] { ", " }, StringSplitOptions.RemoveEmptyEntries).FirstOrDefault(),
                                     lastName = record.PolicyOwner.LastName
                                 }
                             }
