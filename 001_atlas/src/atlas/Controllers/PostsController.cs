@@ -63,10 +63,7 @@ namespace atlas.Controllers
             }
             catch
             {
-                return new ListView<object>()
-                {
-                    TotalItems = 10
-                };
+                return new ListView<object>();
             }
         }
         
@@ -345,7 +342,7 @@ namespace atlas.Controllers
             }
             catch (Exception ex)
             {
-                return ex;
+                return StatusCode(StatusCodes.Status500InternalServerError);
             }
         }
     }
