@@ -112,7 +112,7 @@ namespace atlas.Controllers
         {
             var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
 
-            IQueryable<profiles> query = context.profiles.AsNoTracking().Where(d => context.ProfileLinks.Where(d => d.ParentModule == parentModule && d.ParentId == intId && d.TenantsId == tenantId).Select(q => q.ProfileId).Contains(d.Id));
+            IQueryable<profiles> query = context.profiles.AsNoTracking().Where(d => context.ProfileLinks.Where(d => d.ParentModule == parentModule && d.ParentId == intId && d.TenantsId == tenantId).Select(q => q.ProfileId).Contains(d.Id) && d.TenantsId == tenantId);
 
             var results = await query
                 .OrderBy(d => d.LastName)
