@@ -1,6 +1,8 @@
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
+using Atlas.ServiceContracts;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using atlas.ViewModels;
 
@@ -9,15 +11,21 @@ namespace atlas.Controllers;
 /// <summary>
 /// Controller for managing and retrieving push notifications.
 /// </summary>
+[Authorize]
 [Route("/api/pushNotifications")]
 public class PushNotificationsController : Controller
 {
     private readonly IPushNotificationService _pushNotificationService;
+    private readonly IUserService _userService;
 
-    public PushNotificationsController(IPushNotificationService pushNotificationService)
+    public PushNotificationsController(IPushNotificationService pushNotificationService, IUserService userService)
     {
         _pushNotificationService = pushNotificationService;
+        _userService = userService;
     }
+
+    // A user reads and dismisses only the notifications addressed to them.
+    private async Task<bool> IsCaller(string? userId) => userId == await _userService.GetUserIdByUserName(User.Identity!.Name!);
 
     /// <summary>
     /// Creates a new push notification with the specified details.
@@ -43,7 +51,7 @@ public class PushNotificationsController : Controller
         if (!ModelState.IsValid)
             return BadRequest(ModelState);
         var notification = await _pushNotificationService.GetNotificationByIdAsync(notificationId);
-        if (notification == null)
+        if (notification == null || !await IsCaller(notification.UserId))
             return NotFound();
         return Ok(notification);
     }
@@ -54,8 +62,10 @@ public class PushNotificationsController : Controller
     /// <param name="userId">The unique identifier of the user.</param>
     /// <returns>Returns the count of unread push notifications for the specified user.</returns>
     [HttpGet("/api/pushNotifications/unreadCountByUser/{userId}")]
-    public async Task<int> GetUnreadCountByUser(string userId)
+    public async Task<ActionResult<int>> GetUnreadCountByUser(string userId)
     {
+        if (!await IsCaller(userId))
+            return Forbid();
         return await _pushNotificationService.GetUnreadCountByUserAsync(userId);
     }
 
@@ -67,6 +77,8 @@ public class PushNotificationsController : Controller
     [HttpGet("/api/pushNotifications/filterByUser/{userId}")]
     public async Task<ActionResult<List<PushNotificationViewModel>>> GetUnreadNotificationsByUser(string userId)
     {       
+        if (!await IsCaller(userId))
+            return Forbid();
         return Ok(await _pushNotificationService.GetUnreadNotificationsByUserAsync(userId));
     }
 
@@ -81,6 +93,8 @@ public class PushNotificationsController : Controller
     {
         if (!ModelState.IsValid)
             return BadRequest(ModelState);
+        if (!await IsCaller(userId))
+            return Forbid();
         return Ok(await _pushNotificationService.GetUnreadNotificationsByUserAndTypeAsync(userId, notificationType));        
     }
 
@@ -94,6 +108,9 @@ public class PushNotificationsController : Controller
     {
         if (!ModelState.IsValid)
             return BadRequest(ModelState);
+        var notification = await _pushNotificationService.GetNotificationByIdAsync(notificationId);
+        if (notification != null && !await IsCaller(notification.UserId))
+            return NotFound();
         await _pushNotificationService.DismissNotificationAsync(notificationId);
         return Ok();
     }
@@ -109,6 +126,8 @@ public class PushNotificationsController : Controller
     {
         if (!ModelState.IsValid)
             return BadRequest(ModelState);
+        if (!await IsCaller(userId))
+            return Forbid();
         return Ok(await _pushNotificationService.DismissAllByUserAndTypeAsync(userId, notificationType));        
     }
 }
