@@ -91,7 +91,8 @@ namespace atlas.Controllers
         public async Task<IActionResult> Delete(int intID)
         {
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-            var m = await context.Queries.Include(q => q.Parameters).Where(p => p.Id == intID && p.TenantsId == tenantId).OrderBy(q => q.Id).FirstOrDefaultAsync();
+            string strUser = await userSvc.GetUserIdByUserName(User.Identity.Name);
+            var m = await context.Queries.Include(q => q.Parameters).Where(p => p.Id == intID && p.TenantsId == tenantId && (p.CreatedById == strUser || p.Scope == "Public")).OrderBy(q => q.Id).FirstOrDefaultAsync();
             if (m == null)
             {
                 return NotFound();
