@@ -72,7 +72,6 @@ public class QuestionnaireInstancesController(
         var ri = _atlasDataRepository.Read<QuestionnaireInstances>().AsQueryable();
         ri = ri.QuestionnaireInstanceBaseQuery(s);
         ri = ri.FilterQuery(s);
-        ri = ri.SortAndPageQuery(s);
         var data = await ri.GroupBy(s.GroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
@@ -450,15 +449,10 @@ public class QuestionnaireInstancesController(
 
         qi.TenantsId = tenantId;
         qi.DateLastUpdated = DateTime.UtcNow;
-        qi.LastUpdatedById = d.LastUpdatedById;
+        qi.LastUpdatedById = (string)user;
         qi.Title = d.Title;
         qi.ParentQuestionnaireId = d.ParentQuestionnaireId;
 
-        qi.CreatedById = d.CreatedById;
-        qi.DateCreated = d.DateCreated;
-        qi.LastUpdatedById = d.LastUpdatedById;
-        qi.DateLastUpdated = d.DateLastUpdated;
-        qi.TenantsId = d.TenantsId;
         qi.JsonData = d.JsonData;
         qi.Score = d.Score;
         qi.Grade = d.Grade;
@@ -806,7 +800,7 @@ public class QuestionnaireInstancesController(
                 .Include(instance => instance.QuestionAssignees)
                 .Where(instance => instance.Id == questionnaireInstance.PreviousResponseId)
                 .FirstOrDefaultAsync();
-            vm.PreviousResponse = new QuestionnaireInstanceViewModel()
+            vm.PreviousResponse = prevInstance == null ? null : new QuestionnaireInstanceViewModel()
             {
                 Id = prevInstance.Id,
                 Title = prevInstance.Title,
@@ -1258,6 +1252,12 @@ public class QuestionnaireInstancesController(
         else
         {
             questionnaireInstance = _atlasDbContext.QuestionnaireInstances.FirstOrDefault(x => x.UUID == uuid);
+
+            if (questionnaireInstance != null &&
+                questionnaireInstance.AccessCode?.ToUpper() != model.AccessCode?.ToUpper().Trim())
+            {
+                return Unauthorized("Invalid Access Code");
+            }
         }
 
         var bError = Validate(model);

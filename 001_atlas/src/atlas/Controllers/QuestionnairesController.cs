@@ -112,7 +112,6 @@ namespace atlas.Controllers
                 .AsQueryable();
             query = QueryHelper.BaseQuery(query, s, true);
             query = QueryHelper.FilterQuery(query, s);
-            query = QueryHelper.SortAndPageQuery(query, s);
             return await query
                 .GroupBy(s.GroupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")
