@@ -323,7 +323,7 @@ namespace atlas.Controllers
                         ControlId = control.ControlId,
                         Title = control.Title,
                         SecurityControlId = control.SecurityControlId,
-                        QuestionId = q.Id,
+                        QuestionId = savedQuestion.Id,
                         CreatedById = userId,
                         DateCreated = DateTime.UtcNow,
                         LastUpdatedById = null,
