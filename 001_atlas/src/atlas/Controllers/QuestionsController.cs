@@ -360,7 +360,7 @@ public class QuestionsController : Controller
            .OrderBy(x => x.SectionIndex)
            .ToList();
 
-        foreach (var q in questions.Where(x => x.SectionIndex >= model.SectionIndex))
+        foreach (var q in questions.Where(x => x.SectionIndex >= model.SectionIndex && x.Section == model.Section))
         {
             q.SectionIndex--;
             await _atlasDataRepository.AddOrUpdate(q);
@@ -574,11 +574,10 @@ public class QuestionsController : Controller
             .Where(q => q.ParentQuestionnaireId == model.ParentQuestionnaireId)
             .ToList();
 
-        var duplicate = list.GroupBy(s => s?.QUID)
-                      .Where(g => g.Count() > 1)
-                      .FirstOrDefault()?.Key;
+        var duplicate = list.Where(q => q.Id != model.Id && q.QUID != "")
+                      .FirstOrDefault(q => q.QUID == model.QUID)?.QUID;
 
-        if (list.Count != list.Distinct().Count())
+        if (duplicate != null)
         {
             sb.Append($"Duplicate unique identifiers are not allowed. {duplicate}");
         }
