@@ -191,7 +191,7 @@ namespace atlas.Controllers
             record.TenantsId = tenantId;
             
              record.DateLastUpdated = DateTime.UtcNow;
-            record.LastUpdatedById = d.LastUpdatedById;
+            record.LastUpdatedById = await userSvc.GetUserIdByUserName(User.Identity.Name);
             record.RelationshipType = d.RelationshipType;
             record.Description = d.Description;
             record.BaseTitle = d.BaseTitle;
