@@ -67,7 +67,7 @@ namespace atlas.Controllers
 			// Issues are not filtered by tenant here; they hang off requirement ids already
 			// tenant-filtered or off completed assessment ids from them. Open and Draft issues are
 			// both fetched.
-			var iss = userIssues.AsNoTracking().Where(x => ((scList.Contains(x.ParentId) && x.ParentModule == strModule) || (astList.Contains(x.ParentId) && x.ParentModule=="assessments")) && (x.Status=="Open" || x.Status=="Draft")).Select(x => new
+			var iss = userIssues.AsNoTracking().Where(x => ((scList.Contains(x.ParentId) && x.ParentModule == "requirements") || (astList.Contains(x.ParentId) && x.ParentModule=="assessments")) && (x.Status=="Open" || x.Status=="Draft")).Select(x => new
 			{
 				Id = x.Id,
 				Title = x.Title,
@@ -90,7 +90,7 @@ namespace atlas.Controllers
 					LastAssessmentResult = y.LastAssessmentResult,
 					Title = y.Title,
 					Assessments = asts.Where(x => x.ParentId == y.Id).AsEnumerable(),
-					Issues = iss.Where(x => (x.ParentId == y.Id && x.ParentModule == strModule) || asts.FirstOrDefault(a=>a.Id==x.ParentId && x.ParentModule == "assessments")!=null && x.Status=="Open").AsEnumerable()
+					Issues = iss.Where(x => (x.ParentId == y.Id && x.ParentModule == "requirements") || asts.FirstOrDefault(a=>a.Id==x.ParentId && x.ParentModule == "assessments")!=null && x.Status=="Open").AsEnumerable()
 				};
 				entity.Add(strt);
 			}
