@@ -44,12 +44,11 @@ namespace atlas.Controllers
         /// <returns></returns>
         /// <response code="200">Returns list of risk models</response>
         [HttpGet]
-        [Authorize]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser, IncidentUser, IssueUser, RiskUser, ReadOnly")]
         [Route("/api/risk-model/getAll")]
         public async Task<ActionResult<List<dynamic>>> GetAll(CancellationToken cancellationToken)
         {
-            // This action carries a bare Authorize attribute, so any authenticated user can call
-            // it, regardless of role. The other read actions list roles explicitly.
+            // The roles that read or create risks, which name a risk model (RisksController's Filter and Create).
             try
             {
                 IEnumerable<dynamic> list = await _riskModelService.GetAll(cancellationToken);
