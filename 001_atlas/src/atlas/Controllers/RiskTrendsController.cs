@@ -160,6 +160,10 @@ namespace atlas.Controllers
             {
                 riskTrend.UUID = Guid.NewGuid().ToString();
             }
+            else
+            {
+                riskTrend.UUID = d.UUID;
+            }
             // Both timestamps are UTC and are set on the server. Client values are not used for
             // these.
             riskTrend.DateCreated = DateTime.UtcNow;
