@@ -46,8 +46,9 @@ namespace atlas.Controllers
             // not the size of this page.
             var total = await query.CountAsync();
             // intPage is 1-based: page 1 skips 0 rows, page 3 with pageSize 20 skips 40 and takes
-            // rows 41 to 60. No ordering is applied before paging.
+            // rows 41 to 60. Rows are ordered by id before paging.
             var list = await query
+                .OrderBy(r => r.id)
                 .Skip((intPage - 1) * pageSize)
                 .Take(pageSize)
                 .ToListAsync();
