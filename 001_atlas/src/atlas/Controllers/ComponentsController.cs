@@ -133,6 +133,9 @@ namespace atlas.Controllers
             iQuery = db.AsNoTracking().Where(x => x.TenantsId == tenantId).AsQueryable();
             iQuery = QueryHelper.BaseQueryWithParent(iQuery, s, true);
             iQuery = QueryHelper.FilterQuery(iQuery, s);
+            if (!QueryHelper.IsPropertyPath(typeof(Components), s.GroupBy))
+                return BadRequest();
+
             var result = await iQuery.GroupBy(s.GroupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
             return result;
         }
@@ -153,6 +156,9 @@ namespace atlas.Controllers
             iQuery = db.Include(x => x.ComponentOwner).Include(x => x.SecurityPlans).AsNoTracking()
                         .Where(x => x.TenantsId == tenantId && x.SecurityPlans.ExpirationDate >= DateTime.Today)
                         .AsQueryable();
+
+            if (!QueryHelper.IsPropertyPath(typeof(Components), strGroupBy))
+                return BadRequest();
 
             var result = await iQuery.GroupBy(strGroupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
             return result;

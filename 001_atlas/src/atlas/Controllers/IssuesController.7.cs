@@ -354,7 +354,7 @@ public partial class IssuesController : Controller
         // strGroupBy is fed to System.Linq.Dynamic.Core as an expression, so only a dotted
         // identifier path such as "Status" or "IssueOwner.FullName" is accepted; any operator,
         // call or literal returns 400 before a query is built.
-        if (!Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+        if (!Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsPropertyPath(typeof(issues), strGroupBy))
             return BadRequest();
 
         var iQueriableResult = _rbacService.FindByUser<issues>(User.Identity!.Name!);
@@ -504,7 +504,7 @@ public partial class IssuesController : Controller
     {
         // Same identifier-path check as Dashboard: strGroupBy becomes a dynamic GroupBy
         // expression, so anything other than plain member names separated by dots returns 400.
-        if (!Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+        if (!Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsPropertyPath(typeof(issues), strGroupBy))
             return BadRequest();
 
         var iQueriableResult = _rbacService.FindByUser<issues>(User.Identity!.Name!);

@@ -40,7 +40,7 @@ namespace atlas.Controllers
             // The group-by string is parsed as a Dynamic LINQ expression, so only plain or dotted
             // identifiers are accepted. "Facility.Name" passes; "Status desc" or anything with
             // brackets or operators is rejected before it reaches the parser.
-            if (!Regex.IsMatch(strGroupBy ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+            if (!Regex.IsMatch(strGroupBy ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsMemberPath(typeof(policies), strGroupBy))
             {
                 return BadRequest("Invalid grouping field.");
             }
@@ -106,7 +106,7 @@ namespace atlas.Controllers
 
         {
             // The pattern matches the one in GraphByDate and guards the same Dynamic LINQ parsing.
-            if (!Regex.IsMatch(strGroupBy ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+            if (!Regex.IsMatch(strGroupBy ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsMemberPath(typeof(policies), strGroupBy))
             {
                 return BadRequest("Invalid grouping field.");
             }

@@ -193,6 +193,9 @@ namespace atlas.Controllers
             p = QueryHelper.BaseQuery(p, s, true);
             p = QueryHelper.FilterQuery(p, s);
 
+            if (!QueryHelper.IsPropertyPath(typeof(profiles), s.GroupBy))
+                return BadRequest();
+
             var result = await p.GroupBy(s.GroupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
             return result;
         }

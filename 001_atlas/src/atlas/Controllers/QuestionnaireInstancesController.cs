@@ -72,6 +72,9 @@ public class QuestionnaireInstancesController(
         var ri = _atlasDataRepository.Read<QuestionnaireInstances>().AsQueryable();
         ri = ri.QuestionnaireInstanceBaseQuery(s);
         ri = ri.FilterQuery(s);
+        if (!QueryHelper.IsPropertyPath(typeof(QuestionnaireInstances), s.GroupBy))
+            return BadRequest();
+
         var data = await ri.GroupBy(s.GroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")

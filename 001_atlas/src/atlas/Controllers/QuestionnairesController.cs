@@ -112,6 +112,9 @@ namespace atlas.Controllers
                 .AsQueryable();
             query = QueryHelper.BaseQuery(query, s, true);
             query = QueryHelper.FilterQuery(query, s);
+            if (!QueryHelper.IsPropertyPath(typeof(Questionnaires), s.GroupBy))
+                return BadRequest();
+
             return await query
                 .GroupBy(s.GroupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")

@@ -249,6 +249,9 @@ namespace atlas.Controllers
             query = QueryHelper.RequirementBaseQuery(query, s);
             query = QueryHelper.FilterQuery(query, s);
 
+            if (!QueryHelper.IsPropertyPath(typeof(Requirement), s.GroupBy))
+                return BadRequest();
+
             var result = await query
             .GroupBy(s.GroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
@@ -276,6 +279,9 @@ namespace atlas.Controllers
             .AsNoTracking().Include(x => x.RequirementOwner)
             .Where(x => x.TenantsId == tenantId && x.DateCreated.Value.Year == year)
                 .AsQueryable();
+
+            if (!QueryHelper.IsPropertyPath(typeof(Requirement), strGroupBy))
+                return BadRequest();
 
             var result = await query
             .GroupBy(strGroupBy)
@@ -406,6 +412,9 @@ namespace atlas.Controllers
             .AsNoTracking().Include(x => x.RequirementOwner)
             .Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == strModule)
                 .AsQueryable();
+
+            if (!QueryHelper.IsPropertyPath(typeof(Requirement), strGroupBy))
+                return BadRequest();
 
             var result = await query
             .GroupBy(strGroupBy)

@@ -172,6 +172,9 @@ namespace atlas.Controllers
                 Where(x => x.TenantsId == tenant).
                 AsQueryable();
 
+            if (!IsPropertyPath(typeof(risks), strGroupBy))
+                return BadRequest();
+
             var result = await r.GroupBy(strGroupBy).
                 Select("new(Key AS Name, COUNT() AS Count)").
                 OrderBy("Name").
@@ -224,6 +227,9 @@ namespace atlas.Controllers
            Include(x => x.Org).
            Where(x => x.TenantsId == tenant && x.ParentId == intId && x.ParentModule == strModule).
            AsQueryable();
+
+            if (!IsPropertyPath(typeof(risks), strGroupBy))
+                return BadRequest();
 
             var result = await data.GroupBy(strGroupBy).
                 Select("new(Key AS Name, COUNT() AS Count)").

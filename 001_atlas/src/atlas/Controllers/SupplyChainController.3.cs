@@ -139,7 +139,7 @@ namespace atlas.Controllers
             // strGroupBy becomes a Dynamic LINQ expression, so only dotted identifier paths such
             // as Org.Name get through; anything else, including empty input, yields an empty list
             // instead of an error.
-            if (string.IsNullOrWhiteSpace(strGroupBy) || !Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+            if (string.IsNullOrWhiteSpace(strGroupBy) || !Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsPropertyPath(typeof(SupplyChain), strGroupBy))
             {
                 return new List<object>();
             }

@@ -1048,7 +1048,8 @@ namespace atlas.Controllers
         private static bool IsValidGroupBy(string strGroupBy)
         {
             return !string.IsNullOrEmpty(strGroupBy) &&
-                Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$");
+                Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") &&
+                QueryHelper.IsPropertyPath(typeof(tasks), ref strGroupBy);
         }
     }
 }

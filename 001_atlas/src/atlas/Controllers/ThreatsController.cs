@@ -168,6 +168,9 @@ namespace atlas.Controllers
                 .Where(x => x.TenantsId == tenantId).AsQueryable();
             q = QueryHelper.ThreatBaseQuery(q, s);
             q = QueryHelper.FilterQuery(q, s);
+            if (!QueryHelper.IsPropertyPath(typeof(threats), s.GroupBy))
+                return BadRequest();
+
             var r = await q.GroupBy(s.GroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
@@ -188,6 +191,9 @@ namespace atlas.Controllers
                 .Include(x => x.Facility)
                 .Include(x => x.Org)
                 .Where(x => x.TenantsId == tenantId && x.DateCreated.Value.Year == year).AsQueryable();
+            if (!QueryHelper.IsPropertyPath(typeof(threats), strGroupBy))
+                return BadRequest();
+
             var r = await q.GroupBy(strGroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
@@ -749,6 +755,9 @@ namespace atlas.Controllers
             IQueryable<threats> q;
             int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             q = db.AsNoTracking().Include(x => x.ThreatOwner).Where(x => x.TenantsId == tenantId).AsQueryable();
+            if (!QueryHelper.IsPropertyPath(typeof(threats), strGroupBy))
+                return BadRequest();
+
             var r = await q.GroupBy(strGroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
@@ -767,6 +776,9 @@ namespace atlas.Controllers
             int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             q = db.AsNoTracking().Include(x => x.ThreatOwner).Include(x => x.Facility).Include(x => x.Org)
                 .Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == strModule).AsQueryable();
+            if (!QueryHelper.IsPropertyPath(typeof(threats), strGroupBy))
+                return BadRequest();
+
             var r = await q.GroupBy(strGroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")

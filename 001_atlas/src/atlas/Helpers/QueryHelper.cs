@@ -179,6 +179,11 @@ public static partial class QueryHelper
     }
 
     /// <summary>
+    /// IsPropertyPath for a path that may be null or empty, which names no property.
+    /// </summary>
+    internal static bool IsPropertyPath(Type type, string? path) => !string.IsNullOrEmpty(path) && IsPropertyPath(type, ref path);
+
+    /// <summary>
     /// A member access on the property a field names, resolved as IsPropertyPath does (the mapped
     /// member before an unmapped alias such as ID beside Id): Expression.Property by name matches
     /// case-insensitively and finds both.

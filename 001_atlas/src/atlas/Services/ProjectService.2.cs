@@ -317,7 +317,7 @@ namespace atlas.Services
             // The group key is a Dynamic LINQ expression built from caller text. It is limited to
             // dotted identifier paths before it reaches GroupBy. Empty or non-matching input gives
             // an empty list instead of an error.
-            if (string.IsNullOrEmpty(strGroupBy) || !Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+            if (string.IsNullOrEmpty(strGroupBy) || !Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !IsPropertyPath(typeof(projects), strGroupBy))
             {
                 return new List<object>();
             }

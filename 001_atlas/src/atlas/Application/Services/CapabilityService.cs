@@ -203,7 +203,11 @@ namespace Atlas.Application.Services
             capabilities = QueryHelper.BaseQuery(capabilities, searchCriteria, true);
             capabilities = QueryHelper.FilterQuery(capabilities, searchCriteria);
 
-            List<dynamic> results = await capabilities.GroupBy(searchCriteria.GroupBy)
+            string groupBy = searchCriteria.GroupBy ?? string.Empty;
+            if (!QueryHelper.IsPropertyPath(capabilities.ElementType, ref groupBy))
+                throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
+
+            List<dynamic> results = await capabilities.GroupBy(groupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")
                 .OrderBy("Name")
                 .Take(10)

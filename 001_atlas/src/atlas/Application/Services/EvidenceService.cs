@@ -78,8 +78,12 @@ public sealed class EvidenceService : IEvidenceService
         evidence = QueryHelper.BaseQuery(evidence, s, true);
         evidence = QueryHelper.FilterQuery(evidence, s);
 
+        string groupBy = s.GroupBy ?? string.Empty;
+        if (!QueryHelper.IsPropertyPath(evidence.ElementType, ref groupBy))
+            throw new ArgumentException("Invalid group by field.", nameof(s));
+
         var data = await evidence
-            .GroupBy(s.GroupBy)
+            .GroupBy(groupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
             .Take(10)
@@ -95,8 +99,12 @@ public sealed class EvidenceService : IEvidenceService
             .Where(x => x.TenantsId == _requestContext.TenantId && x.DateCreated.Value.Year == year)
             .AsQueryable();
 
+        string groupBy = strGroupBy ?? string.Empty;
+        if (!QueryHelper.IsPropertyPath(evidence.ElementType, ref groupBy))
+            throw new ArgumentException("Invalid group by field.", nameof(strGroupBy));
+
         var data = await evidence
-            .GroupBy(strGroupBy)
+            .GroupBy(groupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
             .Take(10)

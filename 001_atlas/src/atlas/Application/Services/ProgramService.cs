@@ -232,8 +232,12 @@ namespace Atlas.Application.Services
             if (dbQuery == null) return default;
             dbQuery = dbQuery.BaseQuery(searchCriteria, true).FilterQuery(searchCriteria);
 
+            string groupBy = searchCriteria.GroupBy ?? string.Empty;
+            if (!QueryHelper.IsPropertyPath(dbQuery.ElementType, ref groupBy))
+                throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
+
             // Execute the search
-            return await dbQuery.GroupBy(searchCriteria.GroupBy)
+            return await dbQuery.GroupBy(groupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")
                 .OrderBy("Name")
                 .Take(10)

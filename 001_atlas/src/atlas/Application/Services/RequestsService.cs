@@ -193,7 +193,11 @@ public class RequestsService : IRequestsService {
     baseQuery = QueryHelper.BaseQuery(baseQuery, searchCriteria, true); //true: also sort and page the data
     baseQuery = QueryHelper.FilterQuery(baseQuery, searchCriteria);
 
-    var dynoData = await baseQuery.GroupBy(searchCriteria.GroupBy).Select("new(Key AS Name, COUNT() AS Count)"
+    string groupBy = searchCriteria.GroupBy ?? string.Empty;
+    if (!QueryHelper.IsPropertyPath(baseQuery.ElementType, ref groupBy))
+      throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
+
+    var dynoData = await baseQuery.GroupBy(groupBy).Select("new(Key AS Name, COUNT() AS Count)"
          ).OrderBy("Name").Take(10).ToDynamicListAsync(cancellationToken);
 
     return dynoData;
