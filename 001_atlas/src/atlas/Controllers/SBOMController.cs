@@ -145,11 +145,13 @@ namespace atlas.Controllers
 
             // Fetch paginated results
             var results = await selectquery
+                .OrderByDescending(x => x.DateCreated)
+                .ThenBy(x => x.Id)
                 .Skip((intPage - 1) * intPageSize)
                 .Take(intPageSize)
                 .ToListAsync();
-            // No OrderBy is applied before Skip and Take, so the database decides which rows land
-            // on each page.
+            // Rows are ordered newest first, with Id breaking ties, before Skip and Take so each
+            // row lands on exactly one page.
             returnView.Items = results;
 
             return returnView;
