@@ -187,6 +187,7 @@ namespace atlas.Controllers
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, Maintainer, SecurityPlanUser, AssetUser")]
         [Route("/api/scanHistory/batchCreate")]
         public async Task<IActionResult> BatchCreate([FromBody] ScanHistoryCreateModel[] newScanHistories)
         {
