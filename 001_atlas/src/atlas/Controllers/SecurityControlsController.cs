@@ -11,6 +11,7 @@ using Microsoft.Extensions.Logging;
 using atlas.Helpers;
 using atlas.Models;
 using System.Linq.Dynamic.Core;
+using System.Reflection;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 
@@ -181,9 +182,20 @@ namespace atlas.Controllers
 
                 // Grouping, projection and ordering are built from strings by
                 // System.Linq.Dynamic.Core, so searchCriteria.GroupBy must name a property on the
-                // graph query's element type or the call throws and the caller gets 400 with the
-                // parse message. Only the first 10 groups by name are returned, so a field with
-                // more distinct values is truncated, not paged.
+                // graph query's element type (a dotted path such as Catalogue.Title walks one
+                // property at a time) or the caller gets 400. Only the first 10 groups by
+                // name are returned, so a field with more distinct values is truncated, not paged.
+                Type? groupByType = graphQuery.ElementType;
+                foreach (var segment in (searchCriteria.GroupBy ?? string.Empty).Split('.'))
+                {
+                    groupByType = groupByType?.GetProperty(segment.Trim(),
+                        BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.PropertyType;
+                }
+                if (groupByType == null)
+                {
+                    return BadRequest("Invalid GroupBy field");
+                }
+
                 var results = await graphQuery.GroupBy(searchCriteria.GroupBy)
                     .Select("new(Key AS Name, COUNT() AS Count)")
                     .OrderBy("Name")
