@@ -189,8 +189,7 @@ namespace atlas.Controllers
             }
             catch (Exception ex)
             {
-                // The full exception text, including the stack trace, is returned to the caller.
-                return BadRequest(ex.ToString());
+                return BadRequest("Unable to save the security checklist items.");
             }
 
             // The submitted models are returned, so the generated Id and UUID of the new rows are
@@ -263,7 +262,7 @@ namespace atlas.Controllers
             }
             catch (Exception ex)
             {
-                return BadRequest(ex.ToString());
+                return BadRequest("Unable to save the security checklist items.");
             }
         }
 
@@ -325,7 +324,7 @@ namespace atlas.Controllers
             }
             catch (Exception ex)
             {
-                return BadRequest(ex.ToString());
+                return BadRequest("Unable to save the security checklist items.");
             }
         }
 

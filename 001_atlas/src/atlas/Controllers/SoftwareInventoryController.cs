@@ -158,7 +158,7 @@ namespace atlas.Controllers
             }
             catch (Exception Exc)
             {
-                return BadRequest(Exc.ToString());
+                return BadRequest("Unable to save the software inventory items.");
             }
         }
 
@@ -214,7 +214,7 @@ namespace atlas.Controllers
             }
             catch (Exception Exc)
             {
-                return BadRequest(Exc.ToString());
+                return BadRequest("Unable to save the software inventory items.");
             }
         }
 
