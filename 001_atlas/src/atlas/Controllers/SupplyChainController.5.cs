@@ -40,7 +40,8 @@ namespace atlas.Controllers
             // Grouped by month, year and result, so each month and result pair gives at most one
             // row with its count.
             var qrByMonth = qrIQ.AsNoTracking().Where(x
-                        => x.TenantsId == tenantId
+                        => (x.ParentModule == "supplychain")
+                        && x.TenantsId == tenantId
                         && x.DateLastAssessed!.Value.Year == intYear
                         && x.DateLastAssessed != null)
                     .GroupBy(t => new
@@ -92,7 +93,7 @@ namespace atlas.Controllers
             dynamic retVal = new
             {
                 atRisk = scAll.Count(x => x.EndDate > DateTime.Today.AddDays(30)),
-                active = scAll.Count(x => x.EndDate < DateTime.Today),
+                active = scAll.Count(x => x.EndDate >= DateTime.Today),
                 terminatingSoon = scAll.Count(x => x.EndDate > DateTime.Today && x.EndDate < DateTime.Today.AddDays(30)),
                 full = qrStatus.Count(x => x.Status == "Fully Implemented"),
                 partial = qrStatus.Count(x => x.Status == "Partially Implemented"),
