@@ -115,17 +115,20 @@ namespace atlas.Controllers
                 }
                 // Records are grouped by the month name matched on its first three letters and by
                 // valuation value. Month.Order gives the sort position.
-                var data = await tenantSupplyChains.GroupBy(x => new { Month = _context.Months.Where(y => y.Month.Substring(0, 3) == x.CreatedDate.Value.ToString("MMM")).FirstOrDefault(), KeyValue = x.DataValuation.AllNamedColumns[strColName] })
+                var months = await _context.Months.ToListAsync();
+                var records = await tenantSupplyChains.Select(x => new { x.CreatedDate, x.DataValuation }).ToListAsync();
+                var data = records.GroupBy(x => new { Month = months.Where(y => y.Month.Substring(0, 3) == x.CreatedDate.Value.ToString("MMM")).FirstOrDefault(), KeyValue = x.DataValuation.AllNamedColumns[strColName] })
                        .Select(g => new
                        {
                            key = g.Key.KeyValue,
                            Id = g.Key.Month.Order,
                            Month = g.Key.Month.Month.Substring(0, 3)
-                       }).ToListAsync();
+                       }).ToList();
                 List<string> allMonths = new() { "Jan", "Feb", "Mar", "Apr", "May", "Jun", "Jul", "Aug", "Sep", "Oct", "Nov", "Dec" };
                 List<string> valuations = new() { };
                 foreach (var item in data.OrderBy(x => x.Id))
                 {
+                    if (valuations.Contains(item.key)) continue;
                     var stackedData = new BarChartData()
                     {
                         Name = item.key,
@@ -136,17 +139,15 @@ namespace atlas.Controllers
                     valuations.Add(item.key);
                     foreach (var month in allMonths)
                     {
-                        // This runs one count query per group per month, so 12 queries for each
-                        // group.
-                        int count = tenantSupplyChains.Where(x => x.DataValuation.AllNamedColumns[strColName] == item.key && x.CreatedDate.Value.ToString("MMM") == month).Count();
+                        // This counts the loaded records once per month for each group.
+                        int count = records.Where(x => x.DataValuation.AllNamedColumns[strColName] == item.key && x.CreatedDate.Value.ToString("MMM") == month).Count();
                         stackedData.Data.Add(count);
                     }
                     structure.StackedDataSource.Add(stackedData);
                 }
                 structure.Category = allMonths;
                 // The same key can appear in several month groups, so stack names are
-                // de-duplicated. StackedDataSource is not de-duplicated and can hold repeated
-                // series.
+                // de-duplicated. StackedDataSource holds one series per key.
                 structure.StackNames = valuations.Distinct().ToList();
             }
             else if (year > 1)
@@ -193,12 +194,9 @@ namespace atlas.Controllers
                     var dataValuation = _context.CustomFields.Where(cf => cf.FieldName == "Data Sensitivity/Valuation"
                             && cf.CustomFormId == (int)custom_field_module.suppplyChain
                             && cf.TenantsId == tenantId).FirstOrDefault();
-                    var cfValues = await _context.CustomFieldValues.Where(v => v.CustomFieldId == dataValuation.Id).ToListAsync();
-                    // The Id of the "Critical" value is used as the fieldId filter. This branch
-                    // needs the "Data Sensitivity/Valuation" field and a "Critical" value to
-                    // exist.
-                    int id = Convert.ToInt32(cfValues.Where(cv => cv.Value == "Critical").FirstOrDefault().Id);
-                    var SupplyChains = await _context.CustomFieldsData.Where(cfd => cfd.TenantsId == tenantId && cfd.moduleId == (int)custom_field_module.suppplyChain && cfd.fieldId == id
+                    // The valuation field's own Id is used as the fieldId filter. This branch
+                    // needs the "Data Sensitivity/Valuation" field to exist.
+                    var SupplyChains = await _context.CustomFieldsData.Where(cfd => cfd.TenantsId == tenantId && cfd.moduleId == (int)custom_field_module.suppplyChain && cfd.fieldId == dataValuation.Id
                             && tenantSupplyChains.Any(sc => sc.Id == cfd.parentId))
                         .Join(_context.CustomFieldValues, cfd => cfd.fieldValue, cfv => cfv.Id.ToString(), (cfd, cfv) => new { cfd, cfv }).
                         GroupBy(x => x.cfv.Value)
