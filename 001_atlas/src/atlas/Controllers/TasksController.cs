@@ -176,7 +176,7 @@ namespace atlas.Controllers
                             }
                         }
 
-                        if (dtCurrent < dtEnd)
+                        if (dtCurrent <= dtEnd)
                         {
                             #region set new record and copy values
 
@@ -827,11 +827,11 @@ namespace atlas.Controllers
                         await _context.SaveChangesAsync();
                         await _historyService.CreateAuditLog("tasks", t.Id, "Update");
 
-                        var task = await Get(d.Id);
+                        var task = await Get(t.Id);
                         TaskViewModel taskVM = task;
 
                         TimeTravelService tts = new(_context, null);
-                        await tts.CreateLinkAsync(strUser, d.Id, nameof(ValidModelProperties.IsRelatedToModule.tasks), JsonConvert.SerializeObject(taskVM), tenantId);
+                        await tts.CreateLinkAsync(strUser, t.Id, nameof(ValidModelProperties.IsRelatedToModule.tasks), JsonConvert.SerializeObject(taskVM), tenantId);
 
                         var recordToReturn = _mapper.Map<TaskViewModel>(t);
                         return Ok(recordToReturn);
