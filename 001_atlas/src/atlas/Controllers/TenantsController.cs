@@ -401,6 +401,10 @@ public class TenantsController : Controller
     public async Task<IActionResult> FindMyTenantByUser(string strUser)
     {
         var tenantId = await _userSvc.GetUserTenantByUserName(strUser);
+        if (User.Identity.Name != "admin" && tenantId != await _userSvc.GetUserTenantByUserName(User.Identity.Name))
+        {
+            return Forbid();
+        }
         var d = await _context.Tenants.AsNoTracking().Where(d => d.Id == tenantId).FirstOrDefaultAsync();
         if (d == null)
         {
@@ -470,7 +474,7 @@ public class TenantsController : Controller
     
     [HttpPut]
     [Route("/api/tenants/updateModuleData")]
-    [Authorize]
+    [Authorize(Roles = "GlobalAdmin, Administrator")]
     [ApiExplorerSettings(IgnoreApi = true)]
     public async Task<string> UpdateModuleData([FromBody] List<ModuleValidation> d)
     {
