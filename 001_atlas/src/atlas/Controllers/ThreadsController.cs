@@ -27,7 +27,7 @@ namespace atlas.Controllers
         }
 
         [HttpGet]
-        [Route("api/threads/byParent/{parentId}")]
+        [Route("byParent/{parentId}")]
         public async Task<ActionResult<List<ThreadViewModel>>> GetByParent(int parentId)
         {
             // The tenant is resolved from the signed-in name on every request rather than taken
