@@ -132,6 +132,12 @@ public class UserGroupsController : Controller
                     return NotFound();
                 }
 
+                var currentGroup = await context.Groups.Where(x => x.Id == t.GroupsId).Select(_ => new { _.Id, _.CreatedById }).FirstOrDefaultAsync();
+                if (currentGroup?.CreatedById != userId && !isAdmin)
+                {
+                    return StatusCode(400, new { StatusCode = 400, Message = "Unauthorized: You do not have permission to update this group." });
+                }
+
                 t.GroupsId = d.GroupsId;
                 t.UserId = d.UserId;
                 t.TenantsId = tenantId;
