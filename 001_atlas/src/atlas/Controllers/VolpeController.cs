@@ -75,7 +75,7 @@ namespace atlas.Controllers
 
                     Encryptor e = new Encryptor(coreSettings.Value);
 
-                    var url = tenant.VolpeUrl + "api/RiskProfiler/UserAuth?loginid=\"" + tenant.VolpeUsername + "\"&passcode=\"" + e.Decrypt(tenant.VolpePassword) + "\"";
+                    var url = tenant.VolpeUrl + "api/RiskProfiler/UserAuth?loginid=\"" + tenant.VolpeUsername + "\"&passcode=\"" + Uri.EscapeDataString(e.Decrypt(tenant.VolpePassword)) + "\"";
 
 
                     var request = new HttpRequestMessage(HttpMethod.Get, url);
@@ -499,29 +499,44 @@ namespace atlas.Controllers
 
         private static string ConvertXmlToYaml(XElement node)
         {
+            return node.Name.LocalName + ':' + GetYamlValue(node, 1);
+        }
+
+        private static string GetYamlValue(XElement node, int level)
+        {
+            var indentation = "\n" + new string(Indentation, level * 2);
+            XElement[] children = node.Elements().ToArray();
+            var hasAttributes = node.Attributes().Any();
+
+            if (!hasAttributes && children.Length == 0)
+            {
+                return string.IsNullOrEmpty(node.Value) ? string.Empty : " " + JsonConvert.ToString(node.Value);
+            }
+
             var yamlString = new StringBuilder();
 
-            yamlString.Append(node.Name.LocalName + ':');
-
-            XElement[] children = node.Elements().ToArray();
+            if (hasAttributes)
+            {
+                yamlString.Append(indentation + GetAttributesText(node).Replace("\n", indentation));
+            }
 
             if (!string.IsNullOrEmpty(node.Value) && children.Length == 0)
             {
-                yamlString.Append(node.Value);
+                yamlString.Append(indentation + "\"#text\": " + JsonConvert.ToString(node.Value));
             }
 
-            if (node.Attributes().Any())
+            foreach (var group in children.GroupBy(child => child.Name.LocalName))
             {
-                yamlString.Append(GetAttributesText(node));
-            }
-
-            if (children.Length > 0)
-            {
-                foreach (var child in children)
+                yamlString.Append(indentation + group.Key + ':');
+                if (group.Count() == 1)
                 {
-                    var indentation = new string(' ', child.Ancestors().Count());
-                    yamlString.Append("\n" + indentation);
-                    yamlString.Append(ConvertXmlToYaml(child));
+                    yamlString.Append(GetYamlValue(group.First(), level + 1));
+                    continue;
+                }
+
+                foreach (var child in group)
+                {
+                    yamlString.Append(indentation + new string(Indentation, 2) + '-' + GetYamlValue(child, level + 2));
                 }
             }
 
@@ -531,9 +546,9 @@ namespace atlas.Controllers
         private static string GetAttributesText(XElement node)
         {
             var attributes = node.Attributes()
-                .Select(attr => $"{attr.Name}:{attr.Value}")
+                .Select(attr => $"{attr.Name.LocalName}: {JsonConvert.ToString(attr.Value)}")
                 .ToList();
-            return string.Join(',', attributes);
+            return string.Join('\n', attributes);
         }
         #endregion
 
