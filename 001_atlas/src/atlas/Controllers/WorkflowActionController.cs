@@ -210,7 +210,7 @@ namespace atlas.Controllers
 
 			if (caps == null)
 			{
-				return Ok(NotFound());
+				return NotFound();
 			}
 
 			return Ok(caps);
