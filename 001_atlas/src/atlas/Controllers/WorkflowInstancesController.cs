@@ -342,7 +342,7 @@ public class WorkflowInstancesController(ATLASDbContext context,
 
       var list = mapper.Map<List<WorkflowInstanceViewModel>>(result.Items);
 
-      return Ok(list);
+      return Ok(new ListView<WorkflowInstanceViewModel> { TotalItems = result.TotalItems, Items = list });
     }
     catch (Exception e)
     {
@@ -395,7 +395,7 @@ public class WorkflowInstancesController(ATLASDbContext context,
     {
       _logger.LogError(e.Message);
       _logger.LogError(e.StackTrace);
-      return StatusCode(500, new { StatusCode = 500, Message = e.Message, StackTrace = e.StackTrace });
+      return StatusCode(500, new { StatusCode = 500, Message = "A problem has occurred. Please check the server log for details." });
     }
 
 
