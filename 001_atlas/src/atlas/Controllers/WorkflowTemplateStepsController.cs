@@ -162,13 +162,12 @@ namespace atlas.Controllers
 
                 return Ok(result);
             }
-            catch (Exception ex)
+            catch (Exception)
             {
                 return StatusCode(StatusCodes.Status500InternalServerError, new
                 {
                     resultCode = 500,
-                    resultMessage = ex.Message,
-                    stackTrace = ex.StackTrace
+                    resultMessage = "A problem has occurred. Please check the server log for details."
                 });
             }
         }
