@@ -96,8 +96,8 @@ namespace atlas.Controllers
                         WorkflowTemplate WT
                     LEFT JOIN 
                         WorkflowInstance WI ON WT.Id = WI.workflowTemplateId
-                    WHERE WI.Status = 'Complete'
-                        AND WT.TenantsId = {tenantId}
+                        AND WI.Status = 'Complete'
+                    WHERE WT.TenantsId = {tenantId}
                     GROUP BY 
                         WT.Id, WT.Name, WT.ServiceLevelAgreement
                 ").ToListAsync();
@@ -140,8 +140,8 @@ namespace atlas.Controllers
                 // This covers a client that puts an unset value into the route.
                 if (!string.IsNullOrEmpty(strSearch) && !strSearch.Equals("undefined"))
                 {
-                    query = query.Where(t => t.Name.ToLower().Contains(strSearch) ||
-                        t.AtlasModule.ToLower().Contains(strSearch));
+                    query = query.Where(t => t.Name.ToLower().Contains(strSearch.ToLower()) ||
+                        t.AtlasModule.ToLower().Contains(strSearch.ToLower()));
                 }
 
                 // Only the exact, case-sensitive string "Ascending" sorts ascending. Any other
