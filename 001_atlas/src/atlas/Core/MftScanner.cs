@@ -183,9 +183,9 @@ public static partial class MftScanner
                 // A record the file system could not give back is skipped, but the very first
                 // request failing means the records are not available at all.
                 int err = Marshal.GetLastWin32Error();
-                // After many requests, failures among the first sixteen records end the walk
+                // After many requests, failures among the first sixteen records are skipped
                 // instead of logging each one.
-                if (asked > 16 && record < 16) break;
+                if (asked > 16 && record < 16) { record--; continue; }
                 Log.Write($"Fast scan: record {record} could not be fetched (error {err}).");
                 if (asked <= 1) throw new NotSupportedException($"Windows would not hand over the drive's file records (error {err}).");
                 record--;
