@@ -15,7 +15,7 @@ public static class Cat
         var m = new Dictionary<ulong, byte>();
         // The later Add overwrites the earlier entry, which is why a repeated extension ends in
         // the later kind.
-        void Add(int c, string list) { foreach (var e in list.Split(' ')) m[Key(e)] = (byte)c; }
+        void Add(int c, string list) { foreach (var e in list.Split(' ')) { var k = Key(e); if (k != 0) m[k] = (byte)c; } }
         Add(Video, "mp4 mkv avi mov wmv flv webm m4v mpg mpeg m2ts mts ts vob 3gp ogv divx rmvb asf f4v");
         Add(Images, "jpg jpeg png gif bmp tif tiff webp heic heif raw cr2 cr3 nef arw dng orf rw2 psd psb ai svg ico jfif avif xcf");
         Add(Documents, "pdf doc docx docm xls xlsx xlsm xlsb ppt pptx pptm txt rtf odt ods odp csv tsv md epub mobi azw3 djvu one pages numbers key msg eml pst ost xps tex log");
