@@ -82,6 +82,7 @@ public sealed partial class MainWindow
                 {
                     await bitmap.SetSourceAsync(stream);
                 }
+                if (seq != _previewSeq) return;
                 PreviewHost.Children.Add(new ScrollViewer
                 {
                     Content = new Image
