@@ -466,11 +466,15 @@ public sealed partial class MainWindow
         if (next == "bypass" && view.Mode != "bypass" && !await ConfirmFullAccessAsync()) { SyncComposer(); return; }
         // Plan rides on the default mode as a command: it is switched off before a new mode is
         // set, and switched on after setting default.
-        if (view.Mode == "plan" && next != "plan")
-            await Rpc(view, id => Client.Command(id, "plan", "off"));
-        await Rpc(view, id => Client.SetMode(id, next == "plan" ? "default" : next));
-        if (next == "plan")
-            await Rpc(view, id => Client.Command(id, "plan", "on"));
+        try
+        {
+            if (view.Mode == "plan" && next != "plan")
+                await Rpc(view, id => Client.Command(id, "plan", "off"));
+            await Rpc(view, id => Client.SetMode(id, next == "plan" ? "default" : next));
+            if (next == "plan")
+                await Rpc(view, id => Client.Command(id, "plan", "on"));
+        }
+        catch (Exception error) { ShowError(error.Message); }
     }
 
     private async void ModelChanged(object sender, SelectionChangedEventArgs e)
@@ -478,7 +482,9 @@ public sealed partial class MainWindow
         if (_syncing || _active is null || _core is null || ModelBox.SelectedIndex < 0) return;
         var model = ComposerModels()[ModelBox.SelectedIndex].Ref;
         // Picking the model already in use sends nothing.
-        if (model != _active.Model) await Rpc(_active, id => Client.SetModel(id, model));
+        if (model == _active.Model) return;
+        try { await Rpc(_active, id => Client.SetModel(id, model)); }
+        catch (Exception error) { ShowError(error.Message); }
     }
 
     private void NewChat(object sender, RoutedEventArgs e) => Show(null);
