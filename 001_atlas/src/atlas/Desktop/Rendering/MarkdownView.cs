@@ -591,7 +591,7 @@ public sealed class MarkdownView : ContentControl
         {
             var hyperlink = new Hyperlink { NavigateUri = ext };
             hyperlink.Foreground = B("AtlasAccent");
-            foreach (var c in content) hyperlink.Inlines.Add(c);
+            foreach (var c in content) hyperlink.Inlines.Add(NoEmbeds(c));
             ToolTipService.SetToolTip(hyperlink, url);
             return hyperlink;
         }
@@ -601,7 +601,7 @@ public sealed class MarkdownView : ContentControl
         {
             var hyperlink = new Hyperlink { UnderlineStyle = UnderlineStyle.None };
             hyperlink.Foreground = B("AtlasAccent");
-            foreach (var c in content) hyperlink.Inlines.Add(c);
+            foreach (var c in content) hyperlink.Inlines.Add(NoEmbeds(c));
             ToolTipService.SetToolTip(hyperlink, "在右侧预览 " + path);
             hyperlink.Click += (_, _) => FileRequested?.Invoke(this, path, line);
             return hyperlink;
@@ -611,6 +611,24 @@ public sealed class MarkdownView : ContentControl
         foreach (var c in content) span.Inlines.Add(c);
         return span;
     }
+
+    /// <summary>Hyperlink 里不能放 InlineUIContainer：换成等宽文本。</summary>
+    static Inline NoEmbeds(Inline inline)
+    {
+        if (inline is InlineUIContainer box) return new Run { Text = EmbeddedText(box.Child), FontFamily = Theme.Mono };
+        if (inline is Span span)
+            for (var i = 0; i < span.Inlines.Count; i++) span.Inlines[i] = NoEmbeds(span.Inlines[i]);
+        return inline;
+    }
+
+    static string EmbeddedText(UIElement? element) => element switch
+    {
+        null => "",
+        TextBlock t => t.Text,
+        Border b => EmbeddedText(b.Child),
+        ContentControl c => EmbeddedText(c.Content as UIElement),
+        _ => ToolTipService.GetToolTip(element) as string ?? "",
+    };
 
     Inline InlineCode(string code, double size)
     {
