@@ -251,6 +251,7 @@ public sealed class PdfView : ContentControl
             try
             {
                 // Bitmap pixels follow display scaling: 800 wide at scale 1.5 renders 1200 pixels.
+                var document = _document;
                 var scale = XamlRoot?.RasterizationScale ?? 1;
                 var width = PageWidth;
                 // Pages from one viewport above to two below are kept rendered, so scrolling finds
@@ -274,6 +275,7 @@ public sealed class PdfView : ContentControl
                     await page.RenderToStreamAsync(stream, new PdfPageRenderOptions { DestinationWidth = (uint)Math.Ceiling(width * scale) });
                     var bitmap = new BitmapImage();
                     await bitmap.SetSourceAsync(stream);
+                    if (!ReferenceEquals(document, _document)) { _again = true; break; }
                     image.Source = bitmap;
                     _renderedWidth[index] = width;
                 }
