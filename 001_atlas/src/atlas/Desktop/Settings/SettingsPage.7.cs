@@ -43,7 +43,7 @@ public sealed partial class SettingsPage : Grid
         var granted = role is null ? [] : Ui.Strings(current, "tools");
 
         // An empty saved tool list means "all offered tools", so the box starts unchecked. When
-        // the box is unchecked on save, the whole offered list is written back.
+        // the box is unchecked on save, an empty list is written back.
         var limited = new CheckBox { Content = "只给它部分工具", IsChecked = granted.Count > 0, FontSize = 13.5 };
         // These defaults only preselect boxes for the case where the user turns on limiting. They
         // are not saved unless that box is checked.
@@ -111,7 +111,7 @@ public sealed partial class SettingsPage : Grid
                 var entry = new Dictionary<string, object?>
                 {
                     ["name"] = name.Text.Trim(), ["description"] = description.Text.Trim(),
-                    ["tools"] = limited.IsChecked == true ? tools.Where(offered.Contains).ToList() : offered,
+                    ["tools"] = limited.IsChecked == true ? tools.Where(offered.Contains).ToList() : new List<string>(),
                     ["instructions"] = instructions.Text,
                 };
                 // An empty model is left out of the entry, so the role falls back to the sub-task
