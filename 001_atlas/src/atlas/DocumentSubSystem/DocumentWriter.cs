@@ -11,18 +11,15 @@ public class DocumentWriter : IDocumentWriter
         _formComposite = formComposite;
     }
     /// <summary>
-    /// For each writer passed in, a new SectionOneWriter is run on the shared composite instead of
-    /// the given writer.
+    /// Each writer passed in is run on the shared composite.
     /// </summary>
     public void Write(params SectionWriter[] sectionWriters)
     {
         
         foreach (SectionWriter sectionWriter in sectionWriters)
         {
-            SectionOneWriter whoops = new SectionOneWriter
-            {
-                FormComposite = this._formComposite
-            };
+            SectionWriter whoops = sectionWriter;
+            whoops.FormComposite = this._formComposite;
             // The returned task is not awaited, so writing finishes before any asynchronous work
             // would complete.
             whoops.Write();
