@@ -19,7 +19,7 @@ public class WordDocumentLoader : IDocumentLoader<WordDocument>
     {
         try
         {
-            var fileStreamPath = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
+            await using var fileStreamPath = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
             var document =
                 await Task.Run(() => new WordDocument(fileStreamPath, FormatType.Automatic), cancellationToken);
             return document;
