@@ -23,11 +23,13 @@ public class WordDocumentReader : IDocumentReader
     {
         _composite = new FormComposite();
         
-        // Runs once per section, but each pass walks the whole document rather than the current
-        // section.
+        // Runs once per section, walking the body entities of the current section.
         foreach (object entity in _wordDocument.Sections)
         {
-            Traverse(_wordDocument, _composite);
+            foreach (object bodyItem in ((WSection)entity).Body.ChildEntities)
+            {
+                Traverse(bodyItem, _composite);
+            }
         }
         return _composite;
     }
@@ -89,11 +91,10 @@ public class WordDocumentReader : IDocumentReader
             var row = child as WTableRow;
             var node = new RowNode(row,"I am Block Content Control");
             formComposite.Add(node);
-            // Runs once per cell, passing the row itself each time, so cells are never visited
-            // individually.
+            // Runs once per cell, visiting each cell individually.
             for (int i = 0; i <= row.Cells.Count - 1; i++)
             {
-                Traverse(row, node);
+                Traverse(row.Cells[i], node);
             }
         }
         if (child.GetType() == typeof(WRowCollection))
