@@ -24,10 +24,11 @@ namespace atlas
             // With no key set, nothing is saved, and Shown restores nothing either.
             if(partial_registry_key != null)
             {
-                RegistryAccess.setcurrent(partial_registry_key + @"\" + "x", Location.X.ToString());
-                RegistryAccess.setcurrent(partial_registry_key + @"\" + "y", Location.Y.ToString());
-                RegistryAccess.setcurrent(partial_registry_key + @"\" + "w", this.Size.Width.ToString());
-                RegistryAccess.setcurrent(partial_registry_key + @"\" + "h", this.Size.Height.ToString());
+                Rectangle bounds = (WindowState == FormWindowState.Normal) ? Bounds : RestoreBounds;
+                RegistryAccess.setcurrent(partial_registry_key + @"\" + "x", bounds.X.ToString());
+                RegistryAccess.setcurrent(partial_registry_key + @"\" + "y", bounds.Y.ToString());
+                RegistryAccess.setcurrent(partial_registry_key + @"\" + "w", bounds.Width.ToString());
+                RegistryAccess.setcurrent(partial_registry_key + @"\" + "h", bounds.Height.ToString());
             }
         }
 
