@@ -80,11 +80,10 @@ public class EventInterceptor : ISaveChangesInterceptor
                         var statusProperty = entry.Properties
                             .FirstOrDefault(prop => prop.Metadata.Name.Equals("Status", StringComparison.OrdinalIgnoreCase));
 
-                        // The original value is dereferenced directly here, so a Status column
-                        // that held null before the change would throw. That exception is caught
-                        // by the outer handler, and the rest of this entry's events are skipped.
+                        // The values are compared with Object.Equals, so a Status column that
+                        // held null before the change is compared without throwing.
                         if (statusProperty != null
-                            && !statusProperty.OriginalValue.Equals(statusProperty.CurrentValue))
+                            && !Object.Equals(statusProperty.OriginalValue, statusProperty.CurrentValue))
                         {
                             await HandleStatusChange(entry, statusProperty.OriginalValue, statusProperty.CurrentValue, cancellationToken);
                         }
@@ -120,7 +119,8 @@ public class EventInterceptor : ISaveChangesInterceptor
                     // make the check silently fail.
                     if (entry.Entity.ToString()?.ToLower() == "atlas.models.questionnaires"
                         && isPublicProperty != null
-                        && !Object.Equals(isPublicProperty.OriginalValue, isPublicProperty.CurrentValue))
+                        && !Object.Equals(isPublicProperty.OriginalValue, isPublicProperty.CurrentValue)
+                        && Object.Equals(isPublicProperty.CurrentValue, true))
                     {
                         await HandleQuestionnaireEvents(entry, cancellationToken);
                     }
@@ -249,19 +249,34 @@ public class EventInterceptor : ISaveChangesInterceptor
     public async ValueTask<int> SavedChangesAsync(SaveChangesCompletedEventData eventData, int result, CancellationToken cancellationToken = new())
     {
         // Only entries that now have a non-zero Id are published. Entries still at zero, for
-        // example after a save that failed, stay in the list. This snapshot is taken without the
+        // example after a save that failed, stay in the list. This snapshot is taken under the
         // read lock.
-        var addedEntitiesCopy = new  List<EntityEntry>(_addedEntities.Where(x => ((IEntity)x.Entity).Id != 0).ToList());
+        List<EntityEntry> addedEntitiesCopy;
+        rwLock.EnterReadLock();
+        try
+        {
+            addedEntitiesCopy = new  List<EntityEntry>(_addedEntities.Where(x => ((IEntity)x.Entity).Id != 0).ToList());
+        }
+        finally
+        {
+            rwLock.ExitReadLock();
+        }
         
         foreach (var entry in addedEntitiesCopy)
 
         {
-            await HandleChange(entry, EntityState.Added, cancellationToken);
+            try
+            {
+                await HandleChange(entry, EntityState.Added, cancellationToken);
+            }
+            catch (Exception e)
+            {
+                _logger.LogError(e, "Error in EventInterceptor.SavedChanges");
+            }
         }
         
         // Processed entries are removed only after all create events have been awaited. An
-        // exception in HandleChange would leave them in place to be published again after a later
-        // save.
+        // exception in HandleChange is logged, and the entry is still removed.
         RemoveProcesseed(addedEntitiesCopy);
 
         return await new ValueTask<int>(result);
@@ -316,8 +331,8 @@ public class EventInterceptor : ISaveChangesInterceptor
                                         Data = dataObject,
                                         EventId = Guid.NewGuid(),
                                         Source = source,
-                                        PreviousStatus = previousStatus.ToString(),
-                                        CurrentStatus = currentStatus.ToString(),
+                                        PreviousStatus = previousStatus?.ToString(),
+                                        CurrentStatus = currentStatus?.ToString(),
                                         Topic = topic,
                                         UserId = userId.ToString(),
                                         TenantsId = Convert.ToInt32(tenantId)
@@ -472,7 +487,7 @@ public class EventInterceptor : ISaveChangesInterceptor
 
     private async Task HandleQuestionnaireEvents(EntityEntry entry, CancellationToken cancellationToken =new())
     {
-        // Fires on any change of IsPublic, in either direction, and always uses the published
+        // Fires when IsPublic becomes true, and always uses the published
         // topic.
         string topic = "questionnaires.status.published";
 
