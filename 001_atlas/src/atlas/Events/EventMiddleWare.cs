@@ -32,12 +32,16 @@ namespace Atlas.Events {
 
                     // Later middleware write into the memory stream, so nothing reaches the client
                     // until it is copied back below.
-                    await _next(httpContext);
+                    try {
+                        await _next(httpContext);
+                    } finally {
+                        response.Body = originalResponseBody;
+                    }
 
                     // Rewound before reading because the stream position sits at the end after the
                     // pipeline has written.
                     newResponseBody.Seek(0, SeekOrigin.Begin);
-                    var responseBodyText = await new StreamReader(response.Body).ReadToEndAsync();
+                    var responseBodyText = await new StreamReader(newResponseBody).ReadToEndAsync();
                     newResponseBody.Seek(0, SeekOrigin.Begin);
                     // The buffered body is copied to the client stream before any event work, so
                     // the client gets the same body whether or not an event is sent.
