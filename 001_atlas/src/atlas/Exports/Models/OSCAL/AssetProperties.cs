@@ -14,8 +14,8 @@ internal class AssetProperties
 {
     public AssetProperties(NormalizedAssetViewModel assetEntity)
     {
-        // Any non-null value counts as yes, including a stored false.
-        if (assetEntity.bAuthenticatedScan != null)
+        // Only a stored true counts as yes; false and null count as no.
+        if (string.Equals(assetEntity.bAuthenticatedScan, "true", StringComparison.OrdinalIgnoreCase))
             AllowsAuthenticatedScan = "yes";
         else
             AllowsAuthenticatedScan = "no";
@@ -30,7 +30,7 @@ internal class AssetProperties
         HardwareModel = assetEntity.Model;
         Ipv4Address = assetEntity.IPAddress;
         Ipv6Address = assetEntity.IPv6Address;
-        if (assetEntity.bLatestScan != null) IsScanned = "yes";
+        if (string.Equals(assetEntity.bLatestScan, "true", StringComparison.OrdinalIgnoreCase)) IsScanned = "yes";
         else IsScanned = "no";
         Label = assetEntity.Description;
         MacAddress = assetEntity.MACAddress;
@@ -49,7 +49,7 @@ internal class AssetProperties
         SoftwarePatchLevel = assetEntity.PatchLevel;
         SoftwareVersion = assetEntity.SoftwareVersion;
         Uri = assetEntity.URI;
-        if (assetEntity.bVirtual != null)
+        if (string.Equals(assetEntity.bVirtual, "true", StringComparison.OrdinalIgnoreCase))
             Virtual = "yes";
         else
             Virtual = "no";
