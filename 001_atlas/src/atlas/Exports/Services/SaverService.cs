@@ -96,7 +96,7 @@ public sealed class SaverService : ISaverService
             fileData = fileData.Length == 0 ? "---OSCAL file is valid." : fileData;
             var byteArray = Encoding.UTF8.GetBytes(fileData);
             await using var stream = new MemoryStream(byteArray);
-            await using var streamWriter = new StreamWriter(stream, Encoding.UTF8);
+            await using var streamWriter = new StreamWriter(stream, new UTF8Encoding(false));
             await streamWriter.FlushAsync(cancellationToken);
             stream.Position = 0;
             var now = DateTime.UtcNow;
