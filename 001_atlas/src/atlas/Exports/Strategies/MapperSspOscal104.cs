@@ -331,14 +331,14 @@ namespace Atlas.Exports.Strategies
             implementation.Description =  new Oscal_Ssp_Control_Implementation_ASSEMBLYDescription();
             implementation.Description.P.Add(ExportUtilities.CreateTag("Control Implementations"));
 
-            // Each kept requirement gets one by-component entry. Both of its UUIDs are new random
-            // values on every export.
+            // Each kept requirement gets one by-component entry. Its own UUID is a new random
+            // value on every export, and it references the system component.
             for (int i = 0; i < implementation.Implemented_Requirement.Count; i++) {
                 var byComp =  new Oscal_Ssp_By_Component_ASSEMBLY();
                 byComp.Description = new Oscal_Ssp_By_Component_ASSEMBLYDescription();
                 byComp.Description.P.Add(ExportUtilities.CreateTag("Default Component for this RenlaRen SSP"));
                 byComp.Uuid = Guid.NewGuid().ToString();
-                byComp.Component_Uuid = Guid.NewGuid().ToString();
+                byComp.Component_Uuid = _systemComponent.Uuid;
                 implementation.Implemented_Requirement[i].By_Component.Add(byComp);
                 Console.WriteLine(implementation.Implemented_Requirement[i].By_Component[0].Uuid);
             }
