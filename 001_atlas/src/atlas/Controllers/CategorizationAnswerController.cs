@@ -17,7 +17,7 @@ namespace atlas.Controllers
     /// <summary>
     /// Every action here needs one of these roles; the roles are not narrowed further per action.
     /// </summary>
-    [Authorize(Roles = "Administrator, Maintainer, SecurityPlan")]
+    [Authorize(Roles = "Administrator, Maintainer, SecurityPlanUser")]
     [Route("/api/categorizationAnswer")]
     public class CategorizationAnswerController : Controller
     {

@@ -15,7 +15,7 @@ namespace atlas.Controllers
     /// Every action requires one of these roles; tenant scoping is applied separately inside each
     /// query.
     /// </summary>
-    [Authorize(Roles = "Administrator, Maintainer, SecurityPlan")]
+    [Authorize(Roles = "Administrator, Maintainer, SecurityPlanUser")]
     [Route("/api/categorizationInfo")]
 
     public class CategorizationInfoController : Controller

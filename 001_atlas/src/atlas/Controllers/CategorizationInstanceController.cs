@@ -13,7 +13,7 @@ using atlas.ViewModels;
 
 namespace atlas.Controllers
 {
-    [Authorize(Roles = "Administrator, Maintainer, SecurityPlan")]
+    [Authorize(Roles = "Administrator, Maintainer, SecurityPlanUser")]
     [Route("/api/categorizationInstance")]
     public class CategorizationInstanceController : Controller
     {

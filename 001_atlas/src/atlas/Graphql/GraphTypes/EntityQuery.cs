@@ -812,7 +812,7 @@ public sealed class EntityQuery
     /// The role strings are matched exactly as written, so a caller needs a role with exactly one
     /// of these names. This list and the one on the categorization info field are the same.
     /// </summary>
-    [Authorize(Roles = ["Administrator", "Maintainer", "SecurityPlan", "ReadOnly"])]
+    [Authorize(Roles = ["Administrator", "Maintainer", "SecurityPlanUser", "ReadOnly"])]
     [UseOffsetPaging(IncludeTotalCount = true)]
     [UseProjection]
     [UseFiltering]
@@ -822,7 +822,7 @@ public sealed class EntityQuery
         return context.Read<CategorizationInstance>();
     }
 
-    [Authorize(Roles = ["Administrator", "Maintainer", "SecurityPlan", "ReadOnly"])]
+    [Authorize(Roles = ["Administrator", "Maintainer", "SecurityPlanUser", "ReadOnly"])]
     [UseOffsetPaging(IncludeTotalCount = true)]
     [UseProjection]
     [UseFiltering]
