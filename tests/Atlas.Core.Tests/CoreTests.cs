@@ -70,6 +70,18 @@ public class CoreTests : IDisposable
     }
 
     [Fact]
+    public void A_file_whose_extension_is_too_long_to_key_counts_as_other()
+    {
+        var scan = new ScanResult { RootPath = @"C:\Data", When = 1_000 };
+        scan.Root = new DirNode { Name = @"C:\Data" };
+        scan.Root.AddFile("disk.partimage", MB, MB, Recent, 1, Cat.Of("disk.partimage"), scan);
+        Tree.Rollup(scan);
+
+        Assert.Equal(MB, scan.TypeAlloc[Cat.Other]);
+        Assert.Equal(0, scan.TypeAlloc[Cat.Installers]);
+    }
+
+    [Fact]
     public void Export_writes_folders_largest_branch_first_and_the_largest_files()
     {
         var scan = Tree1();
