@@ -43,6 +43,7 @@ public class GraphqlTests : IDisposable
             threadContext.SetCurrent(_request);
             var cache = sp.GetRequiredService<TablePropertyCache>();
             cache.CacheAndGet<ATLASDbContext>(typeof(facilities).ToString(), c => c.Facilities);
+            cache.CacheAndGet<ATLASDbContext>(typeof(CategorizationInstance).ToString(), c => c.CategorizationInstance);
             return new AtlasDataRepository(sp.GetRequiredService<ATLASDbContext>(), cache,
                 new RequestContextAccessor(threadContext, sp, new HttpContextAccessor()), NullLogger<AtlasDataRepository>.Instance);
         });
@@ -68,14 +69,14 @@ public class GraphqlTests : IDisposable
         _connection.Dispose();
     }
 
-    private async Task<JsonElement> Query(string query, bool signedIn = true)
+    private async Task<JsonElement> Query(string query, bool signedIn = true, string role = "Administrator")
     {
         var executor = await _services.GetRequiredService<IRequestExecutorResolver>().GetRequestExecutorAsync();
         using var scope = _services.CreateScope();
         var request = OperationRequestBuilder.New().SetDocument(query).SetServices(scope.ServiceProvider);
         if (signedIn)
             request.AddGlobalState(nameof(ClaimsPrincipal), new ClaimsPrincipal(new ClaimsIdentity(
-                new[] { new Claim(ClaimTypes.Name, "user1"), new Claim(ClaimTypes.Role, "Administrator") }, "Bearer")));
+                new[] { new Claim(ClaimTypes.Name, "user1"), new Claim(ClaimTypes.Role, role) }, "Bearer")));
         var result = await executor.ExecuteAsync(request.Build());
         return JsonDocument.Parse(result.ToJson()).RootElement;
     }
@@ -93,6 +94,15 @@ public class GraphqlTests : IDisposable
         Assert.Equal(5, page.GetProperty("totalCount").GetInt32());
         Assert.True(page.GetProperty("pageInfo").GetProperty("hasNextPage").GetBoolean());
         Assert.True(page.GetProperty("pageInfo").GetProperty("hasPreviousPage").GetBoolean());
+    }
+
+    [Fact]
+    public async Task A_security_plan_user_reads_categorizations()
+    {
+        var result = await Query("{ categorizationInstances { totalCount } }", role: "SecurityPlanUser");
+
+        Assert.False(result.TryGetProperty("errors", out var errors), errors.ToString());
+        Assert.Equal(0, result.GetProperty("data").GetProperty("categorizationInstances").GetProperty("totalCount").GetInt32());
     }
 
     [Fact]
