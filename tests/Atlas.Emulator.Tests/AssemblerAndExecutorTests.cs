@@ -160,6 +160,24 @@ namespace Atlas.Emulator.Tests
         }
 
         [Fact]
+        public void Bracketed_comment_leaves_the_address_before_it_whole()
+        {
+            const string source =
+                "T\n" +
+                "COMMENT\n" +
+                "1)121,1,0,10[B1 := 10]\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "comment.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(10 << 3, f.reg.BRegisters[1]);
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Block_written_to_a_free_tape_reads_back_into_another_block()
         {
             const string source =
