@@ -178,6 +178,27 @@ namespace Atlas.Emulator.Tests
         }
 
         [Fact]
+        public void Unsetting_one_preset_keeps_the_others()
+        {
+            const string source =
+                "T\n" +
+                "PRESETS\n" +
+                "P1=5\n" +
+                "P2=7\n" +
+                "U2\n" +
+                "1)121,1,0,P1\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "presets.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(5 << 3, f.reg.BRegisters[1]);
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Block_written_to_a_free_tape_reads_back_into_another_block()
         {
             const string source =
