@@ -199,6 +199,22 @@ namespace Atlas.Emulator.Tests
         }
 
         [Fact]
+        public void Division_by_zero_in_an_address_is_reported_as_a_source_error()
+        {
+            const string source =
+                "T\n" +
+                "DIVIDE\n" +
+                "1)121,1,0,4q0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.False(Machine.Compile(f, "divide.abl", source));
+                Assert.Contains("Division by zero in address.", f.Messages);
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Block_written_to_a_free_tape_reads_back_into_another_block()
         {
             const string source =
