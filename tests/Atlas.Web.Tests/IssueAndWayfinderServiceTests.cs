@@ -107,6 +107,36 @@ public class IssueAndWayfinderServiceTests : IDisposable
     }
 
     [Fact]
+    public async Task A_records_issues_each_list_their_implementation_and_are_found_by_finding_and_status()
+    {
+        using (var context = NewContext())
+        {
+            context.Components.Add(new Components { Id = 5, TenantsId = 1, CreatedById = User, Title = "Gateway", IsPublic = true });
+            context.AddRange(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-2" });
+            context.SaveChanges();
+        }
+        foreach (var (title, status) in new[] { ("first", "Open"), ("second", "Draft") })
+        {
+            using var context = NewContext();
+            await Issues(context).Create(new IssueCreateModel { Title = title, SeverityLevel = "High", IssueOwnerId = User, DueDate = DateTime.UtcNow.AddDays(7),
+                Status = status, ParentId = 5, ParentModule = "components", IntegrationFindingId = "F-1" }, default);
+        }
+        using (var context = NewContext())
+        {
+            context.ControlImplementation.Add(new controlImplementation { Id = 3, TenantsId = 1, CreatedById = User, ControlID = 1, Status = "Implemented",
+                ParentId = 5, ParentModule = "components", Issues = context.Issues.ToList() });
+            context.SaveChanges();
+        }
+
+        using (var context = NewContext())
+        {
+            var issues = await Issues(context).GetAllByParent(5, "components");
+            Assert.Equal(new[] { ("first", 3), ("second", 3) }, issues.Select(i => (i.Title, i.ControlImplementationIds.Single())));
+            Assert.Equal("second", (await Issues(context).FindByIntegrationFindingId("F-1", "draft")).Single().Title);
+        }
+    }
+
+    [Fact]
     public async Task A_wayfinder_made_from_a_template_keeps_its_smart_rule_bound_to_the_new_parent()
     {
         WayfinderTemplateResponseModel template;
