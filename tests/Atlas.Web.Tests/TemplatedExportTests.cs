@@ -117,4 +117,21 @@ public class TemplatedExportTests : IDisposable
             (sheet.Cell("A1").GetString(), sheet.Cell("A2").GetString(), sheet.Cell("B2").GetString(), sheet.Cell("A3").GetString()));
         await Assert.ThrowsAsync<NotSupportedException>(() => service.GenerateExport(notes, 1, new Dictionary<string, string>()));
     }
+
+    [Fact]
+    public async Task A_templates_tokens_are_found_by_its_own_delimiters_and_its_record_saves_without_a_configuration()
+    {
+        var template = new MemoryStream();
+        using (var document = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            document.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("System: [[SystemName]] ([[Version]])")))));
+        template.Position = 0;
+        await Export("Brief.docx", Docx, template, """{"ExportConfigName":"Brief","StartDelimiter":"[[","EndDelimiter":"]]","Sequences":[]}""");
+        var service = _program.Scope().ServiceProvider.GetRequiredService<IExportOrchestrationService>();
+
+        var tokens = await service.GetDocTokensAsync("Brief.docx");
+        var updated = await service.UpdateExportRecord("Brief.docx", new Atlas.Application.Models.ExportsUpdateModel { Name = "Brief", Active = true }, default);
+
+        Assert.Equal(new[] { "[[SystemName]]", "[[Version]]" }, tokens.Select(t => t.TokenValue));
+        Assert.Equal("", updated.ExportConfig);
+    }
 }
