@@ -122,6 +122,21 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task A_module_saved_with_a_new_default_tab_holds_it_once_and_saves_again_with_none_default()
+    {
+        _program.Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", DisplayName = "Policy" });
+        FormTabUpdateModel Tab(int? id, bool isDefault) => new() { Id = id, DisplayName = "General", IsActive = true, IsDefault = isDefault, FormFields = new() };
+
+        var module = ProgramServices.Value<ModuleResponseModel>(await _program.Controller<ModuleController>().UpdateModule(
+            new ModuleUpdateModel { Id = 1, DisplayName = "Policy", FormTabs = new() { Tab(null, true) } }));
+        var tab = Assert.Single(module.FormTabs);
+        Assert.True(tab.IsDefault);
+        module = ProgramServices.Value<ModuleResponseModel>(await _program.Controller<ModuleController>().UpdateModule(
+            new ModuleUpdateModel { Id = 1, DisplayName = "Policy", FormTabs = new() { Tab(tab.Id, false) } }));
+        Assert.Equal(tab.Id, Assert.Single(module.FormTabs).Id);
+    }
+
+    [Fact]
     public async Task A_smart_activity_is_computed_from_its_rule()
     {
         _program.Seed(new Module { Id = 1, TenantsId = 1, RenlaRenInformalName = "policies", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
