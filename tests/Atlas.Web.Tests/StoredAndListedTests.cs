@@ -163,4 +163,30 @@ public class StoredAndListedTests : IDisposable
         var complete = wayfinder.Stages.Single().Activities.Select(a => (a.DisplayTitle, a.ActivityData.IsComplete));
         Assert.Equal(new[] { ("Status set", true), ("Version set", false), ("Component titled", true) }, complete);
     }
+
+    [Fact]
+    public async Task A_smart_activity_rule_can_filter_on_a_nullable_number()
+    {
+        _program.Seed(new Module { Id = 2, TenantsId = 1, RenlaRenInformalName = "components", FormTabs = { new FormTab { TenantsId = 1, FormFields = {
+                new FormField { Id = 3, TenantsId = 1, RenlaRenId = "title", FieldType = "FieldTypes.TextInput" } } } } },
+            new security_plans { Id = 4, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId, IsPublic = true },
+            new Components { Id = 1, TenantsId = 1, Title = "Web tier", SecurityPlansId = 4, CreatedById = ProgramServices.UserId, IsPublic = true });
+        var template = ProgramServices.Value<WayfinderTemplateResponseModel>(await _program.Controller<WayfinderTemplateController>().Create(new WayfinderTemplateCreateModel
+        {
+            DisplayTitle = "Describe", Module = "components", Status = "Active", OwnerId = ProgramServices.UserId,
+            Stages = new() { new WayfinderStageCreateModel { DisplayTitle = "Draft", Activities = new() { new WayfinderActivityCreateModel
+            {
+                DisplayTitle = "Titled in plan 4", ActivityType = WayfinderActivityType.SmartActivity, SmartActivityConfig = new WayfinderSmartActivityConfigCreateModel
+                {
+                    ModuleName = "components", SelectedFields = { 3 }, FilterFields = {
+                        new WayfinderSmartActivityConfigFilterModel { Id = 1, Field = "Id", Value = "0" },
+                        new WayfinderSmartActivityConfigFilterModel { Id = 2, Field = "SecurityPlansId", Value = "4" } }
+                }
+            } } } }
+        }));
+
+        var wayfinder = ProgramServices.Value<WayfinderHeaderResponseModel>(await _program.Controller<WayfinderController>().CreateFromTemplate(1, "components", template));
+
+        Assert.True(wayfinder.Stages.Single().Activities.Single().ActivityData.IsComplete);
+    }
 }
