@@ -5,6 +5,7 @@ using Atlas.Controllers;
 using Atlas.Models;
 using Atlas.ResponseModels;
 using Microsoft.AspNetCore.Mvc;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Atlas.Web.Tests;
@@ -128,5 +129,21 @@ public class RollupsTests : IDisposable
             await _program.Controller<NavigationController>().GetRecordChildren(1, "securityplans", "assets", pageSize: 2, pageIndex: 2));
 
         Assert.Equal((1, "web01"), page.Select(c => (c.Id, c.Title)).Single());
+    }
+
+    [Fact]
+    public async Task Data_call_dashboards_count_the_next_weeks_calls_and_the_leads_own_open_calls()
+    {
+        datacalls Call(int id, int days) => new()
+            { Id = id, TenantsId = 1, Title = $"Call {id}", Status = "In Progress", DataCallLeadId = ProgramServices.UserId, DateDue = DateTime.Today.AddDays(days), DateRequested = DateTime.Today, CreatedById = ProgramServices.UserId };
+        _program.Seed(new atlasUser { Id = "u2", UserName = "bob", NormalizedUserName = "BOB", TenantId = 1, FirstName = "Bob", LastName = "Lee" },
+            Call(1, 2), Call(2, 3), Call(3, 10));
+        var calls = _program.Controller<DataCallsController>();
+
+        var upcoming = JObject.FromObject(await calls.MainDashboardUpcoming());
+        var open = JObject.FromObject(await calls.UserOpenItemsDays(ProgramServices.UserId, 30));
+
+        Assert.Equal(2, (int)upcoming["Count"]);
+        Assert.Equal((ProgramServices.UserId, 3), open["Result"].Select(u => ((string)u["Id"], (int)u["Count"])).Single());
     }
 }
