@@ -146,4 +146,18 @@ public class RollupsTests : IDisposable
         Assert.Equal(2, (int)upcoming["Count"]);
         Assert.Equal((ProgramServices.UserId, 3), open["Result"].Select(u => ((string)u["Id"], (int)u["Count"])).Single());
     }
+
+    [Fact]
+    public async Task The_exceptions_dashboard_counts_exceptions_submitted_approved_and_expiring_per_month()
+    {
+        exceptions Exception(int id, DateTime submitted, DateTime? approved = null, DateTime? expires = null) => new()
+            { Id = id, TenantsId = 1, Title = $"Exception {id}", Status = "Submitted", DateSubmitted = submitted, DateApproved = approved, ExpirationDate = expires, CreatedById = ProgramServices.UserId };
+        _program.Seed(Exception(1, new DateTime(2025, 3, 5)), Exception(2, new DateTime(2025, 3, 9), new DateTime(2025, 4, 1), new DateTime(2025, 6, 30)));
+
+        var graph = JObject.FromObject(await _program.Controller<ExceptionsController>().MainDashboard(2025))["homeGraphData"];
+
+        Assert.Equal(new[] { ("Mar 2025", 2, 0, 0), ("Apr 2025", 0, 1, 0), ("Jun 2025", 0, 0, 1) },
+            graph.Where(m => (int)m["submitted"] + (int)m["approved"] + (int)m["expired"] > 0)
+                .Select(m => ((string)m["month"], (int)m["submitted"], (int)m["approved"], (int)m["expired"])));
+    }
 }
