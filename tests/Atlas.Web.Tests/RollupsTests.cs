@@ -160,4 +160,16 @@ public class RollupsTests : IDisposable
             graph.Where(m => (int)m["submitted"] + (int)m["approved"] + (int)m["expired"] > 0)
                 .Select(m => ((string)m["month"], (int)m["submitted"], (int)m["approved"], (int)m["expired"])));
     }
+
+    [Fact]
+    public async Task Issues_are_graphed_by_owner_then_status_with_or_without_an_owner()
+    {
+        _program.Seed(new issues { Id = 1, TenantsId = 1, Title = "Owned", Status = "Open", IssueOwnerId = ProgramServices.UserId, DueDate = new DateTime(2025, 3, 1), CreatedById = ProgramServices.UserId },
+            new issues { Id = 2, TenantsId = 1, Title = "Unowned", Status = "Open", DueDate = new DateTime(2025, 3, 2), CreatedById = ProgramServices.UserId });
+
+        var graph = JArray.FromObject(await _program.Controller<IssuesController>().GraphByOwnerThenStatus("dueDate", new DateTime(2025, 1, 1), new DateTime(2025, 12, 31)));
+
+        Assert.Equal(new[] { ("Tina Admin", "Open", 1), (null, "Open", 1) },
+            graph.Select(o => o["statusList"].Single()).Select(s => ((string)s["fullName"], (string)s["status"], (int)s["IssueCount"])));
+    }
 }
