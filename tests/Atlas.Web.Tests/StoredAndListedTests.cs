@@ -76,6 +76,18 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task The_policy_status_board_lists_policies_with_or_without_an_owner()
+    {
+        _program.Seed(new policies { Id = 1, TenantsId = 1, Title = "Access policy", PolicyOwnerId = ProgramServices.UserId, CreatedById = ProgramServices.UserId, IsPublic = true },
+            new policies { Id = 2, TenantsId = 1, Title = "Backup policy", CreatedById = ProgramServices.UserId, IsPublic = true });
+
+        var board = await _program.Controller<PoliciesController>().StatusBoard(null, null, 0, 10, default);
+
+        Assert.Equal(new[] { ("Access policy", "Tina"), ("Backup policy", null) },
+            board.Items.Select(JObject.FromObject).Select(p => ((string)p["title"], (string)p["_meta"]["headers"]["owner"]["firstName"])));
+    }
+
+    [Fact]
     public async Task Created_records_answer_with_their_id_and_fields()
     {
         _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
