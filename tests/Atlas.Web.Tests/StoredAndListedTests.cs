@@ -88,6 +88,17 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task An_evidence_maps_once_to_each_record_though_records_of_two_types_share_an_id()
+    {
+        _program.Seed(new Evidence { Id = 1, TenantsId = 1, Title = "Access review" });
+        var mappings = _program.Controller<EvidenceMappingController>();
+
+        foreach (var type in new[] { "securityplans", "controls" })
+            Assert.IsType<OkObjectResult>(await mappings.Create(new EvidenceMappingCreateModel { EvidenceID = 1, MappedID = 3, MappingType = type }));
+        Assert.IsType<BadRequestObjectResult>(await mappings.Create(new EvidenceMappingCreateModel { EvidenceID = 1, MappedID = 3, MappingType = "controls" }));
+    }
+
+    [Fact]
     public async Task Created_records_answer_with_their_id_and_fields()
     {
         _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
