@@ -212,4 +212,15 @@ public class StoredAndListedTests : IDisposable
 
         Assert.True(wayfinder.Stages.Single().Activities.Single().ActivityData.IsComplete);
     }
+
+    [Fact]
+    public async Task A_daily_recurring_task_is_made_for_each_day_up_to_its_end_date()
+    {
+        _program.Seed(new tasks { Id = 1, TenantsId = 1, title = "Review logs", status = "Open", CreatedById = ProgramServices.UserId });
+
+        var made = ProgramServices.Value<int>(await _program.Controller<TasksController>().BatchRecurring(1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 3), 1, new[] { ProgramServices.UserId }));
+
+        Assert.Equal(3, made);
+        Assert.Equal(new DateTime(2026, 3, 3), _program.Get<atlas.Models.ATLASDbContext>().Tasks.Where(t => t.Id != 1).Max(t => t.dueDate));
+    }
 }
