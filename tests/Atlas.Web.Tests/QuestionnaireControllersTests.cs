@@ -29,7 +29,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// QuestionnairesController and QuestionnaireInstancesController on SQLite, as the editor and a respondent use
 /// them: a questionnaire is created, given a section and a question (bulkUpdate), issued (V2), opened by its link
-/// (no previous response) and answered; the stored instance keeps the answer and its comment.
+/// (no previous response) and answered; the question's control names the saved question, the stored instance keeps
+/// the answer and its comment.
 /// </summary>
 public class QuestionnaireControllersTests
 {
@@ -76,7 +77,10 @@ public class QuestionnaireControllersTests
         var created = (QuestionnaireViewModel)((OkObjectResult)(await questionnaires().Create(new QuestionnaireViewModel { Title = "Access review", OwnerId = "u1" })).Result!).Value!;
         Assert.Equal(1, Assert.Single(created.Sections!).Id);
         await questionnaires().UpdateSectionsAndQuestions(created.Id, new List<QuestionnaireSection> { new() { Id = 1, Name = "Accounts", Questions = { new()
-            { Prompt = "Are inactive accounts disabled?", Section = 1, Required = true, AskQuestion = true, Quid = "q1", StaticAnswerOptions = new() } } } });
+            { Prompt = "Are inactive accounts disabled?", Section = 1, Required = true, AskQuestion = true, Quid = "q1", StaticAnswerOptions = new(),
+                Controls = { new() { Family = "AC", ControlId = 2, Title = "Account Management", SecurityControlId = 2 } } } } } });
+        // the question's control is stored under the saved question
+        Assert.Equal(context.Questions.AsNoTracking().Single().Id, context.questionControl.AsNoTracking().Single().QuestionId);
         var issued = await questionnaires().CreateInstancesFromQuestionnairesReturnInstancesV2(new QuestionnaireInstanceModel { QuestionnaireIds = new() { created.Id }, AssigneeId = "u1", Assignees = new() { "u1" }, ReviewerId = "u1" });
         var uuid = Assert.Single(((QuestionnaireInstanceCreationResponseModel)((OkObjectResult)issued.Result!).Value!).CreatedInstances).UUID;
 
