@@ -223,4 +223,15 @@ public class StoredAndListedTests : IDisposable
         Assert.Equal(3, made);
         Assert.Equal(new DateTime(2026, 3, 3), _program.Get<atlas.Models.ATLASDbContext>().Tasks.Where(t => t.Id != 1).Max(t => t.dueDate));
     }
+
+    [Fact]
+    public async Task A_workflow_template_with_no_completed_instance_is_in_the_analytics_with_none()
+    {
+        _program.Seed(new workflowTemplate { Id = 1, TenantsId = 1, Name = "Approve policy", ServiceLevelAgreement = "5", Status = "Active" },
+            new workflowInstance { Id = 1, TenantsId = 1, Name = "Access policy", Status = "Active", WorkflowTemplateId = 1 });
+
+        var analytics = ProgramServices.Value<List<WorkflowSLA>>(await _program.Controller<WorkflowTemplatesController>().Analytics()).Single();
+
+        Assert.Equal(("Approve policy", 0), (analytics.Name, analytics.InstanceCount));
+    }
 }
