@@ -14,13 +14,15 @@ using AssessmentService = Atlas.Application.Services.AssessmentService;
 using RequestContextAccessor = Atlas.Application.Services.RequestContextAccessor;
 using ThreadLevelRequestContextProvider = Atlas.Application.Services.ThreadLevelRequestContextProvider;
 using Atlas.Launcher;
+using atlas.Services;
 
 namespace Atlas.Web.Tests;
 
 /// <summary>
 /// Application AssessmentService's recurring schedule preview: each assessor gets a copy of the
 /// assessment per step of the frequency (days under 15) until the repeat-until date, reset to
-/// Scheduled with no result; a frequency over a year gives only the first copy.
+/// Scheduled with no result; a frequency over a year gives only the first copy. The stored series
+/// keeps to its preview.
 /// </summary>
 public class ApplicationAssessmentServiceTests : IDisposable
 {
@@ -71,6 +73,28 @@ public class ApplicationAssessmentServiceTests : IDisposable
             Assert.NotEqual("source", x.UUID);
         });
         Assert.Single(overAYear);
+    }
+
+    [Fact]
+    public async Task BatchRecurring_stores_the_copies_its_preview_shows_for_a_frequency_under_a_month()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.AddRange(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 }, new atlasUser { Id = "a", UserName = "a", TenantId = 1 });
+        context.Assessments.Add(new assessments { Id = 1, TenantsId = 1, CreatedById = "u1", Title = "Access review", Status = "Complete", UUID = "source" });
+        context.SaveChanges();
+        var service = new AssessmentService(Repository(context), context, null, NullLogger<AssessmentService>.Instance, null,
+            new TimeTravelService(context), null, new HistoryService(Repository(context), Accessor(), null!, null!), Accessor(), _services, null, null);
+        using var timeout = new CancellationTokenSource(TimeSpan.FromSeconds(30)); // a series that never ends is cancelled
+
+        var preview = await service.BatchRecurringPreview(1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 2),
+            new DateTime(2026, 5, 20), 20, new[] { "a" });
+        var stored = await service.BatchRecurring(1, new DateTime(2026, 3, 1), new DateTime(2026, 3, 2),
+            new DateTime(2026, 5, 20), 20, new[] { "a" }, timeout.Token);
+
+        Assert.Equal(preview.Select(x => x.PlannedStart), stored.Select(x => x.PlannedStart));
+        Assert.Equal(2, context.Assessments.Count());
     }
 
     private RequestContextAccessor Accessor()
