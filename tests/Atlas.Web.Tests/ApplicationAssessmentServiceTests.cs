@@ -22,7 +22,7 @@ namespace Atlas.Web.Tests;
 /// Application AssessmentService's recurring schedule preview: each assessor gets a copy of the
 /// assessment per step of the frequency (days under 15) until the repeat-until date, reset to
 /// Scheduled with no result; a frequency over a year gives only the first copy. The stored series
-/// keeps to its preview.
+/// keeps to its preview, and a result passes up to its control even with no finish date.
 /// </summary>
 public class ApplicationAssessmentServiceTests : IDisposable
 {
@@ -95,6 +95,26 @@ public class ApplicationAssessmentServiceTests : IDisposable
 
         Assert.Equal(preview.Select(x => x.PlannedStart), stored.Select(x => x.PlannedStart));
         Assert.Equal(2, context.Assessments.Count());
+    }
+
+    [Fact]
+    public async Task UpdateParent_gives_a_control_the_result_of_an_assessment_with_no_finish_date()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
+        context.Add(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" });
+        context.Add(new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy" });
+        context.ControlImplementation.Add(new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans" });
+        context.SaveChanges();
+        var service = new AssessmentService(Repository(context), context, null, NullLogger<AssessmentService>.Instance, null,
+            null, null, new HistoryService(Repository(context), Accessor(), null!, null!), Accessor(), _services, null, null);
+
+        await service.UpdateParent(1, "controls", "Pass", null);
+
+        var control = context.ControlImplementation.AsNoTracking().Single();
+        Assert.Equal(("Pass", null), (control.LastAssessmentResult, control.NextAssessmentDueDate));
     }
 
     private RequestContextAccessor Accessor()
