@@ -4,6 +4,10 @@ using Atlas.Exports.Contracts;
 using Atlas.Exports.Services;
 using OSCAL_1_0_0_complete_schema;
 using Xunit;
+using Microsoft.AspNetCore.Http;
+using System.Text;
+using YamlDotNet.Serialization;
+using atlas.Controllers;
 
 namespace Atlas.Web.Tests;
 
@@ -11,6 +15,7 @@ namespace Atlas.Web.Tests;
 /// The OSCAL export (atlas/Exports) of a stored profile: ExportService → XmlExportStrategy → DataFetcherService →
 /// MappingService → OscalMapperFactory → MapperPrfOscal111 over SecurityProfileService and the repository, on SQLite,
 /// as the program registers them; and of a stored catalog (MapperCatOscal111 over CatalogService and ControlExternalMappingService).
+/// VolpeController's converter (/api/oscal/Converter) turns an OSCAL XML file into YAML that reads back.
 /// </summary>
 public class OscalExportTests : IDisposable
 {
@@ -81,5 +86,18 @@ public class OscalExportTests : IDisposable
         Assert.Equal("account types", Assert.Single(Assert.Single(ac2.Param).Label.Text));
         Assert.Equal("Define and document account types.", Assert.Single(Assert.Single(Assert.Single(ac2.Part).P).Text));
         Assert.Contains(group.Control[1].Prop, p => p.Name == "alt-identifier" && p.Value == "ISO 27001 - A.9.4.1");
+    }
+
+    [Fact]
+    public async Task An_xml_file_converts_to_yaml_that_reads_back()
+    {
+        var xml = Encoding.UTF8.GetBytes("<catalog uuid=\"c-1\"><title>Controls: access</title><control id=\"ac-1\"/><control id=\"ac-2\"/></catalog>");
+        var file = new FormFile(new MemoryStream(xml), 0, xml.Length, "file", "catalog.xml");
+
+        var yaml = ProgramServices.Value<string>(await _program.Controller<VolpeController>().Converter(file, "yaml"));
+        var catalog = (Dictionary<object, object>)((Dictionary<object, object>)new DeserializerBuilder().Build().Deserialize<object>(yaml))["catalog"];
+
+        Assert.Equal(("c-1", "Controls: access"), (catalog["uuid"], catalog["title"]));
+        Assert.Equal(new[] { "ac-1", "ac-2" }, ((List<object>)catalog["control"]).Select(c => ((Dictionary<object, object>)c)["id"]));
     }
 }

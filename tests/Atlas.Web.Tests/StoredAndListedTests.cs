@@ -234,4 +234,76 @@ public class StoredAndListedTests : IDisposable
 
         Assert.Equal(("Approve policy", 0), (analytics.Name, analytics.InstanceCount));
     }
+
+    [Fact]
+    public async Task A_profile_update_keeps_the_accounts_creation_date_and_last_login()
+    {
+        using (var context = _program.Get<ATLASDbContext>())
+        {
+            var tina = context.Users.Single(x => x.Id == ProgramServices.UserId);
+            (tina.DateCreated, tina.LastLogin) = (new DateTime(2025, 1, 2), new DateTime(2026, 3, 4));
+            context.SaveChanges();
+        }
+
+        var answer = await _program.Controller<AccountsController>().UpdateUser(
+            new Registration { UserName = "tina", FirstName = "Tina", LastName = "Smith", Email = "tina@acme.test", ThemeMode = "dark" }, default);
+
+        Assert.IsType<OkObjectResult>(answer);
+        using var stored = _program.Get<ATLASDbContext>();
+        var user = stored.Users.Single(x => x.Id == ProgramServices.UserId);
+        Assert.Equal(("Smith", new DateTime(2025, 1, 2), (DateTime?)new DateTime(2026, 3, 4)), (user.LastName, user.DateCreated, user.LastLogin));
+    }
+
+    [Fact]
+    public async Task A_tests_latest_result_is_read_and_a_result_is_updated_by_its_route_id()
+    {
+        _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "ac-2", Title = "Account Management" },
+            new controlImplementation
+            {
+                Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", IsPublic = true,
+                Tests = [new ControlTest { Id = 1, TenantsId = 1, TestCriteria = "AC.2.1 Examine", CreatedById = ProgramServices.UserId, ControlTestResults =
+                [
+                    new ControlTestResult { Id = 1, TenantsId = 1, ParentAssessmentId = 1, CreatedById = ProgramServices.UserId, Result = "Fail" },
+                    new ControlTestResult { Id = 2, TenantsId = 1, ParentAssessmentId = 1, CreatedById = ProgramServices.UserId, Result = "Pass" }
+                ] }]
+            });
+
+        var latest = ProgramServices.Value<ControlTestResultViewModel>(await _program.Controller<ControlTestResultsController>().FindByParentTest(1));
+        var updated = await _program.Controller<ControlTestResultsController>().Update(1,
+            new ControlTestResultCreateModel { ParentTestId = 1, ParentAssessmentId = 1, Result = "Partial Pass" });
+
+        Assert.Equal("Pass", latest.Result);
+        Assert.IsType<OkObjectResult>(updated);
+        using var context = _program.Get<ATLASDbContext>();
+        Assert.Equal("Partial Pass", context.ControlTestResults.Single(x => x.Id == 1).Result);
+    }
+
+    [Fact]
+    public async Task A_missing_component_or_control_implementation_is_not_found()
+    {
+        Assert.IsType<NotFoundResult>(await _program.Controller<ComponentsController>().Single(7));
+        Assert.IsType<NotFoundResult>(await _program.Controller<ControlImplementationController>().GetControlImplementationDetailsAsync(7));
+    }
+
+    [Fact]
+    public async Task A_questions_own_text_is_not_in_use_while_it_is_edited()
+    {
+        _program.Seed(new CategorizationQuestions { Id = 4, TenantsId = 1, Question = "Does it hold PII?" },
+            new CategorizationQuestions { Id = 5, TenantsId = 1, Question = "Is it public?" });
+
+        Assert.False(await _program.Controller<CategorizationQuestionController>().FindByName("Does it hold PII?", 4));
+        Assert.True(await _program.Controller<CategorizationQuestionController>().FindByName("Does it hold PII?", 5));
+    }
+
+    [Fact]
+    public async Task Evidence_is_updated_by_the_id_in_its_address()
+    {
+        var created = ProgramServices.Value<EvidenceResponseModel>(await _program.Controller<EvidenceController>().Create(
+            new EvidenceCreateModel { Title = "Backup logs", Description = "Nightly", EvidenceOwnerId = ProgramServices.UserId }));
+
+        var updated = ProgramServices.Value<EvidenceResponseModel>(await _program.Controller<EvidenceController>().Update(created.Id,
+            new EvidenceCreateModel { Title = "Backup logs 2026", Description = "Nightly", EvidenceOwnerId = ProgramServices.UserId }));
+
+        Assert.Equal((created.Id, "Backup logs 2026"), (updated.Id, updated.Title));
+    }
 }
