@@ -80,14 +80,13 @@ namespace atlas.Controllers
             var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
             var dbTemp = context.RiskTreatments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.RiskId == intId);
             var db = dbTemp.AsQueryable();
-            string groupBy = strGroupBy ?? string.Empty;
-            if (!atlas.Helpers.QueryHelper.IsPropertyPath(db.ElementType, ref groupBy))
+            if (!atlas.Helpers.QueryHelper.IsPropertyPath(db.ElementType, strGroupBy))
                 return new List<object>();
 
             // The group key comes from the route, so the regex above limits it to a dotted member
             // path before Dynamic LINQ parses it; the query stays scoped to this tenant and risk.
             // Each row holds the key value as Name and its row count, ordered by Name.
-            return await db.GroupBy(groupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").ToDynamicListAsync();
+            return await db.GroupBy(strGroupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").ToDynamicListAsync();
         }
 
         [HttpPost]

@@ -11,7 +11,6 @@ using Microsoft.Extensions.Logging;
 using atlas.Helpers;
 using atlas.Models;
 using System.Linq.Dynamic.Core;
-using System.Reflection;
 using Atlas.Application.Models;
 using Atlas.ResponseModels;
 
@@ -185,13 +184,7 @@ namespace atlas.Controllers
                 // graph query's element type (a dotted path such as Catalogue.Title walks one
                 // property at a time) or the caller gets 400. Only the first 10 groups by
                 // name are returned, so a field with more distinct values is truncated, not paged.
-                Type? groupByType = graphQuery.ElementType;
-                foreach (var segment in (searchCriteria.GroupBy ?? string.Empty).Split('.'))
-                {
-                    groupByType = groupByType?.GetProperty(segment.Trim(),
-                        BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.PropertyType;
-                }
-                if (groupByType == null)
+                if (!QueryHelper.IsPropertyPath(graphQuery.ElementType, searchCriteria.GroupBy))
                 {
                     return BadRequest("Invalid GroupBy field");
                 }

@@ -1049,7 +1049,7 @@ namespace atlas.Controllers
         {
             return !string.IsNullOrEmpty(strGroupBy) &&
                 Regex.IsMatch(strGroupBy, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") &&
-                QueryHelper.IsPropertyPath(typeof(tasks), ref strGroupBy);
+                QueryHelper.IsPropertyPath(typeof(tasks), strGroupBy);
         }
     }
 }

@@ -203,11 +203,10 @@ namespace Atlas.Application.Services
             capabilities = QueryHelper.BaseQuery(capabilities, searchCriteria, true);
             capabilities = QueryHelper.FilterQuery(capabilities, searchCriteria);
 
-            string groupBy = searchCriteria.GroupBy ?? string.Empty;
-            if (!QueryHelper.IsPropertyPath(capabilities.ElementType, ref groupBy))
+            if (!QueryHelper.IsPropertyPath(capabilities.ElementType, searchCriteria.GroupBy))
                 throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
 
-            List<dynamic> results = await capabilities.GroupBy(groupBy)
+            List<dynamic> results = await capabilities.GroupBy(searchCriteria.GroupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")
                 .OrderBy("Name")
                 .Take(10)

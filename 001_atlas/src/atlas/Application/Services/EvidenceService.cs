@@ -78,12 +78,11 @@ public sealed class EvidenceService : IEvidenceService
         evidence = QueryHelper.BaseQuery(evidence, s, true);
         evidence = QueryHelper.FilterQuery(evidence, s);
 
-        string groupBy = s.GroupBy ?? string.Empty;
-        if (!QueryHelper.IsPropertyPath(evidence.ElementType, ref groupBy))
+        if (!QueryHelper.IsPropertyPath(evidence.ElementType, s.GroupBy))
             throw new ArgumentException("Invalid group by field.", nameof(s));
 
         var data = await evidence
-            .GroupBy(groupBy)
+            .GroupBy(s.GroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
             .Take(10)
@@ -99,12 +98,11 @@ public sealed class EvidenceService : IEvidenceService
             .Where(x => x.TenantsId == _requestContext.TenantId && x.DateCreated.Value.Year == year)
             .AsQueryable();
 
-        string groupBy = strGroupBy ?? string.Empty;
-        if (!QueryHelper.IsPropertyPath(evidence.ElementType, ref groupBy))
+        if (!QueryHelper.IsPropertyPath(evidence.ElementType, strGroupBy))
             throw new ArgumentException("Invalid group by field.", nameof(strGroupBy));
 
         var data = await evidence
-            .GroupBy(groupBy)
+            .GroupBy(strGroupBy)
             .Select("new(Key AS Name, COUNT() AS Count)")
             .OrderBy("Name")
             .Take(10)

@@ -232,12 +232,11 @@ namespace Atlas.Application.Services
             if (dbQuery == null) return default;
             dbQuery = dbQuery.BaseQuery(searchCriteria, true).FilterQuery(searchCriteria);
 
-            string groupBy = searchCriteria.GroupBy ?? string.Empty;
-            if (!QueryHelper.IsPropertyPath(dbQuery.ElementType, ref groupBy))
+            if (!QueryHelper.IsPropertyPath(dbQuery.ElementType, searchCriteria.GroupBy))
                 throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
 
             // Execute the search
-            return await dbQuery.GroupBy(groupBy)
+            return await dbQuery.GroupBy(searchCriteria.GroupBy)
                 .Select("new(Key AS Name, COUNT() AS Count)")
                 .OrderBy("Name")
                 .Take(10)

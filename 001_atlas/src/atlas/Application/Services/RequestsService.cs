@@ -193,11 +193,10 @@ public class RequestsService : IRequestsService {
     baseQuery = QueryHelper.BaseQuery(baseQuery, searchCriteria, true); //true: also sort and page the data
     baseQuery = QueryHelper.FilterQuery(baseQuery, searchCriteria);
 
-    string groupBy = searchCriteria.GroupBy ?? string.Empty;
-    if (!QueryHelper.IsPropertyPath(baseQuery.ElementType, ref groupBy))
+    if (!QueryHelper.IsPropertyPath(baseQuery.ElementType, searchCriteria.GroupBy))
       throw new ArgumentException("Invalid group by field.", nameof(searchCriteria));
 
-    var dynoData = await baseQuery.GroupBy(groupBy).Select("new(Key AS Name, COUNT() AS Count)"
+    var dynoData = await baseQuery.GroupBy(searchCriteria.GroupBy).Select("new(Key AS Name, COUNT() AS Count)"
          ).OrderBy("Name").Take(10).ToDynamicListAsync(cancellationToken);
 
     return dynoData;
