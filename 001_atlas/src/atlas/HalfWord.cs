@@ -377,7 +377,7 @@ namespace atlas {
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return half_word.GetHashCode ();
 		}
 
 		public static int operator +(HalfWord a, HalfWord b) { return a.Integer + b.Integer ;}

@@ -255,7 +255,7 @@ namespace atlas {
 		}
 		public override int GetHashCode()
 		{
-			return base.GetHashCode ();
+			return half_word[0].GetHashCode () ^ half_word[1].GetHashCode ();
 		}
 
 	}
