@@ -35,6 +35,11 @@ namespace atlas.Helpers
                 }
 
                 this.key = Encoding.UTF8.GetBytes(coreSettings.EncryptionKey);
+                if (this.key.Length != 32)
+                {
+                    using (SHA256 sha256 = SHA256.Create())
+                        this.key = sha256.ComputeHash(this.key);
+                }
             }
             else
             {

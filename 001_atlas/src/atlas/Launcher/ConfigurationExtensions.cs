@@ -3,6 +3,7 @@ using Microsoft.Extensions.Configuration;
 
 using Microsoft.IdentityModel.Tokens;
 
+using System.Security.Cryptography;
 using System.Text;
 
 namespace Atlas.Launcher;
@@ -27,11 +28,12 @@ public static class ConfigurationExtensions
     /// Generate byte array from configurations.
     /// </summary>
     /// <param name="configuration">The <see cref="IConfiguration"/> that should be utilized.</param>
-    /// <returns>The byte array of the raw AES configuration key.</returns>
+    /// <returns>The byte array of the AES configuration key; a 64 or 128 character key is hashed to 32 bytes.</returns>
     public static byte[] GenerateBytesFromKey(this IConfiguration configuration)
     {
         var core = configuration.GetSection(nameof(CoreSettings)).Get<CoreSettings>()!;
-        return Encoding.UTF8.GetBytes(core?.EncryptionKey!);
+        var key = Encoding.UTF8.GetBytes(core?.EncryptionKey!);
+        return key.Length is 16 or 24 or 32 ? key : SHA256.HashData(key);
     }
 
     /// <summary>

@@ -21,6 +21,8 @@ namespace atlas.Services
         public AesCryptoStrategy(ILogger<AesCryptoStrategy> logger, RecyclableMemoryStreamManager recyclableMemoryStreamManager)
         {
             _logger = logger;
+            if (_key.Length is not (16 or 24 or 32))
+                _key = SHA256.HashData(_key);
         }
 
         #region functions
