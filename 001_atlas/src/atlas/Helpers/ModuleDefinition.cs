@@ -222,7 +222,7 @@ namespace atlas.Helpers
             {
                 "securityplans" => "SecurityPlans",
                 "issues" => "Issues",
-                "controlimplementations" or "securitycontrolimplementation" => "SecurityControlImplementations",
+                "controlimplementations" or "securitycontrolimplementation" or "securitycontrolimplementations" => "SecurityControlImplementations",
                 "task" or "tasks" => "Tasks",
                 "evidence" => "Evidence",
                 "assets" => "Assets",
@@ -250,7 +250,8 @@ namespace atlas.Helpers
                 "requirements" => "Requirements",
                 "profiles" or "securityprofiles" or "securityprofile" or "profile" => "SecurityProfiles",
                 "supplychain" => "SupplyChain",
-                "threat-models" or "threats" or "threatmodel" or "threatmodels" => "Threats",
+                "threats" => "Threats",
+                "threat-models" or "threatmodel" or "threatmodels" => "ThreatModels",
                 _ => throw new NotSupportedException($"Module {moduleName} is not supported.")
             };
         }

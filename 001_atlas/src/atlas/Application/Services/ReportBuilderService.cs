@@ -2254,7 +2254,7 @@ public class ReportBuilderService : IReportBuilderService
         {
             SecurityPlan or "securityplans" => "securityplans",
             Issue or "issues" => "issues",
-            ControlImplementation or "controlimplementations" or "securitycontrolimplementation" => "security-controls",
+            ControlImplementation or "controlimplementations" or "securitycontrolimplementation" or "securitycontrolimplementations" => "security-controls",
             "task" or "tasks" => "tasks",
             "evidence" => "evidence",
             Asset or "assets" => "assets",
@@ -2283,7 +2283,7 @@ public class ReportBuilderService : IReportBuilderService
             Requirement or "requirements" => "requirements",
             "profiles" or "securityprofiles" or "securityprofile" or "profile" => "profiles",
             "supplychain" => "supplychain",
-            "threatmodel" or "threatmodels" => "threatmodel",
+            "threatmodel" or "threatmodels" or "threat-models" => "threatmodel",
             Threat or "threats" => "threats",
             _ => throw new NotSupportedException("Module " + moduleName + " is not supported."),
         };
