@@ -61,8 +61,9 @@ public static partial class QueryHelper
             .Where(ffv => ffv.ParentModule == moduleName && customQueryParams.Contains(ffv.FormField.RenlaRenId));
         
         var customQueries = s.Query.Parameters.Where(param => param.IsCustom);
-        // Every custom parameter is applied to the same value rows, so with two custom parameters
-        // a single row must satisfy both conditions at once.
+        // Each custom parameter is matched against the value rows of its own field, and the
+        // resulting ParentIds are intersected so a record must satisfy every parameter.
+        IQueryable<int>? matchedIds = null;
         foreach (var customQuery in customQueries)
         {
             // The field type picks which value column is compared; an unknown type compares
@@ -85,10 +86,13 @@ public static partial class QueryHelper
                     break;
             }
             
-            baseQuery = ProcessParameter(baseQuery, customQuery.Type, customQuery.Operator, nameKey, customQuery.Value);
+            var fieldName = customQuery.Field;
+            var fieldIds = ProcessParameter(baseQuery.Where(ffv => ffv.FormField.RenlaRenId == fieldName), customQuery.Type, customQuery.Operator, nameKey, customQuery.Value)
+                .Select(ffv => ffv.ParentId);
+            matchedIds = matchedIds == null ? fieldIds : matchedIds.Intersect(fieldIds);
         }
         
-        return baseQuery.Select(ffv => ffv.ParentId);
+        return matchedIds ?? baseQuery.Select(ffv => ffv.ParentId);
     }
     
     public static IQueryable<T> SortAndPageQuery<T>(this IQueryable<T> query, SearchModel s) 
