@@ -27,17 +27,11 @@ namespace atlas.Helpers
             {
                 // For Admin users: fetch all RBAC groups
                 int intAdminFinalLoopSequence = await (from r in context.rbac_groups where r.is_deleted == false && r.tenant_id == intTenantId select r.final_loop_sequence).MaxAsync();
-                // The first clause is contained in the negation of the other four, so the filter
-                // reduces to is_deleted == false. Every non-deleted group of every tenant and
-                // module becomes a root row; only Children and grandchildren are narrowed to this
-                // tenant and module.
+                // Root rows are the non-deleted group matching this parent, group, tenant and
+                // module; Children and grandchildren are narrowed to this tenant and module.
                 groups = await context.rbac_groups
                     .Where(rg => rg.is_deleted == false && (
-                        (rg.parent_id == intParentId && rg.group_id == intGroupId && rg.tenant_id == intTenantId && rg.module_id == intModuleId) ||
-                        rg.parent_id != intParentId ||
-                        rg.group_id != intGroupId ||
-                        rg.tenant_id != intTenantId ||
-                        rg.module_id != intModuleId
+                        rg.parent_id == intParentId && rg.group_id == intGroupId && rg.tenant_id == intTenantId && rg.module_id == intModuleId
                     ))
                     .Select(rg => new RbacGroups
                     {
@@ -121,7 +115,7 @@ namespace atlas.Helpers
                         group_type = rp.@group.group_type,
                         level = rp.@group.level,
                         final_loop_sequence = intFinalLoopSequence,
-                        IsRecordSelected = context.rbac.Any(r => r.is_deleted == false && r.@group.group_id == intGroupId),
+                        IsRecordSelected = context.rbac.Any(r => r.is_deleted == false && r.tenant_id == intTenantId && r.user_id == intUserId && r.@group.group_id == intGroupId) && intPermissionType == 2,
                         IsCreatePermission = context.rbac_permission.Any(ag => ag.module_id == rp.module_id && ag.group_id == rp.group_id && ag.is_deleted == false && (ag.@group.group_id == intGroupId || ag.@group.parent_id == intGroupId || ag.@group.child_id == intGroupId) && ag.is_create_enabled == true),
                         IsReadPermission = context.rbac_permission.Any(ag => ag.module_id == rp.module_id && ag.group_id == rp.group_id && ag.is_deleted == false && (ag.@group.group_id == intGroupId || ag.@group.parent_id == intGroupId || ag.@group.child_id == intGroupId) && ag.is_view_enabled == true),
                         IsEditPermission = context.rbac_permission.Any(ag => ag.module_id == rp.module_id && ag.group_id == rp.group_id && ag.is_deleted == false && (ag.@group.group_id == intGroupId || ag.@group.parent_id == intGroupId || ag.@group.child_id == intGroupId) && ag.is_edit_enabled == true),
