@@ -146,7 +146,7 @@ public static partial class RbacHelper
                 where polISS.issue.expiry != null
                 where polISS.issue.expiry >= DateTime.Today
                 && (!polISS.deleted.HasValue || polISS.deleted.Value == 0)
-                select polISS.issue
+                select polISS.policy
              ).ToList();
 
 
@@ -164,7 +164,7 @@ public static partial class RbacHelper
 
                     //  Exclude non-existent or deleted policies
 
-                 && (rbacpop.policy != null && rbacpop.deleted != null && rbacpop.deleted.Value == 0)
+                 && (rbacpop.policy != null && (rbacpop.deleted == null || rbacpop.deleted.Value == 0))
 
                     //  Filter on a qualifying entity or superuser entity ("*")
 
