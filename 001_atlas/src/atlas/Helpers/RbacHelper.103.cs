@@ -50,15 +50,14 @@ var joinedTwo = joinedOne.Join(
         }
     );
 
-// A membership only counts if the group is activated and either the group or the entry itself
-// belongs to the caller's tenant, so an entry from another tenant can still match through a group
-// in this tenant. A null tenantId matches no row, because SQL comparisons with null are never
-// true.
+// A membership only counts if the group is activated and both the group and the entry itself
+// belong to the caller's tenant. A null tenantId matches no row, because SQL comparisons with null
+// are never true.
 var rbacs = await joinedTwo.Where(joined =>
         joined.rbac.ModuleId == intModuleId &&
         joined.rbac.ParentId == intParentId &&
         joined.groups.Activated == true &&
-        (joined.groups.TenantsId == tenantId || joined.rbac.TenantsId == tenantId) &&
+        joined.groups.TenantsId == tenantId && joined.rbac.TenantsId == tenantId &&
         joined.userGroups.UserId == strSessionUserId
     )
     .Select(joined => joined.rbac).ToListAsync();
