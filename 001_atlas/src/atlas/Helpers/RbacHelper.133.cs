@@ -27,12 +27,10 @@ namespace atlas.Helpers
 
             if (isAdmin)
             { // display all child SCs
-                var allScs = await context.supply_chain_nodes_relationships
-                    .Include(sc => sc.ChildNode)
-                    .ToListAsync();
+                var allScs = context.supply_chain_nodes_relationships
+                    .Include(sc => sc.ChildNode);
 
-                // allScs is already in memory, so this filter compares every supply chain against
-                // that list rather than joining in the database.
+                // allScs is left as a query, so this filter runs as a subquery in the database.
                 return context.supply_chains
                     .Where(sc => allScs.Any(csc => csc.ChildNodeId == sc.Id));
             }
@@ -57,7 +55,7 @@ namespace atlas.Helpers
 
             var intAllowedSCs = await GetAllowedSuppliersAsync(userSvc, context, identity);
             var intAllowedSCCount = await intAllowedSCs.CountAsync();
-            if (atlRoleIsAdmin > 0 || intAllowedSCCount == intAllNodeCount)
+            if (atlRoleIsAdmin > 0 || (intAllowedSCCount > 0 && intAllowedSCCount == intAllNodeCount))
             { // display all child SCs
                 return context.ldap;
             }
@@ -79,7 +77,7 @@ namespace atlas.Helpers
 
             var intAllowedSCs = await GetAllowedSuppliersAsync(userSvc, context, identity);
             var intAllowedSCCount = await intAllowedSCs.CountAsync(cancellationToken);
-            if (atlRoleIsAdmin > 0 || intAllowedSCCount == intAllNodeCount)
+            if (atlRoleIsAdmin > 0 || (intAllowedSCCount > 0 && intAllowedSCCount == intAllNodeCount))
             { // display all child SCs
                 return context.tasks;
             }
