@@ -11,7 +11,7 @@ public static partial class RbacHelper
     {
         // AsNoTracking suits this read-only query, since the returned tasks are not tracked for
         // updates.
-        IQueryable<Models.tasks>? query = context.Tasks.AsNoTracking().AsQueryable();
+        IQueryable<Models.tasks>? query = models.AsNoTracking().AsQueryable();
 
         // Administrators get every task unfiltered, skipping the tenant and group checks below.
         if (userSvc!.IsUserInRole(identity.Identity, "Administrator"))
