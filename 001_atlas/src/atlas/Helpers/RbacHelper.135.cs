@@ -15,7 +15,7 @@ public static partial class RbacHelper
 {
     public static async Task<IQueryable<tasks>> SetRbacOnTasksQuery(IQueryable<tasks> argQuery, IResolverContext context, IUserService userSvc)
     {
-        if (context.GetUser() is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
+        if (context.GetUser()?.Identity is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
         var userId = identity.GetClaimValue<int>(ClaimTypeKeys.UserId);
 
         IQueryable<tasks> query = argQuery;
@@ -40,7 +40,7 @@ public static partial class RbacHelper
 
     public static async Task<IQueryable<shared_task_schema>> SetRbacOnSharedTaskSchemaQuery(IQueryable<shared_task_schema> argQuery, IResolverContext context, IUserService userSvc, ATLASDbContext atlasContext)
     {
-        if (context.GetUser() is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
+        if (context.GetUser()?.Identity is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
         var userId = identity.GetClaimValue<int>(ClaimTypeKeys.UserId);
 
         IQueryable<shared_task_schema> query = argQuery;
@@ -61,7 +61,7 @@ public static partial class RbacHelper
 
     public static async Task<IQueryable<threats>> SetRbacOnThreatsQuery(IQueryable<threats> argQuery, IResolverContext resolverContext, IUserService userSvc, ATLASDbContext context)
     {
-        if (resolverContext.GetUser() is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
+        if (resolverContext.GetUser()?.Identity is not IIdentity identity || !identity.IsAuthenticated) return argQuery.Where(_ => false);
         var userId = identity.GetClaimValue<int>(ClaimTypeKeys.UserId);
         var user = await userSvc.GetAtlasUser(identity.GetClaimValue<int>(ClaimTypeKeys.UserId));
 
