@@ -82,7 +82,7 @@ namespace atlas.Helpers
             RbacDetail lstRbac = await GetRbacDetailPerUser(context, userSvc, 1, 0, strUserName);
             var query = lstRbac.GetAssessments();
 
-            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Read || g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
+            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
         }
         
 
@@ -413,7 +413,7 @@ namespace atlas.Helpers
             RbacDetail lstRbac = await GetRbacDetailPerUser(context, userSvc, (int)Modules.Cases, 0, strUserName);
             var query = lstRbac.GetCases();
 
-            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Read || g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
+            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
         }
         
 
@@ -594,7 +594,7 @@ namespace atlas.Helpers
             RbacDetail lstRbac = await GetRbacDetailPerUser(context, userSvc, (int)Modules.Categorization, 0, strUserName);
             var query = lstRbac.GetCategorization();
 
-            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Read || g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
+            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
         }
         
 
@@ -774,7 +774,7 @@ namespace atlas.Helpers
             RbacDetail lstRbac = await GetRbacDetailPerUser(context, userSvc, (int)Modules.CausalAnalysis, 0, strUserName);
             var query = lstRbac.GetCausalAnalysis();
 
-            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Read || g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
+            return query.Any(g => g.Id == intParentId && (g.PermissionType == (int)rbacpermissions.Write || g.PermissionType == (int)rbacpermissions.OwnerAll));
         }
         
 
