@@ -38,7 +38,7 @@ namespace atlas.Helpers
                         .Where(x => x.TenantsId == intTenantId)
                         .CountAsync();
 
-            if (intRbac > 0 && intRbacExist == 0)
+            if (intRbac > 0 && intRbacExist == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Assessments))
             {
                 var insert = new rbac
                 {

@@ -25,7 +25,7 @@ namespace atlas.Helpers
 			
 			// A permission record is added only when the case exists for this tenant and the
 			// caller created it or is admin, and none exists yet for this group and module.
-			if (intEntityNumber > 0 && intRbacEntityNumber == 0)
+			if (intEntityNumber > 0 && intRbacEntityNumber == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Cases))
 			{
 				var rbac = new rbac()
 				{

@@ -24,7 +24,7 @@ public static partial class RbacHelper
         // The entry is added only when the user created this category, or is an admin, and when no
         // row exists yet for this group, category, module and tenant. Because count and insert are
         // separate steps, two concurrent calls can both see zero and both insert.
-        if (categorizationCount > 0 && rbacCount == 0)
+        if (categorizationCount > 0 && rbacCount == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Categorization))
         {
             var addrbac = new rbac
             {

@@ -33,7 +33,7 @@ namespace atlas.Helpers
             // Insert only when the caller can see the record and the group has no row yet for this
             // record, module and tenant; a second call with the same group never adds a duplicate,
             // and an existing row keeps its old permission type.
-            if (intRbacExist > 0 && intManageReportUserType == 0)
+            if (intRbacExist > 0 && intManageReportUserType == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.CausalAnalysis))
             {
                 //create access for file
                 var causalAnalysis = new rbac

@@ -36,7 +36,7 @@ namespace atlas.Helpers
 
             // A new entry is created only when the user may access the component and the group has
             // no entry yet.
-            if (intRbacCount > 0&& intRbacUserCount == 0)
+            if (intRbacCount > 0&& intRbacUserCount == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Components))
             {
                 rbac createRbacGroups = new rbac
                 {

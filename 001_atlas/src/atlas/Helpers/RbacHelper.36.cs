@@ -37,7 +37,7 @@ namespace atlas.Helpers
             // tenant) and no entry exists yet for this group, module and request in the tenant.
             // The check and insert are separate queries, so two concurrent calls can both add an
             // entry.
-            if (recordCount > 0 && recordCount2 == 0)
+            if (recordCount > 0 && recordCount2 == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.DataCalls))
             {
                 // Insert data using Entity Framework Core
                 var newRbac = new rbac

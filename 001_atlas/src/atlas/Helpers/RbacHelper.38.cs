@@ -20,7 +20,7 @@ public static partial class RbacHelper
         // A default entry is added only when the record is visible to this user and no entry yet
         // exists for this group, module and tenant; this guard prevents a duplicate on repeat
         // calls.
-        if (intCheckIfExceptionExists > 0 && intCheckIfDefaultSetExists == 0)
+        if (intCheckIfExceptionExists > 0 && intCheckIfDefaultSetExists == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Exceptions))
         {
             var rbac = new rbac
             {

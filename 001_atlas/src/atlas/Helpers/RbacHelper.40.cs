@@ -22,7 +22,7 @@ namespace atlas.Helpers
 
             // When either check fails, nothing is written, but the current group list is still
             // returned.
-            if (checkParentExsist > 0 && checkParentGroupModuleRbac == 0)
+            if (checkParentExsist > 0 && checkParentGroupModuleRbac == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Incidents))
             {
                 var rbac = new rbac
                 {

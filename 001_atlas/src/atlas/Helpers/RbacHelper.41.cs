@@ -30,7 +30,7 @@ namespace atlas.Helpers
             // Inserts only when the user may see the record and no entry yet exists for this
             // group, record, module and tenant, so repeat calls add nothing. The count and insert
             // are separate steps, so two concurrent calls can both insert.
-            if(intFromRbacGroups > 0 && intRbacGroups == 0)
+            if(intFromRbacGroups > 0 && intRbacGroups == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Interconnections))
             {
                 var rbac = new rbac
                 {

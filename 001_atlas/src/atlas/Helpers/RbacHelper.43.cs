@@ -22,7 +22,7 @@ public static partial class RbacHelper
 
         // An entry is added only when the policy is visible and no matching entry exists, so
         // repeated calls insert no duplicate.
-        if ((pm > 0) && (rbacCount == 0))
+        if ((pm > 0) && (rbacCount == 0) && (intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Policies)))
         {
             await context.Rbac.AddAsync(new rbac { TenantsId = intTenantId, ModuleId = intModuleId, ParentId = intParentId, GroupsId = intGroupId, PermissionsType = (int)intPermissionType, CreatedById = strSessionUserId, DateCreated = DateTime.Now, LastUpdatedById = strSessionUserId, DateLastUpdated = DateTime.Now });
             // The entry is saved before the query below runs, so the new group is included in the

@@ -38,7 +38,7 @@ public static partial class RbacHelper
 
             // A rule is added only when this user may see the project in this tenant and no rule
             // exists yet for the group, module and parent, so repeat calls do not duplicate it.
-            if (rbacCount > 0 && rbacMatches == 0)
+            if (rbacCount > 0 && rbacMatches == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Projects))
             {
                 var newRbac = new rbac
                 {

@@ -32,7 +32,7 @@ namespace atlas.Helpers
             int rbacRecordCount = await context.Rbac.Where(x => x.GroupsId == intGroupId).Where(x => x.ParentId == intParentId).Where(x => x.ModuleId == intModuleId).Where(x => x.TenantsId == intTenantId).CountAsync();
 
             //If there is a parent and no records for groups and parent id then we need to create new records on the rbac table
-            if (record > 0 && rbacRecordCount == 0)
+            if (record > 0 && rbacRecordCount == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Requirements))
             {
                 // The new row takes intPermissionType only on creation; an existing row keeps its
                 // stored permission level.

@@ -23,7 +23,7 @@ namespace atlas.Helpers
                 .Where(x => x.ModuleId == intModuleId).CountAsync();
 
             // When either check fails nothing is written, but the list below is still returned.
-            if (intCount > 0 && countRbac == 0)
+            if (intCount > 0 && countRbac == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Risks))
             {
                 await context.Rbac.AddAsync(new rbac
                 {

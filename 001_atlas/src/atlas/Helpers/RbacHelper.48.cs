@@ -18,7 +18,7 @@ namespace atlas.Helpers
             // A default entry is added only when the user can see the plan and no row exists yet
             // for this group, plan, module and tenant; a second call finds countGroup above zero
             // and adds nothing.
-            if (count > 0 && countGroup == 0)
+            if (count > 0 && countGroup == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.SecurityPlans))
             {
                 var rbac = new rbac
                 {

@@ -47,7 +47,7 @@ namespace atlas.Helpers
 
             // A new entry is only added when the user may see the supply-chain record and no entry
             // yet exists for this group, parent, module and tenant; otherwise nothing is written.
-            if (intCount > 0 && groupModuleRecord == 0)
+            if (intCount > 0 && groupModuleRecord == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.SupplyChain))
             {
                 rbac rbc = new rbac()
                 {

@@ -20,7 +20,7 @@ public static partial class RbacHelper
 
         // Adds the default entry only when the task is visible and this group has no entry yet for
         // the same task, module and tenant.
-        if (intTasksCount > 0 && groupsCount == 0)
+        if (intTasksCount > 0 && groupsCount == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Tasks))
         {
             var rbac = new rbac
             {
