@@ -45,7 +45,8 @@ namespace atlas.Helpers
             // An entry is added only when the caller may act on the asset and no entry for this
             // group, record, module and tenant exists yet; a second call with the same values adds
             // nothing.
-            if (assetCount > 0 && rbacCount == 0)
+            if (assetCount > 0 && rbacCount == 0 &&
+                intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Assets))
             {
                 await context.Rbac
                     .AddAsync(new rbac
