@@ -218,7 +218,7 @@ namespace atlas.Helpers
                     // true if at least one qualifying group's RecordId equals the record id. If
                     // the record is not in the caller's tenant, dataCall is null and reading its
                     // Id throws.
-                    bFoundOne = (group.RecordId == dataCall.Id || bFoundOne);
+                    bFoundOne = ((group.RecordId == dataCall.Id && group.Module == MOD_DATA_CALLS) || bFoundOne);
                 }
             }
 
@@ -312,7 +312,7 @@ namespace atlas.Helpers
             await context.SaveChangesAsync();
 
             // return all records now with correct local context
-            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).ToListAsync();
+            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).Where(grps => grps.Module == rbacRecord.Module).ToListAsync();
         }
 
         /// <summary>
@@ -501,7 +501,7 @@ namespace atlas.Helpers
                 {
                     // Once a match is found it stays true. If the id is not in the tenant,
                     // exception is null and reading Id throws.
-                    bFoundOne = (group.RecordId == exception.Id || bFoundOne);
+                    bFoundOne = ((group.RecordId == exception.Id && group.Module == MOD_EXC) || bFoundOne);
                 }
             }
 
@@ -592,7 +592,7 @@ namespace atlas.Helpers
             await context.SaveChangesAsync();
 
             // return all records now with correct local context
-            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).ToListAsync();
+            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).Where(grps => grps.Module == rbacRecord.Module).ToListAsync();
         }
 
         /// <summary>
@@ -776,7 +776,7 @@ namespace atlas.Helpers
                 {
                     // Once a match is found it stays true. If the incident is not in the tenant,
                     // incident is null and reading Id throws.
-                    bFoundOne = (group.RecordId == incident.Id || bFoundOne);
+                    bFoundOne = ((group.RecordId == incident.Id && group.Module == MOD_ICDT) || bFoundOne);
                 }
             }
 
@@ -865,7 +865,7 @@ namespace atlas.Helpers
             await context.SaveChangesAsync();
 
             // return all records now with correct local context
-            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).ToListAsync();
+            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).Where(grps => grps.Module == rbacRecord.Module).ToListAsync();
         }
 
         /// <summary>
@@ -1049,7 +1049,7 @@ namespace atlas.Helpers
                 {
                     // Once a match is found it stays true. If the record is not in the tenant, the
                     // variable is null and reading Id throws.
-                    bFoundOne = (group.RecordId == interconnectionAnalysis.Id || bFoundOne);
+                    bFoundOne = ((group.RecordId == interconnectionAnalysis.Id && group.Module == MOD_INTR) || bFoundOne);
                 }
             }
 
@@ -1138,7 +1138,7 @@ namespace atlas.Helpers
             await context.SaveChangesAsync();
 
             // return all records now with correct local context
-            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).ToListAsync();
+            return listRbacLinks = await context.RbacGroups.Where(grps => grps.RecordId == intParentId).Where(grps => grps.TenantsId == intTenantId).Where(grps => grps.Module == rbacRecord.Module).ToListAsync();
         }
 
         /// <summary>
@@ -1328,7 +1328,7 @@ namespace atlas.Helpers
                 {
                     // Once a match is found it stays true. If the issue is not in the tenant,
                     // issue is null and reading Id throws.
-                    bFoundOne = (group.RecordId == issue.Id || bFoundOne);
+                    bFoundOne = ((group.RecordId == issue.Id && group.Module == MOD_ISSUE) || bFoundOne);
                 }
             }
 
