@@ -51,6 +51,8 @@ namespace atlas.Helpers
 
                 }
 
+                if (!blnAdd && objRbac != null && objRbac.blnManagePermission)
+                {
                 switch (intPermissionType)
                 {
                     case 0:
@@ -74,6 +76,7 @@ namespace atlas.Helpers
                     await context.atmtcrbac.AddAsync(objRbac);
 
                 await context.SaveChangesAsync();
+                }
             }
             var strRole = from table in context.atmtwrole
                           where table.intUserId == Convert.ToInt32(strSessionUserId) 
