@@ -20,7 +20,7 @@ namespace atlas.Helpers
 		{
 			
             int intPermissionExist = await ValidateUserGroup(strSessionUserId, intTenantId, context, intGroupId);
-			if (intPermissionExist == 0)
+			if (intPermissionExist == 0 && isAdmin)
 			{
 				await context.rbac.AddAsync(new rbac()
 				{
