@@ -482,7 +482,7 @@ namespace atlas.Helpers
                     {
                         var t_canUpdateSecurityPlan = await CanUpdateSecurityPlan(context, userSvc, t_sspPlugin_values.SspId,
               strUserName, identity);
-                        if (t_sspData.CreatedById == strUserName)
+                        if (t_canUpdateSecurityPlan || t_sspData.CreatedById == strUserName)
                         {
                             return true;
                         }
