@@ -159,7 +159,7 @@ namespace atlas.Helpers {
                                 }
                             } else {
                                 //group blocked from view
-                                var groups = await context.groups.AsNoTracking().Where(j => j.is_active == true && j.id == rbac_rec.group_id).ToListAsync();
+                                var groups = await context.groups.AsNoTracking().Where(j => j.is_active == true && j.id == rbac_rec.group_id && isActiveUser == true).ToListAsync();
                                 if (groups.Count > 0) {
                                     var modules = await context.modules.AsNoTracking().Where(j => j.is_active == true && j.parent_id == intParentId && j.id == rbac_rec.module_id).ToListAsync();
                                     if (modules.Count > 0) {
