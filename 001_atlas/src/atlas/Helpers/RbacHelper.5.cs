@@ -52,7 +52,7 @@ namespace atlas.Helpers
                 List<string> groups = identity.GetMyGroupIds();
 
                 // granular project permissions
-                list = from x in context.Projects
+                list = (from x in context.Projects
                         join r in context.RbacGroups on x.Id equals r.ObjectId into rGroup
                         from r in rGroup.DefaultIfEmpty()
                         where
@@ -77,7 +77,7 @@ namespace atlas.Helpers
                                 && p.SiteId == null
                                 where groups.Contains(p.GroupsId)
                                 select p.GroupsId).Count() > 0
-                        select x;
+                        select x).Distinct();
             }
 
             // all processing is done
@@ -129,12 +129,12 @@ namespace atlas.Helpers
                                                && p.TenantsId == Convert.ToInt32(strTenant)
                                                && p.ProjectsId == intParentId
                                                && aspUsers.Contains(p.UsersId)
-                                               && liveGroups.Select(g => g.ToString()).Contains(p.GroupsId)
+                                               && p.GroupsId == strUserName
                                                && p.Permissions.Value >= (Int32)PermissionType.Write
                                                select p.ProjectsId;
 
             // A user grant has to name this user, the project and a live user, have GroupsId equal
-            // to a live group id as text, and carry a permission value of at least Write. Count()
+            // to the user's id, and carry a permission value of at least Write. Count()
             // runs a synchronous query, and the first check that matches ends the method.
             if (userPermissions.Count() > 0)
                 return true;
@@ -236,7 +236,7 @@ namespace atlas.Helpers
             {
                 // Any intGroupId from -1 upward reaches SetIsPublicForProjects, which sets the
                 // flag only when the value passed is exactly 1.
-                await RbacHelper.SetIsPublicForProjects(context, isAdmin, intTenantId, intParentId, (Int32)intGroupId, strSessionUserId);
+                await RbacHelper.SetIsPublicForProjects(context, isAdmin, intTenantId, intParentId, intGroupId == 0 ? 1 : 0, strSessionUserId);
             }
 
             // submit the changes to the db
@@ -289,11 +289,11 @@ namespace atlas.Helpers
                 // save the changes
                 await context.SaveChangesAsync();
 
-                // For private permissions, set the flag
-                if (permRecord.GroupsId != "everyone")
+                // For public permissions, clear the flag
+                if (permRecord.GroupsId == "everyone")
                 {
-                    // Removing a user or group grant passes 0, which marks the project private
-                    // when the caller is allowed to change it. Removing an "everyone" grant leaves
+                    // Removing an "everyone" grant passes 0, which marks the project private
+                    // when the caller is allowed to change it. Removing a user or group grant leaves
                     // the flag as it is.
                     await RbacHelper.SetIsPublicForProjects(context, isAdmin, intTenantId, intParentId, 0, strSessionUserId);
                 }
@@ -492,7 +492,7 @@ namespace atlas.Helpers
                 List<string> groups = identity.GetMyGroupIds();
 
                 // granular requirement permissions
-                list = from x in context.Requirements
+                list = (from x in context.Requirements
                         join r in context.RbacGroups on x.Id equals r.ObjectId into rGroup
                         from r in rGroup.DefaultIfEmpty()
                         where
@@ -517,7 +517,7 @@ namespace atlas.Helpers
                                 && p.SiteId == null
                                 where groups.Contains(p.GroupsId)
                                 select p.GroupsId).Count() > 0
-                        select x;
+                        select x).Distinct();
             }
 
             // all processing is done
@@ -569,12 +569,12 @@ namespace atlas.Helpers
                                                && p.TenantsId == Convert.ToInt32(strTenant)
                                                && p.RequirementsId == intParentId
                                                && aspUsers.Contains(p.UsersId)
-                                               && liveGroups.Select(g => g.ToString()).Contains(p.GroupsId)
+                                               && p.GroupsId == strUserName
                                                && p.Permissions.Value >= (Int32)PermissionType.Write
                                                select p.RequirementsId;
 
-            // A user grant needs this user, the requirement, a live user, a GroupsId equal to a
-            // live group id as text, and a permission value of at least Write.
+            // A user grant needs this user, the requirement, a live user, a GroupsId equal to the
+            // user's id, and a permission value of at least Write.
             if (userPermissions.Count() > 0)
                 return true;
 
@@ -670,7 +670,7 @@ namespace atlas.Helpers
             {
                 // SetIsPublicForRequirements marks the requirement public only when the value
                 // passed is exactly 1.
-                await RbacHelper.SetIsPublicForRequirements(context, isAdmin, intTenantId, intParentId, (Int32)intGroupId, strSessionUserId);
+                await RbacHelper.SetIsPublicForRequirements(context, isAdmin, intTenantId, intParentId, intGroupId == 0 ? 1 : 0, strSessionUserId);
             }
 
             // submit the changes to the db
@@ -722,10 +722,10 @@ namespace atlas.Helpers
                 // save the changes
                 await context.SaveChangesAsync();
 
-                // For private permissions, set the flag
-                if (permRecord.GroupsId != "everyone")
+                // For public permissions, clear the flag
+                if (permRecord.GroupsId == "everyone")
                 {
-                    // Removing a user or group grant passes 0, which marks the requirement private
+                    // Removing an "everyone" grant passes 0, which marks the requirement private
                     // when the caller is allowed to change it.
                     await RbacHelper.SetIsPublicForRequirements(context, isAdmin, intTenantId, intParentId, 0, strSessionUserId);
                 }
@@ -735,7 +735,7 @@ namespace atlas.Helpers
             }
 
             // return the records for an entity
-            return await RbacHelper.GetRbacRecordsForRequirements(context, intTenantId, true, (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
+            return await RbacHelper.GetRbacRecordsForRequirements(context, intTenantId, true, permRecord?.ModulesId ?? (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
         }
 
         /// <summary>
@@ -921,7 +921,7 @@ namespace atlas.Helpers
                 List<string> groups = identity.GetMyGroupIds();
 
                 // granular risk permissions
-                list = from x in context.Risks
+                list = (from x in context.Risks
                         join r in context.RbacGroups on x.Id equals r.ObjectId into rGroup
                         from r in rGroup.DefaultIfEmpty()
                         where
@@ -946,7 +946,7 @@ namespace atlas.Helpers
                                 && p.SiteId == null
                                 where groups.Contains(p.GroupsId)
                                 select p.GroupsId).Count() > 0
-                        select x;
+                        select x).Distinct();
             }
 
             // all processing is done
@@ -997,12 +997,12 @@ namespace atlas.Helpers
                                                && p.TenantsId == Convert.ToInt32(strTenant)
                                                && p.RiskId == intParentId
                                                && aspUsers.Contains(p.UsersId)
-                                               && liveGroups.Select(g => g.ToString()).Contains(p.GroupsId)
+                                               && p.GroupsId == strUserName
                                                && p.Permissions.Value >= (Int32)PermissionType.Write
                                                select p.RiskId;
 
-            // A user grant needs this user, the risk, a live user, a GroupsId equal to a live
-            // group id, and a permission value of at least Write.
+            // A user grant needs this user, the risk, a live user, a GroupsId equal to the user's
+            // id, and a permission value of at least Write.
             if (userPermissions.Count() > 0)
                 return true;
 
@@ -1098,7 +1098,7 @@ namespace atlas.Helpers
             {
                 // SetIsPublicForRisks marks the risk public only when the value passed is exactly
                 // 1.
-                await RbacHelper.SetIsPublicForRisks(context, isAdmin, intTenantId, intParentId, (Int32)intGroupId, strSessionUserId);
+                await RbacHelper.SetIsPublicForRisks(context, isAdmin, intTenantId, intParentId, intGroupId == 0 ? 1 : 0, strSessionUserId);
             }
 
             // submit the changes to the db
@@ -1150,10 +1150,10 @@ namespace atlas.Helpers
                 // save the changes
                 await context.SaveChangesAsync();
 
-                // For private permissions, set the flag
-                if (permRecord.GroupsId != "everyone")
+                // For public permissions, clear the flag
+                if (permRecord.GroupsId == "everyone")
                 {
-                    // Removing a user or group grant passes 0, which marks the risk private when
+                    // Removing an "everyone" grant passes 0, which marks the risk private when
                     // the caller is allowed to change it.
                     await RbacHelper.SetIsPublicForRisks(context, isAdmin, intTenantId, intParentId, 0, strSessionUserId);
                 }
@@ -1349,7 +1349,7 @@ namespace atlas.Helpers
                 List<string> groups = identity.GetMyGroupIds();
 
                 // granular security profile permissions
-                list = from x in context.Profiles
+                list = (from x in context.Profiles
                         join r in context.RbacGroups on x.Id equals r.ObjectId into rGroup
                         from r in rGroup.DefaultIfEmpty()
                         where
@@ -1374,7 +1374,7 @@ namespace atlas.Helpers
                                 && p.SiteId == x.Id
                                 where groups.Contains(p.GroupsId)
                                 select p.GroupsId).Count() > 0
-                        select x;
+                        select x).Distinct();
             }
 
             // all processing is done
@@ -1425,11 +1425,11 @@ namespace atlas.Helpers
                                                && p.TenantsId == Convert.ToInt32(strTenant)
                                                && p.SiteId == intParentId
                                                && aspUsers.Contains(p.UsersId)
-                                               && liveGroups.Select(g => g.ToString()).Contains(p.GroupsId)
+                                               && p.GroupsId == strUserName
                                                && p.Permissions.Value >= (Int32)PermissionType.Write
                                                select p.SiteId;
 
-            // A user grant is matched on SiteId and needs a live user, a live group id in
+            // A user grant is matched on SiteId and needs a live user, the user's id in
             // GroupsId, and a permission value of at least Write.
             if (userPermissions.Count() > 0)
                 return true;
@@ -1526,7 +1526,7 @@ namespace atlas.Helpers
             {
                 // SetIsPublicForSecurityProfiles marks the profile public only when the value
                 // passed is exactly 1.
-                await RbacHelper.SetIsPublicForSecurityProfiles(context, isAdmin, intTenantId, intParentId, (Int32)intGroupId, strSessionUserId);
+                await RbacHelper.SetIsPublicForSecurityProfiles(context, isAdmin, intTenantId, intParentId, intGroupId == 0 ? 1 : 0, strSessionUserId);
             }
 
             // submit the changes to the db
@@ -1578,10 +1578,10 @@ namespace atlas.Helpers
                 // save the changes
                 await context.SaveChangesAsync();
 
-                // For private permissions, set the flag
-                if (permRecord.GroupsId != "everyone")
+                // For public permissions, clear the flag
+                if (permRecord.GroupsId == "everyone")
                 {
-                    // Removing a user or group grant passes 0, which marks the profile private
+                    // Removing an "everyone" grant passes 0, which marks the profile private
                     // when the caller is allowed to change it.
                     await RbacHelper.SetIsPublicForSecurityProfiles(context, isAdmin, intTenantId, intParentId, 0, strSessionUserId);
                 }
@@ -1591,7 +1591,7 @@ namespace atlas.Helpers
             }
 
             // return the records for an entity
-            return await RbacHelper.GetRbacRecordsForSecurityProfiles(context, intTenantId, true, (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
+            return await RbacHelper.GetRbacRecordsForSecurityProfiles(context, intTenantId, true, permRecord?.ModulesId ?? (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
         }
 
         /// <summary>
@@ -1777,7 +1777,7 @@ namespace atlas.Helpers
                 List<string> groups = identity.GetMyGroupIds();
 
                 // granular supply chain permissions
-                list = from x in context.SupplyChain
+                list = (from x in context.SupplyChain
                         join r in context.RbacGroups on x.Id equals r.ObjectId into rGroup
                         from r in rGroup.DefaultIfEmpty()
                         where
@@ -1802,7 +1802,7 @@ namespace atlas.Helpers
                                 && p.SiteId == null
                                 where groups.Contains(p.GroupsId)
                                 select p.GroupsId).Count() > 0
-                        select x;
+                        select x).Distinct();
             }
 
             // all processing is done
@@ -1853,11 +1853,11 @@ namespace atlas.Helpers
                                                && p.TenantsId == Convert.ToInt32(strTenant)
                                                && p.SupplyChainId == intParentId
                                                && aspUsers.Contains(p.UsersId)
-                                               && liveGroups.Select(g => g.ToString()).Contains(p.GroupsId)
+                                               && p.GroupsId == strUserName
                                                && p.Permissions.Value >= (Int32)PermissionType.Write
                                                select p.SupplyChainId;
 
-            // A user grant needs this user, the record, a live user, a live group id in GroupsId,
+            // A user grant needs this user, the record, a live user, the user's id in GroupsId,
             // and a permission value of at least Write.
             if (userPermissions.Count() > 0)
                 return true;
@@ -1954,7 +1954,7 @@ namespace atlas.Helpers
             {
                 // SetIsPublicForSupplyChain marks the record public only when the value passed is
                 // exactly 1.
-                await RbacHelper.SetIsPublicForSupplyChain(context, isAdmin, intTenantId, intParentId, (Int32)intGroupId, strSessionUserId);
+                await RbacHelper.SetIsPublicForSupplyChain(context, isAdmin, intTenantId, intParentId, intGroupId == 0 ? 1 : 0, strSessionUserId);
             }
 
             // submit the changes to the db
@@ -2006,10 +2006,10 @@ namespace atlas.Helpers
                 // save the changes
                 await context.SaveChangesAsync();
 
-                // For private permissions, set the flag
-                if (permRecord.GroupsId != "everyone")
+                // For public permissions, clear the flag
+                if (permRecord.GroupsId == "everyone")
                 {
-                    // Removing a user or group grant passes 0, which marks the record private when
+                    // Removing an "everyone" grant passes 0, which marks the record private when
                     // the caller is allowed to change it.
                     await RbacHelper.SetIsPublicForSupplyChain(context, isAdmin, intTenantId, intParentId, 0, strSessionUserId);
                 }
@@ -2019,7 +2019,7 @@ namespace atlas.Helpers
             }
 
             // return the records for an entity
-            return await RbacHelper.GetRbacRecordsForSupplyChain(context, intTenantId, true, (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
+            return await RbacHelper.GetRbacRecordsForSupplyChain(context, intTenantId, true, permRecord?.ModulesId ?? (Int32)ModuleIdentifier.RSK, intParentId, strSessionUserId);
         }
 
         /// <summary>
