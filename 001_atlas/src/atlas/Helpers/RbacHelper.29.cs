@@ -4,7 +4,7 @@ using Microsoft.EntityFrameworkCore;
 
 namespace atlas.Helpers
 {
-	public static class RbacHelper
+	public static partial class RbacHelper
 	{
 		public static async Task<List<RbacGroups>> RbacGroups(
 			ApplicationDbContext context,

@@ -6,7 +6,7 @@ namespace atlas.Helpers
     /// <summary>
     /// Provides helper methods for role-based access control (RBAC) operations.
     /// </summary>
-    public static class RbacHelper
+    public static partial class RbacHelper
     {
         public static async Task<List<RbacGroups>> GetRbacGroups(DBContext context, string strSessionUserId, bool isAdmin,
                                                         int intTenantId, int intParentId, int intGroupId, int intModuleId, int intPermissionType)
