@@ -113,11 +113,12 @@ namespace atlas.Helpers
                 .Where(x => x.parent_id == rbElement.Id)
                 .Where(x => x.Is_permission == true);
 
-            // Runs even when rbElement is null or hidden; a null rbElement throws here on
-            // rbElement.Id. Only a node with no rights of its own whose path starts with a core
+            // Runs even when rbElement is hidden; a null rbElement skips this block.
+            // Only a node with no rights of its own whose path starts with a core
             // module reaches its Is_permission children, and they are re-queried for each
             // enumeration.
             if (
+                    rbElement != null &&
                     rbLowerhierarchyPermissions2.Any() &&
                     rbElement.Create == false &&
                     rbElement.Read == false &&
@@ -129,7 +130,7 @@ namespace atlas.Helpers
             {
 
                 //Get their permissions and feed them back into the method
-                foreach (var b in rbLowerhierarchyPermissions2)
+                foreach (var b in await rbLowerhierarchyPermissions2.ToListAsync())
                 {
                     // Here intRbacId becomes the parent for the children, unlike the first branch,
                     // which keeps intParentId so nested results all point at the same top node.
