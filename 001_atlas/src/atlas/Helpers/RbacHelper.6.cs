@@ -89,7 +89,7 @@ namespace atlas.Helpers
             queryRbacRecord = from rbac in context.RbacGroups
                               where ((rbac.TenantId == intTenantId && rbac.ModuleId == intModuleId && rbac.ParentId == intParentId && rbac.UserId == null && isAdmin == true) ||
                               (rbac.TenantId == intTenantId && rbac.ModuleId == intModuleId && rbac.ParentId == intParentId && rbac.UserId == null && rbac.CreatedById == strSessionUserId) ||
-                              rbac.IsPublic == true)
+                              (rbac.TenantId == intTenantId && rbac.ModuleId == intModuleId && rbac.ParentId == intParentId && rbac.IsPublic == true))
                               select new RbacGroups
                               {
                                   Id = rbac.Id,
@@ -223,15 +223,15 @@ namespace atlas.Helpers
                         where task.IsPublic == true ||
                         queryUserAssigned.Contains(task.Id) ||
 
-                        task.ChainId == (from rbac in context.RbacGroups
+                        (from rbac in context.RbacGroups
                                          where rbac.TenantId == tenantId && rbac.ModuleId == 6 && rbac.UserId == strUser && rbac.GroupId <= 2
-                                         select rbac.ParentId).FirstOrDefault() ||
+                                         select rbac.ParentId).Contains(task.ChainId) ||
 
 
-                        task.ChainId == (from rbac in context.RbacGroups
+                        (from rbac in context.RbacGroups
                                          where rbac.TenantId == tenantId && rbac.ModuleId == 6 && rbac.UserId == null && rbac.GroupId <= 2
                                          where rbac.IsPublic == true
-                                         select rbac.ParentId).FirstOrDefault()
+                                         select rbac.ParentId).Contains(task.ChainId)
 
 
                         select task;
@@ -315,7 +315,7 @@ namespace atlas.Helpers
         {
 
             tasks task = await context.Tasks.Where(x => x.Id == intParentId).Where(x => x.TenantsId == intTenantId).FirstOrDefaultAsync();
-            bool isPublicGrandparent = await GetGrandparentPermissionForTasks(context, task.ChainId, intTenantId);
+            bool isPublicGrandparent = await GetGrandparentPermissionForSupplyChain(context, task.ChainId, intTenantId);
 
             if (task.CreatedById == strSessionUserId || isAdmin == true && task.IsPublic == false && isPublicGrandparent == false)
             {
@@ -363,11 +363,7 @@ namespace atlas.Helpers
             tasks task = await context.Tasks.Where(x => x.Id == intParentId).Where(x => x.TenantsId == intTenantId).FirstOrDefaultAsync();
 
             //Get the Rbac record
-            var queryCurrentRbacRecord = context.RbacGroups.AsNoTracking().Where(x => x.ParentId == task.ChainId && x.TenantId == intTenantId).Where(x => x.UserId == null)
-            .Where(x => x.Id == (from rbac in context.RbacGroups
-                                 where rbac.TenantId == intTenantId && rbac.ModuleId == 5 && rbac.UserId == null
-                                 && rbac.GroupId <= 2 && rbac.IsPublic == true
-                                 select rbac.Id).FirstOrDefault());
+            var queryCurrentRbacRecord = context.RbacGroups.AsNoTracking().Where(x => x.Id == intRbacId && x.ParentId == intParentId && x.TenantId == intTenantId);
             RbacGroups currentRbacRecord = queryCurrentRbacRecord.First();
 
             var currentModuleId = currentRbacRecord.ModuleId;
@@ -658,15 +654,15 @@ namespace atlas.Helpers
 
                           queryUserAssigned.Contains(threat.Id) ||
 
-                          threat.SupplyChainId == (from rbac in context.RbacGroups
+                          (from rbac in context.RbacGroups
                                                    where rbac.TenantId == tenantId && rbac.ModuleId == 6 && rbac.UserId == strUser && rbac.GroupId <= 2
-                                                   select rbac.ParentId).FirstOrDefault() ||
+                                                   select rbac.ParentId).Contains(threat.SupplyChainId) ||
 
 
-                          threat.SupplyChainId == (from rbac in context.RbacGroups
+                          (from rbac in context.RbacGroups
                                                    where rbac.TenantId == tenantId && rbac.ModuleId == 6 && rbac.UserId == null && rbac.GroupId <= 2
                                                    where rbac.IsPublic == true
-                                                   select rbac.ParentId).FirstOrDefault()
+                                                   select rbac.ParentId).Contains(threat.SupplyChainId)
 
 
 
@@ -751,7 +747,7 @@ namespace atlas.Helpers
         {
 
             threats task = await context.Threats.Where(x => x.Id == intParentId).Where(x => x.TenantsId == intTenantId).FirstOrDefaultAsync();
-            bool isPublicGrandparent = await GetGrandparentPermissionForThreats(context, task.SupplyChainId, intTenantId);
+            bool isPublicGrandparent = await GetGrandparentPermissionForSupplyChain(context, task.SupplyChainId, intTenantId);
 
             if (task.CreatedById == strSessionUserId || isAdmin == true && task.IsPublic == false && isPublicGrandparent == false)
             {
@@ -799,11 +795,7 @@ namespace atlas.Helpers
             threats task = await context.Threats.Where(x => x.Id == intParentId).Where(x => x.TenantsId == intTenantId).FirstOrDefaultAsync();
 
             //Get the Rbac record
-            var queryCurrentRbacRecord = context.RbacGroups.AsNoTracking().Where(x => x.ParentId == task.SupplyChainId && x.TenantId == intTenantId).Where(x => x.UserId == null)
-            .Where(x => x.Id == (from rbac in context.RbacGroups
-                                 where rbac.TenantId == intTenantId && rbac.ModuleId == 5 && rbac.UserId == null
-                                 && rbac.GroupId <= 2 && rbac.IsPublic == true
-                                 select rbac.Id).FirstOrDefault());
+            var queryCurrentRbacRecord = context.RbacGroups.AsNoTracking().Where(x => x.Id == intRbacId && x.ParentId == intParentId && x.TenantId == intTenantId);
             RbacGroups currentRbacRecord = queryCurrentRbacRecord.First();
 
             var currentModuleId = currentRbacRecord.ModuleId;
