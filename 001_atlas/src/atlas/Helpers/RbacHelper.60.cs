@@ -59,7 +59,8 @@ namespace atlas.Helpers
                                .FirstOrDefaultAsync();
 
             // Remove the entity from the context
-            context.Rbac.Remove(rbac);
+            if (rbac != null)
+                context.Rbac.Remove(rbac);
 
             // Save changes to the database
             await context.SaveChangesAsync();

@@ -35,7 +35,8 @@ namespace atlas.Helpers
                 (isAdmin || joined.security_plans.CreatedById == strSessionUserId))
                 .Select(joined => joined.rbac)
                 .FirstOrDefaultAsync();
-            context.Rbac.Remove(rbacGroups);
+            if (rbacGroups != null)
+                context.Rbac.Remove(rbacGroups);
             await context.SaveChangesAsync();
 
         // This runs after SaveChangesAsync, so the deleted rule is no longer in the result. Unlike
