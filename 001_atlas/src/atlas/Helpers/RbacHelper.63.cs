@@ -27,9 +27,12 @@ namespace atlas.Helpers
                                 where rbac.ModuleId == ModuleIdentification.GetModuleId(AtlasModules.DataCalls) && rbac.ParentId == intParentId && rbac.Id == intRbacId && groups.Activated == true && groups.TenantsId == intTenantId && rbac.TenantsId == intTenantId && (isAdmin || datacalls.CreatedById == strSessionUserId)
                                 select rbac).FirstOrDefaultAsync();
 
-            // Remove runs even when the lookup found nothing.
-            context.Rbac.Remove(rbacEntry);
-            await context.SaveChangesAsync();
+            // Remove runs only when the lookup found an entry.
+            if (rbacEntry != null)
+            {
+                context.Rbac.Remove(rbacEntry);
+                await context.SaveChangesAsync();
+            }
 
             // Builds the response list after the delete, so the removed entry is gone. Unlike the
             // lookup, a plain member of a group on this data call also passes, so a non-admin
