@@ -39,9 +39,12 @@ namespace atlas.Helpers
                         ).Select(joined => joined.rbac)
                         .FirstOrDefaultAsync();
 
-            context.Rbac.Remove(rbacToRemove);
-            // Saving before the reload keeps the removed entry out of the returned list.
-            await context.SaveChangesAsync();
+            if (rbacToRemove != null)
+            {
+                context.Rbac.Remove(rbacToRemove);
+                // Saving before the reload keeps the removed entry out of the returned list.
+                await context.SaveChangesAsync();
+            }
 
             // Visibility here adds group membership: any user in one of the listed groups may see
             // them.
