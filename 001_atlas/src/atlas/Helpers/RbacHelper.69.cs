@@ -33,8 +33,11 @@ namespace atlas.Helpers
 
             // If no row matched (wrong id, other tenant, inactive group, or a non-admin who is not
             // the creator), result is null here.
-            context.Rbac.Remove(result);
-            await context.SaveChangesAsync();
+            if (result != null)
+            {
+                context.Rbac.Remove(result);
+                await context.SaveChangesAsync();
+            }
 
             // Runs after SaveChanges, so the removed entry is no longer in the list.
             var rbacGroups = await (from interconnections in context.Interconnections
