@@ -44,7 +44,10 @@ public static partial class RbacHelper
                     (isAdmin || joined.model.CreatedById == strSessionUserId))
                 .Select(joined => joined.rbac).FirstOrDefaultAsync();
 
-        context.Rbac.Remove(policy);
+        if (policy != null)
+        {
+            context.Rbac.Remove(policy);
+        }
 
         // Saving before the listing query ensures the database no longer returns the removed
         // entry.
