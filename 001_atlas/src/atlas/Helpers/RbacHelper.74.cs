@@ -58,17 +58,18 @@ public static partial class RbacHelper
                 && joined.rbac.ParentId == intParentId
                 && joined.rbac.Id == intRbacId
                 && joined.groups.Activated == true
-                && (joined.groups.TenantsId == intTenantId || joined.rbac.TenantsId == intTenantId)
+                && joined.groups.TenantsId == intTenantId && joined.rbac.TenantsId == intTenantId
                 && (isAdmin || joined.model.CreatedById == strSessionUserId)
             )
             .Select(joined => joined.rbac)
             .FirstOrDefaultAsync();
 
-        context.Rbac.Remove(rbac);
+        if (rbac != null)
+            context.Rbac.Remove(rbac);
         // Saved before the listing query so the deleted entry is left out of the returned list.
         await context.SaveChangesAsync();
 
-        // A group matches when either the group's or the entry's tenant equals intTenantId. Rows
+        // A group matches when both the group's and the entry's tenant equal intTenantId. Rows
         // from memberless groups carry no UserId, so those groups are listed only for admins or
         // the owner. Distinct folds the per-member rows back into one RbacGroups per entry and
         // group, since no member column is selected.
@@ -101,7 +102,7 @@ public static partial class RbacHelper
                 joined.rbac.ModuleId == ModuleIdentification.GetModuleId(AtlasModules.Projects)
                 && joined.rbac.ParentId == intParentId
                 && joined.groups.Activated == true
-                && (joined.groups.TenantsId == intTenantId || joined.rbac.TenantsId == intTenantId)
+                && joined.groups.TenantsId == intTenantId && joined.rbac.TenantsId == intTenantId
                 && (isAdmin || joined.model.CreatedById == strSessionUserId || joined.userGroups.UserId == strSessionUserId)
             )
             .Select(joined => new RbacGroups
