@@ -55,7 +55,7 @@ namespace atlas.Helpers
                         PageIcon = forMenu ? parent.Page.pagesIcon : "",
                         PageLink = parent.Page.pagesLink,
                         Groups = context.pages
-                            .Join(context.rbac.Where(subUsr => subUsr.rbacActive == 2 && (subUsr.rbacRoleId == intRbacId || intRbacId == 0) && subUsr.tenantId == intTenantId),
+                            .Join(context.rbac.Where(subUsr => subUsr.rbacActive == 2 && (subUsr.rbacRoleId == intRbacId || intRbacId == 0) && subUsr.tenantId == intTenantId && subUsr.rbacParentPages == parent.Page.pagesId),
                                 child => child.pagesId,
                                 subUserRole => subUserRole.rbacSubPages,
                                 (child, subUserRole) => new RbacGroups
@@ -84,7 +84,7 @@ namespace atlas.Helpers
                 // has a null PageLink and is then dropped by the filter, so Groups comes back
                 // empty.
                 var query = await context.pages
-                   .Join(context.rbac.Where(usr => usr.tenantId == intTenantId && (usr.rbacRoleId == intRbacId || intRbacId == 0) && usr.rbacActive == 2),
+                   .Join(context.rbac.Where(usr => usr.tenantId == intTenantId && (usr.rbacRoleId == intRbacId || intRbacId == 0) && usr.rbacActive == 1),
                        page => page.pagesId,
                        user => user.rbacParentPages,
                        (page, user) => new { Page = page, Rbac = user })
@@ -98,7 +98,7 @@ namespace atlas.Helpers
                        groupId = parent.Rbac.rbacId,
                        Groups = context.pages
                            .Join(
-                               context.rbac.Where(subUsr => subUsr.rbacActive == 1 && subUsr.tenantId == intTenantId && (subUsr.rbacRoleId == intRbacId || intRbacId == 0)),
+                               context.rbac.Where(subUsr => subUsr.rbacActive == 1 && subUsr.tenantId == intTenantId && (subUsr.rbacRoleId == intRbacId || intRbacId == 0) && subUsr.rbacParentPages == parent.Page.pagesId),
                                child => child.pagesId,
                                subUserRole => subUserRole.rbacSubPages,
                                (child, subUserRole) => new RbacGroups
