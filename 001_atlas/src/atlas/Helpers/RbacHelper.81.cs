@@ -43,7 +43,7 @@ namespace atlas.Helpers
     joined.model.CreatedById == strSessionUserId)) // If created by user directly
  .Select(joined => joined.rbac).FirstOrDefaultAsync();
 
-            context.Rbac.Remove(rbac);
+            if (rbac != null) context.Rbac.Remove(rbac);
             // Save before querying again so the removed entry is left out of the returned list.
             await context.SaveChangesAsync();
 
