@@ -36,8 +36,9 @@ namespace atlas.Helpers
             if (identity != null && strUser != null)
                 signedInUser = await userSvc.GetAtlasUserNoTracking(identity, strUser);
 
+            var acronym = signedInUser?.acronym;
             return context.dataCalls.Where(d =>
-                dcIdsFromControls.Contains(d.recId) || d.ownerAcronyms == signedInUser!.acronym);
+                dcIdsFromControls.Contains(d.recId) || (acronym != null && d.ownerAcronyms == acronym));
         }
     }
 }
