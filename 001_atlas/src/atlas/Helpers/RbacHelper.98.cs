@@ -71,7 +71,7 @@ namespace atlas.Helpers
                 // Restarts from the first-pass set so the union adds the second-pass issues only
                 // once.
                 issues = issues.ApprovalIx_EqualTo_OneOf(firstIx);
-                issues = issues.Union(issues.ApprovalIx_EqualTo_OneOf(secondIx));
+                issues = issues.Union(context.issues.ApprovalIx_EqualTo_OneOf(secondIx));
             }
 
             //3) All users should see all issues and interconnections attached to interconnections they submitted.
