@@ -102,7 +102,7 @@ namespace atlas.Helpers
                 // Create corresponding permission for sub-rbac for new version
                 if (latestSubrbacs.Count() > 0)
                 {
-                    // Each copy sets every flag to 1, except on the targeted module, where a flag
+                    // Each copy keeps the old row's flags, except on the targeted module, where a flag
                     // that is explicitly false becomes 0. A null flag still gives 1.
                     List<subrbac> lstSubrbacs = new List<subrbac>();
 
@@ -120,20 +120,20 @@ namespace atlas.Helpers
 
                             GroupId = intGroupId,
                             VersionNumber = intVersionNumber,
-                            PermissionMaintenance = (intPermissionType == item.ModuleId && rbacGroup.canMaintenance == false) ? 0 : 1,
-                            PermissionCreate = (intPermissionType == item.ModuleId && rbacGroup.canCreate == false) ? 0 : 1,
-                            PermissionRead = (intPermissionType == item.ModuleId && rbacGroup.canRead == false) ? 0 : 1,
-                            PermissionUpdate = (intPermissionType == item.ModuleId && rbacGroup.canUpdate == false) ? 0 : 1,
-                            PermissionDelete = (intPermissionType == item.ModuleId && rbacGroup.canDelete == false) ? 0 : 1,
-                            PermissionActivate = (intPermissionType == item.ModuleId && rbacGroup.canActivate == false) ? 0 : 1,
-                            PermissionDeactivate = (intPermissionType == item.ModuleId && rbacGroup.canDeactivate == false) ? 0 : 1,
-                            PermissionDisapprove = (intPermissionType == item.ModuleId && rbacGroup.canDisapprove == false) ? 0 : 1,
-                            PermissionApprove = (intPermissionType == item.ModuleId && rbacGroup.canApprove == false) ? 0 : 1,
-                            PermissionSubmit = (intPermissionType == item.ModuleId && rbacGroup.canSubmit == false) ? 0 : 1,
-                            PermissionVerify = (intPermissionType == item.ModuleId && rbacGroup.canVerify == false) ? 0 : 1,
-                            PermissionDownload = (intPermissionType == item.ModuleId && rbacGroup.canDownload == false) ? 0 : 1,
-                            PermissionAddDoc = (intPermissionType == item.ModuleId && rbacGroup.canAddDoc == false) ? 0 : 1,
-                            PermissionDeleteDoc = (intPermissionType == item.ModuleId && rbacGroup.canDeleteDoc == false) ? 0 : 1,
+                            PermissionMaintenance = intPermissionType == item.ModuleId ? (rbacGroup.canMaintenance == false ? 0 : 1) : item.PermissionMaintenance,
+                            PermissionCreate = intPermissionType == item.ModuleId ? (rbacGroup.canCreate == false ? 0 : 1) : item.PermissionCreate,
+                            PermissionRead = intPermissionType == item.ModuleId ? (rbacGroup.canRead == false ? 0 : 1) : item.PermissionRead,
+                            PermissionUpdate = intPermissionType == item.ModuleId ? (rbacGroup.canUpdate == false ? 0 : 1) : item.PermissionUpdate,
+                            PermissionDelete = intPermissionType == item.ModuleId ? (rbacGroup.canDelete == false ? 0 : 1) : item.PermissionDelete,
+                            PermissionActivate = intPermissionType == item.ModuleId ? (rbacGroup.canActivate == false ? 0 : 1) : item.PermissionActivate,
+                            PermissionDeactivate = intPermissionType == item.ModuleId ? (rbacGroup.canDeactivate == false ? 0 : 1) : item.PermissionDeactivate,
+                            PermissionDisapprove = intPermissionType == item.ModuleId ? (rbacGroup.canDisapprove == false ? 0 : 1) : item.PermissionDisapprove,
+                            PermissionApprove = intPermissionType == item.ModuleId ? (rbacGroup.canApprove == false ? 0 : 1) : item.PermissionApprove,
+                            PermissionSubmit = intPermissionType == item.ModuleId ? (rbacGroup.canSubmit == false ? 0 : 1) : item.PermissionSubmit,
+                            PermissionVerify = intPermissionType == item.ModuleId ? (rbacGroup.canVerify == false ? 0 : 1) : item.PermissionVerify,
+                            PermissionDownload = intPermissionType == item.ModuleId ? (rbacGroup.canDownload == false ? 0 : 1) : item.PermissionDownload,
+                            PermissionAddDoc = intPermissionType == item.ModuleId ? (rbacGroup.canAddDoc == false ? 0 : 1) : item.PermissionAddDoc,
+                            PermissionDeleteDoc = intPermissionType == item.ModuleId ? (rbacGroup.canDeleteDoc == false ? 0 : 1) : item.PermissionDeleteDoc,
                             RecordStatus = 1,
                             CreatedBy = item.CreatedBy,
                             CreatedOn = item.CreatedOn,
@@ -145,7 +145,7 @@ namespace atlas.Helpers
                         });
 
                         // Reset value to not disturb logic for next record/loop.
-                        intPermissionType = 0;
+                        if (intPermissionType == item.ModuleId) intPermissionType = 0;
                     }
 
                     // This always holds here, because one row is added per item of a non-empty
