@@ -318,12 +318,17 @@ namespace atlas.Helpers
 
                 return result;
             }
+            else if (strGrandparentModule == AtlasModules.None)
+            {
+                // A record with no grandparent stays readable, as in RbacService.GetGrandparentPermissionFor.
+                return true;
+            }
 
             // A module name that matches none of the branches above falls through to here, so an
-            // unrecognised or misspelled grandparent module is reported as readable. Callers that
-            // use this result to gate access get a grant for any name outside the listed set, so a
+            // unrecognised or misspelled grandparent module is reported as not readable. Callers that
+            // use this result to gate access get a denial for any name outside the listed set, so a
             // new module needs its own branch before it can be checked.
-            return true;
+            return false;
         }
 
         #endregion
