@@ -40,7 +40,13 @@ public sealed class TenantContextStore : ITenantContextStore, IDisposable
     public bool TryGetTenantId(out int tenantId, string userName="")
     {
 
-        // With no HttpContext or identity the key is null, and the cache lookup then throws.
+        // With no HttpContext or identity the key is null, so the lookup returns false.
+        if (_httpContextAccessor.HttpContext?.User.Identity?.Name == null)
+        {
+            tenantId = 0;
+            return false;
+        }
+
         if (_memoryCache.TryGetValue(_httpContextAccessor.HttpContext?.User.Identity?.Name, out tenantId))
         {
             return true;
@@ -64,15 +70,25 @@ public sealed class TenantContextStore : ITenantContextStore, IDisposable
     public ValueTask<int> TryGetTenantIdAsync(string userNameKey, CancellationToken cancellationToken = default)
     {
 
-        // Uses the caller's key for the cache check, but a miss falls back to the current request
-        // user.
+        // Uses the caller's key for the cache check, and on a miss looks up that user.
         if (_memoryCache.TryGetValue(userNameKey, out int tenantId))
         {
             return ValueTask.FromResult(tenantId);
         }
 
-         // Any failure is dropped, so a caller sees 0 when no tenant is found.
-         _ = TryGetTenantId(out tenantId);
+         // Any failure is dropped, so a caller sees 0 when no tenant is found. The empty default
+         // key stands for the current request user.
+         if (string.IsNullOrEmpty(userNameKey))
+         {
+             _ = TryGetTenantId(out tenantId);
+             return ValueTask.FromResult(tenantId);
+         }
+         atlasUser user = FindUser(_identityRepository, userNameKey);
+         if (user != null)
+         {
+             tenantId = Convert.ToInt32(user.TenantId);
+             _memoryCache.Set(userNameKey, tenantId);
+         }
         return  ValueTask.FromResult(tenantId);
 
     }
