@@ -107,8 +107,11 @@ namespace atlas.Helpers
 
             // The removal must be saved before the requery below, or the returned list would still
             // contain this entry.
-            context.Rbac.Remove(rbac);
-            await context.SaveChangesAsync();
+            if (rbac != null)
+            {
+                context.Rbac.Remove(rbac);
+                await context.SaveChangesAsync();
+            }
 
             // This query runs after SaveChangesAsync, so the removed entry no longer exists and is
             // not listed. It covers every entry on the risk, not only intRbacId. Any row passes

@@ -180,7 +180,8 @@ namespace atlas.Services
         {
             var rbacRecord = await GetSpecifiedRecord(moduleId, parentId, rbacId, cancellationToken);
 
-            await _atlasDataRepository.Delete(cancellationToken, rbacRecord);
+            if (rbacRecord != null)
+                await _atlasDataRepository.Delete(cancellationToken, rbacRecord);
 
             var records = await GetRbacRecordsFor<rbac>(moduleId, parentId, cancellationToken);
 
