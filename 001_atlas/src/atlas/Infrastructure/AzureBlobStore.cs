@@ -61,16 +61,24 @@ public sealed class AzureBlobStore(
     }
 
     /// <summary>
-    /// Declared async void, so callers cannot await it and exceptions are not returned to them.
+    /// Declared async void, so callers cannot await it; failures are logged here, not returned to
+    /// them.
     /// </summary>
     public async void DeleteFromStorage(string localPath, string fileName)
     {
-        var blobClient = await BlobContainerClientFor(localPath, fileName);
-        var exists = await blobClient.ExistsAsync();
+        try
+        {
+            var blobClient = await BlobContainerClientFor(localPath, fileName);
+            var exists = await blobClient.ExistsAsync();
 
-        if (!exists) return;
+            if (!exists) return;
 
-        await blobClient.DeleteAsync();
+            await blobClient.DeleteAsync();
+        }
+        catch (Exception ex)
+        {
+            _logger.LogError(ex, "{FileName} could not be deleted from {LocalPath}", fileName, localPath);
+        }
     }
 
     public Task DeleteFromStorageUnencrypted(string fileName)
