@@ -58,8 +58,8 @@ public sealed class PhysicalFileStore(
 
         // FileMode.Create truncates an existing file, so saving under the same name replaces it.
         await using FileStream storageFileStream = new (fullPath, FileMode.Create);
-        // Copies from the stream's current position; unlike the blob store it does not rewind
-        // first.
+        // Rewinds first, like the blob store, so the whole stream is copied.
+        fileStream.Position = 0;
         await fileStream.CopyToAsync(storageFileStream, cancellationToken);
     }
 
