@@ -39,7 +39,7 @@ namespace atlas
 
 		public bool this_b_reg_changed(int b_reg_num)
 		{
-			for (int i = 0; i <= b_reg_count; ++i)
+			for (int i = 0; i < b_reg_count; ++i)
 				if (b_reg_num == b_reg[i])
 					return true;
 			return false;
