@@ -244,8 +244,8 @@ public class AtlasConfigurator
         }
 
         Console.WriteLine(missingSettingsMessage);
-        // Exits with code 0 even though required settings are missing, so a supervisor reading the
-        // exit code sees success.
-        Environment.Exit(0);
+        // Exits with a non-zero code when required settings are missing, so a supervisor reading the
+        // exit code sees the failure.
+        Environment.Exit(1);
     }
 }
