@@ -54,10 +54,9 @@ public static class DatabaseValidator
                 catch (Exception ex)
                 {
                     Console.WriteLine($"{DateTime.UtcNow}: Error seeding database: {ex.Message}. Exiting container.");
-                    // The lock is released before rethrowing so that waiters see it gone at once
-                    // instead of waiting up to fifteen minutes for it to expire. They then leave
-                    // the wait loop without seeding.
-                    await ReleaseLock(SeedLockName);
+                    // The lock is marked expired before rethrowing so that waiters take it over at
+                    // their next poll instead of waiting up to fifteen minutes for it to expire.
+                    await ExpireLock(SeedLockName);
                     throw new Exception("Error seeding database", ex);
                 }
             }
@@ -267,9 +266,8 @@ public static class DatabaseValidator
     {
         try
         {
-            // Unlike the rank-based deletes, this deletes every row in a duplicated (title,
-            // ModelType, TenantsId) group, including the first. The only exceptions are rows still
-            // referenced by RiskMatrix, Risks or ThreatModels.
+            // Deletes the rows of a duplicated (title, ModelType, TenantsId) group other than the
+            // lowest Id. Rows still referenced by RiskMatrix, Risks or ThreatModels are also kept.
             var recordsAffected = await _context.Database.ExecuteSqlRawAsync(
             """
             delete 
@@ -286,6 +284,7 @@ public static class DatabaseValidator
                 where id not in (select parentModelId from RiskMatrix) 
                 and id not in (select ParentRiskModelId from Risks) 
                 and id not in (select ParentRiskModelId from ThreatModels)
+                and id not in (select min(Id) from RiskModels group by title, modeltype, TenantsId)
             ) and TenantsId = @tenantId
             """
             , new SqlParameter("tenantId", tenantId));
@@ -303,7 +302,7 @@ public static class DatabaseValidator
 
     /// <summary>
     /// Runs without a tenant filter or error handling. A failure here propagates up and aborts
-    /// seeding, which releases the lock and throws.
+    /// seeding, which expires the lock and throws.
     /// </summary>
     private static async Task SetMigratedFormTab(CancellationToken cancellationToken)
     {
@@ -357,6 +356,7 @@ public static class DatabaseValidator
             catch (Exception ex)
             {
                 Console.WriteLine($"{DateTime.UtcNow}: Error acquiring Database Virtual Lock: '{lockName}': {ex.Message}");
+                _context.ChangeTracker.Clear();
                 return false;
             }
             return true;
@@ -381,6 +381,7 @@ public static class DatabaseValidator
             catch (Exception ex)
             {
                 Console.WriteLine($"{DateTime.UtcNow}: Failed to renew expired Database Virtual Lock '{lockName}': {ex.Message}");
+                _context.ChangeTracker.Clear();
                 return false;
             }
             return true;
@@ -415,6 +416,21 @@ public static class DatabaseValidator
     }
 
     /// <summary>
+    /// Marks a lock as expired so that a waiting instance takes it over at its next poll.
+    /// </summary>
+    private static async Task ExpireLock(string lockName)
+    {
+        Console.WriteLine($"{DateTime.UtcNow}: Expiring Database Virtual Lock '{lockName}'.");
+        _context.ChangeTracker.Clear();
+        DatabaseVirtualLock? lockEntry = await _context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName);
+        if (lockEntry is not null)
+        {
+            lockEntry.ExpiresAt = DateTime.UtcNow;
+            await _context.SaveChangesAsync();
+        }
+    }
+
+    /// <summary>
     /// Waits for a lock to be released.
     /// </summary>
     private static async Task WaitForLockRelease(string lockName, IServiceProvider serviceProvider, CancellationToken cancellationToken)
@@ -444,9 +460,9 @@ public static class DatabaseValidator
                     catch (Exception ex)
                     {
                         Console.WriteLine($"{DateTime.UtcNow}: Error seeding database: {ex.Message}. Exiting container.");
-                        // Releases by the constant SeedLockName rather than lockName. The two are
+                        // Expires by the constant SeedLockName rather than lockName. The two are
                         // the same, since the only caller passes SeedLockName.
-                        await ReleaseLock(SeedLockName);
+                        await ExpireLock(SeedLockName);
                         throw new Exception("Error seeding database", ex);
                     }
                 }
