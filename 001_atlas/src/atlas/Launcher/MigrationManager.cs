@@ -32,9 +32,11 @@ public static class MigrationManager
                 return true;
             }
             var migrator = context.GetService<IMigrator>();
-            // Empty history means a new database. It migrates to the baseline first, then applies
-            // everything after it, and returns early.
-            if (!(await context.Database.GetAppliedMigrationsAsync()).Any())
+            var databaseCreator = context.GetService<Microsoft.EntityFrameworkCore.Storage.IRelationalDatabaseCreator>();
+            // Empty history with no existing tables means a new database. It migrates to the baseline
+            // first, then applies everything after it, and returns early.
+            if (!(await context.Database.GetAppliedMigrationsAsync()).Any()
+                && !(await databaseCreator.ExistsAsync() && await databaseCreator.HasTablesAsync()))
             {
                 await migrator.MigrateAsync(baselineMigrationId);
                 await context.Database.MigrateAsync();
@@ -45,6 +47,7 @@ public static class MigrationManager
                 // COM: If the pending migrations include the base line migration, 
                 // then this is an existing database, and we should skip applying the baseline migration 
                 // and add it to the history table instead.
+                await context.Database.ExecuteSqlRawAsync(context.GetService<IHistoryRepository>().GetCreateIfNotExistsScript());
                 await AddMigrationToHistoryTableWithoutRunning(context, baselineMigrationId);
             }
             // Pending migrations are queried again so that the baseline just written to history is
