@@ -481,7 +481,7 @@ public class TenantsController : Controller
         var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
         var tenant = await _context.Tenants.AsNoTracking().Where(p => p.Id == tenantId).FirstOrDefaultAsync();
         var json = Newtonsoft.Json.JsonConvert.SerializeObject(d);
-        var jsonFormatted = json.Replace("\\", "");
+        var jsonFormatted = json;
         
         tenant.ModuleData = jsonFormatted;
         _context.Tenants.Update(tenant);

@@ -215,6 +215,7 @@ public static class SeedingUtilities
                     catch (SqlException)
                     {
                         await transaction.RollbackAsync();
+                        throw;
                     }
                     }
 
@@ -566,9 +567,9 @@ public static class SeedingUtilities
             try
             {
                 var mergedColorTheme = defaultColorTheme.MigrateFields(existingThemeToBeUpdated, defaultColorTheme, false);
-                // Same backslash stripping as for module JSON. If the merge fails, ColorTheme is
+                // Serialized the same way as module JSON. If the merge fails, ColorTheme is
                 // saved as null, which makes the next run seed the theme again.
-                existingThemeToBeUpdated.ColorTheme = JsonConvert.SerializeObject(mergedColorTheme).Replace("\\", "");
+                existingThemeToBeUpdated.ColorTheme = JsonConvert.SerializeObject(mergedColorTheme);
             }
             catch (Exception)
             {
@@ -1143,7 +1144,8 @@ public static class SeedingUtilities
     {
         var choices = await (from metadata in context.Metadata
             where metadata.Module == moduleName && 
-                  metadata.TenantsId == tenantId
+                  metadata.TenantsId == tenantId &&
+                  metadata.Active
             select new FormFieldChoiceSeeding
             {
                 Active = metadata.Active ? "true" : "false",
@@ -1418,9 +1420,9 @@ public static class SeedingUtilities
     
     private static string JsonFor(List<ModuleValidation> arrayOfSeeds)
     {
-        // Backslashes are stripped from the serialized JSON. Any escaped quote or backslash in a
-        // string value is altered by this, which can leave JSON that no longer parses.
-        return JsonConvert.SerializeObject(arrayOfSeeds).Replace("\\", "");
+        // The seeds are serialized as-is, so escaped quotes and backslashes in string values are
+        // kept intact.
+        return JsonConvert.SerializeObject(arrayOfSeeds);
     }
 
     private static ModuleValidation SetBaselineVisibilityFor(ModuleValidation moduleSeedingObject)
