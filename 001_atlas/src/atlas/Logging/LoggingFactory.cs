@@ -20,7 +20,7 @@ namespace Atlas.Logging
             // Defaults to Error when CoreSettings or LoggingMinimumLevel is absent. Enum.Parse
             // throws on an unknown level name.
             var minLevel = LogEventLevel.Error;
-            if (coreSettings?.LoggingMinimumLevel.Length > 0)
+            if (coreSettings?.LoggingMinimumLevel?.Length > 0)
                 minLevel = (LogEventLevel)Enum.Parse(typeof(LogEventLevel), coreSettings?.LoggingMinimumLevel!);
 
             var logConfig =
