@@ -36,7 +36,7 @@ namespace atlas
       // Index 0 is the tape list and 1 the disc list, matching the extension order in
       // Supervisor_Filename.
       tape_and_disc_checkbox = new CheckedListBox[2] { One_inch_tape_list_control, disc_list_control};
-      supervisor_index_at_entry = new int[2];   
+      supervisor_index_at_entry = new int[2] { -1, -1 };   
     }
 
     public CheckedListBox One_inch_tape_list_control
