@@ -34,9 +34,9 @@ namespace atlas {
             input_stream = new Input (0, baseform.reg, baseform.reg.Strict_io_mode);
 
             string filename = input_stream.FileName;
-            // If the input file name has no dot, LastIndexOf returns -1 and Substring throws.
+            // If the input file name has no dot, LastIndexOf returns -1 and the extension is empty.
             int extpoint = filename.LastIndexOf ('.');
-            filename_extension = filename.Substring (extpoint);
+            filename_extension = extpoint < 0 ? "" : filename.Substring (extpoint);
 
             create_new_output_file ();
 
@@ -90,10 +90,10 @@ namespace atlas {
                     Input job_input_stream = new Input (f, DeviceType.CARDS, baseform.reg, 0);
                     JobDescription jd = new JobDescription (this.baseform, job_input_stream,
                         JDPhase.INITIAL_INPUT, baseform.reg.Strict_io_mode);
-                    // Only the last file examined decides Is_In_Error; an error in an earlier
-                    // document is overwritten by a later clean one.
-                    is_in_error = !(jd.Error_Count == 0);
-                    if (is_in_error) {
+                    // Any file with errors sets Is_In_Error; a later clean document does not
+                    // clear it.
+                    if (jd.Error_Count != 0) {
+                        is_in_error = true;
                         job_input_stream.Close ();
                         job_input_stream = null;
                     }
@@ -132,6 +132,7 @@ namespace atlas {
                 // tape, text after the "***C" mark is not copied into the new document.
                 case 'C':
                     // carry on
+                    outstream_group.outtext.Write (t_res.before);
                     outstream_group.outtext.Close ();
                     outstream_group.outtext = null;
                     outstream_group = null;

@@ -151,8 +151,9 @@ namespace atlas {
             string original_file_path_name = selected_magnetic_file_section.Selected_File_Name;
             string original_file_name = Magnetic_file_Section.undecorated_filename (original_file_path_name);
             int extpoint = original_file_path_name.LastIndexOf ('.');
-            // Keeps the original extension so the renamed file stays in the same kind of media.
-            string file_name_extension = original_file_path_name.Substring (extpoint);
+            // Keeps the original extension so the renamed file stays in the same kind of media; a
+            // name with no dot has none.
+            string file_name_extension = extpoint < 0 ? "" : original_file_path_name.Substring (extpoint);
             string new_name = original_file_name;
             if (InputWellListForm.InputBox (
                 "Change " + selected_magnetic_file_section.Type + " Name",
