@@ -176,7 +176,7 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
 
         // The tenant filter is applied first. The per-user permission filter is added on top of
         // it, only for types that have a module id above zero.
-        var query = _atlasDbContext.Set<T>().Where(x => x.TenantsId == _requestContext.TenantId);
+        var query = (predicate ?? _atlasDbContext.Set<T>()).Where(x => x.TenantsId == _requestContext.TenantId);
 
 
         if (ModuleDefinition.GetModuleIdByType(typeof(T)) > 0)
@@ -847,7 +847,7 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
     public async ValueTask<int> CountAllAsync(Type type, CancellationToken cancellationToken = default)
     {
         // Counts rows of the given type limited to the current request's tenant.
-        return await _atlasDbContext.Set(type.GetGenericTypeDefinition())
+        return await _atlasDbContext.Set(type)
             .Where(x => x.TenantsId == _requestContext.TenantId).CountAsync(cancellationToken);
     }
 
@@ -873,12 +873,19 @@ public sealed class AtlasDataRepository : IAtlasDataRepository
         where TChild : class, IEntity
     {
         // Step 1: Load the existing parent entity with its children
-        var existingEntity = await _atlasDbContext.Set<T>()
+        var existingEntity = await GetWithoutPermissionFilter<T>()
             .Include(navigationProperty)
             .FirstOrDefaultAsync(e => e.Id == parentId, cancellationToken);
 
         if (existingEntity == null)
             throw new Exception($"Parent entity of type {typeof(T).Name} with ID {parentId} not found.");
+
+        if (!await _dataPermissions.CanUpdate<T>(parentId, cancellationToken))
+        {
+            var message = $"Unauthorized update attempt {typeof(T)} ID:{parentId}";
+            _logger.LogError(ErrorByUserIdFormatString, message, _requestContext.UserId);
+            throw new UnauthorizedAccessException(message);
+        }
 
         // Step 2: Access the existing children collection using the navigation property
         var existingChildren = navigationProperty.Compile()(existingEntity);
