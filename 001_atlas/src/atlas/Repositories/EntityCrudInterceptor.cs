@@ -91,7 +91,7 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
             return result;
         }
 
-        await ProcessAfterCreate();
+        await ProcessAfterCreate(eventData.Context);
 
         return await new ValueTask<int>(result);
     }
@@ -102,9 +102,20 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
         {
             return result;
         }
-        ProcessAfterCreate().ConfigureAwait(false).GetAwaiter().GetResult();
+        ProcessAfterCreate(eventData.Context).ConfigureAwait(false).GetAwaiter().GetResult();
 
         return result;
+    }
+
+    public void SaveChangesFailed(DbContextErrorEventData eventData)
+    {
+        RemoveForContext(eventData.Context);
+    }
+
+    public Task SaveChangesFailedAsync(DbContextErrorEventData eventData, CancellationToken cancellationToken = default)
+    {
+        RemoveForContext(eventData.Context);
+        return Task.CompletedTask;
     }
 
 #endregion
@@ -112,10 +123,16 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
 #region BlockingProcessingMethods
 
     /// <summary>
-    /// Creates child access records for every queued entity not yet handled. A failure is logged
-    /// rather than thrown, because the data is already committed.
+    /// Creates child access records for every queued entity not yet handled.
     /// </summary>
-    public async Task ProcessAfterCreate()
+    public Task ProcessAfterCreate() => ProcessAfterCreate(null);
+
+    /// <summary>
+    /// Creates child access records for every queued entity of the given context (all contexts
+    /// when null) not yet handled. A failure is logged rather than thrown, because the data is
+    /// already committed.
+    /// </summary>
+    private async Task ProcessAfterCreate(DbContext? context)
     {
         try
         {
@@ -127,8 +144,18 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
             // Create a new service scope to ensure the DbContext is active
             await using var scope = _serviceProvider.CreateAsyncScope();
             var rbacService = scope.ServiceProvider.GetService<IRbacService>();
-            foreach (var updateProcessing in _entitiesToProcess
-                         .Where(x => !x.processedAccessPermissions).ToList())
+            List<ProcessEntities> pending;
+            rwLock.EnterReadLock();
+            try
+            {
+                pending = _entitiesToProcess
+                    .Where(x => !x.processedAccessPermissions && (context == null || x.entry?.Context == context)).ToList();
+            }
+            finally
+            {
+                rwLock.ExitReadLock();
+            }
+            foreach (var updateProcessing in pending)
             {
                 // Repeats the filter from the query above, so an entry flagged elsewhere between
                 // the snapshot and here is not processed twice.
@@ -235,10 +262,10 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
     {
         try
         {
+            rwLock.EnterWriteLock();
             // Iterates over a copy because Remove changes _entitiesToProcess during the loop.
             var newList = new List<ProcessEntities>(_entitiesToProcess);
 
-            rwLock.EnterWriteLock();
             foreach (var entity in newList)
             {
                 if (entity.processedAccessPermissions )
@@ -246,6 +273,19 @@ public class EntityCrudInterceptor : ISaveChangesInterceptor
                     _entitiesToProcess.Remove(entity);
                 }
             }
+        }
+        finally
+        {
+            rwLock.ExitWriteLock();
+        }
+    }
+
+    private void RemoveForContext(DbContext? context)
+    {
+        rwLock.EnterWriteLock();
+        try
+        {
+            _entitiesToProcess.RemoveAll(x => x.entry?.Context == context);
         }
         finally
         {
