@@ -42,8 +42,7 @@ namespace atlas.Services
                 {
                     using (var swEncrypt = new StreamWriter(csEncrypt))
                     {
-                        var text = Encoding.ASCII.GetString(inData);
-                        swEncrypt.Write(text);
+                        csEncrypt.Write(inData, 0, inData.Length);
                         swEncrypt.Flush();
                         csEncrypt.FlushFinalBlock();
                     }
@@ -56,6 +55,12 @@ namespace atlas.Services
             {
                 foreach (var innerException in ex.InnerExceptions)
                     _logger.LogError("{ExceptionMessage}", innerException.Message);
+                encryptedData = Array.Empty<byte>();
+                return false;
+            }
+            catch (CryptographicException ex)
+            {
+                _logger.LogError("{ExceptionMessage}", ex.Message);
                 encryptedData = Array.Empty<byte>();
                 return false;
             }
@@ -77,7 +82,7 @@ namespace atlas.Services
                 using (var csEncrypt = new CryptoStream(memoryStream, encryptor, CryptoStreamMode.Read))
                 {
 
-                    var filestream = new FileStream(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "myfile"), FileMode.Create);
+                    var filestream = new MemoryStream();
                     var bytes = new byte[1048576];
                     int bytesRead;
                     while ((bytesRead = csEncrypt.Read(bytes, 0, bytes.Length)) > 0)
@@ -86,7 +91,7 @@ namespace atlas.Services
                     }
                     filestream.Dispose();
 
-                    decryptedData = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "myfile"));
+                    decryptedData = filestream.ToArray();
                     
                     if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "myfile")))
                     {
@@ -101,6 +106,12 @@ namespace atlas.Services
             {
                 foreach (var innerException in ex.InnerExceptions)
                     _logger.LogError("{ExceptionMessage}", innerException.Message);
+                decryptedData = Array.Empty<byte>();
+                return false;
+            }
+            catch (CryptographicException ex)
+            {
+                _logger.LogError("{ExceptionMessage}", ex.Message);
                 decryptedData = Array.Empty<byte>();
                 return false;
             }
