@@ -48,7 +48,7 @@ namespace atlas.Services
 			if (strReport == "Overdue")
 				filteredData = filteredData.Where(x => (x.Status == "Scheduled" || x.Status == "In Progress") && x.PlannedFinish < DateTime.Today).OrderBy(x => x.PlannedFinish);
 			else if (strReport == "30 Days")
-				filteredData = filteredData.Where(x => (x.Status == "Scheduled" || x.Status == "In Progress") && x.PlannedFinish >= DateTime.Today && x.PlannedFinish <= DateTime.Today.AddDays(90)).OrderBy(x => x.PlannedFinish);
+				filteredData = filteredData.Where(x => (x.Status == "Scheduled" || x.Status == "In Progress") && x.PlannedFinish >= DateTime.Today && x.PlannedFinish <= DateTime.Today.AddDays(30)).OrderBy(x => x.PlannedFinish);
 
 			var result = await filteredData
 								 .Select(x => new

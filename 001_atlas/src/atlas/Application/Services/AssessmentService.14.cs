@@ -103,11 +103,10 @@ namespace Atlas.Application.Services
             }
             else if (strReport == "30 Days")
             {
-                // Despite the report name, this window runs from today through today plus 90 days,
-                // both ends inclusive.
+                // This window runs from today through today plus 30 days, both ends inclusive.
                 query = query.AsNoTracking()
                     .Where(t => (t.Status == AssessmentStatus.Scheduled || t.Status == AssessmentStatus.InProgress)
-                        && (t.PlannedFinish >= DateTime.Today && t.PlannedFinish <= DateTime.Today.AddDays(90)))
+                        && (t.PlannedFinish >= DateTime.Today && t.PlannedFinish <= DateTime.Today.AddDays(30)))
                     .OrderBy(t => t.PlannedFinish);
             }
 
