@@ -350,6 +350,7 @@ namespace atlas.Services
             dpo.ActivitiesObserved = assessmentCreateModel.ActivitiesObserved;
             dpo.FixedDuringAssessment = assessmentCreateModel.FixedDuringAssessment;
             dpo.SummaryOfResults = assessmentCreateModel.SummaryOfResults;
+            dpo.SecurityPlanId = assessmentCreateModel.SecurityPlanId;
             dpo.OSCALSSPId = ((assessmentCreateModel.OSCALSSPId == null || assessmentCreateModel.OSCALSSPId == 0) ? null : assessmentCreateModel.OSCALSSPId);
             dpo.OSCALComponentId = ((assessmentCreateModel.OSCALComponentId == null || assessmentCreateModel.OSCALComponentId == 0) ? null : assessmentCreateModel.OSCALComponentId);
             assessments createdOutput = dpo;
@@ -458,6 +459,7 @@ namespace atlas.Services
                 dpo.ActivitiesObserved = newObject.ActivitiesObserved;
                 dpo.FixedDuringAssessment = newObject.FixedDuringAssessment;
                 dpo.SummaryOfResults = newObject.SummaryOfResults;
+                dpo.SecurityPlanId = newObject.SecurityPlanId;
                 dpo.IsPublic = bPublic;
                 dpo.OSCALSSPId = ((newObject.OSCALSSPId == null || newObject.OSCALSSPId == 0) ? null : newObject.OSCALSSPId);
                 dpo.OSCALComponentId = ((newObject.OSCALComponentId == null || newObject.OSCALComponentId == 0) ? null : newObject.OSCALComponentId);
@@ -467,12 +469,13 @@ namespace atlas.Services
                 // Each item is saved on its own inside the loop because the audit, lineage and
                 // access calls need its Id. A failure partway leaves the earlier items stored.
                 await _atlasDbContext.SaveChangesAsync(cancellationToken);
+                newObject.Id = createdOutput.Id;
                 await _historyService.CreateAuditLog("assessments", createdOutput.Id, "Create", cancellationToken);
                 await _lineageService.AssessmentLookup(createdOutput.Id, strUserName, cancellationToken);
                 await UpdateRecordAccess(createdOutput, cancellationToken);
             }
-            // Security-plan RBAC links are made after every item is saved, using the Id and
-            // SecurityPlanId found on each input model.
+            // Security-plan RBAC links are made after every item is saved, using the saved Id
+            // copied onto each input model and its SecurityPlanId.
             foreach (var newObject in newArray)
             {
                 if (newObject.SecurityPlanId != null && newObject.SecurityPlanId>0)
@@ -569,7 +572,7 @@ namespace atlas.Services
 
             if (dpo is null) return null;
 
-            var results = _mapper.Map<List<AssessmentViewModel>>(dpo);
+            var results = new List<AssessmentViewModel> { _mapper.Map<AssessmentViewModel>(dpo) };
 
             return results;
         }
