@@ -73,7 +73,7 @@ namespace atlas.Services
                 search.Apply(ref iqList);
             }
 
-            if (search.Format == null)
+            if (search?.Format == null)
             {
                 // Only summary columns are projected for the list. Facility and creator names come
                 // through the navigation properties.
