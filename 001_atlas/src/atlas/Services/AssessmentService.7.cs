@@ -138,17 +138,13 @@ namespace atlas.Services
             var ql = q.AsNoTracking().Where(x =>
                  x.TenantsId == tenantId &&
                  x.PlannedFinish!.Value.Year == intYear &&
-                 x.PlannedFinish != null
-                 &&
-                (
-                x.PlannedFinish > DateTime.Today ||
-                x.Status == "Complete" ||
-                x.Status == "Cancelled"
-                )
-                ).GroupBy(t => new { month = t.PlannedFinish!.Value.Month, year = t.PlannedFinish.Value.Year, status = t.Status }).Select(d => new
+                 x.Status != "Complete" &&
+                 x.Status != "Cancelled" &&
+                 x.PlannedFinish != null &&
+                 x.PlannedFinish <= DateTime.Today
+                ).GroupBy(t => new { month = t.PlannedFinish!.Value.Month, year = t.PlannedFinish.Value.Year }).Select(d => new
                 {
                     dt = string.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)),
-                    status = d.Key.status,
                     count = d.Count()
 
                 })
