@@ -29,7 +29,7 @@ public partial class AssessmentService: IAssessmentService
             // Overdue means due before today and neither Complete nor Cancelled. With 10 rows, 3
             // Complete, 2 Cancelled and 4 of the rest past due, the figures are 3 complete, 4
             // overdue and 10 in total.
-            return new { CountComplete = counts.Count(x => x.Status == "Complete"), CountOverdue = counts.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled"), CountAll = counts.Count, CountMonthComplete = Month.Count(x => x.Status == "Complete"), CountMonthOverdue = Month.Count(x => x.Status != "Complete" && x.Status != "Cancelled") };
+            return new { CountComplete = counts.Count(x => x.Status == "Complete"), CountOverdue = counts.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled"), CountAll = counts.Count, CountMonthComplete = Month.Count(x => x.Status == "Complete"), CountMonthOverdue = Month.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled") };
         }
         else
         {
@@ -37,7 +37,7 @@ public partial class AssessmentService: IAssessmentService
             // current month, so they need their own query over the visible, tenant-filtered rows.
             var Month = assessments.AsNoTracking().Where(x => x.PlannedFinish.Value.Year == DateTime.Now.Year && x.TenantsId == tenantId && x.PlannedFinish.Value.Month == DateTime.Now.Month).Select(x => new { x.Status, PlannedFinish = x.PlannedFinish.Value }).ToList();
 
-            return new { CountComplete = counts.Count(x => x.Status == "Complete"), CountOverdue = counts.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled"), CountAll = counts.Count, CountMonthComplete = Month.Count(x => x.Status == "Complete"), CountMonthOverdue = Month.Count(x => x.Status != "Complete" && x.Status != "Cancelled") };
+            return new { CountComplete = counts.Count(x => x.Status == "Complete"), CountOverdue = counts.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled"), CountAll = counts.Count, CountMonthComplete = Month.Count(x => x.Status == "Complete"), CountMonthOverdue = Month.Count(x => x.PlannedFinish < DateTime.Today && x.Status != "Complete" && x.Status != "Cancelled") };
         }
     }
     public async Task<object> GetCountYear(int year, CancellationToken cancellationToken, string strUserName)
@@ -54,7 +54,7 @@ public partial class AssessmentService: IAssessmentService
     {
         var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name ?? "", cancellationToken);
         var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
-        var counts = assessments.AsNoTracking().Where(x => x.PlannedFinish.Value.Year == DateTime.Now.Year && x.TenantsId == tenantId && x.PlannedFinish.Value.Month == DateTime.Now.Month).Select(x => new { x.Status, x.PlannedFinish }).ToList();
+        var counts = assessments.AsNoTracking().Where(x => x.PlannedFinish.Value.Year == year && x.TenantsId == tenantId && x.PlannedFinish.Value.Month == month).Select(x => new { x.Status, x.PlannedFinish }).ToList();
         return new { CountOpen = counts.Count(x => x.Status != "Complete" && x.Status != "Cancelled"), CountComplete = counts.Count(x => x.Status == "Complete") };
     }
 
