@@ -71,9 +71,9 @@ namespace atlas.Services
                 }
             }
 
-            // Results are cached per lower-cased query name, so two tags naming the same query
-            // with different parameters reuse the first query's result.
-            var data = new Dictionary<string, JToken>(StringComparer.OrdinalIgnoreCase);
+            // Results are cached per lower-cased query name together with the tag's parameters,
+            // so only tags naming the same query with the same parameters share a result.
+            var data = new Dictionary<string, JToken>(StringComparer.Ordinal);
 
             foreach (string tag in uniqueTags)
             {
@@ -122,13 +122,17 @@ namespace atlas.Services
                 dataPath = dataPath.TrimEnd('}');  // Remove the trailing '}'
 
                 // Check if this query has been run before
-                string lowerQueryName = queryName.ToLower();
+                string lowerQueryName = queryName.ToLower() + "|" + string.Join("|", parametersDictionary.Select(p => p.Key + ":" + p.Value));
 
                 if (!data.ContainsKey(lowerQueryName))
                 {
                     // Query parameters are passed in the order their keys appear in the tag, so
                     // that order must match the ExecuteAsync signature.
                     var result = await ExecuteGraphQlQueryAsync(queryName, _relatedId, _relatedModule, _id, _module, parametersDictionary);
+                    if (result == null)
+                    {
+                        continue;
+                    }
                     var resultData = result.Data; // Get typed data
                     var dataString = JsonConvert.SerializeObject(resultData);
 
@@ -631,7 +635,7 @@ namespace atlas.Services
             TimeSpan timeout = TimeSpan.FromSeconds(5);
             // The timeout bounds matching time; a RegexMatchTimeoutException is thrown if
             // exceeded.
-            Regex regex = new Regex(@"<<.+?>>", RegexOptions.None, timeout);
+            Regex regex = new Regex(@"{{.+?}}", RegexOptions.None, timeout);
 
             foreach (WSection section in document.Sections)
             {
