@@ -325,7 +325,7 @@ namespace atlas.Services
             // Formula =IF(G66<>"", "Completed " & TEXT(G66,"mm/dd/yyyy"),"")
             if (cancelledStrings.Any(s => s == issue.Status))
             {
-                rows.Add(CreateExcelMapping("M", "Completed " + issue.DateCompleted?.ToShortDateString())); // Status Date
+                rows.Add(CreateExcelMapping("M", "Completed " + (issue.DateCompleted ?? issue.DateLastUpdated)?.ToShortDateString())); // Status Date
             }
             else if (issue.DateCompleted != null)
             {
@@ -451,6 +451,7 @@ namespace atlas.Services
                 severityLevel = severityLevel switch
                 {
                     Moderate => "Low",
+                    "Very High" => "High",
                     "High" => Moderate,
                     _ => VeryLow
                 };
