@@ -120,7 +120,7 @@ namespace atlas.Services
                                     worksheet.Range["G" + row].Text = asset.FQDN;
 
                                     //If the cell is empty, then fire up a comment error message
-                                    if (string.IsNullOrEmpty(worksheet.Range[$"F{row}"].Text))
+                                    if (string.IsNullOrEmpty(worksheet.Range[$"G{row}"].Text))
                                     {
                                         AddCommentAndHighlightToCell(worksheet, $"F{row}", $"Asset #{asset.Id} has no FQDN entered on the .");
                                     }
@@ -285,7 +285,7 @@ namespace atlas.Services
                         }
 
                         //Pop the row index and add the item back to the pile, we want a sucessive value
-                        var hardwareIndex = hardwareRowIndex.First();
+                        var hardwareIndex = hardwareRowIndex.Max();
                         hardwareRowIndex.Add(hardwareIndex + 1);
 
                         // Each hardware asset is inserted as its own row at the index taken from
@@ -351,7 +351,10 @@ namespace atlas.Services
                 //Remove illegal characters from the system name
                 string systemName = _fileStorageService.RemoveIllegalCharacters(sp.SystemName, cancellationToken);
 
-                FileStreamResult result = new(stream, "application/excel");
+                FileStreamResult result = new(stream, "application/excel")
+                {
+                    FileDownloadName = $"eMASS_{sp.OverallCategorization}_-_{systemName}_HW_SW_Export_{DateTime.UtcNow:yyyyMMdd}.xlsm"
+                };
                 //Position the stream to the beginning
                 stream.Position = 0;
                 workbook.Close();
