@@ -417,12 +417,12 @@ public partial class EmassExportService : IEmassExportService
             softwareBoxRange.BorderAround(ExcelLineStyle.Medium);
         }
 
-        var facilitiesStart = 36;
-        var facilitiesStart2 = 36;
+        var facilitiesStart = 36 + addedRowsToHardware;
+        var facilitiesStart2 = 36 + addedRowsToHardware;
         var addedRowsToFacilities = 0;
-        // The facility table stays at template row 36 unless software rows were inserted. In that
-        // case it starts 3 rows after the last software row. Inserted hardware rows alone do not
-        // move it.
+        // The facility table starts at template row 36, shifted down by any inserted hardware
+        // rows. If software rows were inserted, it starts 3 rows after the last software row.
+        // Inserted hardware rows alone move it down by their count.
         if (addedRowsToSoftware > 0)
         {
             facilitiesStart = cloudHostedStartRow + 3;
