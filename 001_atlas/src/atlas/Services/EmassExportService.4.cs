@@ -31,7 +31,7 @@ namespace atlas.Services
             var assetNames = new System.Text.StringBuilder();
 
             // create a list of assets and group them by wizId
-            var wizIdGroupedAssets = data.Assets.GroupBy(x => x.WizId).ToList();
+            var wizIdGroupedAssets = data.Assets.Where(x => x.WizId != null).GroupBy(x => x.WizId).ToList();
             // Components are split into two groups: titles that look like STIGs and those that
             // don't. Only the first group in encounter order is written below, so which set
             // appears depends on the first component's title.
@@ -430,7 +430,7 @@ namespace atlas.Services
             }
 
             // get the matching issues
-            var matchingIssues = data.Issues.Where(x => x.DateCreated != null && DateTime.Compare((DateTime)x.DateCreated, DateTime.UtcNow) < 30 && x.FalsePositive != "yes" && x.FalsePositive != "Yes").ToList();
+            var matchingIssues = data.Issues.Where(x => x.DateCreated != null && (DateTime.UtcNow - (DateTime)x.DateCreated).TotalDays < 30 && x.FalsePositive != "yes" && x.FalsePositive != "Yes").ToList();
 
             //get the search results report
             int searchResultsReportRow = 17;
@@ -523,9 +523,9 @@ namespace atlas.Services
             // fill the deviations cell if we got anything
             if (deviations.Length > 0)
             {
-                // B24 is a fixed address. It does not move when rows were inserted above, so with
-                // insertions the text may land inside a table.
-                worksheet.Range["B24"].Text = deviations;
+                // B24 is the template address. It moves down by the number of rows inserted
+                // above.
+                worksheet.Range[$"B{24 + falsePositiveAdditional + searchResultsAdditional}"].Text = deviations;
             }
         }
 
@@ -746,8 +746,8 @@ namespace atlas.Services
                 filename
             );
 
-            // Checklist rows start at row 7, even though rows 8 to 16 were the ones blanked.
-            int row = 7;
+            // Checklist rows start at row 8, the first of the blanked rows 8 to 16.
+            int row = 8;
             List<atlas.Models.SecurityChecklist> checklists = new List<atlas.Models.SecurityChecklist>();
             foreach(var instance in data.SecurityChecklists)
             {
@@ -757,7 +757,7 @@ namespace atlas.Services
                 }
             }
             // The template holds nine checklist rows. For example, 12 checklists insert 3 rows at
-            // row 7, before any data is written.
+            // row 8, before any data is written.
             CheckAndAddRows(worksheet, 9, checklists.Count, row);
             foreach (var checklist in checklists)
             {
