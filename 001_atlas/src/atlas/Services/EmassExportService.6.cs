@@ -316,7 +316,7 @@ public partial class EmassExportService : IEmassExportService
         var examine = false;
 
         // Having CCIs for the control always marks it as testable even without a test plan entry.
-        var containsCci = await SlcmObjectivesContainCcIs(id);
+        var containsCci = await SlcmObjectivesContainCcIs(parentId);
 
         if (containsCci)
         {
@@ -402,7 +402,7 @@ public partial class EmassExportService : IEmassExportService
     {
         // Only origins mentioning "Common" yield a provider; when several keywords appear, the
         // first in the order DoD, Component, Enclave wins.
-        if (!controlOrigin.Contains("Common"))
+        if (controlOrigin is null || !controlOrigin.Contains("Common"))
         {
             return "";
         }
@@ -426,12 +426,12 @@ public partial class EmassExportService : IEmassExportService
 
     private static string SlcmSecurityControlDesignation(string controlOrigin)
     {
-        if (controlOrigin.Contains("Common"))
+        if (controlOrigin is not null && controlOrigin.Contains("Common"))
         {
             return "Common";
         }
 
-        return controlOrigin;
+        return controlOrigin ?? string.Empty;
     }
 
     private static async Task SlcmGetFormData(IWorksheet worksheet, NormalizedControls data, int rowNumber, string moduleName, string fieldName, IFormFieldValueService formFieldValueService)
