@@ -42,7 +42,7 @@ namespace atlas.Services
                 // current UTC date in yyyyMMdd form, and it always ends in .xlsm to match the
                 // macro-enabled template.
                 var eMassExportFileName = $"eMASS_{data.SecurityPlan.OverallCategorization}_-_{directory}_POAM_Export_{DateTime.UtcNow:yyyyMMdd}.xlsm";
-                var fileLocation = "temp/" + eMassExportFileName;
+                var fileLocation = "temp/" + Guid.NewGuid().ToString("N") + "_" + eMassExportFileName;
                 // "temp" is resolved against the process working directory, and the export file is
                 // written there before it is streamed back.
                 if (!Directory.Exists("temp"))
@@ -186,6 +186,8 @@ namespace atlas.Services
                 }
                 // The first sheet is made active so the saved workbook opens on the exported data.
                 worksheet.Activate();
+                outputStream.Position = 0;
+                outputStream.SetLength(0);
                 newWorkbook.SaveAs(outputStream);
                 // The final SaveAs leaves the stream positioned at its end. Rewinding to zero lets the
                 // download start from the first byte instead of returning an empty body.
@@ -220,7 +222,7 @@ namespace atlas.Services
             // Control numbers come from the first non-empty source: the asset security checks,
             // then the control implementations linked to this issue, then a default for the
             // security plan.
-            var controlsList = await GetControlsFromAssetSecurityChecks(issue, allDevices, emassData.SecurityPlan.Id);
+            var controlsList = await GetControlsFromAssetSecurityChecks(issue, allDevices, emassData.SecurityPlan?.Id ?? 0);
             string cci;
             if (!string.IsNullOrWhiteSpace(controlsList))
             {
@@ -242,7 +244,7 @@ namespace atlas.Services
                 }
                 else
                 {
-                    cci = await DetermineDefaultControl(issue, emassData.SecurityPlan.Id);
+                    cci = await DetermineDefaultControl(issue, emassData.SecurityPlan?.Id ?? 0);
                 }
             }
 
@@ -383,7 +385,7 @@ namespace atlas.Services
             {
                 // When the issue has no severity, the security plan's overall categorization is
                 // used instead.
-                severityLevel = !string.IsNullOrWhiteSpace(issue.SeverityLevel) ? issue.SeverityLevel : emassData.SecurityPlan.OverallCategorization;
+                severityLevel = !string.IsNullOrWhiteSpace(issue.SeverityLevel) ? issue.SeverityLevel : emassData.SecurityPlan?.OverallCategorization ?? severityLevel;
             }
             rows.Add(CreateExcelMapping("O", severityLevel)); //Severity
 

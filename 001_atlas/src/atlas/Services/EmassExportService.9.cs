@@ -113,11 +113,11 @@ namespace atlas.Services
             try
             {
                 var strippedSecurityPlanTitle = _fileStorageService.RemoveIllegalCharacters(data.Component.Title, cancellationToken);
-                // Name carries the categorization, cleaned title and UTC date, so two exports of
-                // the same system on the same day write to the same temp path.
-                var fileName = $"eMASS_{data.SecurityPlan.OverallCategorization}_-_{strippedSecurityPlanTitle}_POAM_Export_{DateTime.UtcNow:yyyyMMdd}.xlsm";
+                // Name carries the categorization, cleaned title and UTC date; the temp path adds a
+                // unique prefix so each export writes to its own file.
+                var fileName = $"eMASS_{data.SecurityPlan?.OverallCategorization}_-_{strippedSecurityPlanTitle}_POAM_Export_{DateTime.UtcNow:yyyyMMdd}.xlsm";
 
-                var outputFilePath = $"temp/{fileName}";
+                var outputFilePath = $"temp/{Guid.NewGuid():N}_{fileName}";
 
                 // The relative "temp" folder resolves against the process working directory and is
                 // created on first use.
@@ -185,7 +185,7 @@ namespace atlas.Services
 
                 int csvCounter = 0;
                 int randId = 0;
-                PopulatePoamHeaderData(worksheet1, emassPoamsExportViewModel, "securityplans");
+                PopulatePoamHeaderData(worksheet1, emassPoamsExportViewModel, data.SecurityPlan != null ? "securityplans" : "components");
 
                 // Each group yields at least one row per consolidated milestone, plus one row per
                 // additional milestone row.
@@ -281,6 +281,8 @@ namespace atlas.Services
                 worksheet1.Activate();
 
                 // save the workbook to the Excel file
+                writeStream.Position = 0;
+                writeStream.SetLength(0);
                 workbook1.SaveAs(writeStream);
 
                 // Reset the stream position to the beginning
