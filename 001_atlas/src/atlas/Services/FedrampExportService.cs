@@ -1024,6 +1024,7 @@ namespace atlas.Services
 
 				outputWorkbook.Worksheets[0].Activate();
 
+				outputStreamInMemory.SetLength(0);
 				outputWorkbook.SaveAs(outputStreamInMemory);
 				outputStreamInMemory.Position = 0;
 				// The file stream is returned open and rewound to 0, and the caller owns and
@@ -1652,8 +1653,9 @@ namespace atlas.Services
 				}
 			}
 
-			pois.Add(CreateExcelMapping("P", !string.IsNullOrEmpty(issue.VendorDependency) ? issue.VendorDependency : "No"));
-			if (worksheet.Range["P" + rowNumber].Text == "No")
+			var vendorDependency = !string.IsNullOrEmpty(issue.VendorDependency) ? issue.VendorDependency : "No";
+			pois.Add(CreateExcelMapping("P", vendorDependency));
+			if (vendorDependency == "No")
 			{
 				worksheet.Range["Q" + rowNumber].Text = "N/A";
 				worksheet.Range["R" + rowNumber].Text = "N/A";
@@ -1669,7 +1671,7 @@ namespace atlas.Services
 					$"Vendor Last Update field on POA&M tab isn't populated for issue #{issue.Id} in RenlaRen.");
 			}
 
-			if (!string.IsNullOrEmpty(issue.VendorName) && worksheet.Range["P" + rowNumber].Text != "No")
+			if (!string.IsNullOrEmpty(issue.VendorName) && vendorDependency != "No")
 			{
 				worksheet.Range["R" + rowNumber].Text = issue.VendorName;
 			}
@@ -1695,8 +1697,9 @@ namespace atlas.Services
 			pois.Add(CreateExcelMapping("W", issue.OperationalRequirement,
 				$"Operational Requirement field on POA&M tab isn't populated for issue #{issue.Id} in RenlaRen.",
 				string.IsNullOrEmpty(issue.OperationalRequirement)));
-			if (worksheet.Range["U" + rowNumber].Text == "No" && worksheet.Range["V" + rowNumber].Text == "No" &&
-			    worksheet.Range["W" + rowNumber].Text == "No")
+			if ((issue.RiskAdjustment ?? "No") == "No" &&
+			    (string.IsNullOrEmpty(issue.FalsePositive) ? "No" : issue.FalsePositive) == "No" &&
+			    issue.OperationalRequirement == "No")
 			{
 				worksheet.Range["X" + rowNumber].Text = "N/A";
 			}
@@ -1815,7 +1818,7 @@ namespace atlas.Services
 			}
 
 			if (!isRev4 && assessmentResult != "N/A" &&
-			    currentResult == "N/A")
+			    currentResult == "Not Applicable")
 			{
 				return assessmentResult == "Pass" ? "Satisfied" : "Other Than Satisfied";
 			}
