@@ -606,6 +606,7 @@ namespace atlas.Services
             }
             catch (Exception)
             {
+                _atlasDbContext.Entry(adUser).State = EntityState.Detached;
                 return false;
             }
             return true;
