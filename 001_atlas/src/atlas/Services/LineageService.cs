@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
 using Atlas.ServiceContracts;
@@ -140,16 +141,18 @@ namespace atlas.Services
         /// The record passed as t is never written itself; only its ancestors are. If a module
         /// appears twice in the chain, the higher ancestor is written last and wins. For example, a
         /// risk whose parent is risk 7, whose parent is risk 3, ends with RiskId = 3. The walk
-        /// stops when a ParentId is 0, a record is not found, or the module name is not one of the
-        /// strings below. The module names are compared exactly, so they are case-sensitive. The
-        /// method always returns true; callers learn nothing about where the walk stopped.
+        /// stops when a ParentId is 0, a record is not found or is reached a second time, or the
+        /// module name is not one of the strings below. The module names are compared exactly, so
+        /// they are case-sensitive. The method always returns true; callers learn nothing about
+        /// where the walk stopped.
         /// </summary>
         public async Task<bool> findParent(string strModule, int intId, dynamic t, CancellationToken cancellationToken)
         {
             // Any value of 0 or below ends the loop. Every branch either moves intId and strModule
             // one level up or sets this to -1.
             int intProcessing = 1;
-            while (intProcessing > 0)
+            var visited = new HashSet<(string, int)>();
+            while (intProcessing > 0 && visited.Add((strModule, intId)))
             {
                 if (strModule == "assessments")
                 {
