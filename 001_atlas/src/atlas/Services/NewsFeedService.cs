@@ -148,12 +148,12 @@ public class NewsFeedService : INewsFeedService, IDisposable
             TotalItems = enumerable.Count
         };
 
-        // The name search runs after TotalItems is taken, so TotalItems counts all users while
-        // Items holds only the matching names.
+        // TotalItems is taken again after the name search, so it counts only the matching names.
         if (!string.IsNullOrEmpty(s.SimpleSearch))
         {
             enumerable = enumerable.Where(t => (t.name.Contains(s.SimpleSearch))).ToList();
         }
+        listView.TotalItems = enumerable.Count;
 
         // Page and PageSize are not defaulted in this method; a Page of 0 gives a negative skip
         // and a PageSize of 0 gives an empty page.
