@@ -169,9 +169,11 @@ namespace atlas.Services
 
             foreach (var param in listOfParams)
             {
-                // A null match here throws on the next line, so every Id in the batch must already
-                // exist as a record; the reads above do not filter out missing Ids.
+                // An Id with no stored record has no match here and is skipped, so the rest of
+                // the batch is still saved.
                 PolicyParameters oldParam = recordsToUpdate.Where(x => x.Id == param.Id).FirstOrDefault();
+                if (oldParam == null)
+                    continue;
                 oldParam.DateLastUpdated = DateTime.UtcNow;
                 oldParam.LastUpdatedById = _requestContext.UserId;
                 oldParam.Name = param.Name;
