@@ -350,13 +350,12 @@ namespace atlas.Services
 
             //Metric 1 - KRI - DueDate Movement
             q = q.OrderBy(x => x.Id)
-                .Where(x => x.StartDate.Value.Month == System.DateTime.Now.Month)
-                .Where(x => projIdList.Contains(x.Id));
+                .Where(x => x.StartDate.HasValue && x.StartDate.Value.Year == intYear);
             var KRI = new
             {
                 Title = "Overdue",
                 Text = "Overdue assessment, awaiting updates: ",
-                Count = await q.Where(x => x.Assessments.Any(x => x.DueDate.HasValue)).CountAsync()
+                Count = await q.Where(x => x.Assessments.Any(a => a.DueDate < System.DateTime.Today && a.Status != "Complete" && a.Status != "Cancelled")).CountAsync()
             };
 
             // Metric2: Bar Chart of Assessments
