@@ -110,8 +110,8 @@ namespace atlas.Services
                 remaining = allRows.Count(),
                 thisMonth = thisMonthRows.Count(),
                 thisMonthComplete = thisMonthRows.Count(x => x.Status == "Complete"),
-                thisMonthActualCost = allRows.Sum(x => x.ActualCost),
-                thisMonthBudget = allRows.Sum(x => x.Budget),
+                thisMonthActualCost = thisMonthRows.Sum(x => x.ActualCost),
+                thisMonthBudget = thisMonthRows.Sum(x => x.Budget),
                 chartRows = result
             };
         }
