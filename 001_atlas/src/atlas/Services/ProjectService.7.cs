@@ -73,6 +73,7 @@ namespace atlas.Services
                 var IEProjects = _rbacService.FindByUser<projects>(_requestContext.UserName).AsNoTracking();
 
                 int tenantId = await _userSvc.GetUserTenantByUserName(_requestContext.UserName);
+                IEProjects = IEProjects.Where(x => x.TenantsId == tenantId);
 
                 // An empty string skips the filter. The match ignores case and looks for the
                 // trimmed search text inside the project's id and name joined together.
@@ -90,7 +91,7 @@ namespace atlas.Services
 
                 if (strPhase != "")
                 {
-                    IEProjects = IEProjects.Where(x => x.Id == Convert.ToInt32(strOwner) &&
+                    IEProjects = IEProjects.Where(x => x.Phase == strPhase &&
                         x.TenantsId == tenantId);
                 }
 
@@ -134,10 +135,10 @@ namespace atlas.Services
                         // else branch.
                         if ((objProject.ProjectStatusId != null ? objProject.ProjectStatusId : 0) != 0)
                         {
-                            GetQueries(requirements, issues, objProject.ProjectStatusId.ToString(), "",
+                            GetQueries(requirements, issues, objProject.ProjectStatusId.ToString(), objProject.ProjectStatusId.ToString(),
                             out countDraft, out countNotStarted, out countStarted, out _);
 
-                            GetQueries(requirements, issues, "", objProject.ProjectStatusId.ToString(),
+                            GetQueries(requirements, issues, objProject.ProjectStatusId.ToString(), objProject.ProjectStatusId.ToString(),
                             out countInQA, out countClosed);
                         }
                         else
