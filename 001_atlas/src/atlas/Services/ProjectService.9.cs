@@ -22,7 +22,7 @@ namespace atlas.Services
             ORDER BY p.CreatedAt DESC";
 
             var projectsRaw = await _context.Database
-                .SqlQueryRaw<dynamic>(query)
+                .SqlQueryRaw<ProjectListRow>(query)
                 .ToListAsync();
 
             var projects = projectsRaw.Select(p => new
@@ -72,6 +72,16 @@ namespace atlas.Services
                 return $"{parts[0][0]}{parts[1][0]}".ToUpper();
 
             return name[0].ToString().ToUpper();
+        }
+
+        private sealed class ProjectListRow
+        {
+            public Guid id { get; set; }
+            public string? name { get; set; }
+            public string? projectName { get; set; }
+            public DateTime createdDate { get; set; }
+            public string? createdByName { get; set; }
+            public Guid? createdUserId { get; set; }
         }
     }
 }
