@@ -115,7 +115,7 @@ public class QuestionnaireExportService : IQuestionnaireExportService
         for (int i = 0; i < uniqueQuestionIdsList.Count; i++)
         {
             // Header column i+5 follows the order of the de-duplicated list. The answer cells
-            // below are placed by each question's index within its own entry instead.
+            // below are placed by each question's index within this same list, matched by UUID.
             worksheet[1, i + 5].Text = uniqueQuestionIdsList[i].QUID ?? "";
             
             worksheet[2, i + 5].Text = uniqueQuestionIdsList[i].Prompt ?? "";
@@ -156,11 +156,10 @@ public class QuestionnaireExportService : IQuestionnaireExportService
 
                         using (var imageStream = new MemoryStream(imageBytes))
                         {
-                            // List.IndexOf finds the first entry that equals this question. The
-                            // column is therefore 5 plus its position within this entry's own
-                            // question list.
-                            IPictureShape picture = worksheet.Pictures.AddPicture(firstRowIndex, 5 + entry.Questions.IndexOf(question), imageStream);
-                            IRange range = worksheet[firstRowIndex, 5 + entry.Questions.IndexOf(question)];
+                            // FindIndex finds this question's UUID in the de-duplicated header
+                            // list. The column is therefore 5 plus its header position.
+                            IPictureShape picture = worksheet.Pictures.AddPicture(firstRowIndex, 5 + uniqueQuestionIdsList.FindIndex(x => x.UUID == question.UUID), imageStream);
+                            IRange range = worksheet[firstRowIndex, 5 + uniqueQuestionIdsList.FindIndex(x => x.UUID == question.UUID)];
                             // This aligns the last row of the sheet, not necessarily the row being
                             // written.
                             worksheet.Rows.Last().VerticalAlignment = ExcelVAlign.VAlignTop;
@@ -178,8 +177,8 @@ public class QuestionnaireExportService : IQuestionnaireExportService
                     continue;
                 }
                 
-                worksheet[firstRowIndex, 5 + entry.Questions.IndexOf(question)].Text = question.Response;
-                worksheet[firstRowIndex, 5 + entry.Questions.IndexOf(question)].CellStyle.VerticalAlignment = ExcelVAlign.VAlignTop;
+                worksheet[firstRowIndex, 5 + uniqueQuestionIdsList.FindIndex(x => x.UUID == question.UUID)].Text = question.Response;
+                worksheet[firstRowIndex, 5 + uniqueQuestionIdsList.FindIndex(x => x.UUID == question.UUID)].CellStyle.VerticalAlignment = ExcelVAlign.VAlignTop;
                 
             }
 
