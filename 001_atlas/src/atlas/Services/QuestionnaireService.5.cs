@@ -102,7 +102,7 @@ namespace atlas.Services
                         }
                     }
                 }
-                else if (!string.IsNullOrEmpty(instance.EmailList))
+                else if (createModel.SendEmail && !string.IsNullOrEmpty(instance.EmailList))
                 {
                     // Fallback: send to the instance's email list when it has no assignees
                     var emailList = instance.EmailList.Split(",");
