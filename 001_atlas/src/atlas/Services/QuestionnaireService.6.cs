@@ -83,7 +83,7 @@ namespace atlas.Services
                         statusMessages.Add(emailStatus);
                     }
                 }
-                else
+                else if (user == null || question == null)
                 {
                     throw new Exception("User not found for question assignment email.");
                 }
@@ -108,17 +108,23 @@ namespace atlas.Services
                     .Where(e => e.UserAccessType == QuestionAccessTypes.Public && e.TenantsId == tId && questionnaires.Contains(e.QuestionnairesId))
                     .OrderBy(x => x.SortOrder)
                     .Include(x => x.Questionnaire)
-                       .ThenInclude(q => q.Questions!.Where(q1=> q1.Id== 74495))
+                       .ThenInclude(q => q.Questions!)
                        .ThenInclude(q => q.PossibleAnswers)
                     .Include(x => x.Questionnaire)
-                       .ThenInclude(q => q.Questions!.Where(q1 => q1.Id == 74495))
+                       .ThenInclude(q => q.Questions!)
                        .ThenInclude(q => q.Answers)
                     .ToListAsync();
             }
             else
             {
                 instances = await _atlasDataRepository.Read<QuestionnaireInstances>()
-                .Where(e => e.TenantsId == tId && questionnaires.Contains(e.QuestionnairesId))
+                .Where(e => e.TenantsId == tId && questionnaires.Contains(e.QuestionnairesId) && model.InstanceIds.Contains(e.Id))
+                .Include(x => x.Questionnaire)
+                   .ThenInclude(q => q.Questions!)
+                   .ThenInclude(q => q.PossibleAnswers)
+                .Include(x => x.Questionnaire)
+                   .ThenInclude(q => q.Questions!)
+                   .ThenInclude(q => q.Answers)
                 .ToListAsync();
             }
 
@@ -177,6 +183,7 @@ namespace atlas.Services
                 }
             }
             GlobalReIndexingModel globalReIndexing = new GlobalReIndexingModel();
+            GlobalReIndexing? reIndexingQuestion = null;
             foreach (var instance in instances)
             {
                 if (instance.Questionnaire.Questions != null)
@@ -188,6 +195,7 @@ namespace atlas.Services
                             GlobalReIndexingModel? model1 = await GetRecordsForEndpointBasedOnIndexingRule((GlobalReIndexing)question, instance.Id);
                             if (model1 != null)
                             {
+                                reIndexingQuestion = (GlobalReIndexing)question;
                                 globalReIndexing.CurrentPage = model1.CurrentPage;
                                 globalReIndexing.PageSize = model1.PageSize;
                                 globalReIndexing.Records.AddRange(model1.Records);
@@ -205,7 +213,7 @@ namespace atlas.Services
                               .Skip((model.Page - 1) * model.PageSize)
                               .Take(model.PageSize)
                               .ToList();
-                instances.First().Questionnaire.Questions.First().PopulatedReferenceResponses = filteredRecords;
+                reIndexingQuestion!.PopulatedReferenceResponses = filteredRecords;
             }
            
 
