@@ -151,9 +151,8 @@ namespace atlas.Services
                         else
                         {
                             // Computes the QIndex values present in the instance but absent from
-                            // the template. When there are any, the stale entries are dropped and
-                            // this question's field copy is skipped for this pass. Later matched
-                            // questions copy normally once the set is empty.
+                            // the template. When there are any, the stale entries are dropped, and
+                            // this question's fields are copied below like every other match.
                             var removedQuestions = questionnaireJsonTarget.Select(x => x.QIndex)
                                 .Except(questions.Select(x => x.QIndex)).ToList();
 
@@ -167,8 +166,6 @@ namespace atlas.Services
                                         questionnaireJsonTarget.Remove(toRemove);
                                     }
                                 }
-
-                                continue;
                             }
                             
                             existingQuestion.Prompt = question.Prompt;
