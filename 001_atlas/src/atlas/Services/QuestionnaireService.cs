@@ -32,7 +32,6 @@ public partial class QuestionnaireService
     private readonly ATLASDbContext _atlasDbContext;
     private readonly RequestContext _requestContext;
     private readonly UserManager<atlasUser> _userManager;
-    private static readonly Random Rand = new();
     private const string EmailSentSuccessfullyMessage = "Email sent successfully.";
 
 
@@ -117,7 +116,7 @@ public partial class QuestionnaireService
                 SectionIndex = reindex,
                 StaticAnswerOptions = staticAnswerOptions,
                 Required = required.HasValue && required.GetValueOrDefault(),
-                AskQuestion = Rand.Next(1, 10) % 2 == 0
+                AskQuestion = true
             };
             reindex++;
             newQuestion.DateCreated = DateTime.UtcNow;
