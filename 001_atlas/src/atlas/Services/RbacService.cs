@@ -201,7 +201,7 @@ namespace atlas.Services
 
             if (!(_requestContext.IsAdmin || record.CreatedById == _requestContext.UserId))
             {
-                return true;
+                return false;
             }
 
             record.IsPublic = isPublic;
@@ -315,7 +315,7 @@ namespace atlas.Services
                         .Where(x => x.ParentId == parentId)
                         .Where(x => x.ModuleId == moduleId)
                         .Where(x => x.TenantsId == tenantId)
-                        .Where(x => x.PermissionsType != grandparentRbacRecord.PermissionsType);
+                        .Where(x => x.PermissionsType == grandparentRbacRecord.PermissionsType);
 
                     if (recordExists.Any())
                     {
