@@ -65,8 +65,8 @@ public sealed partial class SecurityPlanService
                 .ConfigureAwait(false);
             var softwareInventoriesViewList = _mapper.Map<List<SoftwareInventoryViewModel>>(softwareInventories);
 
-            // Each direct asset carries the whole inventory list fetched for all direct assets,
-            // not only its own rows. RecordId is the plan id and IsLinkedWithRecord is true, which
+            // Each direct asset carries only its own rows from the inventory list fetched for all
+            // direct assets. RecordId is the plan id and IsLinkedWithRecord is true, which
             // marks these as attached to the plan itself.
             var dataForAssets = assetView.Select(x =>
             new NormalizedAssetViewModel
@@ -75,7 +75,7 @@ public sealed partial class SecurityPlanService
                 AssetViewable = x,
                 RecordId = securtiyPlanId,
                 IsAdditionalAsset = true,
-                HardwareInventory = softwareInventoriesViewList
+                HardwareInventory = softwareInventoriesViewList.Where(s => s.ParentHardwareAssetId == x.Id).ToList()
             }).ToList();
             /** End Hardware inventories **/
 
@@ -106,7 +106,7 @@ public sealed partial class SecurityPlanService
                 .WaitAsync(TimeSpan.FromSeconds(60), cancellationToken)
                 .ConfigureAwait(false);
 
-            // Each component asset gets this full list as well, the same as the direct assets.
+            // Each component asset gets only its own rows from this list, the same as the direct assets.
             var softwareInventoriesInComponentAssetsViewList = _mapper.Map<List<SoftwareInventoryViewModel>>(softwareInventoriesForChilds);
 
             // Transform the assets on components in normalized asset view model
@@ -118,7 +118,7 @@ public sealed partial class SecurityPlanService
                     AssetViewable = x,
                     RecordId = 0,
                     IsAdditionalAsset = true,
-                    HardwareInventory = softwareInventoriesInComponentAssetsViewList
+                    HardwareInventory = softwareInventoriesInComponentAssetsViewList.Where(s => s.ParentHardwareAssetId == x.Id).ToList()
                 }).ToList();
             /** End Hardware inventories **/
 
