@@ -19,6 +19,7 @@ public sealed partial class SecurityPlanService
         var HomeItems = items.AsNoTracking().Where(x => x.TenantsId == tenantId)
             .Where(c => c.TenantsId == tenantId)
             .OrderBy(x => x.SystemName)
+            .Take(amount ?? int.MaxValue)
             .Select(c => new
             {
                 Id = c.Id,
