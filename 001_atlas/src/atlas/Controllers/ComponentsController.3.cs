@@ -46,10 +46,9 @@ namespace atlas.Controllers
 
             var monthNames = new List<object>();
 
-            // The bound is inclusive, so this yields 13 entries, for example Jan 2024 through Jan
-            // 2025. The last entry is always zero, because controlStats holds only assessments
-            // from intYear.
-            for (var date = new DateTime(intYear, 1, 1); date <= new DateTime(intYear + 1, 1, 1); date = date.AddMonths(1))
+            // The bound is exclusive, so this yields the 12 months of intYear, for example Jan 2024
+            // through Dec 2024.
+            for (var date = new DateTime(intYear, 1, 1); date < new DateTime(intYear + 1, 1, 1); date = date.AddMonths(1))
             {
                 // This label must use the same format as the dt key in controlStats, because
                 // months are matched by string equality. Both are formatted in the current

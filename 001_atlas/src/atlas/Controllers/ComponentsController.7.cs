@@ -63,9 +63,9 @@ namespace atlas.Controllers
                 count = x.Count()
             });
             List<object> QAVulData = new();
-            // The bound is inclusive, so January of the following year is also emitted: 13
-            // entries, e.g. intYear 2024 yields "Jan 2024" through "Jan 2025".
-            for (DateTime dt = new DateTime(intYear,1,1); dt <= new DateTime(intYear + 1, 1, 1); dt = dt.AddMonths(1))
+            // The bound is exclusive, so only the 12 months of intYear are emitted, e.g. intYear
+            // 2024 yields "Jan 2024" through "Dec 2024".
+            for (DateTime dt = new DateTime(intYear,1,1); dt < new DateTime(intYear + 1, 1, 1); dt = dt.AddMonths(1))
             {
                 string varDateTime = string.Format("{0:MMM yyyy}", new DateTime(dt.Year, dt.Month, 1));
                 int countFail = 0, countPass = 0, countPPass=0;

@@ -69,7 +69,7 @@ namespace atlas.Services
             // populate the list with all months
 
             var spDates = new List<object>();
-            for (DateTime dt = new DateTime(intYear, 1, 1); dt <= new DateTime(intYear + 1, 1, 1); dt = dt.AddMonths(1))
+            for (DateTime dt = new DateTime(intYear, 1, 1); dt < new DateTime(intYear + 1, 1, 1); dt = dt.AddMonths(1))
             {
                 // The label must use the same "MMM yyyy" format as the grouping above, or no group
                 // will match. Both labels depend on the current culture.
