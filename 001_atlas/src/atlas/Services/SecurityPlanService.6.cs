@@ -107,16 +107,15 @@ public sealed partial class SecurityPlanService
                 Description = i.Description,
                 Options = i.Options,
                 Categories = i.Categories,
-                DefaultValue = (customFields.fieldType)i.DataType switch
-                {
-                    customFields.fieldType.Date => DateTime.Today,
-                    customFields.fieldType.Dropdown => i.Options.FirstOrDefault(),
-                    _ => null
-                },
+                DefaultValue = (customFields.fieldType)i.DataType == customFields.fieldType.Date
+                    ? (object)DateTime.Today
+                    : (customFields.fieldType)i.DataType == customFields.fieldType.Dropdown
+                        ? (object)i.Options.FirstOrDefault()
+                        : null,
                 Hint = "",
             }).ToListAsync();
 
-        var customFields = await _context.systemCustomFields
+        var projectCustomFields = await _context.systemCustomFields
             .AsNoTracking()
             .OrderBy(i => i.DataType)
             .Where(i => i.Scope == (int)SystemCustomFieldType.Project)
@@ -128,12 +127,11 @@ public sealed partial class SecurityPlanService
                 Name = i.Label,
                 Description = i.Description,
                 Options = i.Options,
-                DefaultValue = (customFields.fieldType)i.DataType switch
-                {
-                    customFields.fieldType.Date => DateTime.Today,
-                    customFields.fieldType.Dropdown => i.Options.FirstOrDefault(),
-                    _ => null
-                },
+                DefaultValue = (customFields.fieldType)i.DataType == customFields.fieldType.Date
+                    ? (object)DateTime.Today
+                    : (customFields.fieldType)i.DataType == customFields.fieldType.Dropdown
+                        ? (object)i.Options.FirstOrDefault()
+                        : null,
                 Hint = "",
             }).ToListAsync();
 
@@ -182,7 +180,7 @@ public sealed partial class SecurityPlanService
             sp.Status,
             sp.CreatedByUserId,
             systemCustomFields,
-            customFields,
+            customFields = projectCustomFields,
             SSPComments,
             SSPLinks,
             sp.CreatedDate,
@@ -201,7 +199,7 @@ public sealed partial class SecurityPlanService
                 ci.Description,
                 ci.Narrative,
                 ci.ControlAssessed,
-                ci.files,
+                controlFiles = ci.files,
                 ci.Responsibility,
                 ci.Justification,
                 ci.UpdatedDate,
@@ -220,7 +218,7 @@ public sealed partial class SecurityPlanService
                 source = ci.controlSource,
                 ci.SecurityControl.title,
                 ci.SecurityControl.Identifier,
-                ci.SecurityControl.Description,
+                controlDescription = ci.SecurityControl.Description,
                 ci.SecurityControl.Guidance,
                 controlImplementationId = ci.Id,
                 ci.SecurityControl.catalog,
@@ -298,12 +296,13 @@ public sealed partial class SecurityPlanService
         if (source == null)
             source = "None";
 
-        // A catalog control with code "CA" matches whatever the identifier is, so this may return
-        // that catalog instead of the one for the identifier; with no match it falls back to "CMMC
+        // A catalog control matching the identifier is preferred; a control with code "CA" is
+        // used only when none matches the identifier; with no match it falls back to "CMMC
         // L2".
         var catalogName = await _context.catalog_controls.AsNoTracking()
             .Where(i => i.Code == "CA" || i.cs2Control == identifier)
             .Where(i => i.TenantId == _tenantResolver.GetTenant())
+            .OrderByDescending(i => i.cs2Control == identifier)
             .Select(i => i.catalog.Name)
             .FirstOrDefaultAsync(cancellationToken);
         if (catalogName == null)
