@@ -77,7 +77,7 @@ public sealed partial class SecurityPlanService
         var query = (await _rbacService.FindByUser(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken)).Where(x => x.Id == intId).AsQueryable();
         var securityPlan = (await query.FirstOrDefaultAsync(cancellationToken));
         var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-        if (securityPlan.TenantsId != tenantId)
+        if (securityPlan == null || securityPlan.TenantsId != tenantId)
         {
             throw new SecurityException();
         }
