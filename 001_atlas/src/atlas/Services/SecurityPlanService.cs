@@ -36,6 +36,13 @@ namespace atlas.Services
         }
         public async Task<IEnumerable<object>> GanttChart(int intId, CancellationToken cancellationToken)
         {
+            var userName = _httpContextAccessor.HttpContext?.User.Identity.Name;
+            var db = _rbacService.FindByUser<security_plans>(userName, cancellationToken);
+            var tenantId = await _userSvc.GetUserTenantByUserName(userName, cancellationToken);
+            if (!await db.AnyAsync(x => x.Id == intId && x.TenantsId == tenantId, cancellationToken))
+            {
+                return Enumerable.Empty<object>();
+            }
             var lst = await _context.TasksHistories.Where(x => x.ParentId == intId && x.ParentModule == "securityplans")
                 .OrderBy(x => x.StartDate)
                 .ToListAsync(cancellationToken);
@@ -571,7 +578,7 @@ namespace atlas.Services
                 }
                 else
                 {
-                    return id;
+                    return 0;
                 }
 
             }
@@ -606,6 +613,14 @@ namespace atlas.Services
         }
         public async Task<object> Evidence(int intId)
         {
+            var userName = _httpContextAccessor.HttpContext?.User.Identity.Name;
+            var db = _rbacService.FindByUser<security_plans>(userName, CancellationToken.None);
+            var tenantId = await _userSvc.GetUserTenantByUserName(userName, CancellationToken.None);
+            // A plan that exists but is another tenant's, or not visible to the user, shows no evidence.
+            if (await _context.SecurityPlans.AnyAsync(x => x.Id == intId) && !await db.AnyAsync(x => x.Id == intId && x.TenantsId == tenantId))
+            {
+                return Enumerable.Empty<object>();
+            }
             var lst = _context.EvidenceRelationships
                 .Where(x => x.RelatedToActionItemModule == AtlasModules.SecurityPlans &&
                             x.RelatedToActionItemId == intId);
