@@ -198,7 +198,7 @@ private void MergeData(string toMerge)
                 Name = "11-1",
                 ColHeaders = "Name|Internal or External|Functional Roles|Cyber Roles|RACI Matrix",
                 ColMappings = "Member|MemberType|FunctionalRoles|CyberRoles|RaciMatrix",
-                TableData = Interconnects
+                TableData = TeamData
             },
             new()
             {
@@ -230,8 +230,8 @@ private void MergeData(string toMerge)
         // is the table name, and a path without one throws IndexOutOfRangeException, which the
         // catch below logs.
         string tableLookupName = splitArray[1];
-        FileStream docStream = new FileStream("Exports/Resources/FedRAMP/RenlaRen-FedRAMP-SSP-Blank-Template.docx", FileMode.Open, FileAccess.Read);
-        Syncfusion.DocIO.DLS.WordDocument tableDoc = new Syncfusion.DocIO.DLS.WordDocument(docStream, FormatType.Docx);
+        using FileStream docStream = new FileStream("Exports/Resources/FedRAMP/RenlaRen-FedRAMP-SSP-Blank-Template.docx", FileMode.Open, FileAccess.Read);
+        using Syncfusion.DocIO.DLS.WordDocument tableDoc = new Syncfusion.DocIO.DLS.WordDocument(docStream, FormatType.Docx);
         // The Rev5 table goes into a newly added section of the loaded template. ReplaceTable uses
         // the template's first section instead.
         Syncfusion.DocIO.DLS.IWSection tableSection = tableDoc.AddSection();
@@ -691,8 +691,8 @@ private void ReplaceDilModel(string toReplace)
         var splitArray = fullPath.Split(_keySeparator);
         string tableLookupName = splitArray[1];
 
-        FileStream docStream = new FileStream("Exports/Resources/FedRAMP/RenlaRen-FedRAMP-SSP-Blank-Template.docx", FileMode.Open, FileAccess.Read);
-        var tableDoc = new Syncfusion.DocIO.DLS.WordDocument(docStream, FormatType.Docx);
+        using FileStream docStream = new FileStream("Exports/Resources/FedRAMP/RenlaRen-FedRAMP-SSP-Blank-Template.docx", FileMode.Open, FileAccess.Read);
+        using var tableDoc = new Syncfusion.DocIO.DLS.WordDocument(docStream, FormatType.Docx);
 
         // Get the existing section
         var tableSection = tableDoc.Sections[0];
