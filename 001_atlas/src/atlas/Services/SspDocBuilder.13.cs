@@ -402,9 +402,8 @@ namespace atlas.Services
                 replaceString = StripStyleAttributes(prop);
 
                 doc.LoadHtml(replaceString);
-                // The HTML is added to the temporary paragraph on every path, but the document is
-                // only used when tags are present.
-                paragraph.AppendHTML(replaceString);
+                // The HTML is added to the temporary paragraph only when tags are present, which is
+                // the only path that uses the document.
                 string innerText = doc.DocumentNode.InnerText;
                 if (!string.IsNullOrEmpty(replaceString))
                 {
@@ -412,6 +411,7 @@ namespace atlas.Services
                     // as parsed inner text, matched by case and whole word.
                     if (ContainsHtml(replaceString))
                     {
+                        paragraph.AppendHTML(XhtmlSanitizer(replaceString));
                         _passedDoc.Replace(toReplace, tempDoc, false, false);
                     }
                     else
