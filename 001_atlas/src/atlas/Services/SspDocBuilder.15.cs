@@ -51,14 +51,14 @@ public partial class SspDocBuilder : ISspDocBuilder
             //Regex to handle NaN in tables
             htmlContent = Regex.Replace(htmlContent, @"(\s+(colspan|rowspan)=[""'])NaN([""'])", "$1 1$3", RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
             // A NaN width becomes 100%, keeping the original quote characters.
-            htmlContent = Regex.Replace(htmlContent, @"(\s+width=[""'])NaN([""'])", "$1100%$2", RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
+            htmlContent = Regex.Replace(htmlContent, @"(\s+width=[""'])NaN([""'])", "${1}100%$2", RegexOptions.IgnoreCase, TimeSpan.FromSeconds(1));
 
             // Define a dictionary of regex patterns and their replacements
             var patterns = new Dictionary<string, string>
             {
                 // Remove invalid width attributes from the width element - if present - make it blank
-                { @"<td\s+[^>]*?width=[""]?[^0-9a-z%][""']?[^>]*>", "<td>" },
-                { @"<td\s+[^>]*?height=[""]?[^0-9]*?[""']?[^>]*>", "<td>" },
+                { @"<td\s+[^>]*?width=[""']?[^0-9a-z%""'][""']?[^>]*>", "<td>" },
+                { @"<td\s+[^>]*?height=[""']?[^0-9""'][""']?[^>]*>", "<td>" },
                 // Ensure all the `<br>` tags are self-closed
                 { @"<br>", "<br/>" },
                 // Ensure all the `<hr>` tags are self-closed
