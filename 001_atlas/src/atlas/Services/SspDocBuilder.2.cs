@@ -79,12 +79,14 @@ namespace atlas.Services
                         if (matchingTags.Count > 0)
                         {
                             var response = _mapper.Map<List<TagResponseModel>>(matchingTags);
+                            var tagTitles = new List<string>();
                             foreach (var tag in response)
                             {
-                                // Each pass overwrites Tags, so after the loop it holds the title
-                                // of the last mapped tag only.
-                                att.Tags = tag.Title;
+                                // Each pass collects one title; after the loop Tags holds all
+                                // mapped tag titles, joined with ", ".
+                                tagTitles.Add(tag.Title);
                             }
+                            att.Tags = string.Join(", ", tagTitles);
                         }
                     }
                     catch (Exception ex)
@@ -240,6 +242,12 @@ namespace atlas.Services
                     {
                         case "Data in Transit":
                             {
+                                sbSource.Clear();
+                                sbUsage.Clear();
+                                sbDestination.Clear();
+                                lWorkFlowSource = new List<object>();
+                                lWorkFlowUsage = new List<object>();
+                                lWorkFlowDestination = new List<object>();
                                 // Each source line ends with a comma and CRLF, so the labels read
                                 // as a list inside one table cell.
                                 if (x.bSourceEmbedded)
@@ -428,6 +436,10 @@ namespace atlas.Services
 
                         case "Data at Rest":
                             {
+                                sbSourceRest.Clear();
+                                sbRestScope.Clear();
+                                lWorkFlowSourceRest = new List<object>();
+                                lWorkFlowRestScope = new List<object>();
                                 if (x.bSourceEmbedded)
                                 {
                                     string strEmbSourceA = unchecked_x + "Embedded," + vbCrLf;
@@ -553,6 +565,8 @@ namespace atlas.Services
 
                         case "Other":
                             {
+                                sbOther.Clear();
+                                lWorkFlowOther = new List<object>();
                                 if (x.bSourceEmbedded)
                                 {
                                     string strEmbSourceO = unchecked_x + "Embedded," + vbCrLf;
