@@ -105,12 +105,14 @@ public partial class SspDocBuilder : ISspDocBuilder
                     // the same case; the rest of the key keeps its case.
                     var searchString = replacementTemp.Split(_keySeparator)[0].ToUpper();
 
+                    try
+                    {
                     switch (searchString)
                     {
                         case "SSP":
                         case "SSPN":
-                            // Index 1 must exist; a tag with no separator throws here and the
-                            // outer catch ends processing of every tag after it.
+                            // Index 1 must exist; a tag with no separator throws here and that
+                            // tag is logged and skipped.
                             var placeholderObjectT = GetPropertyValue(_passedMegaApiData, replacementTemp.Split(_keySeparator)[1]);
                             // Appending "" turns a null value into an empty string instead of
                             // throwing.
@@ -192,6 +194,12 @@ public partial class SspDocBuilder : ISspDocBuilder
                         case "UPLOAD":
                             ReplaceUploadImageFile(textToProcess, textBeingProcessed, _passedDoc);
                             break;
+                    }
+                    }
+                    catch (Exception ex)
+                    {
+                        Console.WriteLine("Error message in ReplaceDocTags method: " + ex.Message +
+                                          "  Field tag to replace:  " + textToProcess + " =>" + ex.StackTrace);
                     }
 
                     counter++;
