@@ -85,9 +85,9 @@ namespace atlas.Services
                                     {
                                         // A parameter whose value is blank after trimming is
                                         // skipped, so its tag is left for the control's own
-                                        // parameters to fill. A null Value would throw on Trim
-                                        // here.
-                                        if (parameter.Parameter != null && !string.IsNullOrEmpty(parameter.Parameter.Value.Trim()))
+                                        // parameters to fill. A null Value is treated as
+                                        // blank.
+                                        if (parameter.Parameter != null && !string.IsNullOrEmpty(parameter.Parameter.Value?.Trim()))
                                         {
                                             // Each parameter needs a full regex pass over the
                                             // description. Only the tag whose id matches is
@@ -586,7 +586,7 @@ namespace atlas.Services
                     {
                         if (team.bISSM)
                         {
-                            CreateIssoTable(ISSMdocument, team.Member.FullName, team.Member.JobTitle, team.Member.Address, team.Member.WorkPhone, team.Member.Email);
+                            CreateIssmTable(ISSMdocument, team.Member.FullName, team.Member.JobTitle, team.Member.Address, team.Member.WorkPhone, team.Member.Email);
                         }
                     }
                 }
