@@ -67,10 +67,8 @@ namespace atlas.Services
                             pHeader.CharacterFormat.Bold = true;
                             H.AppendBreak(BreakType.LineBreak);
 
-                            // A control whose Family is null calls Equals on null here and throws,
-                            // abandoning the whole section, so mixed null and non-null families
-                            // leave the tag unreplaced.
-                            var pControls = normalizedComponentControlData.Where(x => x.Family.Equals(reqSectionHeader));
+                            // A control whose Family is null never matches a heading and is skipped here.
+                            var pControls = normalizedComponentControlData.Where(x => object.Equals(x.Family, reqSectionHeader));
                             var activePassedControls = pControls.OrderBy(x => { var match = System.Text.RegularExpressions.Regex.Match(x.ControlId, @"(?<=\d\.\d\.)(\d+)$", RegexOptions.None, TimeSpan.FromMilliseconds(5000)); return match.Success ? ExtractNumericPart(match.Groups[1].Value) : 0; });
                             foreach (var rSH in activePassedControls) { HandleComponentControlData(rSH, wBodyBuilder); }
                         }
@@ -95,7 +93,7 @@ namespace atlas.Services
                             pHeader.CharacterFormat.Bold = true;
                             H.AppendBreak(BreakType.LineBreak);
 
-                            var pControls = _controls.Where(x => x.Value.Control.Item3.Family.Equals(reqSectionHeader));
+                            var pControls = _controls.Where(x => object.Equals(x.Value.Control.Item3.Family, reqSectionHeader));
                             // This match has no timeout, unlike the other three sort keys.
                             var activePassedControls = pControls.OrderBy(x => { var match = Regex.Match(x.Value.Control.Item3.Title, @"(?<=\d\.\d\.)(\d+)$"); return match.Success ? ExtractNumericPart(match.Groups[1].Value) : 0; });
                             foreach (var rSH in activePassedControls) { HandleSspControlData(rSH, wBodyBuilder); }
