@@ -151,7 +151,7 @@ namespace atlas.Services
                         // The YAML deserializer gives scalars as strings, so the type is inferred
                         // from the text. Nested maps and lists keep their collection type name
                         // instead.
-                        var (type, returnValue) = GetSecretTypeAndValue(entry.Value.ToString(), entry.Value.GetType().Name);
+                        var (type, returnValue) = GetSecretTypeAndValue(entry.Value?.ToString() ?? string.Empty, entry.Value?.GetType().Name ?? "String");
                         var secret = new CliConfigurationEntryModel()
                         {
                             key = entry.Key,
@@ -163,7 +163,7 @@ namespace atlas.Services
                         // JSON boolean and "42" a number. Other nodes are passed through
                         // unchanged.
                         dictinaryObject
-                            .Add(entry.Key, entry.Value.GetType().Name == "String" ? returnValue : entry.Value);
+                            .Add(entry.Key, entry.Value?.GetType().Name == "String" ? returnValue : entry.Value);
                         secretsList.Add(secret);
                     }
 
@@ -176,7 +176,7 @@ namespace atlas.Services
             // document.
             secretsList = secretsList.OrderBy(x => x.key).ToList();
 
-            var sendObject = JsonConvert.DeserializeObject((string)jsonResult);
+            var sendObject = jsonResult is string jsonText ? JsonConvert.DeserializeObject(jsonText) : null;
 
             //return the cli config that is parseable, meaning Json, if we can find the string, then we are good. if not it is issue with the CliConfig string value
             var model = new CliConfigurationModel()
@@ -438,10 +438,10 @@ namespace atlas.Services
 
             foreach (var t in tenants)
             {
-                // A tenant whose InactiveAccounts is zero ends the whole run with false, and any
-                // tenants after it in the list are not processed.
+                // A tenant whose InactiveAccounts is zero is skipped, and the remaining tenants
+                // are still processed.
                 if (t.InactiveAccounts == 0)
-                    return false;
+                    continue;
 
                 // select all users for tenant who are active and have a last login date and are not admin (so we don't deactivate ourselves)
                 var users = await _context.Users
