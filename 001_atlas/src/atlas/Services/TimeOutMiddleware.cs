@@ -24,11 +24,13 @@ public class TimeoutMiddleware
         // Linked to RequestAborted, so a client disconnect also cancels the timer token and ends
         // the wait early.
         using var cts = CancellationTokenSource.CreateLinkedTokenSource(context.RequestAborted);
+        var requestAborted = context.RequestAborted;
         try
         {
             cts.CancelAfter(_timeout);
-            // The pipeline is not passed the timeout token; after a timeout it keeps running in
-            // the background.
+            // The pipeline is passed the timeout token through RequestAborted; after a timeout it
+            // is still awaited so it never outlives this middleware.
+            context.RequestAborted = cts.Token;
             var processingTask = _next(context);
             var timeoutTask = Task.Delay(Timeout.Infinite, cts.Token);
             var completedTask = await Task.WhenAny(processingTask, timeoutTask);
@@ -36,8 +38,19 @@ public class TimeoutMiddleware
             if (completedTask == timeoutTask)
             {
                 _logger.LogWarning("Request timed out: {Path}", context.Request.Path);
-                context.Response.StatusCode = StatusCodes.Status504GatewayTimeout;
-                await context.Response.WriteAsync("Gateway Timeout");
+                try
+                {
+                    await processingTask;
+                }
+                catch (Exception pipelineEx)
+                {
+                    _logger.LogDebug(pipelineEx, "Pipeline ended after timeout: {Path}", context.Request.Path);
+                }
+                if (!context.Response.HasStarted)
+                {
+                    context.Response.StatusCode = StatusCodes.Status504GatewayTimeout;
+                    await context.Response.WriteAsync("Gateway Timeout");
+                }
                 // The connection is aborted after the 504 is written; the throw that follows is
                 // caught below, since the token has been cancelled.
                 context.Abort();
@@ -60,6 +73,10 @@ public class TimeoutMiddleware
                 context.Response.StatusCode = StatusCodes.Status500InternalServerError;
                 await context.Response.WriteAsync("Internal Server Error");
             }
+        }
+        finally
+        {
+            context.RequestAborted = requestAborted;
         }
     }
 }
