@@ -103,7 +103,7 @@ namespace atlas.Services
 						return new TimeTravel()
 						{
 							ParentId = intId,
-							ParentModule = ModuleDefinition.GetModuleNameByType(typeof(T)),
+							ParentModule = ModuleDefinition.GetModuleValueByType(typeof(T)),
 							CreatedById = _requestContext.UserId,
 							JSON = strJson,
 							DateCreated = DateTime.UtcNow,
