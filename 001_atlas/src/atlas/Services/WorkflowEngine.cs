@@ -105,7 +105,7 @@ namespace atlas.Services
                     Console.WriteLine("Unauthorized group approval request by " + strUserId + " for step " + currentStep + " in workflow " + currentDbInstance.Id + " with group " + step.GroupsId + ".");
                 }
             }
-            else if (step.ActionType == "Manager")
+            else if (step.StepType == "Manager")
             {
                 // who is manager?
                 if (step.AssignedToId == strUserId)
@@ -127,7 +127,7 @@ namespace atlas.Services
                 }
 
             }
-            else if (step.ActionType == "Functional Role")
+            else if (step.StepType == "Functional Role")
             {
                 // validate only members of the group can approve
                 var dbRoleUser = await _atlasDbContext.FunctionalRoleAssignments.
