@@ -339,9 +339,9 @@ namespace atlas.Services
             wis.TenantsId = tenantId;
             _atlasDbContext.WorkflowInstanceSteps.Add(wis);
 
-            // Caller values for ExecutionType, ActionType, group and assignee are copied as given,
-            // but Status is always forced to Pending and Comments to empty, so a Status or
-            // Comments on the create model has no effect here.
+            // Caller values for ExecutionType, ActionType, group, assignee and Comments are copied
+            // as given (missing Comments become empty), but Status is always forced to Pending, so
+            // a Status on the create model has no effect here.
             foreach (WorkflowInstanceStepsCreateModel s in steps)
             {
                 // add custom step
@@ -350,7 +350,7 @@ namespace atlas.Services
                     ExecutionType = s.ExecutionType,
                     Name = s.Name,
                     Order = s.Order,
-                    Comments = string.Empty,
+                    Comments = s.Comments ?? string.Empty,
                     StartDate = default,
                     EndDate = default
                 };
@@ -635,8 +635,7 @@ namespace atlas.Services
                 new WorkflowInstanceStepsCreateModel
                 {
                     // Evidence variant of the manager workflow. The instructions go in Comments,
-                    // but CreateCustomWorkflow always sets Comments to empty, so they are not
-                    // stored.
+                    // which CreateCustomWorkflow stores on the step.
                     Name = strTitle,
                     Order = 10,
                     Status = WorkflowInstanceStatus.Active,
