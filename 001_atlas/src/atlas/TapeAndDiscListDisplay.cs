@@ -171,6 +171,8 @@ namespace atlas {
                         "Error!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                     } else {
                         File.Move (original_file_path_name, destination_path_name);
+                        selected_magnetic_file_section = null;
+                        global_entry_number = -1;
                         display_list_of_tapes_and_discs ();
                     }
                 }
@@ -192,6 +194,7 @@ namespace atlas {
             }
             // A header or "None Present" line clears the selection.
             selected_file_no_in_section = -1;
+            selected_magnetic_file_section = null;
             global_entry_number = -1;
             display_list_of_tapes_and_discs ();
         }
