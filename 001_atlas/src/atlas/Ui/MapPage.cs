@@ -283,7 +283,7 @@ public sealed class MapPage : PageBase
         bool busy = Session.Scanning;
         _scan.IsEnabled = !busy && _location != "";
         _scan.Opacity = _scan.IsEnabled ? 1 : 0.5;
-        _fast.Visibility = Visibility.Collapsed;
+        _fast.Visibility = !busy && LocationIsNtfsDrive() ? Visibility.Visible : Visibility.Collapsed;
         _fast.Content = MftScanner.IsElevated() ? "Fast scan" : "Fast scan (administrator)";
         _cancel.Visibility = busy ? Visibility.Visible : Visibility.Collapsed;
         _locations.IsEnabled = _choose.IsEnabled = !busy;
