@@ -240,6 +240,8 @@ namespace atlas {
 
 		public static Boolean operator ==(Word a,Word b)
 		{
+			if (Object.ReferenceEquals(a,b)) return true;
+			if (Object.ReferenceEquals(a,null) || Object.ReferenceEquals(b,null)) return false;
 			return (a.half_word[0]==b.half_word[0])&&
 				(a.half_word[1]==b.half_word[1]);
 		}
