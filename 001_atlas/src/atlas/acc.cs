@@ -23,8 +23,8 @@ public class AccOverflow
 
       set
       {
-        // The updated flag is set only when the assigned value equals the value already held.
-        if (accumulator_overflow_set == value)
+        // The updated flag is set only when the assigned value differs from the value already held.
+        if (accumulator_overflow_set != value)
           accumulator_overflow_set_updated = true;
         accumulator_overflow_set = value;
       }
