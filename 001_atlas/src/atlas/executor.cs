@@ -512,7 +512,7 @@ namespace atlas
 					reg.Emulator_host.last_updated.acc_updated = true;
 					break;
 				case 315:
-					reg.Accumulator.operand.getword ( contents_of_doubly_modified_address () );
+					reg.Accumulator.acc.getword ( contents_of_doubly_modified_address () );
 					reg.Accumulator.acc.negate ( true, reg.Accumulator.accumulator_overflow );
 					reg.Accumulator.acc.checkforexponentoverflow ();
 					reg.Emulator_host.last_updated.acc_updated = true;
@@ -2242,6 +2242,10 @@ namespace atlas
 				// The job is stopped with a time-exceeded exception on the exact tick that reaches
 				// the limit.
 				if ( max_time_limit == reg.instructioninterruptcount )
+				{
+					throw new CTimeExceededException ();
+				}
+				if ( local_timer >= local_timer_limit )
 				{
 					throw new CTimeExceededException ();
 				}
