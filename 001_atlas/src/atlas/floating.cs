@@ -66,9 +66,9 @@ namespace atlas
     public int Exponent
     {
       get { return (exponent & 0x1FF); }
-      // Keeps 9 bits and sign-extends from bit 7, so the field always holds a signed byte; bit 8
+      // Keeps 9 bits and sign-extends from bit 8, so the field holds a signed 9-bit value; bit 8
       // is kept by the getter for overflow checks.
-      set { exponent = ((value & 0x1FF) << 24) >> 24; }
+      set { exponent = ((value & 0x1FF) << 23) >> 23; }
     }
 
     /// <summary>
@@ -259,7 +259,7 @@ namespace atlas
                 {
                   // In floating point the result is scaled down one octal place and the exponent
                   // raised to fit.
-                  mantissa = 0x01_0000_0000_00L;
+                  mantissa = 0x0_1000_0000_00L;
                   exponent++;
                 }
                 return;
@@ -317,7 +317,7 @@ namespace atlas
       // Only the main word is copied; the extension is cleared.
       moremantissa = 0;
     }
-    public bool Negative { get { return (mantissa & 0x0_0080_0000_00L) != 0; } }
+    public bool Negative { get { return (mantissa & 0x0_8000_0000_00L) != 0; } }
 
     /// <summary>
     /// Shifts right one octal digit per step, raising the exponent, until it reaches alignwith;
@@ -788,9 +788,9 @@ namespace atlas
       moremantissa = moremantissa << 24 >> 24; /* sign extend */
       mantissa = moremantissa % that.mantissa;
       moremantissa = moremantissa / that.mantissa;
-      // Integer division truncates toward zero; when the quotient is negative with a remainder,
-      // both are adjusted so the remainder keeps the divisor's sign.
-      if (moremantissa < 0 && mantissa != 0)
+      // Integer division truncates toward zero; when the remainder is negative, quotient and
+      // remainder are adjusted so the remainder keeps the divisor's sign.
+      if (mantissa < 0)
       {
         moremantissa -= 1;
         mantissa += that.mantissa;
