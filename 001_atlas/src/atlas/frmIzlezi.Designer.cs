@@ -1461,7 +1461,7 @@ namespace Atlas
                 cmd.Parameters.AddWithValue("@vidDok", Conversions.ToString(VidDok));
                 cmd.Parameters.AddWithValue("@partner", Conversions.ToString(Conversions.ToInteger(cmbDelPartner.SelectedValue)));
                 cmd.Parameters.AddWithValue("@magacin", Conversions.ToString(Conversions.ToInteger(cmbMagacin.SelectedValue)));
-                cmd.Parameters.AddWithValue("@data", Strings.Format(DataOd, "MM/dd/yyyy"));
+                cmd.Parameters.AddWithValue("@data", DataOd.Date);
                 cmd.Parameters.AddWithValue("@stavka", Conversions.ToInteger(txtKluc.Text));
                 cmd.Parameters.AddWithValue("@artikal", txtArtikli.Text);
                 cmd.Parameters.AddWithValue("@edm", txtEdm.Text);
@@ -1497,7 +1497,7 @@ namespace Atlas
                 cmd.Parameters.AddWithValue("@partner", Conversions.ToString(Conversions.ToInteger(cmbDelPartner.SelectedValue)));
                 cmd.Parameters.AddWithValue("@vidDok", Conversions.ToString(VidDok));
                 cmd.Parameters.AddWithValue("@magacin", Conversions.ToString(Conversions.ToInteger(cmbMagacin.SelectedValue)));
-                cmd.Parameters.AddWithValue("@data", Strings.Format(DataOd, "MM/dd/yyyy"));
+                cmd.Parameters.AddWithValue("@data", DataOd.Date);
                 cmd.Parameters.AddWithValue("@stavka", Conversions.ToInteger(txtKluc.Text));
                 cmd.Parameters.AddWithValue("@artikal", txtArtikli.Text);
                 cmd.Parameters.AddWithValue("@edm", txtEdm.Text);

@@ -471,15 +471,16 @@ namespace Atlas
                 var Konekcija = new SqlConnection();
                 var cmd = new SqlCommand();
                 Konekcija.ConnectionString = modKonekcija.KonekcijaGlavna;
-                // The date is written as month/day/year text, so the server must read it in that
-                // order. The quantity is parsed with the invariant culture, matching the dot the
+                // The date is sent as a date value, so the server's date setting does not matter.
+                // The quantity is parsed with the invariant culture, matching the dot the
                 // keystroke filter enforces.
-                string strSQL = "INSERT INTO dMater(matKluc, matVidDok, matDelovenPartner, matMagacin, matData, matStavka, matArtikal, matEdm, matKol) VALUES (@kluc,  '" + Convert.ToString(VidDok) + "','" + Convert.ToString(Convert.ToInt32(cmbDelPartner.SelectedValue)) + "','" + Convert.ToString(Convert.ToInt32(cmbMagacin.SelectedValue)) + "', '" + Strings.Format(DataOd, "MM/dd/yyyy") + "', " + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + ", @artikal, @edm, @kol)";
+                string strSQL = "INSERT INTO dMater(matKluc, matVidDok, matDelovenPartner, matMagacin, matData, matStavka, matArtikal, matEdm, matKol) VALUES (@kluc,  '" + Convert.ToString(VidDok) + "','" + Convert.ToString(Convert.ToInt32(cmbDelPartner.SelectedValue)) + "','" + Convert.ToString(Convert.ToInt32(cmbMagacin.SelectedValue)) + "', @data, " + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + ", @artikal, @edm, @kol)";
                 cmd.CommandText = strSQL;
                 cmd.Connection = Konekcija;
                 Konekcija.Open();
                 cmd = new SqlCommand(strSQL, Konekcija);
                 cmd.Parameters.AddWithValue("@kluc", txtBrojNaracka.Text);
+                cmd.Parameters.AddWithValue("@data", DataOd.Date);
                 cmd.Parameters.AddWithValue("@artikal", txtArtikli.Text);
                 cmd.Parameters.AddWithValue("@edm", txtEdm.Text);
                 cmd.Parameters.AddWithValue("@kol", Convert.ToDecimal(txtKolicina.Text, CultureInfo.InvariantCulture));
@@ -509,12 +510,13 @@ namespace Atlas
                 var Konekcija = new SqlConnection();
                 var cmd = new SqlCommand();
                 Konekcija.ConnectionString = modKonekcija.KonekcijaGlavna;
-                string strSQL = "UPDATE dMater SET matKluc = @kluc,  matDelovenPartner = '" + Convert.ToString(Convert.ToInt32(cmbDelPartner.SelectedValue)) + "', matVidDok = '" + Convert.ToString(VidDok) + "', matMagacin = '" + Convert.ToString(Convert.ToInt32(cmbMagacin.SelectedValue)) + "', matData = '" + Strings.Format(DataOd, "MM/dd/yyyy") + "', matStavka = " + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + ", matArtikal = @artikal, matEdm = @edm, matKol = @kol WHERE matKluc = @kluc AND matStavka = '" + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + "' AND matVidDok = '" + Convert.ToString(VidDok) + "'";
+                string strSQL = "UPDATE dMater SET matKluc = @kluc,  matDelovenPartner = '" + Convert.ToString(Convert.ToInt32(cmbDelPartner.SelectedValue)) + "', matVidDok = '" + Convert.ToString(VidDok) + "', matMagacin = '" + Convert.ToString(Convert.ToInt32(cmbMagacin.SelectedValue)) + "', matData = @data, matStavka = " + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + ", matArtikal = @artikal, matEdm = @edm, matKol = @kol WHERE matKluc = @kluc AND matStavka = '" + Convert.ToString(Convert.ToInt32(txtKluc.Text)) + "' AND matVidDok = '" + Convert.ToString(VidDok) + "'";
                 cmd.CommandText = strSQL;
                 cmd.Connection = Konekcija;
                 Konekcija.Open();
                 cmd = new SqlCommand(strSQL, Konekcija);
                 cmd.Parameters.AddWithValue("@kluc", txtBrojNaracka.Text);
+                cmd.Parameters.AddWithValue("@data", DataOd.Date);
                 cmd.Parameters.AddWithValue("@artikal", txtArtikli.Text);
                 cmd.Parameters.AddWithValue("@edm", txtEdm.Text);
                 cmd.Parameters.AddWithValue("@kol", Convert.ToDecimal(txtKolicina.Text, CultureInfo.InvariantCulture));

@@ -71,10 +71,10 @@ namespace Atlas
 			// SelectedValue is the dpKluc of the chosen partner, because ValueMember is set to
 			// that column when the list is loaded.
 			komanda.Parameters.AddWithValue("@narDelovenPartner", Conversions.ToString(Conversions.ToInteger(cmbDelPartner.SelectedValue)));
-			// Dates are sent as month/day/year text, so the time of day from the picker is
-			// dropped.
-			komanda.Parameters.AddWithValue("@narDataNaracka", Strings.Format(dataOd, "MM/dd/yyyy"));
-			komanda.Parameters.AddWithValue("@narDataDospeva", Strings.Format(dataDo, "MM/dd/yyyy"));
+			// Dates are sent as date values with only the date part, so the time of day from the
+			// picker is dropped.
+			komanda.Parameters.AddWithValue("@narDataNaracka", dataOd.Date);
+			komanda.Parameters.AddWithValue("@narDataDospeva", dataDo.Date);
 			komanda.Parameters.AddWithValue("@narRok", txtRok.Text);
 			komanda.Parameters.AddWithValue("@narKapar", Conversions.ToDouble(txtKapar.Text));
 			komanda.ExecuteNonQuery();
