@@ -161,8 +161,8 @@ namespace Atlas
             DataSet ds;
             BindingSource bindingSource1 = new BindingSource();
 
-            // BarajPo 0 searches by name (KojClen) and by code (KojClen2). BarajPo 1 sets only
-            // KojClen, and KojClen2 keeps whatever value an earlier search left in it. Any other
+            // BarajPo 0 searches by name (KojClen) and by code (KojClen2). BarajPo 1 searches by
+            // name only and sets both to the name column. Any other
             // BarajPo leaves both as they were.
             if (modProgram.BarajPo == 0)
             {
@@ -173,6 +173,7 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "magIme";
+                    modProgram.KojClen2 = "magIme";
                 }
 
             // Only column names chosen in the branch above are pasted into the SQL text. The
@@ -180,9 +181,9 @@ namespace Atlas
             string sql = "SELECT magKluc, magIme "
                 + "FROM dMagacini WHERE magKluc > 0 "
                 + "AND magPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj"; 
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)"; 
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // AddWithValue sends the text as nvarchar. When LIKE is applied to the numeric key
@@ -305,14 +306,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "grpOpis";
+                    modProgram.KojClen2 = "grpOpis";
                 }
 
             string sql = "SELECT grpKluc, grpOpis "
                 + "FROM dGrupiArtikli WHERE grpKluc >= 0 AND grpPodgrupa = 'true' "
                 + "AND grpPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj"; 
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)"; 
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // A trailing "%" turns the typed text into a prefix pattern. Typed "%" or "_"
@@ -432,14 +434,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "ddvTarifa";
+                    modProgram.KojClen2 = "ddvTarifa";
                 }
 
             string sql = "SELECT ddvKluc, ddvTarifa "
                 + "FROM dDDVTarifi WHERE ddvKluc > 0 "
                 + "AND ddvPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // The search text plus "%" is the only user input reaching the query, and it is passed
@@ -559,6 +562,7 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "mesKluc";
+                    modProgram.KojClen2 = "mesKluc";
                 }
 
             // The blank key filter matches PopolniGridMesta, so searching with an empty box shows
@@ -566,9 +570,9 @@ namespace Atlas
             string sql = "SELECT mesKluc, mesDrzava "
                 + "FROM dMesta WHERE mesKluc <> ' ' "
                 + "AND mesPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             dataadapter.SelectCommand.Parameters.AddWithValue("@Prebaraj", Atlas.My.MyProject.Forms.frmPrikazSifrarnik.txtPrebaraj.Text + "%");
@@ -679,14 +683,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "opsIme";
+                    modProgram.KojClen2 = "opsIme";
                 }
 
             string sql = "SELECT opsKluc, opsIme "
                 + "FROM dOpstini WHERE opsKluc > 0 "
                 + "AND opsPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // An empty search box gives the pattern "%", which lists every active municipality
@@ -802,14 +807,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "banIme";
+                    modProgram.KojClen2 = "banIme";
                 }
 
             string sql = "SELECT banKluc, banIme "
                 + "FROM dbanki WHERE banKluc > 0 "
                 + "AND banPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             dataadapter.SelectCommand.Parameters.AddWithValue("@Prebaraj", Atlas.My.MyProject.Forms.frmPrikazSifrarnik.txtPrebaraj.Text + "%");
@@ -923,14 +929,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "dpime";
+                    modProgram.KojClen2 = "dpime";
                 }
 
             string sql = "SELECT dpKluc, dpIme "
                 + "FROM dDelovniPartneri WHERE dpKluc > 0 "
                 + "AND dpPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // The search text is passed as a parameter with "%" appended for a prefix match.
@@ -1044,14 +1051,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "artIme";
+                    modProgram.KojClen2 = "artIme";
                 }
 
             string sql = "SELECT artKluc, artIme "
                 + "FROM dArtikli WHERE artKluc > 0 "
                 + "AND artPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // The trailing "%" makes this a prefix match. The pattern is built on every call from
@@ -1164,14 +1172,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "vdpOpis";
+                    modProgram.KojClen2 = "vdpOpis";
                 }
 
             string sql = "SELECT vdpKluc, vdpOpis "
                 + "FROM dVidDelovniPartneri WHERE vdpKluc > 0 "
                 + "AND vdpPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             dataadapter.SelectCommand.Parameters.AddWithValue("@Prebaraj", Atlas.My.MyProject.Forms.frmPrikazSifrarnik.txtPrebaraj.Text + "%");
@@ -1285,14 +1294,15 @@ namespace Atlas
                 if (modProgram.BarajPo == 1)
                 {
                     modProgram.KojClen = "grpOpis";
+                    modProgram.KojClen2 = "grpOpis";
                 }
 
             string sql = "SELECT grpKluc, grpOpis "
                 + "FROM dGrupiArtikli WHERE grpKluc > 0 "
                 + "AND grpPasiven = 'false' "
-                + "AND " + modProgram.KojClen
+                + "AND (" + modProgram.KojClen
                 + " LIKE @Prebaraj"
-                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj";
+                + " OR " + modProgram.KojClen2 + " LIKE @Prebaraj)";
 
             System.Data.SqlClient.SqlDataAdapter dataadapter = new SqlDataAdapter(sql, cnn);
             // The box text plus "%" forms the prefix pattern. An empty box lists every active
