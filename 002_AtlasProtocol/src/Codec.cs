@@ -71,7 +71,13 @@ public sealed class Core : IAsyncDisposable
 		_ = Task.Run(core.ReadErrors);
 
 		// The handshake fails on timeout, on cancellation or when the child exits first.
-		var welcome = await core._welcome.Task.WaitAsync(TimeSpan.FromSeconds(30), cancel);
+		WelcomeMessage welcome;
+		try { welcome = await core._welcome.Task.WaitAsync(TimeSpan.FromSeconds(30), cancel); }
+		catch
+		{
+			await core.DisposeAsync();
+			throw;
+		}
 		if (welcome.Protocol != Hub.Protocol)
 		{
 			// On a protocol mismatch the child is shut down before throwing, so no process is left
