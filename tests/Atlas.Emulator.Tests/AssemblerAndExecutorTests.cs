@@ -335,5 +335,30 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Floating_point_sign_and_exponent_overflow_are_seen()
+        {
+            const string source =
+                "T\n" +
+                "SIGN AND OVERFLOW\n" +
+                "1)324,0,0,A2       | acc := -1.5\n" +
+                "237,1,0,5          | acc negative: B1 := 5\n" +
+                "324,0,0,A3         | acc := 1e60\n" +
+                "342,0,0,A3         | acc := acc * 1e60, past the largest exponent\n" +
+                "341,0,0,0          | check the exponent\n" +
+                "1117,0,0,0\n" +
+                "2)F-1.5\n" +
+                "3)F1e60\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "overflow.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(5 << 3, f.reg.BRegisters[1]);
+                Assert.Contains("Exponent overflow", f.reg.error_report);
+                return 0;
+            });
+        }
     }
 }
