@@ -360,5 +360,45 @@ namespace Atlas.Emulator.Tests
                 return 0;
             });
         }
+
+        [Fact]
+        public void Load_negative_unstandardised_negates_the_number_loaded()
+        {
+            const string source =
+                "T\n" +
+                "LOAD NEGATIVE\n" +
+                "1)315,0,0,A2       | acc := -1.5\n" +
+                "1117,0,0,0\n" +
+                "2)F1.5\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "negative.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Equal(-1.5, f.reg.Accumulator.acc.Double, 6);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Local_time_limit_set_by_extracode_1123_stops_the_program()
+        {
+            const string source =
+                "T\n" +
+                "LOCAL TIME LIMIT\n" +
+                "1)1123,0,0,1       | local time limit: one unit\n" +
+                "121,2,0,100000     | B2 := 100000\n" +
+                "2)203,127,2,A2     | count B2 down to zero\n" +
+                "1117,0,0,0\n" +
+                "EA1\n";
+            Machine.Run(f =>
+            {
+                Assert.True(Machine.Compile(f, "timelimit.abl", source), f.Messages);
+                f.Continue_requested();
+                Assert.Contains("COMPUTING TIME EXCEEDED", f.reg.error_report);
+                Assert.NotEqual(0, f.reg.BRegisters[2]);
+                return 0;
+            });
+        }
     }
 }
