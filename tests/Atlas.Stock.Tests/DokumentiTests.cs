@@ -152,6 +152,24 @@ namespace Atlas.Stock.Tests
         }
 
         [Fact]
+        public void F2LookupSearchByCodeSkipsPassiveWarehouses()
+        {
+            Execute("INSERT INTO dMagacini VALUES (3, 'Стар магацин', 'True');");
+            Ui(() =>
+            {
+                Glavna.MGVnesRoba.PerformClick();
+                var f = My.MyProject.Forms.frmPriem;
+                f.GetType().GetMethod("cmbmagacin_KeyDown", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .Invoke(f, new object[] { C<ComboBox>(f, "cmbMagacin"), new KeyEventArgs(Keys.F2) });
+                var lookup = My.MyProject.Forms.frmPrikazSifrarnik;
+                lookup.txtPrebaraj.Text = "3";
+                Assert.Equal(0, lookup.gridBaza.Rows.Count);
+                lookup.txtPrebaraj.Text = "1";
+                Assert.Equal("Главен магацин", lookup.gridBaza.Rows.Cast<DataGridViewRow>().Single().Cells[1].Value);
+            });
+        }
+
+        [Fact]
         public void GoodsOut()
         {
             Ui(() =>
