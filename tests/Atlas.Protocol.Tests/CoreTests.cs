@@ -31,6 +31,17 @@ public class CoreTests
     }
 
     [Fact]
+    public async Task ACancelledHandshakeShutsTheHubDown()
+    {
+        var closed = Path.Combine(Path.GetTempPath(), "fake-hub-closed-" + Guid.NewGuid().ToString("N"));
+        using var cancel = new CancellationTokenSource(TimeSpan.FromSeconds(1));
+        await Assert.ThrowsAnyAsync<OperationCanceledException>(() => Core.StartAsync(Hub(), ["1", "silent", closed], cancel: cancel.Token));
+        // The hub makes the file only when its stdin is closed.
+        Assert.True(File.Exists(closed));
+        File.Delete(closed);
+    }
+
+    [Fact]
     public async Task RepliesAreMatchedByRequestId()
     {
         await using var core = await Core.StartAsync(Hub());

@@ -1,12 +1,17 @@
 #!/usr/bin/env python3
 # Plays `atlas-core hub` for the tests: JSON lines on stdin/stdout, as Atlas.Protocol's Core expects.
-# argv: hub [protocol] [mode]; mode "die" exits before the welcome.
+# argv: hub [protocol] [mode]; mode "die" exits before the welcome, mode "silent" sends no welcome
+# and, once stdin closes, creates the file named next.
 import json, sys
 
 protocol = int(sys.argv[2]) if len(sys.argv) > 2 else 1
 mode = sys.argv[3] if len(sys.argv) > 3 else ""
 if mode == "die":
     sys.exit(3)
+if mode == "silent":
+    sys.stdin.read()
+    open(sys.argv[4], "w").close()
+    sys.exit(0)
 
 def send(m):
     sys.stdout.write(json.dumps(m) + "\n")
