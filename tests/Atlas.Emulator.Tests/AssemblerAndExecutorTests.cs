@@ -1,4 +1,5 @@
 using System.IO;
+using System.Windows.Forms;
 using atlas;
 using Xunit;
 
@@ -397,6 +398,26 @@ namespace Atlas.Emulator.Tests
                 f.Continue_requested();
                 Assert.Contains("COMPUTING TIME EXCEEDED", f.reg.error_report);
                 Assert.NotEqual(0, f.reg.BRegisters[2]);
+                return 0;
+            });
+        }
+
+        [Fact]
+        public void Supervisor_tape_checked_when_none_is_stored_is_chosen()
+        {
+            Machine.Run(f =>
+            {
+                RegistryAccess.delete("Supervisor Filename");
+                using (OneInchTapeOrDiscSelectionDialogue d = new OneInchTapeOrDiscSelectionDialogue(
+                    new string[][] { new string[] { "first", "second" }, new string[0] }, f.reg))
+                {
+                    d.Show();
+                    Application.DoEvents();
+                    d.One_inch_tape_list_control.SetItemChecked(0, true);
+                    ((Button)d.Controls["OK_button"]).PerformClick();
+                    Assert.Equal(DialogResult.OK, d.DialogResult);
+                    Assert.Equal("io/tape/first.atlastape", RegistryAccess.getcurrent("Supervisor Filename", null));
+                }
                 return 0;
             });
         }
