@@ -20,4 +20,15 @@ public class EncryptorTests
         Assert.Equal("ldap-bind-secret", encryptor.Decrypt(cipher));
         Assert.Equal("", encryptor.Encrypt(""));
     }
+
+    [Fact]
+    public void A_64_or_128_character_key_encrypts_and_decrypts()
+    {
+        foreach (var key in new[] { new string('k', 64), new string('k', 128) })
+        {
+            var encryptor = new Encryptor(new CoreSettings { EncryptionKey = key });
+
+            Assert.Equal("ldap-bind-secret", encryptor.Decrypt(encryptor.Encrypt("ldap-bind-secret")));
+        }
+    }
 }
