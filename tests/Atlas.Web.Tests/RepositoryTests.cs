@@ -11,6 +11,7 @@ using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
 using Xunit;
 using Atlas.Launcher;
+using atlas.Helpers;
 
 namespace Atlas.Web.Tests;
 
@@ -113,6 +114,43 @@ public class RepositoryTests : IDisposable
             Assert.True(row.IsDeleted);
             Assert.Equal(User, row.DeletedById);
             Assert.NotNull(row.DeletedAt);
+        }
+    }
+
+    [Fact]
+    public async Task A_search_on_two_custom_fields_finds_the_record_whose_values_meet_both()
+    {
+        using (var context = NewContext())
+        {
+            context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+            context.Users.Add(new atlasUser { Id = User, UserName = "user1" });
+            context.SaveChanges();
+            context.Issues.AddRange(
+                new issues { Id = 1, TenantsId = 1, CreatedById = User, Title = "both" },
+                new issues { Id = 2, TenantsId = 1, CreatedById = User, Title = "severity only" });
+            context.FormField.AddRange(
+                new FormField { Id = 1, RenlaRenId = "severity", TenantsId = 1, CreatedById = User },
+                new FormField { Id = 2, RenlaRenId = "owner", TenantsId = 1, CreatedById = User });
+            context.FormFieldValue.AddRange(
+                new Atlas.Models.FormFieldValue { ParentModule = "issues", ParentId = 1, FormFieldId = 1, Data = "High", TenantsId = 1, CreatedById = User },
+                new Atlas.Models.FormFieldValue { ParentModule = "issues", ParentId = 1, FormFieldId = 2, Data = "Ops", TenantsId = 1, CreatedById = User },
+                new Atlas.Models.FormFieldValue { ParentModule = "issues", ParentId = 2, FormFieldId = 1, Data = "High", TenantsId = 1, CreatedById = User });
+            context.SaveChanges();
+        }
+
+        using (var context = NewContext())
+        {
+            var repository = NewRepository(context);
+            var search = new Atlas.ResponseModels.SearchModel { Query = new atlas.ViewModels.QueryViewModel { Parameters = new List<QueryParameter>
+            {
+                new() { IsCustom = true, Type = "text", Field = "severity", Operator = "contains", Value = "High" },
+                new() { IsCustom = true, Type = "text", Field = "owner", Operator = "contains", Value = "Ops" },
+            } } };
+
+            var (ids, count) = await repository.Read<issues>().ExecuteParamSearch(search, repository, "issues");
+
+            Assert.Equal(new[] { 1 }, ids);
+            Assert.Equal(1, count);
         }
     }
 }
