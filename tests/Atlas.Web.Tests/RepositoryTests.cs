@@ -18,7 +18,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// Repositories/AtlasDataRepository with DataPermissions and SoftDeleteInterceptor, on SQLite: reads are
 /// limited to the request's tenant and to the records the user created, that are public, or that a
-/// group of theirs has been given; deletes of soft-deletable rows keep the row, flagged.
+/// group of theirs has been given; deletes of soft-deletable rows keep the row, flagged. The custom-field
+/// search and RbacService run over it too.
 /// </summary>
 public class RepositoryTests : IDisposable
 {
@@ -45,14 +46,18 @@ public class RepositoryTests : IDisposable
         new(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection)
             .AddInterceptors(new SoftDeleteInterceptor(_services)).Options);
 
-    private AtlasDataRepository NewRepository(ATLASDbContext context)
+    private RequestContextAccessor NewAccessor()
     {
         var threadContext = new ThreadLevelRequestContextProvider();
         threadContext.SetCurrent(_request);
-        var accessor = new RequestContextAccessor(threadContext, _services, new HttpContextAccessor());
+        return new RequestContextAccessor(threadContext, _services, new HttpContextAccessor());
+    }
+
+    private AtlasDataRepository NewRepository(ATLASDbContext context)
+    {
         var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
         cache.BuildDelegates<ATLASDbContext>();
-        return new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+        return new AtlasDataRepository(context, cache, NewAccessor(), NullLogger<AtlasDataRepository>.Instance);
     }
 
     private static int IssuesModule => atlas.Helpers.ModuleDefinition.GetModuleIdByType(typeof(issues));
@@ -152,5 +157,37 @@ public class RepositoryTests : IDisposable
             Assert.Equal(new[] { 1 }, ids);
             Assert.Equal(1, count);
         }
+    }
+
+    [Fact]
+    public async Task Setting_public_on_a_record_someone_else_created_is_refused_and_changes_nothing()
+    {
+        using var context = NewContext();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.AddRange(new atlasUser { Id = User, UserName = "user1" }, new atlasUser { Id = "user-2", UserName = "user2" });
+        context.Issues.Add(new issues { Id = 2, TenantsId = 1, CreatedById = "user-2", Title = "someone else's" });
+        context.SaveChanges();
+        var rbacService = new atlas.Services.RbacService(NewRepository(context), NewAccessor(), NullLogger<atlas.Services.RbacService>.Instance);
+
+        Assert.False(await rbacService.SetIsPublicFor<rbac>(IssuesModule, 2, true, "user1"));
+        Assert.False(context.Issues.AsNoTracking().Single().IsPublic);
+    }
+
+    [Fact]
+    public async Task A_childs_access_entries_copied_from_its_parent_are_not_doubled_when_copied_again()
+    {
+        using var context = NewContext();
+        var planModule = ModuleDefinition.GetModuleIdByType(typeof(security_plans));
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Groups.Add(new groups { Id = 7, TenantsId = 1, Name = "Reviewers", Activated = true });
+        context.Rbac.AddRange(
+            new rbac { GroupsId = 7, ModuleId = planModule, ParentId = 3, PermissionsType = 2, TenantsId = 1 },
+            new rbac { GroupsId = 7, ModuleId = IssuesModule, ParentId = 5, PermissionsType = 2, TenantsId = 1 });
+        context.SaveChanges();
+        var rbacService = new atlas.Services.RbacService(NewRepository(context), NewAccessor(), NullLogger<atlas.Services.RbacService>.Instance);
+
+        await rbacService.CreateChildRecords(planModule, 3, typeof(issues), 5);
+
+        Assert.Equal(1, context.Rbac.Count(x => x.ModuleId == IssuesModule && x.ParentId == 5));
     }
 }
