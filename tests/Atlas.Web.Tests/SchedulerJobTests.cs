@@ -27,24 +27,7 @@ public class SchedulerJobTests
     {
         using var connection = new SqliteConnection("DataSource=:memory:");
         connection.Open();
-        var services = new ServiceCollection()
-            .AddLogging()
-            .AddMemoryCache()
-            .AddHttpContextAccessor()
-            .AddDbContext<ATLASDbContext>(o => o.UseSqlite(connection))
-            .AddSingleton<IConfiguration>(new ConfigurationBuilder().Build())
-            .Configure<CoreSettings>(_ => { })
-            .AddSingleton(new MapperConfiguration(_ => { }).CreateMapper())
-            .AddSingleton<ThreadLevelRequestContextProvider>()
-            .AddScoped<RequestContextAccessor>()
-            .AddScoped<IUserService, UserService>()
-            .AddScoped<IEmailService, EmailService>()
-            // ProcessInactiveUsers reads no configuration, so the config service is left out.
-            .AddScoped<ITenantService>(sp => new TenantService(sp.GetRequiredService<ATLASDbContext>(),
-                sp.GetRequiredService<RequestContextAccessor>(), sp.GetRequiredService<IUserService>(),
-                sp.GetRequiredService<IEmailService>(), null!, sp.GetRequiredService<Microsoft.AspNetCore.Identity.UserManager<atlasUser>>()));
-        services.AddIdentityCore<atlasUser>().AddEntityFrameworkStores<ATLASDbContext>();
-        using var provider = services.BuildServiceProvider();
+        using var provider = Provider(connection);
 
         using (var scope = provider.CreateScope())
         {
@@ -68,5 +51,52 @@ public class SchedulerJobTests
             Assert.True(users["recent"].Activated);
             Assert.True(users["admin"].Activated);
         }
+    }
+
+    [Fact]
+    public async Task Inactive_accounts_job_goes_on_past_a_tenant_whose_limit_is_zero()
+    {
+        using var connection = new SqliteConnection("DataSource=:memory:");
+        connection.Open();
+        using var provider = Provider(connection);
+
+        using (var scope = provider.CreateScope())
+        {
+            var context = scope.ServiceProvider.GetRequiredService<ATLASDbContext>();
+            context.Database.EnsureCreated();
+            context.Tenants.AddRange(new tenants { Id = 1, Name = "Off", InactiveAccounts = 0 },
+                new tenants { Id = 2, Name = "Acme", InactiveAccounts = 30 });
+            context.Users.Add(new atlasUser { Id = "idle", UserName = "idle", TenantId = 2, Activated = true, LastLogin = DateTime.UtcNow.AddDays(-45) });
+            context.SaveChanges();
+        }
+
+        await new InactiveAccountsJob(provider).Execute(null!);
+
+        using (var scope = provider.CreateScope())
+        {
+            Assert.False(scope.ServiceProvider.GetRequiredService<ATLASDbContext>().Users.AsNoTracking().Single(u => u.Id == "idle").Activated);
+        }
+    }
+
+    private static ServiceProvider Provider(SqliteConnection connection)
+    {
+        var services = new ServiceCollection()
+            .AddLogging()
+            .AddMemoryCache()
+            .AddHttpContextAccessor()
+            .AddDbContext<ATLASDbContext>(o => o.UseSqlite(connection))
+            .AddSingleton<IConfiguration>(new ConfigurationBuilder().Build())
+            .Configure<CoreSettings>(_ => { })
+            .AddSingleton(new MapperConfiguration(_ => { }).CreateMapper())
+            .AddSingleton<ThreadLevelRequestContextProvider>()
+            .AddScoped<RequestContextAccessor>()
+            .AddScoped<IUserService, UserService>()
+            .AddScoped<IEmailService, EmailService>()
+            // ProcessInactiveUsers reads no configuration, so the config service is left out.
+            .AddScoped<ITenantService>(sp => new TenantService(sp.GetRequiredService<ATLASDbContext>(),
+                sp.GetRequiredService<RequestContextAccessor>(), sp.GetRequiredService<IUserService>(),
+                sp.GetRequiredService<IEmailService>(), null!, sp.GetRequiredService<Microsoft.AspNetCore.Identity.UserManager<atlasUser>>()));
+        services.AddIdentityCore<atlasUser>().AddEntityFrameworkStores<ATLASDbContext>();
+        return services.BuildServiceProvider();
     }
 }
