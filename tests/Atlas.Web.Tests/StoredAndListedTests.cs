@@ -42,6 +42,22 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task A_policy_parameter_batch_update_saves_the_rest_when_one_id_was_deleted()
+    {
+        _program.Seed(new policies { Id = 1, TenantsId = 1, Title = "Access policy", CreatedById = ProgramServices.UserId });
+        await _program.Controller<PolicyParameterController>().Create(new PolicyParameterCreateModel { Name = "review", Value = "90 days", PolicyId = 1 });
+        var stored = ProgramServices.Value<List<PolicyParametersViewModel>>(await _program.Controller<PolicyParameterController>().GetByPolicy(1)).Single();
+
+        await _program.Controller<PolicyParameterController>().BatchUpdate(new[]
+        {
+            new PolicyParameterUpdateModel { Id = stored.Id, Name = "review", Value = "60 days" },
+            new PolicyParameterUpdateModel { Id = stored.Id + 1, Name = "gone", Value = "1 day" }
+        });
+
+        Assert.Equal("60 days", ProgramServices.Value<List<PolicyParametersViewModel>>(await _program.Controller<PolicyParameterController>().GetByPolicy(1)).Single().Value);
+    }
+
+    [Fact]
     public async Task A_grant_on_a_record_is_listed_and_deleted()
     {
         _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },
