@@ -90,6 +90,22 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task A_FedRAMP_POAM_item_without_vendor_dependency_or_deviation_gets_NA_for_vendor_and_rationale()
+    {
+        using var scope = _program.Scope();
+        var plan = await scope.ServiceProvider.GetRequiredService<ATLASDbContext>().SecurityPlans.SingleAsync();
+        var issues = new List<issues> { new() { Id = 7, Title = "Outdated TLS", Status = "Open", SeverityLevel = "High", OperationalRequirement = "No", DueDate = new DateTime(2027, 3, 1) } };
+
+        var file = await scope.ServiceProvider.GetRequiredService<IFedrampExportService>().ExportFedRampSecurityPlanPoams(plan, issues,
+            Atlas.Application.Enums.ExportEnums.FedRAMPVersion.rev5, default);
+
+        using var workbook = Read(file);
+        var open = workbook.Worksheet(1);
+        Assert.Equal(("No", "N/A", "N/A", "N/A"), (open.Cell("P6").GetString(), open.Cell("Q6").GetString(), open.Cell("R6").GetString(), open.Cell("X6").GetString()));
+        Assert.False(open.Cell("R6").HasComment || open.Cell("X6").HasComment);
+    }
+
+    [Fact]
     public async Task The_FedRAMP_test_case_procedures_workbooks_label_each_column_the_export_writes_with_what_it_holds()
     {
         _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "ac-2", Title = "Account Management" },
