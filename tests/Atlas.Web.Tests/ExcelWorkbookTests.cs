@@ -182,6 +182,23 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task A_component_without_a_plan_exports_its_POAM_items_under_its_own_title()
+    {
+        _program.Seed(
+            new Components { Id = 3, TenantsId = 1, Title = "Gate Sensors", Status = "Active", ComponentType = "hardware", ComponentOwnerId = "u1", CreatedById = "u1", IsPublic = true },
+            new issues { Id = 4, TenantsId = 1, Title = "Default password", Description = "Factory password kept", IsPoam = true, ParentId = 3, ParentModule = "components", ComponentId = 3, Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1", DueDate = new DateTime(2027, 3, 1) });
+
+#pragma warning disable CS0618 // the route is marked obsolete
+        var file = Assert.IsType<FileStreamResult>(await _program.Controller<atlas.Controllers.ComponentsController>()
+            .EmassExport(_program.Get<IIssueService>(), _program.Get<IEmassExportService>(), 3));
+#pragma warning restore CS0618
+
+        using var workbook = Read(file.FileStream);
+        var ws = workbook.Worksheet(1);
+        Assert.Equal(("Gate Sensors", "Factory password kept"), (ws.Cell("D5").GetString(), ws.Cell("C8").GetString()));
+    }
+
+    [Fact]
     public async Task A_questionnaires_responses_workbook_has_a_row_per_response_with_each_answer_under_its_question()
     {
         using (var scope = _program.Scope())
