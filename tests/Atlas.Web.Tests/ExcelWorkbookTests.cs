@@ -224,6 +224,24 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task A_responses_history_keeps_each_answer_under_its_question_when_entries_hold_different_questions()
+    {
+        _program.Seed(
+            new QuestionnaireHistoryEntry { Id = 1, QuestionnaireInstanceId = 5, UUID = "e-1", TenantsId = 1, CreatedById = "u1", LastUpdatedById = "u1",
+                JsonData = """[{"UUID":"q1","QUID":"Q1","Prompt":"Who owns it?","Response":"Ops","QuestionType":2},{"UUID":"q2","QUID":"Q2","Prompt":"Backups?","Response":"Daily","QuestionType":2}]""" },
+            new QuestionnaireHistoryEntry { Id = 2, QuestionnaireInstanceId = 5, UUID = "e-2", TenantsId = 1, CreatedById = "u1", LastUpdatedById = "u1",
+                JsonData = """[{"UUID":"q2","QUID":"Q2","Prompt":"Backups?","Response":"Weekly","QuestionType":2}]""" });
+
+        var file = await _program.Get<IQuestionnaireExportService>().ExportQuestionnaireResponse(5, default);
+
+        using var workbook = Read(file.FileStream);
+        var ws = workbook.Worksheet(1);
+        Assert.Equal(("Q1", "Q2", "Ops", "Daily"), (ws.Cell("E1").GetString(), ws.Cell("F1").GetString(), ws.Cell("E3").GetString(), ws.Cell("F3").GetString()));
+        // the second entry answers Q2 only, which stays in Q2's column
+        Assert.Equal(("", "Weekly"), (ws.Cell("E4").GetString(), ws.Cell("F4").GetString()));
+    }
+
+    [Fact]
     public async Task A_report_export_writes_the_selected_fields_of_the_filtered_records_as_CSV()
     {
         using (var scope = _program.Scope())
