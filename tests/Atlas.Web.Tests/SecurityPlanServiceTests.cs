@@ -96,6 +96,17 @@ public class SecurityPlanServiceTests : IDisposable
         Assert.Equal(new[] { "Soon" }, expiring);
     }
     [Fact]
+    public async Task The_plan_dashboard_lists_the_twelve_months_of_the_year()
+    {
+        using var context = NewContext();
+
+        var months = Newtonsoft.Json.Linq.JObject.FromObject(await NewService(context).getSspDashboard(2025, default))["result"]!;
+
+        Assert.Equal(12, months.Count());
+        Assert.Equal($"{new DateTime(2025, 12, 1):MMM yyyy}", (string)months.Last()["dt"]!);
+    }
+
+    [Fact]
     public async Task Status_board_of_an_ssp_read_only_user_lists_only_the_controls_assigned_to_them()
     {
         using var context = NewContext();
