@@ -182,6 +182,22 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task The_eMASS_SLCM_export_under_the_DoD_default_setting_takes_a_control_with_no_responsibility()
+    {
+        _program.Seed(new ComplianceSettings { Id = 2, TenantsId = 1, Title = "DoD Default Setting" },
+            new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "ac-2", Title = "Account Management" },
+            new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented", IsPublic = true });
+        using (var context = _program.Get<ATLASDbContext>())
+        {
+            context.SecurityPlans.Single().ComplianceSettingsId = 2;
+            context.Tenants.Single().fiPermittedFileExtensions = ".xlsm";
+            context.SaveChanges();
+        }
+
+        Assert.True(await _program.Get<IEmassExportService>().ExportEmassSlcm(1));
+    }
+
+    [Fact]
     public async Task A_component_without_a_plan_exports_its_POAM_items_under_its_own_title()
     {
         _program.Seed(
