@@ -182,6 +182,21 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task The_eMASS_SAR_search_results_list_only_the_findings_of_the_last_30_days()
+    {
+        _program.Seed(
+            new issues { Id = 1, TenantsId = 1, Title = "Fresh scan finding", ParentId = 1, ParentModule = "securityplans", Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1", DateCreated = DateTime.UtcNow.AddDays(-5) },
+            new issues { Id = 2, TenantsId = 1, Title = "Last year's finding", ParentId = 1, ParentModule = "securityplans", Status = "Open", SeverityLevel = "High", IssueOwnerId = "u1", CreatedById = "u1", DateCreated = DateTime.UtcNow.AddDays(-400) });
+        var data = await _program.Get<ISecurityPlanService>().MegaApi(1);
+
+        var file = await _program.Get<IEmassExportService>().ExportEmassSARSAP(data, default);
+
+        using var workbook = Read(file.FileStream);
+        var report = workbook.Worksheet("Security Test Report");
+        Assert.Equal(("Fresh scan finding", ""), (report.Cell("B17").GetString(), report.Cell("B18").GetString()));
+    }
+
+    [Fact]
     public async Task The_eMASS_SLCM_export_under_the_DoD_default_setting_takes_a_control_with_no_responsibility()
     {
         _program.Seed(new ComplianceSettings { Id = 2, TenantsId = 1, Title = "DoD Default Setting" },
