@@ -213,6 +213,19 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task The_eMASS_POAM_dates_a_closed_item_without_a_completion_date_by_its_last_update()
+    {
+        _program.Seed(new issues { Id = 1, TenantsId = 1, Title = "Stale account", Description = "Removed", IsPoam = true, ParentId = 1, ParentModule = "securityplans", Status = "Closed", SeverityLevel = "Low", IssueOwnerId = "u1", CreatedById = "u1", DueDate = new DateTime(2026, 1, 1), DateLastUpdated = new DateTime(2026, 2, 1) });
+        var updated = _program.Get<ATLASDbContext>().Issues.Single().DateLastUpdated!.Value;
+        var data = await _program.Get<ISecurityPlanService>().MegaApi(1);
+
+        var file = await _program.Get<IEmassExportService>().ExportEmassSspPoams(data, "alice", default);
+
+        using var workbook = Read(file.FileStream);
+        Assert.Equal("Completed " + updated.ToShortDateString(), workbook.Worksheet(1).Cell("M8").GetString());
+    }
+
+    [Fact]
     public async Task A_component_without_a_plan_exports_its_POAM_items_under_its_own_title()
     {
         _program.Seed(
