@@ -107,7 +107,10 @@ public class WordDocumentTests
             new Components { Id = 7, TenantsId = 1, SecurityPlansId = 3, Title = "Payroll API", CreatedById = ProgramServices.UserId, UUID = "k-7" },
             new catalogues { Id = 1, TenantsId = 1, Title = "NIST SP 800-171" },
             new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "3.1.1", Title = "3.1.1 - Limit system access", Family = "Access Control", UUID = "c-10" },
-            new controlImplementation { Id = 20, TenantsId = 1, ParentId = 7, ParentModule = "components", ControlID = 10, Status = "Fully Implemented", UUID = "ci-20" });
+            new security_controls { Id = 11, TenantsId = 1, CatalogueID = 1, ControlId = "3.14.1", Title = "3.14.1 - Correct flaws", UUID = "c-11" },
+            new controlImplementation { Id = 20, TenantsId = 1, ParentId = 7, ParentModule = "components", ControlID = 10, Status = "Fully Implemented", UUID = "ci-20" },
+            // A control without a family leaves the family controls beside it in the requirements.
+            new controlImplementation { Id = 21, TenantsId = 1, ParentId = 7, ParentModule = "components", ControlID = 11, Status = "Planned", UUID = "ci-21" });
         using (var context = program.Get<ATLASDbContext>())
         {
             context.Tenants.Single().fiPermittedFileExtensions = ".docx";
