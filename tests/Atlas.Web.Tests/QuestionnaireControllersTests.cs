@@ -30,7 +30,7 @@ namespace Atlas.Web.Tests;
 /// QuestionnairesController and QuestionnaireInstancesController on SQLite, as the editor and a respondent use
 /// them: a questionnaire is created, given a section and a question (bulkUpdate), issued (V2), opened by its link
 /// (no previous response) and answered; the question's control names the saved question, the stored instance keeps
-/// the answer and its comment.
+/// the answer and its comment. Every question of an uploaded CSV is asked.
 /// </summary>
 public class QuestionnaireControllersTests
 {
@@ -94,5 +94,21 @@ public class QuestionnaireControllersTests
         var stored = context.QuestionnaireInstances.AsNoTracking().Single().JsonData;
         Assert.Contains("\"Response\":\"Yes, after 35 days\"", stored);
         Assert.Contains("\"Comments\":\"checked by the job\"", stored);
+    }
+
+    [Fact]
+    public async Task Every_question_of_an_uploaded_csv_is_asked()
+    {
+        using var program = new ProgramServices();
+        var csv = "Id,Section,Question,Scale,Type,Section ID,Required\n"
+            + string.Join("\n", Enumerable.Range(1, 10).Select(i => $"AC-{i},Accounts,Question {i}?,,Short Answer,1,true"));
+        var file = new FormFile(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(csv)), 0, csv.Length, "file", "Access_review.csv");
+
+        var id = ProgramServices.Value<int>(await program.Controller<QuestionnairesController>().Upload(file));
+
+        using var context = program.Get<ATLASDbContext>();
+        var questions = context.Questions.AsNoTracking().Where(q => q.ParentQuestionnaireId == id).ToList();
+        Assert.Equal(10, questions.Count);
+        Assert.All(questions, q => Assert.True(q.AskQuestion && q.Required));
     }
 }
