@@ -1,5 +1,6 @@
 using System.Security.Claims;
 using atlas.Controllers;
+using atlas.Helpers;
 using atlas.Models;
 using atlas.Services;
 using atlas.ViewModels;
@@ -9,6 +10,7 @@ using Atlas.Application.Models;
 using Atlas.Application.Services;
 using Atlas.Launcher;
 using Atlas.Mappings;
+using Atlas.Models;
 using Atlas.Providers;
 using Atlas.Repositories;
 using Atlas.RepositoryContracts;
@@ -22,6 +24,7 @@ using Microsoft.EntityFrameworkCore;
 using Microsoft.Extensions.Configuration;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging.Abstractions;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace Atlas.Web.Tests;
@@ -30,7 +33,8 @@ namespace Atlas.Web.Tests;
 /// QuestionnairesController and QuestionnaireInstancesController on SQLite, as the editor and a respondent use
 /// them: a questionnaire is created, given a section and a question (bulkUpdate), issued (V2), opened by its link
 /// (no previous response) and answered; the question's control names the saved question, the stored instance keeps
-/// the answer and its comment. Every question of an uploaded CSV is asked.
+/// the answer and its comment. Every question of an uploaded CSV is asked, and updating the issued instances gives
+/// each the template's questions, without those the template no longer has.
 /// </summary>
 public class QuestionnaireControllersTests
 {
@@ -110,5 +114,22 @@ public class QuestionnaireControllersTests
         var questions = context.Questions.AsNoTracking().Where(q => q.ParentQuestionnaireId == id).ToList();
         Assert.Equal(10, questions.Count);
         Assert.All(questions, q => Assert.True(q.AskQuestion && q.Required));
+    }
+
+    [Fact]
+    public async Task Updating_the_instances_copies_the_template_questions_and_drops_removed_ones()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Access review", Sections = "[{ \"Id\": 1, \"Name\": \"Accounts\" }]", CreatedById = ProgramServices.UserId },
+            new Question { ParentQuestionnaireId = 1, TenantsId = 1, QIndex = 1, Prompt = "Are inactive accounts disabled within 35 days?", QUID = "q1", CreatedById = ProgramServices.UserId },
+            new Question { ParentQuestionnaireId = 1, TenantsId = 1, QIndex = 2, Prompt = "Are shared accounts listed?", QUID = "q2", CreatedById = ProgramServices.UserId },
+            new QuestionnaireInstances { TenantsId = 1, ParentQuestionnaireId = 1, Title = "Access review", InstanceState = QuestionnaireInstanceState.InProgress, CreatedById = ProgramServices.UserId,
+                JsonData = JsonConvert.SerializeObject(new[] { 1, 2, 3 }.Select(i => new QuestionCreateModel { QIndex = i, QUID = $"q{i}", Prompt = $"Old question {i}?" })) });
+
+        Assert.IsType<OkObjectResult>(await program.Controller<QuestionnairesController>().UpdateAssignedInstances(1));
+
+        using var context = program.Get<ATLASDbContext>();
+        var questions = JsonConvert.DeserializeObject<List<QuestionCreateModel>>(context.QuestionnaireInstances.AsNoTracking().Single().JsonData);
+        Assert.Equal(new[] { "Are inactive accounts disabled within 35 days?", "Are shared accounts listed?" }, questions.Select(q => q.Prompt));
     }
 }
