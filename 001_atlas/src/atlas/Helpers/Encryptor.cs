@@ -34,12 +34,7 @@ namespace atlas.Helpers
                     return;
                 }
 
-                this.key = Encoding.UTF8.GetBytes(coreSettings.EncryptionKey);
-                if (this.key.Length != 32)
-                {
-                    using (SHA256 sha256 = SHA256.Create())
-                        this.key = sha256.ComputeHash(this.key);
-                }
+                this.key = coreSettings.GetBytesFromKey();
             }
             else
             {

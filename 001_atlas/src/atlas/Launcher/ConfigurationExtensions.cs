@@ -3,7 +3,6 @@ using Microsoft.Extensions.Configuration;
 
 using Microsoft.IdentityModel.Tokens;
 
-using System.Security.Cryptography;
 using System.Text;
 
 namespace Atlas.Launcher;
@@ -32,8 +31,7 @@ public static class ConfigurationExtensions
     public static byte[] GenerateBytesFromKey(this IConfiguration configuration)
     {
         var core = configuration.GetSection(nameof(CoreSettings)).Get<CoreSettings>()!;
-        var key = Encoding.UTF8.GetBytes(core?.EncryptionKey!);
-        return key.Length is 16 or 24 or 32 ? key : SHA256.HashData(key);
+        return core.GetBytesFromKey();
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using System.Security.Cryptography;
 using System.Text;
 
 
@@ -14,10 +15,11 @@ public static class CoreSettingsExtensions
     /// Get the bytes of the Encryption key.
     /// </summary>
     /// <param name="coreSettings">The core settings file to utilize.</param>
-    /// <returns>The raw byte[] of the key.</returns>
+    /// <returns>The byte[] of the AES key; a 64 or 128 character key is hashed to 32 bytes.</returns>
     public static byte[] GetBytesFromKey(this CoreSettings coreSettings)
     {
-        return Encoding.UTF8.GetBytes(coreSettings.EncryptionKey);
+        var key = Encoding.UTF8.GetBytes(coreSettings.EncryptionKey);
+        return key.Length is 16 or 24 or 32 ? key : SHA256.HashData(key);
     }
 
     /// <summary>

@@ -1,3 +1,4 @@
+using Atlas.Launcher;
 using Atlas.ServiceContracts;
 using System.IO;
 using System.Security.Cryptography;
@@ -13,7 +14,7 @@ namespace atlas.Services
         #region locals
         private readonly ILogger<AesCryptoStrategy> _logger;
 
-        private readonly byte[] _key = Encoding.UTF8.GetBytes(Environment.GetEnvironmentVariable("EncryptionKey"));
+        private readonly byte[] _key = new CoreSettings { EncryptionKey = Environment.GetEnvironmentVariable("EncryptionKey") }.GetBytesFromKey();
         private readonly byte[] _iv = Encoding.UTF8.GetBytes("12345678poiuytre");
 
         #endregion
@@ -21,8 +22,6 @@ namespace atlas.Services
         public AesCryptoStrategy(ILogger<AesCryptoStrategy> logger, RecyclableMemoryStreamManager recyclableMemoryStreamManager)
         {
             _logger = logger;
-            if (_key.Length is not (16 or 24 or 32))
-                _key = SHA256.HashData(_key);
         }
 
         #region functions
@@ -92,12 +91,6 @@ namespace atlas.Services
                     filestream.Dispose();
 
                     decryptedData = filestream.ToArray();
-                    
-                    if (File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "myfile")))
-                    {
-                        // If file found, delete it    
-                        File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "myfile"));
-                    }
 
                 }
                 return true;
