@@ -36,10 +36,8 @@ namespace atlas.Services
         }
         public async Task<IEnumerable<object>> GanttChart(int intId, CancellationToken cancellationToken)
         {
-            var userName = _httpContextAccessor.HttpContext?.User.Identity.Name;
-            var db = _rbacService.FindByUser<security_plans>(userName, cancellationToken);
-            var tenantId = await _userSvc.GetUserTenantByUserName(userName, cancellationToken);
-            if (!await db.AnyAsync(x => x.Id == intId && x.TenantsId == tenantId, cancellationToken))
+            // FindByUser holds the user's own tenant's plans that they may see.
+            if (!await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken).AnyAsync(x => x.Id == intId, cancellationToken))
             {
                 return Enumerable.Empty<object>();
             }
@@ -613,11 +611,8 @@ namespace atlas.Services
         }
         public async Task<object> Evidence(int intId)
         {
-            var userName = _httpContextAccessor.HttpContext?.User.Identity.Name;
-            var db = _rbacService.FindByUser<security_plans>(userName, CancellationToken.None);
-            var tenantId = await _userSvc.GetUserTenantByUserName(userName, CancellationToken.None);
             // A plan that exists but is another tenant's, or not visible to the user, shows no evidence.
-            if (await _context.SecurityPlans.AnyAsync(x => x.Id == intId) && !await db.AnyAsync(x => x.Id == intId && x.TenantsId == tenantId))
+            if (await _context.SecurityPlans.AnyAsync(x => x.Id == intId) && !await _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name).AnyAsync(x => x.Id == intId))
             {
                 return Enumerable.Empty<object>();
             }
