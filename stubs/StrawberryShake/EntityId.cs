@@ -1,6 +1,6 @@
 // Stand-in for StrawberryShake.EntityId (StrawberryShake isn't served here): the key of a normalized
 // entity in the client's entity store, its GraphQL type name and its id value, as the generated
-// AtlasQL client (001_atlas/src/AtlasQLNS) builds and compares it.
+// AtlasQL client (src/AtlasQLNS) builds and compares it.
 #nullable enable
 namespace StrawberryShake
 {
