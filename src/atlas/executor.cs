@@ -2185,15 +2185,11 @@ namespace atlas
 			int mask = 0xFFFFFF;
 			// Addition binds tighter than &, so the sum is wrapped to 24 bits. For example,
 			// modifier 0xFFFFF8 plus operand 0x10 gives 0x000008.
-			int ans = modifier + current_instruction.half_word[1].Integer & mask;
-			return ans;
+			return modifier + current_instruction.half_word[1].Integer & mask;
 		}
 		private int contents_of_singly_modified_address ()
 		{
-			int xx = singly_modified_address ();
-			HalfWord yy = BaseForm.store.getHalfWord ( xx );
-			int zz = yy.Integer;
-			return zz;
+			return BaseForm.store.getHalfWord ( singly_modified_address () ).Integer;
 		}
 		private int doubly_modified_address ()
 		{
@@ -2202,15 +2198,12 @@ namespace atlas
 			int mask = 0xFFFFFF;
 			// Ba, Bm and the operand are all added before the 24-bit mask is applied, with the
 			// same B122-as-zero rule for Bm.
-			int ans = bline[current_instruction.BaNumber] + modifier +
+			return bline[current_instruction.BaNumber] + modifier +
 				current_instruction.half_word[1].Integer & mask;
-			return ans;
 		}
 		private Word contents_of_doubly_modified_address ()
 		{
-			int xx = doubly_modified_address ();
-			Word ans = BaseForm.store.getWord ( xx );
-			return ans;
+			return BaseForm.store.getWord ( doubly_modified_address () );
 		}
 
 		/// <summary>
