@@ -585,11 +585,11 @@ namespace atlas
 								returnvalue.Expression = null;
 
 								// Now decode the address.
-								ABL_SourceToken zample2 = new ABL_SourceToken(expression, parameters, parentline);
-								int outvalue = zample2.decode_address();
+								ABL_SourceToken expressiontoken = new ABL_SourceToken(expression, parameters, parentline);
+								int outvalue = expressiontoken.decode_address();
 					
 								// What's the story?
-								if(zample2.novalueyet == false)
+								if(expressiontoken.novalueyet == false)
 								{
 									// You win!
 									novalueyet = false;
@@ -808,16 +808,16 @@ namespace atlas
 			{
 				startaddress = new HalfWord(this.decode_address());
 			}
-			catch(ABL_LabelException undefinedW2wsetlabel)
+			catch(ABL_LabelException undefinedlabel)
 			{
 				errorcount ++;
 				// Unqualified references carry -1; they are filled with the current routine and
 				// library so the message names a full reference.
-				if(undefinedW2wsetlabel.routinenumber < 0)
-					undefinedW2wsetlabel.routinenumber = parameters.CurrentRoutine.Id;
-				if(undefinedW2wsetlabel.librarynumber < 0)
-					undefinedW2wsetlabel.librarynumber = parameters.CurrentLibrary.Id;
-				messagealltogether.Append(undefinedW2wsetlabel.Message);
+				if(undefinedlabel.routinenumber < 0)
+					undefinedlabel.routinenumber = parameters.CurrentRoutine.Id;
+				if(undefinedlabel.librarynumber < 0)
+					undefinedlabel.librarynumber = parameters.CurrentLibrary.Id;
+				messagealltogether.Append(undefinedlabel.Message);
 			}
 
 			processindeterminates();
