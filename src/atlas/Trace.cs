@@ -156,11 +156,11 @@ namespace atlas
 				{
 					switch (ch)
 					{
-						case 2 :	xtrace(" tb "); return;
-						case 4 :	xtrace(" ch=SO "); return;
-						case 5 :	xtrace(" ch=SI "); return;
+						case AtlasChar.TAB :	xtrace(" tb "); return;
+						case AtlasChar.SHIFT_OUTER :	xtrace(" ch=SO "); return;
+						case AtlasChar.SHIFT_INNER :	xtrace(" ch=SI "); return;
 						case 63 :	xtrace(" ch=ER "); return;
-						case 64 :	xtrace(" ch=nl "); return;
+						case AtlasChar.NEWLINE :	xtrace(" ch=nl "); return;
 						case 3 :	break;
 					}
 
