@@ -17,8 +17,8 @@ namespace atlas {
 				half_word[1]=new HalfWord(0);
 			}
 			else {
-				half_word[0]=new HalfWord((int)(clear_new_blocks.Next(0xffffff)));
-				half_word[1]=new HalfWord((int)(clear_new_blocks.Next(0xffffff)));
+				half_word[0]=new HalfWord(clear_new_blocks.Next(0xffffff));
+				half_word[1]=new HalfWord(clear_new_blocks.Next(0xffffff));
 			}
 		}
 
