@@ -46,7 +46,6 @@ namespace Atlas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -69,7 +68,6 @@ namespace Atlas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -350,7 +348,6 @@ namespace Atlas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 // Every failure of the insert shows this duplicate-key message, whatever the
                 // actual cause.
                 Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", Constants.vbOKOnly, "Грешка при извршување!");
@@ -404,14 +401,12 @@ namespace Atlas
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
                             ProjectData.ClearProjectError();
                         }
                     }
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        var ex2 = ex;
                         // This message appears for any failure of the update or its parameters,
                         // not only for a key change.
                         Interaction.MsgBox("Шифрата не трпи промени! Ако имате грешка во шифрата, избришете го податокот и внесете го како нов.", MsgBoxStyle.Critical, "Zenvinor - Грешка при извршување!");
@@ -421,7 +416,6 @@ namespace Atlas
                 catch (Exception ex)
                 {
                     ProjectData.SetProjectError(ex);
-                    var ex3 = ex;
                     Interaction.MsgBox("Имате гршка при внесувањето! ", MsgBoxStyle.Critical, "Zenvinor - Грешка при извршување!");
                     ProjectData.ClearProjectError();
                 }
@@ -459,7 +453,6 @@ namespace Atlas
                         catch (Exception ex)
                         {
                             ProjectData.SetProjectError(ex);
-                            var ex1 = ex;
                             PrazniPolinja();
                             Interaction.MsgBox("Базата е празна!", MsgBoxStyle.OkOnly, "Грешка при извршување!");
                             ProjectData.ClearProjectError();
@@ -468,7 +461,6 @@ namespace Atlas
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        var ex2 = ex;
                         // Any failure of the delete shows the message about links to other tables.
                         Interaction.MsgBox("Податокот моментално е врзан со други табели и податоци! ", MsgBoxStyle.OkOnly, "Грешка при извршување!");
                         ProjectData.ClearProjectError();
@@ -507,7 +499,6 @@ namespace Atlas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex1 = ex;
                 ProjectData.ClearProjectError();
             }
         }
@@ -546,7 +537,6 @@ namespace Atlas
                     catch (Exception ex)
                     {
                         ProjectData.SetProjectError(ex);
-                        var ex1 = ex;
                         ProjectData.ClearProjectError();
                     }
                 }
@@ -556,7 +546,6 @@ namespace Atlas
             catch (Exception ex)
             {
                 ProjectData.SetProjectError(ex);
-                var ex2 = ex;
                 ProjectData.ClearProjectError();
             }
         }

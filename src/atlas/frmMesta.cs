@@ -929,7 +929,6 @@ namespace Atlas
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex0 = ex;
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1143,7 +1142,6 @@ namespace Atlas
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex0 = ex;
 				Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", MsgBoxStyle.OkOnly, "Грешка при извршување!");
 				ProjectData.ClearProjectError();
 			}
@@ -1178,14 +1176,12 @@ namespace Atlas
 						catch (Exception ex)
 						{
 							ProjectData.SetProjectError(ex);
-							Exception ex0 = ex;
 							ProjectData.ClearProjectError();
 						}
 					}
 					catch (Exception ex)
 					{
 						ProjectData.SetProjectError(ex);
-						Exception ex0 = ex;
 						Interaction.MsgBox("Шифрата не трпи промени! Ако имате грешка во шифрата, избришете го податокот и внесете го како нов.", MsgBoxStyle.Critical, "Нордекс - Грешка при извршување!");
 						ProjectData.ClearProjectError();
 					}
@@ -1193,7 +1189,6 @@ namespace Atlas
 				catch (Exception ex)
 				{
 					ProjectData.SetProjectError(ex);
-					Exception ex2 = ex;
 					Interaction.MsgBox("Имате гршка при внесувањето! ", MsgBoxStyle.Critical, "Нордекс - Грешка при извршување!");
 					ProjectData.ClearProjectError();
 				}
@@ -1226,7 +1221,6 @@ namespace Atlas
 						catch (Exception ex)
 						{
 							ProjectData.SetProjectError(ex);
-							Exception ex2 = ex;
 							PrazniPolinja();
 							Interaction.MsgBox("Базата е празна!", MsgBoxStyle.OkOnly, "Грешка при извршување!");
 							ProjectData.ClearProjectError();
@@ -1235,7 +1229,6 @@ namespace Atlas
 					catch (Exception ex)
 					{
 						ProjectData.SetProjectError(ex);
-						Exception ex3 = ex;
 						Interaction.MsgBox("Податокот моментално е врзан со други табели и податоци! ", MsgBoxStyle.OkOnly, "Грешка при извршување!");
 						ProjectData.ClearProjectError();
 					}
@@ -1277,7 +1270,6 @@ namespace Atlas
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex4 = ex;
 				ProjectData.ClearProjectError();
 			}
 		}
@@ -1311,10 +1303,9 @@ namespace Atlas
 				konekcija.Close();
 				
 			}
-			catch (Exception ex6)
+			catch (Exception ex)
 			{
-				ProjectData.SetProjectError(ex6);
-				Exception ex = ex6;
+				ProjectData.SetProjectError(ex);
 				ProjectData.ClearProjectError();
 			}
 		}

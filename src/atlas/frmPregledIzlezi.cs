@@ -508,7 +508,6 @@ namespace Atlas
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				ProjectData.ClearProjectError();
 			}
 			DataOd = txtDataOd.Value;
@@ -649,7 +648,6 @@ namespace Atlas
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
-				Exception ex2 = ex;
 				ProjectData.ClearProjectError();
 			}
 			myConn.Close();
@@ -872,7 +870,6 @@ namespace Atlas
 			catch (Exception e)
 			{
 				ProjectData.SetProjectError(e);
-				Exception ex = e;
 				ProjectData.ClearProjectError();
 			}
 		}
