@@ -193,18 +193,18 @@ public static partial class MftScanner
             }
             // Only the low 48 bits hold the record number; the top 16 bits of a file reference are
             // a sequence number.
-            long got2 = *(long*)buffer & 0xFFFFFFFFFFFFL;
+            long returnedRecord = *(long*)buffer & 0xFFFFFFFFFFFFL;
             // The answer is about the nearest record in use at or below the one asked for -
             // anything else is not usable.
-            if (got2 > record || got2 < 0)
+            if (returnedRecord > record || returnedRecord < 0)
             {
                 record--;
                 continue;
             }
-            Parse(table, got2, buffer + 12, recordSize, count, true);
+            Parse(table, returnedRecord, buffer + 12, recordSize, count, true);
             // The reply covers the nearest record in use, so the records between it and the one
             // asked for are skipped.
-            record = got2 - 1;
+            record = returnedRecord - 1;
         }
         progress.Fraction = 1;
     }

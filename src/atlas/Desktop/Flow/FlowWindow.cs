@@ -405,8 +405,8 @@ public sealed class FlowWindow : Window {
             // The reach set gathers the selected node and its direct neighbours. Those cards stay
             // opaque and every other card drops to 0.35.
             if (mine && id is not null) { reach.Add(edge.From); reach.Add(edge.To); }
-            var base_ = edge.Kind == FlowLink.Next ? 0.9 : 0.75;
-            line.Opacity = arrow.Opacity = id is null ? base_ : mine ? 1 : 0.12;
+            var baseOpacity = edge.Kind == FlowLink.Next ? 0.9 : 0.75;
+            line.Opacity = arrow.Opacity = id is null ? baseOpacity : mine ? 1 : 0.12;
             line.StrokeThickness = id is not null && mine ? 2.6 : edge.Kind == FlowLink.Next ? 1.4 : 1.8;
         }
         foreach (var (key, box) in _cards) {

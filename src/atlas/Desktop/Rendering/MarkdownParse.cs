@@ -40,7 +40,7 @@ public static partial class MarkdownParse
         // Fast path: text with no display-math opener is returned unchanged, line endings
         // included.
         if (!text.Contains("$$") && !text.Contains("\\[")) return text;
-        var out_ = new System.Text.StringBuilder(text.Length + 16);
+        var output = new System.Text.StringBuilder(text.Length + 16);
         string? fence = null;
         string? open = null;   // which closing we expect while absorbing a block
         foreach (var line in text.Replace("\r\n", "\n").Split('\n'))
@@ -52,9 +52,9 @@ public static partial class MarkdownParse
                 var m = FenceStart().Match(t);
                 // A fence closes only with a run at least as long made of the same character and
                 // nothing else; anything else inside stays verbatim.
-                if (m.Success) { var f = m.Value; if (fence is null) fence = f; else if (t.Length >= fence.Length && t.TrimEnd(fence[0]).Length == 0) fence = null; out_.Append(line).Append('\n'); continue; }
+                if (m.Success) { var f = m.Value; if (fence is null) fence = f; else if (t.Length >= fence.Length && t.TrimEnd(fence[0]).Length == 0) fence = null; output.Append(line).Append('\n'); continue; }
             }
-            if (fence is not null) { out_.Append(line).Append('\n'); continue; }
+            if (fence is not null) { output.Append(line).Append('\n'); continue; }
 
             string close;
             if (open is null && (t.StartsWith("$$") || t.StartsWith(@"\[")))
@@ -65,15 +65,15 @@ public static partial class MarkdownParse
                 // least the two-character closer.
                 if (inner.Length >= 2 && inner.EndsWith(close))
                 {
-                    out_.Append(lead).Append("$$\n").Append(lead).Append(inner[..^2]).Append('\n').Append(lead).Append("$$\n");
+                    output.Append(lead).Append("$$\n").Append(lead).Append(inner[..^2]).Append('\n').Append(lead).Append("$$\n");
                     continue;
                 }
                 // A closer in the middle of the line means inline content follows, so the line is
                 // passed through unchanged.
                 if (inner.Contains(close))
-                { out_.Append(line).Append('\n'); continue; }
-                out_.Append(lead).Append("$$\n");
-                if (inner.Trim().Length > 0) out_.Append(lead).Append(inner).Append('\n');
+                { output.Append(line).Append('\n'); continue; }
+                output.Append(lead).Append("$$\n");
+                if (inner.Trim().Length > 0) output.Append(lead).Append(inner).Append('\n');
                 open = close;
                 continue;
             }
@@ -82,14 +82,14 @@ public static partial class MarkdownParse
             if (open is not null && t.EndsWith(open))
             {
                 var inner = t[..^2];
-                if (inner.Trim().Length > 0) out_.Append(lead).Append(inner).Append('\n');
-                out_.Append(lead).Append("$$\n");
+                if (inner.Trim().Length > 0) output.Append(lead).Append(inner).Append('\n');
+                output.Append(lead).Append("$$\n");
                 open = null;
                 continue;
             }
-            out_.Append(line).Append('\n');
+            output.Append(line).Append('\n');
         }
-        return out_.ToString();
+        return output.ToString();
     }
 
     [GeneratedRegex(@"^(`{3,}|~{3,})")] private static partial Regex FenceStart();
