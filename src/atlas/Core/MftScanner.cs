@@ -185,7 +185,7 @@ public static partial class MftScanner
                 int err = Marshal.GetLastWin32Error();
                 // After many requests, failures among the first sixteen records are skipped
                 // instead of logging each one.
-                if (asked > 16 && record < 16) { record--; continue; }
+                if (asked > 16 && record < FirstUserRecord) { record--; continue; }
                 Log.Write($"Fast scan: record {record} could not be fetched (error {err}).");
                 if (asked <= 1) throw new NotSupportedException($"Windows would not hand over the drive's file records (error {err}).");
                 record--;
@@ -299,7 +299,7 @@ public static partial class MftScanner
         {
             byte* at = record + a;
             uint type = *(uint*)at, length = *(uint*)(at + 4);
-            if (type == 0xFFFFFFFF || length < 16 || a + length > recordSize) break;
+            if (type == EndMarker || length < 16 || a + length > recordSize) break;
             if (type == 32 && elsewhere != null) // $ATTRIBUTE_LIST
             {
                 // An attribute list kept outside the record is not followed.
@@ -374,13 +374,13 @@ public static partial class MftScanner
     {
         long n = t.Flags.Length;
         // The root must be present and be a directory.
-        if (n <= RootRecord || (t.Flags[RootRecord] & 2) == 0)
+        if (n <= RootRecord || (t.Flags[RootRecord] & IsDir) == 0)
             throw new NotSupportedException("The drive's root folder was not found in the file table.");
         var folder = new DirNode[n];
         for (long i = 0; i < n; i++)
             if ((t.Flags[i] & 3) == 3 && t.Name[i] != null)
                 folder[i] = new DirNode { Name = t.Name[i], OwnTime = t.Modified[i],
-                    Flags = (t.Flags[i] & 4) != 0 ? NodeFlags.Reparse : 0 };
+                    Flags = (t.Flags[i] & Surrogate) != 0 ? NodeFlags.Reparse : 0 };
         // Record 5 is the drive's root folder.
         DirNode root = folder[RootRecord] ?? throw new NotSupportedException("The drive's root folder was not found in the file table.");
         root.Name = scan.RootPath;
