@@ -18,15 +18,15 @@ public sealed class Db : IDisposable
     /// <summary>A folder is left out of the specific list when one folder inside it holds this share of its change.</summary>
     private const double NearlyAll = 0.9;
 
-    private readonly SqliteConnection _c;
+    private readonly SqliteConnection _connection;
     private readonly object _gate = new();
 
     public Db(string file)
     {
         var dir = Path.GetDirectoryName(Path.GetFullPath(file));
         if (dir != null) Directory.CreateDirectory(dir);
-        _c = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file }.ToString());
-        _c.Open();
+        _connection = new SqliteConnection(new SqliteConnectionStringBuilder { DataSource = file }.ToString());
+        _connection.Open();
         Exec("""
             CREATE TABLE IF NOT EXISTS scans (id INTEGER PRIMARY KEY, root TEXT NOT NULL, ts INTEGER NOT NULL,
                 method TEXT NOT NULL, volume TEXT NOT NULL, alloc INTEGER NOT NULL, size INTEGER NOT NULL,
@@ -48,11 +48,11 @@ public sealed class Db : IDisposable
         return f.Exists ? f.Length : 0;
     }
 
-    public void Dispose() => _c.Dispose();
+    public void Dispose() => _connection.Dispose();
 
     private SqliteCommand Cmd(string sql, params (string Name, object? Value)[] args)
     {
-        var cmd = _c.CreateCommand();
+        var cmd = _connection.CreateCommand();
         cmd.CommandText = sql;
         foreach (var (name, value) in args) cmd.Parameters.AddWithValue(name, value ?? DBNull.Value);
         return cmd;
@@ -70,7 +70,7 @@ public sealed class Db : IDisposable
     {
         lock (_gate)
         {
-            using var tx = _c.BeginTransaction();
+            using var tx = _connection.BeginTransaction();
             long id;
             using (var cmd = Cmd("INSERT INTO scans (root, ts, method, volume, alloc, size, files, dirs, seconds) " +
                                  "VALUES ($root, $ts, $method, $volume, $alloc, $size, $files, $dirs, $seconds); SELECT last_insert_rowid();",
