@@ -27,7 +27,7 @@ public partial class AssessmentService : IAssessmentService
             // Overdue: planned finish on or before today and status neither Complete nor
             // Cancelled. These rows are disjoint from the second query, so no assessment is
             // counted twice.
-            var result = await _dataRepository.Read<assessments>(null, cancellationToken)
+            var overdueCounts = await _dataRepository.Read<assessments>(null, cancellationToken)
                 .Where(x => x.PlannedFinish.Value.Year == year
                 && x.Status != AssessmentStatus.Complete
                 && x.Status != AssessmentStatus.Cancelled
@@ -40,7 +40,7 @@ public partial class AssessmentService : IAssessmentService
             // Everything not overdue: future planned finish, or already Complete or Cancelled
             // regardless of date. An open assessment whose date has passed lands only in the
             // overdue count.
-            var result2 = await _dataRepository.Read<assessments>(null, cancellationToken)
+            var statusCounts = await _dataRepository.Read<assessments>(null, cancellationToken)
                 .Where(x => x.PlannedFinish.Value.Year == year
                 && x.PlannedFinish != null
                 && (x.PlannedFinish > DateTime.Today
@@ -64,20 +64,20 @@ public partial class AssessmentService : IAssessmentService
                 var countCancelled = 0;
                 var countOverdue = 0;
 
-                var resItem = result2.Find(x => x.dt == key && x.status == AssessmentStatus.InProgress);
-                if (resItem != null) countInProgress = resItem.count;
+                var inProgressItem = statusCounts.Find(x => x.dt == key && x.status == AssessmentStatus.InProgress);
+                if (inProgressItem != null) countInProgress = inProgressItem.count;
 
-                var res3Item = result2.Find(x => x.dt == key && x.status == AssessmentStatus.Complete);
-                if (res3Item != null) countComplete = res3Item.count;
+                var completeItem = statusCounts.Find(x => x.dt == key && x.status == AssessmentStatus.Complete);
+                if (completeItem != null) countComplete = completeItem.count;
 
-                var res4Item = result2.Find(x => x.dt == key && x.status == AssessmentStatus.Cancelled);
-                if (res4Item != null) countCancelled = res4Item.count;
+                var cancelledItem = statusCounts.Find(x => x.dt == key && x.status == AssessmentStatus.Cancelled);
+                if (cancelledItem != null) countCancelled = cancelledItem.count;
 
-                var res5Item = result2.Find(x => x.dt == key && x.status == AssessmentStatus.Scheduled);
-                if (res5Item != null) countScheduled = res5Item.count;
+                var scheduledItem = statusCounts.Find(x => x.dt == key && x.status == AssessmentStatus.Scheduled);
+                if (scheduledItem != null) countScheduled = scheduledItem.count;
 
-                var res2Item = result.Find(x => x.dt == key);
-                if (res2Item != null) countOverdue = res2Item.count;
+                var overdueItem = overdueCounts.Find(x => x.dt == key);
+                if (overdueItem != null) countOverdue = overdueItem.count;
 
                 response.Add(new { date = key, countComplete, countInProgress, countCancelled, countScheduled, countOverdue });
             }
