@@ -217,12 +217,12 @@ public partial class ExportBuilderService : IExportBuilderService
                                 }
                                 
                                 // Update positions of all following tags in this paragraph
-                                var tag1 = -tagValue.Length;
+                                var positionShift = -tagValue.Length;
                                 // The shift is the change in length. For example, removing a
                                 // 10-character tag and inserting a 7-character name gives -3.
                                 // Images add no characters, so they shift by minus the tag length.
                                 if (mapping.DataType?.ToLowerInvariant() == "filename")
-                                    tag1 += fileInfo.TrustedDisplayName?.Length ?? 0;
+                                    positionShift += fileInfo.TrustedDisplayName?.Length ?? 0;
                                 foreach (var locs in documentTags.Keys.Select(key => documentTags[key]))
                                 {
                                     // Only locations after the replaced spot in the same paragraph
@@ -230,7 +230,7 @@ public partial class ExportBuilderService : IExportBuilderService
                                     // into the same paragraph text.
                                     foreach (var loc in locs.Where(loc => loc.Paragraph == paragraph && loc.Position > position))
                                     {
-                                        loc.Position += tag1;
+                                        loc.Position += positionShift;
                                     }
                                 }
                             }
