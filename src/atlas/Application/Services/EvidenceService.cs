@@ -160,7 +160,7 @@ public sealed class EvidenceService : IEvidenceService
             .OrderBy(x => x.DueDate)
             .ToListAsync();
 
-        var data2 = await baseItems
+        var dueData = await baseItems
             .AsNoTracking()
             .Where(x => x.TenantsId == tenantId &&
                         x.DueDate <= futureDate)
@@ -182,7 +182,7 @@ public sealed class EvidenceService : IEvidenceService
         return new
         {
             newResults = data,
-            dueResults = data2
+            dueResults = dueData
         };
     }
 

@@ -1111,11 +1111,11 @@ namespace Atlas.Application.Services
 
                     // set runs of test actions, objectives and assessment findings
                     int ctrlObjCount = ctrlObjs.Count;
-                    int testListCOunt = testList.Count;
+                    int testListCount = testList.Count;
                     // Each row pairs the i-th objective with the i-th test plan and the i-th
                     // assessment result. The longer of the objective and test-plan lists sets the
                     // row count; extra assessment results are not shown.
-                    int maxCount = new int[] { ctrlObjCount, testListCOunt }.Max();
+                    int maxCount = new int[] { ctrlObjCount, testListCount }.Max();
 
                     if (templateDoc.Sections[0].Tables[0] is WTable table)
                     {
@@ -1150,7 +1150,7 @@ namespace Atlas.Application.Services
                             }
 
                             var testPlanCellText = string.Empty;
-                            if (i < testListCOunt && testList[i] != null)
+                            if (i < testListCount && testList[i] != null)
                             {
                                 testPlanCellText = (!string.IsNullOrEmpty(testList[i].Test)) ? testList[i].Test : string.Empty;
                             }
@@ -1183,7 +1183,7 @@ namespace Atlas.Application.Services
                         }
 
                         // merge cells in col 1 
-                        if (ctrlObjCount < testListCOunt)
+                        if (ctrlObjCount < testListCount)
                         {
                             for (int i = ctrlObjCount; i < maxCount; i++)
                             {
@@ -1191,9 +1191,9 @@ namespace Atlas.Application.Services
                             }
                         }
                         // merge cells in col 2
-                        else if (testListCOunt < ctrlObjCount)
+                        else if (testListCount < ctrlObjCount)
                         {
-                            for (int i = testListCOunt; i < maxCount; i++)
+                            for (int i = testListCount; i < maxCount; i++)
                             {
                                 table[i + tabRowIndex, 1].CellFormat.VerticalMerge = CellMerge.Continue;
                             }
