@@ -16,7 +16,7 @@ public partial class AssessmentService : IAssessmentService
     /// Returns one page of the current user's scheduled or in-progress assessments due within
     /// intDays, soonest first, with the unpaged total. intPage is 1-based.
     /// </summary>
-    public async Task<ListView<object>> GetIncompleteGameAssessments(int intPageSize, int intPage, int intDays)
+    public async Task<ListView<object>> GetMyIncompleteAssessments(int intPageSize, int intPage, int intDays)
     {
         // Cutoff is midnight today plus intDays, so with intDays 7 an item due at 09:00 on day 7
         // is excluded. Overdue items always pass.

@@ -18,7 +18,7 @@ namespace Atlas.Application.Services
         /// countTotal } with dt formatted as "MMM yyyy" (e.g. "Mar 2024"); months without finished
         /// assessments get zeros.
         /// </summary>
-        public async Task<object> AssessmentGetChart2(int year, CancellationToken cancellationToken)
+        public async Task<object> AssessmentOnTimeAndLateChart(int year, CancellationToken cancellationToken)
         {
             // On-time set: finished on or before the planned date, comparing dates only, so
             // finishing later on the planned day still counts here.
