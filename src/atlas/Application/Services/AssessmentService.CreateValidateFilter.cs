@@ -464,7 +464,6 @@ public partial class AssessmentService : IAssessmentService
         {
             return null;
         }
-        var retVal = _mapper.Map<AssessmentViewModel>(ast);
-        return retVal;
+        return _mapper.Map<AssessmentViewModel>(ast);
     }
 }

@@ -41,8 +41,7 @@ namespace Atlas.Application.Services
             {
                 return null;
             }
-            var results = _mapper.Map<List<AssessmentViewModel>>(assessment);
-            return results;
+            return _mapper.Map<List<AssessmentViewModel>>(assessment);
         }
 
         /// <summary>
@@ -68,8 +67,7 @@ namespace Atlas.Application.Services
             {
                 return new List<AssessmentViewModel>();
             }
-            var results = _mapper.Map<List<AssessmentViewModel>>(assessment);
-            return results;
+            return _mapper.Map<List<AssessmentViewModel>>(assessment);
         }
 
         public async Task<AssessmentViewModel> Find(int intId, CancellationToken cancellationToken = default)

@@ -177,8 +177,7 @@ namespace Atlas.Application.Services
             if (userId != "undefined") c = c.Where(x => x.LeadAssessorId == userId);
 
             var assessments = await c.OrderBy(s => s.PlannedFinish).ToListAsync(cancellationToken:cancellationToken);
-            var model = _mapper.Map<List<AssessmentViewModel>>(assessments);
-            return model;
+            return _mapper.Map<List<AssessmentViewModel>>(assessments);
         }
 
         /// <summary>
@@ -251,8 +250,7 @@ namespace Atlas.Application.Services
                                     .Where(t => (t.PlannedFinish >= dtStart && t.PlannedFinish <= dtEnd) || (t.ActualFinish >= dtStart && t.ActualFinish <= dtEnd))
                                     .OrderBy(t => t.PlannedFinish)
                                     .ToListAsync(cancellationToken:cancellationToken);
-            var model = _mapper.Map<List<AssessmentViewModel>>(assessments);
-            return model;
+            return _mapper.Map<List<AssessmentViewModel>>(assessments);
         }
         public async Task<object> GetByDateRangeOpen(string strUserName, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken = default)
         {
@@ -262,8 +260,7 @@ namespace Atlas.Application.Services
                                     .Where(t => t.Status != "Complete" && t.PlannedFinish >= dtStart && t.PlannedFinish <= dtEnd)
                                     .OrderBy(t => t.PlannedFinish)
                                     .ToListAsync(cancellationToken:cancellationToken);
-            var model = _mapper.Map<List<AssessmentViewModel>>(assessments);
-            return model;
+            return _mapper.Map<List<AssessmentViewModel>>(assessments);
         }
         public async Task<object> GetByDateRangeClosed(string strUserName, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken = default)
         {
@@ -272,8 +269,7 @@ namespace Atlas.Application.Services
                                     .Where(t => t.ActualFinish >= dtStart && t.ActualFinish <= dtEnd)
                                     .OrderBy(t => t.ActualFinish)
                                     .ToListAsync(cancellationToken:cancellationToken);
-            var model = _mapper.Map<List<AssessmentViewModel>>(assessments);
-            return model;
+            return _mapper.Map<List<AssessmentViewModel>>(assessments);
         }
         public async Task<object> GetByDateRangeAndDateField(string strUserName, string dateField, DateTime dtStart, DateTime dtEnd, CancellationToken cancellationToken = default)
         {

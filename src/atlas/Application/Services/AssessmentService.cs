@@ -73,8 +73,7 @@ public partial class AssessmentService : IAssessmentService
         // Returns null, not an empty list, when nothing matches.
         if (lst.Count > 0)
         {
-            var mapped = _mapper.Map<List<AssessmentViewModel>>(lst);
-            return mapped;
+            return _mapper.Map<List<AssessmentViewModel>>(lst);
         }
         else
         {
@@ -101,8 +100,7 @@ public partial class AssessmentService : IAssessmentService
         // GetAllByGrandParent and GetAllByMaster.
         if (data.Count > 0)
         {
-            var mapped = _mapper.Map<List<AssessmentViewModel>>(data);
-            return mapped;
+            return _mapper.Map<List<AssessmentViewModel>>(data);
         }
         else
             return new List<AssessmentViewModel>();
@@ -173,8 +171,7 @@ public partial class AssessmentService : IAssessmentService
 
         if (data != null)
         {
-            var mapped = _mapper.Map<AssessmentViewModel>(data);
-            return mapped;
+            return _mapper.Map<AssessmentViewModel>(data);
         }
         else
             return null;
@@ -221,8 +218,7 @@ public partial class AssessmentService : IAssessmentService
 
         if (data.Count > 0)
         {
-            var mapped = _mapper.Map<List<AssessmentViewModel>>(data);
-            return mapped;
+            return _mapper.Map<List<AssessmentViewModel>>(data);
         }
         else
             return null;
@@ -244,8 +240,7 @@ public partial class AssessmentService : IAssessmentService
 
         if (data.Count > 0)
         {
-            var mapped = _mapper.Map<List<AssessmentViewModel>>(data);
-            return mapped;
+            return _mapper.Map<List<AssessmentViewModel>>(data);
         }
         else
             return null;

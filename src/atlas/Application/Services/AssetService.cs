@@ -233,8 +233,7 @@ namespace Atlas.Application.Services
 
         public async Task<int> GetCount(CancellationToken cancellationToken)
         {
-            int count = await _dataRepository.CountAsync<Atlas.Models.assets>(cancellationToken);
-            return count;
+            return await _dataRepository.CountAsync<Atlas.Models.assets>(cancellationToken);
         }
 
         public IQueryable<Atlas.Models.assets> GetAssetsByCustomField(string fieldName, string fieldValue)
@@ -528,8 +527,7 @@ namespace Atlas.Application.Services
                 .Union(AssetsMappintToComponentMappingParent);
 
 
-            var result = await query.ToListAsync();
-            return result;
+            return await query.ToListAsync();
         }        
         public IQueryable<Atlas.Models.assets> GetAllAssetsBySecurityPlanQuery(int securityPlanId)
         {
@@ -545,8 +543,7 @@ namespace Atlas.Application.Services
         public async Task<List<Atlas.Models.assets>> GetAssetsBySSP(int securityPlanId, CancellationToken cancellationToken = default)
         {
             var query = GetAllAssetsBySecurityPlanQuery(securityPlanId);
-            var result = await query.ToListAsync(cancellationToken);
-            return result;
+            return await query.ToListAsync(cancellationToken);
         }
 
 

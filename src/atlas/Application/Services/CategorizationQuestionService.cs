@@ -74,8 +74,7 @@ namespace Atlas.Application.Services
             // database comparison.
             var query = InternalDataRepository.GetAllRecords<CategorizationQuestions>(_dataRepository.GetDbContext(), _requestContext, true);
             query = query.Where(x => x.Question == questionName);
-            var results =  await query.AnyAsync(cancellationToken);
-            return results;
+            return await query.AnyAsync(cancellationToken);
         }
 
         /// <summary>

@@ -229,8 +229,7 @@ namespace Atlas.Application.Services
             // context. Case sensitivity depends on the database collation, while Update's change
             // check ignores case.
             query = query.Where(x => x.Name == categorizationName);
-            var results = await query.AnyAsync(cancellationToken);
-            return results;
+            return await query.AnyAsync(cancellationToken);
         }
         /// <summary>
         /// Check if the named Categorization name is in use already
@@ -246,8 +245,7 @@ namespace Atlas.Application.Services
             query = query.Where(x => x.Name == categorizationName);
             if (id != null)
                 query = query.Where(x => x.Id != id);
-            var results = await query.AnyAsync(cancellationToken);
-            return results;
+            return await query.AnyAsync(cancellationToken);
         }
 
         /// <summary>

@@ -60,8 +60,7 @@ public class ClassificationTypeService : IClassificationTypeService
         // Creation is a full sync: existing records that are absent from newRecords are deleted.
         // The result is every record from Read after the sync, not just the created ones.
         await BatchUpdate(newRecords);
-        var results = await _dataRepository.Read<ClassificationTypes>().ToListAsync();
-        return results;
+        return await _dataRepository.Read<ClassificationTypes>().ToListAsync();
     }
 
     public IQueryable<ClassificationTypes>? GetForUser()
@@ -84,8 +83,7 @@ public class ClassificationTypeService : IClassificationTypeService
             {
                 return false;
             }
-            var ok = await _dataRepository.Delete<ClassificationTypes>(existingClassificationType);
-            return ok;
+            return await _dataRepository.Delete<ClassificationTypes>(existingClassificationType);
         }
         catch (Exception ex)
         {

@@ -89,8 +89,7 @@ public class ComplianceRollupService : IComplianceRollupService
     await _historyService.CreateAuditLog(newComplianceRollup, IHistoryService.HistoryEventType.Create, cancellationToken);
     // Reloads the rollup through the projection so the caller gets the saved state, including the
     // attached entries.
-    var result = await GetComplianceRollup(newComplianceRollup.Id, cancellationToken);
-    return result;
+    return await GetComplianceRollup(newComplianceRollup.Id, cancellationToken);
   }
 
   public async Task<ComplianceRollupModel?> GetComplianceRollup(int id, CancellationToken cancellationToken = default)

@@ -106,8 +106,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
         await _dataRepository.AddOrUpdate(newComplianceSettings, cancellationToken);
         await _historyService.CreateAuditLog(newComplianceSettings, IHistoryService.HistoryEventType.Create, cancellationToken);
 
-        var test = await GetComplianceSetting(newComplianceSettings.Id, cancellationToken);
-        return test;
+        return await GetComplianceSetting(newComplianceSettings.Id, cancellationToken);
     }
 
     /// <summary>
@@ -391,8 +390,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
             
             await _historyService.CreateAuditLog(existingComplianceSettings, IHistoryService.HistoryEventType.Update, cancellationToken);
 
-            var result = await GetComplianceSetting(existingComplianceSettings.Id, cancellationToken);
-            return result;
+            return await GetComplianceSetting(existingComplianceSettings.Id, cancellationToken);
         }
         catch (Exception ex)
         {

@@ -32,8 +32,7 @@ namespace Atlas.Application.Services
         #region Read Operations
         public async Task<IEnumerable<ConmonDeliverables>> GetAllByParent(int parentId, string moduleName)
         {
-            var items = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentId == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).ToListAsync();
-            return items;
+            return await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.TenantsId == _requestContext.TenantId && x.ParentId == parentId && x.ParentModule == moduleName).OrderBy(x => x.Id).ToListAsync();
         }
 
         public async Task<IEnumerable<object>> GetAllByParentWithFileDetails(int parentId, string moduleName)
@@ -64,8 +63,7 @@ namespace Atlas.Application.Services
 
         async public Task<ConmonDeliverables?> Find(int cmId)
         {
-            var item = await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.Id == cmId && x.TenantsId == _requestContext.TenantId).OrderBy(x => x.Id).FirstOrDefaultAsync();
-            return item;
+            return await _atlasDbContext.ConmonDeliverables.AsNoTracking().Include(x => x.CreatedBy).Where(x => x.Id == cmId && x.TenantsId == _requestContext.TenantId).OrderBy(x => x.Id).FirstOrDefaultAsync();
         }
         #endregion
 

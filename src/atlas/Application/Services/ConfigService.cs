@@ -300,8 +300,7 @@ namespace Atlas.Application.Services
             {
                 return null;
             }
-            var array = await tenantColorThemes.AsNoTracking().ToListAsync(cancellationToken);
-            return array;
+            return await tenantColorThemes.AsNoTracking().ToListAsync(cancellationToken);
         }
 
         /// <summary>

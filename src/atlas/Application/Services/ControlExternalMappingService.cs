@@ -78,8 +78,7 @@ public partial class ControlExternalMappingService : IControlExternalMappingServ
     {
         ArgumentNullException.ThrowIfNull(controlMappingToCreate, nameof(controlMappingToCreate));
         var newControlMapping = CreateControlMappingFrom(controlMappingToCreate);
-        var result = await _dataRepository.AddOrUpdate(newControlMapping);
-        return result;
+        return await _dataRepository.AddOrUpdate(newControlMapping);
     }
 
     /// <summary>

@@ -47,8 +47,7 @@ namespace Atlas.Application.Services
         public async Task<string> Send(Email email, string strUser, CancellationToken cancellationToken = default)
         {
             var emailCreateModel = _mapper.Map<EmailCreateModel>(email);
-            var results = await Send(emailCreateModel, strUser, cancellationToken);
-            return results;
+            return await Send(emailCreateModel, strUser, cancellationToken);
         }
 
         public async Task<string> Send(EmailCreateModel email, string strUser, CancellationToken cancellationToken = default)

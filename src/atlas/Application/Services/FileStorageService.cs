@@ -137,8 +137,7 @@ namespace Atlas.Application.Services
                 }
             }
 
-            var result = _mapper.Map<FileResponseModel>(retval);
-            return result;
+            return _mapper.Map<FileResponseModel>(retval);
         }
 
         public async Task<Files> Update(FileUpdateModel file)
@@ -400,8 +399,7 @@ namespace Atlas.Application.Services
                              .OrderBy(s => s.DateCreated)
                              .ToListAsync();
 
-            var retval = _mapper.Map<List<FileResponseModel>>(allQuery);
-            return retval;
+            return _mapper.Map<List<FileResponseModel>>(allQuery);
         }
 
         public string RemoveIllegalCharacters(string fileName,

@@ -35,8 +35,7 @@ public class ImplementationObjectiveService(
 
     public async Task<List<ImplementationObjectives>> GetImplementationObjectives(int ControlImplementationId, CancellationToken cancellationToken = default)
     {
-        var results = await _dataRepository.Read<ImplementationObjectives>(null, cancellationToken).AsNoTracking().Where(x => x.ImplementationId == ControlImplementationId).ToListAsync(cancellationToken);
-        return results;
+        return await _dataRepository.Read<ImplementationObjectives>(null, cancellationToken).AsNoTracking().Where(x => x.ImplementationId == ControlImplementationId).ToListAsync(cancellationToken);
     }
 
     protected async Task<bool> DeleteRecords(OneOf.OneOf<ImplementationObjectives, List<ImplementationObjectives>> recordsToDelete, CancellationToken cancellationToken = default)
@@ -69,8 +68,7 @@ public class ImplementationObjectiveService(
             return false;
         }
 
-        var result = await DeleteRecords(records, cancellationToken);
-        return result;
+        return await DeleteRecords(records, cancellationToken);
     }
 
     public async Task<bool> Delete(int recordId, CancellationToken cancellationToken = default)
@@ -85,7 +83,6 @@ public class ImplementationObjectiveService(
             throw new DbUpdateException("Record not found in database");
         }
 
-        var result = await DeleteRecords(record, cancellationToken);
-        return result;
+        return await DeleteRecords(record, cancellationToken);
     }
 }

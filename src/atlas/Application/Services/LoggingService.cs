@@ -102,8 +102,7 @@ public class LoggingService : ILoggingService
                             MONTH(TimeStamp)
               ";
 
-        var res = await _atlasDataRepository.GetDbContext().Database.SqlQueryRaw<ErrorLogsByMonthResponseModel>(sql).ToListAsync();
-        return res;
+        return await _atlasDataRepository.GetDbContext().Database.SqlQueryRaw<ErrorLogsByMonthResponseModel>(sql).ToListAsync();
     }
 
     public async Task<List<SqlStats>> GetSqlStorageStats()

@@ -247,8 +247,7 @@ namespace Atlas.Application.Services
 
         public IQueryable<MasterAssessments> GetMasterAssessmentQuery(int id, CancellationToken cancellationToken)
         {
-            var q = _dataRepository.Read<MasterAssessments>().Where(x => x.Id == id);
-            return q;
+            return _dataRepository.Read<MasterAssessments>().Where(x => x.Id == id);
         }
 
         public IQueryable<Conditions> GetMasterAssessmentConditionsQuery(int id, CancellationToken cancellationToken)

@@ -178,8 +178,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
             return false;
         }
 
-        var results = await ApplySelectionToEntityList(query, selectedFields, config.ModuleName, formBuilderFields);
-        return results;
+        return await ApplySelectionToEntityList(query, selectedFields, config.ModuleName, formBuilderFields);
     }
 
     private async Task<bool> EvaluateRequiredAttachmentActivity(WayfinderSmartActivityConfig config)
@@ -348,8 +347,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
         var dbQuery = _dataRepository.Read<WayfinderHeaderInstance>();
         // This is read through the repository without AsNoTracking, and the same instance is
         // passed to AddOrUpdate afterwards.
-        var result = await dbQuery.Where(x => x.ParentHeaderId == id).FirstOrDefaultAsync();
-        return result;
+        return await dbQuery.Where(x => x.ParentHeaderId == id).FirstOrDefaultAsync();
     }
 
     public async Task<IQueryable> BuildSmartActivityQuery(WayfinderSmartActivityConfig config)

@@ -88,8 +88,7 @@ public class WayfinderTemplateService : IWayfinderTemplateService
 
         // Reread after saving so the response comes through the same mapping as a normal lookup;
         // this relies on AddOrUpdate having assigned the new Id.
-        var result = await GetWayfinderTemplateById(newModel.Id);
-        return result;
+        return await GetWayfinderTemplateById(newModel.Id);
     }
 
     /// <summary>
@@ -144,8 +143,7 @@ public class WayfinderTemplateService : IWayfinderTemplateService
         existingWayfinderTemplate.Stages = JsonConvert.SerializeObject(CreateStages(templateToUpdate.Stages));
         await _dataRepository.AddOrUpdate(existingWayfinderTemplate);
 
-        var result = await GetWayfinderTemplateById(existingWayfinderTemplate.Id);
-        return result;
+        return await GetWayfinderTemplateById(existingWayfinderTemplate.Id);
     }
 
     /// <summary>
