@@ -214,8 +214,8 @@ namespace Atlas.Application.Services
                         // are used.
                         if (controlImp.Control.ControlId.Contains('.'))
                         {
-                            var tempArr = controlImp.Control.ControlId.Split('.');
-                            controlImpId = tempArr[0] + " (" + tempArr[1] + ")";
+                            var controlIdParts = controlImp.Control.ControlId.Split('.');
+                            controlImpId = controlIdParts[0] + " (" + controlIdParts[1] + ")";
                         }
                         else
                         {

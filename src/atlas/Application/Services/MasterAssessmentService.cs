@@ -194,9 +194,9 @@ namespace Atlas.Application.Services
         public async Task<ValueTuple<bool, int?>> Delete(ClaimsPrincipal user, int id, CancellationToken cancellationToken)
         {
             var userName = user.Identity?.Name;
-            var tempUser = user.Identity;
+            var userIdentity = user.Identity;
             var strUser = await _userService.GetUserIdByUserName(userName, cancellationToken);
-            var bAdmin = _userService.IsUserInRole(tempUser, "Administrator");
+            var bAdmin = _userService.IsUserInRole(userIdentity, "Administrator");
 
             var db = await GetMasterAssessmentsForUser(userName, cancellationToken);
 
