@@ -460,7 +460,7 @@ public class WayfinderSmartActivityService : IWayfinderSmartActivityService
         { "int64", value => (long)value != 0 },
         { "long", value => (long)value != 0 },
         { "decimal", value => Math.Abs((decimal)value) > 0.0000000001m },
-        { "double", value => Math.Abs((double)value) > 1e-10 },
+        { "double", value => Math.Abs((double)value) > Epsilon },
         { "float", value => Math.Abs((float)value) > 1e-10f },
         { "single", value => Math.Abs((float)value) > 1e-10f },
         { "boolean", value => (bool)value },
