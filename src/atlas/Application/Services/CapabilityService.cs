@@ -283,7 +283,7 @@ namespace Atlas.Application.Services
             recordFromDb = await GetById(updateRecord.Id, cancellationToken);
             var timeTravelService = new TimeTravelService(_atlasDbContext, null); // Pass the db context to your service
             await timeTravelService.CreateLinkAsync(userId, recordFromDb.Id, "capabilities",
-                JsonConvert.SerializeObject(recordFromDb),(int)recordFromDb.TenantsId, cancellationToken);
+                JsonConvert.SerializeObject(recordFromDb),recordFromDb.TenantsId, cancellationToken);
             return recordFromDb;
         }
 

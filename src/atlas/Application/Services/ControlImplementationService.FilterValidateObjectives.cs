@@ -465,7 +465,7 @@ public sealed partial class ControlImplementationService : IControlImplementatio
             .Where(io => objectiveIds.Contains((int)io.ObjectiveId))
             .ToListAsync();
 
-        var implementationIds = implementationObjectives.Select(io => (int)io.ImplementationId).Distinct().ToList();
+        var implementationIds = implementationObjectives.Select(io => io.ImplementationId).Distinct().ToList();
 
         // Every implementation of this security plan is loaded, whether or not it already holds
         // objective records.

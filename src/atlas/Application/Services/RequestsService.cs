@@ -278,7 +278,7 @@ public class RequestsService : IRequestsService {
     await _historyService.CreateAuditLog("requests", recordFromDb.Id, "Update", cancellationToken);
     recordFromDb = await GetById(updateRecord.Id, cancellationToken);
     var timeTravelService = new TimeTravelService(_atlasDbContext);
-    await timeTravelService.CreateLinkAsync(userId, recordFromDb.Id, "requests", JsonConvert.SerializeObject(recordFromDb), (int)recordFromDb.TenantsId, cancellationToken);
+    await timeTravelService.CreateLinkAsync(userId, recordFromDb.Id, "requests", JsonConvert.SerializeObject(recordFromDb), recordFromDb.TenantsId, cancellationToken);
 
     return recordFromDb;
   }
