@@ -463,9 +463,9 @@ namespace Atlas.Application.Services
                     replaceDoc.Close();
                     replaceDoc = new WordDocument(new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read), FormatType.Docx);
 
-                    using (FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
+                    using (FileStream fileStreamMerge = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
                     {
-                        WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
+                        WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
 
                         document.Replace(family, wordDocument, false, false);
                     }
@@ -482,9 +482,9 @@ namespace Atlas.Application.Services
                 }
                 replaceDoc.Close();
 
-                using (FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
+                using (FileStream fileStreamMerge = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read))
                 {
-                    WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
+                    WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
 
                     string replace = "{{" + currentFamily + "}}";
                     document.Replace(replace, wordDocument, false, false);
@@ -933,8 +933,8 @@ namespace Atlas.Application.Services
             string currentStr = string.Empty;
 
             // get the new document as a word document
-            FileStream sectionSeven = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Section-1-8-Template.docx", FileMode.Open, FileAccess.Read);
-            WordDocument templateDoc = new WordDocument(sectionSeven, FormatType.Automatic);
+            FileStream templateStream = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Section-1-8-Template.docx", FileMode.Open, FileAccess.Read);
+            WordDocument templateDoc = new WordDocument(templateStream, FormatType.Automatic);
             TimeSpan timeout = TimeSpan.FromSeconds(5);
             if (templateDoc.Sections[0].Tables[0] is WTable table)
             {
@@ -1052,8 +1052,8 @@ namespace Atlas.Application.Services
                         template = "Resources/GeneralTemplates/RenlaRen-Exports-Section-7-Template.docx";
                     }
 
-                    FileStream fileStream1 = new FileStream(template, FileMode.Open, FileAccess.Read);
-                    WordDocument templateDoc = new WordDocument(fileStream1, FormatType.Automatic);
+                    FileStream templateStream = new FileStream(template, FileMode.Open, FileAccess.Read);
+                    WordDocument templateDoc = new WordDocument(templateStream, FormatType.Automatic);
 
                     TimeSpan timeout = TimeSpan.FromSeconds(5);
                     templateDoc.Replace(new Regex("{{RequirementDescription}}", RegexOptions.IgnoreCase, timeout), imp.Control.Family);
@@ -1243,8 +1243,8 @@ namespace Atlas.Application.Services
                 replaceDoc.Save(tempStream, FormatType.Docx);
             }
 
-            FileStream fileStreamMegre = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read);
-            WordDocument wordDocument = new WordDocument(fileStreamMegre, FormatType.Automatic);
+            FileStream fileStreamMerge = new FileStream(SummaryMergeDocx, FileMode.Open, FileAccess.Read);
+            WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
             mainDoc.Replace(repStr, wordDocument, false, false);
             replaceDoc.Close();
             File.Delete(SummaryMergeDocx);
@@ -1294,8 +1294,8 @@ namespace Atlas.Application.Services
             }
             // The placeholder is reused both as HTML and as a regex. The checkbox is kept because
             // the regex removes only the placeholder text.
-            FileStream filePath = new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read);
-            WordDocument tempDoc = new WordDocument(filePath, FormatType.Automatic);
+            FileStream blankAppendixA = new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read);
+            WordDocument tempDoc = new WordDocument(blankAppendixA, FormatType.Automatic);
             IWSection section1 = tempDoc.AddSection();
             IWParagraph paragraph = section1.AddParagraph();
             var doc = new HtmlDocument();
@@ -1317,8 +1317,8 @@ namespace Atlas.Application.Services
         /// </summary>
         private static void ReplaceHtml(string toReplace, string html, WordDocument passedDoc)
         {
-            FileStream filePath = new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read);
-            WordDocument tempDoc = new WordDocument(filePath, FormatType.Automatic);
+            FileStream blankAppendixA = new FileStream(AppendixABlank, FileMode.Open, FileAccess.Read);
+            WordDocument tempDoc = new WordDocument(blankAppendixA, FormatType.Automatic);
             IWSection section1 = tempDoc.AddSection();
             IWParagraph paragraph = section1.AddParagraph();
             var doc = new HtmlDocument();
