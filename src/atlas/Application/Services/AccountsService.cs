@@ -131,7 +131,7 @@ namespace Atlas.Application.Services
 		            returnValue.Append($"Your new user account has been registered within RenlaRen.  Please use the temporary login below to access RenlaRen.<br/><br/>");
 		            returnValue.Append($"Temporary login: <code>{newUser.Password}</code><br/><br/>");
 
-		            var emailModel2 = new EmailCreateModel
+		            var passwordEmailModel = new EmailCreateModel
 		            {
 			            To = newUser.Email,
 			            From = tenant.ReplyEmail,
@@ -141,7 +141,7 @@ namespace Atlas.Application.Services
 			            Body = returnValue.ToString()
 		            };
 
-		            await _emailService.Send(emailModel2, _requestContext.UserName);
+		            await _emailService.Send(passwordEmailModel, _requestContext.UserName);
 	            }
 	        }
 	        catch (Exception ex)

@@ -1131,7 +1131,7 @@ namespace Atlas.Application.Services
             var newKeyUUIDs = newCat.Keys.Where(x => x.EndsWith(".UUID")).ToList();
 
             var possiblyMissingUUIDs = new List<string>();
-            var existingKeyUUIDs2 = new List<string>();
+            var retainedKeyUUIDs = new List<string>();
 
             foreach (var key in newKeyUUIDs)
             {
@@ -1145,7 +1145,7 @@ namespace Atlas.Application.Services
                 }
                 else
                 {
-                    existingKeyUUIDs2.Add(key);
+                    retainedKeyUUIDs.Add(key);
                 }
             }
 
@@ -1180,7 +1180,7 @@ namespace Atlas.Application.Services
                 }
             }
 
-            foreach (var item in existingKeyUUIDs2)
+            foreach (var item in retainedKeyUUIDs)
             {
                 var keyWithoutUuid = item.Replace(".UUID", "");
                 var possibleModifieds = newCat

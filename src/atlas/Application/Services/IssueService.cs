@@ -938,7 +938,7 @@ public partial class IssueService : IIssueService
         // only those ids for sorting and paging.
         var (ids, totalCount) = await query.ExecuteParamSearch(search, _dataRepository, "issues");
 
-        var query2 = _dataRepository.Read<issues>()
+        var matchingIdsQuery = _dataRepository.Read<issues>()
             .Include(issue => issue.IssueOwner)
             .Where(issue => ids.Contains(issue.Id));
 
@@ -949,7 +949,7 @@ public partial class IssueService : IIssueService
 
         // Sorting and paging are applied to the id-restricted query, so TotalItems reflects every
         // match while Items holds only one page.
-        var returnKeys = await query2.SortAndPageQuery(search)
+        var returnKeys = await matchingIdsQuery.SortAndPageQuery(search)
                 .Select(x => new IssueFilterResponseModel
                 {
                     Id = x.Id,

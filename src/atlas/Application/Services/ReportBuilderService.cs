@@ -2170,24 +2170,24 @@ public class ReportBuilderService : IReportBuilderService
             };
         }
         
-        var memberExpression2 = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field + "Id");
+        var idMemberExpression = atlas.Helpers.QueryHelper.StoredMember(parameter, filter.Field + "Id");
 
         if (!int.TryParse(filter.Value, out var idValue))
         {
             throw new InvalidOperationException($"Invalid ID value '{filter.Value}'. Expected an integer.");
         }
 
-        var valueConstant2 = Expression.Constant(idValue, typeof(int?));
+        var idValueConstant = Expression.Constant(idValue, typeof(int?));
 
         Expression filterExpression;
 
         switch (filter.Operator)
         {
             case "Equals":
-                filterExpression = Expression.Equal(memberExpression2, valueConstant2);
+                filterExpression = Expression.Equal(idMemberExpression, idValueConstant);
                 break;
             case "Does Not Equal":
-                filterExpression = Expression.NotEqual(memberExpression2, valueConstant2);
+                filterExpression = Expression.NotEqual(idMemberExpression, idValueConstant);
                 break;
             default:
                 throw new NotSupportedException($"Operator '{filter.Operator}' is not supported for selected fields.");

@@ -181,10 +181,10 @@ public class ExportDataService : IExportDataService
             .Where(t => assetsOnComponentsView.Select(a => a.Id).Contains(t.ParentHardwareAssetId))
             .ToListAsync(cancellationToken)
             .WaitAsync(TimeSpan.FromSeconds(60), cancellationToken);
-        List<SoftwareInventoryExportModel> softwareInventory2 = _mapper.Map<List<SoftwareInventoryExportModel>>(softwareOnComponents);
+        List<SoftwareInventoryExportModel> softwareInventoryModels = _mapper.Map<List<SoftwareInventoryExportModel>>(softwareOnComponents);
         foreach (var asset in assetsOnComponentsView)
         {
-            var assetSoftwareInventory = softwareInventory2.Where(x => x.ParentHardwareAssetId == asset.Id).ToList();
+            var assetSoftwareInventory = softwareInventoryModels.Where(x => x.ParentHardwareAssetId == asset.Id).ToList();
             asset.SoftwareInventory.AddRange(assetSoftwareInventory);
         }
         
