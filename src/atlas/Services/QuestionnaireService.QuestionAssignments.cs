@@ -5,7 +5,7 @@ using Microsoft.EntityFrameworkCore;
 namespace atlas.Services
 {
     /// <summary>
-    /// The lookups and emails AssignQuestions (QuestionnaireService.5) hands its work to.
+    /// The lookups and emails AssignQuestions (QuestionnaireService.InstancesAndAssignments) hands its work to.
     /// </summary>
     public partial class QuestionnaireService
     {
