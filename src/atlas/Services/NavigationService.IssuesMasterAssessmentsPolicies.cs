@@ -19,7 +19,7 @@ namespace atlas.Services
         /// Adds the node for one issue to treeData, then hands off to Find for its parent so the
         /// breadcrumb continues upward. An unknown id adds nothing and stops the walk.
         /// </summary>
-        public async Task GetBranch(int intId, List<NavigationNode> treeData)
+        public async Task FindIssue(int intId, List<NavigationNode> treeData)
         {
             // Projects only the four fields the node and the parent step need, so the full issue
             // row is not loaded.
@@ -54,10 +54,10 @@ namespace atlas.Services
         }
 
         /// <summary>
-        /// Same steps as GetBranch for a monitoring assessment. Its link path is
+        /// Same steps as FindIssue for a monitoring assessment. Its link path is
         /// "continuous-monitoring", while its module name stays "masterassessments".
         /// </summary>
-        public async Task GetBranch1(int intId, List<NavigationNode> treeData)
+        public async Task FindMasterAssessment(int intId, List<NavigationNode> treeData)
         {
             var pageResult = await _dataRepository.Read<MasterAssessments>().Where(x => x.Id == intId).Select(x => new
             {
@@ -89,10 +89,10 @@ namespace atlas.Services
         }
 
         /// <summary>
-        /// Same steps as GetBranch for a policy, whose display module is "Policy" and whose mapped
+        /// Same steps as FindIssue for a policy, whose display module is "Policy" and whose mapped
         /// name is "policies".
         /// </summary>
-        public async Task GetBranch2(int intId, List<NavigationNode> treeData)
+        public async Task FindPolicy(int intId, List<NavigationNode> treeData)
         {
             var pageResult = await _dataRepository.Read<policies>().Where(x => x.Id == intId).Select(x => new
             {

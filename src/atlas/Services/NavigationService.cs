@@ -242,15 +242,15 @@ namespace atlas.Services
                 }
                 else if (strModule == "issues")
                 {
-                    await GetBranch(intId, treeData);
+                    await FindIssue(intId, treeData);
                 }
                 else if (strModule == "masterassessments")
                 {
-                    await GetBranch1(intId, treeData);
+                    await FindMasterAssessment(intId, treeData);
                 }
                 else if (strModule == "policies")
                 {
-                    await GetBranch2(intId, treeData);
+                    await FindPolicy(intId, treeData);
                 }
                 else if (strModule == "profiles")
                 {
