@@ -17,19 +17,18 @@ namespace atlas.Services
         /// </summary>
         public async Task<object> GetChartData(string strUserName, int year, CancellationToken cancellationToken)
         {
-            var year_ = year;
             var assessments = _rbacService.FindByUser<assessments>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
             var tenantId = await _userService.GetUserTenantByUserName(strUserName, cancellationToken);
             // List for actual data by month
-            var actual = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ActualFinish.Value.Year == year_ && x.ActualFinish != null && x.PlannedFinish.Value.Date < x.ActualFinish.Value.Date).GroupBy(t => new { month = t.ActualFinish.Value.Month, year = t.ActualFinish.Value.Year }).Select(d => new { dt = String.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)), count = d.Count() }).ToList();
+            var actual = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ActualFinish.Value.Year == year && x.ActualFinish != null && x.PlannedFinish.Value.Date < x.ActualFinish.Value.Date).GroupBy(t => new { month = t.ActualFinish.Value.Month, year = t.ActualFinish.Value.Year }).Select(d => new { dt = String.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)), count = d.Count() }).ToList();
             // List for planned data by month
-            var planned = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ActualFinish.Value.Year == year_ && x.ActualFinish != null && x.PlannedFinish.Value.Date >= x.ActualFinish.Value.Date).GroupBy(t => new { month = t.ActualFinish.Value.Month, year = t.ActualFinish.Value.Year }).Select(d => new { dt = String.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)), count = d.Count() }).ToList();
+            var planned = assessments.AsNoTracking().Where(x => x.TenantsId == tenantId && x.ActualFinish.Value.Year == year && x.ActualFinish != null && x.PlannedFinish.Value.Date >= x.ActualFinish.Value.Date).GroupBy(t => new { month = t.ActualFinish.Value.Month, year = t.ActualFinish.Value.Year }).Select(d => new { dt = String.Format("{0:MMM yyyy}", new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0)), count = d.Count() }).ToList();
             // Empty list for final result
             var result = new List<object>();
             // Start date
-            DateTime start = new DateTime(year_, 1, 1);
+            DateTime start = new DateTime(year, 1, 1);
             // End date
-            DateTime end = new DateTime(year_, 12, 31, 23, 59, 59);
+            DateTime end = new DateTime(year, 12, 31, 23, 59, 59);
             // Parsing data for each month and filling results
             for (var current = start; current <= end; current = current.AddMonths(1))
             {

@@ -387,10 +387,8 @@ namespace atlas.Services
             // change that UpdateRecordAccess just saved.
             var results = await Find(createdOutput.Id, tenantId, cancellationToken);
 
-            var source = results;
-
             var tlService = new TimeTravelService(_atlasDbContext);
-            await tlService.CreateLinkAsync(strUser, createdOutput.Id, "assessments", JsonConvert.SerializeObject(source), tenantId, cancellationToken);
+            await tlService.CreateLinkAsync(strUser, createdOutput.Id, "assessments", JsonConvert.SerializeObject(results), tenantId, cancellationToken);
 
             // Only a Complete status on an assessment under controls or requirements pushes its
             // result and ActualFinish onto that parent.

@@ -1030,8 +1030,7 @@ namespace atlas.Services
 				// The file stream is returned open and rewound to 0, and the caller owns and
 				// disposes it. Its Name is the path under temp, which the upload reuses as the
 				// file name.
-				var result = outputStreamInMemory;
-				return result;
+				return outputStreamInMemory;
 			}
 			finally
 			{
@@ -2577,8 +2576,7 @@ namespace atlas.Services
 				Console.WriteLine($"[WARNING]: The value of property '{propertyName}' is null.");
 			}
 
-			object parameterValue = value;
-			return parameterValue;
+			return value;
 		}
 
 		private static string GetStringConstant(List<object> parameters)

@@ -25,16 +25,14 @@ public sealed class HistoryService(IAtlasDataRepository repository, RequestConte
         // GetModuleValueByType, so the two may record different module strings for the same type.
         var strModule = typeof(T).Name;
         var eventType = IHistoryService.HistoryEventType.Delete.ToString();
-        var XResult = await CreateAuditLog(strModule, id, eventType, cancellationToken);
-        return XResult;
+        return await CreateAuditLog(strModule, id, eventType, cancellationToken);
     }
 
     public async Task<bool> CreateAuditLog<T>(T entity, IHistoryService.HistoryEventType eventType, CancellationToken cancellationToken = default) where T : class, IEntity
     {
         // The module is taken from the runtime type of the entity, so a derived instance is logged
         // under its own type rather than T.
-        var XResult = await CreateAuditLog(GetModuleValueByType(entity.GetType()), entity.Id, eventType.ToString(), cancellationToken);
-        return XResult;
+        return await CreateAuditLog(GetModuleValueByType(entity.GetType()), entity.Id, eventType.ToString(), cancellationToken);
     }
 
     public async Task<bool> CreateAuditLog(string strModule, int intID, string strEventType, CancellationToken cancellationToken = default)

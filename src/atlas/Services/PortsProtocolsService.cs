@@ -58,13 +58,11 @@ namespace atlas.Services
                 // With a single id, the query matches on equality. With a list, Contains is
                 // translated into an IN filter. Both are filtered by module and ordered by
                 // Service.
-                var test = await _dataRepository.Read<portsProtocols>(null, cancellationToken).Where(x => x.ParentId == parentIds.AsT0 && x.ParentModule == moduleName).OrderBy(x => x.Service).ToListAsync(cancellationToken);
-                return test;
+                return await _dataRepository.Read<portsProtocols>(null, cancellationToken).Where(x => x.ParentId == parentIds.AsT0 && x.ParentModule == moduleName).OrderBy(x => x.Service).ToListAsync(cancellationToken);
             }
             else if (parentIds.IsT1)
             {
-                var test = await _dataRepository.Read<portsProtocols>(null, cancellationToken).Where(x => x.ParentModule == moduleName && parentIds.AsT1.Contains(x.ParentId)).OrderBy(x => x.Service).ToListAsync(cancellationToken);
-                return test;
+                return await _dataRepository.Read<portsProtocols>(null, cancellationToken).Where(x => x.ParentModule == moduleName && parentIds.AsT1.Contains(x.ParentId)).OrderBy(x => x.Service).ToListAsync(cancellationToken);
             }
 
             return new List<portsProtocols>();
