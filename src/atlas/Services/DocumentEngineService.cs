@@ -86,7 +86,7 @@ namespace atlas.Services
                         // component. Each call is capped at 600 seconds by WaitAsync, which throws
                         // TimeoutException; the outer catch logs that and rethrows it.
                         securityPlanAggResult = await _securityPlanService.MegaApi(exportFileMetaData.RelatedId, cancellationToken).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
-                        normalizedCombinedControls = (List<object>)await _controlImplementationService.GetNormalizedCombinedControls(exportFileMetaData.Id, exportFileMetaData.RelatedId).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
+                        normalizedCombinedControls = await _controlImplementationService.GetNormalizedCombinedControls(exportFileMetaData.Id, exportFileMetaData.RelatedId).WaitAsync(TimeSpan.FromSeconds(600), cancellationToken);
                         break;
                     case "masterassessments":
                         // Master assessments also load their plan through RelatedId. Id is the

@@ -75,7 +75,7 @@ public partial class EmassExportService : IEmassExportService
         application.DefaultVersion = ExcelVersion.Xlsx;
         await using var inputStream = new FileStream(@"Resources/eMASS/ExcelTemplates/EMASS_SLCM_Template.xlsm", FileMode.Open, FileAccess.Read);
         var workbook = application.Workbooks.Open(inputStream);
-        var worksheet = (IWorksheet)workbook.Worksheets[0];
+        var worksheet = workbook.Worksheets[0];
 
         var today = DateTime.Today;
         worksheet.Range["A2"].Text = "Control Import Template: " + data.SecurityPlan.SystemName;

@@ -27,26 +27,26 @@ namespace atlas.Services
 
             var projects = projectsRaw.Select(p => new
             {
-                id = (Guid)p.id,
-                name = (string)p.name,
-                projectName = (string)p.projectName,
+                id = p.id,
+                name = p.name,
+                projectName = p.projectName,
                 fileImportCount = 0,
                 fileInboundCount = 0,
                 fileOutboundCount = 0,
                 task = "No tasks",
                 statusType = "No Status",
                 completion = 0.0,
-                createdDate = (DateTime)p.createdDate,
+                createdDate = p.createdDate,
                 createdBy = new
                 {
-                    name = (string)p.createdByName,
-                    initials = GetInitials((string)p.createdByName)
+                    name = p.createdByName,
+                    initials = GetInitials(p.createdByName)
                 },
-                lastModifiedDate = (DateTime)p.createdDate,
+                lastModifiedDate = p.createdDate,
                 lastModifiedBy = new
                 {
-                    name = (string)p.createdByName,
-                    initials = GetInitials((string)p.createdByName)
+                    name = p.createdByName,
+                    initials = GetInitials(p.createdByName)
                 },
                 createdByUserId = (Guid?)p.createdUserId,
                 statusTypeId = (Guid?)null,
