@@ -17,7 +17,7 @@ namespace atlas.Schedulers
         {
             _provider = provider;
             // When the setting is absent, log events older than 14 days are removed.
-            _maxLogEventsAgeInDays = settings.Value.MaxLogEventsAgeInDays ?? 14;
+            _maxLogEventsAgeInDays = settings.Value.MaxLogEventsAgeInDays ?? CoreSettings.MaxLogEventsAgeInDaysDefault;
         }
 
         public Task Execute(IJobExecutionContext context)
