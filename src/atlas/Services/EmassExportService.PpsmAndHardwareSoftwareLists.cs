@@ -145,7 +145,7 @@ namespace atlas.Services
                             worksheet.Range["D" + row].Text = port.Protocol;
                             worksheet.Range["E" + row].Text = port.Service;
                             
-                            //For this ticket scope it should always have the C&A boundary selected
+                            //It should always have the C&A boundary selected
                             if (port.Boundaries.Any())
                             {
                                 // Aggregate throws on an empty sequence, so the Any check must
