@@ -81,7 +81,7 @@ public sealed partial class SecurityPlanService
     {
         var spPoams = _rbacService
             .FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name, cancellationToken);
-        var random = new List<security_plans>();
+        var openPlans = new List<security_plans>();
         // Keys take the form "SystemName (RevisionNumber)", for example "Alpha (3)".
         Dictionary<string?, List<PoamGroupItem>> poamsPerClosedMonth = new Dictionary<string?, List<PoamGroupItem>>();
         switch (dvar)
@@ -117,15 +117,15 @@ public sealed partial class SecurityPlanService
         }
 
 
-        foreach (var rsk in spPoams)
+        foreach (var plan in spPoams)
         {
             switch (dvar)
             {
                 case "Closed":
-                    if (rsk.PlanPoAMs.Any())
+                    if (plan.PlanPoAMs.Any())
                     {
                         var list = new List<PoamGroupItem>();
-                        list.AddRange(rsk.PlanPoAMs.Select(listItem => new PoamGroupItem
+                        list.AddRange(plan.PlanPoAMs.Select(listItem => new PoamGroupItem
                             {
                                 PoamId = listItem.PoamId,
                                 Title = listItem.Title,
@@ -141,18 +141,18 @@ public sealed partial class SecurityPlanService
                             // A plan with the same name and revision as one already added makes
                             // Add throw, and its items are then appended to the existing list. For
                             // example, two plans both keyed "Alpha (3)" share one entry.
-                            poamsPerClosedMonth.Add(rsk.SystemName + " (" + rsk.RevisionNumber + ")",
+                            poamsPerClosedMonth.Add(plan.SystemName + " (" + plan.RevisionNumber + ")",
                                 list);
                         }
                         catch (Exception e)
                         {
-                            poamsPerClosedMonth[rsk.SystemName + " (" + rsk.RevisionNumber + ")"].AddRange(list);
+                            poamsPerClosedMonth[plan.SystemName + " (" + plan.RevisionNumber + ")"].AddRange(list);
                         }
                     }
 
                     break;
                 case "Open":
-                    random.Add(rsk);
+                    openPlans.Add(plan);
                     break;
             }
         }
@@ -160,12 +160,12 @@ public sealed partial class SecurityPlanService
         if (dvar == "Open")
         {
             // Drops plans that have no items matching the Open filter.
-            random = random.Where(t => t.PlanPoAMs.Any()).ToList();
+            openPlans = openPlans.Where(t => t.PlanPoAMs.Any()).ToList();
         }
 
         // The shape of the result depends on dvar. Any value other than "Closed" returns the list,
         // which stays empty unless dvar is "Open".
-        return dvar == "Closed" ? poamsPerClosedMonth : random;
+        return dvar == "Closed" ? poamsPerClosedMonth : openPlans;
     }
 
     /// <summary>
@@ -178,7 +178,7 @@ public sealed partial class SecurityPlanService
     public async Task<object> GetSecurityPlansByCategorization(int catValue, int catValue2,
         CancellationToken cancellationToken = default)
     {
-        var rsk = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
+        var plans = _rbacService.FindByUser<security_plans>(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);
         var tenantId = await _userSvc.GetUserTenantByUserName(_httpContextAccessor.HttpContext?.User.Identity.Name,
             cancellationToken);
@@ -186,7 +186,7 @@ public sealed partial class SecurityPlanService
 
         // Archived systems and disabled organisations are excluded before the categorisation
         // filter.
-        rsk = rsk.Include(x => x.SystemStatus)
+        plans = plans.Include(x => x.SystemStatus)
             .Include(x => x.Org)
             .Include(x => x.SystemType)
             .Where(x => x.SystemStatus.Alias != "Archived" && !x.Org.Disabled && x.TenantsId == tenantId);
@@ -195,14 +195,14 @@ public sealed partial class SecurityPlanService
         {
             // In every branch, plans with no categorisation pass regardless of the requested
             // values.
-            rsk = rsk.Where(z =>
+            plans = plans.Where(z =>
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue &&
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue || z
                     .SystemCategorization == null);
         }
         else if (catValue == 0 && catValue2 > 0)
         {
-            rsk = rsk.Where(z =>
+            plans = plans.Where(z =>
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue2 || z
                     .SystemCategorization == null);
         }
@@ -210,12 +210,12 @@ public sealed partial class SecurityPlanService
         {
             // This branch is reached when both values are set, both are zero, or either is
             // negative. A categorisation passes only if it equals both values.
-            rsk = rsk.Where(z =>
+            plans = plans.Where(z =>
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue &&
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue2 || z
                     .SystemCategorization == null);
         }
 
-        return await rsk.ToListAsync(cancellationToken);
+        return await plans.ToListAsync(cancellationToken);
     }
 }
