@@ -239,7 +239,7 @@ namespace atlas.Controllers
             try
             {
                 // The service result is returned as is, without mapping to a response model.
-                var results = await _securityControlService.GetForCatalog2(catalogId);
+                var results = await _securityControlService.GetForCatalogWithObjectiveCounts(catalogId);
 
                 return Ok(results);
             }

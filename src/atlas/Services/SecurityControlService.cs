@@ -537,7 +537,7 @@ namespace atlas.Services
             return securityControls;
         }
 
-        public async Task<List<object>> GetForCatalog2(int catalogId)
+        public async Task<List<object>> GetForCatalogWithObjectiveCounts(int catalogId)
         {
             var securityControls = await _dataRepository.Read<security_controls>()
                 .Include(x => x.ControlObjectives) // Required for ObjectiveCount

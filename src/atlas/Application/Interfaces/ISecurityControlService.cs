@@ -27,7 +27,7 @@ public interface ISecurityControlService
     Task DefaultSorts();
     Task<catalogues> GetCatalogAndSecurityControls(int catalogId);
     Task<List<security_controls>> GetForCatalog(int catalogId);
-    Task<List<object>> GetForCatalog2(int catalogId);
+    Task<List<object>> GetForCatalogWithObjectiveCounts(int catalogId);
     Task<List<security_controls>> GetForCatalog(string catalogUuid);
     IQueryable<security_controls> Graph();
     Task<ListView<SecurityControlResponseModel>> Filter(SearchModel search);
