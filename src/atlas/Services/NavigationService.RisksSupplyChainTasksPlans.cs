@@ -17,7 +17,7 @@ public partial class NavigationService : INavigationService
     /// Adds the node for one associated risk, then its parent chain; an unknown id leaves treeData
     /// unchanged.
     /// </summary>
-    public async Task AssRisksFindChildren(int intId, List<NavigationNode> treeData)
+    public async Task FindAssociatedRisk(int intId, List<NavigationNode> treeData)
     {
         // The projection keeps the query to the four columns used here, so the full record is
         // never loaded; no match yields null and the method adds nothing.
@@ -54,7 +54,7 @@ public partial class NavigationService : INavigationService
 
     // Specialized method for SupplyChain module
 
-    public async Task SupplyChainFindChildren(int intId, List<NavigationNode> treeData)
+    public async Task FindSupplyChain(int intId, List<NavigationNode> treeData)
     {
         // Unlike the other record types, the parent columns here are lower-case parentId and
         // parentModule, and the module key is a literal rather than a moduleMappedNames member.
@@ -86,7 +86,7 @@ public partial class NavigationService : INavigationService
 
     // Specialized method for Tasks module
 
-    public async Task TasksFindChildren(int intId, List<NavigationNode> treeData)
+    public async Task FindTask(int intId, List<NavigationNode> treeData)
     {
         var tasks = await _dataRepository.Read<atlas.Models.tasks>()
             .Where(x => x.Id == intId)
@@ -117,7 +117,7 @@ public partial class NavigationService : INavigationService
     }
 
     // Specialized method for SecurityPlans module
-    public async Task SecurityPlansFindChildren(int intId, List<NavigationNode> treeData)
+    public async Task FindSecurityPlan(int intId, List<NavigationNode> treeData)
     {
         var securityPlans = await _dataRepository.Read<atlas.Models.security_plans>()
             .Where(x => x.Id == intId)

@@ -282,15 +282,15 @@ namespace atlas.Services
                 }
                 else if (strModule == "securityplans")
                 {
-                    await SecurityPlansFindChildren(intId, treeData);
+                    await FindSecurityPlan(intId, treeData);
                 }
                 else if (strModule == "supplychain")
                 {
-                    await SupplyChainFindChildren(intId, treeData);
+                    await FindSupplyChain(intId, treeData);
                 }
                 else if (strModule == "tasks")
                 {
-                    await TasksFindChildren(intId, treeData);
+                    await FindTask(intId, treeData);
                 }
                 else if (strModule == "threats")
                 {
