@@ -26,7 +26,7 @@ namespace atlas.Helpers
                 .CountAsync();
 
             // Using Entity Framework Core to count records
-            int recordCount2 = await context.Rbac.Where(x => x.GroupsId == intGroupId)
+            int rbacRecordCount = await context.Rbac.Where(x => x.GroupsId == intGroupId)
                 .Where(x => x.ParentId == intParentId)
                 .Where(x => x.ModuleId == intModuleId)
                 .Where(x => x.TenantsId == intTenantId)
@@ -37,7 +37,7 @@ namespace atlas.Helpers
             // tenant) and no entry exists yet for this group, module and request in the tenant.
             // The check and insert are separate queries, so two concurrent calls can both add an
             // entry.
-            if (recordCount > 0 && recordCount2 == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.DataCalls))
+            if (recordCount > 0 && rbacRecordCount == 0 && intModuleId == ModuleIdentification.GetModuleId(AtlasModules.DataCalls))
             {
                 // Insert data using Entity Framework Core
                 var newRbac = new rbac

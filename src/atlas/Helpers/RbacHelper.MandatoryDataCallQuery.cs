@@ -31,7 +31,7 @@ namespace atlas.Helpers
             // Left joins keep calls with no rules, groups or memberships, so public and
             // self-created calls still pass. For those rows the joined parts are null and the
             // group clause fails. The public and creator checks do not test the tenant.
-            var result1 = items
+            var permittedRows = items
                 .GroupJoin(
                     context.Rbac,
                     model => model.Id,
@@ -71,7 +71,7 @@ namespace atlas.Helpers
             // Each matching rule, group or membership yields its own row, so Distinct collapses
             // them. For example, a call granted through two of the user's groups would otherwise
             // appear twice.
-            return result1.Select(result => result.model).Distinct().AsQueryable();
+            return permittedRows.Select(result => result.model).Distinct().AsQueryable();
         }
     }
 }

@@ -12,7 +12,7 @@ public static partial class RbacHelper
     {
         // A non-zero count means the caller may see this policy. Admins skip the creator check but
         // stay limited to the tenant.
-        var pm = await context.Policies.Where(x => (x.CreatedById == strSessionUserId
+        var policyCount = await context.Policies.Where(x => (x.CreatedById == strSessionUserId
         || isAdmin == true)
         && x.TenantsId == intTenantId
         && x.Id == intParentId).CountAsync();
@@ -22,7 +22,7 @@ public static partial class RbacHelper
 
         // An entry is added only when the policy is visible and no matching entry exists, so
         // repeated calls insert no duplicate.
-        if ((pm > 0) && (rbacCount == 0) && (intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Policies)))
+        if ((policyCount > 0) && (rbacCount == 0) && (intModuleId == ModuleIdentification.GetModuleId(AtlasModules.Policies)))
         {
             await context.Rbac.AddAsync(new rbac { TenantsId = intTenantId, ModuleId = intModuleId, ParentId = intParentId, GroupsId = intGroupId, PermissionsType = (int)intPermissionType, CreatedById = strSessionUserId, DateCreated = DateTime.Now, LastUpdatedById = strSessionUserId, DateLastUpdated = DateTime.Now });
             // The entry is saved before the query below runs, so the new group is included in the
