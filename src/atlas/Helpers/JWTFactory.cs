@@ -60,9 +60,7 @@ namespace atlas.Helpers
                 _jwtOptions.SigningCredentials);
 
             // Writes the signed token in its compact string form for return to the client.
-            var encodedJwt = new JwtSecurityTokenHandler().WriteToken(jwt);
-
-            return encodedJwt;
+            return new JwtSecurityTokenHandler().WriteToken(jwt);
         }
 
         /// <summary>

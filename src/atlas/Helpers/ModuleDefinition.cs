@@ -20,9 +20,7 @@ namespace atlas.Helpers
             ModuleDefinitions = Task.Run(() =>
             {
                 var JSON = File.ReadAllText(Path.Combine(@"Launcher", "Seed", "ModuleDefinition.json"));
-                var moduleDefinitions = JsonConvert.DeserializeObject<List<ModuleRoleDefinitionModel>>(JSON)!;
-
-                return moduleDefinitions;
+                return JsonConvert.DeserializeObject<List<ModuleRoleDefinitionModel>>(JSON)!;
             }).Result;
         }
 

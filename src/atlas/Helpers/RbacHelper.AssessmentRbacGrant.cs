@@ -60,7 +60,7 @@ namespace atlas.Helpers
             // The left join to UserGroups keeps groups that have no members. The Distinct call
             // collapses the extra row produced for each member. A caller who is neither admin nor
             // creator sees only groups they belong to.
-            var rbacGroup = await context.Assessments
+            return await context.Assessments
                         .Join(context.Rbac,
                             assessments => assessments.Id,
                             rbac => rbac.ParentId,
@@ -100,8 +100,6 @@ namespace atlas.Helpers
                         })
                         .Distinct()
                         .ToListAsync();
-
-            return rbacGroup;
         }   
     }
 }

@@ -68,7 +68,7 @@ namespace atlas.Helpers
             // The left join on UserGroups keeps groups with no members, so admins and the asset
             // creator still see them; one row per member is produced, and Distinct collapses those
             // duplicates.
-            var joinedResult = await context.Assets
+            return await context.Assets
                 .Join(context.Rbac,
                     assets => assets.Id,
                     rbac => rbac.ParentId,
@@ -100,8 +100,6 @@ namespace atlas.Helpers
                 })
                 .Distinct()
                 .ToListAsync();
-
-            return joinedResult;
 
         }
     }

@@ -62,7 +62,7 @@ public static partial class RbacHelper
         // The returned list reflects the state after the delete, so a removed entry never appears
         // in it. Unlike the delete query, membership in a permitted group also grants visibility
         // here.
-        var filtered = await context.Assets
+        return await context.Assets
             .Join(context.Rbac,
                 assets => assets.Id,
                 rbac => rbac.ParentId,
@@ -96,7 +96,5 @@ public static partial class RbacHelper
             })
             .Distinct()
             .ToListAsync();
-
-        return filtered;
     }
 }

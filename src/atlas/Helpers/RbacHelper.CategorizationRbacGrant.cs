@@ -47,7 +47,7 @@ public static partial class RbacHelper
         // The query only returns Categorization-module rows, whatever intModuleId was used above.
         // The left join to UserGroups keeps groups that have no members, so admins and category
         // creators still see them.
-        var datalist = await (context.Categorization.Join(context.Rbac,
+        return await (context.Categorization.Join(context.Rbac,
                             categorization => categorization.Id, rbac => rbac.ParentId,
                             (categorization, rbac) => new { categorization, rbac })
                         .Join(context.Groups,
@@ -76,7 +76,5 @@ public static partial class RbacHelper
                         })
                         .Distinct()
                         .ToListAsync();
-        
-        return datalist;
     }
 }

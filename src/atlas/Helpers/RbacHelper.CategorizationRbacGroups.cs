@@ -14,7 +14,7 @@ namespace atlas.Helpers
             // The left join on UserGroups keeps groups that have no members, so admins and item
             // creators still see them; for those rows userGroups is null and the membership test
             // fails.
-            var groupedData = await (from categorization in context.Categorization
+            return await (from categorization in context.Categorization
                                      join rbac in context.Rbac on categorization.Id equals rbac.ParentId
                                      join groups in context.Groups on rbac.GroupsId equals groups.Id
                                      join userGroups in context.UserGroups on groups.Id equals userGroups.GroupsId into gj
@@ -39,8 +39,6 @@ namespace atlas.Helpers
                                      })
                                   .Distinct()
                                   .ToListAsync();
-
-            return groupedData;
         }
     }
 }

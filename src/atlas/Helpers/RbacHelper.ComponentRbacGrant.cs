@@ -61,7 +61,7 @@ namespace atlas.Helpers
             // The left join on user groups repeats each permission entry once per group member,
             // and once with no member; Distinct collapses these back to one row per entry, group
             // and permission.
-            var selectRbaseGroups = await context.Components
+            return await context.Components
                 .Join(
                     context.Rbac,
                     model => model.Id,
@@ -122,8 +122,6 @@ namespace atlas.Helpers
                 })
             .Distinct()
             .ToListAsync();
-
-            return selectRbaseGroups;
             
         }
     }

@@ -15,7 +15,7 @@ namespace atlas.Helpers
             // The left join to UserGroups keeps groups with no members, so admins and component
             // creators still see them. It also yields one row per member, which is why Distinct
             // follows.
-            var listRbacGroups = await context.Components.Join(context.Rbac, model => model.Id, rbac => rbac.ParentId, (model, rbac) => new { model, rbac })
+            return await context.Components.Join(context.Rbac, model => model.Id, rbac => rbac.ParentId, (model, rbac) => new { model, rbac })
                 .Join(context.Groups, joined => joined.rbac.GroupsId, groups => groups.Id, (joined, groups) => new { joined.model, joined.rbac, groups })
                 .GroupJoin(context.UserGroups, joined => joined.groups.Id, userGroups => userGroups.GroupsId, (joined, userGroups) => new { joined.model, joined.rbac, joined.groups, userGroups })
                 .SelectMany(joined => joined.userGroups.DefaultIfEmpty(), (joined, userGroups) => new { joined.model, joined.rbac, joined.groups, userGroups })
@@ -27,7 +27,6 @@ namespace atlas.Helpers
                 .Select(joined => new RbacGroups { RbacId = joined.rbac.Id, GroupsId = joined.groups.Id,ModuleId = joined.rbac.ModuleId,ParentId = joined.rbac.ParentId, GroupName = joined.groups.Name, PermissionsType = joined.rbac.PermissionsType })
                 .Distinct() // Remove duplicates
                 .ToListAsync();
-            return listRbacGroups;
         }
      
     }

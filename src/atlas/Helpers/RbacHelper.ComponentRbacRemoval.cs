@@ -41,7 +41,7 @@ namespace atlas.Helpers
 
             // A non-admin also sees entries through membership in a group; the left join keeps
             // groups with no members, where only the admin or creator checks can match.
-            var result = await (from model in context.Components
+            return await (from model in context.Components
                                 join rbac in context.Rbac
                                 on model.Id equals rbac.ParentId
                                 join groups in context.Groups
@@ -64,7 +64,6 @@ namespace atlas.Helpers
                                     GroupName = groups.Name,
                                     PermissionsType = rbac.PermissionsType
                                 }).Distinct().ToListAsync();
-            return result;
         }
 
     }

@@ -29,7 +29,7 @@ namespace atlas.Helpers
             // The left join via GroupJoin/DefaultIfEmpty keeps groups with no members, so the
             // creator or an admin still sees them. It yields one row per member, so Distinct is
             // needed to collapse duplicates; with no match the result is an empty list.
-            var data = await context.DataCalls
+            return await context.DataCalls
             .Join(context.Rbac,
                 datacalls => datacalls.Id,
                 rbac => rbac.ParentId,
@@ -61,8 +61,6 @@ namespace atlas.Helpers
     })
                 .Distinct()
                 .ToListAsync();
-
-            return data;
         }
     }
 }

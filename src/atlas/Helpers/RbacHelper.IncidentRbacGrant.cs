@@ -48,7 +48,7 @@ namespace atlas.Helpers
             // query keeps only Incidents-module rows for this incident and tenant whose group is
             // activated. Distinct collapses the one-row-per-member results into one entry per
             // access row.
-            var getGroups = await context.Incidents
+            return await context.Incidents
             .Join(
                 context.Rbac,
                 incidents => incidents.Id,
@@ -98,8 +98,6 @@ namespace atlas.Helpers
                        PermissionsType = joined.rbac.PermissionsType
                    })
                    .Distinct().ToListAsync();
-
-            return getGroups;
         }
     }
 }

@@ -52,7 +52,7 @@ namespace atlas.Helpers
             // was, so an entry inserted above for another module is not returned. The left join on
             // UserGroups keeps groups that have no members; rows repeated per member collapse
             // through Distinct.
-            var rbacGroups = await context.Interconnections
+            return await context.Interconnections
                 .Join(context.Rbac,
                     interconnections => interconnections.Id,
                     rbac => rbac.ParentId,
@@ -83,8 +83,6 @@ namespace atlas.Helpers
                 })
                 .Distinct()
                 .ToListAsync();
-
-            return rbacGroups;
         }
     }
 }

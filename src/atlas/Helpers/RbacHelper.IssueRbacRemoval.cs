@@ -43,7 +43,7 @@ public static partial class RbacHelper
         // The left join on UserGroups yields one row per group member, so Distinct is needed to
         // return each entry once; a group with no members still appears because DefaultIfEmpty
         // keeps it with a null member row.
-        var removedPermissions = await (from issues in context.Issues
+        return await (from issues in context.Issues
                                         join rbac in context.Rbac
                                             on issues.Id equals rbac.ParentId
                                         join groups in context.Groups
@@ -67,6 +67,5 @@ public static partial class RbacHelper
                                             GroupName = groups.Name,
                                             PermissionsType = rbac.PermissionsType,
                                         }).Distinct().ToListAsync();
-        return removedPermissions;
     }
 }

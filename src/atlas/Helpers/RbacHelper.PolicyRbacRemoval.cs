@@ -55,7 +55,7 @@ public static partial class RbacHelper
 
         // The left join repeats an entry once per member of its group, so Distinct collapses them
         // to one row per entry. Here a non-admin also sees entries on groups they belong to.
-        var list =  await context.Policies.Join(context.Rbac,
+        return await context.Policies.Join(context.Rbac,
                     model => model.Id,
                     rbac => rbac.ParentId,
                     (model, rbac) => new { model, rbac })
@@ -85,8 +85,6 @@ public static partial class RbacHelper
                     GroupName = joined.groups.Name,
                     PermissionsType = joined.rbac.PermissionsType
                 }).Distinct().ToListAsync();
-
-        return list;
     }
 
 }

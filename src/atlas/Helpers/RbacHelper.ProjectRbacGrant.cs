@@ -59,7 +59,7 @@ public static partial class RbacHelper
             // Left join so a group with no members still yields rows; the filter then admits such
             // rows only for admins or the project creator, since userGroups is null there.
             // Distinct collapses the duplicate rows one rule gets per member of its group.
-            var RbacList =
+            return
             await (from model in context.Projects
                    join rbac in context.Rbac on model.Id equals rbac.ParentId
                    join groups in context.Groups on rbac.GroupsId equals groups.Id
@@ -86,7 +86,6 @@ public static partial class RbacHelper
                        PermissionsType = rbac.PermissionsType
 
                    }).Distinct().ToListAsync();
-            return RbacList;
     }
 }
 }

@@ -18,7 +18,7 @@ namespace atlas.Helpers
             // The left join on UserGroups keeps groups with no members, so creators and admins
             // still see them; for such rows userGroups is null, and the member test simply fails
             // rather than dropping the row.
-            var rbacGroups = await (from model in context.Projects
+            return await (from model in context.Projects
                                     join rbac in context.Rbac on model.Id equals rbac.ParentId
                                     join groups in context.Groups on rbac.GroupsId equals groups.Id
                                     join userGroups in context.UserGroups on groups.Id equals userGroups.GroupsId into userGroupsJoin
@@ -39,7 +39,6 @@ namespace atlas.Helpers
                                         GroupName = groups.Name,
                                         PermissionsType = rbac.PermissionsType
                                     }).Distinct().ToListAsync();
-            return rbacGroups;
         }
     }
 }

@@ -38,7 +38,7 @@ namespace atlas.Helpers
             // The left join on user groups keeps groups with no members, so admins and creators
             // still see them. Distinct then merges the rows repeated once per member. The module
             // filter is always Risks, whatever the passed module id.
-            var rbacUpdate = await context.Risks
+            return await context.Risks
                 .Join(context.Rbac, model => model.Id, rbac => rbac.ParentId, (model, rbac) => new { model, rbac })
                 .Join(context.Groups, joined => joined.rbac.GroupsId, groups => groups.Id,
                     (joined, groups) => new { joined.model, joined.rbac, groups }).GroupJoin(context.UserGroups,
@@ -62,7 +62,6 @@ namespace atlas.Helpers
                     GroupName = joined.groups.Name,
                     PermissionsType = joined.rbac.PermissionsType
                 }).Distinct().ToListAsync();
-            return rbacUpdate;
         }
     }
 }

@@ -18,7 +18,7 @@ namespace atlas.Helpers
             // The left join keeps groups that have no members, so administrators and the record's
             // creator still see them; Distinct then collapses the one row per member the join
             // produces.
-            var result = await (from model in context.Risks
+            return await (from model in context.Risks
                         join rbac in context.Rbac on model.Id equals rbac.ParentId
                         join groups in context.Groups on rbac.GroupsId equals groups.Id
                         join userGroups in context.UserGroups on groups.Id equals userGroups.GroupsId into userGroupsJoin
@@ -40,8 +40,6 @@ namespace atlas.Helpers
                             GroupName = groups.Name,
                             PermissionsType = rbac.PermissionsType
                         }).Distinct().ToListAsync();
-
-            return result;
         }
     }
 }

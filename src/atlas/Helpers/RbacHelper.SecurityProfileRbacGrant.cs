@@ -45,7 +45,7 @@ public static partial class RbacHelper
         };
         // The returned list is filtered by the SecurityProfiles module id, while the entry created
         // above uses intModuleId, so a new entry only shows here when the two match.
-        var groupList = await (from model in context.Profiles
+        return await (from model in context.Profiles
                          join rbac in context.Rbac on model.Id equals rbac.ParentId
                          join groups in context.Groups on rbac.GroupsId equals groups.Id
                          join userGroups in context.UserGroups on groups.Id equals userGroups.GroupsId into userGroupsJoin
@@ -64,7 +64,5 @@ public static partial class RbacHelper
                              GroupName = groups.Name,
                              PermissionsType = rbac.PermissionsType
                          }).Distinct().ToListAsync();
-
-        return groupList;
     }
 }

@@ -42,7 +42,7 @@ public static partial class RbacHelper
         }
 
         // The listing is filtered to the Tasks module id, not to intModuleId.
-        var rbacGroups = await context.Tasks.Join(
+        return await context.Tasks.Join(
                 context.Rbac,
                 model => model.Id,
                 rbac => rbac.ParentId,
@@ -75,7 +75,5 @@ public static partial class RbacHelper
                 GroupName = joined.groups.Name,
                 PermissionsType = joined.rbac.PermissionsType,
             }).Distinct().ToListAsync();
-
-        return rbacGroups;
     }
 }

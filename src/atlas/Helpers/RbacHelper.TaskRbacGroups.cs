@@ -19,7 +19,7 @@ namespace atlas.Helpers
 		{
 			// The left join yields one row per group member, so Distinct collapses them. A group
 			// with no members is seen only by admins or the creator.
-			var queryJoinResults = await (from model in context.Tasks
+			return await (from model in context.Tasks
 							 join rbac in context.Rbac on model.Id equals rbac.ParentId
 							 join groups in context.Groups on rbac.GroupsId equals groups.Id
 							 join userGroups in context.UserGroups on groups.Id equals userGroups.GroupsId into userGroupsResult
@@ -35,8 +35,6 @@ namespace atlas.Helpers
 								 GroupName = groups.Name,
 								 PermissionsType = rbac.PermissionsType
 							 }).Distinct().ToListAsync();
-
-			return queryJoinResults;
 
 		}
 
