@@ -57,7 +57,7 @@ public static partial class RbacHelper
                 x.model.IsPublic == true || x.model.CreatedById == strSessionUserId ||
                 (x.userGroups.UserId == strSessionUserId && x.rbac.ModuleId == moduleId &&
                 x.rbac.TenantsId == (int?)tenantId && x.groups.TenantsId == (int?)tenantId &&
-                x.userGroups.TenantsId == (int?)tenantId && (bool)x.groups.Activated))
+                x.userGroups.TenantsId == (int?)tenantId && x.groups.Activated))
             .Select(result => result.model).Distinct();
         return result.AsQueryable();
     }

@@ -52,7 +52,7 @@ namespace atlas.Helpers
                 // outweighs weaker ones.
                 if (rbac.PermissionsType > rbacLevel)
                 {
-                    rbacLevel = (int)rbac.PermissionsType;
+                    rbacLevel = rbac.PermissionsType;
                 }
             }
 

@@ -53,7 +53,7 @@ public static partial class RbacHelper
                 joined => joined.userGroups.DefaultIfEmpty(),
                 (joined, userGroups) => new { joined.model, joined.rbac, joined.groups, userGroups })
             .Where(joined =>
-                joined.rbac.ModuleId == ((int)ModuleIdentification.GetModuleId(AtlasModules.Policies))
+                joined.rbac.ModuleId == (ModuleIdentification.GetModuleId(AtlasModules.Policies))
                 && joined.rbac.ParentId == intParentId
                 && joined.groups.Activated == true
                 && joined.groups.TenantsId == intTenantId
