@@ -10,7 +10,7 @@ namespace atlas.Helpers
         /// Tenant is checked on both the group and the rbac row, so a mismatch on either one hides
         /// that grant.
         /// </summary>
-        public static async Task<List<RbacGroups>> GetRbacGrooupsByIdAndSessionUserIdAndTenantId(int intModuleId, int intParentId, int intTenantId, bool isAdmin, string strSessionUserId, ATLASDbContext context)
+        public static async Task<List<RbacGroups>> GetRbacGroupsByIdAndSessionUserIdAndTenantId(int intModuleId, int intParentId, int intTenantId, bool isAdmin, string strSessionUserId, ATLASDbContext context)
         {
             // Left join on UserGroups keeps groups with no members, so admins and the record's
             // creator still see every group. A group with several members yields one row per
