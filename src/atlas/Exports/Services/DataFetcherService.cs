@@ -33,28 +33,21 @@ namespace Atlas.Exports.Services
             switch (fileMetaData.Type.ToLower())
             {
                 case "ssp":
-                    var resultSsp = await FetchSspData(fileMetaData);
-                    return resultSsp;
+                    return await FetchSspData(fileMetaData);
                 // "securityplans" is an alias that gives the same system security plan result as
                 // "ssp".
                 case "securityplans":
-                    var resultSspFromResolvers = await FetchSspData(fileMetaData);
-                    return resultSspFromResolvers;
+                    return await FetchSspData(fileMetaData);
                 case "sap":
-                    var resultSap = await FetchSapData(fileMetaData);
-                    return resultSap;
+                    return await FetchSapData(fileMetaData);
                 case "sar":
-                    var resultSar = await FetchSarData(fileMetaData);
-                    return resultSar;
+                    return await FetchSarData(fileMetaData);
                 case "poam":
-                    var resultPoam = await FetchPoamData(fileMetaData);
-                    return resultPoam;
+                    return await FetchPoamData(fileMetaData);
                 case "profile":
-                    var resultProfile = await FetchPrfData(fileMetaData);
-                    return resultProfile;
+                    return await FetchPrfData(fileMetaData);
                 case "catalog":
-                    var resultCatalog = await FetchCatData(fileMetaData);
-                    return resultCatalog;
+                    return await FetchCatData(fileMetaData);
                 default:
                     throw new ArgumentException($"Invalid strategyIdentifier: {fileMetaData.Type}");
             }
@@ -66,8 +59,7 @@ namespace Atlas.Exports.Services
         protected async Task<OSCAL_1_0_4_system_security_plan_v2.Oscal_Ssp_System_Security_Plan_ASSEMBLY> FetchSspData(ExportService.FileMetaData fileMetaData) {
             var oscalVersion = fileMetaData.OscalVersion;
             var fileVersion = fileMetaData.Version;
-            var result = await _mappingService.MapSspData(fileMetaData.Id, oscalVersion, fileVersion);
-            return result;
+            return await _mappingService.MapSspData(fileMetaData.Id, oscalVersion, fileVersion);
         }
         protected async Task<OSCAL_1_1_1_assessment_plan.OscalApAssessmentPlanAssembly> FetchSapData(ExportService.FileMetaData fileMetaData) {
             // get basic data like components and control implementations
@@ -82,8 +74,7 @@ namespace Atlas.Exports.Services
             // The mapping call below does not take queryResultsDictionary, so the queries above
             // only cost time before it runs.
             var oscalVersion = fileMetaData.OscalVersion;
-            var result = await _mappingService.MapSapData(fileMetaData.Id, oscalVersion);
-            return result;
+            return await _mappingService.MapSapData(fileMetaData.Id, oscalVersion);
         }
         protected async Task<OSCAL_1_1_1_assessment_results.OscalArAssessmentResultsAssembly> FetchSarData(ExportService.FileMetaData fileMetaData) {
             // get basic data like components and control implementations
@@ -96,8 +87,7 @@ namespace Atlas.Exports.Services
             // Parallel query processing
             var queryResultsDictionary = await QueryAndCollectResults(queries, fileMetaData.Id);
             var oscalVersion = fileMetaData.OscalVersion;
-            var result = await _mappingService.MapSarData(fileMetaData.Id, oscalVersion);
-            return result;
+            return await _mappingService.MapSarData(fileMetaData.Id, oscalVersion);
         }
         protected async Task<OSCAL_1_1_1_poam.OscalPoamPlanOfActionAndMilestonesAssembly> FetchPoamData(ExportService.FileMetaData fileMetaData) {
             // get basic data like components and control implementations
@@ -110,8 +100,7 @@ namespace Atlas.Exports.Services
             // Parallel query processing
             var queryResultsDictionary = await QueryAndCollectResults(queries, fileMetaData.Id);
             var oscalVersion = fileMetaData.OscalVersion;
-            var result = await _mappingService.MapPoamData(fileMetaData.Id, oscalVersion);
-            return result;
+            return await _mappingService.MapPoamData(fileMetaData.Id, oscalVersion);
         }
         /// <summary>
         /// Catalog and profile run no GraphQL queries and map straight from the id.
@@ -119,14 +108,12 @@ namespace Atlas.Exports.Services
         protected async Task<OSCAL_1_0_0_complete_schema.Oscal_Catalog_Catalog_ASSEMBLY> FetchCatData(ExportService.FileMetaData fileMetaData) {
             
             var oscalVersion = fileMetaData.OscalVersion;
-            var result = await _mappingService.MapCatalogData(fileMetaData.Id, oscalVersion);
-            return result;
+            return await _mappingService.MapCatalogData(fileMetaData.Id, oscalVersion);
         }
         protected async Task<OSCAL_1_0_0_complete_schema.Oscal_Profile_Profile_ASSEMBLY> FetchPrfData(ExportService.FileMetaData fileMetaData) {
             
             var oscalVersion = fileMetaData.OscalVersion;
-            var result = await _mappingService.MapProfileData(fileMetaData.Id, oscalVersion);
-            return result;
+            return await _mappingService.MapProfileData(fileMetaData.Id, oscalVersion);
         }
         /// <summary>
         /// Runs every named query for one id at once and keys each result by its query name; a

@@ -21,8 +21,7 @@ public sealed class ExportService : IExportService
     public async Task<string> ExportDataAsync(FileMetaData fileMetaData)
     {
         var exportStrategyService = _exportStrategyFactory.CreateStrategy(fileMetaData);
-        var result = await exportStrategyService.ExportData();
-        return result;
+        return await exportStrategyService.ExportData();
     }
     /// <summary>
     /// The contents are always parsed as XML, so a JSON strategy makes XDocument.Parse throw; Trim
@@ -40,8 +39,7 @@ public sealed class ExportService : IExportService
         if (!fileMetaData.Validate)
             return true;
         Console.WriteLine("Validating {0}...", saveResult.TrustedDisplayName);
-        var result = await _oscalValidator.ValidateOscalFileAsync(saveResult, fileMetaData, cancellationToken);
-        return result;
+        return await _oscalValidator.ValidateOscalFileAsync(saveResult, fileMetaData, cancellationToken);
     }
 
     /// <summary>

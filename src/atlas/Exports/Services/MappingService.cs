@@ -30,8 +30,7 @@ namespace Atlas.Exports.Services
             // The kind string selects the mapper family; it must match what the factory registers
             // for this interface and version.
             var sspMapper = _oscalMapperFactory.Create<IMapperSsp>(oscalVersion, "SSP");
-            var result = await sspMapper.BuildSspAssembly(sspID, oscalVersion, nistVersion);
-            return result;
+            return await sspMapper.BuildSspAssembly(sspID, oscalVersion, nistVersion);
         }
 
         public async Task<OscalApAssessmentPlanAssembly> MapSapData(

@@ -81,7 +81,6 @@ public class OscalValidatorService : IOscalValidatorService
         var client = _clientFactory.CreateClient();
         // Validation of large files can be slow, so this client waits up to three minutes.
         client.Timeout = TimeSpan.FromSeconds(180);
-        var result = await client.SendAsync(request);
-        return result;
+        return await client.SendAsync(request);
     }
 }

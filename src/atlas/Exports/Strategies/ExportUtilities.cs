@@ -185,8 +185,7 @@ public static class ExportUtilities
 	{
 		// A zero offset requires a UTC or Unspecified DateTime. Local kinds with a non-zero offset
 		// throw ArgumentException.
-		var inputOffset = new DateTimeOffset(dateTime, TimeSpan.Zero);
-		return inputOffset;
+		return new DateTimeOffset(dateTime, TimeSpan.Zero);
 	}
 
 	internal static string ConvertDateTimeOffsetString(DateTime dateTime)
