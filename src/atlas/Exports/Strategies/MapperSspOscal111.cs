@@ -420,24 +420,23 @@ namespace Atlas.Exports.Strategies
                         // Status can hold several comma-separated values; for example, "Planned,
                         // Partially Implemented" gives ["planned", "partial"]. Each value is
                         // mapped on its own.
-                        var attribute2 = control.Control.Item2.Status.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
-                        var tmp3 = new List<string>();
-                        foreach (var attrib in attribute2)
+                        var statusValues = control.Control.Item2.Status.Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+                        var mappedStatuses = new List<string>();
+                        foreach (var attrib in statusValues)
                         {
-                            var fed4 = FedRAMPImpStatus(attrib.ToLower());
-                            tmp3.Add(fed4);
+                            mappedStatuses.Add(FedRAMPImpStatus(attrib.ToLower()));
                         }
 
                         // This path is taken when any status flag is set or the status lists more
                         // than one value. Every mapped value is one of the five checked below, so
                         // at least one branch always sets Control_Id. Several branches can fire,
                         // and each one adds its own implementation-status prop.
-                        if (control.Control.Item2.bStatusImplemented || control.Control.Item2.bStatusNotApplicable || control.Control.Item2.bStatusPartiallyImplemented || control.Control.Item2.bStatusAlternative || control.Control.Item2.bStatusPlanned || attribute2.Count() > 1)
+                        if (control.Control.Item2.bStatusImplemented || control.Control.Item2.bStatusNotApplicable || control.Control.Item2.bStatusPartiallyImplemented || control.Control.Item2.bStatusAlternative || control.Control.Item2.bStatusPlanned || statusValues.Count() > 1)
                         {
                             // Because of operator precedence this reads as (implemented and not
                             // planned) or mapped "implemented". When both the implemented and
                             // planned flags are set, the control reports as planned.
-                            if (control.Control.Item2.bStatusImplemented && !control.Control.Item2.bStatusPlanned || tmp3.Contains("implemented"))
+                            if (control.Control.Item2.bStatusImplemented && !control.Control.Item2.bStatusPlanned || mappedStatuses.Contains("implemented"))
                             {
                                 status = "implemented";
                                 var prop1 = ExportUtilities.CreateProp("https://fedramp.gov/ns/oscal", "implementation-status", status);
@@ -446,7 +445,7 @@ namespace Atlas.Exports.Strategies
                                 ExportUtilities.AddProp(imp_requirements, prop1);
                             }
 
-                            if (control.Control.Item2.bStatusNotApplicable || tmp3.Contains("not-applicable"))
+                            if (control.Control.Item2.bStatusNotApplicable || mappedStatuses.Contains("not-applicable"))
                             {
                                 status = "not-applicable";
                                 var prop2 = ExportUtilities.CreateProp("https://fedramp.gov/ns/oscal", "implementation-status", status);
@@ -474,7 +473,7 @@ namespace Atlas.Exports.Strategies
                                 ExportUtilities.AddProp(imp_requirements, prop2);
                             }
 
-                            if (control.Control.Item2.bStatusPartiallyImplemented || tmp3.Contains("partial"))
+                            if (control.Control.Item2.bStatusPartiallyImplemented || mappedStatuses.Contains("partial"))
                             {
                                 status = "partial";
                                 var prop3 = ExportUtilities.CreateProp("https://fedramp.gov/ns/oscal", "implementation-status", status);
@@ -489,7 +488,7 @@ namespace Atlas.Exports.Strategies
                                 ExportUtilities.AddProp(imp_requirements, prop3);
                             }
 
-                            if (control.Control.Item2.bStatusPlanned || tmp3.Contains("planned"))
+                            if (control.Control.Item2.bStatusPlanned || mappedStatuses.Contains("planned"))
                             {
                                 status = "planned";
                                 var prop4 = ExportUtilities.CreateProp("https://fedramp.gov/ns/oscal", "implementation-status", status);
@@ -518,7 +517,7 @@ namespace Atlas.Exports.Strategies
                                 ExportUtilities.AddProp(imp_requirements, prop5);
                             }
 
-                            if (control.Control.Item2.bStatusAlternative || tmp3.Contains("alternative"))
+                            if (control.Control.Item2.bStatusAlternative || mappedStatuses.Contains("alternative"))
                             {
                                 status = "alternative";
                                 var prop6 = ExportUtilities.CreateProp("https://fedramp.gov/ns/oscal", "implementation-status", status);
@@ -578,38 +577,37 @@ namespace Atlas.Exports.Strategies
                             origin = "sp-system";
                         }
 
-                        var attribute = (control.Control.Item2.Responsibility ?? "").Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
-                        var tmp2 = new List<string>();
-                        foreach (var attrib in attribute)
+                        var responsibilityValues = (control.Control.Item2.Responsibility ?? "").Split(',', StringSplitOptions.TrimEntries | StringSplitOptions.RemoveEmptyEntries);
+                        var mappedOrigins = new List<string>();
+                        foreach (var attrib in responsibilityValues)
                         {
-                            var fed3 = FedRAMPControlOrigin(attrib.ToLower());
-                            tmp2.Add(fed3);
+                            mappedOrigins.Add(FedRAMPControlOrigin(attrib.ToLower()));
                         }
 
                         // Several origins can be emitted for one control. Flags and
                         // comma-separated values are combined with OR, so a flag and a matching
                         // value add the same origin through two paths.
-                        if (control.Control.Item2.bConfiguredByCustomer || control.Control.Item2.bInherited || control.Control.Item2.bProvidedByCustomer || control.Control.Item2.bServiceProviderCorporate || control.Control.Item2.bServiceProviderHybrid || control.Control.Item2.bServiceProviderSystemSpecific || control.Control.Item2.bInheritedFedrampAuthorization || control.Control.Item2.bShared || attribute.Count() > 0)
+                        if (control.Control.Item2.bConfiguredByCustomer || control.Control.Item2.bInherited || control.Control.Item2.bProvidedByCustomer || control.Control.Item2.bServiceProviderCorporate || control.Control.Item2.bServiceProviderHybrid || control.Control.Item2.bServiceProviderSystemSpecific || control.Control.Item2.bInheritedFedrampAuthorization || control.Control.Item2.bShared || responsibilityValues.Count() > 0)
                         {
-                            if (control.Control.Item2.bConfiguredByCustomer || tmp2.Contains("customer-configured"))
+                            if (control.Control.Item2.bConfiguredByCustomer || mappedOrigins.Contains("customer-configured"))
                             {
                                 var prop2 = ExportUtilities.CreateProp("control-origination", "customer-configured");
 
                                 ExportUtilities.AddProp(imp_requirements, prop2);
                             }
-                            if (control.Control.Item2.bInherited || control.Control.Item2.bInheritedFedrampAuthorization || tmp2.Contains("inherited"))
+                            if (control.Control.Item2.bInherited || control.Control.Item2.bInheritedFedrampAuthorization || mappedOrigins.Contains("inherited"))
                             {
                                 var prop3 = ExportUtilities.CreateProp("control-origination", "inherited");
 
                                 ExportUtilities.AddProp(imp_requirements, prop3);
                             }
-                            if (control.Control.Item2.bProvidedByCustomer || tmp2.Contains("customer-provided"))
+                            if (control.Control.Item2.bProvidedByCustomer || mappedOrigins.Contains("customer-provided"))
                             {
                                 var prop4 = ExportUtilities.CreateProp("control-origination", "customer-provided");
 
                                 imp_requirements.Prop.Add(prop4);
                             }
-                            if (control.Control.Item2.bServiceProviderCorporate || tmp2.Contains("sp-corporate"))
+                            if (control.Control.Item2.bServiceProviderCorporate || mappedOrigins.Contains("sp-corporate"))
                             {
                                 var prop5 = ExportUtilities.CreateProp("control-origination", "sp-corporate");
 
@@ -619,7 +617,7 @@ namespace Atlas.Exports.Strategies
                             // maps to "inherited" and "shared" maps to "sp-corporate". The
                             // comparison is case-sensitive, so "Hybrid" does not match here. A
                             // hybrid origin emits both sp-system and sp-corporate.
-                            if (control.Control.Item2.bServiceProviderHybrid || attribute.Contains("hybrid") || attribute.Contains("shared"))
+                            if (control.Control.Item2.bServiceProviderHybrid || responsibilityValues.Contains("hybrid") || responsibilityValues.Contains("shared"))
                             {
                                 var prop6 = ExportUtilities.CreateProp("control-origination", "sp-system");
 
@@ -629,7 +627,7 @@ namespace Atlas.Exports.Strategies
 
                                 ExportUtilities.AddProp(imp_requirements, prop6b);
                             }
-                            if (control.Control.Item2.bServiceProviderSystemSpecific || tmp2.Contains("sp-system"))
+                            if (control.Control.Item2.bServiceProviderSystemSpecific || mappedOrigins.Contains("sp-system"))
                             {
                                 var prop7 = ExportUtilities.CreateProp("control-origination", "sp-system");
 
@@ -1309,10 +1307,10 @@ namespace Atlas.Exports.Strategies
                     var respParty = new Oscal_Metadata_Responsible_Party_ASSEMBLY();
                     respParty.Prop.Add(ExportUtilities.CreateProp("Asset Owner", i.AssetOwner));
                     respParty.Role_Id = "asset-owner";
-                    var isl = LookupPartyByTitle("Information System Owner");
-                    if (isl.Name == null && _parties.Count > 0)
+                    var informationSystemOwner = LookupPartyByTitle("Information System Owner");
+                    if (informationSystemOwner.Name == null && _parties.Count > 0)
                     {
-                        isl = _parties[0];
+                        informationSystemOwner = _parties[0];
                     }
 
                     inventoryItem.Uuid = i.UUID;
@@ -1585,13 +1583,13 @@ namespace Atlas.Exports.Strategies
             systemCharacteristics.Authorization_Boundary = FetchAuthorizationBoundary();
             systemCharacteristics.Network_Architecture = MapNetworkArchitecture();
 
-            var step2 = new Oscal_Ssp_Security_Impact_Level_ASSEMBLY();
-            step2.Security_Objective_Availability = avail;
-            step2.Security_Objective_Confidentiality = confidentiality;
-            step2.Security_Objective_Integrity = integrity;
+            var securityImpactLevel = new Oscal_Ssp_Security_Impact_Level_ASSEMBLY();
+            securityImpactLevel.Security_Objective_Availability = avail;
+            securityImpactLevel.Security_Objective_Confidentiality = confidentiality;
+            securityImpactLevel.Security_Objective_Integrity = integrity;
 
             systemCharacteristics.Security_Impact_Level = new Oscal_Ssp_Security_Impact_Level_ASSEMBLY();
-            systemCharacteristics.Security_Impact_Level = step2;
+            systemCharacteristics.Security_Impact_Level = securityImpactLevel;
 
             systemCharacteristics.Description = new Oscal_Ssp_System_Characteristics_ASSEMBLYDescription();
             systemCharacteristics.Description.P.Add(ExportUtilities.CreateTag(systemDescription));
@@ -1907,8 +1905,8 @@ namespace Atlas.Exports.Strategies
                 approvalTime = DateTime.UtcNow;
             }
 
-            var odelta = "yyyy-MM-ddTHH:mm:ss.fffzzz";
-            approvalDate = approvalTime.ToString(odelta);
+            var timeFormat = "yyyy-MM-ddTHH:mm:ss.fffzzz";
+            approvalDate = approvalTime.ToString(timeFormat);
 
             var version = "1.0.0";
             if (!string.IsNullOrEmpty(_sspObject.SecurityPlan.Version))
@@ -2022,8 +2020,8 @@ namespace Atlas.Exports.Strategies
             //all roles are optional so only populat data that was extracted
 
             var parties = new Collection<Oscal_Metadata_Party_ASSEMBLY>();
-            var partytemp1 = new Collection<Oscal_Metadata_Party_ASSEMBLY>();
-            var partytemp2 = new Collection<string>();
+            var foundParties = new Collection<Oscal_Metadata_Party_ASSEMBLY>();
+            var partyUuids = new Collection<string>();
             var peoplelist = new Collection<string>();
             int suffix = 0;
 
@@ -2034,12 +2032,12 @@ namespace Atlas.Exports.Strategies
                 var renlarenUsers = FindUsersByRole(role);
                 foreach (var renlarenUser in renlarenUsers)
                 {
-                    partytemp1.Add(CreateParty(renlarenUser, role));
+                    foundParties.Add(CreateParty(renlarenUser, role));
                 }
             }
 
             //filter temp arry to get unique people
-            foreach (var filtered in ExportUtilities.GetUniqueCollection(partytemp1).Distinct().ToList())
+            foreach (var filtered in ExportUtilities.GetUniqueCollection(foundParties).Distinct().ToList())
             {
                 // Repeated names get a running suffix shared across all names; for example, two
                 // parties named "A B" followed by two named "C D" become "A B", "A B_1", "C D", "C
@@ -2055,9 +2053,9 @@ namespace Atlas.Exports.Strategies
                 }
                 // Parties are unique by UUID, which is the user Id. The first entry for each UUID
                 // is kept.
-                if (!partytemp2.Contains(filtered.Uuid))
+                if (!partyUuids.Contains(filtered.Uuid))
                 {
-                    partytemp2.Add(filtered.Uuid);
+                    partyUuids.Add(filtered.Uuid);
                     parties.Add(filtered);
                 }
             }
