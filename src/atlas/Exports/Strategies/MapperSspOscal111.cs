@@ -1446,13 +1446,13 @@ namespace Atlas.Exports.Strategies
             var profile_import = new Oscal_Ssp_Import_Profile_ASSEMBLY();
             profile_import.Href = selectedProfile;
 
-            var profoundRemarks = new Oscal_Ssp_Import_Profile_ASSEMBLYRemarks();
-            BlockElementType profoundText = new BlockElementType()
+            var profileRemarks = new Oscal_Ssp_Import_Profile_ASSEMBLYRemarks();
+            BlockElementType profileRemarksText = new BlockElementType()
             {
                 Text = new string[] { "This example points to the FedRAMP baseline that is part of the official FedRAMP 1.x.x release." }
             };
-            profile_import.Remarks = profoundRemarks;
-            profile_import.Remarks.P.Add(profoundText);
+            profile_import.Remarks = profileRemarks;
+            profile_import.Remarks.P.Add(profileRemarksText);
 
             //generate profile paramters here
             _profileControls = await ExportUtilities.GetProfileControls(profile_import);
@@ -2122,7 +2122,7 @@ namespace Atlas.Exports.Strategies
         protected Collection<Oscal_Metadata_Responsible_Party_ASSEMBLY> GenResponsibleParties()
         {
             var respParts = new Collection<Oscal_Metadata_Responsible_Party_ASSEMBLY>();
-            var rolesIntenalUsed = new HashSet<string>();
+            var rolesInternalUsed = new HashSet<string>();
             var rolesFedRampUsed = new HashSet<string>();
 
             // Only roles that map to an emitted metadata role produce responsible parties.
@@ -2133,7 +2133,7 @@ namespace Atlas.Exports.Strategies
                 if (lookup != null)
                 {
                     //make sure the is stakeholder for the role ie egde case of having a no stakeholder for COR which is NOT allowed in the clean copy
-                    var prepared_by = role.FedrampRoleId;
+                    var fedrampRoleId = role.FedrampRoleId;
 
                     var userAssignedToRoles = FindUsersByRole(role);
                     foreach(var possibleUser in userAssignedToRoles)
@@ -2141,11 +2141,11 @@ namespace Atlas.Exports.Strategies
                         // Each FedRAMP role and each internal role name is used at most once. The
                         // first user found wins, and later users or roles with the same name are
                         // skipped.
-                        if (!rolesIntenalUsed.Contains(role.RoleName) && !rolesFedRampUsed.Contains(prepared_by))
+                        if (!rolesInternalUsed.Contains(role.RoleName) && !rolesFedRampUsed.Contains(fedrampRoleId))
                         {
-                            rolesIntenalUsed.Add(role.RoleName);
-                            rolesFedRampUsed.Add(prepared_by);
-                            var rparty = CreateResponsibleParty(prepared_by, role.RoleName, possibleUser.Id);
+                            rolesInternalUsed.Add(role.RoleName);
+                            rolesFedRampUsed.Add(fedrampRoleId);
+                            var rparty = CreateResponsibleParty(fedrampRoleId, role.RoleName, possibleUser.Id);
                             respParts.Add(rparty);
                         }
                     }
@@ -2155,12 +2155,12 @@ namespace Atlas.Exports.Strategies
             return respParts;
         }
 
-        protected Oscal_Metadata_Responsible_Party_ASSEMBLY CreateResponsibleParty(string preparedBy, string rPRemarks, string partyUuid)
+        protected Oscal_Metadata_Responsible_Party_ASSEMBLY CreateResponsibleParty(string roleId, string rPRemarks, string partyUuid)
         {
             var rPart = new Oscal_Metadata_Responsible_Party_ASSEMBLY();
             // A null partyUuid returns null instead of a responsible party.
             if (partyUuid == null) { return null; }
-            rPart.Role_Id = preparedBy;
+            rPart.Role_Id = roleId;
             var remarks = new Oscal_Metadata_Responsible_Party_ASSEMBLYRemarks();
             rPart.Remarks = remarks;
             rPart.Remarks.P.Add(ExportUtilities.CreateTag(rPRemarks));
