@@ -127,17 +127,17 @@ namespace Atlas.Exports.Strategies
                     Uuid = risk.Risk.UUID.ToString(),
                 };
 
-                OscalAssessmentCommonRiskAssemblyTitle titme = new()
+                OscalAssessmentCommonRiskAssemblyTitle title = new()
                 {
                     Text = ["Default Assembly - Title of Risk from RenlaRen."]
                 };
 
                 if (!String.IsNullOrEmpty(risk.Risk.Title))
                 {
-                    titme.Text = [risk.Risk.Title.ToString()];
+                    title.Text = [risk.Risk.Title.ToString()];
                 }
 
-                tmpRisk.Title = titme;
+                tmpRisk.Title = title;
 
 
                 var fdescription = new OscalAssessmentCommonRiskAssemblyDescription();
@@ -237,11 +237,11 @@ namespace Atlas.Exports.Strategies
                 tmpRisk.Characterization.Add(ca);
 
 
-                var fro = new OscalAssessmentCommonRiskAssemblyRelatedObservation();
+                var relatedObservation = new OscalAssessmentCommonRiskAssemblyRelatedObservation();
                 // The related observation UUID is random, so it never matches any observation
                 // produced by MapObservations.
-                fro.ObservationUuid = Guid.NewGuid().ToString();
-                tmpRisk.RelatedObservation.Add(fro);
+                relatedObservation.ObservationUuid = Guid.NewGuid().ToString();
+                tmpRisk.RelatedObservation.Add(relatedObservation);
 
                 risks.Add(tmpRisk);
             }
