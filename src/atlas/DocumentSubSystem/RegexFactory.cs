@@ -10,13 +10,12 @@ public partial class RegexFactory
     /// </summary>
     public Regex Create(RegexTargets regexTargets)
     {
-        Regex output = regexTargets switch
+        return regexTargets switch
         {
             RegexTargets.ArrowBrackets => ArrowBrackets(),
             RegexTargets.DoubleCurlyBraces => DoubleCurly(),
             _ => throw new ArgumentOutOfRangeException(nameof(regexTargets), regexTargets, null)
         };
-        return output;
     }
     /// <summary>
     /// Captures the text between one opening and closing angle bracket, excluding nested brackets.

@@ -20,9 +20,7 @@ public class WordDocumentLoader : IDocumentLoader<WordDocument>
         try
         {
             await using var fileStreamPath = new FileStream(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-            var document =
-                await Task.Run(() => new WordDocument(fileStreamPath, FormatType.Automatic), cancellationToken);
-            return document;
+            return await Task.Run(() => new WordDocument(fileStreamPath, FormatType.Automatic), cancellationToken);
         }
         catch (Exception e)
         {
