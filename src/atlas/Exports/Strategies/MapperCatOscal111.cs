@@ -305,7 +305,7 @@ namespace Atlas.Exports.Strategies
                                         Oscal_Metadata_Property_ASSEMBLY? assemblyOscalPropRelControl = new()
                                         {
                                             Name = "related",
-                                            Value = controlRel.ToString().Trim(), Ns = (!string.IsNullOrEmpty(catalogMapResult.SourceOscalURL)) ? catalogMapResult.SourceOscalURL : (!string.IsNullOrEmpty(catalogMapResult.URL)) ? catalogMapResult.URL : "http://csrc.nist.gov/ns/oscal/1.0"                                          
+                                            Value = controlRel.Trim(), Ns = (!string.IsNullOrEmpty(catalogMapResult.SourceOscalURL)) ? catalogMapResult.SourceOscalURL : (!string.IsNullOrEmpty(catalogMapResult.URL)) ? catalogMapResult.URL : "http://csrc.nist.gov/ns/oscal/1.0"                                          
                                             
                                         };
                                         oscalControl.Prop.Add(assemblyOscalPropRelControl);
@@ -440,7 +440,7 @@ namespace Atlas.Exports.Strategies
                         n => n.Value.PadLeft(2, '0'),
                         RegexOptions.None,
                         regexTimeout);
-            return s.ToString();
+            return s;
         }
 
         /// <summary>

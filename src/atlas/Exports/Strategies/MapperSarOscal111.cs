@@ -134,7 +134,7 @@ namespace Atlas.Exports.Strategies
 
                 if (!String.IsNullOrEmpty(risk.Risk.Title))
                 {
-                    title.Text = [risk.Risk.Title.ToString()];
+                    title.Text = [risk.Risk.Title];
                 }
 
                 tmpRisk.Title = title;
@@ -146,7 +146,7 @@ namespace Atlas.Exports.Strategies
 
                 if (!String.IsNullOrEmpty(risk.Risk.ImpactDescription))
                 {
-                    fparagraph = new InlineMarkupType { Text = [risk.Risk.ImpactDescription.ToString()] };
+                    fparagraph = new InlineMarkupType { Text = [risk.Risk.ImpactDescription] };
                 }
 
                 fparagraphs.Add(fparagraph);
@@ -159,7 +159,7 @@ namespace Atlas.Exports.Strategies
 
                 if (!String.IsNullOrEmpty(risk.Risk.RiskStatement))
                 {
-                    fstateparagraph = new InlineMarkupType { Text = [risk.Risk.RiskStatement.ToString()] };
+                    fstateparagraph = new InlineMarkupType { Text = [risk.Risk.RiskStatement] };
                 }
 
                 fstateparagraphs.Add(fstateparagraph);
