@@ -67,7 +67,7 @@ public class AtlasQLClientTests
         Assert.Equal(2, page.Data!.GetComponents.TotalCount);
         Assert.True(page.Data.GetComponents.PageInfo.HasNextPage);
 
-        var components = (await new GraphQlQueryService(atlasQl).ExecuteGraphQlQueryAsync(GraphQlQueryService.QueryGetControls, planId))!
+        var components = (await new GraphQlQueryService(atlasQl).ExecuteGraphQlQueryAsync(GraphQlQueryService.QueryGetComponents, planId))!
             .Cast<IGetComponents_GetComponents_Items>().ToList();
         Assert.Equal(new[] { "Ledger API", "Cargo DB" }, components.Select(c => c.Title));
         Assert.Equal(2, components.Select(c => c.Id).Distinct().Count());

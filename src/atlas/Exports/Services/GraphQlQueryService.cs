@@ -16,11 +16,7 @@ namespace Atlas.Exports.Services
     /// </summary>
     public class GraphQlQueryService : IGraphQlQueryService
     {
-        /// <summary>
-        /// The constant's name and its value differ; branching is on the value, so callers must
-        /// pass this constant, not a literal guess from the name.
-        /// </summary>
-        public const string QueryGetControls = "GetComponents";
+        public const string QueryGetComponents = "GetComponents";
         public const string QueryGetControlImplementations = "GetControlImplementations";
         public const string QueryGetSecurityPlanInfo = "GetSecurityPlanInfo";
         public const string QueryGetAssets = "GetAssets";
@@ -98,7 +94,7 @@ namespace Atlas.Exports.Services
                                         hasMoreData = pageInfo.HasNextPage;
                                 }
                             }
-                            else if (queryName == QueryGetControls)
+                            else if (queryName == QueryGetComponents)
                             {
                                 if (result.Data is IGetComponentsResult {GetComponents: not null} componentsData)
                                 {
