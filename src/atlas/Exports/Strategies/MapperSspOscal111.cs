@@ -351,17 +351,17 @@ namespace Atlas.Exports.Strategies
 
             if (_sspObject.NormalizedControls != null && _sspObject.NormalizedControls.Count() > 0)
             {
-                var tempList = _sspObject.NormalizedControls.ToList();
+                var sortedControls = _sspObject.NormalizedControls.ToList();
                 // Sorting uses the stored ids before they are normalized, and string.Compare here
                 // is culture-sensitive. As a result, the output order can differ from the order of
                 // the normalized ids.
-                tempList.Sort((x, y) => string.Compare(x.Control.Item3.ControlId, y.Control.Item3.ControlId));
+                sortedControls.Sort((x, y) => string.Compare(x.Control.Item3.ControlId, y.Control.Item3.ControlId));
 
                 var profile = MapProfileData(nistVersion).Result;
 
-                if (tempList != null)
+                if (sortedControls != null)
                 {
-                    foreach (var control in tempList)
+                    foreach (var control in sortedControls)
                     {
                         Collection<string> by_comps = new Collection<string>();
 
