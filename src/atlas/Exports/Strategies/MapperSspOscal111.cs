@@ -452,22 +452,22 @@ namespace Atlas.Exports.Strategies
                                 var remarks2 = new Oscal_Ssp_Implemented_Requirement_ASSEMBLYRemarks();
                                 imp_requirements.Control_Id = cid;
                                 var forremarks = new Oscal_Metadata_Property_ASSEMBLYRemarks();
-                                var text_rem2 = string.Empty;
+                                var notApplicableRemark = string.Empty;
                                 // The validator needs remarks when a status is not implemented.
                                 // ExclusionJustification is used when present; otherwise the fixed
                                 // statement is used.
                                 if (string.IsNullOrEmpty(control.Control.Item2.ExclusionJustification))
                                 {
-                                    text_rem2 = "This control status is other than implemented - this statement is required for compliance.";
+                                    notApplicableRemark = "This control status is other than implemented - this statement is required for compliance.";
                                 }
                                 else
                                 {
-                                    text_rem2 = control.Control.Item2.ExclusionJustification;
+                                    notApplicableRemark = control.Control.Item2.ExclusionJustification;
                                 }
 
                                 forremarks.P.Add(new BlockElementType()
                                 {
-                                    Text = new string[] { text_rem2 }
+                                    Text = new string[] { notApplicableRemark }
                                 });
                                 prop2.Remarks = forremarks;
                                 ExportUtilities.AddProp(imp_requirements, prop2);
@@ -498,19 +498,19 @@ namespace Atlas.Exports.Strategies
                                 var remarks4 = new Oscal_Ssp_Implemented_Requirement_ASSEMBLYRemarks();
                                 imp_requirements.Control_Id = cid;
                                 var forremarks2 = new Oscal_Metadata_Property_ASSEMBLYRemarks();
-                                var text_rem5 = string.Empty;
+                                var plannedRemark = string.Empty;
                                 // StepsToImplement is used as the planned remark when present.
                                 if (string.IsNullOrEmpty(control.Control.Item2.StepsToImplement))
                                 {
-                                    text_rem5 = "This control status is other than implemented - this statement is required for compliance.";
+                                    plannedRemark = "This control status is other than implemented - this statement is required for compliance.";
                                 }
                                 else
                                 {
-                                    text_rem5 = control.Control.Item2.StepsToImplement;
+                                    plannedRemark = control.Control.Item2.StepsToImplement;
                                 }
                                 forremarks2.P.Add(new BlockElementType()
                                 {
-                                    Text = new string[] { text_rem5 }
+                                    Text = new string[] { plannedRemark }
                                 });
                                 prop4.Remarks = forremarks2;
                                 ExportUtilities.AddProp(imp_requirements, prop4);
