@@ -750,20 +750,20 @@ namespace Atlas.Exports.Strategies
         /// </summary>
         protected Collection<Oscal_Ssp_Statement_ASSEMBLY> GenStatements(NormalizedControls control)
         {
-            var co = _controlObjectiveService.GetByControl(control.Control.Item2.ControlID).Result;
+            var objectives = _controlObjectiveService.GetByControl(control.Control.Item2.ControlID).Result;
             var statementList = new Collection<Oscal_Ssp_Statement_ASSEMBLY>();
             var declareStatement = new Oscal_Ssp_Statement_ASSEMBLY();
-            var propsStatements = GetStatements(co);
+            var propsStatements = GetStatements(objectives);
 
             //for each col we need to break them out into their own statements
-            if (co != null)
+            if (objectives != null)
             {
                 var lastName = string.Empty;
-                foreach (var c in co)
+                foreach (var c in objectives)
                 {
                     var name = string.Empty;
                     //fedramp only allows one official control identifer - last statement found is used
-                    if (co.Count == 1)
+                    if (objectives.Count == 1)
                     {
                         name = control.Control.Item3.ControlId + "_smt";
                     }
