@@ -360,20 +360,20 @@ namespace Atlas.Exports.Strategies
                                     // control's own description, with the Id taken from OtherId or
                                     // ControlId plus ".01", lower-cased. For example, "AC-1"
                                     // becomes "ac-1.01" and its label is "AC-1.01".
-                                    foreach (var cnt in controlMapResult)
+                                    foreach (var matchingControl in controlMapResult)
                                     {
-                                        if (cnt.Id == cntrl.Id)
+                                        if (matchingControl.Id == cntrl.Id)
                                         {
                                             //  total a.b.c.d.01 parts
                                             Oscal_Catalog_Common_Part_ASSEMBLY assemblyOscalStatement = new()
                                             {
                                                 Name = "statement",
-                                                Id = (string.IsNullOrEmpty(cnt.OtherId)) ? cnt.ControlId: cnt.OtherId
+                                                Id = (string.IsNullOrEmpty(matchingControl.OtherId)) ? matchingControl.ControlId: matchingControl.OtherId
                                             };
                                             assemblyOscalStatement.Id = assemblyOscalStatement.Id + ".01";
                                             assemblyOscalStatement.Id = assemblyOscalStatement.Id.ToLower();
                                             // name isn't used w 80-53 other format and not files at this level?
-                                            if (!string.IsNullOrEmpty(cnt.Title))
+                                            if (!string.IsNullOrEmpty(matchingControl.Title))
                                             {
                                                 Oscal_Metadata_Property_ASSEMBLY? assemblyOscalStatementProp = new()
                                                 {
@@ -382,7 +382,7 @@ namespace Atlas.Exports.Strategies
                                                     Value = assemblyOscalStatement.Id.ToUpper()
                                                 };
                                                 assemblyOscalStatement.Prop.Add(assemblyOscalStatementProp);
-                                                string decodedHtml = System.Web.HttpUtility.HtmlDecode(cnt.Description);
+                                                string decodedHtml = System.Web.HttpUtility.HtmlDecode(matchingControl.Description);
                                                 Collection<InlineMarkupType> paragraphs = assemblyOscalStatement.P;
                                                 InlineMarkupType p0;
                                                 paragraphs.Add(p0 = new InlineMarkupType());
