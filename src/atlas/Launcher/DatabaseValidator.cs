@@ -214,10 +214,10 @@ public static class DatabaseValidator
         {
             // Module rows are matched on renlarenname and tenant only, so two modules with the
             // same renlarenname keep only the lowest Id.
-            var recorsAffected = await _context.Database.ExecuteSqlRawAsync("delete\nfrom Module\nwhere Id in (\n    select m2.Id --, count(*) over ()\n    from (\n        select m3.*, rank() over (partition by m3.renlarenname, m3.tenantsid order by m3.id) AS rank\n        from Module AS m3\n    ) AS m2\n    where m2.rank <> 1\n) and TenantsId = @0;", new SqlParameter("0", tenantId));
-            if (recorsAffected > 0)
+            var recordsAffected = await _context.Database.ExecuteSqlRawAsync("delete\nfrom Module\nwhere Id in (\n    select m2.Id --, count(*) over ()\n    from (\n        select m3.*, rank() over (partition by m3.renlarenname, m3.tenantsid order by m3.id) AS rank\n        from Module AS m3\n    ) AS m2\n    where m2.rank <> 1\n) and TenantsId = @0;", new SqlParameter("0", tenantId));
+            if (recordsAffected > 0)
             {
-                Console.WriteLine($"Removing {recorsAffected} module duplicates found after the startup seeding operation completed.");
+                Console.WriteLine($"Removing {recordsAffected} module duplicates found after the startup seeding operation completed.");
             }
         }
         catch (Exception ex)
