@@ -82,14 +82,14 @@ namespace Atlas.Logging
                         });
 
             // Add a syslog logger if the syslog fields are defined in appsettings.json
-            var syslogUPDServer = configuration["SysLogUDPServer"];
+            var syslogUDPServer = configuration["SysLogUDPServer"];
             // A missing or non-numeric port falls back to 514, the standard syslog port.
             if (!int.TryParse(configuration["SysLogUDPServerPort"], out var syslogUDPServerPort))
             {
                 syslogUDPServerPort = 514;
             }
 
-            if (!string.IsNullOrEmpty(syslogUPDServer))
+            if (!string.IsNullOrEmpty(syslogUDPServer))
             {
                 // Only events tagged LogType "SysLog" reach syslog. The property renders with
                 // quotes, hence the quoted literal.
@@ -97,7 +97,7 @@ namespace Atlas.Logging
                     .MinimumLevel.Information()
                     .Filter.ByIncludingOnly(e =>
                         e.Properties.ContainsKey("LogType") && e.Properties["LogType"].ToString() == "\"SysLog\"")
-                    .WriteTo.UdpSyslog(syslogUPDServer, syslogUDPServerPort, "RenlaRen", format: SyslogFormat.Local,
+                    .WriteTo.UdpSyslog(syslogUDPServer, syslogUDPServerPort, "RenlaRen", format: SyslogFormat.Local,
                         Facility.Local0)
                 );
             }
