@@ -27,7 +27,7 @@ namespace atlas.ViewModels
             }
             // Sections must hold a JSON array of sections. Text in any other shape makes
             // deserialization throw.
-            var sectionNumbers = JsonConvert.DeserializeObject<List<QuestionnaireSectionResponseModel>>(model.Sections);
+            var sections = JsonConvert.DeserializeObject<List<QuestionnaireSectionResponseModel>>(model.Sections);
 
             return new QuestionnaireViewModel
             {
@@ -44,7 +44,7 @@ namespace atlas.ViewModels
                 LastUpdatedById = model.LastUpdatedById,
                 DateLastUpdated = model.DateLastUpdated,
                 IsPublic = model.IsPublic,
-                Sections = sectionNumbers,
+                Sections = sections,
                 LoginRequired = model.LoginRequired,
                 AllowPublicUrl = model.AllowPublicUrl,
                 EnableScoring = model.EnableScoring,
