@@ -1176,9 +1176,9 @@ public class ExportConfigService : IExportConfigService
     /// </summary>
     int GetQueryParameters(IDictionary<string, string> _queryParameters, string queryItem)
     {
-        if (_queryParameters.TryGetValue(queryItem, out string QPstring) && int.TryParse(QPstring, out int QPvaluTe))
+        if (_queryParameters.TryGetValue(queryItem, out string QPstring) && int.TryParse(QPstring, out int QPvalue))
         {
-            return QPvaluTe;
+            return QPvalue;
         }
         var msg = $"[ERROR] 531 Invalid or missing {queryItem} in query parameters.";
         _exportLogService.AddEntry(_exportLog.Uuid, msg);
