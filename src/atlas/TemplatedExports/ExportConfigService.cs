@@ -1246,23 +1246,23 @@ public class ExportConfigService : IExportConfigService
                 // or ends the whole path as a null result.
                 if (expandoDict.TryGetValue(property, out currentObject))
                 {
-                    continue; // Skip the goReflectObject for ExpandoObject
+                    continue; // Skip the PropertyInfo lookup for ExpandoObject
                 }
                 _exportLogService.AddEntry(_exportLog.Uuid, $"[ERROR] Property '{property}' not found in ExpandoObject.");
                 return $"Error: Property '{property}' not found in ExpandoObject.";
             }
 
-            // Get the PropertyInfo using goReflectObject, ignore case
-            PropertyInfo goReflectObject = currentObject.GetType().GetProperty(property, BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
+            // Get the PropertyInfo, ignore case
+            PropertyInfo propertyInfo = currentObject.GetType().GetProperty(property, BindingFlags.IgnoreCase | BindingFlags.Public | BindingFlags.Instance);
             // Check if the PropertyInfo is null
-            if (goReflectObject == null)
+            if (propertyInfo == null)
             {
                 _exportLogService.AddEntry(_exportLog.Uuid, $"[ERROR] Property '{property}' not found in object of type {currentObject.GetType().Name}.");
                 return $"Error: Property '{property}' not found in object of type {currentObject.GetType().Name}.";
             }
 
             // Use the value of the current property for nested properties
-            currentObject = goReflectObject.GetValue(currentObject);
+            currentObject = propertyInfo.GetValue(currentObject);
         }
 
 
