@@ -2149,22 +2149,22 @@ public class ExportConfigService : IExportConfigService
             ReplaceCheckBox(item.Token, item.Token, exportConfig, chkBoxValue, document);
         }
 
-        foreach (var uniqueDataToken2 in uniqueDataToken)
+        foreach (var dataToken in uniqueDataToken)
         {
-            _exportLogService.AddEntry(_exportLog.Uuid, $"replace dataToken from document uniqueDataToken: '{uniqueDataToken2}' => '{populatedRowDictionary.GetValueOrDefault(uniqueDataToken2, "not found")}'");
+            _exportLogService.AddEntry(_exportLog.Uuid, $"replace dataToken from document uniqueDataToken: '{dataToken}' => '{populatedRowDictionary.GetValueOrDefault(dataToken, "not found")}'");
 
-            var dataTokenPattern = Regex.Escape(uniqueDataToken2);
-            var replacementValue = populatedRowDictionary.GetValueOrDefault(uniqueDataToken2, uniqueDataToken2);
+            var dataTokenPattern = Regex.Escape(dataToken);
+            var replacementValue = populatedRowDictionary.GetValueOrDefault(dataToken, dataToken);
             var maxWaitTime = new TimeSpan(0, 0, 10);
 
-            if (!IsCheckBox(uniqueDataToken2, exportConfig))
+            if (!IsCheckBox(dataToken, exportConfig))
             {
                 try
                 {
                     Regex containsHtmlTags = new Regex("<.*?>", RegexOptions.None, maxWaitTime);
                     if (containsHtmlTags.IsMatch(replacementValue))
                     {
-                        _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + uniqueDataToken2 + "' replacementValue contains HTML.");
+                        _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + dataToken + "' replacementValue contains HTML.");
 
                         _exportLogService.AddEntry(_exportLog.Uuid, "[DEBUG] Creating HTML doc...");
                         Html doc0 = new();
@@ -2187,7 +2187,7 @@ public class ExportConfigService : IExportConfigService
                             // The HTML content replaces the token here, and again after the try
                             // block. On a successful append, the second Replace finds no token
                             // left. On failure, it inserts the plain-text fallback instead.
-                            document.Replace(uniqueDataToken2, resultingWordDocument, false, false);
+                            document.Replace(dataToken, resultingWordDocument, false, false);
 
                         }
                         catch (Exception ex)
@@ -2196,25 +2196,25 @@ public class ExportConfigService : IExportConfigService
                             para0.AppendText(StripHtmlPreserveLineBreaks(replacementValue));
                         }
 
-                        document.Replace(uniqueDataToken2, resultingWordDocument, false, false);
+                        document.Replace(dataToken, resultingWordDocument, false, false);
                         resultingWordDocument.Close();
 
                     }
                     else
                     {
-                        _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + uniqueDataToken2 + "' replacementValue contains simple text.");
+                        _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + dataToken + "' replacementValue contains simple text.");
                         Regex regex3 = new Regex(dataTokenPattern, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(60));
 
                         foreach (WSection section3 in document.Sections)
                         {
                             foreach (WParagraph paragraph in section3.Paragraphs)
                             {
-                                if (!IsCheckBox(uniqueDataToken2, exportConfig))
+                                if (!IsCheckBox(dataToken, exportConfig))
                                 {
                                     // Only paragraphs directly in each section's body are visited,
                                     // so tokens inside tables or text boxes are not replaced in
                                     // this branch.
-                                    paragraph.Replace(regex3, populatedRowDictionary.GetValueOrDefault(uniqueDataToken2, uniqueDataToken2));
+                                    paragraph.Replace(regex3, populatedRowDictionary.GetValueOrDefault(dataToken, dataToken));
                                 }
                             }
                         }
