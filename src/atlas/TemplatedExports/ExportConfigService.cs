@@ -39,7 +39,7 @@ public class ExportConfigService : IExportConfigService
     private const int BadParameter = -1;
     private const string documentTitleTag = "{DOCUMENTTITLE}";
     private const string TempMergeDocx = "Resources/GeneralTemplates/TempMerge.docx";
-    private const string TempSectionMergeDox = "Resources/GeneralTemplates/SectionTempMerge.docx";
+    private const string TempSectionMergeDocx = "Resources/GeneralTemplates/SectionTempMerge.docx";
     private const string SummaryMergeDocx = "Resources/GeneralTemplates/MergeDocument.docx";
 
     private readonly ILogger<ExportConfigService> _logger;
@@ -2840,19 +2840,19 @@ public class ExportConfigService : IExportConfigService
         // The table is saved to a fixed file path and reloaded before the merge. Because the path
         // is shared, two exports running at the same time can overwrite each other's temporary
         // file.
-        using (FileStream fileStreamOutputAppended = new FileStream(TempSectionMergeDox, FileMode.Create, FileAccess.Write))
+        using (FileStream fileStreamOutputAppended = new FileStream(TempSectionMergeDocx, FileMode.Create, FileAccess.Write))
         {
             resultingWordDocument.Save(fileStreamOutputAppended, FormatType.Docx);
         }
 
-        using FileStream fileStreamAppended = new FileStream(TempSectionMergeDox, FileMode.Open, FileAccess.Read);
+        using FileStream fileStreamAppended = new FileStream(TempSectionMergeDocx, FileMode.Open, FileAccess.Read);
         using WordDocument tempWordDoc = new WordDocument(fileStreamAppended, FormatType.Automatic);
         var regex0 = new Regex(regStr, RegexOptions.None, maxWaitTime);
 
         mainDoc.Replace(regStr, tempWordDoc, false, false);
 
         resultingWordDocument.Close();
-        System.IO.File.Delete(TempSectionMergeDox);
+        System.IO.File.Delete(TempSectionMergeDocx);
 
         return new object();
     }
