@@ -1084,8 +1084,7 @@ public class ExportConfigService : IExportConfigService
         FileInfo fi = new FileInfo(path ?? "");
         if (fi.Exists)
         {
-            var json = File.ReadAllText(path ?? "");
-            return json;
+            return File.ReadAllText(path ?? "");
         }
 
         _exportLogService.AddEntry(_exportLog.Uuid, $"[ERROR] Failed to find Json entity data file for data: {path}");
@@ -1315,8 +1314,7 @@ public class ExportConfigService : IExportConfigService
             targetTimeZone = TimeZoneInfo.Utc;
         }
         DateTime currentDateTime = TimeZoneInfo.ConvertTime(DateTime.UtcNow, targetTimeZone);
-        var returnString = currentDateTime.ToString(format);
-        return returnString;
+        return currentDateTime.ToString(format);
     }
     #endregion
 
@@ -2590,8 +2588,7 @@ public class ExportConfigService : IExportConfigService
                 _logger.LogError("Error in ExportConfigService.GetImageFile unable to retrieve file record");
                 throw new InvalidOperationException("Error in ExportConfigService.GetImageFile unable to retrieve file record");
             }
-            var imageStream = await _fileStorageService.DownloadFile(fsr.ParentId, fsr.ParentModule, fsr.TrustedStorageName, fsr.FileHash);
-            return imageStream;
+            return await _fileStorageService.DownloadFile(fsr.ParentId, fsr.ParentModule, fsr.TrustedStorageName, fsr.FileHash);
         }
         catch (Exception e)
         {
