@@ -148,8 +148,7 @@ public static class SeedingUtilities
         var fileContentsTasks = Directory.GetFiles(System.IO.Path.Combine("Launcher", "Seed", "ModuleData"))
             .Select(async x =>
             {
-                var json = await System.IO.File.ReadAllTextAsync(x, cancellationToken);
-                return json;
+                return await System.IO.File.ReadAllTextAsync(x, cancellationToken);
             });
             
         var fileContents = await Task.WhenAll(fileContentsTasks);
