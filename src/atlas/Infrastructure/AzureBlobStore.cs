@@ -38,8 +38,7 @@ public sealed class AzureBlobStore(
          throw new FileNotFoundException();
         }
 
-        var downloadTask = await blobClient.DownloadAsync(cancellationToken);
-        var downloadResponse = downloadTask;
+        var downloadResponse = await blobClient.DownloadAsync(cancellationToken);
 
         var outStream = new MemoryStream();
 
@@ -111,7 +110,6 @@ public sealed class AzureBlobStore(
             throw new FileNotFoundException();
         }
 
-        BlobClient blobClient = containerClient.GetBlobClient(blobPath);
-        return blobClient;
+        return containerClient.GetBlobClient(blobPath);
     }
 }
