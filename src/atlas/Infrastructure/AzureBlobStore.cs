@@ -26,7 +26,7 @@ public sealed class AzureBlobStore(
     {
         // Every call also makes sure the container exists, which costs a round trip before the
         // real operation.
-        BlobClient blobClient = await BlobContainerClientFor(localPath, fileName);
+        BlobClient blobClient = await BlobClientFor(localPath, fileName);
 
         var blobExists = await blobClient.ExistsAsync(cancellationToken);
         if (!blobExists)
@@ -51,7 +51,7 @@ public sealed class AzureBlobStore(
 
     public async Task SaveToStorage(MemoryStream fileStream, string fileName, string localPath, CancellationToken cancellationToken = default)
     {
-         var blobClient = await BlobContainerClientFor(localPath, fileName);
+         var blobClient = await BlobClientFor(localPath, fileName);
         
         // Rewound because the caller may hand over a stream already positioned at its end, which
         // would upload zero bytes.
@@ -67,7 +67,7 @@ public sealed class AzureBlobStore(
     {
         try
         {
-            var blobClient = await BlobContainerClientFor(localPath, fileName);
+            var blobClient = await BlobClientFor(localPath, fileName);
             var exists = await blobClient.ExistsAsync();
 
             if (!exists) return;
@@ -85,7 +85,7 @@ public sealed class AzureBlobStore(
         return Task.CompletedTask;
     }
 
-    private async Task<BlobClient> BlobContainerClientFor(string localPath, string fileName)
+    private async Task<BlobClient> BlobClientFor(string localPath, string fileName)
     {
         // Example: CONTAINER_APP_NAME " Atlas " gives the container "atlas-files"; if the variable
         // is unset, every operation throws.
