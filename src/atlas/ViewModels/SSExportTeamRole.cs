@@ -34,16 +34,15 @@ namespace atlas.ViewModels
         /// <summary>
         /// Every argument is optional because attribute constructors are often called with only a
         /// few named values; the defaults give a functional role with an empty name and no special
-        /// flags. The flags are named as SSPExportTeams passes them: Required marks the assessor
-        /// roles, None the ISSM, Assigned the AO.
+        /// flags. The three flags mark the assessor roles, the ISSM and the AO.
         /// </summary>
-        public TeamRoleDefinitionAttribute(EnumTeamRoleType roleType = EnumTeamRoleType.Functional, string roleDisplayName = "", bool Required = false, bool None = false, bool Assigned = false)
+        public TeamRoleDefinitionAttribute(EnumTeamRoleType roleType = EnumTeamRoleType.Functional, string roleDisplayName = "", bool isAssessorRole = false, bool isISSMRole = false, bool isAORole = false)
         {
             RoleType = roleType;
             RoleDisplayName = roleDisplayName;
-            IsAssessorRole = Required;
-            IsISSMRole = None;
-            IsAORole = Assigned;
+            IsAssessorRole = isAssessorRole;
+            IsISSMRole = isISSMRole;
+            IsAORole = isAORole;
         }
 
         /// <summary>

@@ -14,114 +14,114 @@ namespace atlas.ViewModels
         /// object is reflected as SSPExportTeams; through a Teams reference the base properties are
         /// seen instead.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Executive", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Executive", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bExecutive { get => base.bExecutive; set => base.bExecutive = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Oversight", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Oversight", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bOversight { get => base.bOversight; set => base.bOversight = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Communications", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Communications", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bCommunications { get => base.bCommunications; set => base.bCommunications = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Engineer/Technical", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Engineer/Technical", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bEngineer { get => base.bEngineer; set => base.bEngineer = value; }
 
         /// <summary>
-        /// Assessor/Auditor is the only functional role flagged Required: true.
+        /// Assessor/Auditor is the only functional role flagged isAssessorRole: true.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Assessor/Auditor", Required: true, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Assessor/Auditor", isAssessorRole: true, isISSMRole: false, isAORole: false)]
         public new bool bAssessor { get => base.bAssessor; set => base.bAssessor = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Quality", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Quality", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bQuality { get => base.bQuality; set => base.bQuality = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Safety", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Safety", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bSafety { get => base.bSafety; set => base.bSafety = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Security", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Security", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bSecurity { get => base.bSecurity; set => base.bSecurity = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Analyst", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Analyst", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bAnalyst { get => base.bAnalyst; set => base.bAnalyst = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Scheduler/Project Controls", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Scheduler/Project Controls", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bScheduler { get => base.bScheduler; set => base.bScheduler = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Administrative", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Administrative", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bAdministrative { get => base.bAdministrative; set => base.bAdministrative = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Project Manager", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Project Manager", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bProjectManager { get => base.bProjectManager; set => base.bProjectManager = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Finance/Budget", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Finance/Budget", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bFinance { get => base.bFinance; set => base.bFinance = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Human Resources (HR)", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Human Resources (HR)", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bHumanResources { get => base.bHumanResources; set => base.bHumanResources = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Operations", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Functional, "Operations", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bOperations { get => base.bOperations; set => base.bOperations = value; }
 
         //CYBER
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information System Security Officer (ISSO)", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information System Security Officer (ISSO)", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bISSO { get => base.bISSO; set => base.bISSO = value; }
 
         /// <summary>
-        /// ISSM is the only role here flagged None: true.
+        /// ISSM is the only role here flagged isISSMRole: true.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information System Security Manager (ISSM)", Required: false, None: true, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information System Security Manager (ISSM)", isAssessorRole: false, isISSMRole: true, isAORole: false)]
         public new bool bISSM { get => base.bISSM; set => base.bISSM = value; }
 
         /// <summary>
-        /// AO is the only role here flagged Assigned: true.
+        /// AO is the only role here flagged isAORole: true.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Authorizing Official (AO)/Risk Accepter", Required: false, None: false, Assigned: true)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Authorizing Official (AO)/Risk Accepter", isAssessorRole: false, isISSMRole: false, isAORole: true)]
         public new bool bAO { get => base.bAO; set => base.bAO = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Chief Information Security Officer (CISO)", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Chief Information Security Officer (CISO)", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bCISO { get => base.bCISO; set => base.bCISO = value; }
 
         /// <summary>
-        /// SCA is the second role flagged Required: true, alongside Assessor/Auditor.
+        /// SCA is the second role flagged isAssessorRole: true, alongside Assessor/Auditor.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Security Control Assessor (SCA)", Required: true, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Security Control Assessor (SCA)", isAssessorRole: true, isISSMRole: false, isAORole: false)]
         public new bool bSCA { get => base.bSCA; set => base.bSCA = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "DevSecOps Engineer", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "DevSecOps Engineer", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bDevOps { get => base.bDevOps; set => base.bDevOps = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Programmer/Developer", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Programmer/Developer", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bProgrammer { get => base.bProgrammer; set => base.bProgrammer = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "System Owner", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "System Owner", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bSystemOwner { get => base.bSystemOwner; set => base.bSystemOwner = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Risk Analyst", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Risk Analyst", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bRiskAnalyst { get => base.bRiskAnalyst; set => base.bRiskAnalyst = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Internal Auditor", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Internal Auditor", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bInternalAudit { get => base.bInternalAudit; set => base.bInternalAudit = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "External Auditor", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "External Auditor", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bExternalAudit { get => base.bExternalAudit; set => base.bExternalAudit = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information Owner", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Cyber, "Information Owner", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bInformationOwner { get => base.bInformationOwner; set => base.bInformationOwner = value; }
 
         /// <summary>
-        /// The four RACI flags use the Raci role type and all carry Required, None and Assigned set
+        /// The four RACI flags use the Raci role type and all carry isAssessorRole, isISSMRole and isAORole set
         /// to false.
         /// </summary>
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Responsible", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Responsible", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bResponsible { get => base.bResponsible; set => base.bResponsible = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Accountable", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Accountable", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bAccountable { get => base.bAccountable; set => base.bAccountable = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Consulted", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Consulted", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bConsulted { get => base.bConsulted; set => base.bConsulted = value; }
 
-        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Informed", Required: false, None: false, Assigned: false)]
+        [TeamRoleDefinition(TeamRoleDefinitionAttribute.EnumTeamRoleType.Raci, "Informed", isAssessorRole: false, isISSMRole: false, isAORole: false)]
         public new bool bInformed { get => base.bInformed; set => base.bInformed = value; }
 
         /// <summary>
