@@ -129,8 +129,8 @@ public static class InfrastructureInjection
         {
             if (property.PropertyType.IsGenericType)
             {
-                var gathered = property.PropertyType.GenericTypeArguments.First();
-                var type = typeof(DbSet<>).MakeGenericType(gathered);
+                var entityType = property.PropertyType.GenericTypeArguments.First();
+                var type = typeof(DbSet<>).MakeGenericType(entityType);
 
                 var methodInfo = dbContextType.GetMethods().FirstOrDefault(x => x.ReturnType == type);
 
@@ -139,7 +139,7 @@ public static class InfrastructureInjection
                     null,
                     methodInfo!);
 
-                _ = tablePropertyCache.CacheAndGet<T>(gathered.ToString(), del);
+                _ = tablePropertyCache.CacheAndGet<T>(entityType.ToString(), del);
             }
         }
     }
