@@ -235,7 +235,7 @@ public class AtlasConfigurator
         else
         {
             // Default retention is 14 days.
-            Environment.SetEnvironmentVariable("CoreSettings__MaxLogEventsAgeInDays", "14");
+            Environment.SetEnvironmentVariable("CoreSettings__MaxLogEventsAgeInDays", CoreSettings.MaxLogEventsAgeInDaysDefault.ToString());
         }
 
         if (string.IsNullOrEmpty(missingSettingsMessage))
