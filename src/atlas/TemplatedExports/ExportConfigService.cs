@@ -866,7 +866,7 @@ public class ExportConfigService : IExportConfigService
                         switch (moduleName)
                         {
                             case "SecurityPlan":
-                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName.ToString()}' with _sspId: '{_sspId}'.");
+                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName}' with _sspId: '{_sspId}'.");
                                 filterFields = new List<ReportFilterModel>
                                 {
                                     new ReportFilterModel { Id = 1, Field = "Id", Operator = "Equals", Value = $"{_sspId}" }
@@ -874,7 +874,7 @@ public class ExportConfigService : IExportConfigService
                                 break;
                             case "Issue":
                             case "Asset":
-                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName.ToString()}'.");
+                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName}'.");
                                 filterFields = new List<ReportFilterModel>
                                     {
                                         new ReportFilterModel { Id = 1, Field = "ParentId", Operator = "Equals", Value = $"{_sspId}" },
@@ -897,7 +897,7 @@ public class ExportConfigService : IExportConfigService
                                 }
                                 _exportLogService.AddEntry(_exportLog.Uuid, $"[DEBUG] Retrieving data sourcePath 'Assessment' with testMasterId: '{testMasterId}'");
 
-                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName.ToString()}'.");
+                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating reportbuilder query plan for case '{moduleName}'.");
                                 filterFields = new List<ReportFilterModel>(1)
                                     {
                                         new ReportFilterModel { Id = 1, Field = "MasterId", Operator = "Equals", Value = $"{testMasterId}" }
@@ -906,7 +906,7 @@ public class ExportConfigService : IExportConfigService
                             case "--2nd degree items--":
                                 break;
                             default:
-                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating (default) reportbuilder query plan for case '{moduleName.ToString()}'.");
+                                _exportLogService.AddEntry(_exportLog.Uuid, $"[INFO] creating (default) reportbuilder query plan for case '{moduleName}'.");
                                 filterFields = new List<ReportFilterModel>
                                     {
                                         new ReportFilterModel { Id = 1, Field = "ParentId", Operator = "Equals", Value = $"{_sspId}" },
