@@ -2947,11 +2947,11 @@ public class ExportConfigService : IExportConfigService
                 string reportedImplementation = string.Empty;
                 // .Result blocks on each service call inside this async method.
                 var callR1 = _implementationObjectiveService.GetImplementationObjectives(item.Id);
-                var items1 = callR1.Result;
-                for (int i = 0; i < items1.Count; i++)
+                var objectives = callR1.Result;
+                for (int i = 0; i < objectives.Count; i++)
                 {
-                    var iitem = items1[i];
-                    reportedImplementation += iitem.Statement;
+                    var objective = objectives[i];
+                    reportedImplementation += objective.Statement;
                 }
                 ReplaceHtml("{{ImplementationStatement}}", reportedImplementation, templateDoc);
                 ReplaceHtml("{{RequirementDetail}}", item.Control.Description, templateDoc);
