@@ -2165,23 +2165,23 @@ public class ExportConfigService : IExportConfigService
                         _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + dataToken + "' replacementValue contains HTML.");
 
                         _exportLogService.AddEntry(_exportLog.Uuid, "[DEBUG] Creating HTML doc...");
-                        Html doc0 = new();
+                        Html htmlDocument = new();
                         _exportLogService.AddEntry(_exportLog.Uuid, "[DEBUG] Loading HTML doc with replacement text '" + (replacementValue.Length > 50 ? replacementValue.Substring(0, 50) + "..." : replacementValue) + "'...");
-                        doc0.LoadHtml(replacementValue);
+                        htmlDocument.LoadHtml(replacementValue);
 
                         _exportLogService.AddEntry(_exportLog.Uuid, "[DEBUG] Creating word doc...");
 
                         using FileStream fileStreamInput = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Template-blank.docx", FileMode.Open, FileAccess.Read);
                         using WordDocument resultingWordDocument = new WordDocument(fileStreamInput, FormatType.Automatic);
-                        IWSection section3 = resultingWordDocument.AddSection();
-                        IWParagraph para0 = section3.AddParagraph();
+                        IWSection section = resultingWordDocument.AddSection();
+                        IWParagraph paragraph = section.AddParagraph();
 
 
                         _exportLogService.AddEntry(_exportLog.Uuid, "[DEBUG] Running document.Replace()...");
 
                         try
                         {
-                            para0.AppendHTML(XhtmlSanitizer(replacementValue));
+                            paragraph.AppendHTML(XhtmlSanitizer(replacementValue));
                             // The HTML content replaces the token here, and again after the try
                             // block. On a successful append, the second Replace finds no token
                             // left. On failure, it inserts the plain-text fallback instead.
@@ -2191,7 +2191,7 @@ public class ExportConfigService : IExportConfigService
                         catch (Exception ex)
                         {
                             _exportLogService.AddEntry(_exportLog.Uuid, $"[ERROR] Malformed XHTML in field {ex.Message} continuing...");
-                            para0.AppendText(StripHtmlPreserveLineBreaks(replacementValue));
+                            paragraph.AppendText(StripHtmlPreserveLineBreaks(replacementValue));
                         }
 
                         document.Replace(dataToken, resultingWordDocument, false, false);
@@ -2201,18 +2201,18 @@ public class ExportConfigService : IExportConfigService
                     else
                     {
                         _exportLogService.AddEntry(_exportLog.Uuid, "[INFO] '" + dataToken + "' replacementValue contains simple text.");
-                        Regex regex3 = new Regex(dataTokenPattern, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(60));
+                        Regex dataTokenRegex = new Regex(dataTokenPattern, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(60));
 
-                        foreach (WSection section3 in document.Sections)
+                        foreach (WSection section in document.Sections)
                         {
-                            foreach (WParagraph paragraph in section3.Paragraphs)
+                            foreach (WParagraph paragraph in section.Paragraphs)
                             {
                                 if (!IsCheckBox(dataToken, exportConfig))
                                 {
                                     // Only paragraphs directly in each section's body are visited,
                                     // so tokens inside tables or text boxes are not replaced in
                                     // this branch.
-                                    paragraph.Replace(regex3, populatedRowDictionary.GetValueOrDefault(dataToken, dataToken));
+                                    paragraph.Replace(dataTokenRegex, populatedRowDictionary.GetValueOrDefault(dataToken, dataToken));
                                 }
                             }
                         }
@@ -2637,33 +2637,33 @@ public class ExportConfigService : IExportConfigService
         using (FileStream fileStreamInput = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Template-blank.docx", FileMode.Open, FileAccess.Read))
         using (WordDocument resultingWordDocument = new WordDocument(fileStreamInput, FormatType.Automatic))
         {
-            IWSection section3 = resultingWordDocument.AddSection();
-            IWParagraph para0 = section3.AddParagraph();
+            IWSection section = resultingWordDocument.AddSection();
+            IWParagraph paragraph = section.AddParagraph();
 
-            Html doc0 = new();
-            doc0.LoadHtml(toReplace);
+            Html htmlDocument = new();
+            htmlDocument.LoadHtml(toReplace);
 
             // The token text is placed into the scratch paragraph ahead of the controls and
             // removed again just before the merge.
-            para0.AppendHTML(toReplace);
+            paragraph.AppendHTML(toReplace);
 
             if (checkBoxType == CheckBoxYNTokenType) // YN checkbox, true = yes, false = no
             {
-                IInlineContentControl inlineYesContentControl = para0.AppendInlineContentControl(ContentControlType.CheckBox);
+                IInlineContentControl inlineYesContentControl = paragraph.AppendInlineContentControl(ContentControlType.CheckBox);
                 inlineYesContentControl.ContentControlProperties.Title = "Yes";
                 inlineYesContentControl.ContentControlProperties.Tag = "Yes";
-                para0.AppendText(inlineYesContentControl.ContentControlProperties.Title);
+                paragraph.AppendText(inlineYesContentControl.ContentControlProperties.Title);
                 inlineYesContentControl.ContentControlProperties.IsChecked = checkboxValue;
 
-                IInlineContentControl inlineNoContentControl = para0.AppendInlineContentControl(ContentControlType.CheckBox);
+                IInlineContentControl inlineNoContentControl = paragraph.AppendInlineContentControl(ContentControlType.CheckBox);
                 inlineNoContentControl.ContentControlProperties.Title = "No";
                 inlineNoContentControl.ContentControlProperties.Tag = "No";
-                para0.AppendText(inlineNoContentControl.ContentControlProperties.Title);
+                paragraph.AppendText(inlineNoContentControl.ContentControlProperties.Title);
                 inlineNoContentControl.ContentControlProperties.IsChecked = !checkboxValue;
             }
             else // Standard checkbox per template
             {
-                IInlineContentControl inlineContentControl = para0.AppendInlineContentControl(ContentControlType.CheckBox);
+                IInlineContentControl inlineContentControl = paragraph.AppendInlineContentControl(ContentControlType.CheckBox);
                 inlineContentControl.ContentControlProperties.IsChecked = checkboxValue;
             }
             var maxWaitTime = new TimeSpan(0, 0, 5);
@@ -2692,8 +2692,8 @@ public class ExportConfigService : IExportConfigService
 
         using FileStream fileStreamInput = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Template-blank.docx", FileMode.Open, FileAccess.Read);
         using WordDocument resultingWordDocument = new WordDocument(fileStreamInput, FormatType.Automatic);
-        IWSection section3 = resultingWordDocument.AddSection();
-        IWParagraph para0 = section3.AddParagraph();
+        IWSection section = resultingWordDocument.AddSection();
+        IWParagraph paragraph = section.AddParagraph();
 
         float targetWidth;
         if (width > 0)
@@ -2705,12 +2705,12 @@ public class ExportConfigService : IExportConfigService
             targetWidth = passedDoc.LastSection.PageSetup.ClientWidth;
         }
 
-        Html doc0 = new();
-        doc0.LoadHtml(toReplace);
+        Html htmlDocument = new();
+        htmlDocument.LoadHtml(toReplace);
 
-        para0.AppendHTML(toReplace);
+        paragraph.AppendHTML(toReplace);
         IWPicture picture;
-        picture = para0.AppendPicture(imageStream);
+        picture = paragraph.AppendPicture(imageStream);
 
         picture.TextWrappingStyle = TextWrappingStyle.Inline;
         double imageRatio = targetWidth / picture.Width;
@@ -3149,19 +3149,19 @@ public class ExportConfigService : IExportConfigService
     {
         using FileStream fileStreamInput = new FileStream("Resources/GeneralTemplates/RenlaRen-Exports-Template-blank.docx", FileMode.Open, FileAccess.Read);
         using WordDocument resultingWordDocument = new WordDocument(fileStreamInput, FormatType.Automatic);
-        IWSection section3 = resultingWordDocument.AddSection();
-        IWParagraph para0 = section3.AddParagraph();
+        IWSection section = resultingWordDocument.AddSection();
+        IWParagraph paragraph = section.AddParagraph();
 
-        Html doc0 = new();
-        doc0.LoadHtml(html);
+        Html htmlDocument = new();
+        htmlDocument.LoadHtml(html);
 
         try
         {
-            para0.AppendHTML(XhtmlSanitizer(html));
+            paragraph.AppendHTML(XhtmlSanitizer(html));
         }
         catch (Exception ex)
         {
-            para0.AppendText(StripHtmlPreserveLineBreaks(html));
+            paragraph.AppendText(StripHtmlPreserveLineBreaks(html));
         }
         passedDoc.Replace(toReplace, resultingWordDocument, false, false);
         resultingWordDocument.Close();
