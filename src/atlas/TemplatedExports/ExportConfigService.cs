@@ -2790,8 +2790,8 @@ public class ExportConfigService : IExportConfigService
         using FileStream fileStreamInput = new FileStream(templateDoc, FileMode.Open, FileAccess.Read);
         using WordDocument resultingWordDocument = new WordDocument(fileStreamInput, FormatType.Automatic);
         var maxWaitTime = new TimeSpan(0, 0, 5);
-        WTable table1 = resultingWordDocument.Sections[0].Tables[0] as WTable;
-        int maxRows = table1.Rows.Count;
+        WTable table = resultingWordDocument.Sections[0].Tables[0] as WTable;
+        int maxRows = table.Rows.Count;
         // The template row to clone sits four rows above the end of the table, so the template
         // table must keep exactly three rows after it.
         int emptyRowPosition = maxRows - 4;
@@ -2800,14 +2800,14 @@ public class ExportConfigService : IExportConfigService
         {
             string[] reqNumSplit = i.Control.ControlId.Split('.');
 
-            if ((table1 != null) && reqNumSplit[0] != reqNumStr)
+            if ((table != null) && reqNumSplit[0] != reqNumStr)
             {
                 // Each clone comes from the template row, which stays fixed at maxRows - 4 because
                 // new rows are inserted below it.
-                WTableRow newRow = table1.Rows[maxRows - 4].Clone();
+                WTableRow newRow = table.Rows[maxRows - 4].Clone();
 
                 // Insert the cloned row after the last inserted requirement row
-                table1.Rows.Insert(emptyRowPosition + 1, newRow);
+                table.Rows.Insert(emptyRowPosition + 1, newRow);
                 var regexReqNum = new Regex("{{RequirementNo}}", RegexOptions.IgnoreCase, maxWaitTime);
                 newRow.Cells[0].Paragraphs[0].Replace(regexReqNum, "Requirement " + reqNumSplit[0] + ":");
                 foreach (WTextRange textRange in newRow.Cells[0].Paragraphs[0].ChildEntities.OfType<WTextRange>())
@@ -2832,7 +2832,7 @@ public class ExportConfigService : IExportConfigService
         }
         // The template row is removed once all clones are in place. With no items, this still
         // removes the template row and leaves the table without requirement rows.
-        table1.Rows.RemoveAt((maxRows - 4));
+        table.Rows.RemoveAt((maxRows - 4));
 
         // The table is saved to a fixed file path and reloaded before the merge. Because the path
         // is shared, two exports running at the same time can overwrite each other's temporary
@@ -3021,15 +3021,15 @@ public class ExportConfigService : IExportConfigService
                 // Observations are paired by position with the most recent assessment's results.
                 int numRows = Math.Max(countCOs, countTests);
 
-                WTable table1 = templateDoc.Sections[0].Tables[0] as WTable;
+                WTable table = templateDoc.Sections[0].Tables[0] as WTable;
 
-                if ((table1 != null))
+                if ((table != null))
                 {
-                    int tableCurrRow = table1.Rows.Count;
+                    int tableCurrRow = table.Rows.Count;
 
                     for (int i = 0; i < numRows; i++)
                     {
-                        WTableRow newRow = table1.AddRow(true);
+                        WTableRow newRow = table.AddRow(true);
                         string newCOsCell = string.Empty;
                         if ((i < countCOs) && (ctrlObjs[i] != null))
                         {
@@ -3085,22 +3085,22 @@ public class ExportConfigService : IExportConfigService
                         {
                             // Cells below the end of the shorter list are merged into the cell
                             // above, so the last objective or test spans the remaining rows.
-                            table1[i + tableCurrRow, 0].CellFormat.VerticalMerge = CellMerge.Continue;
+                            table[i + tableCurrRow, 0].CellFormat.VerticalMerge = CellMerge.Continue;
                         }
                     }
                     else if (countTests < countCOs)
                     {
                         for (int i = countTests; i < numRows; i++)
                         {
-                            table1[i + tableCurrRow, 1].CellFormat.VerticalMerge = CellMerge.Continue;
+                            table[i + tableCurrRow, 1].CellFormat.VerticalMerge = CellMerge.Continue;
                         }
                     }
                     // Removes the last row that existed before any rows were added, which is taken
                     // to be the template's placeholder row.
-                    table1.Rows.RemoveAt(tableCurrRow - 1);
+                    table.Rows.RemoveAt(tableCurrRow - 1);
 
                     // Center the header row
-                    foreach (WTableCell cell in table1.Rows[tableCurrRow - 4].Cells)
+                    foreach (WTableCell cell in table.Rows[tableCurrRow - 4].Cells)
                     {
                         foreach (WParagraph paragraph in cell.Paragraphs)
                         {
