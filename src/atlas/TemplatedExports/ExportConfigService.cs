@@ -1507,12 +1507,11 @@ public class ExportConfigService : IExportConfigService
                                 break;
                         }
 
-                        var returnValue = propertyValue;
                         // Values whose text is "False" are left out, so boolean flags list only
                         // the properties that are true.
-                        if (returnValue != null && returnValue.ToString() != "False")
+                        if (propertyValue != null && propertyValue.ToString() != "False")
                         {
-                            resultString.Add($"{propertyName1}: {returnValue}");
+                            resultString.Add($"{propertyName1}: {propertyValue}");
                         }
                     }
                     data = String.Join(concatenator, resultString);
@@ -1869,10 +1868,9 @@ public class ExportConfigService : IExportConfigService
                                 break;
                         }
 
-                        var returnValue = propertyValue;
-                        if (returnValue != null && returnValue.ToString() != "False")
+                        if (propertyValue != null && propertyValue.ToString() != "False")
                         {
-                            resultString.Add($"{propertyName1}: {returnValue}");
+                            resultString.Add($"{propertyName1}: {propertyValue}");
                         }
                     }
                     data = String.Join(concatenator, resultString);
