@@ -525,11 +525,9 @@ public class ExportConfigService : IExportConfigService
                                         string currentParagraphText = paragraph.Text;
                                         foreach (string keyToken in populatedRowDictionary.Keys)
                                         {
-                                            string dataToken = keyToken;
-
-                                            if (currentParagraphText.Contains(dataToken))
+                                            if (currentParagraphText.Contains(keyToken))
                                             {
-                                                string updatedParagraphText = currentParagraphText.Replace(dataToken, populatedRowDictionary[keyToken]);
+                                                string updatedParagraphText = currentParagraphText.Replace(keyToken, populatedRowDictionary[keyToken]);
                                                 paragraph.Text = updatedParagraphText;
                                                 // Only the first matching token in each paragraph is
                                                 // replaced. Any other token in the same paragraph
@@ -619,11 +617,9 @@ public class ExportConfigService : IExportConfigService
                                 // replacement is kept.
                                 foreach (string keyToken in populatedRowDictionary.Keys)
                                 {
-                                    string dataToken = keyToken;
-
-                                    if (currentParagraphText.Contains(dataToken))
+                                    if (currentParagraphText.Contains(keyToken))
                                     {
-                                        string updatedParagraphText = currentParagraphText.Replace(dataToken, populatedRowDictionary[keyToken]);
+                                        string updatedParagraphText = currentParagraphText.Replace(keyToken, populatedRowDictionary[keyToken]);
                                         paragraph.Text = updatedParagraphText;
                                     }
                                 }
@@ -2255,9 +2251,7 @@ public class ExportConfigService : IExportConfigService
                 // Then, handle HTML and regular text replacement
                 foreach (var keyToken in rowDataDictionary.Keys)
                 {
-                    var dataToken = keyToken;
-
-                    if (currentParagraphText.Contains(dataToken))
+                    if (currentParagraphText.Contains(keyToken))
                     {
                         if (ContainsHtml(rowDataDictionary[keyToken]))
                         {
@@ -2266,13 +2260,13 @@ public class ExportConfigService : IExportConfigService
                             // ends, not where the token stood.
                             paragraph.AppendHTML(rowDataDictionary[keyToken]);
                             //We need to replace the old data Token to reactive the style of the paragraph.
-                            paragraph.Replace(new Regex(dataToken, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)), string.Empty);
+                            paragraph.Replace(new Regex(keyToken, RegexOptions.IgnoreCase, TimeSpan.FromSeconds(5)), string.Empty);
                         }
                         else
                         {
                             // Each replacement restarts from the original text, so if two tokens
                             // share a paragraph only the last replacement is kept.
-                            string updatedParagraphText = currentParagraphText.Replace(dataToken, rowDataDictionary[keyToken]);
+                            string updatedParagraphText = currentParagraphText.Replace(keyToken, rowDataDictionary[keyToken]);
                             paragraph.Text = updatedParagraphText;
                         }
                     }
