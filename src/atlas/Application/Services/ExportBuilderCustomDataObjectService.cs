@@ -40,7 +40,7 @@ namespace Atlas.Application.Services
         private RosettaStone FedRampRev5ParametersRosetta { get; set; }
 
         private const string TempMergeDocx = "Resources/GeneralTemplates/TempMerge.docx";
-        private const string TempSectionMergeDox = "Resources/GeneralTemplates/SectionTempMerge.docx";
+        private const string TempSectionMergeDocx = "Resources/GeneralTemplates/SectionTempMerge.docx";
         private const string SummaryMergeDocx = "Resources/GeneralTemplates/MergeDocument.docx";
         private const string AppendixABlank = "Resources/GeneralTemplates/RenlaRen-Exports-Template-blank.docx";
         private const string RosettaStoneParameters = "Resources/FedRAMP/RosettaStones/rosetta_r5oscal_params-2-r5fedrampsspdocx_params.json";
@@ -986,11 +986,11 @@ namespace Atlas.Application.Services
                 table.Rows.RemoveAt(tabRowIndex - 4);
             }
 
-            using (FileStream tempFile = new FileStream(TempSectionMergeDox, FileMode.Create, FileAccess.Write))
+            using (FileStream tempFile = new FileStream(TempSectionMergeDocx, FileMode.Create, FileAccess.Write))
             {
                 templateDoc.Save(tempFile, FormatType.Docx);
             }
-            using (FileStream fileStreamMerge = new FileStream(TempSectionMergeDox, FileMode.Open, FileAccess.Read))
+            using (FileStream fileStreamMerge = new FileStream(TempSectionMergeDocx, FileMode.Open, FileAccess.Read))
             {
                 WordDocument wordDocument = new WordDocument(fileStreamMerge, FormatType.Automatic);
                 // replace in main doc with new document
@@ -998,7 +998,7 @@ namespace Atlas.Application.Services
             }
 
             templateDoc.Close();
-            File.Delete(TempSectionMergeDox);
+            File.Delete(TempSectionMergeDocx);
         }
 
         public async Task PCIRequirements(int sspId, string repStr, string reqNo, WordDocument mainDoc)
