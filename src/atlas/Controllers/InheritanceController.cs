@@ -150,7 +150,7 @@ namespace atlas.Controllers
                 var plan = plans.Where(x => x.Id == inh.PlanId).SingleOrDefault();
                 var policy = policies.Where(x => x.Id == inh.PolicyId).SingleOrDefault();
                 
-                rd<atlas.Models.Inheritance, security_plans, atlas.Models.policies> r = new rd<atlas.Models.Inheritance, security_plans, atlas.Models.policies>(inh, plan, policy);
+                Tuple<atlas.Models.Inheritance, security_plans, atlas.Models.policies> r = new Tuple<atlas.Models.Inheritance, security_plans, atlas.Models.policies>(inh, plan, policy);
                 joined.Add(r);
             }
             
