@@ -48,12 +48,12 @@ namespace atlas.Controllers
 
 			// Risks, issues and assessments match on ParentId plus ParentModule "controls", while
 			// exceptions match on ParentId alone.
-			var foo = await _dataRepository.Read<controlImplementation>()
+			var related = await _dataRepository.Read<controlImplementation>()
 				.Where(c => c.Id == intId)
 				.Select(c => new
 				{
 					c,
-					foo = new
+					related = new
 					{
 						Control = c,
 						Risks = dbR.Where(r => r.ParentId == c.Id && r.ParentModule == "controls").ToList(),
@@ -62,20 +62,20 @@ namespace atlas.Controllers
 						Assessments = dbA.Where(r => r.ParentId == c.Id && r.ParentModule == "controls").ToList()
 					}
 				})
-				.Select(h => h.foo)
+				.Select(h => h.related)
 				.FirstOrDefaultAsync();
 
-			if (foo == null)
+			if (related == null)
 			{
 				return NotFound();
 			}
 
 			// Map primary and include properties to response objects (structures used to return query results to the caller)
 			var data = _mapper.Map<ControlImplementationViewModel>(implementation);
-			var riskList = _mapper.Map<List<RiskViewModel>>(foo.Risks);
-			var exceptionList = _mapper.Map<List<ExceptionViewModel>>(foo.Exceptions);
-			var issueList = _mapper.Map<List<IssueResponseModel>>(foo.Issues);
-            var assessmentList = _mapper.Map<List<AssessmentViewModel>>(foo.Assessments);
+			var riskList = _mapper.Map<List<RiskViewModel>>(related.Risks);
+			var exceptionList = _mapper.Map<List<ExceptionViewModel>>(related.Exceptions);
+			var issueList = _mapper.Map<List<IssueResponseModel>>(related.Issues);
+            var assessmentList = _mapper.Map<List<AssessmentViewModel>>(related.Assessments);
 
 
             // The result serializes as a JSON array, so callers read each part by its position in

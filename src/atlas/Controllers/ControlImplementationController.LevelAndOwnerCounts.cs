@@ -21,14 +21,14 @@ public partial class ControlImplementationController : Controller
             return BadRequest(ModelState);
         // Ordering by ascending Total before Take means the rarest levels are kept when more than
         // ten exist.
-        var test = await _dataRepository.Read<controlImplementation>(null)
+        var counts = await _dataRepository.Read<controlImplementation>(null)
                                        .Where(t => t.ControlID == intId)
                                        .GroupBy(t => new { t.PracticeLevel })
                                        .Select(t => new { t.Key.PracticeLevel, Total = t.Count() })
                                        .OrderBy(t => t.Total)
                                        .Take(10)
                                        .ToListAsync();
-        return Ok(test);
+        return Ok(counts);
     }
     [NonAction]
     public async Task<IActionResult> AdeptsByParentId(int intId)
@@ -37,32 +37,32 @@ public partial class ControlImplementationController : Controller
             return BadRequest(ModelState);
         // The inner join drops implementation rows whose ControlOwnerId matches no user, so they
         // are never counted.
-        var test = await _dataRepository.Read<controlImplementation>(null)
+        var counts = await _dataRepository.Read<controlImplementation>(null)
             .Join(_dataRepository.AccessUsers(), e => e.ControlOwnerId, b => b.Id,
                 (e, b) => new { e, b })
-                .Where(temp0 => temp0.e.ParentId == intId)
-            .Where(temp0 => temp0.e.ParentModule == "securityplans")
-                .GroupBy(temp0 => new { temp0.b.LastName, temp0.b.FirstName }, temp0 => temp0.b)
+                .Where(row => row.e.ParentId == intId)
+            .Where(row => row.e.ParentModule == "securityplans")
+                .GroupBy(row => new { row.b.LastName, row.b.FirstName }, row => row.b)
                 .Select(g => new { Name = g.Key.LastName + ", " + g.Key.FirstName, Total = g.Count() })
                 .OrderBy(t => t.Total)
                 .Take(20)
                 .ToListAsync();
-        return Ok(test);
+        return Ok(counts);
     }
     [NonAction]
     public async Task<IActionResult> AdeptsByControlId(int intId)
     {
         if (!ModelState.IsValid)
             return BadRequest(ModelState);
-        var test = await _dataRepository.Read<controlImplementation>(null)
+        var counts = await _dataRepository.Read<controlImplementation>(null)
             .Join(_dataRepository.AccessUsers(), e => e.ControlOwnerId, b => b.Id,
                 (e, b) => new { e, b })
-                .Where(temp0 => temp0.e.ControlID == intId)
-                .GroupBy(temp0 => new { temp0.b.LastName, temp0.b.FirstName }, temp0 => temp0.b)
+                .Where(row => row.e.ControlID == intId)
+                .GroupBy(row => new { row.b.LastName, row.b.FirstName }, row => row.b)
                 .Select(g => new { Name = g.Key.LastName + ", " + g.Key.FirstName, Total = g.Count() })
                 .OrderBy(t => t.Total)
                 .Take(20)
                 .ToListAsync();
-        return Ok(test);
+        return Ok(counts);
     }
 }

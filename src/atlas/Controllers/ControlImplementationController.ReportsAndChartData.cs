@@ -26,7 +26,7 @@ namespace atlas.Controllers
 
             // Grouping by month, year and last result gives at most one row per month and result,
             // so each lookup below finds one row or none.
-            var bbh = await _dataRepository.Read<controlImplementation>().Where(x
+            var resultCounts = await _dataRepository.Read<controlImplementation>().Where(x
                 => x.DateLastAssessed!.Value.Year == year && x.DateLastAssessed != null &&
                    x.ParentModule == "securityplans").GroupBy(t =>
                 new
@@ -54,19 +54,19 @@ namespace atlas.Controllers
                 int iNoCtrlsToBeTested = 0;
 
                 // MinBy returns null when no row matches, which leaves the count at zero.
-                var res = bbh.Where(x => x.dt == strDate && x.status == "Fail")
+                var res = resultCounts.Where(x => x.dt == strDate && x.status == "Fail")
                     .MinBy(x => x.dt);
 
                 if (res != null)
                     iNoCtrlsFail = res.count;
 
-                res = bbh.Where(x => x.dt == strDate && x.status == "Pass")
+                res = resultCounts.Where(x => x.dt == strDate && x.status == "Pass")
                     .MinBy(x => x.dt);
 
                 if (res != null)
                     iNoCtrlsPass = res.count;
 
-                res = bbh.Where(x => x.dt == strDate && x.status == "Partial Pass")
+                res = resultCounts.Where(x => x.dt == strDate && x.status == "Partial Pass")
                     .MinBy(x => x.dt);
 
                 // Partial Pass results are counted here and returned as partialPass.
