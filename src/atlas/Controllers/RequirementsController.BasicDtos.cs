@@ -21,7 +21,7 @@ namespace atlas.Controllers
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             query = query.AsNoTracking();
             // Top-level requirements are those with neither ParentId nor ParentModule set.
-            var ash = await query
+            var requirements = await query
                        .Where(e => e.ParentId == null && e.ParentModule == null && e.TenantsId == tenantId)
                        .OrderBy(e => e.Title)
                        .Select(x => new
@@ -33,7 +33,7 @@ namespace atlas.Controllers
                 x.DateLastAssessed
             }).ToListAsync();
 
-            return Ok(ash);
+            return Ok(requirements);
         }
 
         [HttpGet("GetRequirementMitigationsBasicDTO")]
@@ -44,7 +44,7 @@ namespace atlas.Controllers
             query = query.AsNoTracking();
             // ParentModule is compared by equality, so a null strModule matches only rows whose
             // ParentModule is null.
-            var ash = await query
+            var requirements = await query
                 .Where(e => e.ParentId == intParent && e.ParentModule == strModule && e.TenantsId == tenantId)
                 .OrderBy(e => e.Title)
                 .Select(x => new
@@ -56,7 +56,7 @@ namespace atlas.Controllers
                     x.DateLastAssessed
                 }).ToListAsync();
 
-            return Ok(ash);
+            return Ok(requirements);
         }
 
         /// <summary>
@@ -71,7 +71,7 @@ namespace atlas.Controllers
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             query = query.AsNoTracking();
 
-            var ash = await query
+            var requirements = await query
                        .Where(e => e.ParentId == intParentId && e.ParentModule == strModule && e.TenantsId == tenantId)
                        .OrderBy(e => e.Title)
                        .Select(x => new
@@ -83,7 +83,7 @@ namespace atlas.Controllers
                             x.DateLastAssessed
                        }).ToListAsync();
 
-            return Ok(ash);
+            return Ok(requirements);
         }
 
         [HttpGet("GetAllRequirementPoliciesBasicDTO")]
@@ -94,7 +94,7 @@ namespace atlas.Controllers
             query = query.AsNoTracking();
             // Ordering and most fields come from the linked Control; ParentModule is fixed to
             // "policies", so intPolicy is always read as a policy id.
-            var ash = await query
+            var requirements = await query
                       .Where(x =>
                          x.ParentId == intPolicy
                       && x.ParentModule == "policies"
@@ -113,7 +113,7 @@ namespace atlas.Controllers
                            OwnerId = x.RequirementOwnerId,
                            x.Status
                        }).ToListAsync();
-            return Ok(ash);
+            return Ok(requirements);
         }
 
         
@@ -130,13 +130,13 @@ namespace atlas.Controllers
             var tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
             query = query.AsNoTracking();
             
-            var ash = await query
+            var countsByMonth = await query
            .Where(e => e.DateLastAssessed != null
                 && e.DateLastAssessed.Value.Year == year
                 && e.TenantsId == tenantId)
            .GroupBy(e => e.DateLastAssessed.Value.Month)
            .ToDictionaryAsync(g => g.Key, g => g.Count());
-            return ash;
+            return countsByMonth;
         }
     }
 }
