@@ -298,9 +298,9 @@ namespace atlas.Controllers
             }
             catch (Exception oops)
             {
-                var yikes = $"Unable to update properties: {oops.Message}";
-                _logger.LogError(yikes);
-                return BadRequest(yikes);
+                var errorMessage = $"Unable to update properties: {oops.Message}";
+                _logger.LogError(errorMessage);
+                return BadRequest(errorMessage);
             }
 
         }
