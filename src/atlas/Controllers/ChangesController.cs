@@ -73,8 +73,8 @@ public partial class ChangesController : Controller
         // them to the user's own tenant.
         var db = _rbacService.FindByUser<Changes>(User.Identity.Name);
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-        var W = (from x in db where x.TenantsId == tenantId select x);
-        return await W.CountAsync();
+        var query = (from x in db where x.TenantsId == tenantId select x);
+        return await query.CountAsync();
     }
 
     /// <summary>
@@ -92,8 +92,8 @@ public partial class ChangesController : Controller
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
         // Parent matching needs both the id and the module name, so the same numeric id under a
         // different module never matches. The result is sorted by Title.
-        var W = db.AsNoTracking().Include(x => x.LastUpdatedBy).Include(x => x.CreatedBy).Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(t => t.ParentId == intParentId && t.ParentModule == strModule).Where(t => t.TenantsId == tenantId).OrderBy(s => s.Title);
-        var lst = await W.ToListAsync();
+        var query = db.AsNoTracking().Include(x => x.LastUpdatedBy).Include(x => x.CreatedBy).Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(t => t.ParentId == intParentId && t.ParentModule == strModule).Where(t => t.TenantsId == tenantId).OrderBy(s => s.Title);
+        var lst = await query.ToListAsync();
 
         // Both branches return an empty list rather than null when nothing matches, so callers can
         // iterate the result without a null check.
@@ -117,15 +117,15 @@ public partial class ChangesController : Controller
     {
         var db = _rbacService.FindByUser<Changes>(User.Identity.Name);
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-        var W = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
+        var query = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
         // The parent and filter conditions from the search model narrow the tenant-scoped query.
         // The grouping below runs on the narrowed set.
-        W = QueryHelper.BaseQueryWithParent(W, s, true);
-        W = QueryHelper.FilterQuery(W, s);
+        query = QueryHelper.BaseQueryWithParent(query, s, true);
+        query = QueryHelper.FilterQuery(query, s);
         // Grouped counts come back as {Name, Count} pairs sorted by Name, capped at ten groups. A
         // grouping with more than ten distinct keys loses every group after the tenth in name
         // order.
-        var lst = await W.GroupBy(GroupByProperty(s.GroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
+        var lst = await query.GroupBy(GroupByProperty(s.GroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
         return lst;
     }
 
@@ -165,9 +165,9 @@ public partial class ChangesController : Controller
         // the first of one month to the first of the next never count a request twice. Only tenant
         // and date filters apply here, with no Include calls, so the grouping path is resolved on
         // Changes alone.
-        var W = (from x in db where x.TenantsId == tenantId && x.DateRequested >= dtStart && x.DateRequested < dtEnd select x).OrderBy(groupBy);
+        var query = (from x in db where x.TenantsId == tenantId && x.DateRequested >= dtStart && x.DateRequested < dtEnd select x).OrderBy(groupBy);
         // The grouping and the ten-group cap match those in Graph.
-        var lst = await W.GroupBy(groupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
+        var lst = await query.GroupBy(groupBy).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
         return lst;
     }
 
@@ -186,8 +186,8 @@ public partial class ChangesController : Controller
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
         // The year is matched on DateRequested only. A request counts in the year it was asked
         // for, whatever the dates of its later work.
-        var W = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId && x.DateRequested.Year == year).AsQueryable();
-        var lst = await W.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
+        var query = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId && x.DateRequested.Year == year).AsQueryable();
+        var lst = await query.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
         return lst;
     }
 
@@ -261,8 +261,8 @@ public partial class ChangesController : Controller
     {
         var db = _rbacService.FindByUser<Changes>(User.Identity.Name);
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-        var W = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
-        var lst = await W.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
+        var query = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
+        var lst = await query.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
         return lst;
     }
 
@@ -280,8 +280,8 @@ public partial class ChangesController : Controller
     {
         var db = _rbacService.FindByUser<Changes>(User.Identity.Name);
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-        var W = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == strModule).AsQueryable();
-        var lst = await W.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
+        var query = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId && x.ParentId == intId && x.ParentModule == strModule).AsQueryable();
+        var lst = await query.GroupBy(GroupByProperty(strGroupBy)).Select("new(Key AS Name, COUNT() AS Count)").OrderBy("Name").Take(10).ToDynamicListAsync();
         return lst;
     }
 
@@ -312,25 +312,25 @@ public partial class ChangesController : Controller
     {
         var db = _rbacService.FindByUser<Changes>(User.Identity.Name);
         var tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
-        var W = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
+        var query = db.AsNoTracking().Include(x => x.ChangeOwner).Include(x => x.Facility).Include(x => x.Org).Where(x => x.TenantsId == tenantId).AsQueryable();
         // Report names are compared as exact, case-sensitive strings. Any other name, including a
         // blank one, applies no ordering or limit and returns every change the user may see in the
         // tenant.
         if (strReport == "Most Recent Changes Requested")
         {
-            W = W.OrderByDescending(t => t.DateRequested).Take(25);
+            query = query.OrderByDescending(t => t.DateRequested).Take(25);
         }
         else if (strReport == "Most Recent Changes Completed")
         {
             // Rows with no completion or approval date still belong to the ordered set. Where they
             // fall depends on how the database sorts nulls in descending order.
-            W = W.OrderByDescending(t => t.DateWorkCompleted).Take(25);
+            query = query.OrderByDescending(t => t.DateWorkCompleted).Take(25);
         }
         else if (strReport == "Most Recent Changes Approved")
         {
-            W = W.OrderByDescending(t => t.DateChangeApproved).Take(25);
+            query = query.OrderByDescending(t => t.DateChangeApproved).Take(25);
         }
-        var lst = await W.ToListAsync();
+        var lst = await query.ToListAsync();
         var map = this.mapper.Map<List<ChangesViewModel>>(lst);
         return map;
     }
