@@ -142,7 +142,7 @@ namespace atlas.Controllers
             foreach (var result1 in result)
             {
                 var message = new {
-                    Id = (int) result1.Id
+                    Id = result1.Id
                 };
                 results.Add(message) ;
             }

@@ -384,9 +384,9 @@ public class QuestionnaireInstancesController(
             ParentId = d.ParentId,
             ParentModule = d.ParentModule,
             Token = RandomNumberGenerator.GetInt32(100000000, 1000000000),
-            CreatedById = (string)user,
+            CreatedById = user,
             DateCreated = DateTime.UtcNow,
-            LastUpdatedById = (string)user,
+            LastUpdatedById = user,
             DateLastUpdated = DateTime.UtcNow,
             TenantsId = tenantId,
             IsPublic = d.IsPublic,
@@ -452,7 +452,7 @@ public class QuestionnaireInstancesController(
 
         qi.TenantsId = tenantId;
         qi.DateLastUpdated = DateTime.UtcNow;
-        qi.LastUpdatedById = (string)user;
+        qi.LastUpdatedById = user;
         qi.Title = d.Title;
         qi.ParentQuestionnaireId = d.ParentQuestionnaireId;
 

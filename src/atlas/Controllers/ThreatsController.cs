@@ -302,7 +302,7 @@ namespace atlas.Controllers
                     //Entity to JSON string
                     ThreatViewModel vm = await Get(t.Id);
                     TimeTravelService tt = new TimeTravelService(_context, null);
-                    await tt.CreateLinkAsync(strUser, t.Id, "threats", JsonConvert.SerializeObject(vm), (int)tenantId);
+                    await tt.CreateLinkAsync(strUser, t.Id, "threats", JsonConvert.SerializeObject(vm), tenantId);
 
                     return Ok(_mapper.Map<ThreatViewModel>(t));
                 }
@@ -386,7 +386,7 @@ namespace atlas.Controllers
                         //Entity to JSON string
                         ThreatViewModel vm = await Get(t.Id);
                         TimeTravelService tt = new TimeTravelService(_context, null);
-                        await tt.CreateLinkAsync(strUser, t.Id, "threats", JsonConvert.SerializeObject(vm), (int)tenantId);
+                        await tt.CreateLinkAsync(strUser, t.Id, "threats", JsonConvert.SerializeObject(vm), tenantId);
 
                         return Ok(_mapper.Map<ThreatViewModel>(t));
                     }
