@@ -244,7 +244,7 @@ public partial class RisksController : Controller
                       {
                         Month = m.Month,
                         MonthName = GetMonthName(m.Month),
-                        RiskStatus = M(g?.OpenCount, g?.ClosedCount),
+                        RiskStatus = GetMonthStatus(g?.OpenCount, g?.ClosedCount),
                         OpenCount = g?.OpenCount ?? 0,
                         TotalOpenRiskScore = g?.TotalOpenRiskScore ?? (decimal)0,
                         ClosedCount = g?.ClosedCount ?? 0
@@ -267,7 +267,7 @@ public partial class RisksController : Controller
   /// A month's status on the open-vs-closed timeline from its counts: "" for a month with no
   /// risks, Open or Closed when only that kind is counted, Mixed otherwise.
   /// </summary>
-  private static string M(int? openCount, int? closedCount)
+  private static string GetMonthStatus(int? openCount, int? closedCount)
   {
     if (openCount == null && closedCount == null)
       return "";
