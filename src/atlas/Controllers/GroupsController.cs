@@ -176,8 +176,8 @@ namespace atlas.Controllers
                 context.Groups.Add(group);
                 await context.SaveChangesAsync();
 
-                GroupsViewModel u2 = mapper.Map<GroupsViewModel>(group);
-                return Ok(u2);
+                GroupsViewModel viewModel = mapper.Map<GroupsViewModel>(group);
+                return Ok(viewModel);
             }
             catch (Exception)
             {
@@ -374,8 +374,8 @@ namespace atlas.Controllers
                     return NotFound();
                 }
 
-                GroupsViewModel d2 = mapper.Map<GroupsViewModel>(d);
-                return Ok(d2);
+                GroupsViewModel viewModel = mapper.Map<GroupsViewModel>(d);
+                return Ok(viewModel);
             }
             catch (Exception)
             {
