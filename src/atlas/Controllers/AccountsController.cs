@@ -226,10 +226,10 @@ namespace atlas.Controllers
             await _atlasDbContext.SaveChangesAsync(cancellationToken);
             Console.WriteLine(DateTime.UtcNow.ToShortDateString() + " - " + DateTime.UtcNow.ToLongTimeString() + " - Questionnaire User self-created: " + user.UserName);
             await _userService.RefreshUserTenantCache("User-Tenants", cancellationToken);
-            var u2 = await _atlasDbContext.Users.AsNoTracking().Where(x => x.UserName == user.UserName).FirstOrDefaultAsync(cancellationToken);
-            await _userService.RefreshUserCache("Users-Tenant-" + u2!.TenantId, Convert.ToInt32(u2.TenantId), cancellationToken);
+            var savedUser = await _atlasDbContext.Users.AsNoTracking().Where(x => x.UserName == user.UserName).FirstOrDefaultAsync(cancellationToken);
+            await _userService.RefreshUserCache("Users-Tenant-" + savedUser!.TenantId, Convert.ToInt32(savedUser.TenantId), cancellationToken);
             await _userService.RefreshUserTenantCache("User-Tenants", cancellationToken);
-            var higherUserViewModel = _mapper.Map<UserViewModel>(u2);
+            var higherUserViewModel = _mapper.Map<UserViewModel>(savedUser);
 
             return Ok(higherUserViewModel);
         }
