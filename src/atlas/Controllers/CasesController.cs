@@ -583,7 +583,7 @@ namespace atlas.Controllers
 
             if (strDateField == "DateResolved")
             {
-                var db1 = db.AsNoTracking()
+                var monthlyCounts = db.AsNoTracking()
                     .Where(ast =>
                         (ast.DateResolved.Value.Year == year)
                         && (ast.TenantsId == tenantId)
@@ -602,14 +602,14 @@ namespace atlas.Controllers
                             string.Format("{0}/{1}", d.Key.month, d.Key.year),
                         count = d.Count(),
                     });
-                var query = await db1.ToListAsync();
+                var query = await monthlyCounts.ToListAsync();
 
                 return query;
             }
 
             if (strDateField == "DateCreated")
             {
-                var db1 = db.AsNoTracking()
+                var monthlyCounts = db.AsNoTracking()
                     .Where(ast =>
                         (ast.DateCreated.Value.Year == year)
                         && (ast.TenantsId == tenantId)
@@ -627,13 +627,13 @@ namespace atlas.Controllers
                             string.Format("{0}/{1}", d.Key.month, d.Key.year),
                         count = d.Count(),
                     });
-                var query = await db1.ToListAsync();
+                var query = await monthlyCounts.ToListAsync();
                 return query;
             }
 
             if (strDateField == "DateLastUpdated")
             {
-                var db1 = db.AsNoTracking()
+                var monthlyCounts = db.AsNoTracking()
                     .Where(ast =>
                         (ast.DateLastUpdated.Value.Year == year)
                         && (ast.TenantsId == tenantId)
@@ -651,7 +651,7 @@ namespace atlas.Controllers
                             string.Format("{0}/{1}", d.Key.month, d.Key.year),
                         count = d.Count(),
                     });
-                var query = await db1.ToListAsync();
+                var query = await monthlyCounts.ToListAsync();
                 return query;
             }
 
