@@ -35,35 +35,35 @@ namespace atlas.Controllers
             var query = _rbacService.FindByUser<issues>(User.Identity.Name);
             var tenantId = _requestContext.TenantId;
 
-            var dt2 = await query.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DueDate.Year == intYear).Select(x => new { x.Status, x.DueDate }).ToListAsync();
+            var yearIssues = await query.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DueDate.Year == intYear).Select(x => new { x.Status, x.DueDate }).ToListAsync();
 
-            // Starts as an empty list of the same anonymous shape as dt2, so the query results can
+            // Starts as an empty list of the same anonymous shape as yearIssues, so the query results can
             // be assigned to it below.
-            var dt = new List<Tuple<string, DateTime>>().Select(t => new { Status = t.Item1, DueDate = t.Item2 }).ToList();
+            var monthIssues = new List<Tuple<string, DateTime>>().Select(t => new { Status = t.Item1, DueDate = t.Item2 }).ToList();
 
             if (intYear == DateTime.UtcNow.Year)
             {
-                // For the current year, dt2 already holds the rows, so the current month is
+                // For the current year, yearIssues already holds the rows, so the current month is
                 // filtered in memory instead of querying again.
-                dt = dt2.Where(x => x.DueDate.Month == DateTime.UtcNow.Month).ToList();
+                monthIssues = yearIssues.Where(x => x.DueDate.Month == DateTime.UtcNow.Month).ToList();
             }
             else
             {
-                dt = await query.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DueDate.Year == DateTime.UtcNow.Year && x.DueDate.Month == DateTime.UtcNow.Month).Select(x => new { x.Status, x.DueDate }).ToListAsync();
+                monthIssues = await query.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DueDate.Year == DateTime.UtcNow.Year && x.DueDate.Month == DateTime.UtcNow.Month).Select(x => new { x.Status, x.DueDate }).ToListAsync();
             }
 
-            var intNumOfAllCreatedIssues = dt2.Count;
-            var intNumIssues_Opened = dt2.Count(x => x.Status != "Closed" && x.Status != "Cancelled");
+            var intNumOfAllCreatedIssues = yearIssues.Count;
+            var intNumIssues_Opened = yearIssues.Count(x => x.Status != "Closed" && x.Status != "Cancelled");
 
             // Overdue is judged against DateTime.Today, which is local time, while the month and
             // year above use UTC. Near midnight the two can fall on different days.
-            var intNumIssues_Confirmed = dt2.Count(x => x.Status != "Closed" && x.Status != "Cancelled" && x.DueDate >= DateTime.Today);
+            var intNumIssues_Confirmed = yearIssues.Count(x => x.Status != "Closed" && x.Status != "Cancelled" && x.DueDate >= DateTime.Today);
             // Non-closed, non-cancelled issues whose due date is before today. Together with the
-            // line above, these split all open issues in dt2 with no overlap.
-            var intNumIssues_OnHold = dt2.Count(x => (x.DueDate < DateTime.Today && x.Status != "Closed" && x.Status != "Cancelled"));
+            // line above, these split all open issues in yearIssues with no overlap.
+            var intNumIssues_OnHold = yearIssues.Count(x => (x.DueDate < DateTime.Today && x.Status != "Closed" && x.Status != "Cancelled"));
 
-            var intNumOfAllClosedIssues = dt.Count(x => x.Status == "Closed");
-            var intNumOfAllOpenedIssues = dt.Count(x => x.Status != "Closed" && x.Status != "Cancelled");
+            var intNumOfAllClosedIssues = monthIssues.Count(x => x.Status == "Closed");
+            var intNumOfAllOpenedIssues = monthIssues.Count(x => x.Status != "Closed" && x.Status != "Cancelled");
 
             var result = new
             {
