@@ -21,25 +21,25 @@ namespace atlas.Controllers
             var tenantId = _requestContext.TenantId;
             // Starts from the issues this user may see, then narrows to the current tenant. Both
             // filters apply to every query here.
-            var t = await _rbacService
+            var counts = await _rbacService
                 .FindByUser<issues>(User.Identity.Name)
                 .AsNoTracking()
                 .Where(x => x.TenantsId == tenantId && x.DueDate >= dtStart && x.DueDate <= dtEnd)
                 .GroupBy(x => new { x.SeverityLevel, x.Status })
                 .Select(d => new { d.Key.Status, d.Key.SeverityLevel, count = d.Count() })
                 .ToListAsync();
-            return t;
+            return counts;
         }
 
         [NonAction]
         public async Task<object> QueryIssuesGroupByMonth(int year)
         {
             var tenantId = _requestContext.TenantId;
-            var t = await _rbacService
+            var costCounts = await _rbacService
                 .FindByUser<issues>(User.Identity.Name)
                 .AsNoTracking()
                 .Where(x => x.TenantsId == tenantId && x.DateCreated.Value.Year == year)
-                .GroupBy(x => new { month = (int)x.DateCreated.Value.Month, year = (int)x.DateCreated.Value.Year, cost = (decimal)x.CostEstimate })
+                .GroupBy(x => new { month = x.DateCreated.Value.Month, year = x.DateCreated.Value.Year, cost = (decimal)x.CostEstimate })
                 .Select(d => new { dt = $"{new DateTime(d.Key.year, d.Key.month, 1, 0, 0, 0, 0):MMM yyyy}", d.Key.cost, count = d.Count() })
                 .ToListAsync();
 
@@ -58,9 +58,9 @@ namespace atlas.Controllers
 
                 // Each row here holds one distinct cost for the month. The month total is cost
                 // times count summed over those rows, e.g. rows (100, 3) and (250, 2) give 800.
-                var t1 = t.Where(x => x.dt == s).ToList();
-                for (int i = 0; i < t1.Count(); i++)
-                    total += t1[i].cost * t1[i].count;
+                var monthCosts = costCounts.Where(x => x.dt == s).ToList();
+                for (int i = 0; i < monthCosts.Count(); i++)
+                    total += monthCosts[i].cost * monthCosts[i].count;
 
                 result.Add(new { dt = s, total });
             }
@@ -71,14 +71,14 @@ namespace atlas.Controllers
         public async Task<object> QueryIssuesGroupByMonth(int year, string status)
         {
             var tenantId = _requestContext.TenantId;
-            var t = await _rbacService
+            var counts = await _rbacService
                 .FindByUser<issues>(User.Identity.Name)
                 .AsNoTracking()
                 .Where(x => x.TenantsId == tenantId && x.DateCreated.Value.Year == year && x.Status == status)
-                .GroupBy(x => new { month = (int)x.DateCreated.Value.Month, slevel = x.SeverityLevel })
+                .GroupBy(x => new { month = x.DateCreated.Value.Month, slevel = x.SeverityLevel })
                 .Select(d => new { dt = $"{new DateTime(year, d.Key.month, 1, 0, 0, 0, 0):MMM yyyy}", d.Key.slevel, count = d.Count() })
                 .ToListAsync();
-            return t;
+            return counts;
         }
     }
 }
