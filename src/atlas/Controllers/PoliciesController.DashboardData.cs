@@ -24,7 +24,7 @@ namespace atlas.Controllers
         public async Task<object> GetPolicyDashboardData(int intYear)
         {
             var query = _rbacService.FindByUser<policies>(User.Identity.Name);
-            var query4 = _rbacService.FindByUser<Requirement>(User.Identity.Name);
+            var requirementQuery = _rbacService.FindByUser<Requirement>(User.Identity.Name);
             // Every query below also filters on this tenant, on top of the user-scoped queries
             // from the RBAC service.
             int tenantId = await _userSvc.GetUserTenantByUserName(User.Identity.Name);
@@ -36,12 +36,12 @@ namespace atlas.Controllers
             // Split later by whether DateApproved is set: rows with it count as drafted, rows
             // without as awaiting review.
             var results2 = query.AsNoTracking().Where(x => x.DateCreated.Value.Year == intYear && x.TenantsId == tenantId).Select(x => new { x.Status, x.DateApproved }).ToList();
-            var results3 = query4.AsNoTracking().Where(x => x.ParentModule == "policies" && x.TenantsId == tenantId).Select(x => new { x.Status, x.LastAssessmentResult, x.DateLastAssessed }).ToList();
+            var results3 = requirementQuery.AsNoTracking().Where(x => x.ParentModule == "policies" && x.TenantsId == tenantId).Select(x => new { x.Status, x.LastAssessmentResult, x.DateLastAssessed }).ToList();
 
             // Groups the tenant's assessments in the requested year by month and result, with
             // undated rows excluded; each group gets a "MMM yyyy" label that the monthly loop
             // below matches as text.
-            var results5 = query4.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DateLastAssessed.Value.Year == intYear && x.DateLastAssessed != null).GroupBy(t => new
+            var results5 = requirementQuery.AsNoTracking().Where(x => x.TenantsId == tenantId && x.DateLastAssessed.Value.Year == intYear && x.DateLastAssessed != null).GroupBy(t => new
             {
                 month = t.DateLastAssessed.Value.Month,
                 year = t.DateLastAssessed.Value.Year,
