@@ -11,8 +11,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// The web API started the way its users start it (atlas.Program.Main with the Standalone settings
 /// in the environment, SQLite in a temporary folder): the database is seeded, the seeded admin
-/// signs in, the token opens the facilities endpoints, and a wrong password is refused; the home
-/// and error pages render.
+/// signs in, the token checks as valid (a re-signed one doesn't) and opens the facilities endpoints,
+/// and a wrong password is refused; the home and error pages render.
 /// </summary>
 [Collection(nameof(StartTests))]
 public class StartTests
@@ -32,6 +32,9 @@ public class StartTests
         Assert.Equal(HttpStatusCode.OK, signedIn.StatusCode);
         var token = (string)JObject.Parse(await signedIn.Content.ReadAsStringAsync())["accessToken"]!["authToken"];
         Assert.False(string.IsNullOrEmpty(token));
+        // the token checks as valid; the same token with another signature doesn't
+        Assert.Equal(HttpStatusCode.OK, (await Post(http, "/api/authentication/validateToken", new { accessToken = token })).StatusCode);
+        Assert.Equal(HttpStatusCode.BadRequest, (await Post(http, "/api/authentication/validateToken", new { accessToken = token[..token.LastIndexOf('.')] + ".c2lnbmF0dXJl" })).StatusCode);
 
         Assert.Equal(HttpStatusCode.Unauthorized, (await http.GetAsync("/api/facilities/getList")).StatusCode);
 
@@ -106,6 +109,13 @@ public class StartTests
         {
             Content = Json(new { username, password })
         };
+        request.Headers.Add("x-api-version", "2.0");
+        return http.SendAsync(request);
+    }
+
+    internal static Task<HttpResponseMessage> Post(HttpClient http, string path, object body)
+    {
+        var request = new HttpRequestMessage(HttpMethod.Post, path) { Content = Json(body) };
         request.Headers.Add("x-api-version", "2.0");
         return http.SendAsync(request);
     }

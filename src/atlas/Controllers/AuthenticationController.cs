@@ -1116,7 +1116,7 @@ namespace atlas.Controllers
         }
 
         /// <summary>
-        /// This action checks whether the passed token can be read and is not expired
+        /// This action checks whether the passed token can be read, is not expired and was signed by this API
         /// </summary>
         /// <param name="strToken">The string token to check.</param>
         /// <returns>A result indicating valid or not valid</returns>
@@ -1128,7 +1128,7 @@ namespace atlas.Controllers
         [Microsoft.AspNetCore.Mvc.HttpGet]
         [Obsolete("This method is deprecated and will be removed in the future versions. Use POST method instead.")]
         [Microsoft.AspNetCore.Mvc.Route("validateToken/{strToken}")]
-        public IActionResult ValidateToken(string strToken)
+        public IActionResult ValidateToken(string strToken, [FromServices] Atlas.ServiceContracts.IAuthorizationService authorizationService)
         {
             if (string.IsNullOrEmpty(strToken))
             {
@@ -1158,6 +1158,11 @@ namespace atlas.Controllers
                 return BadRequest("Token is expired.");
             }
 
+            if (!authorizationService.IsValidToken(strToken))
+            {
+                return BadRequest("Invalid token.\n");
+            }
+
             return Ok("Token is valid.");
         }
 
@@ -1173,7 +1178,7 @@ namespace atlas.Controllers
         /// <response code="404">NotFound for Request</response>
         /// <response code="500">Internal Server Error</response>
         [Microsoft.AspNetCore.Mvc.HttpPost("validateToken")]
-        public ActionResult<string> ValidateTokenV2([FromBody] Atlas.Domain.Entities.Token token)
+        public ActionResult<string> ValidateTokenV2([FromBody] Atlas.Domain.Entities.Token token, [FromServices] Atlas.ServiceContracts.IAuthorizationService authorizationService)
         {
             if (string.IsNullOrEmpty(token.AccessToken))
             {
@@ -1199,6 +1204,11 @@ namespace atlas.Controllers
             if (jsonToken.ValidTo <= DateTime.UtcNow)
             {
                 return BadRequest("Token is expired.");
+            }
+
+            if (!authorizationService.IsValidToken(token.AccessToken))
+            {
+                return BadRequest("Invalid token.");
             }
 
             return Ok("Token is valid.");
