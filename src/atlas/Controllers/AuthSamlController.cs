@@ -3,6 +3,7 @@ using atlas.Models;
 using Atlas.Application.Interfaces;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using System.Security;
 using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
@@ -73,7 +74,7 @@ namespace Atlas.Controllers
 
         [HttpPost]
         [Route("AssertionConsumerService")]
-        public async Task<IActionResult> AssertionConsumerService()
+        public async Task<IActionResult> AssertionConsumerService([FromServices] ATLASDbContext context)
         {
             
             var stateBinding = new Saml2PostBinding { RelayState = Request.Form["RelayState"] };
@@ -156,7 +157,7 @@ namespace Atlas.Controllers
                 string usernameKey = Convert.ToBase64String(usernameBytes);
                 string samlState = relayState["samlState"];
 
-                var requestHost = relayState["requestHost"];
+                var requestHost = await context.Config.AsNoTracking().Select(x => x.Domain).FirstOrDefaultAsync();
                 await _authService.AddToSamlCache(samlState, JsonConvert.SerializeObject(token));
                 return Redirect(requestHost + "?samlSession=" + usernameKey);
             }
