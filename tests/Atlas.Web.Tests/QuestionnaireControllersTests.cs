@@ -132,4 +132,47 @@ public class QuestionnaireControllersTests
         var questions = JsonConvert.DeserializeObject<List<QuestionCreateModel>>(context.QuestionnaireInstances.AsNoTracking().Single().JsonData);
         Assert.Equal(new[] { "Are inactive accounts disabled within 35 days?", "Are shared accounts listed?" }, questions.Select(q => q.Prompt));
     }
+
+    [Fact]
+    public async Task A_submission_for_feedback_mails_the_owner_a_link_on_the_programs_own_address()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new Config { Domain = "https://atlas.acme.test", TenantsId = 1 },
+            new Questionnaires { Id = 1, TenantsId = 1, Title = "Access review", OwnerId = ProgramServices.UserId, CreatedById = ProgramServices.UserId },
+            new QuestionnaireInstances { Id = 7, UUID = "i-7", AccessCode = "AB12", TenantsId = 1, ParentQuestionnaireId = 1, Title = "Access review",
+                InstanceState = QuestionnaireInstanceState.InProgress, CreatedById = ProgramServices.UserId });
+        using var scope = program.Scope();
+        var sent = new SentEmails();
+        var instances = ActivatorUtilities.CreateInstance<QuestionnaireInstancesController>(scope.ServiceProvider,
+            ActivatorUtilities.CreateInstance<QuestionnaireService>(scope.ServiceProvider, sent));
+        // the respondent, not signed in, answers from a page on another address
+        instances.ControllerContext = new ControllerContext { HttpContext = new DefaultHttpContext() };
+        instances.Request.Headers.Origin = "https://forms.partner.test";
+
+        var submitted = await instances.SubmitForFeedback("i-7", new QuestionnaireInstanceFeedbackViewModel
+        {
+            AccessCode = "AB12",
+            Instance = new QuestionnaireInstanceViewModel { DueDate = DateTime.UtcNow.AddDays(7) },
+            Questions = { new QuestionParseModel { QUID = "q1", Response = "Yes" } }
+        });
+
+        Assert.True(ProgramServices.Value<bool>(submitted));
+        Assert.Contains("URL: https://atlas.acme.test/questionnaires/form/instance/7 ", Assert.Single(sent));
+    }
+
+    /// <summary>Keeps the body of each e-mail sent instead of sending it.</summary>
+    private sealed class SentEmails : List<string>, IEmailService
+    {
+        public Task<string> Send(Email email, string strUser, CancellationToken cancellationToken = default)
+        {
+            Add(email.Body);
+            return Task.FromResult("Email sent successfully.");
+        }
+
+        public Task<string> Send(EmailCreateModel email, string strUser, CancellationToken cancellationToken = default)
+        {
+            Add(email.Body);
+            return Task.FromResult("Email sent successfully.");
+        }
+    }
 }

@@ -1301,8 +1301,9 @@ public class QuestionnaireInstancesController(
 
         await _questionnaireService.CreateHistoryEntry(questionnaireInstance);
 
+        var domain = await _atlasDbContext.Config.AsNoTracking().Select(x => x.Domain).FirstOrDefaultAsync();
         var url =
-            $"{HttpContext.Request.Headers.Origin}/questionnaires/form/instance/{questionnaireInstance.Id}";
+            $"{domain}/questionnaires/form/instance/{questionnaireInstance.Id}";
         try
         {
             await _questionnaireService.SendSubmittedEmail(questionnaireInstance, url);
