@@ -113,6 +113,17 @@ public class AuthServiceTests : IDisposable
         Assert.Contains(jwt.Claims, c => c.Type == "sub" && c.Value == "service-account-" + tenant.Id);
     }
 
+    [Fact]
+    public void The_password_history_hash_tells_apart_passwords_that_differ_in_an_accented_letter()
+    {
+        var accounts = new AccountsService(null!, null!, null!, null!, NullLogger<AccountsService>.Instance);
+
+        Assert.NotEqual(accounts.GetPasswordHash("Caf\u00e9-Paris-2024!"), accounts.GetPasswordHash("Caf\u00e8-Paris-2024!"));
+        // an ASCII password keeps the hash its history rows hold
+        Assert.Equal(Convert.ToHexString(System.Security.Cryptography.SHA256.HashData(Encoding.ASCII.GetBytes("Planner-Pass-123!"))),
+            accounts.GetPasswordHash("Planner-Pass-123!"));
+    }
+
     private static readonly JWTIssuerOptions JwtOptions = new()
     {
         Issuer = "atlas",

@@ -12,7 +12,8 @@ namespace Atlas.Web.Tests;
 /// The web API started the way its users start it (atlas.Program.Main with the Standalone settings
 /// in the environment, SQLite in a temporary folder): the database is seeded, the seeded admin
 /// signs in, the token checks as valid (a re-signed one doesn't) and opens the facilities endpoints,
-/// and a wrong password is refused; the home and error pages render.
+/// a wrong password is refused, and a new password that differs in an accented letter is taken; the
+/// home and error pages render.
 /// </summary>
 [Collection(nameof(StartTests))]
 public class StartTests
@@ -51,6 +52,14 @@ public class StartTests
 
         var list = JArray.Parse(await http.GetStringAsync("/api/facilities/getList"));
         Assert.Contains(list, f => (string)f["name"] == "Main Site" && (string)f["city"] == "Springfield");
+
+        // a new password that differs from an old one in an accented letter only is no reuse
+        var passwords = new[] { AdminPassword, "Caf\u00e9-Paris-2024!", "Caf\u00e8-Paris-2024!" };
+        for (var i = 1; i < passwords.Length; i++)
+        {
+            var change = new { username = "tenantadmin", oldPassword = passwords[i - 1], password = passwords[i] };
+            Assert.Equal(HttpStatusCode.OK, (await Post(http, "/api/authentication/changePassword", change)).StatusCode);
+        }
 
         // The home and error pages render their views (conventional route api/v1/{controller}/{action}).
         Assert.Contains("<h1>Atlas</h1>", await http.GetStringAsync("/api/v1/home"));

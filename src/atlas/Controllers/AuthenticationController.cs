@@ -671,7 +671,7 @@ namespace atlas.Controllers
 
             try
             {
-                byte[] passwordBytes = Encoding.ASCII.GetBytes(c.Password);
+                byte[] passwordBytes = Encoding.UTF8.GetBytes(c.Password);
                 byte[] hashBytes = sha256.ComputeHash(passwordBytes);
 
                 StringBuilder builder = new StringBuilder();

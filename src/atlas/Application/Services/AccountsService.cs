@@ -44,7 +44,7 @@ namespace Atlas.Application.Services
         {
             // Compute the hash value from the given data.
             using var sha256HashAlgo = SHA256.Create();
-            byte[] data = sha256HashAlgo.ComputeHash(System.Text.Encoding.ASCII.GetBytes(strPassword));
+            byte[] data = sha256HashAlgo.ComputeHash(System.Text.Encoding.UTF8.GetBytes(strPassword));
 
             // Process: Format the hash value as a hexadecimal string.
             var s = new System.Text.StringBuilder();
