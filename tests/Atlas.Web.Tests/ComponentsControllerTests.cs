@@ -24,7 +24,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// ComponentsController's control status counts over RbacService and UserService on SQLite: the
 /// component groupings take only the tenant's components in the four listed statuses (Active,
-/// Cancelled, Draft/Pending, Inactive/Retired).
+/// Cancelled, Draft/Pending, Inactive/Retired); a query by custom field takes only a name of a
+/// component property.
 /// </summary>
 public class ComponentsControllerTests : IDisposable
 {
@@ -61,6 +62,20 @@ public class ComponentsControllerTests : IDisposable
 
         var byStatus = counts["asyncEnumerable4"]!.Select(g => ((string)g["Name"], (int)g["Count"])).ToArray();
         Assert.Equal(new[] { ("Active", 2), ("Draft/Pending", 1) }, byStatus);
+    }
+
+    [Fact]
+    public async Task Query_by_custom_field_matches_a_named_property_and_nothing_for_an_unknown_name()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1 });
+        context.Components.AddRange(Component(1, "Active"), Component(1, "Inactive/Retired"));
+        context.SaveChanges();
+
+        Assert.Equal("Active", Assert.Single(await Controller(context).QueryByCustomField("status", "Active")).Status);
+        Assert.Empty(await Controller(context).QueryByCustomField("Vendor", "Active"));
     }
 
     private static Components Component(int tenant, string status) => new()

@@ -220,6 +220,8 @@ namespace atlas.Controllers
             var tenantId = await _userSvc.GetUserTenantByUserName(
                 User.Identity.Name
             );
+            if (!QueryHelper.IsPropertyPath(typeof(Components), strFieldName))
+                return new List<ComponentViewModel>();
 
             return await db
                         .AsNoTracking()
