@@ -1,3 +1,4 @@
+using System.Reflection;
 using atlas.Models;
 using atlas.Schedulers;
 using atlas.Services;
@@ -18,7 +19,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// Schedulers/InactiveAccountsJob through TenantService: accounts not signed in for longer than the
-/// tenant's InactiveAccounts days are deactivated; recent ones and "admin" stay active.
+/// tenant's InactiveAccounts days are deactivated; recent ones and "admin" stay active. The report
+/// subscription job's email shows the report title as text.
 /// </summary>
 public class SchedulerJobTests
 {
@@ -75,6 +77,36 @@ public class SchedulerJobTests
         using (var scope = provider.CreateScope())
         {
             Assert.False(scope.ServiceProvider.GetRequiredService<ATLASDbContext>().Users.AsNoTracking().Single(u => u.Id == "idle").Activated);
+        }
+    }
+
+    [Fact]
+    public async Task Report_subscription_email_shows_the_report_title_as_text()
+    {
+        using var connection = new SqliteConnection("DataSource=:memory:;Foreign Keys=False");
+        connection.Open();
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(connection).Options);
+        context.Database.EnsureCreated();
+        context.Config.Add(new Config { Domain = "https://atlas.example", TenantsId = 1 });
+        context.ReportSubscriptions.Add(new ReportSubscription { Email = "b@x.org", Recurrence = "Daily", StartDate = DateTime.UtcNow.Date, TenantsId = 1,
+            ReportBuilderConfig = new ReportBuilderConfigs { Title = "Costs <2k & over", TenantsId = 1 } });
+        context.SaveChanges();
+        var mail = DispatchProxy.Create<IEmailService, SentMail>();
+
+        Assert.True(await new ReportSubscriptionService(context, mail).ProcessRecurringAssignmentJobs());
+
+        Assert.StartsWith("Daily Costs &lt;2k &amp; over<br><br>", Assert.Single(((SentMail)(object)mail).Sent).Body);
+    }
+
+    /// <summary>An email service that keeps the emails it is given.</summary>
+    public class SentMail : DispatchProxy
+    {
+        public List<Email> Sent { get; } = new();
+
+        protected override object Invoke(MethodInfo targetMethod, object[] args)
+        {
+            Sent.Add((Email)args[0]);
+            return Task.FromResult("");
         }
     }
 

@@ -134,7 +134,7 @@ namespace Atlas.Application.Services
                         From = "noreply@reports.example",
                         To = subscription.Email,
                         Subject = $"{type}" + " " + subscription.ReportBuilderConfig.Title,
-                        Body = $"{type} {subscription.ReportBuilderConfig.Title}<br><br>Report Link: <a href=\"{link}\">{link}</a>",
+                        Body = $"{type} {System.Net.WebUtility.HtmlEncode(subscription.ReportBuilderConfig.Title)}<br><br>Report Link: <a href=\"{link}\">{link}</a>",
                         DateSent = DateTime.UtcNow,
                         TenantsId = subscription.TenantsId,
                         DateLastUpdated = DateTime.UtcNow
