@@ -160,6 +160,23 @@ public class QuestionnaireControllersTests
         Assert.Contains("URL: https://atlas.acme.test/questionnaires/form/instance/7 ", Assert.Single(sent));
     }
 
+    [Fact]
+    public async Task An_anonymous_caller_sees_the_feedback_of_an_instance_only_with_its_access_code()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new Questionnaires { Id = 1, TenantsId = 1, Title = "Access review", CreatedById = ProgramServices.UserId },
+            new QuestionnaireInstances { Id = 1, TenantsId = 1, ParentQuestionnaireId = 1, Title = "Access review", AccessCode = "K7Q2", JsonData = "[]", CreatedById = ProgramServices.UserId });
+        QuestionnaireInstancesController Anonymous()
+        {
+            var controller = program.Controller<QuestionnaireInstancesController>();
+            controller.ControllerContext.HttpContext.User = new ClaimsPrincipal(new ClaimsIdentity());
+            return controller;
+        }
+
+        Assert.IsType<UnauthorizedObjectResult>((await Anonymous().LinkFeedback(1)).Result);
+        Assert.IsType<OkObjectResult>((await Anonymous().LinkFeedback(1, "k7q2")).Result);
+    }
+
     /// <summary>Keeps the body of each e-mail sent instead of sending it.</summary>
     private sealed class SentEmails : List<string>, IEmailService
     {

@@ -895,7 +895,7 @@ public class QuestionnaireInstancesController(
     [HttpGet]
     [AllowAnonymous]
     [Route("/api/questionnaireInstances/linkFeedback/{id}")]
-    public async Task<ActionResult<List<QuestionParseModel>>> LinkFeedback(int id)
+    public async Task<ActionResult<List<QuestionParseModel>>> LinkFeedback(int id, string accessCode = null)
     {
         QuestionnaireInstances questionnaireInstance;
 
@@ -910,6 +910,12 @@ public class QuestionnaireInstancesController(
             questionnaireInstance =
                 await _atlasDbContext.QuestionnaireInstances.Include(instance => instance.Assignees)
                     .FirstOrDefaultAsync(q => q.Id == id);
+
+            if (questionnaireInstance != null && (string.IsNullOrEmpty(accessCode) ||
+                questionnaireInstance.AccessCode?.ToUpper() != accessCode.ToUpper().Trim()))
+            {
+                return Unauthorized("Invalid Access Code");
+            }
         }
 
 
