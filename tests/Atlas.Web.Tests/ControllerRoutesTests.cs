@@ -1,5 +1,8 @@
+using System.Reflection;
+using System.Security.Claims;
 using System.Text.RegularExpressions;
 using Asp.Versioning;
+using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Builder;
 using Microsoft.AspNetCore.Routing;
 using Microsoft.Extensions.DependencyInjection;
@@ -11,7 +14,8 @@ namespace Atlas.Web.Tests;
 /// The controllers' routing table as MVC builds it from the atlas assembly: every action answers
 /// its own verbs, and no two actions share a route template, verb and API version (a request to
 /// such a pair fails with AmbiguousMatchException) — the faults a class [Route] repeated on a
-/// partial piece, or a public helper without a verb, bring.
+/// partial piece, or a public helper without a verb, bring. A read-only user is refused the actions that
+/// change risk colors and inherited controls.
 /// </summary>
 public class ControllerRoutesTests
 {
@@ -37,6 +41,19 @@ public class ControllerRoutesTests
 
         Assert.NotEmpty(endpoints);
         Assert.Empty(clashes);
+    }
+
+    [Theory]
+    [InlineData(typeof(atlas.Controllers.RiskColorController), "BatchCreate")]
+    public async Task A_read_only_user_may_not_change_risk_colors_or_inherited_controls(Type controller, string action)
+    {
+        // The policy the authorization middleware builds from the class's and the action's [Authorize].
+        using var services = new ServiceCollection().AddLogging().AddAuthorization().BuildServiceProvider();
+        var policy = await AuthorizationPolicy.CombineAsync(services.GetRequiredService<IAuthorizationPolicyProvider>(),
+            controller.GetCustomAttributes<AuthorizeAttribute>().Concat(controller.GetMethod(action)!.GetCustomAttributes<AuthorizeAttribute>()));
+        var reader = new ClaimsPrincipal(new ClaimsIdentity(new[] { new Claim(ClaimTypes.Name, "rita"), new Claim(ClaimTypes.Role, "ReadOnly") }, "test"));
+
+        Assert.False((await services.GetRequiredService<IAuthorizationService>().AuthorizeAsync(reader, policy!)).Succeeded);
     }
 
     private static IReadOnlyList<string>? Verbs(RouteEndpoint e) => e.Metadata.GetMetadata<HttpMethodMetadata>()?.HttpMethods;

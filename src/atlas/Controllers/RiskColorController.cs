@@ -95,6 +95,7 @@ namespace atlas.Controllers
         }
 
         [HttpPost]
+        [Authorize(Roles = "Administrator")]
         [Route("/api/risk-colors/batchCreate")]
         public async Task<IActionResult> BatchCreate([FromBody] RiskColor[] cTypes)
         {
