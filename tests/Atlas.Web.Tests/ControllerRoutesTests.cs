@@ -45,6 +45,10 @@ public class ControllerRoutesTests
 
     [Theory]
     [InlineData(typeof(atlas.Controllers.RiskColorController), "BatchCreate")]
+    [InlineData(typeof(atlas.Controllers.InheritedControlsController), "Create")]
+    [InlineData(typeof(atlas.Controllers.InheritedControlsController), "BatchCreate")]
+    [InlineData(typeof(atlas.Controllers.InheritedControlsController), "Update")]
+    [InlineData(typeof(atlas.Controllers.InheritedControlsController), "Delete")]
     public async Task A_read_only_user_may_not_change_risk_colors_or_inherited_controls(Type controller, string action)
     {
         // The policy the authorization middleware builds from the class's and the action's [Authorize].

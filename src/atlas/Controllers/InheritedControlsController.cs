@@ -74,6 +74,7 @@ using atlas.ViewModels;
             return lstControlView;
         }
         [HttpPost]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser")]
         public async Task<IActionResult> Create([FromBody] InheritedControlCreateModel r)
         {
             if (!ModelState.IsValid)
@@ -110,6 +111,7 @@ using atlas.ViewModels;
             return BadRequest(strValidation);
         }
         [HttpPost]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser")]
         [Route("/api/inheritedControls/batchCreate")]
         public async Task<IActionResult> BatchCreate([FromBody] InheritedControlCreateModel[] newArray)
         {
@@ -146,6 +148,7 @@ using atlas.ViewModels;
             return Ok(newArray);
         }
         [HttpPut("{ID}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser")]
         public async Task<IActionResult> Update(int ID, [FromBody] InheritedControlCreateModel r)
         {
             if (!ModelState.IsValid)
@@ -209,6 +212,7 @@ using atlas.ViewModels;
         /// response body is just the deleted id.
         /// </summary>
         [HttpDelete("{ID}")]
+        [Authorize(Roles = "Administrator, GeneralUser, Manager, SecurityPlanUser, SupplyChainUser, PolicyUser, ProjectUser")]
         public async Task<IActionResult> Delete(int ID)
         {
             var tenantId = await this.userSvc.GetUserTenantByUserName(User.Identity.Name);
