@@ -3,6 +3,8 @@ using atlas.Models;
 using atlas.ViewModels;
 using Atlas.Application.Interfaces;
 using Atlas.Application.Models;
+using Microsoft.AspNetCore.Mvc;
+using Microsoft.EntityFrameworkCore;
 using Xunit;
 using AssessmentCreateModel = Atlas.Application.Models.AssessmentCreateModel;
 
@@ -91,5 +93,22 @@ public class LinkedRecordsTests : IDisposable
         var membership = ProgramServices.Value<ListView<UserGroupsViewModel>>(await _program.Controller<UserGroupsController>().Filter(1, 1, 10)).Items.Single();
 
         Assert.Equal(("Plant A", "ISSO", "FIPS 199", "Auditors"), (dataCenter.Facility, role.Role, engine.Categorization, membership.Groups));
+    }
+
+    [Fact]
+    public async Task A_line_of_inquiry_is_stored_only_under_a_plan_of_its_tenant()
+    {
+        _program.Seed(new tenants { Id = 2, Name = "Globex" },
+            new AssessmentPlan { Id = 1, TenantsId = 1, Title = "Own plan" }, new AssessmentPlan { Id = 2, TenantsId = 2, Title = "Other plan" });
+        var line = new LinesOfInquiryCreateModel { Inquiry = "Are logs kept?", LineType = "Audit Question", AssessmentPlanId = 2 };
+
+        Assert.IsType<NotFoundResult>(await _program.Controller<LinesOfInquiryController>().Create(line));
+        line.AssessmentPlanId = 1;
+        Assert.IsType<OkObjectResult>(await _program.Controller<LinesOfInquiryController>().Create(line));
+        (line.Id, line.AssessmentPlanId) = (1, 2);
+        Assert.IsType<NotFoundResult>(await _program.Controller<LinesOfInquiryController>().Update(1, line));
+
+        using var context = _program.Get<ATLASDbContext>();
+        Assert.Equal(1, context.LinesOfInquiry.AsNoTracking().Single().AssessmentPlanId);
     }
 }

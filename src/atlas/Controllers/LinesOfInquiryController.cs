@@ -87,6 +87,9 @@ namespace atlas.Controllers
                 //Get the user's tenant
                 int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
 
+                //The parent plan must be one of the tenant's own
+                if (!await context.AssessmentPlans.AnyAsync(x => x.TenantsId == tenantId && x.Id == d.AssessmentPlanId)) { return NotFound(); }
+
                 //Get the current user's username
                 string strUser;
                 strUser = await userSvc.GetUserIdByUserName(User.Identity.Name);
@@ -149,6 +152,7 @@ namespace atlas.Controllers
             { //If successful
 
                 int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
+                if (!await context.AssessmentPlans.AnyAsync(x => x.TenantsId == tenantId && x.Id == d.AssessmentPlanId)) { return NotFound(); }
                 string strUser;
                 strUser = await userSvc.GetUserIdByUserName(User.Identity.Name);
 
@@ -169,8 +173,8 @@ namespace atlas.Controllers
                     p.IsPublic = d.IsPublic;
                     p.Requirement = d.Requirement;
                     p.Inquiry = d.Inquiry;
-                    // AssessmentPlanId is taken from the request as is, so an update can move a
-                    // line to another plan.
+                    // AssessmentPlanId is taken from the request, so an update can move a line to
+                    // another plan of the same tenant.
                     p.AssessmentPlanId = d.AssessmentPlanId;
                     p.Citation = d.Citation;
                     p.Weight = d.Weight;
