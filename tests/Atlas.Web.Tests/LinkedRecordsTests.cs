@@ -111,4 +111,21 @@ public class LinkedRecordsTests : IDisposable
         using var context = _program.Get<ATLASDbContext>();
         Assert.Equal(1, context.LinesOfInquiry.AsNoTracking().Single().AssessmentPlanId);
     }
+
+    [Fact]
+    public async Task A_profile_adds_controls_only_to_a_record_of_its_tenant()
+    {
+        _program.Seed(new tenants { Id = 2, Name = "Globex" },
+            new security_plans { Id = 1, TenantsId = 1, SystemName = "Payroll", CreatedById = ProgramServices.UserId },
+            new security_plans { Id = 2, TenantsId = 2, SystemName = "Ledger", CreatedById = ProgramServices.UserId },
+            new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "AC-1", Title = "Policy" },
+            new profiles { Id = 1, TenantsId = 1, Name = "Baseline", CreatedById = ProgramServices.UserId },
+            new profileMapping { ProfileID = 1, ControlID = 1, TenantsId = 1, CreatedById = ProgramServices.UserId });
+
+        Assert.IsType<BadRequestObjectResult>(await _program.Controller<ProfilesController>().ApplyProfile(2, "securityplans", 1, "False"));
+        Assert.IsType<OkObjectResult>(await _program.Controller<ProfilesController>().ApplyProfile(1, "securityplans", 1, "False"));
+
+        using var context = _program.Get<ATLASDbContext>();
+        Assert.Equal(1, context.ControlImplementation.AsNoTracking().Single().ParentId);
+    }
 }

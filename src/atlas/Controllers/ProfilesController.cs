@@ -221,6 +221,12 @@ namespace atlas.Controllers
             if (!atlasModules.IsValidModuleName(moduleName))
                 return BadRequest("Invalid Module Name");
 
+            //make sure the record is the tenant's and the user may change it
+            var moduleTypeId = ModuleDefinition.GetModuleId(moduleName);
+            if (await _atlasDataRepository.RetrieveRecord(moduleId, ModuleDefinition.GetModuleTypeForId(moduleTypeId)) == null
+                || await _atlasDataRepository.GetHighestPermission(moduleId, moduleTypeId) != Atlas.Models.Contracts.AccessPermissionsLevels.ReadUpdate)
+                return BadRequest("Record not found");
+
             //get the profile mappings for this profile
             var profileMaps = await _atlasDataRepository.Read<profileMapping>(null)
                 .Where(x => x.ProfileID == profileId && x.TenantsId == tenantId)
