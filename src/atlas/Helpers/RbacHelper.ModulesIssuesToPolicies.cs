@@ -147,7 +147,7 @@ namespace atlas.Helpers
                 x.ModuleId == (int)ModuleTypeEnum.Securityplan && ((from g in lstIds select g).Contains((int)x.GroupId)));
             if ((intResourceWitAccess > 0) && (identity?.IsAuthenticated == false))
             {
-                return context.SecurityPlans.Where(x => t_pIds.Contains(x.Id));
+                return context.SecurityPlans.Where(x => 1 == 2);
             }
             t_pIds = new List<int>();
             intResourceWitAccess = context.RbacGroups.Count(x =>
