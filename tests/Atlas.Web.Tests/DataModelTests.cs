@@ -73,7 +73,8 @@ public class DataModelTests : IDisposable
         {
             var set = typeof(DbContext).GetMethod(nameof(DbContext.Set), Type.EmptyTypes)!.MakeGenericMethod(entity.ClrType).Invoke(context, null);
             var stored = entity.GetProperties().Where(p => p.PropertyInfo != null && !unsortable.Contains(Nullable.GetUnderlyingType(p.ClrType) ?? p.ClrType)).Select(p => p.Name).ToList();
-            foreach (var name in entity.ClrType.GetProperties().Select(p => p.Name).Where(n => stored.Contains(n, StringComparer.OrdinalIgnoreCase)))
+            // A user's secret (QueryHelper.IsSecret) is refused by name, as ThreatsControllerTests shows, so it is left out here.
+            foreach (var name in entity.ClrType.GetProperties().Where(p => !atlas.Helpers.QueryHelper.IsSecret(p)).Select(p => p.Name).Where(n => stored.Contains(n, StringComparer.OrdinalIgnoreCase)))
             {
                 var query = (IQueryable)sort.MakeGenericMethod(entity.ClrType).Invoke(null, new[] { set, name, "Descending", 10, 1 })!;
                 var sql = EntityFrameworkQueryableExtensions.ToQueryString(query);

@@ -9,7 +9,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// ThreatsController on SQLite: create and update store each impact (confidentiality, integrity,
-/// availability) from its own value.
+/// availability) from its own value; the graphs group by a caller-named field but never by a user's
+/// secret.
 /// </summary>
 public class ThreatsControllerTests : IDisposable
 {
@@ -36,6 +37,17 @@ public class ThreatsControllerTests : IDisposable
             Assert.False(stored.ThreatImpactIntegrity);
             Assert.True(stored.ThreatImpactAvailability);
         }
+    }
+
+    [Fact]
+    public async Task Graph_by_date_groups_by_the_owners_name_but_not_by_the_owners_password_hash()
+    {
+        await _program.Controller<ThreatsController>().Create(Threat(0, integrity: true, availability: false));
+        var year = DateTime.UtcNow.Year;
+
+        Assert.IsType<BadRequestResult>(await _program.Controller<ThreatsController>().GraphByDate("ThreatOwner.PasswordHash", year));
+        var groups = (List<dynamic>)await _program.Controller<ThreatsController>().GraphByDate("ThreatOwner.FirstName", year);
+        Assert.Equal("Alice", (string)Assert.Single(groups).Name);
     }
 
     private static ThreatCreateModel Threat(int id, bool integrity, bool availability) => new()

@@ -56,7 +56,7 @@ namespace atlas.Controllers
             foreach (var segment in (groupBy ?? string.Empty).Split('.'))
             {
                 var property = type.GetProperty(segment.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null)
+                if (property == null || QueryHelper.IsSecret(property))
                 {
                     // The callers catch this ArgumentException in their general handler and return
                     // it as a 400 problem carrying this message.

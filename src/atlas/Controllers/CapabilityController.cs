@@ -496,7 +496,7 @@ namespace atlas.Controllers
                 // empty segment, from a leading, trailing or doubled dot, matches nothing and
                 // yields null.
                 var property = type.GetProperty(segment.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null)
+                if (property == null || atlas.Helpers.QueryHelper.IsSecret(property))
                 {
                     return null;
                 }

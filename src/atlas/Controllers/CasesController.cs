@@ -1056,7 +1056,7 @@ namespace atlas.Controllers
                     segment.Trim(),
                     BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase
                 );
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }

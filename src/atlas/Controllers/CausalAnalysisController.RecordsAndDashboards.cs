@@ -589,7 +589,7 @@ namespace atlas.Controllers
             foreach (string part in path.Trim().Split('.'))
             {
                 PropertyInfo? prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null) return false;
+                if (prop == null || QueryHelper.IsSecret(prop)) return false;
                 type = Nullable.GetUnderlyingType(prop.PropertyType) ?? prop.PropertyType;
             }
             return true;

@@ -263,7 +263,7 @@ namespace atlas.Controllers
 			foreach (var segment in path.Split('.'))
 			{
 				var prop = type.GetProperty(segment.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-				if (prop == null)
+				if (prop == null || QueryHelper.IsSecret(prop))
 				{
 					return false;
 				}

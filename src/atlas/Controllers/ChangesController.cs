@@ -422,7 +422,7 @@ public partial class ChangesController : Controller
         foreach (var part in path.Split('.'))
         {
             var prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            if (prop == null)
+            if (prop == null || QueryHelper.IsSecret(prop))
             {
                 throw new ArgumentException($"'{path}' is not a property of Changes.", nameof(path));
             }

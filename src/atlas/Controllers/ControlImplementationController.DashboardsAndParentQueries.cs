@@ -407,7 +407,7 @@ namespace atlas.Controllers
                 // Each part is trimmed, so "ControlOwner . Name" is accepted the same as
                 // "ControlOwner.Name".
                 PropertyInfo? prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null)
+                if (prop == null || atlas.Helpers.QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }
@@ -427,7 +427,7 @@ namespace atlas.Controllers
                 {
                     return null;
                 }
-                obj = obj.GetType().GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase)?.GetValue(obj);
+                obj = obj.GetType().GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase) is { } prop && !atlas.Helpers.QueryHelper.IsSecret(prop) ? prop.GetValue(obj) : null;
             }
 
             return obj?.ToString();

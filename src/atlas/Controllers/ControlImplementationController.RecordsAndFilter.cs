@@ -172,7 +172,7 @@ public partial class ControlImplementationController : Controller
         foreach (var segment in path.Split('.'))
         {
             var property = type.GetProperty(segment.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            if (property == null)
+            if (property == null || QueryHelper.IsSecret(property))
             {
                 return false;
             }

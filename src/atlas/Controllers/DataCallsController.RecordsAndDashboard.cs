@@ -262,7 +262,7 @@ namespace atlas.Controllers
             foreach (var segment in path.Split('.'))
             {
                 var prop = type.GetProperty(segment, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null) return false;
+                if (prop == null || QueryHelper.IsSecret(prop)) return false;
                 type = prop.PropertyType;
             }
             return true;

@@ -912,7 +912,7 @@ namespace atlas.Controllers
                 var name = part.Trim();
                 var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                                .FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-                if (prop == null) { return false; }
+                if (prop == null || QueryHelper.IsSecret(prop)) { return false; }
                 // Walking into the property's type lets a path reach navigation members, e.g.
                 // "Facility" then a property of the facility type.
                 type = prop.PropertyType;

@@ -69,7 +69,7 @@ namespace atlas.Controllers
                 string strMember = strName.Trim();
                 var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .FirstOrDefault(p => string.Equals(p.Name, strMember, StringComparison.OrdinalIgnoreCase));
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }

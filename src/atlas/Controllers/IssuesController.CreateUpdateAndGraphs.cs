@@ -196,7 +196,7 @@ namespace atlas.Controllers
             foreach (var part in path.Split('.'))
             {
                 var prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }

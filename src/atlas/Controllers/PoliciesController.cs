@@ -489,7 +489,7 @@ namespace atlas.Controllers
                 var name = part.Trim();
                 var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                     return false;
                 type = prop.PropertyType;
             }

@@ -101,13 +101,12 @@ namespace atlas.Controllers
 
                 // The pattern check runs after the service call, so a null query answers 404 even
                 // when the field name is bad. A null name is checked first because Regex.IsMatch
-                // throws on null.
-                if (groupingFieldName == null || !GroupingFieldPattern.IsMatch(groupingFieldName))
+                // throws on null. The name must also be a property path of a program, which an
+                // unknown property or a user's secret such as ProgramManager.PasswordHash is not.
+                if (groupingFieldName == null || !GroupingFieldPattern.IsMatch(groupingFieldName) || !atlas.Helpers.QueryHelper.IsPropertyPath(programQuery.ElementType, groupingFieldName))
                     return BadRequest("Invalid grouping field name.");
 
-                // Grouping yields at most ten Name/Count pairs ordered by key. An unknown property
-                // passes the pattern but fails in dynamic LINQ, which throws and lands in the
-                // catch as a 400 with the parser message.
+                // Grouping yields at most ten Name/Count pairs ordered by key.
                 var result = programQuery.GroupBy(groupingFieldName).Select("new(Key AS Name, COUNT() AS Count)")
                     .OrderBy("Name").Take(10);
 

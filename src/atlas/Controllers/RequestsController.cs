@@ -86,8 +86,9 @@ namespace atlas.Controllers
                 // The grouping name goes straight into a Dynamic LINQ expression, so it is limited
                 // to dotted identifiers such as "Status" or "Owner.Name"; anything with spaces,
                 // parentheses or operators is refused before it can be parsed as code. A null name
-                // fails the match rather than throwing.
-                if (!Regex.IsMatch(groupingFieldName ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$"))
+                // fails the match rather than throwing. The name must also be a property path of a
+                // request, which a user's secret such as Requestor.PasswordHash is not.
+                if (!Regex.IsMatch(groupingFieldName ?? string.Empty, @"^[A-Za-z_][A-Za-z0-9_]*(\.[A-Za-z_][A-Za-z0-9_]*)*$") || !atlas.Helpers.QueryHelper.IsPropertyPath(query.ElementType, groupingFieldName))
                     return BadRequest("Invalid grouping field name");
                 // Groups are sorted by name and cut to the first ten, so a field with many
                 // distinct values shows only the ten alphabetically lowest, not the ten largest.

@@ -479,7 +479,7 @@ public partial class RisksController : Controller
             // without regard to case, so the check and the query accept the same spellings.
             PropertyInfo? property = current.GetProperty(segment.Trim(),
                 BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            if (property == null) return false;
+            if (property == null || QueryHelper.IsSecret(property)) return false;
             current = property.PropertyType;
         }
         return true;

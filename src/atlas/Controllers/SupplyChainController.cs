@@ -249,7 +249,7 @@ namespace atlas.Controllers
             foreach (var part in path.Split('.'))
             {
                 var prop = type.GetProperty(part, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null) return false;
+                if (prop == null || QueryHelper.IsSecret(prop)) return false;
                 type = prop.PropertyType;
             }
             return true;

@@ -831,7 +831,7 @@ public class ThreatModelController : Controller
         foreach (var part in path.Split('.'))
         {
             var prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            if (prop == null)
+            if (prop == null || QueryHelper.IsSecret(prop))
                 return false;
             // Nullable wrappers are unwrapped so a path can continue through a nullable value
             // type, e.g. DateCreated.Year resolves against DateTime rather than

@@ -27,7 +27,7 @@ namespace atlas.Helpers
                 if (current == null) return null;
                 PropertyInfo property = current.GetType().GetProperty(segment.Trim(),
                     BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null) return null;
+                if (property == null || QueryHelper.IsSecret(property)) return null;
                 current = property.GetValue(current);
             }
             return current;

@@ -161,7 +161,7 @@ public static partial class QueryHelper
     /// <summary>
     /// Walks a dotted path one segment at a time, matching public instance properties
     /// case-insensitively, so "owner.lastName" on a type with Owner.LastName returns true. Any
-    /// unknown segment returns false.
+    /// unknown segment, or one naming a user's secret (IsSecret), returns false.
     /// </summary>
     internal static bool IsPropertyPath(Type type, ref string path)
     {
@@ -171,7 +171,7 @@ public static partial class QueryHelper
             var prop = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                 .OrderBy(p => p.IsDefined(typeof(System.ComponentModel.DataAnnotations.Schema.NotMappedAttribute)))
                 .FirstOrDefault(p => string.Equals(p.Name, names[i], StringComparison.OrdinalIgnoreCase));
-            if (prop == null) return false;
+            if (prop == null || IsSecret(prop)) return false;
             names[i] = prop.Name;
             // The next segment is looked up on this property's type, so paths through collections
             // only resolve members of the collection type itself.
@@ -181,6 +181,14 @@ public static partial class QueryHelper
         path = string.Join('.', names);
         return true;
     }
+
+    /// <summary>
+    /// A user's stored secret (password hash, security or concurrency stamp, authenticator key or
+    /// access token), which no field a caller names may reach, not even through a navigation.
+    /// </summary>
+    internal static bool IsSecret(PropertyInfo prop) =>
+        typeof(Microsoft.AspNetCore.Identity.IdentityUser).IsAssignableFrom(prop.ReflectedType) &&
+        prop.Name is "PasswordHash" or "SecurityStamp" or "ConcurrencyStamp" or "AuthenticatorKey" or "AccessToken";
 
     /// <summary>
     /// IsPropertyPath for a path that may be null or empty, which names no property.

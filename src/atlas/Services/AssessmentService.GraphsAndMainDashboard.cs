@@ -57,7 +57,7 @@ namespace atlas.Services
                 // on T as well, so paths that step through a nullable struct still resolve.
                 var prop = type.GetProperty(name, flags)
                     ?? Nullable.GetUnderlyingType(type)?.GetProperty(name, flags);
-                if (prop == null)
+                if (prop == null || atlas.Helpers.QueryHelper.IsSecret(prop))
                     throw new ArgumentException($"Unknown grouping property '{path}'.", nameof(path));
                 // Uses the declared casing rather than the caller's text. This keeps the dynamic
                 // expression built only from property names that actually exist.

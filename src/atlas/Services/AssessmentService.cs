@@ -427,7 +427,7 @@ namespace atlas.Services
             foreach (var part in path.Split('.'))
             {
                 var prop = type.GetProperty(part.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }

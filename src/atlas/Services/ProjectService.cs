@@ -385,7 +385,7 @@ namespace atlas.Services
             foreach (string segment in path.Split('.'))
             {
                 PropertyInfo? prop = type.GetProperty(segment.Trim(), BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (prop == null)
+                if (prop == null || QueryHelper.IsSecret(prop))
                 {
                     return false;
                 }

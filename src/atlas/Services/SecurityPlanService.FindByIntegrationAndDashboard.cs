@@ -198,7 +198,7 @@ namespace atlas.Services
                 // differ only in case.
                 var property = type.GetProperties(BindingFlags.Public | BindingFlags.Instance)
                     .FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-                if (property == null)
+                if (property == null || atlas.Helpers.QueryHelper.IsSecret(property))
                 {
                     return false;
                 }

@@ -72,7 +72,7 @@ public sealed partial class SecurityPlanService
         {
             var property = type.GetProperty(part.Trim(),
                 BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-            if (property == null)
+            if (property == null || QueryHelper.IsSecret(property))
                 throw new ArgumentException($"'{path}' is not a property of a security plan.", nameof(path));
             type = property.PropertyType;
         }

@@ -232,7 +232,7 @@ namespace Atlas.Application.Services
             foreach (string segment in path.Split('.'))
             {
                 PropertyInfo property = type.GetProperty(segment, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
-                if (property == null || !property.CanRead)
+                if (property == null || !property.CanRead || QueryHelper.IsSecret(property))
                     throw new ArgumentException("Unknown group by field.", nameof(path));
                 type = property.PropertyType;
             }
