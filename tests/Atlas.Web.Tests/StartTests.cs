@@ -112,15 +112,8 @@ public class StartTests
         return (string)query.ExecuteScalar();
     }
 
-    internal static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password)
-    {
-        var request = new HttpRequestMessage(HttpMethod.Post, "/api/authentication/login")
-        {
-            Content = Json(new { username, password })
-        };
-        request.Headers.Add("x-api-version", "2.0");
-        return http.SendAsync(request);
-    }
+    internal static Task<HttpResponseMessage> SignIn(HttpClient http, string username, string password) =>
+        Post(http, "/api/authentication/login", new { username, password });
 
     internal static Task<HttpResponseMessage> Post(HttpClient http, string path, object body)
     {
