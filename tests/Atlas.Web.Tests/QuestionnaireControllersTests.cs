@@ -178,7 +178,7 @@ public class QuestionnaireControllersTests
     }
 
     /// <summary>Keeps the body of each e-mail sent instead of sending it.</summary>
-    private sealed class SentEmails : List<string>, IEmailService
+    internal sealed class SentEmails : List<string>, IEmailService
     {
         public Task<string> Send(Email email, string strUser, CancellationToken cancellationToken = default)
         {

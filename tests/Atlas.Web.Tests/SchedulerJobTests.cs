@@ -1,4 +1,3 @@
-using System.Reflection;
 using atlas.Models;
 using atlas.Schedulers;
 using atlas.Services;
@@ -91,23 +90,11 @@ public class SchedulerJobTests
         context.ReportSubscriptions.Add(new ReportSubscription { Email = "b@x.org", Recurrence = "Daily", StartDate = DateTime.UtcNow.Date, TenantsId = 1,
             ReportBuilderConfig = new ReportBuilderConfigs { Title = "Costs <2k & over", TenantsId = 1 } });
         context.SaveChanges();
-        var mail = DispatchProxy.Create<IEmailService, SentMail>();
+        var mail = new QuestionnaireControllersTests.SentEmails();
 
         Assert.True(await new ReportSubscriptionService(context, mail).ProcessRecurringAssignmentJobs());
 
-        Assert.StartsWith("Daily Costs &lt;2k &amp; over<br><br>", Assert.Single(((SentMail)(object)mail).Sent).Body);
-    }
-
-    /// <summary>An email service that keeps the emails it is given.</summary>
-    public class SentMail : DispatchProxy
-    {
-        public List<Email> Sent { get; } = new();
-
-        protected override object Invoke(MethodInfo targetMethod, object[] args)
-        {
-            Sent.Add((Email)args[0]);
-            return Task.FromResult("");
-        }
+        Assert.StartsWith("Daily Costs &lt;2k &amp; over<br><br>", Assert.Single(mail));
     }
 
     private static ServiceProvider Provider(SqliteConnection connection)
