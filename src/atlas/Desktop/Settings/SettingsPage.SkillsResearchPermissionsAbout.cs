@@ -246,8 +246,8 @@ public sealed partial class SettingsPage : Grid {
             try {
                 // Allow is written before deny as two separate calls; if the deny call fails, the
                 // new allow rules are already stored.
-                await _local.Invoke(new { permission = "allow", rules = Lines(allow) });
-                await _local.Invoke(new { permission = "deny", rules = Lines(deny) });
+                await _local.Invoke(new { cmd = "permissions", permission = "allow", rules = Lines(allow) });
+                await _local.Invoke(new { cmd = "permissions", permission = "deny", rules = Lines(deny) });
                 _ui.Done(status, "已保存，下一轮就生效。");
             } catch (Exception ex) {
                 _ui.Done(status, ex.Message, error: true);
