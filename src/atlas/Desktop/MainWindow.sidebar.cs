@@ -150,7 +150,15 @@ public sealed partial class MainWindow {
     if (request.Suggestion is { Length: > 0 } && !isMerge) {
       var always = CardAction("总是允许", "OutlineButton");
       ToolTipService.SetToolTip(always, "以后在这个项目里自动允许：" + request.Suggestion);
-      always.Click += (_, _) => Answer(pending, Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow"));
+      always.Click += async (_, _) => {
+        Answer(pending, Client.PermissionResponse(_core!.NextId(), message.RequestId, "allow"));
+        // The suggestion joins the project's allow rules, read fresh and written back with the deny rules, since the call replaces both lists.
+        var cwd = pending.Session.Info.Cwd;
+        try {
+          var current = await Local(new { cmd = "project_permissions", cwd, allow = (object?)null, deny = (object?)null });
+          await Local(new { cmd = "project_permissions", cwd, allow = Settings.Ui.Strings(current, "allow").Append(request.Suggestion).Distinct().ToArray(), deny = Settings.Ui.Strings(current, "deny").ToArray() });
+        } catch (Exception error) { ShowError(error.Message); }
+      };
       controls.Add(always);
     }
     controls.Add(allow);
