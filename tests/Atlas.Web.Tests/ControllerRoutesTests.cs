@@ -15,7 +15,7 @@ namespace Atlas.Web.Tests;
 /// its own verbs, and no two actions share a route template, verb and API version (a request to
 /// such a pair fails with AmbiguousMatchException) — the faults a class [Route] repeated on a
 /// partial piece, or a public helper without a verb, bring. A read-only user is refused the actions that
-/// change risk colors and inherited controls.
+/// change risk colors and inherited controls or add registry catalogues.
 /// </summary>
 public class ControllerRoutesTests
 {
@@ -49,7 +49,9 @@ public class ControllerRoutesTests
     [InlineData(typeof(atlas.Controllers.InheritedControlsController), "BatchCreate")]
     [InlineData(typeof(atlas.Controllers.InheritedControlsController), "Update")]
     [InlineData(typeof(atlas.Controllers.InheritedControlsController), "Delete")]
-    public async Task A_read_only_user_may_not_change_risk_colors_or_inherited_controls(Type controller, string action)
+    [InlineData(typeof(Atlas.Controllers.CatalogsController), "AddRenlaRenCatalog")]
+    [InlineData(typeof(Atlas.Controllers.CatalogsController), "AddUcfCatalog")]
+    public async Task A_read_only_user_may_not_change_risk_colors_or_inherited_controls_or_add_catalogues(Type controller, string action)
     {
         // The policy the authorization middleware builds from the class's and the action's [Authorize].
         using var services = new ServiceCollection().AddLogging().AddAuthorization().BuildServiceProvider();

@@ -571,6 +571,7 @@ namespace Atlas.Controllers
         /// <param name="model">The CatalogRegistryFileModel.</param>
         [HttpPost]
         [ApiExplorerSettings(IgnoreApi = true)]
+        [Authorize(Roles = $"{AtlasRoles.Administrator}, {AtlasRoles.GeneralUser}, {AtlasRoles.SecurityPlanUser}, {AtlasRoles.Maintainer}")]
         [Route("addRenlaRenCatalog")]
         public async Task<ActionResult<ImportCatalogResult>> AddRenlaRenCatalog([FromBody] CatalogRegistryFileModel model, CancellationToken cancellationToken)
         {
@@ -593,6 +594,7 @@ namespace Atlas.Controllers
         /// </summary>
         [HttpPost]
         [ApiExplorerSettings(IgnoreApi = true)]
+        [Authorize(Roles = $"{AtlasRoles.Administrator}, {AtlasRoles.GeneralUser}, {AtlasRoles.SecurityPlanUser}, {AtlasRoles.Maintainer}")]
         [Route("addUcfCatalog")]
         public async Task<ActionResult<ImportCatalogResult>> AddUcfCatalog(
             [FromServices] IOptions<CoreSettings> coreSettings,
