@@ -20,7 +20,7 @@ public partial class ControlImplementationController : Controller
 
         // The projection runs in the database, so Control and ControlOwner are joined there rather
         // than loaded as entities.
-        var query = await _dataRepository.Read<controlImplementation>().Where(x => x.ControlID == parentControlId)
+        var query = await _dataRepository.Read<controlImplementation>().Where(x => x.ParentControlId == parentControlId)
                                         .OrderBy(x => x.Control.Title)
                                         .Select(x => new
                                         {
