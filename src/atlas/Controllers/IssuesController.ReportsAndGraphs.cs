@@ -33,9 +33,9 @@ public partial class IssuesController : Controller
         // context used by the other lookups.
         issues? lstissues = await iQueriableResult.AsNoTracking().Include(x => x.IssueOwner).Include(x => x.LastUpdatedBy).Include(x => x.CreatedBy).Include(x => x.Facility).Include(x => x.Org).Where(x => x.DefenderId == id && x.TenantsId == iTenantId).FirstOrDefaultAsync();
 
-        // No match returns a null result rather than NotFound, unlike the other id lookups.
+        // No match returns NotFound, as the other id lookups do.
         if (lstissues == null)
-            return null!;
+            return NotFound();
 
         var result = _mapper.Map<IssueResponseModel>(lstissues);
 
