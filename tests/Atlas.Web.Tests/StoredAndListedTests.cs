@@ -115,6 +115,16 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
+    public async Task A_property_without_its_key_or_a_namespace_without_its_name_is_refused_with_the_message()
+    {
+        var property = await _program.Controller<PropertiesController>().Create(new PropertyCreateModel { Value = "annually" });
+        var oscalNamespace = await _program.Controller<OscalNamespacesController>().Create(new OscalNamespacesCreateModel { NamespaceUri = "https://fedramp.gov/ns/oscal" });
+
+        Assert.Equal("Key is required.\n", Assert.IsType<BadRequestObjectResult>(property.Result).Value);
+        Assert.Equal("OSCAL Namespace name is required.\n", Assert.IsType<BadRequestObjectResult>(oscalNamespace.Result).Value);
+    }
+
+    [Fact]
     public async Task Created_records_answer_with_their_id_and_fields()
     {
         _program.Seed(new groups { Id = 1, TenantsId = 1, Name = "Auditors", Activated = true },

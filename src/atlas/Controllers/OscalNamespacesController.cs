@@ -161,7 +161,7 @@ public class OscalNamespacesController(ATLASDbContext context, IMapper mapper, I
         string returnVal = string.Empty;
 
         // Ensure that the Name is not blank.
-        if (string.IsNullOrEmpty(createModel.Name.Trim()))
+        if (string.IsNullOrEmpty(createModel.Name?.Trim()))
         {
             // Messages end with a newline so that several checks can append to the same string.
             returnVal += "OSCAL Namespace name is required.\n";

@@ -379,12 +379,11 @@ namespace atlas.Controllers
             // messages.
             retStr += _validatorService.ValidateParent(p.ParentId, p.ParentModule);
 
-            // Key and Value must be non-null: Trim is called before the emptiness check, so a null
-            // value throws instead of adding a message.
-            if (string.IsNullOrEmpty(p.Key.Trim()))
+            // A missing, empty or blank Key or Value adds its message.
+            if (string.IsNullOrEmpty(p.Key?.Trim()))
                 retStr += "Key is required.\n";
 
-            if (string.IsNullOrEmpty(p.Value.Trim()))
+            if (string.IsNullOrEmpty(p.Value?.Trim()))
                 retStr += "Value is required.\n";
 
             return retStr;
