@@ -220,6 +220,36 @@ public class WordDocumentTests
     }
 
     [Fact]
+    public async Task The_export_builder_fills_a_file_tag_after_a_tag_whose_file_is_no_picture_in_the_same_paragraph()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3" },
+            new Tags { Id = 1, TenantsId = 1, Title = "Logo" }, new Tags { Id = 2, TenantsId = 1, Title = "Policy" },
+            new files { Id = "f-1", TenantsId = 1, ParentId = 3, ParentModule = "securityplans", TrustedDisplayName = "logo.pdf", MimeType = "application/pdf" },
+            new files { Id = "f-2", TenantsId = 1, ParentId = 3, ParentModule = "securityplans", TrustedDisplayName = "Access Policy.pdf", MimeType = "application/pdf" },
+            new TagsMapping { Id = 1, TenantsId = 1, TagId = 1, ParentId = "f-1", ParentModule = "files" },
+            new TagsMapping { Id = 2, TenantsId = 1, TagId = 2, ParentId = "f-2", ParentModule = "files" });
+        var context = program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+        context.SaveChanges();
+        var storage = (FileStorageService)program.Get<Atlas.Application.Interfaces.IFileStorageService>();
+        var template = await Store(storage, context, 3, "securityplans", "Files.docx", Docx(new[] { "Logo {{Logo}} policy {{Policy}} end" }));
+
+        // A logo tag mapped to a PDF gets no picture; the policy tag after it names its file.
+        await program.Get<Atlas.Application.Interfaces.IExportBuilderService>().GenerateExportFromBuilder(new ExportBuilderConfigs
+        {
+            Module = new Atlas.Models.Module { RenlaRenInformalName = "securityplans" }, TemplateFile = template, ExportType = "Word",
+            TemplateMappings = """
+                [{"TagValue":"{{Logo}}","MappedFieldName":"Tags.Logo","DataType":"image","OccurrenceNumber":1},
+                 {"TagValue":"{{Policy}}","MappedFieldName":"Tags.Policy","DataType":"filename","OccurrenceNumber":1}]
+                """
+        }, 3);
+
+        var stored = context.Files.Single(f => f.TrustedDisplayName.StartsWith("Files.docx_"));
+        Assert.Contains("Logo  policy Access Policy.pdf end", TextOf(await storage.DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash)));
+    }
+
+    [Fact]
     public async Task A_report_templates_tokens_and_table_tokens_are_listed_from_its_stored_Word_file()
     {
         using var program = new ProgramServices();

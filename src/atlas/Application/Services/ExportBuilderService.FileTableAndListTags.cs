@@ -145,17 +145,14 @@ public partial class ExportBuilderService : IExportBuilderService
                                 else
                                 {
                                     // Only JPEG, PNG and GIF are inserted. For any other type the
-                                    // tag has already been removed, and the position shift below
-                                    // is skipped, so later tags in this paragraph keep stale
-                                    // offsets.
-                                    if (fileInfo.MimeType != "image/jpeg" && fileInfo.MimeType != "image/png" &&
-                                        fileInfo.MimeType != "image/gif")
-                                        continue;
-    
-                                    await using var fileStream =  await _fileStorageService.DownloadFile(
+                                    // tag stays removed with no picture, and the position shift
+                                    // below still runs for later tags in this paragraph.
+                                    await using var fileStream = fileInfo.MimeType is "image/jpeg" or "image/png" or "image/gif"
+                                        ? await _fileStorageService.DownloadFile(
                                         fileInfo.ParentId,
                                         fileInfo.ParentModule, fileInfo.TrustedStorageName,
-                                        fileInfo.FileHash);
+                                        fileInfo.FileHash)
+                                        : null;
                                     if (fileStream != null)
                                     {
                                         // Just add the image to the paragraph where the tag was
@@ -207,12 +204,6 @@ public partial class ExportBuilderService : IExportBuilderService
                                                 picture.Height = (float)(int)(picture.Height * widthAdjustmentRatio);
                                             }
                                         }
-                                    }
-                                    else
-                                    {
-                                        // With no stream the tag stays removed and the following
-                                        // positions are not shifted.
-                                        continue;
                                     }
                                 }
                                 
