@@ -220,6 +220,40 @@ public class WordDocumentTests
     }
 
     [Fact]
+    public async Task The_export_builder_writes_a_date_in_the_chosen_format_when_the_server_reads_dates_day_first()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3" },
+            new SystemRoles { Id = 1, TenantsId = 1, SecurityPlanId = 3, RoleName = "ISSO", DateCreated = new DateTime(2024, 3, 5) });
+        var context = program.Get<ATLASDbContext>();
+        context.Tenants.Single().fiPermittedFileExtensions = ".docx";
+        context.SaveChanges();
+        var storage = (FileStorageService)program.Get<Atlas.Application.Interfaces.IFileStorageService>();
+        var template = await Store(storage, context, 3, "securityplans", "Roles.docx", Docx(
+            new[] { "Roles" }, new[] { new[] { "Role", "Since" }, new[] { "{{RoleName}}", "{{RoleSince}}" } }));
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("en-GB");
+        try
+        {
+            await program.Get<Atlas.Application.Interfaces.IExportBuilderService>().GenerateExportFromBuilder(new ExportBuilderConfigs
+            {
+                Module = new Atlas.Models.Module { RenlaRenInformalName = "securityplans" }, TemplateFile = template, ExportType = "Word",
+                TemplateMappings = """
+                    [{"TagValue":"{{RoleName}}","MappedFieldName":"SystemRoles[*].RoleName","IsInTable":true},
+                     {"TagValue":"{{RoleSince}}","MappedFieldName":"SystemRoles[*].DateCreated","IsInTable":true,"DataType":"date-yyyymmdd"}]
+                    """
+            }, 3);
+        }
+        finally
+        {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
+
+        var stored = context.Files.Single(f => f.TrustedDisplayName.StartsWith("Roles.docx_"));
+        Assert.Contains("ISSO\n2024/03/05", TextOf(await storage.DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash)));
+    }
+
+    [Fact]
     public async Task The_export_builder_fills_a_file_tag_after_a_tag_whose_file_is_no_picture_in_the_same_paragraph()
     {
         using var program = new ProgramServices();

@@ -269,16 +269,17 @@ namespace Atlas.Application.Services
             // the raw text.
             switch (dataType?.ToLowerInvariant())
             {
-                // Dates are parsed with the invariant culture. Text that does not parse is
-                // returned unchanged rather than blanked, e.g. "2024-03-05" becomes "03/05/2024".
+                // Dates are written and parsed with the invariant culture, so the server's culture
+                // cannot swap day and month. Text that does not parse is returned unchanged rather
+                // than blanked, e.g. "2024-03-05" becomes "03/05/2024".
                 case "date-mmddyyyy":
-                    return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var usDate)
+                    return DateTime.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out var usDate)
                         ? usDate.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture)
                         : text;
                 // Same parsing as above with year-first output, e.g. "03/05/2024" becomes
                 // "2024/03/05".
                 case "date-yyyymmdd":
-                    return DateTime.TryParse(text, CultureInfo.InvariantCulture, DateTimeStyles.None, out var isoDate)
+                    return DateTime.TryParse(Convert.ToString(value, CultureInfo.InvariantCulture), CultureInfo.InvariantCulture, DateTimeStyles.None, out var isoDate)
                         ? isoDate.ToString("yyyy/MM/dd", CultureInfo.InvariantCulture)
                         : text;
                 case "text":
