@@ -251,9 +251,8 @@ namespace Atlas.Exports.Strategies
 
 
         /// <summary>
-        /// Emits one finding per objective for every assessment on a control. A control with N
-        /// assessments and M objectives yields N×M findings, with the same objective repeated N
-        /// times. Controls with null Assessments are skipped.
+        /// Emits one finding per objective of each reviewed control, however many assessments the
+        /// control has. Controls with null Assessments are skipped, as in MapSarReviewed.
         /// </summary>
         private Collection<OscalAssessmentCommonFindingAssembly> MapFindings(SecurityPlanAggregateResult sspObject)
         {
@@ -264,52 +263,49 @@ namespace Atlas.Exports.Strategies
 
                 if (control.Assessments != null)
                 {
-                    foreach (atlas.Models.assessments assessment in control.Assessments)
+                    // Objectives
+                    foreach (atlas.ViewModels.NormalizedObjectives objective in control.Objectives)
                     {
-                        // Objectives
-                        foreach (atlas.ViewModels.NormalizedObjectives objective in control.Objectives)
+                        // Replace smt with objective
+                        objective.ObjectiveName = objective.ObjectiveName.Replace("smt", "obj");
+
+                        // Findings Assembly
+                        OscalAssessmentCommonFindingAssembly fa = new() { Uuid = Guid.NewGuid().ToString() };
+
+                        // Findings - Title
+                        OscalAssessmentCommonFindingAssemblyTitle fat = new OscalAssessmentCommonFindingAssemblyTitle();
+                        fat.Text = new string[] { "Test Case Workbook Objective " + objective.ObjectiveName };
+
+                        fa.Title = fat;
+
+                        // Findings - Description
+                        OscalAssessmentCommonFindingAssemblyDescription fd =
+                            new OscalAssessmentCommonFindingAssemblyDescription();
+                        var paragraphs = fd.P;
+
+                        // OptionDescription is used without a null check, unlike the risk and
+                        // issue text fields.
+                        InlineMarkupType paragraph = new InlineMarkupType { Text = [objective.OptionDescription] };
+                        paragraphs.Add(paragraph);
+                        fa.Description = fd;
+
+
+                        OscalAssessmentCommonFindingTargetAssembly fta = new()
                         {
-                            // Replace smt with objective
-                            objective.ObjectiveName = objective.ObjectiveName.Replace("smt", "obj");
+                            Type = "objective-id",
+                            TargetId = objective.ObjectiveName
+                        };
 
-                            // Findings Assembly
-                            OscalAssessmentCommonFindingAssembly fa = new() { Uuid = Guid.NewGuid().ToString() };
+                        OscalAssessmentCommonFindingTargetAssemblyStatus fsa = new()
+                        {
+                            State = GetFedRampStatus(objective.Status)
+                        };
 
-                            // Findings - Title
-                            OscalAssessmentCommonFindingAssemblyTitle fat = new OscalAssessmentCommonFindingAssemblyTitle();
-                            fat.Text = new string[] { "Test Case Workbook Objective " + objective.ObjectiveName };
+                        fta.Status = fsa;
+                        fa.Target = fta;
 
-                            fa.Title = fat;
+                        findings.Add(fa);
 
-                            // Findings - Description
-                            OscalAssessmentCommonFindingAssemblyDescription fd =
-                                new OscalAssessmentCommonFindingAssemblyDescription();
-                            var paragraphs = fd.P;
-
-                            // OptionDescription is used without a null check, unlike the risk and
-                            // issue text fields.
-                            InlineMarkupType paragraph = new InlineMarkupType { Text = [objective.OptionDescription] };
-                            paragraphs.Add(paragraph);
-                            fa.Description = fd;
-
-
-                            OscalAssessmentCommonFindingTargetAssembly fta = new()
-                            {
-                                Type = "objective-id",
-                                TargetId = objective.ObjectiveName
-                            };
-
-                            OscalAssessmentCommonFindingTargetAssemblyStatus fsa = new()
-                            {
-                                State = GetFedRampStatus(objective.Status)
-                            };
-
-                            fta.Status = fsa;
-                            fa.Target = fta;
-
-                            findings.Add(fa);
-
-                        }
                     }
                 }
             }
