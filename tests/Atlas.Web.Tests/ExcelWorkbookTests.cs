@@ -18,7 +18,8 @@ namespace Atlas.Web.Tests;
 /// The Excel workbooks through the program's own services and registrations (AddServices, AddInfrastructure,
 /// AddFileStore) on SQLite: an eMASS PPSM workbook filled from its template with a plan's ports, a FedRAMP POA&amp;M
 /// workbook with its open items, the FedRAMP test case procedures workbooks (rev4, rev5) the documents route
-/// stores, a questionnaire's responses and a report builder export, each read back.
+/// stores, a questionnaire's responses and a report builder export, each read back. A report shared by email
+/// shows its title as text.
 /// </summary>
 public class ExcelWorkbookTests : IDisposable
 {
@@ -367,5 +368,19 @@ public class ExcelWorkbookTests : IDisposable
         });
         Assert.Equal("STRIDE for payments", Assert.Single(threatModels)["Title"]);
         Assert.Equal("Alice Ames", ((PersonReportModel)threatModels[0]["Owner"]).Name);
+    }
+
+    [Fact]
+    public async Task A_shared_report_email_shows_the_report_title_as_text()
+    {
+        _program.Seed(new Config { Domain = "https://atlas.acme.test", TenantsId = 1 },
+            new ReportBuilderConfigs { Id = 3, TenantsId = 1, Title = "Costs <2k & over", ModuleName = "issues", CreatedById = "u1" });
+        var sent = new QuestionnaireControllersTests.SentEmails();
+        using var scope = _program.Scope();
+        var service = ActivatorUtilities.CreateInstance<ReportBuilderService>(scope.ServiceProvider, sent);
+
+        Assert.True(await service.ShareReportWithUser(new ReportShareWithUserModel { ReportId = "3", UserId = ProgramServices.UserId }));
+
+        Assert.Contains("Report Title: Costs &lt;2k &amp; over<br>", Assert.Single(sent));
     }
 }

@@ -651,7 +651,7 @@ public class ReportBuilderService : IReportBuilderService
     private static string BuildEmailBody(string fromUserName, string reportTitle, string reportLink)
     {
         return $"A report has been shared with you by {fromUserName}.<br><br>" +
-               $"Report Title: {reportTitle}<br>" +
+               $"Report Title: {System.Net.WebUtility.HtmlEncode(reportTitle)}<br>" +
                $"Report Link: {reportLink} <br><br>";
     }
 
