@@ -20,6 +20,7 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// Application ComplianceRollupService over the seeded compliance settings: a rollup made from a
 /// status value of the default setting lists that value, named with its setting, in the rollup's colour.
+/// Migrating a plan to a setting gives a control whose status the mapping doesn't name the field's default.
 /// </summary>
 public class ComplianceRollupServiceTests : IDisposable
 {
@@ -64,5 +65,41 @@ public class ComplianceRollupServiceTests : IDisposable
         var item = Assert.Single(rollup.ComplianceSettingsList);
         Assert.Equal(("Planned - RenlaRen Default Setting", "#123456", planned.Id),
             (item.DisplayStatusName, item.ColorName, item.Id));
+    }
+
+    [Fact]
+    public async Task A_migrated_control_whose_status_has_no_mapping_takes_the_default_status()
+    {
+        var options = new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options;
+        using (var seed = new ATLASDbContext(options))
+        {
+            seed.Database.EnsureCreated();
+            seed.Tenants.Add(new tenants { Id = 1, Name = "Tenant" });
+            seed.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
+            seed.SaveChanges();
+            await seed.SeedComplianceSettingsAsync(1);
+            seed.Set<catalogues>().Add(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" });
+            seed.SecurityControls.Add(new security_controls { Id = 1, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2" });
+            seed.SecurityPlans.Add(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = "u1", ComplianceSettingsId = seed.ComplianceSettings.Single().Id });
+            seed.ControlImplementation.Add(new controlImplementation { Id = 1, TenantsId = 1, CreatedById = "u1", ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented" });
+            seed.SaveChanges();
+        }
+
+        var request = new RequestContext { UserName = "user1", UserId = "u1", TenantId = 1 };
+        using var services = new ServiceCollection().AddSingleton(request).BuildServiceProvider();
+        var threadContext = new ThreadLevelRequestContextProvider();
+        threadContext.SetCurrent(request);
+        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
+        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
+        cache.BuildDelegates<ATLASDbContext>();
+        using var context = new ATLASDbContext(options);
+        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
+        var settings = new ComplianceSettingsService(repository, accessor, NullLogger<ComplianceSettingsService>.Instance,
+            new HistoryService(repository, accessor, null!, null!));
+
+        Assert.True(await settings.MigrateComplianceSetting([1], context.ComplianceSettings.Single().Id,
+            [new ComplianceSettingMigrationMapping { FormFieldId = "status", Mappings = [new() { FromValue = "Planned", ToValue = "Implemented" }] }]));
+
+        Assert.Equal("Not Implemented", context.ControlImplementation.AsNoTracking().Single().Status);
     }
 }
