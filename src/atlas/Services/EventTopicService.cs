@@ -101,6 +101,10 @@ namespace atlas.Services
                 {
                     orderProperties = otherWebhookTopics.AsQueryable().OrderBy(t => t.TopicType);
                 }
+                else
+                {
+                    orderProperties = otherWebhookTopics.AsQueryable().OrderBy(t => t.Topic);
+                }
             }
             else
             {
@@ -120,6 +124,10 @@ namespace atlas.Services
                 {
                     orderProperties = otherWebhookTopics.AsQueryable().OrderByDescending(t => t.TopicType);
                 }
+                else
+                {
+                    orderProperties = otherWebhookTopics.AsQueryable().OrderByDescending(t => t.Topic);
+                }
             }
 
             // Non-positive page size falls back to 25 and non-positive page to 1; page 3 of size
@@ -134,8 +142,7 @@ namespace atlas.Services
                 intPage = 1;
             }
 
-            // orderProperties stays null when strSortBy matches none of the four known names, so
-            // the sort key must be one of them.
+            // A sort key other than the four known names sorts by topic.
             var properties = orderProperties!.Skip((intPage - 1) * intPageSize).Take(intPageSize).ToList();
             var mappedProperties = _mapper.Map<List<EventTopics>>(properties);
             listView.Items = mappedProperties;
