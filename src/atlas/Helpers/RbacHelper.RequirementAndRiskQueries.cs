@@ -15,7 +15,7 @@ public static partial class RbacHelper
         int status
     )
     {
-        var query = from c in context.Requirements
+        var query = from c in await GetAccessableRequirementsAsync(context, userSvc, identity, identity.Name)
             where c.IsActive == true && (c.Status == status || status == 0)
             select c;
 
