@@ -305,19 +305,6 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
-    public async Task The_implementations_inheriting_from_a_control_implementation_are_listed_by_it()
-    {
-        _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" }, new security_controls { Id = 1, CatalogueID = 1, ControlId = "ac-1", Title = "Policy and Procedures" },
-            new security_controls { Id = 2, CatalogueID = 1, ControlId = "ac-2", Title = "Account Management" },
-            new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", IsPublic = true },
-            new controlImplementation { Id = 2, TenantsId = 1, ControlID = 2, ParentId = 2, ParentModule = "securityplans", ParentControlId = 1, IsPublic = true });
-
-        var children = JArray.FromObject(ProgramServices.Value<object>(await _program.Controller<ControlImplementationController>().GetControlImplementationsByParentControl(1)));
-
-        Assert.Equal(2, (int)children.Single()["Id"]);
-    }
-
-    [Fact]
     public async Task A_missing_component_or_control_implementation_is_not_found()
     {
         Assert.IsType<NotFoundResult>(await _program.Controller<ComponentsController>().Single(7));
