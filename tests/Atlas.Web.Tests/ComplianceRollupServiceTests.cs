@@ -70,36 +70,18 @@ public class ComplianceRollupServiceTests : IDisposable
     [Fact]
     public async Task A_migrated_control_whose_status_has_no_mapping_takes_the_default_status()
     {
-        var options = new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options;
-        using (var seed = new ATLASDbContext(options))
-        {
-            seed.Database.EnsureCreated();
-            seed.Tenants.Add(new tenants { Id = 1, Name = "Tenant" });
-            seed.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
-            seed.SaveChanges();
+        using var program = new ProgramServices();
+        using (var seed = program.Get<ATLASDbContext>())
             await seed.SeedComplianceSettingsAsync(1);
-            seed.Set<catalogues>().Add(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" });
-            seed.SecurityControls.Add(new security_controls { Id = 1, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2" });
-            seed.SecurityPlans.Add(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = "u1", ComplianceSettingsId = seed.ComplianceSettings.Single().Id });
-            seed.ControlImplementation.Add(new controlImplementation { Id = 1, TenantsId = 1, CreatedById = "u1", ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented" });
-            seed.SaveChanges();
-        }
+        var settingId = program.Get<ATLASDbContext>().ComplianceSettings.Single().Id;
+        program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" },
+            new security_controls { Id = 1, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2" },
+            new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = ProgramServices.UserId, ComplianceSettingsId = settingId },
+            new controlImplementation { Id = 1, TenantsId = 1, CreatedById = ProgramServices.UserId, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented" });
 
-        var request = new RequestContext { UserName = "user1", UserId = "u1", TenantId = 1 };
-        using var services = new ServiceCollection().AddSingleton(request).BuildServiceProvider();
-        var threadContext = new ThreadLevelRequestContextProvider();
-        threadContext.SetCurrent(request);
-        var accessor = new RequestContextAccessor(threadContext, services, new HttpContextAccessor());
-        var cache = new TablePropertyCache(new MemoryCache(new MemoryCacheOptions()));
-        cache.BuildDelegates<ATLASDbContext>();
-        using var context = new ATLASDbContext(options);
-        var repository = new AtlasDataRepository(context, cache, accessor, NullLogger<AtlasDataRepository>.Instance);
-        var settings = new ComplianceSettingsService(repository, accessor, NullLogger<ComplianceSettingsService>.Instance,
-            new HistoryService(repository, accessor, null!, null!));
-
-        Assert.True(await settings.MigrateComplianceSetting([1], context.ComplianceSettings.Single().Id,
+        Assert.True(await program.Get<Atlas.Application.Interfaces.IComplianceSettingsService>().MigrateComplianceSetting([1], settingId,
             [new ComplianceSettingMigrationMapping { FormFieldId = "status", Mappings = [new() { FromValue = "Planned", ToValue = "Implemented" }] }]));
 
-        Assert.Equal("Not Implemented", context.ControlImplementation.AsNoTracking().Single().Status);
+        Assert.Equal("Not Implemented", program.Get<ATLASDbContext>().ControlImplementation.Single().Status);
     }
 }
