@@ -401,9 +401,9 @@ public static class DatabaseValidator
     private static async Task ReleaseLock(string lockName)
     {
         Console.WriteLine($"{DateTime.UtcNow}: Releasing Database Virtual Lock '{lockName}'.");
-        // This read is tracked, unlike the others, because Remove needs a tracked entity. The row
-        // is deleted whatever AcquiredBy says.
-        DatabaseVirtualLock? lockEntry = await _context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName);
+        // This read is tracked, unlike the others, because Remove needs a tracked entity. Only this
+        // machine's lock is deleted, not one a waiter took over after it expired.
+        DatabaseVirtualLock? lockEntry = await _context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName && x.AcquiredBy == Environment.MachineName);
         if (lockEntry is not null)
         {
             _context.DatabaseVirtualLocks.Remove(lockEntry);
@@ -422,7 +422,7 @@ public static class DatabaseValidator
     {
         Console.WriteLine($"{DateTime.UtcNow}: Expiring Database Virtual Lock '{lockName}'.");
         _context.ChangeTracker.Clear();
-        DatabaseVirtualLock? lockEntry = await _context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName);
+        DatabaseVirtualLock? lockEntry = await _context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName && x.AcquiredBy == Environment.MachineName);
         if (lockEntry is not null)
         {
             lockEntry.ExpiresAt = DateTime.UtcNow;
