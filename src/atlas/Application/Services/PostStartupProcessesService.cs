@@ -221,8 +221,9 @@ namespace Atlas.Application.Services
     private static async Task ReleaseLock(string lockName, ATLASDbContext context)
     {
         Console.WriteLine($"{DateTime.UtcNow}: Releasing Database Virtual Lock '{lockName}'.");
-        // This query is tracked, unlike the others, because Remove needs a tracked entity.
-        var lockRecord = await context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName);
+        // This query is tracked, unlike the others, because Remove needs a tracked entity. Only this
+        // machine's lock is deleted, not one a waiter took over after it expired.
+        var lockRecord = await context.DatabaseVirtualLocks.FirstOrDefaultAsync(x => x.LockName == lockName && x.AcquiredBy == Environment.MachineName);
 
         if (lockRecord != null)
         {
