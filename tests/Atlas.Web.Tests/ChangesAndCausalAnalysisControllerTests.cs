@@ -23,8 +23,9 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// ChangesController and CausalAnalysisController over the repository, RbacService and UserService on
-/// SQLite: the changes-by-status months (cancelled and other tenants' changes left out), the changes
-/// whose custom field holds a value, and the causal analyses per category and month.
+/// SQLite: the changes-by-status months (cancelled and other tenants' changes left out), a year's open
+/// and closed changes by the date field asked for, the changes whose custom field holds a value, and
+/// the causal analyses per category and month.
 /// </summary>
 public class ChangesAndCausalAnalysisControllerTests : IDisposable
 {
@@ -109,6 +110,20 @@ public class ChangesAndCausalAnalysisControllerTests : IDisposable
         var april = months[3];
         Assert.Equal((1, 1), ((int)april["complete"], (int)april["inprogress"]));
         Assert.All(months.Where(m => m != april), m => Assert.Equal(0, (int)m["complete"] + (int)m["inprogress"]));
+    }
+
+    [Fact]
+    public async Task Changes_of_a_year_are_counted_by_the_date_field_asked_for()
+    {
+        using var context = NewContext();
+        var finished = Change(1, "patch", "Complete", new DateTime(2025, 12, 1));
+        finished.DateWorkCompleted = new DateTime(2026, 1, 5);
+        context.Changes.AddRange(finished, Change(1, "upgrade", "Approved", new DateTime(2026, 4, 9)));
+        context.SaveChanges();
+
+        var counts = JObject.FromObject(await Changes(context).getChangesByCustomFieldDateAndYear(2026, "DateWorkCompleted"));
+
+        Assert.Equal((0, 1), ((int)counts["openChanges"], (int)counts["closedChanges"]));
     }
 
     [Fact]

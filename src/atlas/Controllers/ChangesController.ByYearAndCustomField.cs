@@ -56,11 +56,21 @@ namespace atlas.Controllers
             var changesData = _rbacService.FindByUser<Changes>(User.Identity.Name);
             int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
 
-            // This uses the same tenant and year filter as GetChangesByYear.
+            // The same tenant filter as GetChangesByYear; the year is that of the date named by
+            // strDateField (the names GraphDateRangeByStatus takes; any other name is DateRequested).
+            System.Linq.Expressions.Expression<Func<Changes, bool>> inYear = strDateField switch
+            {
+                "DateChangeApproved" => x => x.DateChangeApproved.Value.Year == year,
+                "DateWorkStarted" => x => x.DateWorkStarted.Value.Year == year,
+                "DateWorkCompleted" => x => x.DateWorkCompleted.Value.Year == year,
+                "DateTested" => x => x.DateTested.Value.Year == year,
+                "DateAssigned" => x => x.DateAssigned.Year == year,
+                _ => x => x.DateRequested.Year == year
+            };
             var changesValueData = changesData
                 .AsNoTracking()
-                .Where(x => x.DateRequested.Year == year &&
-                            x.TenantsId == (int?)tenantId);
+                .Where(inYear)
+                .Where(x => x.TenantsId == (int?)tenantId);
 
             var changesWithStatus = changesValueData.GroupBy(x => new { x.Status })
                                              .Select(x => new { x.Key.Status, Count = x.Count() })
