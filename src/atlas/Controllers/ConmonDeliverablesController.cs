@@ -239,11 +239,12 @@ namespace atlas.Controllers
                 }
                     
             }
-            catch (DbUpdateException e)
+            catch (DbUpdateException e) when (e.Message is "Record Id not valid for update" or "Record not found in database")
             {
                 var msg = e.Message;
-                // Only this exact message text maps to 400; any other DbUpdateException falls
-                // through to 404, so a reworded message in the service silently changes the reply.
+                // Only the service's own two messages are caught here: the invalid id maps to 400 and
+                // the missing record to 404. Any other database update error (a foreign-key or
+                // concurrency conflict) goes to the catch below, which logs it and answers 400.
                 if (msg == "Record Id not valid for update")
                 {
                     return BadRequest("Invalid ID provided for deleting the record.");
