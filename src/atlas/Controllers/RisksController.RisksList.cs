@@ -70,7 +70,7 @@ namespace atlas.Controllers
                     .Where(r => list.Select(r => r.factorId).Contains(r.id) && r.frequencyId == (int)Frequencies.Weekly)
                     .Select(r => new
                     {
-                        id = r.formId,
+                        id = r.id,
                         factorId = r.factorId,
                         severity = r.severity,
                         description = r.description,
@@ -81,7 +81,7 @@ namespace atlas.Controllers
                     .Where(r => list.Select(r => r.factorId).Contains(r.id) && r.frequencyId == (int)Frequencies.Daily)
                     .Select(r => new
                     {
-                        id = r.formId,
+                        id = r.id,
                         factorId = r.factorId,
                         severity = r.severity,
                         description = r.description,
