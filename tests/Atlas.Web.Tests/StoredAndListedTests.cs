@@ -115,13 +115,15 @@ public class StoredAndListedTests : IDisposable
     }
 
     [Fact]
-    public async Task A_property_without_its_key_or_a_namespace_without_its_name_is_refused_with_the_message()
+    public async Task A_property_without_its_key_or_a_namespace_or_policy_parameter_without_its_name_is_refused_with_the_message()
     {
         var property = await _program.Controller<PropertiesController>().Create(new PropertyCreateModel { Value = "annually" });
         var oscalNamespace = await _program.Controller<OscalNamespacesController>().Create(new OscalNamespacesCreateModel { NamespaceUri = "https://fedramp.gov/ns/oscal" });
+        var policyParameter = await _program.Controller<PolicyParameterController>().Create(new PolicyParameterCreateModel { Value = "90 days", PolicyId = 1 });
 
         Assert.Equal("Key is required.\n", Assert.IsType<BadRequestObjectResult>(property.Result).Value);
         Assert.Equal("OSCAL Namespace name is required.\n", Assert.IsType<BadRequestObjectResult>(oscalNamespace.Result).Value);
+        Assert.Equal("Parameter Name is required.\n", Assert.IsType<BadRequestObjectResult>(policyParameter.Result).Value);
     }
 
     [Fact]

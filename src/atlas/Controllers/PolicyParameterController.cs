@@ -39,8 +39,8 @@ namespace atlas.Controllers
         {
             var strError = string.Empty;
             // A name of only spaces trims to empty, so it counts as missing just like an empty
-            // string.
-            if (string.IsNullOrEmpty(strPolicyName.Trim()))
+            // or absent one.
+            if (string.IsNullOrEmpty(strPolicyName?.Trim()))
             {
                 strError += "Parameter Name is required.\n";
             }
