@@ -198,6 +198,24 @@ public class ExcelWorkbookTests : IDisposable
     }
 
     [Fact]
+    public async Task The_eMASS_SAP_assessment_methods_list_the_plans_STIG_and_other_components_alike()
+    {
+        _program.Seed(
+            new Components { Id = 1, TenantsId = 1, Title = "Windows Server 2019 Security Technical Implementation Guide", Status = "Active", ComponentType = "software", ComponentOwnerId = "u1", CreatedById = "u1", IsPublic = true },
+            new Components { Id = 2, TenantsId = 1, Title = "Ledger web app", Status = "Active", ComponentType = "software", ComponentOwnerId = "u1", CreatedById = "u1", IsPublic = true },
+            new ComponentMappings { Id = 1, TenantsId = 1, SecurityPlanId = 1, ComponentId = 1, CreatedById = "u1", LastUpdatedById = "u1", UUID = "m-1" },
+            new ComponentMappings { Id = 2, TenantsId = 1, SecurityPlanId = 1, ComponentId = 2, CreatedById = "u1", LastUpdatedById = "u1", UUID = "m-2" });
+        var data = await _program.Get<ISecurityPlanService>().MegaApi(1);
+
+        var file = await _program.Get<IEmassExportService>().ExportEmassSARSAP(data, default);
+
+        using var workbook = Read(file.FileStream);
+        var methods = workbook.Worksheet("Assessment Methods");
+        Assert.Equal(["Windows Server 2019 Security Technical Implementation Guide", "Ledger web app"],
+            new[] { methods.Cell("B7").GetString(), methods.Cell("B8").GetString() });
+    }
+
+    [Fact]
     public async Task The_eMASS_SLCM_export_under_the_DoD_default_setting_takes_a_control_with_no_responsibility()
     {
         _program.Seed(new ComplianceSettings { Id = 2, TenantsId = 1, Title = "DoD Default Setting" },

@@ -33,8 +33,8 @@ namespace atlas.Services
             // create a list of assets and group them by wizId
             var wizIdGroupedAssets = data.Assets.Where(x => x.WizId != null).GroupBy(x => x.WizId).ToList();
             // Components are split into two groups: titles that look like STIGs and those that
-            // don't. Only the first group in encounter order is written below, so which set
-            // appears depends on the first component's title.
+            // don't. Both groups are written below, one after the other, in the order their first
+            // components come.
             var componentGroupedAssets = data.Components.GroupBy(x => x.Title.Contains("Security Technical Implementation Guide") || x.Title.Contains("(STIG)")).ToList();
 
             // get the starting rows
@@ -73,7 +73,7 @@ namespace atlas.Services
             if(componentGroupedAssets.Count > 0)
             {
                 // get values for the component group based on STIGS and grouped assets
-                foreach (var component in componentGroupedAssets.First())
+                foreach (var component in componentGroupedAssets.SelectMany(x => x))
                 {
 
                     // The template holds component rows 7 to 12. Past row 12 each component gets a
