@@ -25,6 +25,7 @@ namespace Atlas.Web.Tests;
 /// RisksController and IssuesController over the repository, RbacService and UserService on SQLite:
 /// the risk status board pages the caller's tenant's risks, the open-vs-closed chart gives each month
 /// its status, and the issue count summary counts a year's issues per month and severity.
+/// SupplyChainRiskController processes a contract that has no risk data yet.
 /// </summary>
 public class RisksAndIssuesControllerTests : IDisposable
 {
@@ -139,5 +140,19 @@ public class RisksAndIssuesControllerTests : IDisposable
         Assert.Equal(12, months.Count);
         Assert.Equal(2, (int)months[1]["high"]);
         Assert.Equal(0, (int)months[2]["high"]);
+    }
+
+    [Fact]
+    public async Task A_contract_never_processed_before_is_processed_on_its_own()
+    {
+        using var context = NewContext();
+        context.SupplyChain.Add(new SupplyChain { Id = 7, TenantsId = 1, Title = "Widget supply", ContractOwnerId = "u1", Status = "Active", CreatedById = "u1" });
+        context.SaveChanges();
+        var controller = SignedIn(new SupplyChainRiskController(context,
+            new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context),
+            _mapper, NullLogger<SupplyChainRiskController>.Instance));
+
+        Assert.Equal(true, Assert.IsType<OkObjectResult>(await controller.IndividualProcess(7)).Value);
+        Assert.IsType<NotFoundResult>(await controller.IndividualProcess(8));
     }
 }

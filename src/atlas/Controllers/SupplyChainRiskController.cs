@@ -98,33 +98,28 @@ public class SupplyChainRiskController : Controller
             context.Penalties.RemoveRange(pen);
             context.StockPrice.RemoveRange(sp);
             context.SaveChanges();
+        }
 
-            //2.  Run all the processes and do bulk inserts.
-            SupplyChain x = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId && x.Id == intID).FirstOrDefaultAsync();
-            if (x != null)
+        //2.  Run all the processes and do bulk inserts.
+        SupplyChain x = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId && x.Id == intID).FirstOrDefaultAsync();
+        if (x != null)
+        {
+            //2.1  Validate we have the data need to fetch risk
+            if (!string.IsNullOrEmpty(x.ViolationURL))
             {
-                //2.1  Validate we have the data need to fetch risk
-                if (!string.IsNullOrEmpty(x.ViolationURL))
-                {
-                    //2.2  Get the violations.
+                //2.2  Get the violations.
 
-                    int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
+                int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
 
-                    if (!string.IsNullOrEmpty(x.StockURL))
-                        await ProcessStock(intScrID, x.StockURL, tenantId);
+                if (!string.IsNullOrEmpty(x.StockURL))
+                    await ProcessStock(intScrID, x.StockURL, tenantId);
 
-                }
-                
-                return Ok(true);
-            }
-            else {
-                _logger.LogWarning("Supply chain contract " + intID + " could not be found.  Unable to update third party risks.");
-                return NotFound();
             }
 
+            return Ok(true);
         }
         else {
-            _logger.LogWarning("Supply chain contract risk for contract number " + intID + " could not be found.  Unable to update third party risks.");
+            _logger.LogWarning("Supply chain contract " + intID + " could not be found.  Unable to update third party risks.");
             return NotFound();
         }
 
