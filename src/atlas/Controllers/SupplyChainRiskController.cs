@@ -196,7 +196,7 @@ public class SupplyChainRiskController : Controller
         {
             try
             {
-                if (decimal.Parse(l[4], System.Globalization.NumberStyles.Currency) != 0)
+                if (decimal.Parse(l[4], System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.GetCultureInfo("en-US")) != 0)
                 {
                     Penalties p = new Penalties();
                     p.OffenseType = l[1];
@@ -204,7 +204,7 @@ public class SupplyChainRiskController : Controller
                     p.PenaltyTotal = 0;
                     try
                     {
-                        p.PenaltyTotal = decimal.Parse(l[4], System.Globalization.NumberStyles.Currency);
+                        p.PenaltyTotal = decimal.Parse(l[4], System.Globalization.NumberStyles.Currency, System.Globalization.CultureInfo.GetCultureInfo("en-US"));
                     }
                     catch
                     {
