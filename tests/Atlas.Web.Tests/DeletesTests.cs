@@ -10,8 +10,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// Deletes through the program's controllers on SQLite (foreign keys on): a deleted control
-/// implementation leaves its plan's list, and a wayfinder or questionnaire instance goes with what
-/// belongs to it.
+/// implementation leaves its plan's list, a wayfinder or questionnaire instance goes with what
+/// belongs to it, and a deleted evidence record takes its own mappings, not an asset's.
 /// </summary>
 public class DeletesTests : IDisposable
 {
@@ -51,5 +51,21 @@ public class DeletesTests : IDisposable
         Assert.Empty(context.WayfinderHeaderInstance);
         Assert.Empty(context.QuestionnaireInstances.Include(x => x.Assignees));
         Assert.Empty(context.Set<QuestionnaireInstanceAssignee>());
+    }
+
+    [Fact]
+    public async Task A_deleted_evidence_takes_its_own_mappings_and_leaves_the_asset_of_the_same_id_mapped()
+    {
+        _program.Seed(new Evidence { Id = 1, TenantsId = 1, Title = "Backup log", IsPublic = true, CreatedById = ProgramServices.UserId },
+            new assets { Id = 1, TenantsId = 1, Name = "web-01", CreatedById = ProgramServices.UserId },
+            new Components { Id = 1, TenantsId = 1, Title = "Web tier", CreatedById = ProgramServices.UserId },
+            new AssetMappings { TenantsId = 1, AssetId = 1, ComponentId = 1 },
+            new EvidenceMapping { TenantsId = 1, EvidenceID = 1, MappedID = 1, MappingType = "controls" });
+
+        Assert.Equal(1, ProgramServices.Value<int>(await _program.Controller<EvidenceController>().Delete(1)));
+
+        using var context = _program.Get<ATLASDbContext>();
+        Assert.Empty(context.EvidenceMapping);
+        Assert.Equal(1, Assert.Single(context.AssetMappings).AssetId);
     }
 }

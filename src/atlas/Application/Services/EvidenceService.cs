@@ -719,10 +719,10 @@ public sealed class EvidenceService : IEvidenceService
             // delete subsystem records if they exist
             sys.CleanupSubsystems(Id, "evidence");
 
-            // remove the asset mappings of this record
-            List<AssetMappings> lstEvidenceRecords = await _context.AssetMappings
+            // remove the evidence mappings of this record
+            List<EvidenceMapping> lstEvidenceRecords = await _context.EvidenceMapping
                 .AsNoTracking()
-                .Where(x => x.AssetId == Id).ToListAsync(cancellationToken);
+                .Where(x => x.EvidenceID == Id).ToListAsync(cancellationToken);
 
             lstEvidenceRecords.ForEach(m =>
             {
