@@ -20,7 +20,8 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// Application ComplianceRollupService over the seeded compliance settings: a rollup made from a
 /// status value of the default setting lists that value, named with its setting, in the rollup's colour.
-/// Migrating a plan to a setting gives a control whose status the mapping doesn't name the field's default.
+/// Migrating a plan to a setting gives a control whose status the mapping doesn't name the field's default,
+/// and maps each field of a control, and of each of its objectives, from that field's own value.
 /// </summary>
 public class ComplianceRollupServiceTests : IDisposable
 {
@@ -83,5 +84,39 @@ public class ComplianceRollupServiceTests : IDisposable
             [new ComplianceSettingMigrationMapping { FormFieldId = "status", Mappings = [new() { FromValue = "Planned", ToValue = "Implemented" }] }]));
 
         Assert.Equal("Not Implemented", program.Get<ATLASDbContext>().ControlImplementation.Single().Status);
+    }
+
+    [Fact]
+    public async Task Each_migrated_field_and_objective_is_mapped_from_its_own_value()
+    {
+        using var program = new ProgramServices();
+        var service = program.Get<Atlas.Application.Interfaces.IComplianceSettingsService>();
+        ComplianceSettingsFieldGroupsCreateModel Field(string id, params string[] values) => new()
+        {
+            FormFieldId = id,
+            ComplianceSettingsList = values.Select((value, i) => new ComplianceSettingsListModel { StatusName = value, Order = i + 1, IsDefault = i == 1, IsInheritedDefault = i == 1 }).ToList()
+        };
+        var setting = await service.CreateComplianceSetting(new ComplianceSettingsCreateModel
+        {
+            Title = "Shared duty",
+            ComplianceSettingsFieldGroups = [Field("status", "Implemented", "Not Implemented", "Planned"), Field("responsibility", "Shared", "Customer", "Provider")]
+        });
+        program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" },
+            new security_controls { Id = 1, TenantsId = 1, CatalogueID = 1, ControlId = "AC-1" },
+            new security_controls { Id = 2, TenantsId = 1, CatalogueID = 1, ControlId = "AC-2" },
+            new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = ProgramServices.UserId, ComplianceSettingsId = setting.Id },
+            new controlImplementation { Id = 1, TenantsId = 1, CreatedById = ProgramServices.UserId, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Status = "Implemented", Responsibility = "Provider" },
+            new controlImplementation { Id = 2, TenantsId = 1, CreatedById = ProgramServices.UserId, ControlID = 2, ParentId = 1, ParentModule = "securityplans", Status = "Implemented", Responsibility = "Provider",
+                Objectives = { new() { Id = 1, TenantsId = 1, Status = "Planned", Responsibility = "Provider" }, new() { Id = 2, TenantsId = 1, Status = "Implemented", Responsibility = "Shared" } } });
+
+        Assert.True(await service.MigrateComplianceSetting([1], setting.Id,
+            [new ComplianceSettingMigrationMapping { FormFieldId = "status", Mappings = [new() { FromValue = "Planned", ToValue = "Not Implemented" }, new() { FromValue = "Implemented", ToValue = "Implemented" }] },
+             new ComplianceSettingMigrationMapping { FormFieldId = "responsibility", Mappings = [new() { FromValue = "Provider", ToValue = "Shared" }, new() { FromValue = "Shared", ToValue = "Customer" }] }]));
+
+        using var context = program.Get<ATLASDbContext>();
+        Assert.Equal([("Implemented", "Shared"), ("Not Implemented,Implemented", "Shared,Customer")],
+            context.ControlImplementation.OrderBy(x => x.Id).AsEnumerable().Select(x => (x.Status, x.Responsibility)));
+        Assert.Equal([("Not Implemented", "Shared"), ("Implemented", "Customer")],
+            context.ImplementationObjectives.OrderBy(x => x.Id).AsEnumerable().Select(x => (x.Status, x.Responsibility)));
     }
 }

@@ -598,7 +598,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
                         
                         var value = complianceSettingMigrationMappings.FirstOrDefault(x =>
                                 x.FormFieldId == complianceSettingsFieldGroup.FormFieldId)?.Mappings
-                            .FirstOrDefault(x => x.FromValue == controlImplementation.Status)?.ToValue
+                            .FirstOrDefault(x => x.FromValue == implementationProperty.GetValue(controlImplementation)?.ToString())?.ToValue
                             ?? complianceSettingsFieldGroup.ComplianceSettingsLists.FirstOrDefault(x => x.IsDefault)?.StatusName;
                         implementationProperty.SetValue(controlImplementation, value);
                         continue;
@@ -616,7 +616,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
 
                         var value = complianceSettingMigrationMappings.FirstOrDefault(x =>
                                 x.FormFieldId == complianceSettingsFieldGroup.FormFieldId)?.Mappings
-                            .FirstOrDefault(x => x.FromValue == controlImplementation.Status)?.ToValue
+                            .FirstOrDefault(x => x.FromValue == objectiveProperty.GetValue(objective)?.ToString())?.ToValue
                             ?? complianceSettingsFieldGroup.ComplianceSettingsLists.FirstOrDefault(x => x.IsDefault)?.StatusName;
                         objectiveProperty.SetValue(objective, value);
                         
