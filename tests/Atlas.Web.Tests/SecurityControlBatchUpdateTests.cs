@@ -23,6 +23,7 @@ namespace Atlas.Web.Tests;
 /// <summary>
 /// SecurityControlService.BatchUpdate, as the catalog file update (CatalogUpdateService) calls it: the update
 /// model holds only the members the file carries, and the stored control keeps every member it leaves unset.
+/// A control batch-created without a UUID (one is generated) gets the parameters and objectives it came with.
 /// </summary>
 public class SecurityControlBatchUpdateTests : IDisposable
 {
@@ -56,6 +57,25 @@ public class SecurityControlBatchUpdateTests : IDisposable
         var control = check.SecurityControls.Single(x => x.Id == 10);
         Assert.Equal(("new", "Account Management", 1, "ac-2", "AC-2", 2m),
             (control.Description, control.Title, control.CatalogueID, control.OtherId, control.ControlId, control.Weight));
+    }
+
+    [Fact]
+    public async Task A_batch_created_control_without_a_uuid_gets_its_parameters_and_objectives()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "Catalog" });
+
+        var created = ProgramServices.Value<List<Atlas.ResponseModels.SecurityControlResponseModel>>(await program.Controller<atlas.Controllers.SecurityControlsController>().BatchCreate(
+        [
+            new SecurityControlCreationModel { CatalogueId = 1, ControlId = "AC-3", Title = "Access Enforcement", Description = "Enforce approved authorizations",
+                Parameters = [new() { ParameterId = "ac-3_prm_1", Text = "organization-defined" }],
+                Objectives = [new() { Name = "AC-3a", Description = "Approved authorizations are enforced" }] }
+        ]));
+
+        using var context = program.Get<ATLASDbContext>();
+        var id = Assert.Single(created).Id;
+        Assert.Equal(id, Assert.Single(context.ControlParameter).SecurityControlId);
+        Assert.Equal(id, Assert.Single(context.ControlObjective).SecurityControlId);
     }
 
     private SecurityControlService Service(ATLASDbContext context)

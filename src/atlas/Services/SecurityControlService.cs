@@ -217,7 +217,7 @@ namespace atlas.Services
 
             foreach (var securityControl in createdSecurityControls)
             {
-                var originalModel = securityControlsToCreate.Find(sc => sc.UUID == securityControl.UUID);
+                var originalModel = securityControlsToCreate[createdSecurityControls.IndexOf(securityControl)];
                 if (originalModel is not null)
                 {
                     allParameterCreateModels.AddRange(
