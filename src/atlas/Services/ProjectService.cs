@@ -197,7 +197,7 @@ namespace atlas.Services
                                           {
                                               xrefsGroupBy.Key,
                                               Count = xrefsGroupBy.Count(s => s != null)
-                                          }),
+                                          }).ToList(),
                           }).ToListAsync()
             };
 
