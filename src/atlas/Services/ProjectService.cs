@@ -128,12 +128,12 @@ namespace atlas.Services
                 List<string?> lstOwnerItems = [strOwner];
 
                 // This split applies only when the lowered owner string contains an encoded
-                // semicolon after its first character. The split itself is on a literal ';', so
-                // when no literal semicolon is present, the list holds the one whole string.
+                // semicolon after its first character, and splits the names on that encoded
+                // semicolon.
                 if (strOwner.IndexOf("%3b") > 0)
                 {
                     lstOwnerItems = [];
-                    string[] targs = strOwner.Split(';');
+                    string[] targs = strOwner.Split("%3b");
                     foreach (var targ in targs)
                     {
                         lstOwnerItems.Add(targ);
