@@ -93,6 +93,14 @@ public partial class NavigationService(IDataRepository dataRepository) : INaviga
     private static void CreateNodes(NavigationNode node, ChildrenCounts childrenCounts, int parentId,
         string parentModule, List<NavigationNode> treeData)
     {
+        // The node added last is the record the walk came up from (none at the start), so it
+        // hangs under this node, by the same id and module this node's children receive.
+        if (treeData.Count > 0)
+        {
+            treeData[^1].parentId = parentId;
+            treeData[^1].parentModule = parentModule;
+        }
+
         //Children
         foreach (var child in childrenCounts.Children)
         {
@@ -110,10 +118,8 @@ public partial class NavigationService(IDataRepository dataRepository) : INaviga
             treeData.Add(newNodeChild);
         }
 
-        // The node is tagged with its own id and module, the same values its children received, so
-        // parentId and parentModule on this node do not point at its parent.
-        node.parentId = parentId;
-        node.parentModule = parentModule;
+        // The node's own parentId and parentModule are set when its parent's nodes are created;
+        // the top node keeps none.
         // Children are added before their owning node, and each recursive step appends after the
         // current one, so treeData runs from the starting item up toward the top, with each item's
         // children just ahead of it.
