@@ -119,6 +119,29 @@ public class TemplatedExportTests : IDisposable
     }
 
     [Fact]
+    public async Task The_PCI_requirements_generator_is_waited_for_so_its_failure_fails_the_export_instead_of_its_Task_filling_the_label()
+    {
+        _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "PCI DSS" },
+            new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "1.1.1", Title = "Security policies documented", Family = "Network security controls",
+                Description = "<p>All security policies are documented.</p>", UUID = "c-10" },
+            new controlImplementation { Id = 20, TenantsId = 1, ParentId = 1, ParentModule = "securityplans", ControlID = 10, Status = "In Place", UUID = "ci-20" });
+        var template = new MemoryStream();
+        using (var document = WordprocessingDocument.Create(template, DocumentFormat.OpenXml.WordprocessingDocumentType.Document))
+            document.AddMainDocumentPart().Document = new W.Document(new W.Body(new W.Paragraph(new W.Run(new W.Text("{{PCI1}}")))));
+        template.Position = 0;
+        var exportId = await Export("Pci.docx", Docx, template, """
+            {"ExportConfigName":"PCI","StartDelimiter":"{{","EndDelimiter":"}}","Sequences":[{"Name":"Requirement 1","DataObjects":[],
+             "DataElements":[{"Label":"{{PCI1}}","Function":"MarkupForWord","Parameters":["PCIRequirementsMarkupGenerator","1"]}]}]}
+            """);
+        var service = _program.Scope().ServiceProvider.GetRequiredService<IExportConfigService>();
+
+        // The shipped section template's table holds only its header and placeholder rows, fewer than the generator
+        // counts back to its header, so the generator fails on it; that failure now fails the export.
+        var failure = await Assert.ThrowsAsync<AggregateException>(() => service.GenerateExport(exportId, 1, new Dictionary<string, string>()));
+        Assert.IsType<ArgumentOutOfRangeException>(failure.InnerException);
+    }
+
+    [Fact]
     public async Task A_templates_tokens_are_found_by_its_own_delimiters_and_its_record_saves_without_a_configuration()
     {
         var template = new MemoryStream();

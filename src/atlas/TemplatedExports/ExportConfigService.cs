@@ -1949,10 +1949,10 @@ public class ExportConfigService : IExportConfigService
                             break;
                         case "PCIRequirementsMarkupGenerator":
                             // The two PCI generators return after inserting their own content
-                            // straight into repDoc at the label's position.
-                            // PCIRequirementsMarkupGenerator returns a Task object, so the value
-                            // stored for its label is the Task's type name, not text.
-                            data = PCIRequirementsMarkupGenerator(_sspId, label, reqNum, repDoc);
+                            // straight into repDoc at the label's position. The async generator
+                            // is waited for, so its content is in place (or its failure thrown)
+                            // before the document is saved.
+                            data = PCIRequirementsMarkupGenerator(_sspId, label, reqNum, repDoc).Result;
                             break;
                         case "PCIRequirementsSummary":
                             data = PCIRequirementsSummary(_sspId, label, repDoc);
