@@ -131,11 +131,14 @@ public class WordDocumentTests
     }
 
     [Fact]
-    public async Task The_LABS_SSP_document_stored_by_the_export_job_names_the_plans_ISSO()
+    public async Task The_LABS_SSP_document_stored_by_the_export_job_names_the_plans_ISSO_ISSM_and_AO()
     {
         using var program = new ProgramServices();
         program.Seed(new atlasUser { Id = "u2", UserName = "omar", TenantId = 1, FirstName = "Omar", LastName = "Ortiz", Email = "omar@acme.test" },
-            new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3", PlanInformationSystemSecurityOfficerId = "u2" });
+            new atlasUser { Id = "u3", UserName = "mia", TenantId = 1, FirstName = "Mia", LastName = "Moss", Email = "mia@acme.test" },
+            new atlasUser { Id = "u4", UserName = "ada", TenantId = 1, FirstName = "Ada", LastName = "Ames", Email = "ada@acme.test" },
+            new security_plans { Id = 3, TenantsId = 1, CreatedById = ProgramServices.UserId, SystemName = "Payroll Cloud", UUID = "p-3",
+                PlanInformationSystemSecurityOfficerId = "u2", SystemSecurityManagerId = "u3", PlanAuthorizingOfficialId = "u4" });
         using (var context = program.Get<ATLASDbContext>())
         {
             context.Tenants.Single().fiPermittedFileExtensions = ".docx";
@@ -149,6 +152,10 @@ public class WordDocumentTests
         var text = TextOf(await program.Get<Atlas.Application.Interfaces.IFileStorageService>().DownloadFile(3, "securityplans", stored.TrustedStorageName, stored.FileHash));
         Assert.Contains("Omar Ortiz", text);
         Assert.Contains("omar@acme.test", text);
+        // The template's {{ISSO}}, {{ISSM}} and {{AO}} tables, in that order, each name its own person.
+        var lines = text.Split('\n');
+        Assert.Equal(new[] { "Omar Ortiz", "Mia Moss", "Ada Ames" }, lines.Skip(1).Where((_, i) => lines[i] == "Name"));
+        Assert.Contains("mia@acme.test", text);
     }
 
     [Fact]

@@ -36,7 +36,7 @@ namespace atlas.Services
             ///****************************************
             /// Get Security Plan information
             ///****************************************
-            security_plans objSecurityPlan = await query.Include(t => t.SystemOwner).Include(t => t.PlanInformationSystemSecurityOfficer).SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
+            security_plans objSecurityPlan = await query.Include(t => t.SystemOwner).Include(t => t.PlanInformationSystemSecurityOfficer).Include(t => t.SystemSecurityManager).Include(t => t.PlanAuthorizingOfficial).SingleOrDefaultAsync(t => t.Id == intId, cancellationToken);
             // An empty result (SecurityPlan null) means either no such plan or no access; callers cannot tell these apart.
             if (objSecurityPlan == null)
             {

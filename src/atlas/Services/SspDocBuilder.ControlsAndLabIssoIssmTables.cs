@@ -565,8 +565,8 @@ namespace atlas.Services
         }
 
         /// <summary>
-        /// Builds a contact table from the plan's officer field and then one for each team member
-        /// flagged bISSM. All of them replace the tag text.
+        /// Builds a contact table for the plan's security manager, if there is one, and then one for
+        /// each team member flagged bISSM. All of them replace the tag text.
         /// </summary>
         private void ReplaceLabISSMTable(string toReplace)
         {
@@ -574,7 +574,7 @@ namespace atlas.Services
             try
             {
                 WordDocument ISSMdocument = new WordDocument();
-                atlasUser? issm = _passedMegaApiData.SecurityPlan.PlanInformationSystemSecurityOfficer;
+                atlasUser? issm = _passedMegaApiData.SecurityPlan.SystemSecurityManager;
                 if (issm != null)
                 {
                     CreateIssmTable(ISSMdocument, issm.FullName, issm.JobTitle, issm.Address, issm.WorkPhone, issm.Email);

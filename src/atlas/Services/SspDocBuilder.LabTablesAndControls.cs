@@ -31,9 +31,9 @@ public partial class SspDocBuilder : ISspDocBuilder
             // Builds a separate document holding one contact table per person. That document then
             // replaces the placeholder in the main document as a block.
             var replaceDoc = new WordDocument();
-            // The plan's PlanInformationSystemSecurityOfficer is always listed first, ahead of any
-            // team member flagged as an AO.
-            var creator = _passedMegaApiData.SecurityPlan.PlanInformationSystemSecurityOfficer;
+            // The plan's PlanAuthorizingOfficial is listed first, ahead of any team member flagged
+            // as an AO.
+            var creator = _passedMegaApiData.SecurityPlan.PlanAuthorizingOfficial;
             if (creator is not null)
                 CreateAoTable(replaceDoc, creator.FullName, creator.JobTitle, creator.Address, creator.WorkPhone, creator.Email);
 
@@ -64,7 +64,7 @@ public partial class SspDocBuilder : ISspDocBuilder
         try
         {
             var replaceDoc = new WordDocument();
-            // The AODR list also starts with the PlanInformationSystemSecurityOfficer, not with a
+            // The AODR list starts with the PlanInformationSystemSecurityOfficer, not with a
             // dedicated AODR contact.
             var creator = _passedMegaApiData.SecurityPlan.PlanInformationSystemSecurityOfficer;
             if (creator is not null)
