@@ -85,7 +85,7 @@ namespace atlas.Services
             {
                 SecurityPlan = objSecurityPlan,
                 Comments = await _context.Comments.AsNoTracking().Where(c => c.ParentId == intId && c.ParentModule == "securityplans").ToListAsync(cancellationToken),
-                Issues = await _context.Issues.AsNoTracking().Where(i => i.ParentId == intId && i.ParentModule == "securityplans").ToListAsync(cancellationToken),
+                Issues = await _context.Issues.AsNoTracking().Include(i => i.RiskIssueMappings).Where(i => i.ParentId == intId && i.ParentModule == "securityplans").ToListAsync(cancellationToken),
                 Stakeholders = _mapper.Map<List<StakeholderViewModel>>(await _context.Stakeholders.AsNoTracking().Where(s => s.ParentId == intId && s.ParentModule == "securityplans").ToListAsync(cancellationToken)),
                 SecurityChecklists = checklists.GroupBy(c => c.Baseline).Select(g => new SecurityChecklistGroup { Key = g.Key, SecurityChecklists = g.ToList() }).ToList(),
                 Components = components.Select(c => new NormalizedComponent { Id = c.Id, Uuid = c.UUID, Title = c.Title, Description = c.Description, Purpose = c.Purpose, Status = c.Status, Type = c.ComponentType, Owner = c.ComponentOwner }).ToList()

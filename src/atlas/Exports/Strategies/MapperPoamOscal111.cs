@@ -175,15 +175,6 @@ public class MapperPoamOscal111 : IPoamMapper
 						}
 					}
 				},
-				RelatedObservation =
-				{
-					new OscalAssessmentCommonRiskAssemblyRelatedObservation
-					{
-						// A new GUID on each run, so this reference never matches an observation
-						// in the same document.
-						ObservationUuid = Guid.NewGuid().ToString()
-					}
-				},
 				Characterization = { new OscalAssessmentCommonCharacterizationAssembly
 				{
 					Origin = new OscalAssessmentCommonOriginAssembly
@@ -221,6 +212,13 @@ public class MapperPoamOscal111 : IPoamMapper
 				} },
 				Status = "open" // Default status
 			};
+
+			// Each plan issue mapped to this risk is an observation of the document, whose UUID
+			// MapObservations takes from the issue, so the risk names those observations.
+			foreach (var issue in (sspObject.Issues ?? []).Where(i => i.RiskIssueMappings.Any(m => m.RiskId == normalizedRisk.Risk.Id)))
+			{
+				risk.RelatedObservation.Add(new OscalAssessmentCommonRiskAssemblyRelatedObservation { ObservationUuid = issue.UUID });
+			}
 
 			risks.Add(risk);
 		}

@@ -237,11 +237,14 @@ namespace Atlas.Exports.Strategies
                 tmpRisk.Characterization.Add(ca);
 
 
-                var relatedObservation = new OscalAssessmentCommonRiskAssemblyRelatedObservation();
-                // The related observation UUID is random, so it never matches any observation
-                // produced by MapObservations.
-                relatedObservation.ObservationUuid = Guid.NewGuid().ToString();
-                tmpRisk.RelatedObservation.Add(relatedObservation);
+                // Each plan issue mapped to this risk is an observation of the document, whose UUID
+                // MapObservations takes from the issue, so the risk names those observations.
+                foreach (atlas.Models.issues issue in (sspObject.Issues ?? []).Where(i => i.RiskIssueMappings.Any(m => m.RiskId == risk.Risk.Id)))
+                {
+                    var relatedObservation = new OscalAssessmentCommonRiskAssemblyRelatedObservation();
+                    relatedObservation.ObservationUuid = issue.UUID;
+                    tmpRisk.RelatedObservation.Add(relatedObservation);
+                }
 
                 risks.Add(tmpRisk);
             }
