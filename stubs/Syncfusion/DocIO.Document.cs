@@ -314,7 +314,17 @@ namespace Syncfusion.DocIO.DLS
             TextEngine.PrepareForSave(this);
             BuiltinDocumentProperties.Write(_package.PackageProperties);
             _package.Save();
-            using var copy = _package.Clone(stream);
+            if (stream.CanRead && stream.CanSeek)
+            {
+                using var copy = _package.Clone(stream);
+                return;
+            }
+
+            // A package is written through a readable, seekable stream; a write-only one (a
+            // FileStream opened with FileAccess.Write) gets the finished bytes.
+            var buffer = new MemoryStream();
+            using (_package.Clone(buffer)) { }
+            buffer.WriteTo(stream);
         }
 
         public void Close() => Dispose();

@@ -119,7 +119,7 @@ public class TemplatedExportTests : IDisposable
     }
 
     [Fact]
-    public async Task The_PCI_requirements_generator_is_waited_for_so_its_failure_fails_the_export_instead_of_its_Task_filling_the_label()
+    public async Task The_PCI_requirements_generator_fills_the_label_with_each_requirements_section()
     {
         _program.Seed(new catalogues { Id = 1, TenantsId = 1, Title = "PCI DSS" },
             new security_controls { Id = 10, TenantsId = 1, CatalogueID = 1, ControlId = "1.1.1", Title = "Security policies documented", Family = "Network security controls",
@@ -133,12 +133,16 @@ public class TemplatedExportTests : IDisposable
             {"ExportConfigName":"PCI","StartDelimiter":"{{","EndDelimiter":"}}","Sequences":[{"Name":"Requirement 1","DataObjects":[],
              "DataElements":[{"Label":"{{PCI1}}","Function":"MarkupForWord","Parameters":["PCIRequirementsMarkupGenerator","1"]}]}]}
             """);
-        var service = _program.Scope().ServiceProvider.GetRequiredService<IExportConfigService>();
 
-        // The shipped section template's table holds only its header and placeholder rows, fewer than the generator
-        // counts back to its header, so the generator fails on it; that failure now fails the export.
-        var failure = await Assert.ThrowsAsync<AggregateException>(() => service.GenerateExport(exportId, 1, new Dictionary<string, string>()));
-        Assert.IsType<ArgumentOutOfRangeException>(failure.InnerException);
+        var result = await _program.Scope().ServiceProvider.GetRequiredService<IExportConfigService>().GenerateExport(exportId, 1, new Dictionary<string, string>());
+
+        var file = new MemoryStream();
+        await result.FileStream.CopyToAsync(file);
+        using var saved = WordprocessingDocument.Open(file, false);
+        var text = saved.MainDocumentPart.Document.Body.InnerText;
+        Assert.Contains("Network security controls", text);
+        Assert.Contains("All security policies are documented.", text);
+        Assert.DoesNotContain("Task", text);
     }
 
     [Fact]
