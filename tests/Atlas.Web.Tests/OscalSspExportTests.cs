@@ -73,12 +73,12 @@ public class OscalSspExportTests : IDisposable
     [Theory]
     [InlineData("sar")]
     [InlineData("poam")]
-    public async Task Each_risk_of_the_SAR_and_POAM_names_the_observations_of_the_plan_issues_mapped_to_it(string type)
+    public async Task Each_risk_of_the_SAR_and_POAM_names_the_observations_of_the_plan_issues_mapped_to_it_and_each_POAM_item_its_risks(string type)
     {
         _program.Seed(
             new risks { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Weak passwords", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000001" },
             new risks { Id = 2, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Old TLS", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000002" },
-            new issues { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "No lockout after failed logins", Status = "Open", UUID = "9a90cde2-0000-4000-8000-000000000001" },
+            new issues { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "No lockout after failed logins", Status = "Open", IsPoam = true, UUID = "9a90cde2-0000-4000-8000-000000000001" },
             new RiskIssueMappings { Id = 1, TenantsId = 1, RiskId = 1, IssueId = 1, UUID = "m-1" });
 
         var document = XDocument.Parse((await Export(type)).Trim());
@@ -88,5 +88,7 @@ public class OscalSspExportTests : IDisposable
 
         Assert.Equal(new[] { "9a90cde2-0000-4000-8000-000000000001" }, observations);
         Assert.Equal(new[] { "9a90cde2-0000-4000-8000-000000000001", "" }, related);
+        Assert.Equal(type == "poam" ? ["5d1c0b6e-0000-4000-8000-000000000001"] : new string[0],
+            document.Descendants().Where(e => e.Name.LocalName == "associated-risk").Select(e => (string)e.Attribute("risk-uuid")));
     }
 }

@@ -106,20 +106,15 @@ public class MapperPoamOscal111 : IPoamMapper
 						// which links each POAM item to its observation.
 						ObservationUuid = issue.UUID
 					}
-				},
-				// Map Associated Risk
-				AssociatedRisk =
-				{
-					new OscalPoamPoamItemAssemblyAssociatedRisk
-					{
-						// With a risk attached, the issue UUID is used as the risk reference;
-						// without one, a fresh GUID is used that matches no risk in the document.
-						RiskUuid = issue.IdentifiedRisk != null 
-							? issue.UUID 
-							: Guid.NewGuid().ToString()
-					}
 				}
 			};
+
+			// Map Associated Risk: each of the plan's risks mapped to this issue, by the UUID
+			// MapRisks gives it.
+			foreach (var normalizedRisk in (sspObject.Risks ?? []).Where(r => issue.RiskIssueMappings.Any(m => m.RiskId == r.Risk.Id)))
+			{
+				poamItemAssembly.AssociatedRisk.Add(new OscalPoamPoamItemAssemblyAssociatedRisk { RiskUuid = normalizedRisk.Risk.UUID.ToString() });
+			}
 
         	// Add the POAM item to the collection
 			poamItem.Add(poamItemAssembly);
