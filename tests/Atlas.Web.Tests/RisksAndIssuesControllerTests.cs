@@ -145,12 +145,9 @@ public class RisksAndIssuesControllerTests : IDisposable
     [Fact]
     public async Task A_contract_never_processed_before_is_processed_on_its_own()
     {
-        using var context = NewContext();
-        context.SupplyChain.Add(new SupplyChain { Id = 7, TenantsId = 1, Title = "Widget supply", ContractOwnerId = "u1", Status = "Active", CreatedById = "u1" });
-        context.SaveChanges();
-        var controller = SignedIn(new SupplyChainRiskController(context,
-            new UserService(new MemoryCache(new MemoryCacheOptions()), _mapper, NullLogger<UserService>.Instance, context),
-            _mapper, NullLogger<SupplyChainRiskController>.Instance));
+        using var program = new ProgramServices();
+        program.Seed(new SupplyChain { Id = 7, TenantsId = 1, Title = "Widget supply", ContractOwnerId = ProgramServices.UserId, Status = "Active", CreatedById = ProgramServices.UserId });
+        var controller = program.Controller<SupplyChainRiskController>();
 
         Assert.Equal(true, Assert.IsType<OkObjectResult>(await controller.IndividualProcess(7)).Value);
         Assert.IsType<NotFoundResult>(await controller.IndividualProcess(8));
