@@ -57,35 +57,22 @@ public class OscalSspExportTests : IDisposable
     [Theory]
     [InlineData("sar")]
     [InlineData("poam")]
-    public async Task The_SAR_and_POAM_of_a_stored_plan_carry_its_risks(string type)
+    public async Task The_SAR_and_POAM_of_a_stored_plan_carry_its_risks_each_naming_the_observations_of_the_issues_mapped_to_it(string type)
     {
         _program.Seed(
             new risks { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Weak passwords", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000001" },
             new risks { Id = 2, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Old TLS", Status = "Closed", UUID = "5d1c0b6e-0000-4000-8000-000000000002" },
-            new risks { Id = 3, TenantsId = 1, ParentId = 4, ParentModule = "securityplans", Title = "Another plan's", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000003" });
-
-        var risks = XDocument.Parse((await Export(type)).Trim()).Descendants().Where(e => e.Name.LocalName == "risk")
-            .Select(r => r.Elements().Single(e => e.Name.LocalName == "title").Value);
-
-        Assert.Equal(new[] { "Weak passwords", "Old TLS" }, risks);
-    }
-
-    [Theory]
-    [InlineData("sar")]
-    [InlineData("poam")]
-    public async Task Each_risk_of_the_SAR_and_POAM_names_the_observations_of_the_plan_issues_mapped_to_it_and_each_POAM_item_its_risks(string type)
-    {
-        _program.Seed(
-            new risks { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Weak passwords", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000001" },
-            new risks { Id = 2, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "Old TLS", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000002" },
+            new risks { Id = 3, TenantsId = 1, ParentId = 4, ParentModule = "securityplans", Title = "Another plan's", Status = "Open", UUID = "5d1c0b6e-0000-4000-8000-000000000003" },
             new issues { Id = 1, TenantsId = 1, ParentId = 3, ParentModule = "securityplans", Title = "No lockout after failed logins", Status = "Open", IsPoam = true, UUID = "9a90cde2-0000-4000-8000-000000000001" },
             new RiskIssueMappings { Id = 1, TenantsId = 1, RiskId = 1, IssueId = 1, UUID = "m-1" });
 
         var document = XDocument.Parse((await Export(type)).Trim());
+        var risks = document.Descendants().Where(e => e.Name.LocalName == "risk");
         var observations = document.Descendants().Where(e => e.Name.LocalName == "observation").Select(o => (string)o.Attribute("uuid"));
-        var related = document.Descendants().Where(e => e.Name.LocalName == "risk").Select(r => string.Join(",",
+        var related = risks.Select(r => string.Join(",",
             r.Elements().Where(e => e.Name.LocalName == "related-observation").Select(e => (string)e.Attribute("observation-uuid"))));
 
+        Assert.Equal(new[] { "Weak passwords", "Old TLS" }, risks.Select(r => r.Elements().Single(e => e.Name.LocalName == "title").Value));
         Assert.Equal(new[] { "9a90cde2-0000-4000-8000-000000000001" }, observations);
         Assert.Equal(new[] { "9a90cde2-0000-4000-8000-000000000001", "" }, related);
         Assert.Equal(type == "poam" ? ["5d1c0b6e-0000-4000-8000-000000000001"] : new string[0],
