@@ -314,14 +314,8 @@ namespace Syncfusion.DocIO.DLS
             TextEngine.PrepareForSave(this);
             BuiltinDocumentProperties.Write(_package.PackageProperties);
             _package.Save();
-            if (stream.CanRead && stream.CanSeek)
-            {
-                using var copy = _package.Clone(stream);
-                return;
-            }
-
-            // A package is written through a readable, seekable stream; a write-only one (a
-            // FileStream opened with FileAccess.Write) gets the finished bytes.
+            // The package is cloned through a buffer, as a clone needs a readable, seekable stream and
+            // callers also pass write-only ones (a FileStream opened with FileAccess.Write).
             var buffer = new MemoryStream();
             using (_package.Clone(buffer)) { }
             buffer.WriteTo(stream);
