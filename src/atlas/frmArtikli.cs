@@ -177,9 +177,11 @@ namespace Atlas
 		{
 			// NovVnes decides whether this button inserts a new row or updates the current one.
 			// Otkazi decides whether the exit button cancels the entry or closes the form. Both
-			// flags are set together and cleared together.
+			// flags are set together and cleared together. A refused insert keeps the form in new
+			// mode, to correct the entry or cancel it.
 			if (NovVnes == 1) {
-				NovPodatok();
+				if (!NovPodatok())
+					return;
 				btnNov.Enabled = true;
 				gridBaza.Enabled = true;
 				NovVnes = 0;
@@ -223,7 +225,7 @@ namespace Atlas
 				Close();
 			}
 		}
-		private void NovPodatok()
+		private bool NovPodatok()
 		{
 			Pasiven = cbPasiven.Checked;
 			SqlConnection connection = new SqlConnection();
@@ -245,10 +247,12 @@ namespace Atlas
 				connection.Close();
 				//Закача село data во GridView
 				PopolniTabela();
+				return true;
 			} catch (Exception ex) {
 				// Every failure of the insert, not only a duplicate key, is reported with this
 				// single duplicate-code message.
 				Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", MsgBoxStyle.OkOnly, "Грешка при извршување!");
+				return false;
 			}
 		}
 		private void PromeniPodatok()

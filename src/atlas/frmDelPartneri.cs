@@ -248,10 +248,12 @@ namespace Atlas
         private void btnPromeni_Click(object sender, EventArgs e)
         {
             // NovVnes is 1 only between pressing "new" and confirming. In that state this button
-            // inserts instead of updating.
+            // inserts instead of updating. A refused insert keeps that state, to correct the entry
+            // or cancel it.
             if (NovVnes == 1)
             {
-                NovPodatok();
+                if (!NovPodatok())
+                    return;
                 btnNov.Enabled = true;
                 gridBaza.Enabled = true;
                 NovVnes = 0;
@@ -305,7 +307,7 @@ namespace Atlas
             }
         }
 
-        private void NovPodatok()
+        private bool NovPodatok()
         {
             OdlozenoPlakanje = cbOdlozeno.Checked;
             Pasiven = cbPasiven.Checked;
@@ -344,6 +346,7 @@ namespace Atlas
                 cmd1.ExecuteNonQuery();
                 conn.Close();
                 PopolniTabela();
+                return true;
             }
             catch (Exception ex)
             {
@@ -352,6 +355,7 @@ namespace Atlas
                 // actual cause.
                 Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", Constants.vbOKOnly, "Грешка при извршување!");
                 ProjectData.ClearProjectError();
+                return false;
             }
         }
 

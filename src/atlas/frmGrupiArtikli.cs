@@ -696,9 +696,11 @@ namespace Atlas {
 
         private void btnPromeni_Click(object sender, EventArgs e) {
             // NovVnes == 1 means the "Внеси" button confirms a new group. NovVnes == 0 means it
-            // saves changes to the selected one.
+            // saves changes to the selected one. A refused insert keeps NovVnes == 1, to correct the
+            // entry or cancel it.
             if (NovVnes == 1) {
-                NovPodatok();
+                if (!NovPodatok())
+                    return;
                 btnNov.Enabled = true;
                 gridBaza.Enabled = true;
                 NovVnes = 0;
@@ -750,7 +752,7 @@ namespace Atlas {
             }
         }
 
-        private void NovPodatok() {
+        private bool NovPodatok() {
             Podgrupa = cbPodgrupa.Checked;
             Pasiven = cbPasiven.Checked;
             SqlConnection konekcija = new SqlConnection();
@@ -769,10 +771,12 @@ namespace Atlas {
                 komanda.ExecuteNonQuery();
                 konekcija.Close();
                 PopolniTabela();
+                return true;
             } catch (Exception) {
                 // Every failure of the insert, whatever its cause, is shown as a
                 // key-already-exists message.
                 Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", MsgBoxStyle.OkOnly, "Грешка при извршување!");
+                return false;
             }
         }
 

@@ -1058,7 +1058,9 @@ namespace Atlas
         {
             if (NovVnes == 1)
             {
-                NovPodatok();
+                // A refused insert keeps the form in new mode, to correct the entry or cancel it.
+                if (!NovPodatok())
+                    return;
 
                 btnNov.Enabled = true;
                 gridBaza.Enabled = true;
@@ -1117,7 +1119,7 @@ namespace Atlas
             }
         }
 				
-		private void NovPodatok()
+		private bool NovPodatok()
 		{
 			Pasiven = cbPasiven.Checked;
 			
@@ -1138,12 +1140,14 @@ namespace Atlas
 				komanda.ExecuteNonQuery();
 				konekcija.Close();
 				PopolniTabela();
+				return true;
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", MsgBoxStyle.OkOnly, "Грешка при извршување!");
 				ProjectData.ClearProjectError();
+				return false;
 			}
 		}
 		

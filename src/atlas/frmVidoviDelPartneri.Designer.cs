@@ -995,7 +995,11 @@ namespace Atlas
 		{
 			if (this.NovVnes == 1)
 			{
-				this.NovPodatok();
+				// A refused insert keeps the form in new mode, to correct the entry or cancel it.
+				if (!this.NovPodatok())
+				{
+					return;
+				}
 				this.btnNov.Enabled = true;
 				this.gridBaza.Enabled = true;
 				this.NovVnes = 0;
@@ -1052,7 +1056,7 @@ namespace Atlas
 		}
 
 		
-		private void NovPodatok()
+		private bool NovPodatok()
 		{
 			this.Pasiven = this.cbPasiven.Checked;
 			SqlConnection sqlConnection = new SqlConnection();
@@ -1072,12 +1076,14 @@ namespace Atlas
 				sqlCommand.ExecuteNonQuery();
 				sqlConnection.Close();
 				this.PopolniTabela();
+				return true;
 			}
 			catch (Exception ex)
 			{
 				ProjectData.SetProjectError(ex);
 				Interaction.MsgBox("Шифрата веќе постои во базата! Пробајте повторно.", MsgBoxStyle.OkOnly, "Грешка при извршување!");
 				ProjectData.ClearProjectError();
+				return false;
 			}
 		}
 

@@ -64,6 +64,34 @@ namespace Atlas.Stock.Tests
             });
         }
 
+        /// <summary>
+        /// A new row under a code that is taken is refused and the form stays in new mode: pressing the
+        /// button again tries the insert again and leaves the existing row as it was.
+        /// </summary>
+        [Theory]
+        [InlineData("MGSifrarnikArtikli", "frmArtikli", "dArtikli", "artKluc", "artIme", "'1', 'Сол', 'Sol', 0, 'кг', 'False'")]
+        [InlineData("MGSifrarnikVidGrupiArtikli", "frmGrupiArtikli", "dGrupiArtikli", "grpKluc", "grpOpis", "1, 'Сол', 1, 999, '-1', 'False', 'False'")]
+        [InlineData("MGSifrarnikDelovniParneri", "frmDelPartneri", "dDelovniPartneri", "dpKluc", "dpIme", "1, 'Сол', 'Sol', 0, '', '', '', '', '', 0, '', '', 'False', 0, 'False', ' ', 'False'")]
+        [InlineData("MGSifrarnikMesta", "frmMesta", "dMesta", "mesKluc", "mesDrzava", "'1', '1000', 'Сол', 'False'")]
+        [InlineData("MGSifrarnikVidDelovniParneri", "frmVidoviDelPartneri", "dVidDelovniPartneri", "vdpKluc", "vdpOpis", "1, 'Сол', '-1', 'False'")]
+        public void NewRowUnderATakenCodeIsRefused(string menu, string form, string table, string key, string name, string row)
+        {
+            Execute("INSERT INTO " + table + " VALUES (" + row + ")");
+            Ui(() =>
+            {
+                C<ToolStripMenuItem>(Glavna, menu).PerformClick();
+                var f = Glavna.MdiChildren.Single(x => x.GetType().Name == form);
+                C<Button>(f, "btnNov").PerformClick();
+                C<TextBox>(f, "txtKluc").Text = "1";
+                C<TextBox>(f, "txtIme").Text = "Ново име";
+                C<Button>(f, "btnPromeni").PerformClick();
+                Assert.Contains("веќе постои", Assert.Single(Boxes));
+                Assert.Equal("Внеси", C<Button>(f, "btnPromeni").Text);
+                C<Button>(f, "btnPromeni").PerformClick();
+                Assert.Equal("Сол", Scalar("SELECT " + name + " FROM " + table + " WHERE " + key + " = '1'"));
+            });
+        }
+
         [Fact]
         public void ItemsPrintTheirList()
         {
