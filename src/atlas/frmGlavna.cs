@@ -62,10 +62,9 @@ namespace Atlas
 			string sHTML = sReader.ReadToEnd();
 			
 			string cVerzija = My.MySettingsProperty.Settings.ProgramVerzija;
-			// A plain substring test: any occurrence of the current version anywhere in the
-			// downloaded text counts as up to date, so a version that is a prefix of a newer one
-			// also matches.
-			if (sHTML.Contains(cVerzija))
+			// The current version must stand as a whole word in the downloaded text to count as up
+			// to date; a newer version that begins with it does not match.
+			if (Array.IndexOf(sHTML.Split(), cVerzija) >= 0)
 			{
 				// On a match the login form is shown here and again by Load after this returns;
 				// both use the same shared instance from My.MyProject.Forms.

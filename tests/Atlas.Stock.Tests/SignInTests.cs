@@ -1,3 +1,4 @@
+using System;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -25,6 +26,19 @@ namespace Atlas.Stock.Tests
                 Assert.True(Glavna.MGSifrarnici.Enabled);
                 Assert.True(Glavna.MGNaracki.Enabled);
             });
+        }
+
+        [Fact]
+        public void NewerVersionStartsTheUpdater()
+        {
+            // The update file names a newer version that begins with the current one: the program
+            // starts the updater (its Windows path is missing here) instead of showing the sign-in.
+            Objaveno = "Atlas " + My.MySettingsProperty.Settings.ProgramVerzija + ".1";
+            Ui(() => Glavna.Close());
+            var e = Assert.Throws<AggregateException>(() => Ui(() => Glavna.Show())).InnerExceptions.Single();
+            Assert.IsType<System.ComponentModel.Win32Exception>(e);
+            Assert.Contains("Process.Start", e.StackTrace);
+            Assert.False(My.MyProject.Forms.frmVlez.Visible);
         }
 
         [Fact]

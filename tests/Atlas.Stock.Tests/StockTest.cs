@@ -24,6 +24,8 @@ namespace Atlas.Stock.Tests
         private static readonly BlockingCollection<Action> queue = new BlockingCollection<Action>();
         private static readonly List<Exception> uiErrors = new List<Exception>();
         private readonly HttpListener updates = new HttpListener();
+        /// <summary>The text of the update file: by default it names the current version.</summary>
+        protected string Objaveno = "Atlas " + My.MySettingsProperty.Settings.ProgramVerzija;
         protected readonly string Baza;
 
         static StockTest()
@@ -64,7 +66,7 @@ namespace Atlas.Stock.Tests
             {
                 var ctx = updates.EndGetContext(ar);
                 updates.BeginGetContext(Serve, null);
-                var body = System.Text.Encoding.ASCII.GetBytes("Atlas " + My.MySettingsProperty.Settings.ProgramVerzija + "\n");
+                var body = System.Text.Encoding.ASCII.GetBytes(Objaveno + "\n");
                 ctx.Response.OutputStream.Write(body, 0, body.Length);
                 ctx.Response.Close();
             }
