@@ -92,9 +92,9 @@ namespace atlas
             int value = generic_TextChanged(CoreStoreSizeTextBox, 2, "Core");
             if (value >= 0)
             {
-                // Each box is checked against the last accepted size of the other. For example,
-                // core 1000 with drum 1100 makes 2100, which is rejected and leaves
-                // core_store_size unchanged.
+                // Each box is checked against the size shown in the other. For example, core 1000
+                // with drum 1100 makes 2100, which is rejected until one of the two is lowered.
+                core_store_size = value;
                 if (drum_store_size + value > 2048)
                 {
                     errorMessage.Text = "Total requested store size limit exceeds 2048 blocks.";
@@ -110,7 +110,6 @@ namespace atlas
                 else
                 {
                     errorMessage.Text = "";
-                    core_store_size = value;
                     OKButton.Visible = true;
                 }
             }
@@ -121,6 +120,7 @@ namespace atlas
             int value = generic_TextChanged(DrumStoreSizeTextBox, 3, "Drum");
             if (value >= 0)
             {
+                drum_store_size = value;
                 if (value + core_store_size > 2048)
                 {
                     errorMessage.Text = "Total requested store size limit exceeds 2048 blocks.";
@@ -136,7 +136,6 @@ namespace atlas
                 else
                 {
                     errorMessage.Text = "";
-                    drum_store_size = value;
                     OKButton.Visible = true;
                 }
             }

@@ -403,6 +403,31 @@ namespace Atlas.Emulator.Tests
         }
 
         [Fact]
+        public void Store_sizes_that_OK_returns_are_the_ones_shown()
+        {
+            Machine.Run(f =>
+            {
+                using (ConfigureHardwareForm d = new ConfigureHardwareForm(100, 1100, 0))
+                {
+                    d.Show();
+                    Application.DoEvents();
+                    Button ok = (Button)d.Controls["OKButton"];
+                    // Core 1000 with drum 1100 exceeds 2048 blocks; drum 1900 still does with core 1000.
+                    d.Controls["CoreStoreSizeTextBox"].Text = "1000";
+                    Assert.False(ok.Visible);
+                    d.Controls["DrumStoreSizeTextBox"].Text = "1900";
+                    Assert.False(ok.Visible);
+                    d.Controls["DrumStoreSizeTextBox"].Text = "1000";
+                    ok.PerformClick();
+                    Assert.Equal(DialogResult.OK, d.DialogResult);
+                    Assert.Equal(1000, d.CoreLimit);
+                    Assert.Equal(1000, d.DrumLimit);
+                }
+                return 0;
+            });
+        }
+
+        [Fact]
         public void Supervisor_tape_checked_when_none_is_stored_is_chosen()
         {
             Machine.Run(f =>
