@@ -7,8 +7,8 @@ using Xunit;
 namespace Atlas.Web.Tests;
 
 /// <summary>
-/// TagMappingService on SQLite: an update (a request of its own) moves the mapping to the new tag
-/// and parent and keeps the tenant, creator and creation date it was stored with.
+/// TagMappingService on SQLite: an update (a request of its own), alone or in a bulk update, moves the
+/// mapping to the new tag and parent and keeps the tenant, creator and creation date it was stored with.
 /// </summary>
 public class TagMappingServiceTests : IDisposable
 {
@@ -16,14 +16,18 @@ public class TagMappingServiceTests : IDisposable
 
     public void Dispose() => _program.Dispose();
 
-    [Fact]
-    public async Task Update_moves_the_mapping_and_keeps_its_tenant_and_creator()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task Update_moves_the_mapping_and_keeps_its_tenant_and_creator(bool bulk)
     {
         var created = new DateTime(2026, 1, 2, 3, 4, 5);
         _program.Seed(new Tags { Id = 1, TenantsId = 1, Title = "PII" }, new Tags { Id = 2, TenantsId = 1, Title = "Critical" },
             new TagsMapping { Id = 5, TenantsId = 1, TagId = 1, ParentId = "1", ParentModule = "threats", CreatedById = "u0", DateCreated = created });
 
-        var updated = await _program.Get<ITagMappingService>().Update(new TagMappingUpdateModel { Id = 5, TagId = 2, ParentId = "7", ParentModule = "risks" }, default);
+        var model = new TagMappingUpdateModel { Id = 5, TagId = 2, ParentId = "7", ParentModule = "risks" };
+        var updated = bulk ? (await _program.Get<ITagMappingService>().BulkUpdate(new() { model }, default)).Single()
+            : await _program.Get<ITagMappingService>().Update(model, default);
         Assert.Equal(2, updated.TagId);
 
         using var context = _program.Get<ATLASDbContext>();

@@ -192,7 +192,7 @@ namespace Atlas.Application.Services
                 return default;
 
             var records = tagMappings
-                .Select(BuildUpdatedTagMapping)
+                .Select(x => BuildUpdatedTagMapping(x, tagMappingEntities.First(e => e.Id == x.Id)))
                 .ToList();
 
             await _dataRepository.AddOrUpdate<TagsMapping>(records, cancellationToken);
@@ -230,15 +230,18 @@ namespace Atlas.Application.Services
 
         /// <summary>
         /// Sets only the fields an update may change plus who changed it and when; tenant, creator
-        /// and creation date are left at their defaults.
+        /// and creation date are kept as stored.
         /// </summary>
-        private TagsMapping BuildUpdatedTagMapping(TagMappingUpdateModel tagMapping) =>
+        private TagsMapping BuildUpdatedTagMapping(TagMappingUpdateModel tagMapping, TagsMapping stored) =>
             new()
             {
                 Id = tagMapping.Id,
                 ParentModule = tagMapping.ParentModule,
                 ParentId = tagMapping.ParentId,
                 TagId = tagMapping.TagId,
+                TenantsId = stored.TenantsId,
+                CreatedById = stored.CreatedById,
+                DateCreated = stored.DateCreated,
                 LastUpdatedById = _requestContext.UserId,
                 DateLastUpdated = DateTime.UtcNow
             };
