@@ -8,7 +8,8 @@ namespace Atlas.Web.Tests;
 
 /// <summary>
 /// TagMappingService on SQLite: an update (a request of its own), alone or in a bulk update, moves the
-/// mapping to the new tag and parent and keeps the tenant, creator and creation date it was stored with.
+/// mapping to the new tag and parent, keeps the tenant, creator and creation date it was stored with,
+/// and files its audit entry under the tag mappings.
 /// </summary>
 public class TagMappingServiceTests : IDisposable
 {
@@ -34,5 +35,7 @@ public class TagMappingServiceTests : IDisposable
         var stored = context.TagsMapping.Single();
         Assert.Equal((2, "7", "risks", 1, "u0", created, "u1"),
             (stored.TagId, stored.ParentId, stored.ParentModule, stored.TenantsId, stored.CreatedById, stored.DateCreated, stored.LastUpdatedById));
+        var audit = context.History.Single();
+        Assert.Equal(("tagsMapping", 5, "Update"), (audit.module, audit.recordID, audit.eventType));
     }
 }

@@ -196,7 +196,7 @@ namespace Atlas.Application.Services
                 .ToList();
 
             await _dataRepository.AddOrUpdate<TagsMapping>(records, cancellationToken);
-            await _historyService.BatchCreateAuditLogs("tags", records.Select(x => x.Id), "Update", cancellationToken);
+            await _historyService.BatchCreateAuditLogs("tagsMapping", records.Select(x => x.Id), "Update", cancellationToken);
 
             return records;
         }
