@@ -165,9 +165,9 @@ namespace Atlas.Application.Services
                 return 0;
 
             await _dataRepository.Delete<TagsMapping>(records, cancellationToken);
-            // The audit entries use every requested ID, including ones with no stored record, so
-            // the log can list more deletions than the returned count.
-            await _historyService.BatchCreateAuditLogs("tags", ids, "Delete", cancellationToken);
+            // The audit entries use the IDs of the records deleted, so the log lists as many
+            // deletions as the returned count.
+            await _historyService.BatchCreateAuditLogs("tagsMapping", records.Select(x => x.Id), "Delete", cancellationToken);
 
             return records.Count;
         }
