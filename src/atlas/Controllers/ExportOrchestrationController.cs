@@ -458,15 +458,18 @@ namespace Atlas.Controllers
 
                 var mappedResult = _mapper.Map<List<FileResponseModel>>(filesResult);
 
-                // The old file is deleted only after the new one has been uploaded, saved and
-                // found in the file list. If any earlier step throws, the original template is
-                // left in place. If this delete throws, the export keeps pointing at the original
-                // id.
-                await _fileStorageService.DeleteUnencryptedFile(originalFilesId);
-
                 // As in the first upload, the first entry of the file list becomes the export's
-                // template. It is linked only after the old file has been deleted.
-                await _exportOrchestrationService.UpdateExportFile(UUID, mappedResult[0].Id, cancellationToken);
+                // template. If linking it fails, the export keeps its original template and the
+                // old file is left in place.
+                if (await _exportOrchestrationService.UpdateExportFile(UUID, mappedResult[0].Id, cancellationToken) is null)
+                {
+                    return BadRequest("Unable to link the new report template file.");
+                }
+
+                // The old file is deleted only after the new one has been uploaded, saved, found
+                // in the file list and linked. If any earlier step throws, the original template
+                // is left in place.
+                await _fileStorageService.DeleteUnencryptedFile(originalFilesId);
 
                 return Ok(fileResult);
             }
