@@ -44,6 +44,7 @@ public class GraphqlTests : IDisposable
             var cache = sp.GetRequiredService<TablePropertyCache>();
             cache.CacheAndGet<ATLASDbContext>(typeof(facilities).ToString(), c => c.Facilities);
             cache.CacheAndGet<ATLASDbContext>(typeof(CategorizationInstance).ToString(), c => c.CategorizationInstance);
+            cache.CacheAndGet<ATLASDbContext>(typeof(Parameters).ToString(), c => c.Parameters);
             return new AtlasDataRepository(sp.GetRequiredService<ATLASDbContext>(), cache,
                 new RequestContextAccessor(threadContext, sp, new HttpContextAccessor()), NullLogger<AtlasDataRepository>.Instance);
         });
@@ -96,13 +97,15 @@ public class GraphqlTests : IDisposable
         Assert.True(page.GetProperty("pageInfo").GetProperty("hasPreviousPage").GetBoolean());
     }
 
-    [Fact]
-    public async Task A_security_plan_user_reads_categorizations()
+    [Theory]
+    [InlineData("categorizationInstances", "SecurityPlanUser")]
+    [InlineData("parameters", "Administrator")]
+    public async Task A_role_holder_reads_a_restricted_field(string field, string role)
     {
-        var result = await Query("{ categorizationInstances { totalCount } }", role: "SecurityPlanUser");
+        var result = await Query($"{{ {field} {{ totalCount }} }}", role: role);
 
         Assert.False(result.TryGetProperty("errors", out var errors), errors.ToString());
-        Assert.Equal(0, result.GetProperty("data").GetProperty("categorizationInstances").GetProperty("totalCount").GetInt32());
+        Assert.Equal(0, result.GetProperty("data").GetProperty(field).GetProperty("totalCount").GetInt32());
     }
 
     [Fact]

@@ -416,10 +416,10 @@ public sealed class EntityQuery
     }
 
     /// <summary>
-    /// Admits callers in any of the four listed roles and no others. Widening or narrowing a list
+    /// Admits callers in any of the five listed roles and no others. Widening or narrowing a list
     /// here changes who can read the field; it does not affect any other field.
     /// </summary>
-    [Authorize(Roles = ["GeneralUser", "Manager", "SecurityPlanUser", "ReadOnly"])]
+    [Authorize(Roles = ["Administrator", "GeneralUser", "Manager", "SecurityPlanUser", "ReadOnly"])]
     [UseOffsetPaging(IncludeTotalCount = true)]
     [UseProjection]
     [UseFiltering]
