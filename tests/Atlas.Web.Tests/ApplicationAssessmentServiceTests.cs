@@ -117,6 +117,25 @@ public class ApplicationAssessmentServiceTests : IDisposable
         Assert.Equal(("Pass", null), (control.LastAssessmentResult, control.NextAssessmentDueDate));
     }
 
+    [Fact]
+    public async Task GetMyAssessmentsDueSoon_returns_only_the_requested_page()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "user1", TenantId = 1 });
+        for (var i = 1; i <= 12; i++)
+            context.Assessments.Add(new assessments { Id = i, TenantsId = 1, IsPublic = true, LeadAssessorId = "u1", Title = $"Due {i}", Status = "Scheduled", PlannedFinish = DateTime.Today.AddDays(i) });
+        context.SaveChanges();
+        var service = new AssessmentService(Repository(context), context, null, NullLogger<AssessmentService>.Instance, null, null,
+            null, null, Accessor(), _services, null, null);
+
+        var page = await service.GetMyAssessmentsDueSoon(30, 2, 10);
+
+        Assert.Equal(new[] { 11, 12 }, page.Items.Cast<assessments>().Select(x => x.Id));
+        Assert.Equal(12, page.PageInfo.Count);
+    }
+
     private RequestContextAccessor Accessor()
     {
         var threadContext = new ThreadLevelRequestContextProvider();

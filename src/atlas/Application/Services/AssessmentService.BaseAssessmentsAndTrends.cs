@@ -39,11 +39,10 @@ public partial class AssessmentService : IAssessmentService
         .ThenBy(a => a.Status)
         .ToList();
 
-        // Returns every matching item; intPage and intPageSize are only echoed in PageInfo, and
-        // Count is the full total.
+        // Returns the intPage-th (1-based) page of intPageSize items; Count is the full total.
         var results = new ListView<object>
         {
-           Items = dueSoon.ToList<object>(),
+           Items = dueSoon.Skip((intPage - 1) * intPageSize).Take(intPageSize).ToList<object>(),
            PageInfo = new PaginationModel
            {
                Page = intPage,
