@@ -65,8 +65,7 @@ namespace atlas.Helpers
             string strSessionUserId,
             ATLASDbContext context)
         {
-            // Each filter set to 0 means "no restriction". Note that intTenantId is compared
-            // against roleId, not against a tenant column.
+            // Each filter set to 0 means "no restriction".
             var children = new List<RbacGroups>();
 
             // The two branches differ only by the dropdown role condition in the query. The
@@ -79,7 +78,7 @@ namespace atlas.Helpers
                              && r.pageId != 0
                              && r.parentId == intParentId
                              && (intRbacId == 0 || r.rbacId == intRbacId)
-                             && (intTenantId == 0 || r.roleId == intTenantId)
+                             && (intTenantId == 0 || r.tenantId == intTenantId)
                              && (sessionRoleId == 0 || r.roleId == sessionRoleId))
                     .OrderBy(r => r.displayOrder)
                     .ThenBy(r => r.label)
@@ -122,7 +121,7 @@ namespace atlas.Helpers
                              && r.pageId != 0
                              && r.parentId == intParentId
                              && (intRbacId == 0 || r.rbacId == intRbacId)
-                             && (intTenantId == 0 || r.roleId == intTenantId)
+                             && (intTenantId == 0 || r.tenantId == intTenantId)
                              && (sessionRoleId == 0 || r.roleId == sessionRoleId)
                              && (r.roleId == sessionRoleId || r.dropdownRoleId == sessionRoleId))
                     .OrderBy(r => r.displayOrder)
