@@ -184,19 +184,19 @@ namespace atlas.Services
         /// <returns></returns>
         public async Task<IEnumerable<AssessmentViewModel>> QueryByCustomField(string strFieldName, string strValue, string strUserName, CancellationToken cancellationToken = default(CancellationToken))
         {
-            // The Id of every assessment that has at least one custom field value is collected
-            // here.
+            // The Id of every assessment whose custom field strFieldName holds strValue is
+            // collected here.
             var results = _atlasDbContext.Set<Atlas.Models.FormFieldValue>()
-                .Where(v => v.ParentModule == "assessments")
+                .Where(v => v.ParentModule == "assessments" && v.FormField.RenlaRenId == strFieldName && v.Data == strValue)
                 .Select(n => n.ParentId).ToList();
 
-            // Admins see public assessments plus any that have custom field values. Other users
-            // see public ones plus those whose Id is among the ChildRecordIds granted through
-            // security-plan RBAC.
+            // Only those assessments are returned: to admins all of them in the tenant, to other
+            // users the public ones and those whose Id is among the ChildRecordIds granted
+            // through security-plan RBAC.
             if (_requestContext.IsAdmin)
             {
                 var list = await _atlasDbContext.Assessments
-                .Where(x => x.TenantsId == _requestContext.TenantId && (x.IsPublic == true || results.Contains(x.Id)))
+                .Where(x => x.TenantsId == _requestContext.TenantId && results.Contains(x.Id))
                 .Distinct()
                 .ToListAsync(cancellationToken: cancellationToken);
 
@@ -214,7 +214,7 @@ namespace atlas.Services
                 var rbacPlansIds = rbacPlans.Select(p => p.ChildRecordId).ToList();
 
                 var list = await _atlasDbContext.Assessments
-                    .Where(x => x.TenantsId == _requestContext.TenantId && (x.IsPublic == true || rbacPlansIds.Contains(x.Id)))
+                    .Where(x => x.TenantsId == _requestContext.TenantId && results.Contains(x.Id) && (x.IsPublic == true || rbacPlansIds.Contains(x.Id)))
                     .Distinct()
                     .ToListAsync(cancellationToken: cancellationToken);
 
