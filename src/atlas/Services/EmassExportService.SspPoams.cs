@@ -481,16 +481,15 @@ namespace atlas.Services
                     // Split off the first milestone in the list to populate the primary planned completion date
                     foreach (var mil in milestones)
                     {
-                        // The first milestone is appended without a line break. Each later one is
-                        // followed by a newline, so with milestones A, B and C the text reads "A
-                        // dateB date\nC date\n".
+                        // The line break goes before each milestone after the first, so with
+                        // milestones A, B and C the text reads "A date\nB date\nC date".
                         if (milestones.IndexOf(mil) == 0)
                         {
                             milestoneString.Append(mil.Title + " " + mil.MilestoneDate.ToShortDateString());
                         }
                         else
                         {
-                            milestoneString.AppendLine(mil.Title + " " + mil.MilestoneDate.ToShortDateString());
+                            milestoneString.AppendLine().Append(mil.Title + " " + mil.MilestoneDate.ToShortDateString());
                         }
                     }
                     rows.Add(CreateExcelMapping("J", StripHtml(milestoneString.ToString())));
