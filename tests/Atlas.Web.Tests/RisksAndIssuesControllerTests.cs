@@ -25,7 +25,7 @@ namespace Atlas.Web.Tests;
 /// RisksController and IssuesController over the repository, RbacService and UserService on SQLite:
 /// the risk status board pages the caller's tenant's risks, the open-vs-closed chart gives each month
 /// its status, and the issue count summary counts a year's issues per month and severity.
-/// SupplyChainRiskController processes a contract that has no risk data yet.
+/// SupplyChainRiskController processes a contract that has no risk data yet, and a bulk run that fails keeps the earlier risk data.
 /// </summary>
 public class RisksAndIssuesControllerTests : IDisposable
 {
@@ -151,5 +151,17 @@ public class RisksAndIssuesControllerTests : IDisposable
 
         Assert.Equal(true, Assert.IsType<OkObjectResult>(await controller.IndividualProcess(7)).Value);
         Assert.IsType<NotFoundResult>(await controller.IndividualProcess(8));
+    }
+
+    [Fact]
+    public async Task A_bulk_run_whose_violation_page_cannot_be_fetched_keeps_the_earlier_risk_data()
+    {
+        using var program = new ProgramServices();
+        program.Seed(new SupplyChain { Id = 7, TenantsId = 1, Title = "Widget supply", ViolationURL = "http://127.0.0.1:9/violations", ContractOwnerId = ProgramServices.UserId, Status = "Active", CreatedById = ProgramServices.UserId },
+            new SupplyChainRisk { Id = 3, TenantsId = 1, SupplyChainId = 7, CompanyName = "Widget Co", TotalPenalty = "$5,000", CreatedById = ProgramServices.UserId });
+
+        await Assert.ThrowsAsync<HttpRequestException>(() => program.Controller<SupplyChainRiskController>().BulkProcess());
+
+        Assert.Equal("Widget Co", program.Get<ATLASDbContext>().SupplyChainRisk.Single().CompanyName);
     }
 }

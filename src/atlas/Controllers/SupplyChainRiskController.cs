@@ -44,37 +44,46 @@ public class SupplyChainRiskController : Controller
 
         int intChanges = 0;
 
-        //1.  Delete all the current scr entries
-        List<SupplyChainRisk> scr = await context.SupplyChainRisk.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
-        List<Penalties> pen = await context.Penalties.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
-        List<StockPrice> sp = await context.StockPrice.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
-
-        context.Penalties.RemoveRange(pen);
-        context.SupplyChainRisk.RemoveRange(scr);
-        context.StockPrice.RemoveRange(sp);
-        context.SaveChanges();
-
-        //2.  Run all the processes and do bulk inserts.
-        List<SupplyChain> lst = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
-        foreach (SupplyChain x in lst)
+        // The clearing and the refill are one transaction: a contract whose page can't be fetched
+        // or read rolls the whole run back, so the earlier risk data stays in place.
+        await context.Database.CreateExecutionStrategy().ExecuteAsync(async () =>
         {
-            //2.1  Validate we have the data need to fetch risk
-            if (!string.IsNullOrEmpty(x.ViolationURL)) {
-                //3.2  Get the violations.
+            await using var transaction = await context.Database.BeginTransactionAsync();
 
-                int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
+            //1.  Delete all the current scr entries
+            List<SupplyChainRisk> scr = await context.SupplyChainRisk.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
+            List<Penalties> pen = await context.Penalties.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
+            List<StockPrice> sp = await context.StockPrice.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
 
-                if (!string.IsNullOrEmpty(x.StockURL))
-                {
-                    await ProcessStock(intScrID, x.StockURL, tenantId);
-                    intChanges = intChanges + 1;
+            context.Penalties.RemoveRange(pen);
+            context.SupplyChainRisk.RemoveRange(scr);
+            context.StockPrice.RemoveRange(sp);
+            context.SaveChanges();
+
+            //2.  Run all the processes and do bulk inserts.
+            List<SupplyChain> lst = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId).ToListAsync();
+            foreach (SupplyChain x in lst)
+            {
+                //2.1  Validate we have the data need to fetch risk
+                if (!string.IsNullOrEmpty(x.ViolationURL)) {
+                    //3.2  Get the violations.
+
+                    int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
+
+                    if (!string.IsNullOrEmpty(x.StockURL))
+                    {
+                        await ProcessStock(intScrID, x.StockURL, tenantId);
+                        intChanges = intChanges + 1;
+                    }
+
+
                 }
 
 
             }
 
-
-        }
+            await transaction.CommitAsync();
+        });
 
         return Ok(intChanges);
 
