@@ -593,8 +593,8 @@ private void ReplaceDilModel(string toReplace)
                 Name = "9-1",
                 ColHeaders =
                     "Role|Internal or External|Privileged (P), Non-Privileged (NP), or No Logical Access (NLA)|Sensitivity Level|Authorized Privileges|Functions Performed",
-                ColMappings = "memberType|memberType|memberType|memberType|memberType|memberType",
-                TableData = Teams
+                ColMappings = "RoleName|RoleType|AccessLevel|SensitivityLevel|PrivilegeDescription|Functions",
+                TableData = SystemRoles
             },
             new()
             {
