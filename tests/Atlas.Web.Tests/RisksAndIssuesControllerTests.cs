@@ -25,7 +25,7 @@ namespace Atlas.Web.Tests;
 /// RisksController and IssuesController over the repository, RbacService and UserService on SQLite:
 /// the risk status board pages the caller's tenant's risks, the open-vs-closed chart gives each month
 /// its status, and the issue count summary counts a year's issues per month and severity.
-/// SupplyChainRiskController processes a contract that has no risk data yet, and a bulk run that fails keeps the earlier risk data.
+/// SupplyChainRiskController processes a contract that has no risk data yet, and a run that fails, for one contract or all, keeps the earlier risk data.
 /// </summary>
 public class RisksAndIssuesControllerTests : IDisposable
 {
@@ -153,14 +153,17 @@ public class RisksAndIssuesControllerTests : IDisposable
         Assert.IsType<NotFoundResult>(await controller.IndividualProcess(8));
     }
 
-    [Fact]
-    public async Task A_bulk_run_whose_violation_page_cannot_be_fetched_keeps_the_earlier_risk_data()
+    [Theory]
+    [InlineData(false)]
+    [InlineData(true)]
+    public async Task A_run_whose_violation_page_cannot_be_fetched_keeps_the_earlier_risk_data(bool bulk)
     {
         using var program = new ProgramServices();
         program.Seed(new SupplyChain { Id = 7, TenantsId = 1, Title = "Widget supply", ViolationURL = "http://127.0.0.1:9/violations", ContractOwnerId = ProgramServices.UserId, Status = "Active", CreatedById = ProgramServices.UserId },
             new SupplyChainRisk { Id = 3, TenantsId = 1, SupplyChainId = 7, CompanyName = "Widget Co", TotalPenalty = "$5,000", CreatedById = ProgramServices.UserId });
+        var controller = program.Controller<SupplyChainRiskController>();
 
-        await Assert.ThrowsAsync<HttpRequestException>(() => program.Controller<SupplyChainRiskController>().BulkProcess());
+        await Assert.ThrowsAsync<HttpRequestException>(() => bulk ? controller.BulkProcess() : controller.IndividualProcess(7));
 
         Assert.Equal("Widget Co", program.Get<ATLASDbContext>().SupplyChainRisk.Single().CompanyName);
     }

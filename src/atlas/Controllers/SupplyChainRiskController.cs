@@ -96,41 +96,50 @@ public class SupplyChainRiskController : Controller
     {
         int tenantId = await userSvc.GetUserTenantByUserName(User.Identity.Name);
 
-        //1.  Delete all the current scr entries
-        SupplyChainRisk scr = await context.SupplyChainRisk.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SupplyChainId == intID).FirstOrDefaultAsync();
-        if (scr != null)
+        // As in BulkProcess, the clearing and the refill are one transaction: a page that can't be
+        // fetched or read rolls it back, so the contract's earlier risk data stays in place.
+        return await context.Database.CreateExecutionStrategy().ExecuteAsync<IActionResult>(async () =>
         {
-            List<Penalties> pen = await context.Penalties.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SCRID == scr.Id).ToListAsync();
-            List<StockPrice> sp = await context.StockPrice.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SCRID == scr.Id).ToListAsync();
+            await using var transaction = await context.Database.BeginTransactionAsync();
 
-            context.SupplyChainRisk.Remove(scr);
-            context.Penalties.RemoveRange(pen);
-            context.StockPrice.RemoveRange(sp);
-            context.SaveChanges();
-        }
-
-        //2.  Run all the processes and do bulk inserts.
-        SupplyChain x = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId && x.Id == intID).FirstOrDefaultAsync();
-        if (x != null)
-        {
-            //2.1  Validate we have the data need to fetch risk
-            if (!string.IsNullOrEmpty(x.ViolationURL))
+            //1.  Delete all the current scr entries
+            SupplyChainRisk scr = await context.SupplyChainRisk.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SupplyChainId == intID).FirstOrDefaultAsync();
+            if (scr != null)
             {
-                //2.2  Get the violations.
+                List<Penalties> pen = await context.Penalties.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SCRID == scr.Id).ToListAsync();
+                List<StockPrice> sp = await context.StockPrice.AsNoTracking().Where(x => x.TenantsId == tenantId && x.SCRID == scr.Id).ToListAsync();
 
-                int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
-
-                if (!string.IsNullOrEmpty(x.StockURL))
-                    await ProcessStock(intScrID, x.StockURL, tenantId);
-
+                context.SupplyChainRisk.Remove(scr);
+                context.Penalties.RemoveRange(pen);
+                context.StockPrice.RemoveRange(sp);
+                context.SaveChanges();
             }
 
-            return Ok(true);
-        }
-        else {
-            _logger.LogWarning("Supply chain contract " + intID + " could not be found.  Unable to update third party risks.");
-            return NotFound();
-        }
+            //2.  Run all the processes and do bulk inserts.
+            SupplyChain x = await context.SupplyChain.AsNoTracking().Where(x => x.TenantsId == tenantId && x.Id == intID).FirstOrDefaultAsync();
+            if (x != null)
+            {
+                //2.1  Validate we have the data need to fetch risk
+                if (!string.IsNullOrEmpty(x.ViolationURL))
+                {
+                    //2.2  Get the violations.
+
+                    int intScrID = await ProcessViolation(x.Id, x.ViolationURL, tenantId);
+
+                    if (!string.IsNullOrEmpty(x.StockURL))
+                        await ProcessStock(intScrID, x.StockURL, tenantId);
+
+                }
+
+                await transaction.CommitAsync();
+                return Ok(true);
+            }
+            else {
+                _logger.LogWarning("Supply chain contract " + intID + " could not be found.  Unable to update third party risks.");
+                await transaction.CommitAsync();
+                return NotFound();
+            }
+        });
 
     }
 
