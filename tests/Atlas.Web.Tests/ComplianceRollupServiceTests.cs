@@ -22,6 +22,7 @@ namespace Atlas.Web.Tests;
 /// status value of the default setting lists that value, named with its setting, in the rollup's colour.
 /// Migrating a plan to a setting gives a control whose status the mapping doesn't name the field's default,
 /// and maps each field of a control, and of each of its objectives, from that field's own value.
+/// A plan whose setting was deleted has no setting items to list.
 /// </summary>
 public class ComplianceRollupServiceTests : IDisposable
 {
@@ -118,5 +119,17 @@ public class ComplianceRollupServiceTests : IDisposable
             context.ControlImplementation.OrderBy(x => x.Id).AsEnumerable().Select(x => (x.Status, x.Responsibility)));
         Assert.Equal([("Not Implemented", "Shared"), ("Implemented", "Customer")],
             context.ImplementationObjectives.OrderBy(x => x.Id).AsEnumerable().Select(x => (x.Status, x.Responsibility)));
+    }
+
+    [Fact]
+    public async Task A_plan_whose_setting_was_deleted_lists_no_setting_items()
+    {
+        using var program = new ProgramServices();
+        using (var seed = program.Get<ATLASDbContext>())
+            await seed.SeedComplianceSettingsAsync(1);
+        program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = ProgramServices.UserId, ComplianceSettingsId = null });
+        var service = program.Get<Atlas.Application.Interfaces.IComplianceSettingsService>();
+
+        Assert.Null(await service.GetComplianceSettingListBySecurityPlan(1, "status"));
     }
 }

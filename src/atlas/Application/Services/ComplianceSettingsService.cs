@@ -156,13 +156,13 @@ public class ComplianceSettingsService : IComplianceSettingsService
         var securityPlan = await _dataRepository.Read<AtlasModels.security_plans>(null, cancellationToken)
             .Where(x => x.Id == securityPlanId)
             .FirstOrDefaultAsync(cancellationToken);
-        if (securityPlan == null)
+        if (securityPlan?.ComplianceSettingsId == null)
         {
             return null;
         }
 
         var complianceSetting = await GetComplianceSetting((int)securityPlan.ComplianceSettingsId!, cancellationToken);
-        var field = complianceSetting.ComplianceSettingsFieldGroups
+        var field = complianceSetting?.ComplianceSettingsFieldGroups
             .FirstOrDefault(x => x.FormFieldId == fieldId);
         if (field == null)
         {
