@@ -22,7 +22,7 @@ namespace Atlas.Web.Tests;
 /// status value of the default setting lists that value, named with its setting, in the rollup's colour.
 /// Migrating a plan to a setting gives a control whose status the mapping doesn't name the field's default,
 /// and maps each field of a control, and of each of its objectives, from that field's own value.
-/// A plan whose setting was deleted has no setting items to list.
+/// A plan whose setting was deleted has no setting items to list, and migrates to a setting.
 /// </summary>
 public class ComplianceRollupServiceTests : IDisposable
 {
@@ -122,14 +122,18 @@ public class ComplianceRollupServiceTests : IDisposable
     }
 
     [Fact]
-    public async Task A_plan_whose_setting_was_deleted_lists_no_setting_items()
+    public async Task A_plan_whose_setting_was_deleted_lists_no_setting_items_and_migrates_to_a_setting()
     {
         using var program = new ProgramServices();
         using (var seed = program.Get<ATLASDbContext>())
             await seed.SeedComplianceSettingsAsync(1);
+        var settingId = program.Get<ATLASDbContext>().ComplianceSettings.Single().Id;
         program.Seed(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor", CreatedById = ProgramServices.UserId, ComplianceSettingsId = null });
         var service = program.Get<Atlas.Application.Interfaces.IComplianceSettingsService>();
 
         Assert.Null(await service.GetComplianceSettingListBySecurityPlan(1, "status"));
+        Assert.True(await service.MigrateComplianceSetting([1], settingId,
+            [new ComplianceSettingMigrationMapping { FormFieldId = "status", Mappings = [new() { FromValue = "Implemented", ToValue = "Implemented" }] }]));
+        Assert.Equal(settingId, program.Get<ATLASDbContext>().SecurityPlans.Single().ComplianceSettingsId);
     }
 }

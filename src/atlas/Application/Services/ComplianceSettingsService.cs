@@ -562,7 +562,7 @@ public class ComplianceSettingsService : IComplianceSettingsService
             }
         }
 
-        foreach (var securityPlan in securityPlans)
+        foreach (var securityPlan in securityPlans.Where(x => x.ComplianceSettingsId != null))
         {
             var newComplianceSetting = await GetComplianceSetting((int)securityPlan.ComplianceSettingsId!, cancellationToken);
             foreach (var complianceSettingMigrationMapping in complianceSettingMigrationMappings)
