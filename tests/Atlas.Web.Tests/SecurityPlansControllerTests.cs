@@ -29,6 +29,7 @@ namespace Atlas.Web.Tests;
 /// plan services: a plan posted without a compliance setting is stored under the default one
 /// ("RenlaRen Default Setting"), and the simple list then shows it. A plan's evidence lists the
 /// evidence mapped to that plan through the evidence mapping route, and not what is mapped elsewhere.
+/// A plan's inheritable list counts that plan's inheritable controls, not those of other plans.
 /// </summary>
 public class SecurityPlansControllerTests : IDisposable
 {
@@ -94,6 +95,27 @@ public class SecurityPlansControllerTests : IDisposable
         var item = Assert.Single(evidence);
         Assert.Equal(("Access review", "IAM team", "review.pdf", 12, "Supporting"),
             ((string)item["EvidenceName"], (string)item["Source"], (string)item["FileName"], (int)item["EvidenceFileId"], (string)item["Relationship"]));
+    }
+
+    [Fact]
+    public async Task A_plans_inheritable_list_counts_that_plans_inheritable_controls()
+    {
+        using var context = new ATLASDbContext(new DbContextOptionsBuilder<ATLASDbContext>().UseSqlite(_connection).Options);
+        context.Database.EnsureCreated();
+        context.Tenants.Add(new tenants { Id = 1, Name = "Acme" });
+        context.Users.Add(new atlasUser { Id = "u1", UserName = "alice", TenantId = 1 });
+        context.SecurityPlans.AddRange(new security_plans { Id = 1, TenantsId = 1, SystemName = "Harbor" },
+            new security_plans { Id = 2, TenantsId = 1, SystemName = "Lighthouse" });
+        context.ControlImplementation.AddRange(
+            new controlImplementation { Id = 1, TenantsId = 1, ControlID = 1, ParentId = 1, ParentModule = "securityplans", Inheritable = true },
+            new controlImplementation { Id = 2, TenantsId = 1, ControlID = 1, ParentId = 2, ParentModule = "securityplans", Inheritable = true },
+            new controlImplementation { Id = 3, TenantsId = 1, ControlID = 2, ParentId = 2, ParentModule = "securityplans", Inheritable = true });
+        context.SaveChanges();
+
+        var list = JArray.FromObject(await Controller(context).GetInheritableListForSecurityPlans(1, CancellationToken.None));
+
+        var item = Assert.Single(list);
+        Assert.Equal(("Harbor", 1), ((string)item["Title"], (int)item["Count"]));
     }
 
     private SecurityPlansController Controller(ATLASDbContext context)

@@ -108,13 +108,12 @@ namespace Atlas.Application.Services
                                where sp.Id == intParentId
                                select sp.SystemName).FirstOrDefaultAsync(cancellationToken);
 
-            // The two sources have no condition linking an implementation to the plan, so Count is
-            // the number of inheritable security-plan implementations across all plans. Grouping
+            // Count is the number of the requested plan's inheritable implementations. Grouping
             // by the single requested Id gives at most one row. The result is empty when the Id is
-            // unknown or there are no inheritable implementations.
+            // unknown or the plan has no inheritable implementations.
             var parentSSP = await (from sp in _atlasDataRepository.Read<security_plans>()
                                from imp in _atlasDataRepository.Read<controlImplementation>()
-                               where sp.Id == intParentId && imp.ParentModule == "securityplans" && imp.Inheritable == true
+                               where sp.Id == intParentId && imp.ParentId == sp.Id && imp.ParentModule == "securityplans" && imp.Inheritable == true
                                group new { sp, imp } by sp.Id into grouped
                                select new
                                {
