@@ -13,6 +13,7 @@ namespace Atlas.Web.Tests;
 /// Application SecurityPlanService's plan validation: a plan needs a name, status and type; a
 /// FedRAMP plan (one with a FedRAMP id) that isn't operational needs an explanation, takes one
 /// deployment option and an authorization date exactly when authorized; every problem is reported.
+/// A plan without a FedRAMP id may take any deployment options.
 /// </summary>
 public class ApplicationSecurityPlanServiceTests
 {
@@ -26,6 +27,8 @@ public class ApplicationSecurityPlanServiceTests
 
         var valid = service.Validate(new SecurityPlanCreateModel
             { SystemName = "Payroll", Status = "Operational", SystemType = "Major Application", FedrampId = "" });
+        var privateCloud = service.Validate(new SecurityPlanCreateModel
+            { SystemName = "Intranet", Status = "Operational", SystemType = "Major Application", bDeployPrivate = true, bDeployGov = true });
         var fedramp = service.Validate(new SecurityPlanCreateModel
         {
             SystemName = "Cloud", Status = "In Process", SystemType = "Major Application", FedrampId = "F1234",
@@ -33,6 +36,7 @@ public class ApplicationSecurityPlanServiceTests
         });
 
         Assert.Equal("", valid);
+        Assert.Equal("", privateCloud);
         Assert.Equal(new[]
         {
             "You must enter an explanation for non-operational status if a FedRAMP Security Plan.",

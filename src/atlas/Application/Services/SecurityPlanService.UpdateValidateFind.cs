@@ -209,10 +209,9 @@ namespace Atlas.Application.Services
                     result += "You must enter remarks if the Hybrid or Other Deployment checkbox is checked.\n";
                 }
             }
-            // A null FedrampId is not equal to "", so a null id also triggers these deployment
-            // rules, while a whitespace-only id passes through the blank checks above but still
-            // triggers them here.
-            if(s.FedrampId != "")
+            // As above, only a non-blank FedrampId marks a FedRAMP plan and triggers these
+            // deployment rules.
+            if(!string.IsNullOrEmpty(s.FedrampId?.Trim()))
             {
                 // Counts every selected deployment option; Other and Private also add their own
                 // error, so a single selection of either still fails.
