@@ -209,9 +209,9 @@ public sealed partial class SecurityPlanService
         else
         {
             // This branch is reached when both values are set, both are zero, or either is
-            // negative. A categorisation passes only if it equals both values.
+            // negative. A categorisation passes if it equals either value.
             plans = plans.Where(z =>
-                (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue &&
+                (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue ||
                 (int)Enum.Parse(typeof(FipsCategorization), z.SystemCategorization) == catValue2 || z
                     .SystemCategorization == null);
         }
