@@ -13,6 +13,7 @@ using System.Dynamic;
 using System.Linq.Dynamic.Core;
 using System.Text;
 using System.Text.RegularExpressions;
+using static Atlas.Application.Services.CatalogUpdateService;
 
 namespace atlas.Controllers;
 
@@ -121,7 +122,7 @@ public partial class IssuesController : Controller
                 // CreatedDate is assumed non-null and throws for a row without it, which the catch
                 // turns into a 400. Both dates are converted from UTC to US Eastern with the
                 // general "g" format, so the text depends on the server culture.
-                sbReport.AppendLine($"{x.Id},{Q(x.Title)},{Q(x.CreatedBy?.FullName)},{Q(x.LastUpdatedBy?.FullName)},{TimeZoneInfo.ConvertTimeFromUtc(x.CreatedDate!.Value, TimeZoneInfo.FindSystemTimeZoneById("US Eastern Standard Time")).ToString("g")},{(x.ModifiedDate == null ? "" : TimeZoneInfo.ConvertTimeFromUtc(x.ModifiedDate!.Value, TimeZoneInfo.FindSystemTimeZoneById("US Eastern Standard Time")).ToString("g"))},{Q(x.Otp)},{Q(x.Orgers?.OrgName)},{Q(x.Facility?.FacilityName)},{Q(x.LikelihoodLevel)},{Q(x.PriorityLevel)},{Q(x.SeverityLevel)},{Q(x.Tool)},{Q(x.Category)},{Q(x.IssueOwner?.FullName)},{Q(x.ReportedBy)},{Q(x.OracleDependency)},{Q(x.ProductionEnvironment)},{Q(x.Fisma)},{x.Cost},{Q(x.AcceptedRisk)},{Q(x.Description)},{Q(x.PhoneNumber)},{x.DateIdentified?.ToString("d")},{(x.DueDate == null ? "" : x.DueDate!.Value.ToString("d"))},{Q(x.Status)},{Q(x.PoapprovalStatus)},{Q(x.DefenderAlertId)}");
+                sbReport.AppendLine($"{x.Id},{Escape(x.Title)},{Escape(x.CreatedBy?.FullName)},{Escape(x.LastUpdatedBy?.FullName)},{TimeZoneInfo.ConvertTimeFromUtc(x.CreatedDate!.Value, TimeZoneInfo.FindSystemTimeZoneById("US Eastern Standard Time")).ToString("g")},{(x.ModifiedDate == null ? "" : TimeZoneInfo.ConvertTimeFromUtc(x.ModifiedDate!.Value, TimeZoneInfo.FindSystemTimeZoneById("US Eastern Standard Time")).ToString("g"))},{Escape(x.Otp)},{Escape(x.Orgers?.OrgName)},{Escape(x.Facility?.FacilityName)},{Escape(x.LikelihoodLevel)},{Escape(x.PriorityLevel)},{Escape(x.SeverityLevel)},{Escape(x.Tool)},{Escape(x.Category)},{Escape(x.IssueOwner?.FullName)},{Escape(x.ReportedBy)},{Escape(x.OracleDependency)},{Escape(x.ProductionEnvironment)},{Escape(x.Fisma)},{x.Cost},{Escape(x.AcceptedRisk)},{Escape(x.Description)},{Escape(x.PhoneNumber)},{x.DateIdentified?.ToString("d")},{(x.DueDate == null ? "" : x.DueDate!.Value.ToString("d"))},{Escape(x.Status)},{Escape(x.PoapprovalStatus)},{Escape(x.DefenderAlertId)}");
             }
 
             // Only "csv" (any case) gives a .csv name and text/csv; every other value gets an
@@ -133,17 +134,6 @@ public partial class IssuesController : Controller
             // Any failure while loading or formatting rows returns 400 with the exception message.
             return BadRequest(ex.Message);
         }
-    }
-
-    /// <summary>CSV field escaping. Only quote when needed; double any inner quotes.</summary>
-    private static string Q(object? value)
-    {
-        // A field needs quotes only when it holds a comma, a quote or a line break. Otherwise a
-        // description with a comma would split into two columns. A null value gives an empty field.
-        var s = value?.ToString() ?? "";
-        if (s.IndexOfAny(new[] { ',', '"', '\n', '\r' }) >= 0)
-            return "\"" + s.Replace("\"", "\"\"") + "\"";
-        return s;
     }
 
     [HttpGet]

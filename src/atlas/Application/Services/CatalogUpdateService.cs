@@ -691,7 +691,11 @@ namespace Atlas.Application.Services
             return csvContent;
         }
 
-        private static string Escape(object value)
+        /// <summary>
+        /// One CSV field, quoted only when it holds a comma, quote or line break. The issues report
+        /// writes its fields with it too.
+        /// </summary>
+        internal static string Escape(object value)
         {
             if (value == null)
             {
